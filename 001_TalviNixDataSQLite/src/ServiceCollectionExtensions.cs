@@ -1,0 +1,52 @@
+using TalviNix.Business.Interfaces;
+using TalviNix.Data.Interfaces;
+using TalviNix.Data.SQLite.Interfaces;
+using TalviNix.Interfaces;
+
+using LazyProxy.ServiceProvider;
+
+using Microsoft.Extensions.DependencyInjection;
+
+namespace TalviNix.Data.SQLite
+{
+    public static class ServiceCollectionExtensions
+    {
+        #region extension method  RegisterSQLiteDependencies
+        /// <summary>
+        /// Storage services are keyed by BrinkDatabaseType.SQLite, so consumers must resolve them
+        /// with that key. The services registered without a key are the SQLite-specific ones.
+        /// </summary>
+        public static IServiceCollection RegisterSQLiteDependencies(this IServiceCollection serviceCollection)
+        {
+            // Lazy registration delays building the database object until it is first used;
+            // transient gives every consumer its own instance.
+            serviceCollection.AddLazyTransient<IBrinkDatabaseBegroting, BrinkDatabaseBegroting>();
+
+            serviceCollection.AddKeyedSingleton<IBrinkDatabaseFactory, BrinkDatabaseFactorySQLite>( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<IBegrotingDbFactory, BegrotingDbFactorySQLite>( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<ICodeLijstDb, CodeLijstSQLite>( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<IMeetstaatModelDbFactory, MeetstaatModelDbFactorySQLite>( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<IMetingDbFactory, MetingDbFactorySQLite>( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<IValutaDbFactory, ValutaDbFactorySQLite>( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<ITabelOpmaakDbFactory, TabelOpmaakDbFactorySQLite>( BrinkDatabaseType.SQLite );
+
+            serviceCollection.AddKeyedSingleton<IMap, BrinkDirectorySqLite>(BrinkDatabaseType.SQLite);
+            
+            // Transient, so each resolve gets a separate file object instead of one shared
+            // instance.
+            serviceCollection.AddKeyedTransient<IKopVoetBestand, KopVoetBestandSQLite>(BrinkDatabaseType.SQLite);
+
+            serviceCollection.AddKeyedSingleton<IFileAvailabilityCache , FileAvailabilityCache >( BrinkDatabaseType.SQLite );
+            
+            serviceCollection.AddLazyTransient<IBrinkDatabaseLocal, BrinkDatabaseLocal>();
+            serviceCollection.AddLazySingleton<IValutaDbSQLite, ValutaDbSQLite>();
+            
+            serviceCollection.AddSingleton< ILocalDatabaseLocationManager, LocalDatabaseLocationManager >();
+
+            return serviceCollection;
+        }
+        #endregion extension method  RegisterSQLiteDependencies
+
+
+    }
+}

@@ -1,0 +1,16 @@
+using TalviNix.BL;
+using TalviNix.Data.MSSQL.Models;
+
+namespace TalviNix.Data.MSSQL.Extensions;
+
+/// <summary>
+/// Turns stored user records into business objects.
+/// </summary>
+internal static class UserExtensions {
+	public static BGebruiker AsBGebruiker(this User user) {
+		BGebruiker result = new(user.Id, user.Nme, user.Oms);
+		// The result is marked as new, so saving it later treats it as an item to insert.
+		result.ZetMutatieStatus(TalviNix.BL.Brink.BewaarItemMutatieStatus.Nieuw);
+		return result;
+	}
+}

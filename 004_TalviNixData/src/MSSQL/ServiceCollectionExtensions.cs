@@ -1,0 +1,73 @@
+using System.CodeDom.Compiler;
+using TalviNix.Business.Interfaces;
+using TalviNix.BL;
+using TalviNix.Configuratie.Extensions;
+using TalviNix.Configuratie.Interfaces;
+using TalviNix.Data.Autorisatie;
+using TalviNix.Data.Interfaces;
+using TalviNix.Data.MSSQL.Interfaces;
+using TalviNix.Data.MSSQL.Models;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using LazyProxy.ServiceProvider;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace TalviNix.Data.MSSQL;
+
+public static class ServiceCollectionExtensions
+{
+    /// <summary>
+    /// Registers the SQL Server data layer. Keyed registrations use BrinkDatabaseType.MSSQLServer,
+    /// so consumers must resolve them with that key rather than as plain services.
+    /// </summary>
+    public static IServiceCollection RegisterMSSQLDependencies(this IServiceCollection serviceCollection)
+    {
+        serviceCollection.AddDbContext<TalviNixContext>(options =>
+            {
+                // Resolved inside the options callback, so the connection string is read each time
+                // a context is built, not once at registration.
+                var lanraVan = IoC.Resolve<ILanraVan>();
+                // The migrations history table is pinned to dbo, so migrations are tracked there
+                // whatever the login's default schema is.
+                options.UseSqlServer(lanraVan.GeefConnectionString(),
+                    x => x.MigrationsHistoryTable("__EFMigrationsHistory", "dbo"));
+            },
+            ServiceLifetime.Transient,
+            ServiceLifetime.Transient
+        );
+        // SqlHelper is a singleton and opens a new connection per call, so it keeps no connection
+        // state between callers.
+        serviceCollection.AddSingleton<ISqlHelper, SqlHelper>();
+        // Lazy registration defers building DbMigrator until a member is first used.
+        serviceCollection.AddLazySingleton<IDbMigrator, DbMigrator>();
+
+        serviceCollection.AddKeyedSingleton<IBrinkDatabaseFactory, BrinkDatabaseFactoryMSSQLServer>(
+            BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IBegrotingDbFactory, BegrotingDbFactoryMSSQLServer>(
+            BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IMap, MapServer>(BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IMeetstaatDbFactory, MeetstaatDbFactoryMSSQLServer>(
+            BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IMeetstaatModelDbFactory, MeetstaatModelDbFactoryMSSQLServer>(
+            BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IMetingDbFactory, MetingDbFactoryMSSQLServer>(
+            BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IValutaDbFactory, ValutaDbFactoryMSSQLServer>(
+            BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<ITabelOpmaakDbFactory, TabelOpmaakDbFactoryMSSQLServer>(
+            BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<ICodeLijstDb, CodeLijstMSSQL>(BrinkDatabaseType.MSSQLServer);
+        // Registered as transient, unlike the other keyed services, so each resolve gets a fresh
+        // KopVoetBestandMSSQL.
+        serviceCollection.AddKeyedTransient<IKopVoetBestand, KopVoetBestandMSSQL>(BrinkDatabaseType.MSSQLServer);
+
+        serviceCollection.AddLazySingleton<IProjectFactory, ProjectFactoryMSSQLServer>();
+        serviceCollection.AddLazySingleton<IServerMap, ServerMapMSSQLServer>();
+
+        serviceCollection.AddLazySingleton<IAutorisatieDB, AutorisatieDb>();
+        serviceCollection.AddLazySingleton<IOfferteVergelijkDbMSSQLServer, OfferteVergelijkDbMSSQLServer>();
+        serviceCollection.AddLazySingleton<IBrinkDatabase, BrinkDatabaseMSSQLServer>();
+        return serviceCollection;
+    }
+}

@@ -1,0 +1,12 @@
+namespace TalviNix.Configuratiebeheer.Enumeraties
+{
+    /// <summary>
+    /// Kind of module being configured; geen means none.
+    /// </summary>
+    public enum ApplicationModuleType
+    {
+        geen,
+        application,
+        sqldb
+    }
+}

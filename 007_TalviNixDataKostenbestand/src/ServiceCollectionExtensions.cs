@@ -1,0 +1,31 @@
+using TalviNix.Data.Kostenbestand;
+using LazyProxy.ServiceProvider;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace TalviNix.Data.Kostenbestand
+{
+    /// <summary>
+    /// ServiceCollectionExtensions voor KostenbestandDependencies
+    /// </summary>
+    public static class ServiceCollectionExtensions
+    {
+        /// <summary>
+        /// Configureer alle services voor Kostenbestanden.
+        /// </summary>
+        public static IServiceCollection RegisterKostenbestandDependencies(this IServiceCollection serviceCollection)
+        {
+
+            // Lazy singletons create the instance on first member use, not at registration.
+            // BKostenModel resolves its clients through IoC in field initialisers, so these
+            // registrations must be in place before first use.
+            serviceCollection.AddLazySingleton<IKostenDbClient,KostenDbClient>();
+            serviceCollection.AddLazySingleton<IKostenDbHttpClient, KostenDbHttpClient>();
+            // One shared BKostenModel serves every caller, so its Ingelogd state is shared as
+            // well.
+            serviceCollection.AddLazySingleton<IKostenModel, BKostenModel>();
+
+            return serviceCollection;
+        }
+
+    }
+}

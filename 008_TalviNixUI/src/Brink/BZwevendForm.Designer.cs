@@ -1,0 +1,42 @@
+using System.ComponentModel;
+
+namespace TalviNix.UI.Brink;
+partial class BZwevendForm
+{
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private IContainer components = null;
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    void InitializeComponent()
+    {
+        SuspendLayout();
+        // 
+        // BZwevendForm
+        // 
+        AutoValidate = AutoValidate.Disable;
+        ClientSize = new System.Drawing.Size(696, 429);
+        Name = "BZwevendForm";
+        ResumeLayout(false);
+    }
+
+    #endregion
+}

@@ -1,0 +1,4 @@
+namespace TalviNix.UI.Brink
+{
+    public delegate void BeheerBestandenDlgte();
+}

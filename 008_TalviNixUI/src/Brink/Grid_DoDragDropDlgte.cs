@@ -1,0 +1,7 @@
+namespace TalviNix.UI.Brink
+{
+    /// <summary>
+    /// Starts a drag from the grid.
+    /// </summary>
+    public delegate void Grid_DoDragDropDlgte();
+}

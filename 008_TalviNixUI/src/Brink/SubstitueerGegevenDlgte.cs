@@ -1,0 +1,6 @@
+namespace TalviNix.UI.Brink;
+
+/// <summary>
+/// Returns the substituted text for a variable name.
+/// </summary>
+public delegate string SubstitueerGegevenDlgte (string variabele);

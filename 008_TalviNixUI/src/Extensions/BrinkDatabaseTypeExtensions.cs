@@ -1,0 +1,21 @@
+using TalviNix.Data.FoxPro;
+using TalviNix.Data.MSSQL;
+using TalviNix.Data.SQLite;
+using TalviNix.Interfaces;
+
+namespace TalviNix.UI.Extensions;
+
+internal static class BrinkDatabaseTypeExtensions
+{
+    /// <summary>
+    /// Maps each database kind to its begroting class; any other enum value throws.
+    /// </summary>
+    public static Type AsBegrotingType(this BrinkDatabaseType brinkDatabaseType) =>
+        brinkDatabaseType switch
+        {
+            BrinkDatabaseType.FoxPro => typeof(BegrotingFoxPro),
+            BrinkDatabaseType.SQLite => typeof(BegrotingDbSQLite),
+            BrinkDatabaseType.SQLServer => typeof(BegrotingMSSQLServer),
+            _ => throw new ArgumentOutOfRangeException()
+        };
+}

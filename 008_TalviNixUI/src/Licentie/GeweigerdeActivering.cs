@@ -1,0 +1,7 @@
+namespace TalviNix.UI.Licentie
+{
+    public class GeweigerdeActivering
+    {
+        public string Status;
+    }
+}

@@ -1,0 +1,7 @@
+namespace TalviNix.UI.Licentie
+{
+    public class ToegekendeActivering
+    {
+        public string Token;
+    }
+}

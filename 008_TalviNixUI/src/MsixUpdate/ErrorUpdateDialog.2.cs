@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+namespace TalviNix.UI.MsixUpdate;
+
+public partial class ErrorUpdateDialog : Form
+{
+}

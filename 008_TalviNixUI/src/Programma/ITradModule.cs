@@ -1,0 +1,7 @@
+namespace TalviNix.UI.Programma
+{
+  public interface ITradModule
+  {
+    void TradModuleFunctionaliteit (BTradBijzonderheden.ETradModuleGewijzigd moduleGewijzigd);
+  }
+}
