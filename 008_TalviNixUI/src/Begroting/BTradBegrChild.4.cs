@@ -9,7 +9,6 @@ using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
 using TalviNix.Data.Interfaces;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Resources;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Begroting.Grids;

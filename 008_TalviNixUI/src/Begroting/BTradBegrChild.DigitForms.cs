@@ -11,7 +11,6 @@ using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Resources;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
 using Microsoft.Extensions.Logging;

@@ -4,7 +4,6 @@ using TalviNix.BL.Brink.Extensions;
 using TalviNix.BL.MetenInBim;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Resources;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Brink;

@@ -15,7 +15,6 @@ using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Programma;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Extensions.Logging;
-using Resources = TalviNix.UI.ProjectResources;
 using static TalviNix.Interfaces.Extensions.LoggerExtensions;
 using static TalviNix.Interfaces.Extensions.TelemetryClientExtensions;
 using static TalviNix.UI.Extensions.WinformsExtensions;
@@ -23,6 +22,8 @@ using TalviNix.UI.Templates.Extensions;
 
 namespace TalviNix.UI.Brink
 {
+  using Resources = TalviNix.UI.ProjectResources;
+
   public class BDigitizerForm : BForm
   {
 #region Fields

@@ -1,5 +1,4 @@
 using TalviNix.BL.Brink;
-using TalviNix.UI.ProjectResources;
 using TalviNix.UI.Extensions;
 using System;
 using System.ComponentModel;

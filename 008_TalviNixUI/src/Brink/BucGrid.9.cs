@@ -15,7 +15,6 @@ namespace TalviNix.UI.Brink
 	using Ixtavo.Configuratiebeheer;
 	using Ixtavo.Core; // BResourceHelper.
 	using Ixtavo.Core.Helpers; // BTitelCategoryAttribute.
-	using TalviNix.Resources;
 	using TalviNix.BL;
 	using TalviNix.Overig; // BInstellingHelper.
 

@@ -1,6 +1,5 @@
 using TalviNix.BL.Brink;
 using TalviNix.Interfaces;
-using TalviNix.UI.ProjectResources;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

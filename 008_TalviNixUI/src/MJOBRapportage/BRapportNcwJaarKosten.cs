@@ -1,4 +1,3 @@
-using TalviNix.BL.Resources;
 using System;
 using System.Collections.Generic;
 

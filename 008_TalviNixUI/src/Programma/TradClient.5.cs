@@ -255,7 +255,7 @@ namespace TalviNix.UI.Programma
                 // We moeten een nieuwe aanmaken
                 spMenu = new PopupMenuTool("ACCOUNT");
                                 
-                var appearance = new Infragistics.Win.Appearance {Image = Resources.Account_16x16};
+                var appearance = new Infragistics.Win.Appearance {Image = Properties.Resources.Account_16x16};
                 appearance.ForceApplyResources = "FontData|";
                 
                 spMenu.SharedPropsInternal.AppearancesSmall.Appearance = appearance;
@@ -273,7 +273,7 @@ namespace TalviNix.UI.Programma
             spMenu.Settings.ShowToolTips = DefaultableBoolean.True;
             
             
-            spMenu.SharedPropsInternal.AppearancesSmall.Appearance.Image = Resources.Account_16x16;
+            spMenu.SharedPropsInternal.AppearancesSmall.Appearance.Image = Properties.Resources.Account_16x16;
             spMenu.SharedPropsInternal.ToolTipTextFormatted = userName;
             // The handler is subscribed again on every call, so with an existing menu it can run
             // more than once per dropdown.

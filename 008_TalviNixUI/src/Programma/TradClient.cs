@@ -179,7 +179,7 @@ namespace TalviNix.UI.Programma
                 // An '&' in a folder name would otherwise be read as an access-key marker in the
                 // menu text, so it is removed from the description.
                 lti.DescriptionOnMenu = Path.GetDirectoryName(naam).Replace("&", string.Empty);
-                lti.Appearance.Image = Resources.Nieuw_bestand_32x32;
+                lti.Appearance.Image = Properties.Resources.Nieuw_bestand_32x32;
                 lti.Enabled = true;
                 return true;
             }

@@ -37,7 +37,7 @@ namespace TalviNix.UI.Programma
 
         private void TradSplashscreen_Load(object sender, EventArgs e)
         {
-            Image image = _isInstallatieVersion ? Resources.Splashscreeninstallatie : Resources.Splashscreen;
+            Image image = _isInstallatieVersion ? Properties.Resources.Splashscreeninstallatie : Properties.Resources.Splashscreen;
             BackgroundImage = image;
         }
 
@@ -173,7 +173,7 @@ namespace TalviNix.UI.Programma
             //
             resources.ApplyResources(this, "$this");
             AutoScaleMode = AutoScaleMode.Font;
-            BackgroundImage = Resources.Splashscreen;
+            BackgroundImage = Properties.Resources.Splashscreen;
             ControlBox = false;
             Controls.Add(lblMessage);
             FormBorderStyle = FormBorderStyle.None;

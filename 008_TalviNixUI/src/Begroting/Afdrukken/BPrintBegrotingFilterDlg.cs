@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using TalviNix.Resources;
 
 namespace TalviNix.UI.Begroting.Afdrukken;
 

@@ -10,7 +10,7 @@ namespace TalviNix.UI.Resources.Strings {
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Infragistics {
+    internal partial class Infragistics {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -56,6 +56,12 @@ namespace Ixtavo.Configuratiebeheer.Properties {
             }
         }
         
+        internal static string AndereBedrijfsdatabaseEerstHerstarten {
+            get {
+                return ResourceManager.GetString("AndereBedrijfsdatabaseEerstHerstarten", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Applicatie.
         /// </summary>
