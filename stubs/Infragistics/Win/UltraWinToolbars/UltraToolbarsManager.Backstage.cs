@@ -1,0 +1,165 @@
+// Stand-in for Infragistics (Infragistics.Win.UltraWinToolbars): written from the program's callers, not the vendor's code.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinToolbars;
+
+/// <summary>The application menu, shown as a page over the whole container.</summary>
+public partial class UltraToolbarsManager
+{
+    internal BackstagePage Backstage { get; private set; }
+
+    /// <summary>Opens the application menu on the given entry (null: the active or first one).</summary>
+    internal void ShowBackstage(PopupToolBase tool)
+    {
+        if (m_Container == null || m_Container.IsDisposed) return;
+        var wasOpen = Backstage?.IsOpen == true;
+        if (Backstage == null || Backstage.IsDisposed)
+        {
+            Backstage = new BackstagePage(this);
+            m_Container.Controls.Add(Backstage);
+        }
+        var navigation = Ribbon.ApplicationMenu2010.NavigationMenu;
+        tool ??= navigation.ActiveContentTool ?? navigation.Tools.OfType<PopupToolBase>().FirstOrDefault(t => t.VisibleResolved);
+        Backstage.ShowNavigation();
+        Backstage.Visible = true;
+        Backstage.BringToFront();
+        if (!wasOpen && EventManager.AllEventsEnabled) AfterApplicationMenu2010Displayed?.Invoke(this, EventArgs.Empty);
+        if (tool != null) ShowBackstageContent(tool);
+    }
+
+    /// <summary>Shows what an entry of the application menu holds beside the entries.</summary>
+    internal void ShowBackstageContent(PopupToolBase tool)
+    {
+        if (Backstage == null) return;
+        if (!RaiseBeforeDropdown(tool, null)) return;
+        if (Backstage.ActiveTool != null) Closed(Backstage.ActiveTool, null);
+        Backstage.ShowContent(tool);
+        var navigation = Ribbon.ApplicationMenu2010.NavigationMenu;
+        if (navigation.Tools.Exists(tool.Key)) navigation.SetActiveContentTool(tool);
+        Opened(tool, null);
+    }
+
+    internal void CloseBackstage()
+    {
+        if (Backstage == null || !Backstage.IsOpen) return;
+        if (EventManager.AllEventsEnabled)
+        {
+            var e = new BeforeApplicationMenu2010ClosedEventArgs(Ribbon.ApplicationMenu2010);
+            BeforeApplicationMenu2010Closed?.Invoke(this, e);
+            if (e.Cancel) return;
+        }
+        if (Backstage.ActiveTool != null) Closed(Backstage.ActiveTool, null);
+        Backstage.ClearContent();
+        Backstage.Visible = false;
+        if (EventManager.AllEventsEnabled) AfterApplicationMenu2010Closed?.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>Entries on the left, the chosen entry's content on the right, a back button on top.</summary>
+    internal sealed class BackstagePage : Panel
+    {
+        private readonly UltraToolbarsManager m_Manager;
+        private readonly FlowLayoutPanel m_Navigation;
+        private readonly Panel m_Content;
+
+        public BackstagePage(UltraToolbarsManager manager)
+        {
+            m_Manager = manager;
+            Dock = DockStyle.Fill;
+            Visible = false;
+            m_Content = new Panel { Dock = DockStyle.Fill, Padding = new Padding(10), AutoScroll = true, BackColor = SystemColors.Window };
+            m_Navigation = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 200, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.ControlDark, Padding = new Padding(4) };
+            Controls.Add(m_Content);
+            Controls.Add(m_Navigation);
+        }
+
+        public bool IsOpen => Visible && !IsDisposed;
+        public PopupToolBase ActiveTool { get; private set; }
+
+        public void ShowNavigation()
+        {
+            m_Navigation.SuspendLayout();
+            foreach (Control old in m_Navigation.Controls.Cast<Control>().ToList()) old.Dispose();
+            m_Navigation.Controls.Clear();
+            m_Navigation.Controls.Add(NavButton("\u2190", () => m_Manager.CloseBackstage()));
+            foreach (var tool in m_Manager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools.Where(t => t.VisibleResolved))
+            {
+                var button = NavButton(tool.CaptionResolved, () => Choose(tool));
+                button.Enabled = tool.EnabledResolved;
+                button.Tag = tool;
+                m_Navigation.Controls.Add(button);
+            }
+            m_Navigation.ResumeLayout();
+        }
+
+        private Button NavButton(string text, Action click)
+        {
+            var button = new Button { Text = text, Width = 188, Height = 30, FlatStyle = FlatStyle.Flat, TextAlign = ContentAlignment.MiddleLeft, ForeColor = SystemColors.HighlightText };
+            button.FlatAppearance.BorderSize = 0;
+            button.Click += (_, _) => click();
+            return button;
+        }
+
+        /// <summary>A button entry runs its command and closes the menu; others show their content.</summary>
+        private void Choose(ToolBase tool)
+        {
+            if (!tool.EnabledResolved) return;
+            switch (tool)
+            {
+                case PopupToolBase popup:
+                    m_Manager.ShowBackstageContent(popup);
+                    break;
+                case StateButtonTool state:
+                    m_Manager.CloseBackstage();
+                    m_Manager.ClickState(state);
+                    break;
+                default:
+                    m_Manager.CloseBackstage();
+                    m_Manager.OnToolClick(tool, null);
+                    break;
+            }
+        }
+
+        public void ShowContent(PopupToolBase tool)
+        {
+            ClearContent();
+            ActiveTool = tool;
+            foreach (Button button in m_Navigation.Controls.OfType<Button>())
+                button.BackColor = button.Tag is ToolBase t && t.RootTool == tool.RootTool ? SystemColors.Highlight : Color.Transparent;
+            switch (tool)
+            {
+                case PopupControlContainerTool container when container.Control != null:
+                    Release(container.Control);
+                    container.Control.Dock = DockStyle.Fill;
+                    m_Content.Controls.Add(container.Control);
+                    container.Control.Visible = true;
+                    break;
+                case PopupMenuTool menu:
+                    var list = new FlowLayoutPanel { Tag = this, Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+                    var caption = new Label { Text = menu.CaptionResolved.Replace("&", ""), AutoSize = true, Font = new Font(Font.FontFamily, 14f), Margin = new Padding(3, 3, 3, 12) };
+                    list.Controls.Add(caption);
+                    foreach (var entry in menu.Tools.Where(t => t.VisibleResolved))
+                    {
+                        var button = new Button { Text = entry.CaptionResolved, AutoSize = true, MinimumSize = new Size(300, 36), TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat, Enabled = entry.EnabledResolved, TextImageRelation = TextImageRelation.ImageBeforeText };
+                        button.Image = m_Manager.ImageOf(entry, true);
+                        if (entry is StateButtonTool s && s.Checked) button.BackColor = SystemColors.GradientInactiveCaption;
+                        button.Click += (_, _) => Choose(entry);
+                        list.Controls.Add(button);
+                    }
+                    m_Content.Controls.Add(list);
+                    break;
+            }
+        }
+
+        /// <summary>Takes the shown content away; a program's control is kept, not disposed.</summary>
+        public void ClearContent()
+        {
+            foreach (Control control in m_Content.Controls.Cast<Control>().ToList())
+            {
+                m_Content.Controls.Remove(control);
+                if (control.Tag == this) control.Dispose();
+            }
+            ActiveTool = null;
+        }
+    }
+}
