@@ -69,3 +69,93 @@ public class UltraControlBase : Control, ISupportInitialize
         Invalidate();
     }
 }
+
+/// <summary>
+/// A control drawn by a plain Windows Forms control inside it. Keys, mouse, drag, focus and text
+/// of the inner control are raised as the outer control's own events.
+/// </summary>
+[ToolboxItem(false)]
+public abstract class HostingControlBase : UltraControlBase
+{
+    private bool m_Forwarding;
+
+    protected Control Inner { get; private set; }
+
+    protected void Host(Control inner)
+    {
+        Inner = inner;
+        inner.Dock = DockStyle.Fill;
+        Controls.Add(inner);
+        inner.KeyDown += (_, e) => OnKeyDown(e);
+        inner.KeyUp += (_, e) => OnKeyUp(e);
+        inner.KeyPress += (_, e) => OnKeyPress(e);
+        inner.MouseDown += (_, e) => OnMouseDown(e);
+        inner.MouseUp += (_, e) => OnMouseUp(e);
+        inner.MouseMove += (_, e) => OnMouseMove(e);
+        inner.MouseClick += (_, e) => OnMouseClick(e);
+        inner.MouseDoubleClick += (_, e) => OnMouseDoubleClick(e);
+        inner.Click += (_, e) => OnClick(e);
+        inner.DoubleClick += (_, e) => OnDoubleClick(e);
+        inner.MouseHover += (_, e) => OnMouseHover(e);
+        inner.MouseEnter += (_, e) => OnMouseEnter(e);
+        inner.MouseLeave += (_, e) => OnMouseLeave(e);
+        inner.TextChanged += (_, _) => OnInnerTextChanged();
+        inner.GotFocus += (_, e) => { m_Forwarding = true; try { OnGotFocus(e); } finally { m_Forwarding = false; } };
+        inner.LostFocus += (_, e) => OnLostFocus(e);
+        inner.Validating += (_, e) => OnValidating(e);
+        inner.Validated += (_, e) => OnValidated(e);
+        inner.DragDrop += (_, e) => OnDragDrop(e);
+        inner.DragOver += (_, e) => OnDragOver(e);
+        inner.DragEnter += (_, e) => OnDragEnter(e);
+        inner.DragLeave += (_, e) => OnDragLeave(e);
+        inner.GiveFeedback += (_, e) => OnGiveFeedback(e);
+        inner.QueryContinueDrag += (_, e) => OnQueryContinueDrag(e);
+        inner.AllowDrop = AllowDrop;
+    }
+
+    public override string Text
+    {
+        get => Inner != null ? Inner.Text : base.Text;
+        set { if (Inner != null) Inner.Text = value; else base.Text = value; }
+    }
+
+    public override bool Focused => base.Focused || (Inner?.Focused ?? false);
+
+    public bool AlwaysInEditMode { get; set; }
+
+    public override bool AllowDrop
+    {
+        get => base.AllowDrop;
+        set { base.AllowDrop = value; if (Inner != null) Inner.AllowDrop = value; }
+    }
+
+    public override ContextMenuStrip ContextMenuStrip
+    {
+        get => base.ContextMenuStrip;
+        set { base.ContextMenuStrip = value; if (Inner != null) Inner.ContextMenuStrip = value; }
+    }
+
+    /// <summary>The text of the inner control changed: the editor's TextChanged follows.</summary>
+    protected virtual void OnInnerTextChanged() => OnTextChanged(EventArgs.Empty);
+
+    protected override void OnGotFocus(EventArgs e)
+    {
+        base.OnGotFocus(e);
+        if (!m_Forwarding && Inner != null && Inner.CanFocus) Inner.Focus();
+    }
+
+    protected override void OnAppearanceChanged()
+    {
+        base.OnAppearanceChanged();
+        if (Inner == null || !HasAppearance) return;
+        if (!Appearance.BackColor.IsEmpty) Inner.BackColor = Appearance.BackColor;
+        if (!Appearance.ForeColor.IsEmpty) Inner.ForeColor = Appearance.ForeColor;
+        if (Inner is TextBox box) box.TextAlign = Appearance.TextHAlign switch
+        {
+            HAlign.Right => HorizontalAlignment.Right,
+            HAlign.Center => HorizontalAlignment.Center,
+            _ => box.TextAlign
+        };
+    }
+}
+

@@ -2,13 +2,12 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinEditors;
 
 namespace Infragistics.Win.Misc;
 
 /// <summary>Button: a push button showing the appearance's image; it can be a form's accept or cancel button.</summary>
 [ToolboxItem(true)]
-public class UltraButton : HostingEditorBase, IButtonControl
+public class UltraButton : HostingControlBase, IButtonControl
 {
     private readonly Button m_Button;
 

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinEditors;
 /// <summary>Check box editor. With <see cref="Style"/> Image it is a button showing
 /// <see cref="UltraControlBase.Appearance"/>'s image, or <see cref="CheckedAppearance"/>'s when checked.</summary>
 [ToolboxItem(true)]
-public class UltraCheckEditor : HostingEditorBase
+public class UltraCheckEditor : HostingControlBase
 {
     private readonly CheckBox m_Check;
     private EditCheckStyle m_Style;
@@ -67,7 +67,7 @@ public class UltraCheckEditor : HostingEditorBase
 
 /// <summary>Radio button editor; checking one unchecks the other radio buttons beside it.</summary>
 [ToolboxItem(true)]
-public class UltraRadioButton : HostingEditorBase
+public class UltraRadioButton : HostingControlBase
 {
     private readonly RadioButton m_Radio;
 

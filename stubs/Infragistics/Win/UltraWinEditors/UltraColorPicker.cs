@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinEditors;
 
 /// <summary>Colour editor: shows the colour; a click opens the colour dialog.</summary>
 [ToolboxItem(true)]
-public class UltraColorPicker : HostingEditorBase
+public class UltraColorPicker : HostingControlBase
 {
     private readonly Button m_Button;
     private Color m_Color = Color.Black;

@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinEditors;
 /// the box shows the ticked items.
 /// </summary>
 [ToolboxItem(true)]
-public class UltraComboEditor : HostingEditorBase
+public class UltraComboEditor : HostingControlBase
 {
     private readonly ComboBox m_Combo;
     private ValueList m_ValueList;

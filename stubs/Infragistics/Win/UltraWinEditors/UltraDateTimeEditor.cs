@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinEditors;
 
 /// <summary>Date editor: a date picker; when <see cref="Nullable"/>, an unticked box means no date (null).</summary>
 [ToolboxItem(true)]
-public class UltraDateTimeEditor : HostingEditorBase
+public class UltraDateTimeEditor : HostingControlBase
 {
     private readonly DateTimePicker m_Picker;
     private bool m_Nullable;

@@ -34,6 +34,26 @@ namespace Infragistics.Win
         }
     }
 
+    /// <summary>The text shown by an editor (an item's or cell's text).</summary>
+    public class EditorWithTextDisplayTextUIElement : UIElement
+    {
+        public EditorWithTextDisplayTextUIElement(Rectangle rect) : base(null) => Rect = rect;
+    }
+
+    public class UIElementEventArgs : EventArgs
+    {
+        public UIElementEventArgs(UIElement element) => Element = element;
+        public UIElement Element { get; }
+    }
+
+    public delegate void UIElementEventHandler(object sender, UIElementEventArgs e);
+
+    /// <summary>The editor of a value being edited.</summary>
+    public class EmbeddableEditorBase
+    {
+        public object Value { get; set; }
+    }
+
     /// <summary>Lets a program change elements as they are created.</summary>
     public interface IUIElementCreationFilter
     {
