@@ -147,7 +147,7 @@ public class DockableControlPanesCollection : KeyedList<DockableControlPane>
 public enum DockedLocation { Floating, DockedLeft, DockedRight, DockedTop, DockedBottom }
 public enum DockedState { Docked, Floating }
 public enum ChildPaneStyle { Default, HorizontalSplit, VerticalSplit, TabGroup, SlidingGroup }
-public enum AnimationSpeed { Default, None, Slow, Medium, Fast, UltraFastAnimation }
+public enum AnimationSpeed { StandardSpeed, StandardSpeedPlus5, Fast, UltraFastAnimation }
 public enum DragWindowStyle { Default, Standard, LayeredWindow, LayeredWindowWithIndicators, Outline, TabGroup }
 
 public class ControlPaneEventArgs : EventArgs

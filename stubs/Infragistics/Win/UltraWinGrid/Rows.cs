@@ -67,6 +67,8 @@ public class UltraGridRow
     public void Refresh(RefreshRow action) => Refresh();
 
     public void Activate() => Grid.ActiveRow = this;
+
+    public object GetCellValue(UltraGridColumn column) => Cells[column].Value;
 }
 
 public class CellsCollection : IEnumerable<UltraGridCell>
@@ -127,6 +129,15 @@ public class UltraGridCell
     }
 
     public Appearance Appearance { get; set; } = new Appearance();
+
+    private ColumnStyle m_Style;
+
+    /// <summary>How the cell shows its value; CheckBox makes it a check box.</summary>
+    public ColumnStyle Style
+    {
+        get => m_Style;
+        set { m_Style = value; Row.Grid.UseStyle(this, value); }
+    }
 
     /// <summary>Choices for this cell: the cell becomes a drop-down list of them.</summary>
     public ValueList ValueList

@@ -32,6 +32,7 @@ public abstract class UltraGridBase : HostingControlBase
     internal virtual void OnCellChange(UltraGridCell cell) { }
     internal virtual bool CommitRow(UltraGridRow row) => true;
     internal virtual void UseValueList(UltraGridCell cell, ValueList list) { }
+    internal virtual void UseStyle(UltraGridCell cell, ColumnStyle style) { }
     internal virtual void RefreshRows(RefreshRow action) { }
 
     protected abstract void Bind();
@@ -277,6 +278,13 @@ public class UltraGrid : UltraGridBase
         }
         list.ValueListItems.Changed += Fill;
         Fill(null, EventArgs.Empty);
+    }
+
+    internal override void UseStyle(UltraGridCell cell, ColumnStyle style)
+    {
+        var old = cell.GridCell;
+        if (style is ColumnStyle.CheckBox or ColumnStyle.CheckBoxWithDropDownEdit && old is not DataGridViewCheckBoxCell)
+            cell.Row.GridRow.Cells[old.ColumnIndex] = new DataGridViewCheckBoxCell { ReadOnly = old.ReadOnly };
     }
 
     private void ComboCommitted(object sender, EventArgs e)

@@ -91,8 +91,8 @@ public class UltraListView : HostingControlBase
             m_View.View = value switch
             {
                 UltraListViewStyle.List => System.Windows.Forms.View.List,
-                UltraListViewStyle.Tiles => System.Windows.Forms.View.Tile,
-                UltraListViewStyle.Icons or UltraListViewStyle.Thumbnails => System.Windows.Forms.View.LargeIcon,
+                UltraListViewStyle.Tile => System.Windows.Forms.View.Tile,
+                UltraListViewStyle.LargeIcon or UltraListViewStyle.Thumbnails => System.Windows.Forms.View.LargeIcon,
                 _ => System.Windows.Forms.View.Details
             };
             ColumnsChanged();
@@ -185,7 +185,7 @@ public class UltraListView : HostingControlBase
     private List<UltraListViewSubItemColumn> ShownColumns() => m_ViewStyle switch
     {
         UltraListViewStyle.Details => SubItemColumns.Where(c => c.VisibleInDetailsView.Is(ViewSettingsDetails.SubItemColumnsVisibleByDefault)).ToList(),
-        UltraListViewStyle.Tiles => SubItemColumns.Where(c => c.VisibleInTilesView.Is(ViewSettingsTiles.SubItemsVisibleByDefault)).ToList(),
+        UltraListViewStyle.Tile => SubItemColumns.Where(c => c.VisibleInTilesView.Is(ViewSettingsTiles.SubItemsVisibleByDefault)).ToList(),
         _ => new List<UltraListViewSubItemColumn>()
     };
 
@@ -273,7 +273,7 @@ public class UltraListView : HostingControlBase
     internal void SetHideSelection(bool hide) => m_View.HideSelection = hide;
 }
 
-public enum UltraListViewStyle { Details, List, Icons, Tiles, Thumbnails, Tile = Tiles }
+public enum UltraListViewStyle { Details, List, LargeIcon, Tile, Thumbnails }
 public enum SelectionType { Default, None, Single, Extended }
 
 public class UltraListViewItemSettings : SubObjectBase
@@ -289,7 +289,7 @@ public class UltraListViewItemSettings : SubObjectBase
     public DefaultableBoolean AllowEdit { get => m_AllowEdit; set { m_AllowEdit = value; m_Owner.SetLabelEdit(value == DefaultableBoolean.True); } }
     public SelectionType SelectionType { get => m_SelectionType; set { m_SelectionType = value; m_Owner.SetMultiSelect(value != SelectionType.Single); } }
     public bool HideSelection { get => m_HideSelection; set { m_HideSelection = value; m_Owner.SetHideSelection(value); } }
-    public DefaultableBoolean SubItemsVisibleInToolTipByDefault { get; set; }
+    public bool SubItemsVisibleInToolTipByDefault { get; set; }
     public DefaultableBoolean HotTracking { get; set; }
     public Appearance Appearance { get; set; } = new Appearance();
     public Appearance SelectedAppearance { get; set; } = new Appearance();

@@ -104,7 +104,13 @@ public class UltraListViewSubItemsCollection : IEnumerable<UltraListViewSubItem>
     private UltraListViewSubItem Get(UltraListViewSubItemColumn column, int index)
     {
         if (!m_SubItems.TryGetValue(column, out var subItem))
-            m_SubItems[column] = subItem = new UltraListViewSubItem(m_Item, column, m_Initial != null && index >= 0 && index < m_Initial.Length ? m_Initial[index] : null);
+        {
+            var initial = m_Initial != null && index >= 0 && index < m_Initial.Length ? m_Initial[index] : null;
+            // The values may come as sub items made beforehand: their value and appearance are taken over.
+            m_SubItems[column] = subItem = initial is UltraListViewSubItem given
+                ? new UltraListViewSubItem(m_Item, column, given.Value) { Appearance = given.Appearance, Tag = given.Tag }
+                : new UltraListViewSubItem(m_Item, column, initial);
+        }
         return subItem;
     }
 
@@ -117,12 +123,16 @@ public class UltraListViewSubItem
 {
     private object m_Value;
 
+    /// <summary>A value made before its item; the item takes it over when given it.</summary>
+    public UltraListViewSubItem() { }
+
     internal UltraListViewSubItem(UltraListViewItem item, UltraListViewSubItemColumn column, object value) { Item = item; Column = column; m_Value = value; }
 
     public UltraListViewItem Item { get; }
     public UltraListViewSubItemColumn Column { get; }
-    public object Value { get => m_Value; set { m_Value = value; Item.Control?.RefreshItem(Item); } }
-    public string Text => Column.FormatValue(m_Value);
+    public object Value { get => m_Value; set { m_Value = value; Item?.Control?.RefreshItem(Item); } }
+    public object Tag { get; set; }
+    public string Text => Column?.FormatValue(m_Value) ?? m_Value?.ToString() ?? string.Empty;
     public Appearance Appearance { get; set; } = new Appearance();
 }
 

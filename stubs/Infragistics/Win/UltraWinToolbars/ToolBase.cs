@@ -50,11 +50,14 @@ public abstract class ToolBase : KeyedSubObjectBase
         }
     }
 
-    /// <summary>What holds this instance: a toolbar, a popup menu tool, a ribbon group (null for a root tool).</summary>
-    public object Owner => OwnerCollection?.Owner;
+    /// <summary>The menu tool holding this instance (null when a toolbar, ribbon group or the manager holds it).</summary>
+    public ToolBase Owner => OwnerCollection?.Owner as ToolBase;
 
-    public bool OwnerIsMenu => Owner is PopupMenuTool || (Owner is UltraToolbar t && t.IsMainMenuBar) || Owner is ApplicationMenu2010;
-    public bool OwnerIsToolbar => Owner is UltraToolbar;
+    /// <summary>The toolbar holding this instance, if any.</summary>
+    public UltraToolbar OwnerToolbar => OwnerCollection?.Owner as UltraToolbar;
+
+    public bool OwnerIsMenu => Owner is PopupMenuTool;
+    public bool OwnerIsToolbar => OwnerToolbar != null;
 
     public SharedProps SharedProps => RootTool.m_Shared;
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -83,6 +86,15 @@ public abstract class ToolBase : KeyedSubObjectBase
         }
     }
 
+    private Control m_Control;
+
+    /// <summary>A control the tool shows (a container tool's drop-down, an application menu entry's content).</summary>
+    public Control Control
+    {
+        get => RootTool.m_Control;
+        set { RootTool.m_Control = value; ToolbarsManager?.RefreshTool(Key); }
+    }
+
     public bool IsActiveTool { get; set; }
     public virtual bool CanActivate => EnabledResolved && VisibleResolved;
     public virtual bool IsControlContainer => false;
@@ -104,7 +116,7 @@ public abstract class ToolBase : KeyedSubObjectBase
         return copy;
     }
 
-    internal void RaiseOwnToolClick(ToolClickEventArgs e) => RootTool.m_ToolClick?.Invoke(ToolbarsManager, e);
+    internal void RaiseOwnToolClick(ToolClickEventArgs e) => RootTool.m_ToolClick?.Invoke(this, e);
 
     /// <summary>Shared or instance props changed: the manager redraws where the tool is shown.</summary>
     internal void OnPropsChanged() => ToolbarsManager?.RefreshTool(Key);

@@ -78,7 +78,7 @@ public abstract class PopupToolBase : ToolBase
 
     internal bool RaiseOwnBeforeToolDropdown(BeforeToolDropdownEventArgs e)
     {
-        ((PopupToolBase)RootTool).m_BeforeToolDropdown?.Invoke(ToolbarsManager, e);
+        ((PopupToolBase)RootTool).m_BeforeToolDropdown?.Invoke(this, e);
         return !e.Cancel;
     }
 }
@@ -122,28 +122,19 @@ public class PopupMenuSettings : SubObjectBase
 /// <summary>A tool that opens a control (which the program usually sets in BeforeToolDropdown).</summary>
 public class PopupControlContainerTool : PopupToolBase
 {
-    private Control m_Control;
-
     public PopupControlContainerTool(string key) : base(key) { }
-
-    public Control Control
-    {
-        get => ((PopupControlContainerTool)RootTool).m_Control;
-        set { ((PopupControlContainerTool)RootTool).m_Control = value; ToolbarsManager?.RefreshTool(Key); }
-    }
 
     public override bool IsControlContainer => true;
 
     public event ToolEventHandler ToolValueChanged;
 
-    internal void RaiseToolValueChanged() => ToolValueChanged?.Invoke(ToolbarsManager, new ToolEventArgs(this));
+    internal void RaiseToolValueChanged() => ToolValueChanged?.Invoke(this, new ToolEventArgs(this));
 }
 
 /// <summary>A control shown in a toolbar or menu.</summary>
 public class ControlContainerTool : ToolBase
 {
     public ControlContainerTool(string key) : base(key) { }
-    public Control Control { get; set; }
     public override bool IsControlContainer => true;
 }
 
@@ -160,7 +151,7 @@ public class TextBoxTool : ToolBase
 
     public TextBoxTool(string key) : base(key) { }
 
-    public string Text
+    public virtual string Text
     {
         get => ((TextBoxTool)RootTool).m_Text;
         set
@@ -169,15 +160,17 @@ public class TextBoxTool : ToolBase
             if (root.m_Text == (value ?? string.Empty)) return;
             root.m_Text = value ?? string.Empty;
             ToolbarsManager?.RefreshTool(Key);
-            root.ToolValueChanged?.Invoke(ToolbarsManager, new ToolEventArgs(this));
+            RaiseToolValueChanged();
         }
     }
 
     public event ToolEventHandler ToolValueChanged;
+
+    internal void RaiseToolValueChanged() => ((TextBoxTool)RootTool).ToolValueChanged?.Invoke(this, new ToolEventArgs(this));
 }
 
-/// <summary>A drop-down list of values in a toolbar.</summary>
-public class ComboBoxTool : ToolBase
+/// <summary>A drop-down list of values in a toolbar (a text box tool with a list).</summary>
+public class ComboBoxTool : TextBoxTool
 {
     private ValueList m_ValueList = new();
     private int m_SelectedIndex = -1;
@@ -220,7 +213,7 @@ public class ComboBoxTool : ToolBase
         }
     }
 
-    public string Text
+    public override string Text
     {
         get => ((ComboBoxTool)RootTool).m_Text;
         set
@@ -234,12 +227,10 @@ public class ComboBoxTool : ToolBase
         }
     }
 
-    public event ToolEventHandler ToolValueChanged;
-
     private void Changed(ComboBoxTool root)
     {
         ToolbarsManager?.RefreshTool(Key);
-        root.ToolValueChanged?.Invoke(ToolbarsManager, new ToolEventArgs(this));
+        RaiseToolValueChanged();
         ToolbarsManager?.OnToolValueChanged(this);
     }
 }
@@ -266,6 +257,9 @@ public class ListToolItem : KeyedSubObjectBase
 
     public string Text { get; set; }
     public object Value { get; set; }
+    /// <summary>Extra text shown with the entry in a menu (as its tooltip).</summary>
+    public string DescriptionOnMenu { get; set; }
+    public bool Enabled { get; set; } = true;
     public bool IsFirstInGroup { get; set; }
     public bool Checked { get; set; }
     public Appearance Appearance { get; set; } = new Appearance();

@@ -128,11 +128,11 @@ public partial class UltraToolbarsManager
                 button.BackColor = button.Tag is ToolBase t && t.RootTool == tool.RootTool ? SystemColors.Highlight : Color.Transparent;
             switch (tool)
             {
-                case PopupControlContainerTool container when container.Control != null:
-                    Release(container.Control);
-                    container.Control.Dock = DockStyle.Fill;
-                    m_Content.Controls.Add(container.Control);
-                    container.Control.Visible = true;
+                case { Control: not null }:
+                    Release(tool.Control);
+                    tool.Control.Dock = DockStyle.Fill;
+                    m_Content.Controls.Add(tool.Control);
+                    tool.Control.Visible = true;
                     break;
                 case PopupMenuTool menu:
                     var list = new FlowLayoutPanel { Tag = this, Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };

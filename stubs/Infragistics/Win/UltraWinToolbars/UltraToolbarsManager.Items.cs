@@ -116,7 +116,11 @@ public partial class UltraToolbarsManager
                 {
                     foreach (var entry in list.ListToolItems.ToList())
                     {
-                        var item = new ToolStripMenuItem(entry.Text ?? entry.Key) { Tag = entry, Checked = list.DisplayCheckmarks && entry.Checked };
+                        var item = new ToolStripMenuItem(entry.Text ?? entry.Key)
+                        {
+                            Tag = entry, Checked = list.DisplayCheckmarks && entry.Checked, Enabled = entry.Enabled,
+                            ToolTipText = entry.DescriptionOnMenu, Image = entry.Appearance.GetImage()
+                        };
                         item.Click += (_, _) => { list.SelectedItem = entry; OnToolClick(list, entry); };
                         yield return item;
                     }
@@ -200,8 +204,8 @@ public partial class UltraToolbarsManager
             return;
         }
         item.Available = visible;
+        if (item.Tag is ListToolItem entry) { item.Enabled = tool.EnabledResolved && entry.Enabled; return; }
         item.Enabled = tool.EnabledResolved;
-        if (item.Tag is ListToolItem) return;
         item.Text = tool.CaptionResolved;
         item.ToolTipText = tool.SharedProps.ToolTipText ?? (item is ToolStripMenuItem ? null : tool.CaptionResolved);
         var image = ImageOf(tool, item.Owner is not MenuStrip && item is not ToolStripMenuItem && item.Owner == m_RibbonStrip);

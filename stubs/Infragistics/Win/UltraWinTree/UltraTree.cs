@@ -258,7 +258,7 @@ public class UltraTree : HostingControlBase
         var x = bounds.X;
         foreach (var column in columns)
         {
-            var width = column.Width > 0 ? column.Width : 100;
+            var width = column.Width > 0 ? column.Width : column.LayoutInfo.PreferredCellSize.Width > 0 ? column.LayoutInfo.PreferredCellSize.Width : 100;
             var text = column == columns[0] && !node.Cells.Has(column.Key) ? node.Text : node.Cells[column.Key].Text;
             TextRenderer.DrawText(e.Graphics, text, m_View.Font, new Rectangle(x, bounds.Y, width, bounds.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             x += width;
@@ -283,7 +283,7 @@ public class Override : SubObjectBase
     public Appearance SelectedNodeAppearance { get; set; } = new Appearance();
     public Appearance ActiveNodeAppearance { get; set; } = new Appearance();
     public UltraTreeColumnSet ColumnSet { get; set; }
-    public ShowColumns ShowColumns { get; set; }
+    public DefaultableBoolean ShowColumns { get; set; }
     public int NodeSpacingBefore { get; set; }
     public int NodeSpacingAfter { get; set; }
     public DefaultableBoolean LabelEdit { get; set; }
@@ -337,9 +337,17 @@ public class UltraTreeNodeColumn : KeyedSubObjectBase
     public string Text { get; set; }
     public bool Visible { get; set; } = true;
     public int Width { get; set; }
+    public UltraTreeNodeColumnLayoutInfo LayoutInfo { get; } = new UltraTreeNodeColumnLayoutInfo();
     public Type DataType { get; set; }
     public Appearance CellAppearance { get; set; } = new Appearance();
     public Appearance HeaderAppearance { get; set; } = new Appearance();
+}
+
+/// <summary>Sizes of a column in grid view.</summary>
+public class UltraTreeNodeColumnLayoutInfo : SubObjectBase
+{
+    public Size PreferredCellSize { get; set; }
+    public Size PreferredLabelSize { get; set; }
 }
 
 /// <summary>The selected nodes.</summary>
@@ -391,7 +399,6 @@ public delegate void BeforeCellEnterEditModeEventHandler(object sender, BeforeCe
 
 public enum ViewStyle { Default, Standard, Grid, OutlookExpress, FreeForm }
 public enum SelectionBehavior { Default, NodeOnly, ExtendedAutoDrag, Extended, Single, None }
-public enum ShowColumns { Default, True, False }
 public enum SelectType { Default, None, Single, SingleAutoDrag, Extended, ExtendedAutoDrag }
 public enum HotTracking { Default, True, False }
 public enum AutoFitColumns { None, ResizeAllColumns, ExtendLastColumn }

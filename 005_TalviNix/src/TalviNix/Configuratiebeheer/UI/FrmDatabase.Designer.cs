@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace TalviNix.Configuratiebeheer.UI
 {

@@ -87,11 +87,11 @@ public partial class GroupManagementControl : UserControlWithInitialization
 
         groupGridOverride.RowAppearance.BorderColor = System.Drawing.Color.Silver;
 
-        groupGridBand.InitTextColumn(ColumnGroupName, Resources.MijnIxtavoGroep, 100);
+        groupGridBand.InitTextColumn(ColumnGroupName, Properties.Resources.MijnIxtavoGroep, 100);
 
-        groupGridBand.InitIntegerColumn(ColumnUserCount, Resources.AantalGebruikers, 50);
+        groupGridBand.InitIntegerColumn(ColumnUserCount, Properties.Resources.AantalGebruikers, 50);
 
-        groupGridBand.InitCheckBoxColumn(ColumnHasGroupSettings, Resources.Configuratiegroep, 40);
+        groupGridBand.InitCheckBoxColumn(ColumnHasGroupSettings, Properties.Resources.Configuratiegroep, 40);
 
         // These bound properties stay in the data source but are not shown.
         groupGridBand.HideColumn(ColumnGroupId);
