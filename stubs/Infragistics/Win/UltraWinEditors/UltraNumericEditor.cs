@@ -7,19 +7,19 @@ using Infragistics.Win.UltraWinMaskedEdit;
 namespace Infragistics.Win.UltraWinEditors;
 
 /// <summary>
-/// Number editor: the text is parsed into <see cref="Value"/> as the user types (in the current
-/// culture); a value that is set is shown formatted. On leaving, the value is kept between
-/// <see cref="MinValue"/> and <see cref="MaxValue"/>.
+/// Base of the number editors: the text is parsed into the value as the user types (in the
+/// current culture); a value that is set is shown formatted. On leaving, the value is kept
+/// between <see cref="MinValue"/> and <see cref="MaxValue"/>.
 /// </summary>
-[ToolboxItem(true)]
-public class UltraNumericEditor : TextBoxEditorBase
+[ToolboxItem(false)]
+public abstract class NumberEditorBase : TextBoxEditorBase
 {
     private object m_Value;
     private object m_MinValue, m_MaxValue;
     private NumericType m_NumericType;
     private bool m_Updating;
 
-    public UltraNumericEditor()
+    protected NumberEditorBase()
     {
         TextBox.TextAlign = HorizontalAlignment.Right;
         m_Value = Convert(0);
@@ -35,7 +35,7 @@ public class UltraNumericEditor : TextBoxEditorBase
     }
 
     /// <summary>The number (boxed as int, double or decimal by <see cref="NumericType"/>); null when empty and <see cref="Nullable"/>.</summary>
-    public object Value
+    protected object NumberValue
     {
         get => m_Value;
         set => SetValue(value == null || value is DBNull || (value is string s && s.Length == 0) ? (Nullable ? null : Convert(0)) : Clamp(Convert(value)), true);
@@ -123,11 +123,20 @@ public class UltraNumericEditor : TextBoxEditorBase
     }
 }
 
-/// <summary>Money editor: a decimal number shown with the currency of <see cref="UltraNumericEditor.FormatProvider"/>.</summary>
+/// <summary>Number editor: <see cref="Value"/> is boxed as int, double or decimal (by NumericType), null when empty and Nullable.</summary>
 [ToolboxItem(true)]
-public class UltraCurrencyEditor : UltraNumericEditor
+public class UltraNumericEditor : NumberEditorBase
+{
+    public object Value { get => NumberValue; set => NumberValue = value; }
+}
+
+/// <summary>Money editor: a decimal amount shown with the currency of <see cref="NumberEditorBase.FormatProvider"/>.</summary>
+[ToolboxItem(true)]
+public class UltraCurrencyEditor : NumberEditorBase
 {
     public UltraCurrencyEditor() => NumericType = NumericType.Decimal;
+
+    public decimal Value { get => NumberValue is decimal d ? d : 0m; set => NumberValue = value; }
 
     protected override string Format(object value) =>
         value == null || !string.IsNullOrEmpty(FormatString) ? base.Format(value) : ((decimal)value).ToString("C", Culture);
