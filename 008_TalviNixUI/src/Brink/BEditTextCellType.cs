@@ -9,6 +9,7 @@ using FarPoint.Win.Spread.CellType;
 using TalviNix.Interfaces;
 using TalviNix.UI.Brink.Extensions;
 using Microsoft.Extensions.Logging;
+using Appearance = FarPoint.Win.Spread.Appearance;
 
 namespace TalviNix.UI.Brink
 {

@@ -1356,7 +1356,7 @@ namespace TalviNix.UI.Brink
 		/// </summary>
 		public void BSetButtonDrawMode(EGridButtonDrawmode val)
 		{
-			m_FPSpread.ButtonDrawMode = val;
+			m_FPSpread.ButtonDrawMode = (ButtonDrawModes)val;
 		}
 		/// <summary>
 		/// Rand stijl van grid.
@@ -1367,7 +1367,7 @@ namespace TalviNix.UI.Brink
 		}
 		public void BSetSelectionBlockOptions(ESelectionBlockOptions options)
 		{
-			m_FPSpread.SelectionBlockOptions = options;
+			m_FPSpread.SelectionBlockOptions = (SelectionBlockOptions)options;
 		}
 		/// <summary>
 		/// Notitie bij cel plaatsen.

@@ -880,7 +880,7 @@ namespace TalviNix.UI.Brink
         {
             if (KanShowActiveCell())
             {
-                m_FPSpread.ShowActiveCell(vert, horz);
+                m_FPSpread.ShowActiveCell((VerticalPosition)vert, (HorizontalPosition)horz);
             }
         }
 

@@ -207,7 +207,7 @@ public partial class BucGrid : BUserControl
 
     public ETextTipConstants BGetTextTip()
     {
-        return m_FPSpread.TextTipPolicy;
+        return (ETextTipConstants)m_FPSpread.TextTipPolicy;
     }
 
     public System.Drawing.StringTrimming BGetTypeEllipses(int kol, int rij)

@@ -90,7 +90,7 @@ namespace TalviNix.UI.Brink.Extensions
             control.RemoveEvent(new string[] { eventName });
         }
 
-        public static void RemoveEvent(this Control control, string[] eventNames)
+        public static void RemoveEvent(this Control control, params string[] eventNames)
         {
             // A null or empty array removes nothing.
             if (eventNames != null && eventNames.Any())
