@@ -93,6 +93,11 @@ namespace FarPoint.Win.Spread.CellType
             return new Size((int)Math.Ceiling(s.Width) + 4, (int)Math.Ceiling(s.Height) + 2);
         }
 
+        /// <summary>The character the user typed to open the editor, given after EditModeOn; it replaces the value.</summary>
+        internal virtual void TypeFirstChar(char c)
+        {
+        }
+
         /// <summary>The text the value is shown as.</summary>
         internal virtual string Format(object value) => value?.ToString() ?? string.Empty;
 
@@ -208,17 +213,12 @@ namespace FarPoint.Win.Spread.CellType
             return text.Length == 0 ? null : Parse(text);
         }
 
-        /// <summary>Focuses the editor; a typed character replaces the text, otherwise all text is selected or the caret goes to the end.</summary>
+        /// <summary>Focuses the editor with all text selected, or with the caret at the end.</summary>
         public override void StartEditing(EventArgs e, bool selectAll, bool autoClipboard)
         {
             if (m_Editor == null) return;
             m_Editor.Focus();
-            if (e is KeyPressEventArgs kp && !char.IsControl(kp.KeyChar))
-            {
-                m_Editor.Text = kp.KeyChar.ToString();
-                m_Editor.Select(m_Editor.TextLength, 0);
-            }
-            else if (selectAll)
+            if (selectAll)
             {
                 m_Editor.SelectAll();
             }
@@ -226,6 +226,11 @@ namespace FarPoint.Win.Spread.CellType
             {
                 m_Editor.Select(m_Editor.TextLength, 0);
             }
+        }
+
+        internal override void TypeFirstChar(char c)
+        {
+            m_Editor?.TypeChar(c);
         }
 
         internal virtual CellHorizontalAlignment EditorGeneralAlignment => CellHorizontalAlignment.Left;
@@ -473,18 +478,21 @@ namespace FarPoint.Win.Spread.CellType
         {
             if (m_Combo == null) return;
             m_Combo.Focus();
-            if (e is KeyPressEventArgs kp && !char.IsControl(kp.KeyChar))
+        }
+
+        /// <summary>The character typed to open the editor: new text in an editable combo, else the first item it starts.</summary>
+        internal override void TypeFirstChar(char c)
+        {
+            if (m_Combo == null) return;
+            if (Editable)
             {
-                if (Editable)
-                {
-                    m_Combo.Text = kp.KeyChar.ToString();
-                    m_Combo.Select(m_Combo.Text.Length, 0);
-                }
-                else
-                {
-                    int index = m_Combo.FindString(kp.KeyChar.ToString());
-                    if (index >= 0) m_Combo.SelectedIndex = index;
-                }
+                m_Combo.Text = c.ToString();
+                m_Combo.Select(1, 0);
+            }
+            else
+            {
+                int index = m_Combo.FindString(c.ToString());
+                if (index >= 0) m_Combo.SelectedIndex = index;
             }
         }
 

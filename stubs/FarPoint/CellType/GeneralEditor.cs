@@ -84,6 +84,21 @@ namespace FarPoint.Win.Spread.CellType
         /// <summary>The value being edited, as the editor holds it (its text).</summary>
         public object Value => Text;
 
+        /// <summary>
+        /// The character that opened the editor: with the old text selected the KeyPress handlers see
+        /// the character and, unless one of them handles it, it replaces the text.
+        /// </summary>
+        internal void TypeChar(char c)
+        {
+            SelectAll();
+            var e = new KeyPressEventArgs(c);
+            OnKeyPress(e);
+            if (!e.Handled)
+            {
+                SelectedText = c.ToString();
+            }
+        }
+
         /// <summary>Places the editor inside <paramref name="cell"/>, within its margins.</summary>
         internal void Place(Rectangle cell)
         {

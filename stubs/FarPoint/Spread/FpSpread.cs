@@ -306,6 +306,7 @@ namespace FarPoint.Win.Spread
             if (!editor.ContainsFocus) editor.Focus();
             Invalidate();
             EditModeOn?.Invoke(this, EventArgs.Empty);
+            if (m_Editing && cause is KeyPressEventArgs typed && !char.IsControl(typed.KeyChar)) type.TypeFirstChar(typed.KeyChar);
             return true;
         }
 
