@@ -168,6 +168,7 @@ namespace FarPoint.Win.Spread
             m_Rows.Reorder(row, arr);
             m_Data.ReorderRows(row, arr);
             m_RowHeaderCells.ReorderRows(row, arr);
+            SpansMoved();
             Repaint();
             return true;
         }
@@ -194,6 +195,7 @@ namespace FarPoint.Win.Spread
             m_Columns.Reorder(column, arr);
             m_Data.ReorderColumns(column, arr);
             m_ColumnHeaderCells.ReorderColumns(column, arr);
+            SpansMoved();
             Repaint();
             return true;
         }

@@ -39,7 +39,7 @@ namespace FarPoint.Win.Spread
         private OperationMode m_OperationMode;
         private bool m_Protect = true;
         private int m_UpdateLevel;
-        private int m_SpanCount;
+        private readonly List<CellRange> m_Spans = new List<CellRange>();
         private readonly SheetModels m_Models;
 
         /// <summary>The spread that shows this sheet.</summary>
@@ -217,7 +217,7 @@ namespace FarPoint.Win.Spread
             m_ColumnHeaderCells.Clear();
             m_RowHeaderCells.Clear();
             m_Selections.Clear();
-            m_SpanCount = 0;
+            m_Spans.Clear();
             for (int i = 0; i < m_AxisDefaultStyles.Length; i++) m_AxisDefaultStyles[i] = new StyleInfo { Owner = this };
             m_DefaultStyle = new StyleInfo { Owner = this };
             m_ColumnHeaderStyle = new StyleInfo { Owner = this };
@@ -452,7 +452,7 @@ namespace FarPoint.Win.Spread
             {
                 // Selections that no longer fit are dropped.
                 m_Selections.RemoveAll(r => (r.Row >= 0 && r.Row >= RowCount) || (r.Column >= 0 && r.Column >= ColumnCount));
-                RecountSpans();
+                SpansMoved();
             }
             Repaint();
             if (axis == SheetAxis.Rows)
@@ -617,7 +617,7 @@ namespace FarPoint.Win.Spread
                     Owner?.CellValueSet(this, r, c);
                 }
             }
-            if (!dataOnly) RecountSpans();
+            if (!dataOnly) SpansMoved();
             Repaint();
         }
 
@@ -809,6 +809,7 @@ namespace FarPoint.Win.Spread
             m_Columns.Reorder(from, order);
             m_ColumnHeaderCells.ReorderColumns(from, order);
             if (moveData) m_Data.ReorderColumns(from, order);
+            SpansMoved();
             Repaint();
         }
 
@@ -822,6 +823,7 @@ namespace FarPoint.Win.Spread
             m_Rows.Reorder(from, order);
             m_RowHeaderCells.ReorderRows(from, order);
             if (moveData) m_Data.ReorderRows(from, order);
+            SpansMoved();
             Repaint();
         }
 
@@ -866,37 +868,33 @@ namespace FarPoint.Win.Spread
         /// <summary>The joined block the cell belongs to, or null when it is not part of one.</summary>
         public CellRange GetSpanCell(int row, int column)
         {
-            if (m_SpanCount == 0) return null;
-            for (int r = row; r >= 0; r--)
+            foreach (var span in m_Spans)
             {
-                var cells = m_Data.RowCells(r);
-                if (cells == null) continue;
-                for (int c = Math.Min(column, cells.Count - 1); c >= 0; c--)
-                {
-                    var info = cells[c];
-                    if (info != null && (info.RowSpan > 1 || info.ColumnSpan > 1)
-                        && row < r + info.RowSpan && column < c + info.ColumnSpan)
-                    {
-                        return new CellRange(r, c, info.RowSpan, info.ColumnSpan);
-                    }
-                }
+                if (span.Contains(row, column)) return span;
             }
             return null;
         }
 
+        /// <summary>Finds the joined blocks again after cells moved or spans changed.</summary>
         internal void RecountSpans()
         {
-            int n = 0;
+            m_Spans.Clear();
             for (int r = 0; r < RowCount; r++)
             {
                 var cells = m_Data.RowCells(r);
                 if (cells == null) continue;
-                foreach (var info in cells)
+                for (int c = 0; c < cells.Count; c++)
                 {
-                    if (info != null && (info.RowSpan > 1 || info.ColumnSpan > 1)) n++;
+                    var info = cells[c];
+                    if (info != null && (info.RowSpan > 1 || info.ColumnSpan > 1)) m_Spans.Add(new CellRange(r, c, info.RowSpan, info.ColumnSpan));
                 }
             }
-            m_SpanCount = n;
+        }
+
+        /// <summary>After rows or columns moved: only needed while there are spans.</summary>
+        private void SpansMoved()
+        {
+            if (m_Spans.Count > 0) RecountSpans();
         }
 
         #endregion
