@@ -39,11 +39,7 @@ namespace FarPoint.Win.Spread
         public void Put(Keystroke keystroke, object actionMapKey) => m_Map[keystroke] = actionMapKey;
 
         /// <summary>The action name of the keystroke, or null when the keystroke is not mapped.</summary>
-        public object Get(Keystroke keystroke) => m_Map.TryGetValue(keystroke, out var v) ? v : null;
-
-        public void Remove(Keystroke keystroke) => m_Map.Remove(keystroke);
-
-        public void Clear() => m_Map.Clear();
+        internal object Get(Keystroke keystroke) => m_Map.TryGetValue(keystroke, out var v) ? v : null;
     }
 
     /// <summary>Action names and the actions behind them.</summary>
@@ -53,9 +49,7 @@ namespace FarPoint.Win.Spread
 
         public void Put(object key, Action action) => m_Map[key] = action;
 
-        public Action Get(object key) => key != null && m_Map.TryGetValue(key, out var v) ? v : null;
-
-        public void Remove(object key) => m_Map.Remove(key);
+        internal Action Get(object key) => key != null && m_Map.TryGetValue(key, out var v) ? v : null;
     }
 
     /// <summary>Something the spread does on a key; <paramref name="sender"/> is the spread.</summary>

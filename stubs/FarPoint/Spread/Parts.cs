@@ -220,12 +220,6 @@ namespace FarPoint.Win.Spread
             set { Info(true).Visible = value; m_Sheet.Repaint(); }
         }
 
-        public bool Resizable
-        {
-            get { return Info(false)?.Resizable ?? true; }
-            set { Info(true).Resizable = value; }
-        }
-
         public object Tag
         {
             get { return Info(false)?.Tag; }
@@ -268,12 +262,6 @@ namespace FarPoint.Win.Spread
             set { OwnStyle().Font = value; }
         }
 
-        public CellHorizontalAlignment HorizontalAlignment
-        {
-            get { return Info(false)?.Style?.HorizontalAlignment ?? CellHorizontalAlignment.General; }
-            set { OwnStyle().HorizontalAlignment = value; }
-        }
-
         public IBorder Border
         {
             get { return Info(false)?.Style?.Border; }
@@ -312,13 +300,6 @@ namespace FarPoint.Win.Spread
         {
             get { return SizeValue; }
             set { SizeValue = value; }
-        }
-
-        /// <summary>The text of the column's header cell.</summary>
-        public string Label
-        {
-            get { return m_Sheet.GetColumnLabel(Index); }
-            set { m_Sheet.SetColumnLabel(Index, value); }
         }
 
         public Model.SortIndicator SortIndicator
@@ -521,16 +502,7 @@ namespace FarPoint.Win.Spread
             foreach (var s in sheets) Add(s);
         }
 
-        public void Remove(SheetView sheet)
-        {
-            if (m_Sheets.Remove(sheet))
-            {
-                sheet.Owner = null;
-                m_Owner.SheetsChanged();
-            }
-        }
-
-        public int IndexOf(SheetView sheet) => m_Sheets.IndexOf(sheet);
+        internal int IndexOf(SheetView sheet) => m_Sheets.IndexOf(sheet);
 
         public IEnumerator<SheetView> GetEnumerator() => m_Sheets.GetEnumerator();
 

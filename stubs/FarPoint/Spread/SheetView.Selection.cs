@@ -280,12 +280,6 @@ namespace FarPoint.Win.Spread
             return r >= 0 ? GetHeaderText(SheetArea.ColumnHeader, r, column) : string.Empty;
         }
 
-        internal void SetColumnLabel(int column, string label)
-        {
-            int r = LabelRow;
-            if (r >= 0) SetText(SheetArea.ColumnHeader, r, column, label);
-        }
-
         #endregion
 
         #region Clipboard and text export
@@ -298,7 +292,7 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>Copies the selected cells (or the active cell) to the clipboard as tab separated text.</summary>
-        public void ClipboardCopy()
+        internal void ClipboardCopy()
         {
             var sb = new StringBuilder();
             foreach (var r in ClipRanges()) sb.Append(GetClip(r.Row, r.Column, r.RowCount, r.ColumnCount));
@@ -314,7 +308,7 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>Puts the clipboard text into the cells from the active cell on.</summary>
-        public void ClipboardPaste()
+        internal void ClipboardPaste()
         {
             if (HasActiveCell && Clipboard.ContainsText()) SetClip(m_ActiveRow, m_ActiveColumn, Clipboard.GetText());
         }

@@ -583,12 +583,6 @@ namespace FarPoint.Win.Spread
 
         public object GetTag(int row, int column) => m_Data.Get(row, column, false)?.Tag;
 
-        public void SetTag(int row, int column, object tag)
-        {
-            CheckCell(SheetArea.Cells, row, column);
-            m_Data.Get(row, column, true).Tag = tag;
-        }
-
         /// <summary>
         /// Clears a block; -1 for the row or column starts at 0. With <paramref name="dataOnly"/>
         /// only the values go, otherwise styles, notes and tags of the cells go as well.
@@ -650,7 +644,7 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>Puts tab and line separated text into the cells from (row, column) on, as far as the sheet reaches.</summary>
-        public void SetClip(int row, int column, string text)
+        internal void SetClip(int row, int column, string text)
         {
             if (text == null) return;
             var lines = text.Replace("\r\n", "\n").Split('\n');
@@ -786,12 +780,6 @@ namespace FarPoint.Win.Spread
         /// <summary>Inserts <paramref name="count"/> columns before <paramref name="column"/>.</summary>
         public void AddColumns(int column, int count) => InsertAxis(SheetAxis.Columns, column, count);
 
-        public void AddRows(int row, int count) => InsertAxis(SheetAxis.Rows, row, count);
-
-        public void RemoveRows(int row, int count) => RemoveAxis(SheetAxis.Rows, row, count);
-
-        public void RemoveColumns(int column, int count) => RemoveAxis(SheetAxis.Columns, column, count);
-
         /// <summary>
         /// Moves a block of columns. <paramref name="toIndex"/> is where the column at the far end
         /// in the direction of travel lands. Column settings and header cells always move; the
@@ -843,7 +831,7 @@ namespace FarPoint.Win.Spread
 
         #region Spans
 
-        /// <summary>Joins a block into one cell shown at its top-left cell.</summary>
+        /// <summary>Joins a block into one cell shown at its top-left cell (how spans are made).</summary>
         public void AddSpanCell(int row, int column, int rowCount, int columnCount)
         {
             CheckCell(SheetArea.Cells, row, column);
@@ -852,17 +840,6 @@ namespace FarPoint.Win.Spread
             info.ColumnSpan = Math.Max(1, columnCount);
             RecountSpans();
             Repaint();
-        }
-
-        public void RemoveSpanCell(int row, int column)
-        {
-            var info = m_Data.Get(row, column, false);
-            if (info != null)
-            {
-                info.RowSpan = info.ColumnSpan = 1;
-                RecountSpans();
-                Repaint();
-            }
         }
 
         /// <summary>The joined block the cell belongs to, or null when it is not part of one.</summary>

@@ -27,11 +27,6 @@ namespace FarPoint.Win.Spread
         {
         }
 
-        public StyleInfo(StyleInfo other)
-        {
-            CopyFrom(other);
-        }
-
         public ICellType CellType
         {
             get { return m_CellType; }
@@ -173,8 +168,6 @@ namespace FarPoint.Win.Spread
 
         public NamedStyle this[int index] => m_Styles[index];
 
-        public NamedStyle this[string name] => Find(name);
-
         /// <summary>Adds the style; a style with the same name is replaced.</summary>
         public int Add(NamedStyle style)
         {
@@ -191,18 +184,6 @@ namespace FarPoint.Win.Spread
             }
             m_Owner?.Repaint();
             return i;
-        }
-
-        public void Remove(NamedStyle style)
-        {
-            m_Styles.Remove(style);
-            m_Owner?.Repaint();
-        }
-
-        public void Clear()
-        {
-            m_Styles.Clear();
-            m_Owner?.Repaint();
         }
 
         /// <summary>The style with this name, or null.</summary>
