@@ -18,6 +18,21 @@ namespace FarPoint.Win.Spread.CellType
         /// <summary>Set by the spread once the editor has its place over the cell; margins then move it.</summary>
         internal bool Placed;
 
+        /// <summary>The spread editing with this editor; it gets the keys the KeyDown and KeyUp handlers leave.</summary>
+        internal FpSpread Host;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled) Host?.EditorKeyDown(this, e);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            if (!e.Handled) Host?.EditorKeyUp(this, e);
+        }
+
         /// <summary>Which arrow keys stay in the editor instead of moving to another cell.</summary>
         public AcceptsArrowKeys AcceptsArrowKeys { get; set; } = AcceptsArrowKeys.Allow;
 

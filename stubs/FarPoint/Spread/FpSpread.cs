@@ -377,16 +377,25 @@ namespace FarPoint.Win.Spread
 
         private void HookEditor(Control editor, bool on)
         {
+            if (editor is GeneralEditor ge)
+            {
+                ge.Host = on ? this : null;
+            }
+            else if (editor is FpCombo fc)
+            {
+                fc.Host = on ? this : null;
+            }
+            else if (on)
+            {
+                editor.KeyDown += (s, e) => { if (!e.Handled) EditorKeyDown(s, e); };
+                editor.KeyUp += (s, e) => { if (!e.Handled) EditorKeyUp(s, e); };
+            }
             if (on)
             {
-                editor.KeyDown += Editor_KeyDown;
-                editor.KeyUp += Editor_KeyUp;
                 editor.TextChanged += Editor_TextChanged;
             }
             else
             {
-                editor.KeyDown -= Editor_KeyDown;
-                editor.KeyUp -= Editor_KeyUp;
                 editor.TextChanged -= Editor_TextChanged;
             }
             if (editor is ComboBox combo)
@@ -429,11 +438,11 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>
-        /// The spread's own key handling in the editor (a handler of the editor's KeyDown, so a
-        /// cell type can take it off): the key is passed to the spread's KeyDown, then arrow keys
-        /// the editor does not keep move to the next cell.
+        /// The spread's own key handling in the editor, after the editor's KeyDown handlers (when
+        /// they leave the key and the edit is still open): the key goes to the spread's KeyDown,
+        /// then arrow keys the editor does not keep move to the next cell.
         /// </summary>
-        private void Editor_KeyDown(object sender, KeyEventArgs e)
+        internal void EditorKeyDown(object sender, KeyEventArgs e)
         {
             if (!m_Editing || sender != m_Editor) return;
             m_ForwardingEditorKey = true;
@@ -470,7 +479,7 @@ namespace FarPoint.Win.Spread
             }
         }
 
-        private void Editor_KeyUp(object sender, KeyEventArgs e)
+        internal void EditorKeyUp(object sender, KeyEventArgs e)
         {
             if (!m_Editing || sender != m_Editor) return;
             m_ForwardingEditorKey = true;

@@ -39,6 +39,21 @@ namespace FarPoint.Win
 
         /// <summary>How typing searches the list; MultipleCharacter matches the typed prefix.</summary>
         public AutoSearch AutoSearch { get; set; } = AutoSearch.SingleCharacter;
+
+        /// <summary>The spread editing with this combo; it gets the keys the KeyDown and KeyUp handlers leave.</summary>
+        internal Spread.FpSpread Host;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled) Host?.EditorKeyDown(this, e);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            if (!e.Handled) Host?.EditorKeyUp(this, e);
+        }
     }
 
     /// <summary>An image drawn in a cell, aligned inside it.</summary>
