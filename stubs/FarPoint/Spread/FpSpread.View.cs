@@ -608,8 +608,11 @@ namespace FarPoint.Win.Spread
                 try
                 {
                     g.SetClip(Rectangle.Intersect(rect, view));
-                    type.PaintCell(g, new Rectangle(rect.X, rect.Y, rect.Width - 1, rect.Height - 1), item.appearance, value, item.selected, item.locked, Zoom);
+                    bool button = type is ComboBoxCellType && ShowsButton(sheet, item.row, item.column);
+                    int buttonWidth = button ? ComboButton(item.rect).Width : 0;
+                    type.PaintCell(g, new Rectangle(rect.X, rect.Y, rect.Width - 1 - buttonWidth, rect.Height - 1), item.appearance, value, item.selected, item.locked, Zoom);
                     item.style.Border?.Paint(g, new Rectangle(item.rect.X, item.rect.Y, item.rect.Width - 1, item.rect.Height - 1));
+                    if (button) ControlPaint.DrawComboButton(g, ComboButton(item.rect), ButtonState.Normal);
                     var info = sheet.Store(SheetArea.Cells).Get(item.row, item.column, false);
                     if (!string.IsNullOrEmpty(info?.Note) && item.style.NoteStyle != NoteStyle.Hidden) PaintCorner(g, item.rect, Color.Red, true);
                     if (ShowCellErrors && !string.IsNullOrEmpty(info?.ErrorText)) PaintCorner(g, item.rect, Color.Red, false);
@@ -639,6 +642,22 @@ namespace FarPoint.Win.Spread
                 around.Inflate(t, t);
                 ge.Border.Paint(g, around);
             }
+        }
+
+        /// <summary>Whether the cell shows its combo button, as ButtonDrawMode says.</summary>
+        private bool ShowsButton(SheetView sheet, int row, int column)
+        {
+            var mode = ButtonDrawMode;
+            if (mode == ButtonDrawModes.Always || (mode & ButtonDrawModes.AlwaysCombo) != 0) return true;
+            return ((mode & ButtonDrawModes.CurrentCell) != 0 && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex)
+                || ((mode & ButtonDrawModes.CurrentColumn) != 0 && column == sheet.ActiveColumnIndex)
+                || ((mode & ButtonDrawModes.CurrentRow) != 0 && row == sheet.ActiveRowIndex);
+        }
+
+        private static Rectangle ComboButton(Rectangle cell)
+        {
+            int w = Math.Min(SystemInformation.VerticalScrollBarWidth, cell.Width / 2);
+            return new Rectangle(cell.Right - w - 1, cell.Top, w, cell.Height - 1);
         }
 
         /// <summary>Text that does not fit runs on over the empty cells to its right.</summary>
@@ -847,7 +866,13 @@ namespace FarPoint.Win.Spread
                     else
                     {
                         if (!UserMoveTo(row, column)) return;
-                        if (sheet.GetCellTypeOf(SheetArea.Cells, row, column) is CheckBoxCellType) ToggleCheckBox(sheet, row, column);
+                        var clicked = sheet.GetCellTypeOf(SheetArea.Cells, row, column);
+                        if (clicked is CheckBoxCellType) ToggleCheckBox(sheet, row, column);
+                        else if (clicked is ComboBoxCellType && ShowsButton(sheet, row, column) && ComboButton(CellRectangle(row, column)).Contains(e.Location)
+                                 && BeginEdit(EventArgs.Empty) && m_Editor is ComboBox combo)
+                        {
+                            combo.DroppedDown = true;
+                        }
                     }
                     m_Drag = DragKind.Select;
                     break;
