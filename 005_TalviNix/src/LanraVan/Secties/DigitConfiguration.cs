@@ -1,0 +1,22 @@
+using LanraVan.Interfaces;
+
+namespace LanraVan.Secties;
+
+/// <summary>
+/// Settings of the digitizer.
+/// </summary>
+public class DigitConfiguration : ConfigurationBase
+{
+    public DigitConfiguration(ConfigurationStore store, string scope, string path)
+        : base(store, scope, path)
+    {
+    }
+
+    public IConfigurationValue<double> XSchaal => Value<double>();
+
+    public IConfigurationValue<double> YSchaal => Value<double>();
+
+    public IConfigurationValue<int> Actie => Value<int>();
+
+    public IConfigurationValue<int> Functie => Value<int>();
+}

@@ -1,0 +1,25 @@
+using LanraVan.Interfaces;
+
+namespace TalviNix.Configuratie.Interfaces;
+
+/// <summary>
+/// General options.
+/// </summary>
+public interface IOptionConfiguration : IConfigurationBase
+{
+    IConfigurationValueRef<string> HistBstLijstExt { get; }
+
+    IConfigurationValue<int> GebruiktProjecten { get; }
+
+    IConfigurationValue<int> ProjectStartWeergave { get; }
+
+    IConfigurationValueRef<string> ProjectBegrotingOpmaakNaam { get; }
+
+    IConfigurationValueRef<string> Overzicht { get; }
+
+    IConfigurationValueRef<string> Spiegel { get; }
+
+    IConfigurationValue<int> BegrotingControlSteps { get; }
+
+    IConfigurationValue<DateTime> IxtavoMeldingenDatum { get; }
+}
