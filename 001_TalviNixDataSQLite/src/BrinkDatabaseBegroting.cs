@@ -14,6 +14,7 @@ using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using Ixtavo.FileLocking.Interfaces;
+using FileLocking = Ixtavo.FileLocking;
 using LazyProxy.ServiceProvider;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;

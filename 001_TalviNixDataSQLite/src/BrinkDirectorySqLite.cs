@@ -4,11 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using TalviNix.Business.Interfaces;
-using Calculeren.Interfaces;
+using TalviNix.Interfaces;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
-using Calculeren.Interfaces.Extensions;
+using TalviNix.Interfaces.Extensions;
 using Microsoft.Extensions.Logging;
 
 /// <summary>

@@ -28,7 +28,7 @@ namespace TalviNix.Data.MSSQL
         /// </summary>
         public AlgTabelMSSQLServer(BegrotingMSSQLServer begrotingMSSQLServer)
         {
-            _sqlHelper = Calculeren.DependencyConfiguration.IoC.Resolve<ISqlHelper>();
+            _sqlHelper = TalviNix.DependencyConfiguration.IoC.Resolve<ISqlHelper>();
             _begrotingMSSQLServer = begrotingMSSQLServer;
         }
 
@@ -83,7 +83,7 @@ namespace TalviNix.Data.MSSQL
         {
             // The context is resolved per call and reads untracked, so returned objects are
             // snapshots and editing them does not change the database.
-            var _context = Calculeren.DependencyConfiguration.IoC.Resolve<TalviNixContext>();
+            var _context = TalviNix.DependencyConfiguration.IoC.Resolve<TalviNixContext>();
 
             var wLijst = new List<BBegrotingsGegeven>();
             // The filter on _DocId is applied in the database, and mapping runs after the rows are

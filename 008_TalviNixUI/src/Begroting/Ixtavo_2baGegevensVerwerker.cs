@@ -105,7 +105,7 @@ namespace TalviNix.UI.Begroting
             {
                // A null answer cancels this batch only. It returns false, so it is not counted and
                // the loop goes on with the next batch.
-               bool? opgeslagenKeuze = Calculeren.UI.BTradRefChild.VraagMiddelOptie(null);
+               bool? opgeslagenKeuze = Extensions.FunctionsConfigurationExtensions.VraagMiddelOptie(DependencyConfiguration.IoC.Resolve<Configuratie.Interfaces.IFunctionsConfiguration>(), null);
                if (!opgeslagenKeuze.HasValue)
                   return false;
 

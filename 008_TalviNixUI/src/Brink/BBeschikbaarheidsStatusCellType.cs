@@ -20,7 +20,7 @@ namespace TalviNix.UI.Brink
             // Any value that parses as an AvailabilityStatus, by name or number, is redrawn
             // through the enum's ToString and centred. Anything else, including null, is painted
             // unchanged with the appearance left as it was.
-            if (Enum.TryParse(value?.ToString(), out Calculeren.Business.Models.AvailabilityStatus status))
+            if (Enum.TryParse(value?.ToString(), out TalviNix.Business.Models.AvailabilityStatus status))
             {
                 value = status.ToString();
                 appearance.HorizontalAlignment = CellHorizontalAlignment.Center;

@@ -28,7 +28,7 @@ namespace TalviNix.UI.Brink
 	{
 		private readonly IBNieuwsItems _nieuwsItems = IoC.Resolve<IBNieuwsItems>();
 		private readonly ITradClient _client = IoC.Resolve<ITradClient>();
-		private readonly ILogger<BucNieuws> _logger = Calculeren.DependencyConfiguration.IoC.ResolveLogger<BucNieuws>();
+		private readonly ILogger<BucNieuws> _logger = TalviNix.DependencyConfiguration.IoC.ResolveLogger<BucNieuws>();
 
 		private IContainer components;
 		private UltraGrid m_gridNieuws;

@@ -100,7 +100,7 @@ namespace TalviNix.UI.Brink
 
         #endregion Public Properties
 
-        protected readonly ITradClient _client = Calculeren.DependencyConfiguration.IoC.Resolve<ITradClient>();
+        protected readonly ITradClient _client = TalviNix.DependencyConfiguration.IoC.Resolve<ITradClient>();
 
         #region Constructor
         public BucZwevendTitel()

@@ -18,7 +18,7 @@ namespace TalviNix.UI.IBActualisation
     internal sealed class ActiefBegrotingMiddelen : IActiefBegrotingMiddelen
     {
         private readonly IBegrotingHelper
-            _begrotingHelper = Calculeren.DependencyConfiguration.IoC.Resolve<IBegrotingHelper>();
+            _begrotingHelper = TalviNix.DependencyConfiguration.IoC.Resolve<IBegrotingHelper>();
 
         /// <summary>
         /// ToArray takes a snapshot of the list before filtering, so the sequence does not follow

@@ -11,11 +11,11 @@ namespace TalviNix.UI.IxtavoArtikelenService;
 /// </summary>
 internal class IasConfigurationValues : IConfigurationValues
 {
-    private readonly ILanraVan _lanraVan = Calculeren.DependencyConfiguration.IoC.Resolve<ILanraVan>();
+    private readonly ILanraVan _lanraVan = TalviNix.DependencyConfiguration.IoC.Resolve<ILanraVan>();
     
-    private readonly IApplicatie _applicatie = Calculeren.DependencyConfiguration.IoC.Resolve<IApplicatie>();
+    private readonly IApplicatie _applicatie = TalviNix.DependencyConfiguration.IoC.Resolve<IApplicatie>();
     
-    private readonly IBrinkSwbProvider _brinkSwbProvider = Calculeren.DependencyConfiguration.IoC.Resolve<IBrinkSwbProvider>();
+    private readonly IBrinkSwbProvider _brinkSwbProvider = TalviNix.DependencyConfiguration.IoC.Resolve<IBrinkSwbProvider>();
     
     /// <summary>
     /// Which application code is sent depends on whether this is the installation version.

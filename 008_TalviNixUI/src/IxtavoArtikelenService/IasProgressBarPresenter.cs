@@ -7,7 +7,7 @@ namespace TalviNix.UI.IxtavoArtikelenService;
 
 internal class IasProgressBarPresenter : IProgressBarPresenter
 {
-    private readonly IProgressBarDialog _progressBar = Calculeren.DependencyConfiguration.IoC.Resolve<IProgressBarDialog>();
+    private readonly IProgressBarDialog _progressBar = TalviNix.DependencyConfiguration.IoC.Resolve<IProgressBarDialog>();
     
     public string Label
     {

@@ -3,8 +3,8 @@ namespace Ixtavo.Configuratiebeheer
     using System.Collections.Generic;
     using System.Linq;
     using System.Text.Json;
-    using DependencyConfiguration = Calculeren.DependencyConfiguration;
-    using Calculeren.Configuratie.Interfaces;
+    using DependencyConfiguration = TalviNix.DependencyConfiguration;
+    using TalviNix.Configuratie.Interfaces;
     using Core.Interfaces;
 
     internal class GroupManagementService : IGroupManagementService

@@ -1,8 +1,8 @@
 namespace Ixtavo.Configuratiebeheer
 {
     using System.Linq;
-    using DependencyConfiguration = Calculeren.DependencyConfiguration;
-    using Configuration.UI.WinForms.Interfaces;
+    using DependencyConfiguration = TalviNix.DependencyConfiguration;
+    using LanraVan.UI.WinForms.Interfaces;
 
     public class ScopeManager : IScopeManager
     {

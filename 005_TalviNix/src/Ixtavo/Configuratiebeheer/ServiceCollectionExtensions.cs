@@ -4,7 +4,7 @@ namespace Ixtavo.Configuratiebeheer
     using System.Reflection;
     using TalviNix.DependencyConfiguration;
     using LazyProxy.ServiceProvider;
-    using Configuration.UI.WinForms.Interfaces;
+    using LanraVan.UI.WinForms.Interfaces;
     using UI.Modules;
 
     public static class ServiceCollectionExtensions

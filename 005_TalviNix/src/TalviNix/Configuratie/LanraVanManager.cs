@@ -11,7 +11,7 @@ namespace TalviNix.Configuratie;
 public class LanraVanManager : ILanraVanManager
 {
     public const string GebruikersInstellingenBestand = "Instellingen.json";
-    private const string c_GroepenMap = "Groepen";
+    public const string GroepenMap = "Groepen";
 
     private readonly ConfigurationStore _store = new();
     private readonly string _gebruikersMap;
@@ -35,7 +35,7 @@ public class LanraVanManager : ILanraVanManager
         _store.Load(ConfigurationScope.Default, Standaardinstellingen.Lees());
         _store.Load(ConfigurationScope.User, GebruikersBestand);
 
-        _configurationManager = new ConfigurationManager(_store, scope => new LanraVanConfiguration(_store, scope), () => Path.Combine(CentraleMap, c_GroepenMap));
+        _configurationManager = new ConfigurationManager(_store, scope => new LanraVanConfiguration(_store, scope), () => Path.Combine(CentraleMap, GroepenMap));
         LanraVan = (ILanraVan)_configurationManager.Configurations[ConfigurationScope.Effective];
 
         _store.Load(ConfigurationScope.Global, CentraalBestand(ConfigurationScope.Global));
@@ -49,10 +49,9 @@ public class LanraVanManager : ILanraVanManager
     private string GebruikersBestand => Path.Combine(_gebruikersMap, GebruikersInstellingenBestand);
 
     /// <summary>
-    /// The central folder as the user's settings and the defaults name it; relative to the user's
-    /// folder when not rooted.
+    /// The central folder as the user's settings or the defaults name it.
     /// </summary>
-    private string CentraleMap => Path.Combine(_gebruikersMap, LanraVan.CentraleInstellingenMap.Value ?? string.Empty);
+    private string CentraleMap => LanraVan.CentraleInstellingenMap.Value ?? _gebruikersMap;
 
     private string CentraalBestand(string scope) => Path.Combine(CentraleMap, scope + ".json");
 
@@ -63,7 +62,7 @@ public class LanraVanManager : ILanraVanManager
         _store.Save(ConfigurationScope.Global, CentraalBestand(ConfigurationScope.Global));
         _store.Save(ConfigurationScope.Company, CentraalBestand(ConfigurationScope.Company));
 
-        var groepenMap = Path.Combine(CentraleMap, c_GroepenMap);
+        var groepenMap = Path.Combine(CentraleMap, GroepenMap);
         var groepen = _configurationManager.GroupScopes.ToList();
         foreach (var groep in groepen)
         {

@@ -25,8 +25,9 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddSingleton(lanraVan.SpellChecker);
         serviceCollection.AddSingleton(lanraVan.ArtikelenService);
         serviceCollection.AddSingleton(lanraVan.ApplicationInsights);
-        serviceCollection.AddSingleton(lanraVan.DownloadService);
         serviceCollection.AddSingleton<IEditableConfigurationValuesProvider, ConnectionStringsProvider>();
+        serviceCollection.AddSingleton<ISecretService, SecretService>();
+        serviceCollection.AddSingleton<ISecretKeyProvider, SecretKeyProvider>();
 
         return serviceCollection;
     }

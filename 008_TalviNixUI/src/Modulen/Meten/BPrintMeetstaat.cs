@@ -175,7 +175,7 @@ public class BPrintMeetstaat: BPrintDoc
 	#region PAGINA
 	//	PrintPagina wordt aangeroepen door Windows. Hier moeten we dus kijken wat er op de huidige pagina
 	//	moet komen en die gegevens moeten ook afgedrukt worden.
-	private	readonly IBStatics	_statics = Calculeren.DependencyConfiguration.IoC.Resolve<IBStatics>();
+	private	readonly IBStatics	_statics = TalviNix.DependencyConfiguration.IoC.Resolve<IBStatics>();
 
 	protected override bool PrintPagina(Graphics graphics)
 	{

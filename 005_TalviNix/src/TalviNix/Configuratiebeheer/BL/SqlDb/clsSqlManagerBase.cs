@@ -173,7 +173,7 @@ namespace TalviNix.Configuratiebeheer.BL.SqlDb
             // Example:
             // <MyDocuments>\<Bedrijf>\IxtavoConfiguratiebeheer\sqldbLogging\<APPLICATIONTYPE>;
             // the assembly name is cut at its first dot.
-            string pad = Path.Combine(Calculeren.BL.Brink.BApplicatie.Instance.MyDocuments,
+            string pad = Path.Combine(TalviNix.BL.Brink.BApplicatie.Instance.MyDocuments,
                                       Ixtavo.Configuratiebeheer.Properties.Resources.Bedrijf,
                                       c_ResourcesAssembly.Split('.').First(),
                                       $"{c_ModuleSqlDb}Logging",

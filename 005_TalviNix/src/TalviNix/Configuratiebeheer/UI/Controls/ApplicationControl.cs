@@ -6,7 +6,7 @@ namespace TalviNix.Configuratiebeheer.UI.Controls
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinEditors;
     using Interfaces;
-    using DependencyConfiguration = Calculeren.DependencyConfiguration;
+    using DependencyConfiguration = TalviNix.DependencyConfiguration;
 
     public partial class ApplicationControl : UserControl
     {

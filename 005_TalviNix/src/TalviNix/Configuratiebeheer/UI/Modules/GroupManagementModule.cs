@@ -8,8 +8,8 @@ namespace TalviNix.Configuratiebeheer.UI.Modules
     using Ixtavo.Configuratiebeheer.UI.Modules;
     using TalviNix.Configuratiebeheer.UI.Controls;
     using Infragistics.Win.UltraWinTabControl;
-    using DependencyConfiguration = Calculeren.DependencyConfiguration;
-    using Calculeren.Configuratie.Interfaces;
+    using DependencyConfiguration = TalviNix.DependencyConfiguration;
+    using TalviNix.Configuratie.Interfaces;
 
     /// <summary>
     /// Module with a Groups tab and a Users tab. Group and user edits are written to the secret

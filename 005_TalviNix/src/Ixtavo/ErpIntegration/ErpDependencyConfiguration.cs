@@ -1,0 +1,16 @@
+using Ixtavo.ErpIntegration.Interfaces;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Ixtavo.ErpIntegration;
+
+public static class ErpDependencyConfiguration
+{
+    /// <summary>
+    /// Registers the export service; the application registers the providers it uses.
+    /// </summary>
+    public static void Register(IServiceCollection serviceCollection)
+    {
+        serviceCollection.AddHttpClient();
+        serviceCollection.AddSingleton<IErpExportService, ErpExportService>();
+    }
+}
