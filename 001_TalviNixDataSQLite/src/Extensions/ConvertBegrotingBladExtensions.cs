@@ -71,7 +71,7 @@ namespace TalviNix.Data.SQLite.Extensions
 
         private static IEnumerable<string> GeefKostensoorten(BBegrotingBladFunctie begrotingsBladFunctie)
         {
-            EKst kstSoort = EKst.invulling;
+            EKst kstSoort = EKst.Arbeid;
             // Walks every cost type from invulling up to, but not including, kolomKosten. Both the
             // order and the range depend on how the EKst values are ordered.
             while (kstSoort < EKst.kolomKosten)
@@ -106,15 +106,15 @@ namespace TalviNix.Data.SQLite.Extensions
                 bool hoeftNietOpgeslagen = false;
                 switch (functie._FunctieSoort)
                 {
-                    case BBegrotingBladFunctie.EFunctieSoort.CMT:
+                    case BBegrotingBladFunctie.EFunctieSoort.Commentaar:
                         isRunning = false;
                         break;
-                    case BBegrotingBladFunctie.EFunctieSoort.EHP:
+                    case BBegrotingBladFunctie.EFunctieSoort.Ehp:
                         BBgrBldFieEhp ehp = (BBgrBldFieEhp)functie;
                         begrotingBlad.Waarde = Convert.ToDecimal(ehp._Hvh);
                         isRunning = false;
                         break;
-                    case BBegrotingBladFunctie.EFunctieSoort.VBD:
+                    case BBegrotingBladFunctie.EFunctieSoort.Vbd:
                         if (BBgrBladFunctieRegel.IsValidKostensoort(kostensoort))
                         {
                             begrotingBlad.Kostensoort = kostensoort;
@@ -122,9 +122,9 @@ namespace TalviNix.Data.SQLite.Extensions
                             begrotingBlad.Waarde = Convert.ToDecimal(((BBgrBldFieVbd)functie).GeefKst(ekstVbd, out hoeftNietOpgeslagen));
                         }
                         break;
-                    case BBegrotingBladFunctie.EFunctieSoort.TOT:
-                    case BBegrotingBladFunctie.EFunctieSoort.OPS:
-                    case BBegrotingBladFunctie.EFunctieSoort.OOP:
+                    case BBegrotingBladFunctie.EFunctieSoort.Top:
+                    case BBegrotingBladFunctie.EFunctieSoort.TopRaw:
+                    case BBegrotingBladFunctie.EFunctieSoort.Oop:
                         begrotingBlad.Kostensoort = kostensoort;
                         double waarde = 0;
 
@@ -167,18 +167,18 @@ namespace TalviNix.Data.SQLite.Extensions
                         }
 
                         break;
-                    case BBegrotingBladFunctie.EFunctieSoort.BLANCO:
-                    case BBegrotingBladFunctie.EFunctieSoort.TON:
-                    case BBegrotingBladFunctie.EFunctieSoort.SCT:
-                    case BBegrotingBladFunctie.EFunctieSoort.GRONDSLAGBTWGEEN:
-                    case BBegrotingBladFunctie.EFunctieSoort.GRONDSLAGBTWHOOG:
-                    case BBegrotingBladFunctie.EFunctieSoort.GRONDSLAGBTWLAAG:
-                    case BBegrotingBladFunctie.EFunctieSoort.OPSLAGBTWHOOG:
-                    case BBegrotingBladFunctie.EFunctieSoort.OPSLAGBTWLAAG:
-                    case BBegrotingBladFunctie.EFunctieSoort.TOTAALBTW:
+                    case BBegrotingBladFunctie.EFunctieSoort.TotaalLijn:
+                    case BBegrotingBladFunctie.EFunctieSoort.TotaalCategorie:
+                    case BBegrotingBladFunctie.EFunctieSoort.SomCategorie:
+                    case BBegrotingBladFunctie.EFunctieSoort.GrondslagBtwGeen:
+                    case BBegrotingBladFunctie.EFunctieSoort.GrondslagBtwHoog:
+                    case BBegrotingBladFunctie.EFunctieSoort.GrondslagBtwLaag:
+                    case BBegrotingBladFunctie.EFunctieSoort.OpslagBtwHoog:
+                    case BBegrotingBladFunctie.EFunctieSoort.OpslagBtwLaag:
+                    case BBegrotingBladFunctie.EFunctieSoort.TotaalBtw:
                         isRunning = false;
                         break;
-                    case BBegrotingBladFunctie.EFunctieSoort.VZP:
+                    case BBegrotingBladFunctie.EFunctieSoort.Vzp:
                         BBgrBldFieVzp vzp = (BBgrBldFieVzp)functie;
                         begrotingBlad.Verzamelpost = vzp._VzpId.Trim();
                         isRunning = false;
@@ -283,55 +283,55 @@ namespace TalviNix.Data.SQLite.Extensions
             BDblKst? dblKst = null;
             switch (functieSoort)
             {
-                case BBegrotingBladFunctie.EFunctieSoort.BLANCO:
+                case BBegrotingBladFunctie.EFunctieSoort.TotaalLijn:
                     return InitBegrotingsBladFunctie(new BBgrBldFieTot(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.TON:
+                case BBegrotingBladFunctie.EFunctieSoort.TotaalCategorie:
                     return InitBegrotingsBladFunctie(new BBgrBldFieTtl(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.SCT:
+                case BBegrotingBladFunctie.EFunctieSoort.SomCategorie:
                     return InitBegrotingsBladFunctie(new BBgrBldFieSct(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.VZP:
+                case BBegrotingBladFunctie.EFunctieSoort.Vzp:
                     return InitBegrotingsBladFunctie(new BBgrBldFieVzp(begrotingBlad.Verzamelpost ?? string.Empty), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.EHP:
+                case BBegrotingBladFunctie.EFunctieSoort.Ehp:
                     functie = InitBegrotingsBladFunctie(new BBgrBldFieEhp(Convert.ToDouble(begrotingBlad.Waarde)), begrotingBlad);
                     ((BBgrBldFieEhp)functie)._MstKid = begrotingBlad.MeetstaatKoppelingId;
                     return functie;
 
-                case BBegrotingBladFunctie.EFunctieSoort.CMT:
+                case BBegrotingBladFunctie.EFunctieSoort.Commentaar:
                     return InitBegrotingsBladFunctie(new BBgrBldFieCmt(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.GRONDSLAGBTWGEEN:
+                case BBegrotingBladFunctie.EFunctieSoort.GrondslagBtwGeen:
                     return InitBegrotingsBladFunctie(new BBgrBldFieGrondslagBtwGeen(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.GRONDSLAGBTWHOOG:
+                case BBegrotingBladFunctie.EFunctieSoort.GrondslagBtwHoog:
                     return InitBegrotingsBladFunctie(new BBgrBldFieGrondslagBtwHoog(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.GRONDSLAGBTWLAAG:
+                case BBegrotingBladFunctie.EFunctieSoort.GrondslagBtwLaag:
                     return InitBegrotingsBladFunctie(new BBgrBldFieGrondslagBtwLaag(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.OPSLAGBTWHOOG:
+                case BBegrotingBladFunctie.EFunctieSoort.OpslagBtwHoog:
                     return InitBegrotingsBladFunctie(new BBgrBldFieOpslagBtwHoog(begroting._BtwHoog), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.OPSLAGBTWLAAG:
+                case BBegrotingBladFunctie.EFunctieSoort.OpslagBtwLaag:
                     return InitBegrotingsBladFunctie(new BBgrBldFieOpslagBtwLaag(begroting._BtwLaag), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.TOTAALBTW:
+                case BBegrotingBladFunctie.EFunctieSoort.TotaalBtw:
                     return InitBegrotingsBladFunctie(new BBgrBldFieTotaalBtw(), begrotingBlad);
 
-                case BBegrotingBladFunctie.EFunctieSoort.TOT:
+                case BBegrotingBladFunctie.EFunctieSoort.Top:
                     dblKst = new BDblKst();
                     functie = InitBegrotingsBladFunctie(new BBgrBldFieTop(dblKst), begrotingBlad);
                     break;
 
-                case BBegrotingBladFunctie.EFunctieSoort.OOP:
+                case BBegrotingBladFunctie.EFunctieSoort.Oop:
                     dblKst = new BDblKst();
                     functie = InitBegrotingsBladFunctie(new BBgrBldFieOop(dblKst), begrotingBlad);
                     break;
 
-                case BBegrotingBladFunctie.EFunctieSoort.VBD:
+                case BBegrotingBladFunctie.EFunctieSoort.Vbd:
                     bdrKst = new BBdrKst(((BValutaDeco)begroting._BasisValuta)._VltId);
                     functie = InitBegrotingsBladFunctie(new BBgrBldFieVbd(bdrKst, begrotingBlad.FunctieSoort), begrotingBlad);
                     break;

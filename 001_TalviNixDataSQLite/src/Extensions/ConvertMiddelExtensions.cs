@@ -169,10 +169,10 @@ namespace TalviNix.Data.SQLite.Extensions
         private static BDblKst ConvertToDblKst(this Mid middel)
             => new BDblKst
             {
-                [EKst.EArbeid] = Convert.ToDouble(middel.FactorArbeid),
-                [EKst.EMateriaal] = Convert.ToDouble(middel.FactorMateriaal),
-                [EKst.EMaterieel] = Convert.ToDouble(middel.FactorMaterieel),
-                [EKst.EOnderaanneming] = Convert.ToDouble(middel.FactorOnderaanneming)
+                [EKst.Arbeid] = Convert.ToDouble(middel.FactorArbeid),
+                [EKst.Materiaal] = Convert.ToDouble(middel.FactorMateriaal),
+                [EKst.Materieel] = Convert.ToDouble(middel.FactorMaterieel),
+                [EKst.Onderaanneming] = Convert.ToDouble(middel.FactorOnderaanneming)
             };
 
         #endregion

@@ -50,26 +50,26 @@ namespace TalviNix.Data.SQLite.Extensions
         {
             // Each column holds one pair of amount kind and cost type: 4 kinds times 5 cost types
             // gives the 20 assignments below.
-            verzamelpost.BtwGrondslagLaagArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagL, EKst.EArbeid).Waarde);
-            verzamelpost.BtwGrondslagLaagMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagL, EKst.EMateriaal).Waarde);
-            verzamelpost.BtwGrondslagLaagMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagL, EKst.EMaterieel).Waarde);
-            verzamelpost.BtwGrondslagLaagOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagL, EKst.EOnderaanneming).Waarde);
-            verzamelpost.BtwGrondslagLaagTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagL, EKst.ETotaal).Waarde);
-            verzamelpost.BtwGrondslagHoogArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagH, EKst.EArbeid).Waarde);
-            verzamelpost.BtwGrondslagHoogMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagH, EKst.EMateriaal).Waarde);
-            verzamelpost.BtwGrondslagHoogMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagH, EKst.EMaterieel).Waarde);
-            verzamelpost.BtwGrondslagHoogOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagH, EKst.EOnderaanneming).Waarde);
-            verzamelpost.BtwGrondslagHoogTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBTWGrondslagH, EKst.ETotaal).Waarde);
-            verzamelpost.BrutoArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBruto, EKst.EArbeid).Waarde);
-            verzamelpost.BrutoMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBruto, EKst.EMateriaal).Waarde);
-            verzamelpost.BrutoMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBruto, EKst.EMaterieel).Waarde);
-            verzamelpost.BrutoOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBruto, EKst.EOnderaanneming).Waarde);
-            verzamelpost.BrutoTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.EBruto, EKst.ETotaal).Waarde);
-            verzamelpost.NettoArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.ENetto, EKst.EArbeid).Waarde);
-            verzamelpost.NettoMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.ENetto, EKst.EMateriaal).Waarde);
-            verzamelpost.NettoMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.ENetto, EKst.EMaterieel).Waarde);
-            verzamelpost.NettoOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.ENetto, EKst.EOnderaanneming).Waarde);
-            verzamelpost.NettoTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.ENetto, EKst.ETotaal).Waarde);
+            verzamelpost.BtwGrondslagLaagArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Arbeid).Waarde);
+            verzamelpost.BtwGrondslagLaagMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materiaal).Waarde);
+            verzamelpost.BtwGrondslagLaagMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materieel).Waarde);
+            verzamelpost.BtwGrondslagLaagOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Onderaanneming).Waarde);
+            verzamelpost.BtwGrondslagLaagTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Totaal).Waarde);
+            verzamelpost.BtwGrondslagHoogArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Arbeid).Waarde);
+            verzamelpost.BtwGrondslagHoogMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materiaal).Waarde);
+            verzamelpost.BtwGrondslagHoogMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materieel).Waarde);
+            verzamelpost.BtwGrondslagHoogOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Onderaanneming).Waarde);
+            verzamelpost.BtwGrondslagHoogTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Totaal).Waarde);
+            verzamelpost.BrutoArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde);
+            verzamelpost.BrutoMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Bruto, EKst.Materiaal).Waarde);
+            verzamelpost.BrutoMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Bruto, EKst.Materieel).Waarde);
+            verzamelpost.BrutoOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Bruto, EKst.Onderaanneming).Waarde);
+            verzamelpost.BrutoTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Bruto, EKst.Totaal).Waarde);
+            verzamelpost.NettoArbeid = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde);
+            verzamelpost.NettoMateriaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde);
+            verzamelpost.NettoMaterieel = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde);
+            verzamelpost.NettoOnderaanneming = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde);
+            verzamelpost.NettoTotaal = Convert.ToDecimal(blVerzamelpost.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde);
             // Netto is a separate flag or value from the net amounts above and is copied as is.
             verzamelpost.Netto = blVerzamelpost._Nto;
             verzamelpost.TotaalUren = Convert.ToDecimal(blVerzamelpost._TotUur);
@@ -103,64 +103,64 @@ namespace TalviNix.Data.SQLite.Extensions
             var bedrag = new BBedrag(begroting._VltId, 0.0);
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagLaagArbeid);
-            xtoKst[EXto.EBTWGrondslagL, EKst.EArbeid] = bedrag;
+            xtoKst[EXto.BtwGrondslagLaag, EKst.Arbeid] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagLaagMateriaal);
-            xtoKst[EXto.EBTWGrondslagL, EKst.EMateriaal] = bedrag;
+            xtoKst[EXto.BtwGrondslagLaag, EKst.Materiaal] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagLaagMaterieel);
-            xtoKst[EXto.EBTWGrondslagL, EKst.EMaterieel] = bedrag;
+            xtoKst[EXto.BtwGrondslagLaag, EKst.Materieel] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagLaagOnderaanneming);
-            xtoKst[EXto.EBTWGrondslagL, EKst.EOnderaanneming] = bedrag;
+            xtoKst[EXto.BtwGrondslagLaag, EKst.Onderaanneming] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagLaagTotaal);
-            xtoKst[EXto.EBTWGrondslagL, EKst.ETotaal] = bedrag;
+            xtoKst[EXto.BtwGrondslagLaag, EKst.Totaal] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagHoogArbeid);
-            xtoKst[EXto.EBTWGrondslagH, EKst.EArbeid] = bedrag;
+            xtoKst[EXto.BtwGrondslagHoog, EKst.Arbeid] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagHoogMateriaal);
-            xtoKst[EXto.EBTWGrondslagH, EKst.EMateriaal] = bedrag;
+            xtoKst[EXto.BtwGrondslagHoog, EKst.Materiaal] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagHoogMaterieel);
-            xtoKst[EXto.EBTWGrondslagH, EKst.EMaterieel] = bedrag;
+            xtoKst[EXto.BtwGrondslagHoog, EKst.Materieel] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagHoogOnderaanneming);
-            xtoKst[EXto.EBTWGrondslagH, EKst.EOnderaanneming] = bedrag;
+            xtoKst[EXto.BtwGrondslagHoog, EKst.Onderaanneming] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BtwGrondslagHoogTotaal);
-            xtoKst[EXto.EBTWGrondslagH, EKst.ETotaal] = bedrag;
+            xtoKst[EXto.BtwGrondslagHoog, EKst.Totaal] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BrutoArbeid);
-            xtoKst[EXto.EBruto, EKst.EArbeid] = bedrag;
+            xtoKst[EXto.Bruto, EKst.Arbeid] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BrutoMateriaal);
-            xtoKst[EXto.EBruto, EKst.EMateriaal] = bedrag;
+            xtoKst[EXto.Bruto, EKst.Materiaal] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BrutoMaterieel);
-            xtoKst[EXto.EBruto, EKst.EMaterieel] = bedrag;
+            xtoKst[EXto.Bruto, EKst.Materieel] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BrutoOnderaanneming);
-            xtoKst[EXto.EBruto, EKst.EOnderaanneming] = bedrag;
+            xtoKst[EXto.Bruto, EKst.Onderaanneming] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.BrutoTotaal);
-            xtoKst[EXto.EBruto, EKst.ETotaal] = bedrag;
+            xtoKst[EXto.Bruto, EKst.Totaal] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.NettoArbeid);
-            xtoKst[EXto.ENetto, EKst.EArbeid] = bedrag;
+            xtoKst[EXto.Netto, EKst.Arbeid] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.NettoMateriaal);
-            xtoKst[EXto.ENetto, EKst.EMateriaal] = bedrag;
+            xtoKst[EXto.Netto, EKst.Materiaal] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.NettoMaterieel);
-            xtoKst[EXto.ENetto, EKst.EMaterieel] = bedrag;
+            xtoKst[EXto.Netto, EKst.Materieel] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.NettoOnderaanneming);
-            xtoKst[EXto.ENetto, EKst.EOnderaanneming] = bedrag;
+            xtoKst[EXto.Netto, EKst.Onderaanneming] = bedrag;
 
             bedrag.Waarde = Convert.ToDouble(verzamelpost.NettoTotaal);
-            xtoKst[EXto.ENetto, EKst.ETotaal] = bedrag;
+            xtoKst[EXto.Netto, EKst.Totaal] = bedrag;
 
             return xtoKst;
         }

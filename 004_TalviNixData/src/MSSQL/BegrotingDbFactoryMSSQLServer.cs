@@ -200,47 +200,47 @@ namespace TalviNix.Data.MSSQL
             // runs, so exactly one bit is set; a value outside these cases leaves velden at 0.
             switch (codeKolom)
             {
-                case BBegrotingsRegel.EGegeven.Code:
+                case BBegrotingsRegel.EGegeven.CclCde:
                     velden |= 1;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Index:
+                case BBegrotingsRegel.EGegeven.AltCde:
                     velden |= 2;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Bestek:
+                case BBegrotingsRegel.EGegeven.BSTCde:
                     velden |= 4;
                     break;
 
-                case BBegrotingsRegel.EGegeven.MAATCode:
+                case BBegrotingsRegel.EGegeven.EAPCde:
                     velden |= 8;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_1:
+                case BBegrotingsRegel.EGegeven.BwcArb:
                     velden |= 16;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_2:
+                case BBegrotingsRegel.EGegeven.BwcMta:
                     velden |= 32;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_3:
+                case BBegrotingsRegel.EGegeven.BwcMte:
                     velden |= 64;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_4:
+                case BBegrotingsRegel.EGegeven.BwcOda:
                     velden |= 128;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Kostencode:
+                case BBegrotingsRegel.EGegeven.PlnCde:
                     velden |= 256;
                     break;
 
-                case BBegrotingsRegel.EGegeven.KPrijs:
+                case BBegrotingsRegel.EGegeven.LocCde:
                     velden |= 512;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_5:
+                case BBegrotingsRegel.EGegeven.OndCde:
                     velden |= 1024;
                     break;
 
@@ -321,47 +321,47 @@ namespace TalviNix.Data.MSSQL
             // stay in step for both stored procedures to see the same column selection.
             switch (codeKolom)
             {
-                case BBegrotingsRegel.EGegeven.Code:
+                case BBegrotingsRegel.EGegeven.CclCde:
                     velden |= 1;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Index:
+                case BBegrotingsRegel.EGegeven.AltCde:
                     velden |= 2;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Bestek:
+                case BBegrotingsRegel.EGegeven.BSTCde:
                     velden |= 4;
                     break;
 
-                case BBegrotingsRegel.EGegeven.MAATCode:
+                case BBegrotingsRegel.EGegeven.EAPCde:
                     velden |= 8;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_1:
+                case BBegrotingsRegel.EGegeven.BwcArb:
                     velden |= 16;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_2:
+                case BBegrotingsRegel.EGegeven.BwcMta:
                     velden |= 32;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_3:
+                case BBegrotingsRegel.EGegeven.BwcMte:
                     velden |= 64;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_4:
+                case BBegrotingsRegel.EGegeven.BwcOda:
                     velden |= 128;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Kostencode:
+                case BBegrotingsRegel.EGegeven.PlnCde:
                     velden |= 256;
                     break;
 
-                case BBegrotingsRegel.EGegeven.KPrijs:
+                case BBegrotingsRegel.EGegeven.LocCde:
                     velden |= 512;
                     break;
 
-                case BBegrotingsRegel.EGegeven.Element_5:
+                case BBegrotingsRegel.EGegeven.OndCde:
                     velden |= 1024;
                     break;
 

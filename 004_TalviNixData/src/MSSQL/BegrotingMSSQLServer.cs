@@ -1041,8 +1041,8 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
         if (m_Begroting._REl != null)
         {
-            //ALs m_Begroting._REl.GeefTotaalPrijs(EXto.Inclusief).Waarde. == 0 dan duurt het erg lang bij grote begrotingen dit nog een keer te rekenen
-            if (m_Begroting._REl.GeefTotaalPrijs(EXto.Inclusief).Waarde == 0 && m_Begroting._Stu._Aantal <= _SqlBlokGrootteLezen)
+            //ALs m_Begroting._REl.GeefTotaalPrijs(EXto.Bruto).Waarde. == 0 dan duurt het erg lang bij grote begrotingen dit nog een keer te rekenen
+            if (m_Begroting._REl.GeefTotaalPrijs(EXto.Bruto).Waarde == 0 && m_Begroting._Stu._Aantal <= _SqlBlokGrootteLezen)
             {
                 m_Begroting.Rekenen(ERekendiepte.Velden);
             }

@@ -191,26 +191,26 @@ public class EltTabelMSSQLServer : IEltTabel
             // depends on the BXtoKst indexer storing a copy or the value. If it stores the
             // reference, every cell ends up with the last amount. Keep the order of assignment as
             // it is if BBedrag is a value type, and never reuse it if it is a reference type.
-            ntoArb[EXto.Nto, EKst.Arb] = bedrag;
+            ntoArb[EXto.Netto, EKst.Arbeid] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_NtoMta);
-            ntoArb[EXto.Nto, EKst.Mta] = bedrag;
+            ntoArb[EXto.Netto, EKst.Materiaal] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_NtoMte);
-            ntoArb[EXto.Nto, EKst.Mte] = bedrag;
+            ntoArb[EXto.Netto, EKst.Materieel] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_NtoOda);
-            ntoArb[EXto.Nto, EKst.Oda] = bedrag;
+            ntoArb[EXto.Netto, EKst.Onderaanneming] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_NtoTot);
-            ntoArb[EXto.Nto, EKst.Tot] = bedrag;
+            ntoArb[EXto.Netto, EKst.Totaal] = bedrag;
 
             bedrag.Waarde = (double)reader.GetDecimal(m_BtoArb);
-            ntoArb[EXto.Bto, EKst.Arb] = bedrag;
+            ntoArb[EXto.Bruto, EKst.Arbeid] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_BtoMta);
-            ntoArb[EXto.Bto, EKst.Mta] = bedrag;
+            ntoArb[EXto.Bruto, EKst.Materiaal] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_BtoMte);
-            ntoArb[EXto.Bto, EKst.Mte] = bedrag;
+            ntoArb[EXto.Bruto, EKst.Materieel] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_BtoOda);
-            ntoArb[EXto.Bto, EKst.Oda] = bedrag;
+            ntoArb[EXto.Bruto, EKst.Onderaanneming] = bedrag;
             bedrag.Waarde = (double)reader.GetDecimal(m_BtoTot);
-            ntoArb[EXto.Bto, EKst.Tot] = bedrag;
+            ntoArb[EXto.Bruto, EKst.Totaal] = bedrag;
 
             var enhPrs = (double)reader.GetDecimal(m_EnhPrs);
 
@@ -227,10 +227,10 @@ public class EltTabelMSSQLServer : IEltTabel
 
             var bwcs = new BStrKst
             {
-                [EKst.Arb] = reader.GetString(m_BwcArb),
-                [EKst.Mta] = reader.GetString(m_BwcMta),
-                [EKst.Mte] = reader.GetString(m_BwcMte),
-                [EKst.Oda] = reader.GetString(m_BwcOda)
+                [EKst.Arbeid] = reader.GetString(m_BwcArb),
+                [EKst.Materiaal] = reader.GetString(m_BwcMta),
+                [EKst.Materieel] = reader.GetString(m_BwcMte),
+                [EKst.Onderaanneming] = reader.GetString(m_BwcOda)
             };
 
             var altCode = reader.GetString(m_AltCde);
@@ -321,26 +321,26 @@ public class EltTabelMSSQLServer : IEltTabel
                         var vzpTotUur = XmlConvert.ToDouble(vzpReader.GetAttribute("totuur") ?? string.Empty);
 
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("ntoarb") ?? string.Empty);
-                        vzpNtoArb[EXto.Nto, EKst.Arb] = vzpBedrag;
+                        vzpNtoArb[EXto.Netto, EKst.Arbeid] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("ntomta") ?? string.Empty);
-                        vzpNtoArb[EXto.Nto, EKst.Mta] = vzpBedrag;
+                        vzpNtoArb[EXto.Netto, EKst.Materiaal] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("ntomte") ?? string.Empty);
-                        vzpNtoArb[EXto.Nto, EKst.Mte] = vzpBedrag;
+                        vzpNtoArb[EXto.Netto, EKst.Materieel] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("ntooda") ?? string.Empty);
-                        vzpNtoArb[EXto.Nto, EKst.Oda] = vzpBedrag;
+                        vzpNtoArb[EXto.Netto, EKst.Onderaanneming] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("ntotot") ?? string.Empty);
-                        vzpNtoArb[EXto.Nto, EKst.Tot] = vzpBedrag;
+                        vzpNtoArb[EXto.Netto, EKst.Totaal] = vzpBedrag;
 
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("btoarb") ?? string.Empty);
-                        vzpNtoArb[EXto.Bto, EKst.Arb] = vzpBedrag;
+                        vzpNtoArb[EXto.Bruto, EKst.Arbeid] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("btomta") ?? string.Empty);
-                        vzpNtoArb[EXto.Bto, EKst.Mta] = vzpBedrag;
+                        vzpNtoArb[EXto.Bruto, EKst.Materiaal] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("btomte") ?? string.Empty);
-                        vzpNtoArb[EXto.Bto, EKst.Mte] = vzpBedrag;
+                        vzpNtoArb[EXto.Bruto, EKst.Materieel] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("btooda") ?? string.Empty);
-                        vzpNtoArb[EXto.Bto, EKst.Oda] = vzpBedrag;
+                        vzpNtoArb[EXto.Bruto, EKst.Onderaanneming] = vzpBedrag;
                         vzpBedrag.Waarde = XmlConvert.ToDouble(vzpReader.GetAttribute("btotot") ?? string.Empty);
-                        vzpNtoArb[EXto.Bto, EKst.Tot] = vzpBedrag;
+                        vzpNtoArb[EXto.Bruto, EKst.Totaal] = vzpBedrag;
 
                         // Only the exact uppercase value "NTO" marks the post as net. Any other
                         // value, including null or "nto", is treated as gross.
@@ -465,16 +465,16 @@ public class EltTabelMSSQLServer : IEltTabel
             .MetParameter("@eanartcde", SqlDbType.NVarChar, 50, element._GtinArtCde)
             .MetParameter("@fto", SqlDbType.NVarChar, element._Url)
             .MetParameter("@totuur", SqlDbType.Decimal, element._TotUur)
-            .MetParameter("@ntoarb", SqlDbType.Decimal, element.GeefXtoKst(EXto.Nto, EKst.Arb).Waarde)
-            .MetParameter("@ntomta", SqlDbType.Decimal, element.GeefXtoKst(EXto.Nto, EKst.Mta).Waarde)
-            .MetParameter("@ntomte", SqlDbType.Decimal, element.GeefXtoKst(EXto.Nto, EKst.Mte).Waarde)
-            .MetParameter("@ntooda", SqlDbType.Decimal, element.GeefXtoKst(EXto.Nto, EKst.Oda).Waarde)
-            .MetParameter("@ntotot", SqlDbType.Decimal, element.GeefXtoKst(EXto.Nto, EKst.Tot).Waarde)
-            .MetParameter("@btoarb", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bto, EKst.Arb).Waarde)
-            .MetParameter("@btomta", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bto, EKst.Mta).Waarde)
-            .MetParameter("@btomte", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bto, EKst.Mte).Waarde)
-            .MetParameter("@btooda", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bto, EKst.Oda).Waarde)
-            .MetParameter("@btotot", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bto, EKst.Tot).Waarde)
+            .MetParameter("@ntoarb", SqlDbType.Decimal, element.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde)
+            .MetParameter("@ntomta", SqlDbType.Decimal, element.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde)
+            .MetParameter("@ntomte", SqlDbType.Decimal, element.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde)
+            .MetParameter("@ntooda", SqlDbType.Decimal, element.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde)
+            .MetParameter("@ntotot", SqlDbType.Decimal, element.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde)
+            .MetParameter("@btoarb", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde)
+            .MetParameter("@btomta", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bruto, EKst.Materiaal).Waarde)
+            .MetParameter("@btomte", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bruto, EKst.Materieel).Waarde)
+            .MetParameter("@btooda", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bruto, EKst.Onderaanneming).Waarde)
+            .MetParameter("@btotot", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bruto, EKst.Totaal).Waarde)
             .MetParameter("@enhprs", SqlDbType.Decimal, element._EnhPrs)
             .MetParameter("@plncde", SqlDbType.NVarChar, 50, element._PlnCde)
             .MetParameter("@loccde", SqlDbType.NVarChar, 50, element._LocCde)
@@ -482,16 +482,16 @@ public class EltTabelMSSQLServer : IEltTabel
             .MetParameter("@stt", SqlDbType.Int, element._Stt)
             .MetParameter("@pstaard", SqlDbType.Char, 1, element._Postaard)
             .MetParameter("@prdfact", SqlDbType.Decimal, element._ProdFactor)
-            .MetParameter("@bgharb", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgh, EKst.Arb).Waarde)
-            .MetParameter("@bghmta", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgh, EKst.Mta).Waarde)
-            .MetParameter("@bghmte", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgh, EKst.Mte).Waarde)
-            .MetParameter("@bghoda", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgh, EKst.Oda).Waarde)
-            .MetParameter("@bghtot", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgh, EKst.Tot).Waarde)
-            .MetParameter("@bglarb", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgl, EKst.Arb).Waarde)
-            .MetParameter("@bglmta", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgl, EKst.Mta).Waarde)
-            .MetParameter("@bglmte", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgl, EKst.Mte).Waarde)
-            .MetParameter("@bgloda", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgl, EKst.Oda).Waarde)
-            .MetParameter("@bgltot", SqlDbType.Decimal, element.GeefXtoKst(EXto.Bgl, EKst.Tot).Waarde)
+            .MetParameter("@bgharb", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Arbeid).Waarde)
+            .MetParameter("@bghmta", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materiaal).Waarde)
+            .MetParameter("@bghmte", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materieel).Waarde)
+            .MetParameter("@bghoda", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Onderaanneming).Waarde)
+            .MetParameter("@bghtot", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Totaal).Waarde)
+            .MetParameter("@bglarb", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Arbeid).Waarde)
+            .MetParameter("@bglmta", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materiaal).Waarde)
+            .MetParameter("@bglmte", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materieel).Waarde)
+            .MetParameter("@bgloda", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Onderaanneming).Waarde)
+            .MetParameter("@bgltot", SqlDbType.Decimal, element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Totaal).Waarde)
             .MetParameter("@scenario", SqlDbType.NVarChar, element._Scenario)
             .MetParameter("@mtnguid", SqlDbType.UniqueIdentifier, element._MtnGuid)
             .MetParameter("@btohvh", SqlDbType.Decimal, element._BtoHvh)

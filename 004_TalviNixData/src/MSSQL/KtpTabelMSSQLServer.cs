@@ -65,10 +65,10 @@ internal class KtpTabelMSSQLServer(BegrotingMSSQLServer begrotingMSSQLServer) : 
 
             BStrKst bwc = new BStrKst
             {
-                [EKst.ARB] = ktp._BwcArb,
-                [EKst.MTA] = ktp._BwcMta,
-                [EKst.MTE] = ktp._BwcMte,
-                [EKst.ODA] = ktp._BwcOda
+                [EKst.Arbeid] = ktp._BwcArb,
+                [EKst.Materiaal] = ktp._BwcMta,
+                [EKst.Materieel] = ktp._BwcMte,
+                [EKst.Onderaanneming] = ktp._BwcOda
             };
 
             // Prices use the project currency, so amounts read here are kept in the estimate's
@@ -77,16 +77,16 @@ internal class KtpTabelMSSQLServer(BegrotingMSSQLServer begrotingMSSQLServer) : 
 
             // STP is copied for both the external and internal price sets, while the bwc set above
             // has no STP entry.
-            ktpPrx[EXto.EXT, EKst.ARB] = ktp.GeefXtoKst(EXto.EXT, EKst.ARB);
-            ktpPrx[EXto.EXT, EKst.MTA] = ktp.GeefXtoKst(EXto.EXT, EKst.MTA);
-            ktpPrx[EXto.EXT, EKst.MTE] = ktp.GeefXtoKst(EXto.EXT, EKst.MTE);
-            ktpPrx[EXto.EXT, EKst.ODA] = ktp.GeefXtoKst(EXto.EXT, EKst.ODA);
-            ktpPrx[EXto.EXT, EKst.STP] = ktp.GeefXtoKst(EXto.EXT, EKst.STP);
-            ktpPrx[EXto.INT, EKst.ARB] = ktp.GeefXtoKst(EXto.INT, EKst.ARB);
-            ktpPrx[EXto.INT, EKst.MTA] = ktp.GeefXtoKst(EXto.INT, EKst.MTA);
-            ktpPrx[EXto.INT, EKst.MTE] = ktp.GeefXtoKst(EXto.INT, EKst.MTE);
-            ktpPrx[EXto.INT, EKst.ODA] = ktp.GeefXtoKst(EXto.INT, EKst.ODA);
-            ktpPrx[EXto.INT, EKst.STP] = ktp.GeefXtoKst(EXto.INT, EKst.STP);
+            ktpPrx[EXto.Bruto, EKst.Arbeid] = ktp.GeefXtoKst(EXto.Bruto, EKst.Arbeid);
+            ktpPrx[EXto.Bruto, EKst.Materiaal] = ktp.GeefXtoKst(EXto.Bruto, EKst.Materiaal);
+            ktpPrx[EXto.Bruto, EKst.Materieel] = ktp.GeefXtoKst(EXto.Bruto, EKst.Materieel);
+            ktpPrx[EXto.Bruto, EKst.Onderaanneming] = ktp.GeefXtoKst(EXto.Bruto, EKst.Onderaanneming);
+            ktpPrx[EXto.Bruto, EKst.Totaal] = ktp.GeefXtoKst(EXto.Bruto, EKst.Totaal);
+            ktpPrx[EXto.Netto, EKst.Arbeid] = ktp.GeefXtoKst(EXto.Netto, EKst.Arbeid);
+            ktpPrx[EXto.Netto, EKst.Materiaal] = ktp.GeefXtoKst(EXto.Netto, EKst.Materiaal);
+            ktpPrx[EXto.Netto, EKst.Materieel] = ktp.GeefXtoKst(EXto.Netto, EKst.Materieel);
+            ktpPrx[EXto.Netto, EKst.Onderaanneming] = ktp.GeefXtoKst(EXto.Netto, EKst.Onderaanneming);
+            ktpPrx[EXto.Netto, EKst.Totaal] = ktp.GeefXtoKst(EXto.Netto, EKst.Totaal);
 
             BMeting? meting = null;
             // An id of zero or less means no metering, so GeefMeting is only called for positive

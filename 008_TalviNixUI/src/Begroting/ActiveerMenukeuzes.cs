@@ -105,7 +105,7 @@ public class ActiveerMenukeuzes : IActiveerMenukeuzes
                 }
                 else
                 {
-                    ActiveerMenukeuzesIndienNodig(onderwerp, EViewKey.Begroting, aan, classType);
+                    ActiveerMenukeuzesIndienNodig(onderwerp, EViewKey.KlassiekGrid, aan, classType);
                 }
                 break;
             case BTradRefChild.EWeergave.Middel:

@@ -23,7 +23,7 @@ public class BBegrotingUi : BBegrotingTabel {
    private readonly ITradClient _client = IoC.Resolve<ITradClient>();
    private readonly ILogger<BBegrotingUi> _logger = IoC.ResolveLogger<BBegrotingUi>();
 
-   public BBegrotingUi(IBegrotingDb begrotingdb) : base(begrotingdb._Begroting, EViewKey.StructuurRegels) {
+   public BBegrotingUi(IBegrotingDb begrotingdb) : base(begrotingdb._Begroting, EViewKey.KlassiekGrid) {
       _BegrotingDb = begrotingdb;
       _alleenLezenDb = begrotingdb._AlleenLezen;
    }

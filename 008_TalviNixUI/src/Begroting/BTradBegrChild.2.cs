@@ -235,14 +235,14 @@ namespace TalviNix.UI.Begroting
         switch (_ActieveGrid._Tabel.TabelSoort())
         {
           case "bgr":
-            SpellingControle(false, (int)BBegrotingsRegel.EGegeven.Omschr);
-            SpellingControle(false, (int)BBegrotingsRegel.EGegeven.Toelichting);
+            SpellingControle(false, (int)BBegrotingsRegel.EGegeven.Omschrijving);
+            SpellingControle(false, (int)BBegrotingsRegel.EGegeven.LangeTekst);
             break;
           case "mid":
             SpellingControle(false, (int)BMeetstaatRegel.EGegeven.Omschr);
             break;
           case "bbd":
-            SpellingControle(false, (int)BBegrotingsRegel.EGegeven.Omschr);
+            SpellingControle(false, (int)BBegrotingsRegel.EGegeven.Omschrijving);
             break;
         }
       }
@@ -421,7 +421,7 @@ namespace TalviNix.UI.Begroting
         IBegrotingsRegel? bgrRegel = structuur.GeefBegrotingsRegel(regelId);
         if (bgrRegel != null)
         {
-          omschr = bgrRegel.GeefString(BBegrotingsRegel.EGegeven.Omschr, false);
+          omschr = bgrRegel.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, false);
           node.Text = String.Format("{0} {1}", cclCde, omschr);
           e.CancelEdit = true;
         }
@@ -432,11 +432,11 @@ namespace TalviNix.UI.Begroting
       }
       if (cclCde != null)
       {
-        m_BegrotingUi.VeldString(cclCde, BBegrotingsRegel.EGegeven.CCLcode, eltIndex);
+        m_BegrotingUi.VeldString(cclCde, BBegrotingsRegel.EGegeven.CclCde, eltIndex);
       }
       if (!String.IsNullOrEmpty(omschr))
       {
-        m_BegrotingUi.VeldString(omschr, BBegrotingsRegel.EGegeven.Omschr, eltIndex);
+        m_BegrotingUi.VeldString(omschr, BBegrotingsRegel.EGegeven.Omschrijving, eltIndex);
       }
 
       Verversen(ETeVerversen.AllesBehalveTreeView);

@@ -296,7 +296,7 @@ namespace TalviNix.UI.Begroting
 
                         break;
                     }
-                case BBegrotingsRegel.EGegeven.GtinArtikelcode:
+                case BBegrotingsRegel.EGegeven.EanCde:
                     {
                         // A zoekboomMode of 0 is the first member of the enum. In that mode the
                         // code search is kept and the text stays the row code; the other modes
@@ -316,7 +316,7 @@ namespace TalviNix.UI.Begroting
 
                         break;
                     }
-                case BBegrotingsRegel.EGegeven.Leveranciersnaam:
+                case BBegrotingsRegel.EGegeven.Leverancier:
                     {
                         if (zoekboomMode == 0)
                         {
@@ -342,7 +342,7 @@ namespace TalviNix.UI.Begroting
                     }
                     break;
                 }
-                case BBegrotingsRegel.EGegeven.Uren2:
+                case BBegrotingsRegel.EGegeven.Uren:
                     {
                         if (zoekboomMode == 0)
                         {
@@ -730,8 +730,8 @@ namespace TalviNix.UI.Begroting
                             break;
                         }
                     case BBegrotingsRegel.EGegeven.Eenheidsprijs:
-                    case BBegrotingsRegel.EGegeven.Eenheidsuren:
-                    case BBegrotingsRegel.EGegeven.Totaal:
+                    case BBegrotingsRegel.EGegeven.Uurnorm:
+                    case BBegrotingsRegel.EGegeven.BrutoTotaal:
                     case BBegrotingsRegel.EGegeven.Eenheidskosten:
                     case BBegrotingsRegel.EGegeven.Pen:
                     case BBegrotingsRegel.EGegeven.Papier:
@@ -754,7 +754,7 @@ namespace TalviNix.UI.Begroting
                     {
                         // The warning for _Umc budgets is only given for the total and the Utv3
                         // column.
-                        if (ggv == BBegrotingsRegel.EGegeven.Totaal || ggv == BBegrotingsRegel.EGegeven.Utv3)
+                        if (ggv == BBegrotingsRegel.EGegeven.BrutoTotaal || ggv == BBegrotingsRegel.EGegeven.Utv3)
                         {
                             string doelMsg = string.Concat(ProjectResources.TRD11616 + BStatics.c_Spatie,
                                 ProjectResources.TRE25);

@@ -131,7 +131,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 	private void AdmiCoderen(IBegrotingDb referentieBegrotingDb, string masker)
 	{
 		_logboek.Document = m_BegrotingUi._BegrotingDb.GeefLocatie();
-		_logboek.ContextView = EViewKey.Begroting;
+		_logboek.ContextView = EViewKey.KlassiekGrid;
 		// The reference estimate is read in only when LeesBegroting succeeds. Both structures then
 		// load their structure lines before the loops index into them.
 		if (referentieBegrotingDb.LeesBegroting())
@@ -158,7 +158,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 			if (cBgrBskRegel._OnderbouwingType == EOnderbouwing.Normaal
 				&& ! cBgrBskRegel.HeeftStatus(ERegelStatus.StuiOmwenteling))
 			{
-				string cCode = cBgrBskRegel.GeefString(BBegrotingsRegel.EGegeven.Code, true);
+				string cCode = cBgrBskRegel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true);
 				bool cGevonden = false;
 
 				// doorloop referentiebegroting op zoek naar deze code
@@ -169,16 +169,16 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 
 					if (refBgrRegel._OnderbouwingType == EOnderbouwing.Normaal)
 					{
-						string refCode = refBgrRegel.GeefString(BBegrotingsRegel.EGegeven.Code, true);
+						string refCode = refBgrRegel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true);
 						if (AdmiValideCode(cCode, refCode, masker))
 						{
 							cGevonden = true;
 
 							// bepaal de totalen van de posten
 							double uren = cBgrBskRegel.GeefDouble(BBegrotingsRegel.EGegeven.Uren, out _);
-							double materiaalBedrag = cBgrBskRegel.GeefDouble(BBegrotingsRegel.EGegeven.MateriaalBedrag, out _);
-							double materieelBedrag = cBgrBskRegel.GeefDouble(BBegrotingsRegel.EGegeven.MaterieelBedrag, out _);
-							double onderaannemerBedrag = cBgrBskRegel.GeefDouble(BBegrotingsRegel.EGegeven.OnderaanneemBedrag, out _);
+							double materiaalBedrag = cBgrBskRegel.GeefDouble(BBegrotingsRegel.EGegeven.NettoMateriaal, out _);
+							double materieelBedrag = cBgrBskRegel.GeefDouble(BBegrotingsRegel.EGegeven.NettoMaterieel, out _);
+							double onderaannemerBedrag = cBgrBskRegel.GeefDouble(BBegrotingsRegel.EGegeven.NettoOnderaanneming, out _);
 
 							// kostensoort bepalen
 							string BepaalKostensoort()
@@ -306,7 +306,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 
 		BucGrid grid = _ActieveGrid;
 		IBegrotingTabel tabel = GeefBegrotingTabel();
-		if (_UcInChild.GeefActiefUc()._Sleutel == EViewKey.Begroting)
+		if (_UcInChild.GeefActiefUc()._Sleutel == EViewKey.KlassiekGrid)
 		{
 			IBegrotingsRegel? bgrRegel = null;
 			int currentRowIndex = grid.BGetActiveRowIndex();
@@ -891,7 +891,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 			{
 				_structuurStatusFout.ZetStatusOpGeen();
 				_logboek.Document = m_BegrotingUi._BegrotingDb.GeefLocatie();
-				_logboek.ContextView = EViewKey.Begroting;
+				_logboek.ContextView = EViewKey.KlassiekGrid;
 				// The levels are reset first so the check determines them again instead of reusing
 				// earlier results.
 				m_BegrotingUi._Begroting._Stu.ResetNiveausBepaaldTenBehoeveVanControle();

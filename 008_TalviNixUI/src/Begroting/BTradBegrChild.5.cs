@@ -139,13 +139,13 @@ namespace TalviNix.UI.Begroting
                 {
                     case BBegrotingsRegel.EGegeven.Equ_AansluitbedragEp: // aansluitwaarde
                     case BBegrotingsRegel.EGegeven.Var_Parameter1: // hoofdvariabele
-                    case BBegrotingsRegel.EGegeven.Equ_EenheidspreisEp: // eenheidsprijs
+                    case BBegrotingsRegel.EGegeven.Eenheidsprijs: // eenheidsprijs
                     case BBegrotingsRegel.EGegeven.Equ_EenheidsprijsExclBtwEp: // eenheidsprijs excl btw
                     case BBegrotingsRegel.EGegeven.Equ_NieuwbouwbedragEp:
                     case BBegrotingsRegel.EGegeven.Equ_NieuwbouwbedragExclBtwEp:
                     case BBegrotingsRegel.EGegeven.Equ_VervangingsbedragEp: // vervangingsprijs
                     //KostenbestandExtensie
-                    case BBegrotingsRegel.EGegeven.BrnAantal:
+                    case BBegrotingsRegel.EGegeven.Hoeveelheid:
                     case BBegrotingsRegel.EGegeven.BrnPrijsEp:
                     case BBegrotingsRegel.EGegeven.BrnBedragEp:
 
@@ -342,12 +342,12 @@ namespace TalviNix.UI.Begroting
                     var rij = tabel.GeefBegrotingsRegel(rnr);
                     // A missing line, or a line type whose norm cannot be edited, gets a message
                     // instead of the calculator.
-                    if (rij == null || !rij.GegevenVanRijsoortWijzigbaar((int)BBegrotingsRegel.EGegeven.Equ_NormEp))
+                    if (rij == null || !rij.GegevenVanRijsoortWijzigbaar((int)BBegrotingsRegel.EGegeven.Uurnorm))
                     {
                         ToonMeldingStr(ProjectResources.TRD19173); // normuur is niet wijzibaar
                         return;
                     }
-                    var prvNorm = rij.GeefDouble(BBegrotingsRegel.EGegeven.Equ_NormEp, out var resultaatNull);
+                    var prvNorm = rij.GeefDouble(BBegrotingsRegel.EGegeven.Uurnorm, out var resultaatNull);
                     // An empty norm value does not open the calculator.
                     if (resultaatNull)
                     {
@@ -364,7 +364,7 @@ namespace TalviNix.UI.Begroting
                                 // the edit command works on structure positions and not on table
                                 // rows.
                                 int stuRegnr = tabel.StuIndex(rnr);
-                                BOpdracht opdracht = GeefBegroting().WijzigDoubleBgrRegel(stuRegnr, BBegrotingsRegel.EGegeven.Equ_NormEp,
+                                BOpdracht opdracht = GeefBegroting().WijzigDoubleBgrRegel(stuRegnr, BBegrotingsRegel.EGegeven.Uurnorm,
                                     nieuweNorm, false);
                                 if (opdracht != null)
                                 {
@@ -509,7 +509,7 @@ namespace TalviNix.UI.Begroting
                 IBegrotingsRegel reg = structuur[i]._Regel;
                 if (reg._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    string bestelnummerP = reg.GeefString(BBegrotingsRegel.EGegeven.Bestelnummer, true).Trim();
+                    string bestelnummerP = reg.GeefString(BBegrotingsRegel.EGegeven.BSTCde, true).Trim();
                     if (!string.IsNullOrEmpty(bestelnummerP))
                     {
                         educomDetected = true;
@@ -525,7 +525,7 @@ namespace TalviNix.UI.Begroting
             }
 
             // [1] maak een uurloon aan voor de post 1 uur en de hele winsteenheid
-            BBedrag mediaanUurloon = begroting.GeefXtoKst(EXto.Dat, EKst.tCuMa);
+            BBedrag mediaanUurloon = begroting.GeefXtoKst(EXto.Netto, EKst.Arbeid);
             var scalar = mediaanUurloon.Waarde;
             var totaalUren = begroting._TotUur;
             var nwPrisUur = scalar / totaalUren;
@@ -576,7 +576,7 @@ namespace TalviNix.UI.Begroting
                 }
                 else if (reg._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    string bestelnummerK = reg.GeefString(BBegrotingsRegel.EGegeven.Bestelnummer, true).Trim();
+                    string bestelnummerK = reg.GeefString(BBegrotingsRegel.EGegeven.BSTCde, true).Trim();
                     if (!string.IsNullOrEmpty(bestelnummerK))
                     {
                         eersteKP = rij;
@@ -604,7 +604,7 @@ namespace TalviNix.UI.Begroting
                 IBegrotingsRegel reg = structuur[rij]._Regel;
                 if (reg._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    string bestelnummer = reg.GeefString(BBegrotingsRegel.EGegeven.Bestelnummer, true).Trim();
+                    string bestelnummer = reg.GeefString(BBegrotingsRegel.EGegeven.BSTCde, true).Trim();
                     // A purchase-status line starts a new supplier item: its position becomes the
                     // code given to the plain lines that follow it.
                     if (((BKostenpost)reg).HeeftStatus(ERegelStatus.Inkoop)) // de ANB is de betreffende Educom post
@@ -613,7 +613,7 @@ namespace TalviNix.UI.Begroting
                     }
                     else
                     {
-                        _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.Code, string.Empty, null, out bool resultaatGelijk);
+                        _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.CclCde, string.Empty, null, out bool resultaatGelijk);
                         if (string.IsNullOrEmpty(prvCode))
                         {
                             prvCode = bestelnummer;
@@ -662,23 +662,23 @@ namespace TalviNix.UI.Begroting
                 }
                 if (reg._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    string codeEnkel = reg.GeefString(BBegrotingsRegel.EGegeven.Bestelnummer, true).Trim();
+                    string codeEnkel = reg.GeefString(BBegrotingsRegel.EGegeven.BSTCde, true).Trim();
                     if (!string.IsNullOrEmpty(prvCodeEcom))
                     {
                         if (codeEnkel != prvCodeEcom)
                         {
                             // The code is set to the row index around the write and then cleared
                             // again, so the writes go to that row.
-                            _ = begroting.WijzigStringBgrRegel(true, prvPstIndx, BBegrotingsRegel.EGegeven.Code, prvPstIndx.ToString(), null, out bool melding);
+                            _ = begroting.WijzigStringBgrRegel(true, prvPstIndx, BBegrotingsRegel.EGegeven.CclCde, prvPstIndx.ToString(), null, out bool melding);
                             // The material sum goes into the norm field, and the material and
                             // weight fields are set to zero.
-                            _ = pstReg.WijzigDouble(BBegrotingsRegel.EGegeven.Equ_NormEp, totalMat);
+                            _ = pstReg.WijzigDouble(BBegrotingsRegel.EGegeven.Uurnorm, totalMat);
                             _ = pstReg.WijzigDouble(BBegrotingsRegel.EGegeven.BrnLoonInhoud, totalLon);
                             _ = pstReg.WijzigDouble(BBegrotingsRegel.EGegeven.BrnMateriaalInhoud, 0);
                             _ = pstReg.WijzigDouble(BBegrotingsRegel.EGegeven.Gewicht, 0);
                             _ = pstReg.WijzigDouble(BBegrotingsRegel.EGegeven.BrnEnergieInhoud, totalLoo);
                             _ = pstReg.WijzigDouble(BBegrotingsRegel.EGegeven.BrnMechaniseerbaarLoonInhoud, totalMec);
-                            _ = begroting.WijzigStringBgrRegel(true, prvPstIndx, BBegrotingsRegel.EGegeven.Code, string.Empty, null, out melding);
+                            _ = begroting.WijzigStringBgrRegel(true, prvPstIndx, BBegrotingsRegel.EGegeven.CclCde, string.Empty, null, out melding);
 
                             // totalen op nul zetten
                             totalMat = 0;
@@ -697,7 +697,7 @@ namespace TalviNix.UI.Begroting
                     double algPerc = 1 + reg.GeefDouble(BBegrotingsRegel.EGegeven.Equ_AlgemeenPercentageEp, out _);
 
                     double totPerc = algPerc * reg.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _);
-                    double totMat = matPerc * totPerc * reg.GeefDouble(BBegrotingsRegel.EGegeven.Equ_NormEp, out _);
+                    double totMat = matPerc * totPerc * reg.GeefDouble(BBegrotingsRegel.EGegeven.Uurnorm, out _);
                     double totLon = lonPerc * totPerc * reg.GeefDouble(BBegrotingsRegel.EGegeven.BrnLoonInhoud, out _);
                     double totLoo = looPerc * totPerc * reg.GeefDouble(BBegrotingsRegel.EGegeven.BrnEnergieInhoud, out _);
                     double totMec = mecPerc * totPerc * reg.GeefDouble(BBegrotingsRegel.EGegeven.BrnMechaniseerbaarLoonInhoud, out _);
@@ -727,7 +727,7 @@ namespace TalviNix.UI.Begroting
                     IBegrotingsRegel reg = structuur[rij]._Regel;
                     if (reg._OnderbouwingType == EOnderbouwing.Kostenpost)
                     {
-                        string codeCalc = reg.GeefString(BBegrotingsRegel.EGegeven.Bestelnummer, true).Trim();
+                        string codeCalc = reg.GeefString(BBegrotingsRegel.EGegeven.BSTCde, true).Trim();
                         if (!string.IsNullOrEmpty(prvCodeCal))
                         {
                             if (codeCalc == prvCodeCal)
@@ -760,27 +760,27 @@ namespace TalviNix.UI.Begroting
                 if (reg._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     // hoeveelheid en aantal op 1, eenheid op stuk en percentages op 0 zetten
-                    _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.Code, rij.ToString(), null, out bool melding);
+                    _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.CclCde, rij.ToString(), null, out bool melding);
                     _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, 1);
                     _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.Eenheid, "PST", null, out melding);
-                    _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Aantal, 1);
+                    _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, 1);
                     _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Equ_MateriaalPercentageEp, 0);
                     _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Equ_LoonPercentageEp, 0);
                     _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Equ_LeveringDoorderdenPercentageEp, 0);
                     _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Equ_MechaniseerbaarLoonPercentageEp, 0);
                     _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.Equ_AlgemeenPercentageEp, 0);
                     _ = reg.WijzigString(BBegrotingsRegel.EGegeven.Dimensie, string.Empty, out melding);
-                    if (reg.GeefDouble(BBegrotingsRegel.EGegeven.Equ_NormEp, out _) > 0)
+                    if (reg.GeefDouble(BBegrotingsRegel.EGegeven.Uurnorm, out _) > 0)
                     {
-                        _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.LoonsysteemCode, c_UurloonZZ, null, out melding);
+                        _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.Uurloon_Code, c_UurloonZZ, null, out melding);
                         _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.BrnLoonBedragInEenheid_ExclBtw, nwPrisUur);
                     }
                     else
                     {
-                        _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.LoonsysteemCode, string.Empty, null, out melding);
+                        _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.Uurloon_Code, string.Empty, null, out melding);
                         _ = reg.WijzigDouble(BBegrotingsRegel.EGegeven.BrnLoonBedragInEenheid_ExclBtw, 0);
                     }
-                    _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.Code, string.Empty, null, out melding);
+                    _ = begroting.WijzigStringBgrRegel(true, rij, BBegrotingsRegel.EGegeven.CclCde, string.Empty, null, out melding);
                 }
             }
 

@@ -615,7 +615,7 @@ namespace TalviNix.UI.Begroting
                         lBegroting._KostenbestandEigenschappenNieuwbouw = lKostenbestandEigenschappen._Identificatie;
                     }
 
-                    lKostenbestandEigenschappen._OhdCodeKolom = (int)BBegrotingsRegel.EGegeven.OhdCde;
+                    lKostenbestandEigenschappen._OhdCodeKolom = (int)BBegrotingsRegel.EGegeven.OndCde;
 
                     // For maintenance files the search code comes from the maintenance-code column
                     // instead of the cost code.
@@ -642,7 +642,7 @@ namespace TalviNix.UI.Begroting
                             lZkWrd = lCclCde;
                         }
                         break;
-                    case (int)BBegrotingsRegel.EGegeven.BbrBgrCclCde:
+                    case (int)BBegrotingsRegel.EGegeven.CclCde:
                         lWhichValue = "code";
                         lZkWrd = lCclCde;
                         if (!string.IsNullOrEmpty(lZkWrd))
@@ -650,9 +650,9 @@ namespace TalviNix.UI.Begroting
                             lOms = string.Empty;
                         }
                         break;
-                    case (int)BBegrotingsRegel.EGegeven.BstuurBgrBsnr:
+                    case (int)BBegrotingsRegel.EGegeven.Stuurcode:
                         lWhichValue = "bestekcode";
-                        lZkWrd = lBR.GeefString(BBegrotingsRegel.EGegeven.BstuurBgrBsnr, true);
+                        lZkWrd = lBR.GeefString(BBegrotingsRegel.EGegeven.Stuurcode, true);
                         if (!string.IsNullOrEmpty(lZkWrd))
                         {
                             lOms = string.Empty;

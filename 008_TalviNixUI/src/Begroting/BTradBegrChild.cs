@@ -145,7 +145,7 @@ namespace TalviNix.UI.Begroting
 			{
 				// In the classic view and the measurement sheet, file insertion always runs as
 				// authorised, whatever the caller passes.
-				case EViewKey.Klassiek:
+				case EViewKey.KlassiekGrid:
 				case EViewKey.Meetstaat:
 					geautoriseerd = true;
 					break;
@@ -254,7 +254,7 @@ namespace TalviNix.UI.Begroting
 				// In the mode case, maintenance menu items work only in the classic view. They
 				// also need the maintenance module licence and a maintenance cost file id that is
 				// neither null nor Guid.Empty.
-				if (mode && gridtype != EViewKey.Klassiek)
+				if (mode && gridtype != EViewKey.KlassiekGrid)
 				{
 					Mjob = false;
 				}
@@ -324,7 +324,7 @@ namespace TalviNix.UI.Begroting
 		{
 			switch (_ActieveSleutel)
 			{
-				case EViewKey.Klassiek:
+				case EViewKey.KlassiekGrid:
 					(_UcBegroting._NavgrnGrid as BTucBegrotingGrid).ZetMenuItemsAanUit(_UcBegroting._NavgrnGrid
 							.BGetActiveRowIndex());
 					break;
@@ -332,7 +332,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegrotingBlad.ZetKenmerkItemsAanUitChecked(!IsAlleenLezen());
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat_vo:
+				case EViewKey.Meetstaat:
 					_UcMeetstaat.ZetKenmerkItemsAanUitChecked(!IsAlleenLezen());
 					break;
 				default:
@@ -362,7 +362,7 @@ namespace TalviNix.UI.Begroting
 			var opmaak = _ActieveOpmaak._Naam;
 			switch (_ActieveSleutel)
 			{
-				case EViewKey.Klassiek:
+				case EViewKey.KlassiekGrid:
 					GeefBegroting()._OpmBgr = opmaak;
 					m_BgrGewijzigd |= EWijzigStatus.Begroting;
 					break;
@@ -380,7 +380,7 @@ namespace TalviNix.UI.Begroting
 					GeefBegroting()._OpmUurl = opmaak;
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat_vo:
+				case EViewKey.Meetstaat:
 					((BucBegrMeetstaat)_ActieveUserControl).OpmaakWissel();
 					break;
 				default:
@@ -571,11 +571,11 @@ namespace TalviNix.UI.Begroting
 			var actieveUC = _UcInChild.GeefActiefUc();
 			switch (actieveUC._Sleutel)
 			{
-				case EViewKey.Klassiek:
+				case EViewKey.KlassiekGrid:
 					_UcBegroting.cm_RijActief_Click(this, new EventArgs());
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat_vo:
+				case EViewKey.Meetstaat:
 					((BucBegrMeetstaatGrid)_UcMeetstaat.GegGrid).ToggleActief();
 					break;
 				default:
@@ -611,7 +611,7 @@ namespace TalviNix.UI.Begroting
 			var actieveUC = _UcInChild.GeefActiefUc();
 			switch (actieveUC._Sleutel)
 			{
-				case EViewKey.Klassiek:
+				case EViewKey.KlassiekGrid:
 					_UcBegroting.cm_BgrClcGrdPaginaeinde_Click(sender, e);
 					break;
 				case EViewKey.Begrotingblad:
@@ -627,14 +627,14 @@ namespace TalviNix.UI.Begroting
 			var actieveUC = _UcInChild.GeefActiefUc();
 			switch (actieveUC._Sleutel)
 			{
-				case EViewKey.Klassiek:
+				case EViewKey.KlassiekGrid:
 					_UcBegroting.cm_RijAfdrukken_Click(this, new EventArgs());
 					break;
 				case EViewKey.Begrotingblad:
 					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.Geselecteerd);
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat_vo:
+				case EViewKey.Meetstaat:
 					((BucBegrMeetstaatGrid)_UcMeetstaat.GegGrid).ToggleAfdrukken();
 					break;
 				default:
@@ -647,7 +647,7 @@ namespace TalviNix.UI.Begroting
 			var sleutel = _UcInChild.GeefActiefUc()._Sleutel;
 			switch (sleutel)
 			{
-				case EViewKey.Klassiek:
+				case EViewKey.KlassiekGrid:
 					_UcBegroting.cm_BgrClcGrdAttentie_Click(sender, e);
 					break;
 				case EViewKey.Begrotingblad:
@@ -745,7 +745,7 @@ namespace TalviNix.UI.Begroting
 
 				if (isMeetstaatVervallenOpm)
 				{
-					if (_UcInChild.GeefUc(EViewKey.MeetstaatOpmerkingen) is BTucBeheerMdlOpmMts
+					if (_UcInChild.GeefUc(EViewKey.BeheerModelMts) is BTucBeheerMdlOpmMts
 									beheerModellenOpmerkingenUc &&
 							beheerModellenOpmerkingenUc._BucBeheerModellen != null)
 					{

@@ -658,7 +658,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		((IOpdrachtBeheerder)_BegrotingUi._Begroting).GroepeerOpdrachten();
 		BTucBegrotingGrid bTucBegrotingGrid = _ActieveGrid as BTucBegrotingGrid;
 		bTucBegrotingGrid?.AllesInOfUitKlappen(klapIn);
-		EViewKey sleutel = EViewKey.Traditioneel;
+		EViewKey sleutel = EViewKey.KlassiekGrid;
 		((IOpdrachtBeheerder)_BegrotingUi._Begroting).GroepeerOpdrachten(sleutel, klapIn ? ProjectResources.TRAlles_inklappen : ProjectResources.TRAlles_uitklappen);
 	}
 

@@ -71,8 +71,8 @@ namespace TalviNix.UI.Begroting
             {
                 // The statutory VAT amount is subtracted from the total including VAT, so the
                 // status bar shows the subtotal without statutory VAT.
-                double dBTW_Waarde = begroting._REl._Vzp.GeefSBVBdr(begroting.BegrotingsValuta).GeefWaardeSks(EXto.Inclusief);
-                double dZonderBTW = begroting._REl.GeefTotaalPrijs(EXto.Inclusief).Waarde - dBTW_Waarde;
+                double dBTW_Waarde = begroting._REl._Vzp.GeefSBVBdr(begroting.BegrotingsValuta).GeefWaardeSks(EXto.Bruto);
+                double dZonderBTW = begroting._REl.GeefTotaalPrijs(EXto.Bruto).Waarde - dBTW_Waarde;
                 BBedrag bBedrag = new BBedrag(begroting._VltId, dZonderBTW);
                 //'S-135978 - Deze include ervoor zorgen dat de statusbalk het totaal in letters weergeeft, 1 begrotingsvaluta
                 s = bBedrag.GeefAfgerondeBedragInLetters(2, begroting.BegrotingsValuta);

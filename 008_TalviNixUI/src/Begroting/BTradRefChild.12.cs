@@ -128,7 +128,7 @@ namespace TalviNix.UI.Begroting
                                     m_Onderwerp = BTradRefChild.EWeergave.Klassiek;
                                     break;
 
-                                case EViewKey.Begrotingsblad:
+                                case EViewKey.Begrotingblad:
                                     m_Onderwerp = BTradRefChild.EWeergave.Begrotingblad;
                                     break;
                             }
@@ -176,7 +176,7 @@ namespace TalviNix.UI.Begroting
                     case EViewKey.AnouF:
                         modelGrid = _UcBegroting._FilterGrid;
                         break;
-                    case EViewKey.Begrotingsblad:
+                    case EViewKey.Begrotingblad:
                         modelGrid = _UcBegrotingBlad;
                         break;
                 }

@@ -50,36 +50,36 @@ namespace TalviNix.UI.Begroting
 						 case EWeergave.Klassiek:
 						 default:
 							  OrgWeergave = "Klassiek";
-							  m_BegrotingUi._ViewNr = EViewKey.Begroting;
+							  m_BegrotingUi._ViewNr = EViewKey.KlassiekGrid;
 							  if (_ActieveGrid != null)
 							  {
 									_ActieveGrid.ToonAktieveRijKleur(eState: -1);
 							  }
 							  if (_UcBegroting.IsFilterView())
 							  {
-									WisselGrid(EViewKey.BegrotingFilter);
-									m_BegrotingUi._ViewNr = EViewKey.BegrotingFilter;
+									WisselGrid(EViewKey.FilterGrid);
+									m_BegrotingUi._ViewNr = EViewKey.FilterGrid;
 									// Tree-grid restoration is done only when the tree-grid mode
 									// is not zero.
 									if ((int)m_TreeGridMode != 0)
 									{									
 										var treegrid = GeefTreeGrid() as BTucBegroting;
 										treegrid?.SetVensterStatus(BTradRefChild.EWeergave.Klassiek);
-										_UcInChild.SetActiefUc(EViewKey.BegrotingFilter);
+										_UcInChild.SetActiefUc(EViewKey.FilterGrid);
 										HerstelBgrViewLocatie(BucTreeGrid.ETreeGridMode.Filter, nawissel);
 									}
 									titel += BStatics.c_Spatie + ProjectResources.TRA015065;
 							  }
 							  else
 							  {
-									WisselGrid(EViewKey.Begroting);
+									WisselGrid(EViewKey.KlassiekGrid);
 									if ((int)m_TreeGridMode != 0)
 									{
 										 var treegrid = GeefTreeGrid() as BTucBegroting;
 										 if (treegrid != null)
 										 {
 											  treegrid.SetVensterStatus(BTradRefChild.EWeergave.Klassiek);
-											  _UcInChild.SetActiefUc(EViewKey.Begroting);
+											  _UcInChild.SetActiefUc(EViewKey.KlassiekGrid);
 										 }
 
 										 HerstelBgrViewLocatie(BucTreeGrid.ETreeGridMode.Navigatie, nawissel);
@@ -98,23 +98,23 @@ namespace TalviNix.UI.Begroting
 							  break;
 						 case EWeergave.Middel:
 							  OrgWeergave = "Middelen";
-							  m_BegrotingUi._ViewNr = EViewKey.Middel;
-							  if (!HeeftGrid(EViewKey.Middel))
+							  m_BegrotingUi._ViewNr = EViewKey.Middelen;
+							  if (!HeeftGrid(EViewKey.Middelen))
 							  {
 									MaakBucMiddel();
 							  }
-							  WisselGrid(EViewKey.Middel);
+							  WisselGrid(EViewKey.Middelen);
 							  HerstelVensterStatus(true);
 							  Zoeken.Tonen(m_BucBegrMiddel, _ActieveTabel, _ActieveGrid);
 							  break;
 						 case EWeergave.Begrotingblad:
 							  OrgWeergave = "Begrotingsblad";
-							  m_BegrotingUi._ViewNr = EViewKey.Blad;
-							  if (!HeeftGrid(EViewKey.Blad))
+							  m_BegrotingUi._ViewNr = EViewKey.Begrotingblad;
+							  if (!HeeftGrid(EViewKey.Begrotingblad))
 							  {
 									MaakBucBegrotingBlad();
 							  }
-							  WisselGrid(EViewKey.Blad);
+							  WisselGrid(EViewKey.Begrotingblad);
 							  HerstelVensterStatus(true);
 							  ToonStatusBarPicturesIndex(-1);
 							  break;
@@ -307,16 +307,16 @@ namespace TalviNix.UI.Begroting
 							  m_UcBegrotingBlad.Visible = false;
 						 }
 
-						 SetMenuFuncties(EViewKey.Begroting, true);
+						 SetMenuFuncties(EViewKey.KlassiekGrid, true);
 
 						 OrgWeergave = "Klassiek";
 						 if (m_UcBegroting.IsFilterView())
 						 {
-							  _UcInChild.SetActiefUc(EViewKey.BegrotingFilter);
+							  _UcInChild.SetActiefUc(EViewKey.FilterGrid);
 						 }
 						 else
 						 {
-							  _UcInChild.SetActiefUc(EViewKey.Begroting);
+							  _UcInChild.SetActiefUc(EViewKey.KlassiekGrid);
 						 }
 
 						 m_VoorgrondWeergave = nieuwOnderwerp;
@@ -335,11 +335,11 @@ namespace TalviNix.UI.Begroting
 							  m_UcBegrotingBlad.Visible = false;
 						 }
 
-						 SetMenuFuncties(EViewKey.Middel, true);
+						 SetMenuFuncties(EViewKey.Middelen, true);
 
 						 OrgWeergave = "Middelen";
 						 m_VoorgrondWeergave = nieuwOnderwerp;
-						 _UcInChild.SetActiefUc(EViewKey.Middel);
+						 _UcInChild.SetActiefUc(EViewKey.Middelen);
 						 break;
 					case EWeergave.Begrotingblad:
 						 blad_tool.Checked = true;
@@ -356,10 +356,10 @@ namespace TalviNix.UI.Begroting
 							  m_UcBegroting.Visible = false;
 						 }
 
-						 SetMenuFuncties(EViewKey.Blad, true);
+						 SetMenuFuncties(EViewKey.Begrotingblad, true);
 						 OrgWeergave = "Begrotingsblad";
 						 m_VoorgrondWeergave = nieuwOnderwerp;
-						 _UcInChild.SetActiefUc(EViewKey.Blad);
+						 _UcInChild.SetActiefUc(EViewKey.Begrotingblad);
 						 break;
 			  }
 		 }

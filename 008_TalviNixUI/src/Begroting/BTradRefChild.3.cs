@@ -507,7 +507,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 	/// </summary>
 	private void UpdateValutaInBegroting()
 	{
-		if (_UcInChild.GeefUc(EViewKey.ValutaBegroting) is BucValuta valuta && m_BegrotingUi is not null && m_BegrotingUi._Begroting._Versie > valuta._Versie)
+		if (_UcInChild.GeefUc(EViewKey.Valuta) is BucValuta valuta && m_BegrotingUi is not null && m_BegrotingUi._Begroting._Versie > valuta._Versie)
 		{
 			m_BegrotingUi._Begroting.BerekenValutaGebruik();
 			valuta._Versie = m_BegrotingUi._Begroting._Versie;

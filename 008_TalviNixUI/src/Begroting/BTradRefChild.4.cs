@@ -844,7 +844,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
     {
         switch (viewKey)
         {
-            case EViewKey.Begroting:
+            case EViewKey.KlassiekGrid:
             case EViewKey.Nacalculatie:
             case EViewKey.Calculatie:
             case EViewKey.ReferentieBegroting:
@@ -853,11 +853,11 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
                 return EWeergave.Klassiek;
             case EViewKey.Meetstaat:
                 return EWeergave.MeetstaatView;
-            case EViewKey.Blad:
+            case EViewKey.Begrotingblad:
                 return EWeergave.Begrotingblad;
-            case EViewKey.AlgemeneAlgemeen:
+            case EViewKey.Algemeen:
                 return EWeergave.Algemeen;
-            case EViewKey.AlgemeneUurloon:
+            case EViewKey.Uurloon:
                 return EWeergave.Uurloon;
             case EViewKey.Valuta:
                 return EWeergave.Valuta;

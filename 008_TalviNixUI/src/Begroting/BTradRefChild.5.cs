@@ -274,7 +274,7 @@ namespace TalviNix.UI.Begroting
 
                 // Sorting applies only to the filter grid and the resources grid. In other views
                 // the call does nothing.
-                if (_UcInChild.GeefActiefUc()._Sleutel == EViewKey.Filter)
+                if (_UcInChild.GeefActiefUc()._Sleutel == EViewKey.FilterGrid)
                 {
                     ((BTucBegroting.BucBegrotingFilterGrid)_UcBegroting._FilterGrid).Sorteer(kolom, sorteerVolgorde);
                 }
@@ -289,7 +289,7 @@ namespace TalviNix.UI.Begroting
         {
             if (_ActieveGrid != null)
             {
-                if (_UcInChild.GeefActiefUc()._Sleutel == EViewKey.Filter)
+                if (_UcInChild.GeefActiefUc()._Sleutel == EViewKey.FilterGrid)
                 {
                     ((BTucBegroting.BucBegrotingFilterGrid)_UcBegroting._FilterGrid).SorteerOpheffen();
                 }

@@ -98,7 +98,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         using (new BZandloper())
         {
             _logboek.Document = m_BegrotingUi._BegrotingDb.GeefLocatie();
-            _logboek.ContextView = EViewKey.Begroting;
+            _logboek.ContextView = EViewKey.KlassiekGrid;
             IBegroting begroting = GeefBegroting();
             _logboek.Toevoegen(begroting._Naam, 1, ProjectResources.TRE11);
             // Read after the opening entry is added, so the opening message is not counted among
@@ -276,10 +276,10 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                 switch (_ActieveSleutel)
                 {
                     case EViewKey.Meetstaat:
-                    case EViewKey.BeheerMeetstaten:
+                    case EViewKey.BeheerMtsBgr:
                         MeetstaatAfdrukken(afdrukType);
                         return;
-                    case EViewKey.BeheerMdlOpmMts:
+                    case EViewKey.BeheerModelMts:
                         if (_ActieveUserControl is BTucBeheerMdlOpmMts bTucBeheerMdlOpmMts)
                         {
                             if (bTucBeheerMdlOpmMts._BucBeheerMeetstaten.Focused || bTucBeheerMdlOpmMts._BucBeheerMeetstaten._ListView.Focused)
@@ -341,7 +341,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
             BgrDoorrekenen(melden: false, out var atlMeldingen, out var eersteMelding, verversen: true);
             bPrintBegroting.AantalLogboekMeldingen = atlMeldingen;
             bPrintBegroting.IndexLogboekMelding = eersteMelding;
-            IOpmaakUi opmaak = GeefOpmaak(EViewKey.Begroting);
+            IOpmaakUi opmaak = GeefOpmaak(EViewKey.KlassiekGrid);
             IOpmaakUi opmaakUi = BTabelOpmaakUi.MaakOpmaakUi();
             bPrintBegroting.OpmaakUi = opmaakUi;
             if (isRaw)
@@ -360,7 +360,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
             {
                 opmaakUi.Inlezen(m_BegrotingUi, opmaak._Naam);
                 bPrintBegroting.OpmaakUiBbd = MaakOpmaakUiBbd();
-                IOpmaakUi opmaakUiMeetstaat = ((!HeeftGrid(EViewKey.MeetstaatBegroting)) ? bPrintBegroting.OpmaakUiBbd : GeefOpmaak(EViewKey.MeetstaatBegroting));
+                IOpmaakUi opmaakUiMeetstaat = ((!HeeftGrid(EViewKey.Meetstaat)) ? bPrintBegroting.OpmaakUiBbd : GeefOpmaak(EViewKey.Meetstaat));
                 bDialog = new BPrintBegrotingDlg(bPrintBegroting, opmaakUi, opmaakUiMeetstaat, bPrintBegroting.ToonDialoogVenster, afdrukType);
             }
             if (afdrukType == BPrintDoc.AfdrukType.Voorbeeld)

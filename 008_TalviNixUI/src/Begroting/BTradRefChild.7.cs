@@ -45,7 +45,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         BChild._PrintDocument.DocumentName = m_BegrotingUi.BegrotingNaam();
         printMeetstaat._PrintDialog = _PrintDialog;
         printMeetstaat._PrintDocument = BChild._PrintDocument;
-        IOpmaakUi opmaak = GeefOpmaak(EViewKey.Brink_Begroting);
+        IOpmaakUi opmaak = GeefOpmaak(EViewKey.KlassiekGrid);
 
         using BPrintMeetstaatDlg printMeetstaatDlg = new(printMeetstaat, afdrukType, opmaak);
         if (printMeetstaatDlg.ShowDialog(this) == DialogResult.OK)
@@ -303,7 +303,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
             {
                 // selectie uit de beheergridview
                 BTucBeheerMtsBgrRgl bucBeheer = uc as BTucBeheerMtsBgrRgl;
-                bucBeheer ??= GeefUserControl(EViewKey.MeetstaatOverzicht) as BTucBeheerMtsBgrRgl;
+                bucBeheer ??= GeefUserControl(EViewKey.BeheerMtsBgr) as BTucBeheerMtsBgrRgl;
                 if (bucBeheer != null)
                     selectie = bucBeheer.GeefGeselecteerdeMeetstaten();
             }
@@ -323,7 +323,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
     private void MiddelstaatAfdrukken(BPrintDoc.AfdrukType afdrukType)
     {
         BChild.MaakPrinterStatics();
-        IOpmaakUi opmaak = GeefOpmaak(EViewKey.Brink_Begroting);
+        IOpmaakUi opmaak = GeefOpmaak(EViewKey.KlassiekGrid);
 
         // The option to print only selected resources is offered only when the resource view is
         // active and has selected rows.

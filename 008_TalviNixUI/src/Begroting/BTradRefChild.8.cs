@@ -152,7 +152,7 @@ namespace TalviNix.UI.Begroting
                 // The log book is pointed at this estimate only for the length of the scan and
                 // reset to null afterwards, so entries from other places are not tied to it.
                 _logboek.Document = m_BegrotingUi._BegrotingDb.GeefLocatie();
-                _logboek.ContextView = EViewKey.Begroting;
+                _logboek.ContextView = EViewKey.KlassiekGrid;
 
                 IStructuur structuur = m_BegrotingUi._Structuur;
                 int structuurAantal = structuur._Aantal;
@@ -193,7 +193,7 @@ namespace TalviNix.UI.Begroting
             if (bgr._Tpe == EBgrTpe.Raw)
             {
                 BContext context = new BContext(m_BegrotingUi.Locatie());
-                context._View = EViewKey.Begroting;
+                context._View = EViewKey.KlassiekGrid;
                 heeftBrutoVzpInRawStaart = bgr._RawInfo.HeeftBrutoVzpInRawStaart(bgr, context);
                 if (heeftBrutoVzpInRawStaart)
                 {
@@ -295,7 +295,7 @@ namespace TalviNix.UI.Begroting
                     if (!kostenpost._HeeftBrutoVzp)
                     {
                         // An exact compare with 0.0: any nonzero total, however small, counts.
-                        if (kostenpost.GeefTotaalPrijs(EXto.Totaal).Waarde != 0.0)
+                        if (kostenpost.GeefTotaalPrijs(EXto.Bruto).Waarde != 0.0)
                         {
                             return false;
                         }
@@ -379,10 +379,10 @@ namespace TalviNix.UI.Begroting
                     _UcBegroting.WisselBucGrid(_UcBegroting._FilterGrid);
                     _UcBegroting._FilterGrid.Visible = true;
 
-                    WisselGrid(EViewKey.Filter);
+                    WisselGrid(EViewKey.FilterGrid);
 
                     _UcBegroting.FilterView(true);
-                    _UcInChild.SetActiefUc(EViewKey.Filter);
+                    _UcInChild.SetActiefUc(EViewKey.FilterGrid);
                 }
             }
             else
@@ -397,7 +397,7 @@ namespace TalviNix.UI.Begroting
 
                 _UcBegroting.WisselBucGrid(_UcBegroting._NavgrnGrid);
 
-                _UcInChild.SetActiefUc(EViewKey.Begroting);
+                _UcInChild.SetActiefUc(EViewKey.KlassiekGrid);
                 _UcBegroting._NavgrnGrid.BClearSelection();
                 HerstelTreeViewStatus(true);
                 _UcBegroting.FilterView(false);
@@ -470,10 +470,10 @@ namespace TalviNix.UI.Begroting
                 ucMeetstaat.Enabled = false;
                 ucMeetstaat.Visible = false;
                 ucMeetstaat.SluitMeetstaat();
-                EViewKey viewKey = EViewKey.Begroting; // standaard begrotingsoverzicht tonen
+                EViewKey viewKey = EViewKey.KlassiekGrid; // standaard begrotingsoverzicht tonen
                 if (_UcBegroting.IsFilterView())       // tenzij filteren actief
                 {
-                    viewKey = EViewKey.Filter;
+                    viewKey = EViewKey.FilterGrid;
                 }
                 _UcInChild.SetActiefUc(viewKey);
                 // The highlight goes back to the active row of the grid that is now active, if
@@ -528,7 +528,7 @@ namespace TalviNix.UI.Begroting
         /// </summary>
         internal EViewKey GeefActieveVoorMenuUc()
         {
-            EViewKey viewKey = EViewKey.Begroting; // standaard begrotingsoverzicht tonen
+            EViewKey viewKey = EViewKey.KlassiekGrid; // standaard begrotingsoverzicht tonen
             BUcInChild.BUcIdent ucident = _UcInChild.GeefActiefUc();
             if (ucident != null)
             {
@@ -566,11 +566,11 @@ namespace TalviNix.UI.Begroting
                             _UcInChild.SetActiefUc(ViewKeyBeforeApplicationMenu2010Displayed);
                             // The stored key is reset after use, so a later restore does not
                             // return to the quick menu again.
-                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Onbekend;
+                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Geen;
                         }
                         else
                         {
-                            EViewKey viewKey = _UcBegroting.IsFilterView() ? EViewKey.Filter : EViewKey.Begroting;
+                            EViewKey viewKey = _UcBegroting.IsFilterView() ? EViewKey.FilterGrid : EViewKey.KlassiekGrid;
                             _UcInChild.SetActiefUc(viewKey);
                         }
                         break;
@@ -585,7 +585,7 @@ namespace TalviNix.UI.Begroting
                         {
                             showOnderwerp = false; // onderwerp staat goed
                             _UcInChild.SetActiefUc(ViewKeyBeforeApplicationMenu2010Displayed);
-                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Onbekend;
+                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Geen;
                         }
                         else
                         {
@@ -619,15 +619,15 @@ namespace TalviNix.UI.Begroting
                         if (ViewKeyBeforeApplicationMenu2010Displayed == EViewKey.SnelmenuActuelePrijzen)
                         {
                             _UcInChild.SetActiefUc(ViewKeyBeforeApplicationMenu2010Displayed);
-                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Onbekend;
+                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Geen;
                         }
                         else if(_UcBegroting.IsFilterView())
                         {
-                            _UcInChild.SetActiefUc(EViewKey.Filter);
+                            _UcInChild.SetActiefUc(EViewKey.FilterGrid);
                         }
                         else
                         {
-                            _UcInChild.SetActiefUc(EViewKey.Begroting);
+                            _UcInChild.SetActiefUc(EViewKey.KlassiekGrid);
                         }
                         break;
                     case EWeergave.Middel:
@@ -640,7 +640,7 @@ namespace TalviNix.UI.Begroting
                         if (ViewKeyBeforeApplicationMenu2010Displayed == EViewKey.SnelmenuActuelePrijzen)
                         {
                             _UcInChild.SetActiefUc(ViewKeyBeforeApplicationMenu2010Displayed);
-                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Onbekend;
+                            ViewKeyBeforeApplicationMenu2010Displayed = EViewKey.Geen;
                         }
                         else
                         {
@@ -677,7 +677,7 @@ namespace TalviNix.UI.Begroting
                     // The log book is tied to this estimate while the dialog is open; the finally
                     // block always sets it back to null with the Logboek view.
                     _logboek.Document = m_BegrotingUi._BegrotingDb.GeefLocatie();
-                    _logboek.ContextView = EViewKey.Begroting;
+                    _logboek.ContextView = EViewKey.KlassiekGrid;
                     dlgAlgemeneGegevens.ShowDialog(this);
                     // The foreground view is restored after the dialog closes, because the dialog
                     // may have changed the active view.

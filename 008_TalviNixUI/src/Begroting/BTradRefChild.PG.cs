@@ -80,8 +80,8 @@ namespace TalviNix.UI.Begroting
                 if (this.BtwBegrotingMetOpslagInStaart(false))
                     return;
                 var xto = this.m_BegrotingUi._Begroting._XtoKst;
-                double variabo = xto[EXto.INVOER_REEKS, EKst.VARIABO].Waarde;
-                double vasto = xto[EXto.INVOER_REEKS, EKst.VASTO].Waarde;
+                double variabo = xto[EXto.Netto, EKst.Arbeid].Waarde;
+                double vasto = xto[EXto.Netto, EKst.Totaal].Waarde;
                 // When both the variable and the fixed net wage inputs are exactly 0, there are no
                 // net wages to convert, so the save stops.
                 if (variabo == 0 && vasto == 0) {// geen netto lonen
@@ -389,7 +389,7 @@ namespace TalviNix.UI.Begroting
 
                                 // Inputmodel - alleen hoofdstuk 0
                                 if (_BegrotingUi._Begroting._Tpe == EBgrTpe.INPUTMODEL && _BegrotingUi._Begroting._ElementenOp0) {
-                                    dHvh = item.GeefDouble(BBegrotingsRegel.EGegeven.HVH_DZ, out bool dummy);
+                                    dHvh = item.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out bool dummy);
                                     if (dummy || dHvh == 0)
                                         return false;
                                 }
@@ -430,9 +430,9 @@ namespace TalviNix.UI.Begroting
                                 writer.WriteStartElement("trad2main"); //Root element
 
                                 foreach (BStructuurRegel stuRegel in lijstVanRegels) {
-                                    string ondCode = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.CODE, false);
-                                    string ondOms = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.OMSCHRIJVING, false);
-                                    int regelId = stuRegel._Regel.GeefInteger(BBegrotingsRegel.EGegeven.REGEL_ID);
+                                    string ondCode = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, false);
+                                    string ondOms = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, false);
+                                    int regelId = stuRegel._Regel.GeefInteger(BBegrotingsRegel.EGegeven.RegelId);
 
                                     // Begin ond-element
                                     writer.WriteStartElement("ond");
@@ -442,8 +442,8 @@ namespace TalviNix.UI.Begroting
                                     // Inputmodel
                                     var ondCodeMaterieel = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.FASEDOELSTELLING_OND, false).Trim();
                                     if (!string.IsNullOrEmpty(ondCodeMaterieel)) {
-                                        double hvh = stuRegel._Regel.GeefDouble(BBegrotingsRegel.EGegeven.HVH_DZ, out bool dummy);
-                                        string enh = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.ENH, false);
+                                        double hvh = stuRegel._Regel.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out bool dummy);
+                                        string enh = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.Eenheid, false);
                                         writer.WriteAttributeString("ondcode", ondCodeMaterieel);
                                         // XmlConvert writes the value culture-invariant, for
                                         // example 12.5 and never "12,5", whatever the Windows
@@ -493,14 +493,14 @@ namespace TalviNix.UI.Begroting
                                     // A missing unit price counts as 0. The replacement value is
                                     // rounded to 2 decimals, for example 1234.567 becomes 1234.57
                                     // under the usual rounding.
-                                    double dVervang = begrotingsRegel.GeefDouble(BBegrotingsRegel.EGegeven.EENHEIDSPRIJS, out bool fGeenWaarde);
+                                    double dVervang = begrotingsRegel.GeefDouble(BBegrotingsRegel.EGegeven.Eenheidsprijs, out bool fGeenWaarde);
                                     if (fGeenWaarde)
                                         dVervang = 0;
                                     onderdeelVervangWaarde.Value = XmlConvert.ToString(_afronden.Bedrag(dVervang, 2));
                                     eigenschappen.Attributes.Append(onderdeelVervangWaarde);
 
                                     // Check of er xml wordt gedefinieerd voor aangepast cyclus voor de inputregels
-                                    string sScenarioXml = begrotingsRegel.GeefString(BBegrotingsRegel.EGegeven.SCENARIOORDEN, false);
+                                    string sScenarioXml = begrotingsRegel.GeefString(BBegrotingsRegel.EGegeven.OndKstScn, false);
                                     XmlNodeList lijstHandelingen = eigenschappen.ChildNodes;
                                     List<XmlNode> teVerwijderenNodes = new List<XmlNode>();
                                     // Result of the scenario lookup: -1 means no override, 0 means

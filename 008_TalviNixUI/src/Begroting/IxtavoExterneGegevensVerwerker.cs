@@ -130,14 +130,14 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
          // For a Cate row the new row takes over its factor so the quantity is multiplied later;
          // if the field cannot be read, the factor falls back to 1.0.
          if (_tabel!.GeefOnderbouwingstype(_rijNr) == EOnderbouwing.Cate) {
-            newFactor = _tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.Factor, _rijNr, out bool mldO);
+            newFactor = _tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.Faktor, _rijNr, out bool mldO);
             if (mldO) {
                newFactor = 1.0;
             }
          }
          _rijNr++;
          _stuIndex = _tabel!.StuIndex(_rijNr);
-         _begroting.WijzigDoubleBgrRegel(_stuIndex, BBegrotingsRegel.EGegeven.Factor, newFactor);
+         _begroting.WijzigDoubleBgrRegel(_stuIndex, BBegrotingsRegel.EGegeven.Faktor, newFactor);
 
          //regelveld onderbouwing
          if (string.IsNullOrEmpty(middelCde) == false) {
@@ -151,8 +151,8 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
       // Overig unless the means question says to keep the budget's means.
       if (MaakNieuweRegel == false && SchrijfTijdnormen) {
          //Als het geen nieuwe regel is, en er zijn tijdnormen opgegeven
-         if (_ucBegroting!.UmcMiddelVraag(_grid!, _rijNr, (int)BBegrotingsRegel.EGegeven.Uurnormsoort)) {
-            _tabel!.VeldString((int)BBegrotingsRegel.EGegeven.Uurnormsoort, _rijNr, BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Overig));
+         if (_ucBegroting!.UmcMiddelVraag(_grid!, _rijNr, (int)BBegrotingsRegel.EGegeven.Uurnormtype)) {
+            _tabel!.VeldString((int)BBegrotingsRegel.EGegeven.Uurnormtype, _rijNr, BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Overig));
          } else {
             _middelInBegrotingBehouden = true;
          }
@@ -174,7 +174,7 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
 
             case EDatatype.Double:
                //Middelveld aanvullen/som invullen --> geen waardes wijzigen
-               if (_middelInBegrotingBehouden == false || gegeven.Gegeven == BBegrotingsRegel.EGegeven.Factor) {
+               if (_middelInBegrotingBehouden == false || gegeven.Gegeven == BBegrotingsRegel.EGegeven.Faktor) {
                   var gegevenDouble = (IxtavoExternGetalGegeven)gegeven;
                   _begroting.WijzigDoubleBgrRegel(_stuIndex, gegevenDouble.Gegeven, gegevenDouble.Waarde);
                }

@@ -99,7 +99,7 @@ namespace TalviNix.UI.Begroting
          if(MaakNieuweRegel && Begroting._Umc)
          {
             BL.BIxtavo_2baGegeven gegevenMidde = gegevens.Cast<BL.BIxtavo_2baGegeven>().
-                                               Where(e => e._Gegeven == BL.BBegrotingsRegel.EGegeven.Midde).
+                                               Where(e => e._Gegeven == BL.BBegrotingsRegel.EGegeven.Middel).
                                                FirstOrDefault();
             if(gegevenMidde != null && Begroting.GeefMiddel(gegevenMidde._TekstWaarde) != null)
             {
@@ -122,7 +122,7 @@ namespace TalviNix.UI.Begroting
             // field gives 1.
             if (Tabel.GeefOnderbouwingstype(RijNr) == BL.EOnderbouwing.Totaalprijs)
             {
-               aantal = Tabel.VeldDouble((int) BBegrotingsRegel.EGegeven.Aantal, RijNr, out Boolean isLeeg);
+               aantal = Tabel.VeldDouble((int) BBegrotingsRegel.EGegeven.Hoeveelheid, RijNr, out Boolean isLeeg);
                if (isLeeg)
                   aantal = 1.0;
             }
@@ -131,7 +131,7 @@ namespace TalviNix.UI.Begroting
             // each later batch go below the previous one.
             RijNr++;
             StuIndex = Tabel.StuIndex(RijNr);
-            Begroting.WijzigDoubleBgrRegel(StuIndex, BL.BBegrotingsRegel.EGegeven.Aantal, aantal, false);
+            Begroting.WijzigDoubleBgrRegel(StuIndex, BL.BBegrotingsRegel.EGegeven.Hoeveelheid, aantal, false);
 
             if (!String.IsNullOrEmpty(midde))
             {
@@ -162,7 +162,7 @@ namespace TalviNix.UI.Begroting
             case Interfaces.EDatatype.DAT_DOUBLE:
                // When the existing resource is kept, only Aantal among the double fields is
                // overwritten. Prices and norms stay as they are in the estimate.
-               if (!MiddelInBegrotingBehouden || gegeven._Gegeven == BL.BBegrotingsRegel.EGegeven.Aantal)
+               if (!MiddelInBegrotingBehouden || gegeven._Gegeven == BL.BBegrotingsRegel.EGegeven.Hoeveelheid)
                   Begroting.WijzigDoubleBgrRegel(StuIndex, gegeven._Gegeven, gegeven._GetalWaarde, false);
                break;
             case Interfaces.EDatatype.DAT_STRING:
@@ -170,7 +170,7 @@ namespace TalviNix.UI.Begroting
                {
                   // When filling the current row, Midde is never written, so the row keeps its own
                   // resource code.
-                  if (MaakNieuweRegel || gegeven._Gegeven != BL.BBegrotingsRegel.EGegeven.Midde)
+                  if (MaakNieuweRegel || gegeven._Gegeven != BL.BBegrotingsRegel.EGegeven.Middel)
                      Begroting.WijzigStringBgrRegel(true, StuIndex, gegeven._Gegeven, gegeven._TekstWaarde, null, out Boolean _);
                }
                break;

@@ -134,7 +134,7 @@ public class Samenvoegen : ISamenvoegen
                     bool productiefactorGevonden = false;
 
                     _logboek.Document = tradbegrChild._BegrotingUi._BegrotingDb.GeefLocatie();
-                    _logboek.ContextView = EViewKey.Begroting;
+                    _logboek.ContextView = EViewKey.KlassiekGrid;
                     // Every line with a productivity factor is written to the log before one
                     // summary warning, so the user sees all of them at once rather than only the
                     // first.

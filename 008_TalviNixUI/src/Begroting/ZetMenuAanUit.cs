@@ -122,10 +122,10 @@ namespace TalviNix.UI.Begroting
             // && binds tighter than ||, so Algemeen counts whether or not the window becomes
             // active, while Middel counts only when it does.
             bool isGridMiddelAlgUurKortingOfValuta =
-                _wordtActief && _gridtype == EViewKey.Middel || _gridtype == EViewKey.Algemeen;
+                _wordtActief && _gridtype == EViewKey.Middelen || _gridtype == EViewKey.Algemeen;
             bool isGridBegrotingsblad = _wordtActief && _gridtype == EViewKey.Begrotingblad;
             bool isGridLogboek = _wordtActief && _gridtype == EViewKey.Logboek;
-            bool isGridKlassiek = _wordtActief && _gridtype == EViewKey.Klassiek;
+            bool isGridKlassiek = _wordtActief && _gridtype == EViewKey.KlassiekGrid;
             // True for every view except Geen, including non-measurement views, and does not
             // depend on wordtActief.
             bool isGridMeetstaat = _gridtype != EViewKey.Geen;

@@ -959,7 +959,7 @@ public class BucBeheerWeergave : BucTitel
                                         vzpId = transpositie._VzpId;
                                         if (!string.IsNullOrEmpty(vzpId))
                                         {
-                                            if (transpositie.GeefTotaalPrijs(BBl.EXto.OpdrachtPrijs).Waarde != 0 &&
+                                            if (transpositie.GeefTotaalPrijs(BBl.EXto.Bruto).Waarde != 0 &&
                                                 vzpIdVerzameling.IndexOf(vzpId) < 0)
                                             {
                                                 vzpIdVerzameling.Add(vzpId);

@@ -54,25 +54,25 @@ internal sealed class LogbookHelper : ILogbookHelper
         object oldVal = valueOld, newVal = valueNew;
         switch (prop)
         {
-            case BBegrotingsRegel.EGegeven.LANGTEKST:
+            case BBegrotingsRegel.EGegeven.LangeTekst:
                 propName = ProjectResources.TRLANGTEKST;
                 break;
             case BBegrotingsRegel.EGegeven.Omschrijving:
                 propName = ProjectResources.TROmschrijving;
                 break;
-            case BBegrotingsRegel.EGegeven.Leveranciernaam:
+            case BBegrotingsRegel.EGegeven.Leverancier:
                 propName = ProjectResources.TRLeveranciernaam;
                 break;
-            case BBegrotingsRegel.EGegeven.Artikelnummer:
+            case BBegrotingsRegel.EGegeven.BSTCde:
                 propName = ProjectResources.TRArtikelcode;
                 break;
-            case BBegrotingsRegel.EGegeven.Prijsdatum:
+            case BBegrotingsRegel.EGegeven.PrijswijzigingsDatum:
                 propName = ProjectResources.TRPrijsdatum;
                 break;
             case BBegrotingsRegel.EGegeven.Beschikbaarheidsstatus:
                 propName = ProjectResources.TRBeschikbaarheidstatus;
                 break;
-            case BBegrotingsRegel.EGegeven.Brutoprijs:
+            case BBegrotingsRegel.EGegeven.BrutoPrijs:
             {
                 propName = ProjectResources.TRBrutoprijs;
                 // Prices are shown with two decimals; Convert.ToDecimal throws if the value cannot
@@ -93,7 +93,7 @@ internal sealed class LogbookHelper : ILogbookHelper
                 break;
             }
 
-            case BBegrotingsRegel.EGegeven.Nettoprijs:
+            case BBegrotingsRegel.EGegeven.NettoPrijs:
             {
                 propName = ProjectResources.TRNettoprijs;
                 oldVal = $"{Convert.ToDecimal(valueOld):N2}";
@@ -103,7 +103,7 @@ internal sealed class LogbookHelper : ILogbookHelper
             case BBegrotingsRegel.EGegeven.Url:
                 propName = ProjectResources.TRUrl;
                 break;
-            case BBegrotingsRegel.EGegeven.KortingsgroepCode:
+            case BBegrotingsRegel.EGegeven.KortingsGroep:
                 propName = ProjectResources.TRKortingsgroepcode;
                 break;
             default:

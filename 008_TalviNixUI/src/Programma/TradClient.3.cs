@@ -744,7 +744,7 @@ namespace TalviNix.UI.Programma
                 }
               case "Eigenschappen Uurlonen":
                 {
-                  key = EViewKey.Uurlonen;
+                  key = EViewKey.Uurloon;
                   break;
                 }
               case "Eigenschappen Valuta":
@@ -954,7 +954,7 @@ namespace TalviNix.UI.Programma
                     // no grid the panel keeps its previous control.
                     if (ActiefGridChild._ActieveGrid == null)
                     {
-                      ActiefGridChild._UcInChild.SetActiefUc(EViewKey.Begroting);
+                      ActiefGridChild._UcInChild.SetActiefUc(EViewKey.KlassiekGrid);
                     }
 
                     if (ActiefGridChild._ActieveGrid == null)

@@ -153,7 +153,7 @@ namespace TalviNix.UI.Programma
 				}
 				else if (m_ActiefTradRefChild.ActiveControl is BTucBegrMiddelen)
 				{
-					m_ActiefTradRefChild.SetMenuFuncties(EViewKey.VWrMiddelen, true);
+					m_ActiefTradRefChild.SetMenuFuncties(EViewKey.Middelen, true);
 				}
 				else if (m_ActiefTradRefChild.ActiveControl is BTucBegroting)
 				{
@@ -357,7 +357,7 @@ namespace TalviNix.UI.Programma
 								control = m_ucStaartRegeltypes;
 								break;
 
-							case EViewKey.VMoMetenDigit:
+							case EViewKey.Digitizer:
 							case EViewKey.VMoMetenTekening:
 								m_ucMetenRegeltypes._TradBegrChild = m_ActiefTradBegrChild;
 								control = m_ucMetenRegeltypes;
@@ -409,12 +409,12 @@ namespace TalviNix.UI.Programma
 					// Each restore wraps the view in a new panel that carries the tool caption.
 					// This happens only while an estimate window is active.
 					tool.Control = new BucAchterMenuPanel(tool.CaptionResolved);
-					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.VWrUrlUren);
+					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.Uurloon);
 					break;
 				case "Eigenschappen Valuta":
 					if (m_ActiefTradRefChild == null) break;
 					tool.Control = new BucAchterMenuPanel(tool.CaptionResolved);
-					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.VWrValuta);
+					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.Valuta);
 					break;
 				case "Eigenschappen Meetstaten":
 					if (m_ActiefTradRefChild == null) break;

@@ -403,7 +403,7 @@ namespace TalviNix.UI.Syrator
           ToonMeldingStr(ProjectResources.BRB0526);
         }
         _logboek.Document = null;
-        _logboek.ContextView = EViewKey.NoValue;
+        _logboek.ContextView = EViewKey.Geen;
       }
 
       SetActieveIndex(actActIdx);
@@ -2189,7 +2189,7 @@ namespace TalviNix.UI.Syrator
         ToonMeldingStr(ProjectResources.BRB0526);
       }
       _logboek.Document = null;
-      _logboek.ContextView = EViewKey.NoValue;
+      _logboek.ContextView = EViewKey.Geen;
     }
 
     /// <summary>

@@ -51,29 +51,29 @@ internal static class BgrExtensions
         BXtoKst bxk = new BXtoKst(vltId);
         BBedrag bedrag = new BBedrag { Valuta = vltId };
         bedrag.Waarde = (double)bgr.Ntoarb;
-        bxk[EXto.NTO, EKst.ARB] = bedrag;
+        bxk[EXto.Netto, EKst.Arbeid] = bedrag;
         bedrag.Waarde = (double)bgr.Ntomta;
-        bxk[EXto.NTO, EKst.MTA] = bedrag;
+        bxk[EXto.Netto, EKst.Materiaal] = bedrag;
         bedrag.Waarde = (double)bgr.Ntomte;
-        bxk[EXto.NTO, EKst.MTE] = bedrag;
+        bxk[EXto.Netto, EKst.Materieel] = bedrag;
         bedrag.Waarde = (double)bgr.Ntooda;
-        bxk[EXto.NTO, EKst.ODA] = bedrag;
+        bxk[EXto.Netto, EKst.Onderaanneming] = bedrag;
         bedrag.Waarde = (double)bgr.Ntostr;
-        bxk[EXto.NTO, EKst.STR] = bedrag;
+        bxk[EXto.Netto, EKst.Staart] = bedrag;
         bedrag.Waarde = (double)bgr.Ntotot;
-        bxk[EXto.NTO, EKst.TOT] = bedrag;
+        bxk[EXto.Netto, EKst.Totaal] = bedrag;
         bedrag.Waarde = (double)bgr.Btoarb;
-        bxk[EXto.BTO, EKst.ARB] = bedrag;
+        bxk[EXto.Bruto, EKst.Arbeid] = bedrag;
         bedrag.Waarde = (double)bgr.Btomta;
-        bxk[EXto.BTO, EKst.MTA] = bedrag;
+        bxk[EXto.Bruto, EKst.Materiaal] = bedrag;
         bedrag.Waarde = (double)bgr.Btomte;
-        bxk[EXto.BTO, EKst.MTE] = bedrag;
+        bxk[EXto.Bruto, EKst.Materieel] = bedrag;
         bedrag.Waarde = (double)bgr.Btooda;
-        bxk[EXto.BTO, EKst.ODA] = bedrag;
+        bxk[EXto.Bruto, EKst.Onderaanneming] = bedrag;
         bedrag.Waarde = (double)bgr.Btostr;
-        bxk[EXto.BTO, EKst.STR] = bedrag;
+        bxk[EXto.Bruto, EKst.Staart] = bedrag;
         bedrag.Waarde = (double)bgr.Btotot;
-        bxk[EXto.BTO, EKst.TOT] = bedrag;
+        bxk[EXto.Bruto, EKst.Totaal] = bedrag;
 
         // A new SqlMaxIdBepaler is created for each estimate, so every estimate holds its own
         // reference to the data layer.
@@ -129,29 +129,29 @@ internal static class BgrExtensions
         BXtoKst bxk = new BXtoKst(vltId, (IList<BValutaDeco>?)null);
         BBedrag bedrag = new BBedrag { Valuta = vltId };
         bedrag.Waarde = (double)bgr.Ntoarb;
-        bxk[EXto.NTO, EKst.ARB] = bedrag;
+        bxk[EXto.Netto, EKst.Arbeid] = bedrag;
         bedrag.Waarde = (double)bgr.Ntomta;
-        bxk[EXto.NTO, EKst.MTA] = bedrag;
+        bxk[EXto.Netto, EKst.Materiaal] = bedrag;
         bedrag.Waarde = (double)bgr.Ntomte;
-        bxk[EXto.NTO, EKst.MTE] = bedrag;
+        bxk[EXto.Netto, EKst.Materieel] = bedrag;
         bedrag.Waarde = (double)bgr.Ntooda;
-        bxk[EXto.NTO, EKst.ODA] = bedrag;
+        bxk[EXto.Netto, EKst.Onderaanneming] = bedrag;
         bedrag.Waarde = (double)bgr.Ntostr;
-        bxk[EXto.NTO, EKst.STR] = bedrag;
+        bxk[EXto.Netto, EKst.Staart] = bedrag;
         bedrag.Waarde = (double)bgr.Ntotot;
-        bxk[EXto.NTO, EKst.TOT] = bedrag;
+        bxk[EXto.Netto, EKst.Totaal] = bedrag;
         bedrag.Waarde = (double)bgr.Btoarb;
-        bxk[EXto.BTO, EKst.ARB] = bedrag;
+        bxk[EXto.Bruto, EKst.Arbeid] = bedrag;
         bedrag.Waarde = (double)bgr.Btomta;
-        bxk[EXto.BTO, EKst.MTA] = bedrag;
+        bxk[EXto.Bruto, EKst.Materiaal] = bedrag;
         bedrag.Waarde = (double)bgr.Btomte;
-        bxk[EXto.BTO, EKst.MTE] = bedrag;
+        bxk[EXto.Bruto, EKst.Materieel] = bedrag;
         bedrag.Waarde = (double)bgr.Btooda;
-        bxk[EXto.BTO, EKst.ODA] = bedrag;
+        bxk[EXto.Bruto, EKst.Onderaanneming] = bedrag;
         bedrag.Waarde = (double)bgr.Btostr;
-        bxk[EXto.BTO, EKst.STR] = bedrag;
+        bxk[EXto.Bruto, EKst.Staart] = bedrag;
         bedrag.Waarde = (double)bgr.Btotot;
-        bxk[EXto.BTO, EKst.TOT] = bedrag;
+        bxk[EXto.Bruto, EKst.Totaal] = bedrag;
 
         // The name comes from Nme on the record instead of a caller argument, and the user and the
         // raw cover and tender texts are left unset, so the result only holds what a list overview
@@ -196,29 +196,29 @@ internal static class BgrExtensions
         BXtoKst bxk = new BXtoKst(vltId);
         BBedrag bedrag = new BBedrag { Valuta = vltId };
         bedrag.Waarde = (double)bgr.Ntoarb;
-        bxk[EXto.NTO, EKst.ARB] = bedrag;
+        bxk[EXto.Netto, EKst.Arbeid] = bedrag;
         bedrag.Waarde = (double)bgr.Ntomta;
-        bxk[EXto.NTO, EKst.MTA] = bedrag;
+        bxk[EXto.Netto, EKst.Materiaal] = bedrag;
         bedrag.Waarde = (double)bgr.Ntomte;
-        bxk[EXto.NTO, EKst.MTE] = bedrag;
+        bxk[EXto.Netto, EKst.Materieel] = bedrag;
         bedrag.Waarde = (double)bgr.Ntooda;
-        bxk[EXto.NTO, EKst.ODA] = bedrag;
+        bxk[EXto.Netto, EKst.Onderaanneming] = bedrag;
         bedrag.Waarde = (double)bgr.Ntostr;
-        bxk[EXto.NTO, EKst.STR] = bedrag;
+        bxk[EXto.Netto, EKst.Staart] = bedrag;
         bedrag.Waarde = (double)bgr.Ntotot;
-        bxk[EXto.NTO, EKst.TOT] = bedrag;
+        bxk[EXto.Netto, EKst.Totaal] = bedrag;
         bedrag.Waarde = (double)bgr.Btoarb;
-        bxk[EXto.BTO, EKst.ARB] = bedrag;
+        bxk[EXto.Bruto, EKst.Arbeid] = bedrag;
         bedrag.Waarde = (double)bgr.Btomta;
-        bxk[EXto.BTO, EKst.MTA] = bedrag;
+        bxk[EXto.Bruto, EKst.Materiaal] = bedrag;
         bedrag.Waarde = (double)bgr.Btomte;
-        bxk[EXto.BTO, EKst.MTE] = bedrag;
+        bxk[EXto.Bruto, EKst.Materieel] = bedrag;
         bedrag.Waarde = (double)bgr.Btooda;
-        bxk[EXto.BTO, EKst.ODA] = bedrag;
+        bxk[EXto.Bruto, EKst.Onderaanneming] = bedrag;
         bedrag.Waarde = (double)bgr.Btostr;
-        bxk[EXto.BTO, EKst.STR] = bedrag;
+        bxk[EXto.Bruto, EKst.Staart] = bedrag;
         bedrag.Waarde = (double)bgr.Btotot;
-        bxk[EXto.BTO, EKst.TOT] = bedrag;
+        bxk[EXto.Bruto, EKst.Totaal] = bedrag;
 
         IBegroting result = new BBegroting(ao, tpe, totUur, dtm, bxk, b, new SqlMaxIdBepaler(begrotingMSSQLServer))
         {

@@ -34,10 +34,10 @@ internal static class MidExtensions
         // The change date is stored as text and parsed by the static helper.
         DateTime wzgdtm = _statics.SQLStr2Dtm(mid.Wzgdtm);
         BDblKst bDblKst = new BDblKst();
-        bDblKst[EKst.Materieel] = (double)mid.Facarb;
-        bDblKst[EKst.Manuren] = (double)mid.Facmta;
-        bDblKst[EKst.Materieeltransport] = (double)mid.Facmte;
-        bDblKst[EKst.OverigeKosten] = (double)mid.Facoda;
+        bDblKst[EKst.Arbeid] = (double)mid.Facarb;
+        bDblKst[EKst.Materiaal] = (double)mid.Facmta;
+        bDblKst[EKst.Materieel] = (double)mid.Facmte;
+        bDblKst[EKst.Onderaanneming] = (double)mid.Facoda;
         // A missing budget currency id becomes 0.
         int bgrvltid = mid.Bgrvltid ?? 0;
         string levgtincde = mid.Levgtincde;

@@ -12,10 +12,10 @@ internal static class OspExtensions
     {
         BDblKst pctKst = new BDblKst
         {
-            [EKst.Materieel] = (double)osp.Pctarb,
-            [EKst.Manuren] = (double)osp.Pctmta,
-            [EKst.Materieeltransport] = (double)osp.Pctmte,
-            [EKst.OverigeKosten] = (double)osp.Pctoda,
+            [EKst.Arbeid] = (double)osp.Pctarb,
+            [EKst.Materiaal] = (double)osp.Pctmta,
+            [EKst.Materieel] = (double)osp.Pctmte,
+            [EKst.Onderaanneming] = (double)osp.Pctoda,
             [EKst.Totaal] = (double)osp.Pctaks
         };
         // Amounts are set by position. Index 4 is left unset, while index 5 holds the Aks amount,

@@ -175,11 +175,11 @@ internal static class TradDataMidDataTableExtensions {
 		kostenpostRij.bstcde    = kostenpost._BstCde;
 		// The gross and net amounts are read for each cost kind, including the total, and stored
 		// in separate columns. The total is read as its own value, not summed here.
-		kostenpostRij.btoarb    = (decimal)kostenpost.GeefXtoKst(EXto.Bto, EKst.Arbeid).Waarde;
-		kostenpostRij.btomta    = (decimal)kostenpost.GeefXtoKst(EXto.Bto, EKst.Materiaal).Waarde;
-		kostenpostRij.btomte    = (decimal)kostenpost.GeefXtoKst(EXto.Bto, EKst.Materieel).Waarde;
-		kostenpostRij.btooda    = (decimal)kostenpost.GeefXtoKst(EXto.Bto, EKst.OnderAann).Waarde;
-		kostenpostRij.btotot    = (decimal)kostenpost.GeefXtoKst(EXto.Bto, EKst.Totaal).Waarde;
+		kostenpostRij.btoarb    = (decimal)kostenpost.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde;
+		kostenpostRij.btomta    = (decimal)kostenpost.GeefXtoKst(EXto.Bruto, EKst.Materiaal).Waarde;
+		kostenpostRij.btomte    = (decimal)kostenpost.GeefXtoKst(EXto.Bruto, EKst.Materieel).Waarde;
+		kostenpostRij.btooda    = (decimal)kostenpost.GeefXtoKst(EXto.Bruto, EKst.Onderaanneming).Waarde;
+		kostenpostRij.btotot    = (decimal)kostenpost.GeefXtoKst(EXto.Bruto, EKst.Totaal).Waarde;
 		kostenpostRij.bwcarb    = kostenpost._BwcArb;
 		kostenpostRij.bwcmta    = kostenpost._BwcMta;
 		kostenpostRij.bwcmte    = kostenpost._BwcMte;
@@ -204,11 +204,11 @@ internal static class TradDataMidDataTableExtensions {
 		kostenpostRij.midid     = kostenpost._Middel._Id;
 		kostenpostRij.mpt       = (decimal)kostenpost._Multipliciteit;
 		kostenpostRij.mstkid    = kostenpost._MstKid;
-		kostenpostRij.ntoarb    = (decimal)kostenpost.GeefXtoKst(EXto.Nto, EKst.Arbeid).Waarde;
-		kostenpostRij.ntomta    = (decimal)kostenpost.GeefXtoKst(EXto.Nto, EKst.Materiaal).Waarde;
-		kostenpostRij.ntomte    = (decimal)kostenpost.GeefXtoKst(EXto.Nto, EKst.Materieel).Waarde;
-		kostenpostRij.ntooda    = (decimal)kostenpost.GeefXtoKst(EXto.Nto, EKst.OnderAann).Waarde;
-		kostenpostRij.ntotot    = (decimal)kostenpost.GeefXtoKst(EXto.Nto, EKst.Totaal).Waarde;
+		kostenpostRij.ntoarb    = (decimal)kostenpost.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde;
+		kostenpostRij.ntomta    = (decimal)kostenpost.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde;
+		kostenpostRij.ntomte    = (decimal)kostenpost.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde;
+		kostenpostRij.ntooda    = (decimal)kostenpost.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde;
+		kostenpostRij.ntotot    = (decimal)kostenpost.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde;
 		kostenpostRij.oid       = kostenpost._Oid;
 		kostenpostRij.plncde    = kostenpost._PlnCde;
 		kostenpostRij.prdfact   = (decimal)kostenpost._ProdFactor;
@@ -249,11 +249,11 @@ internal static class TradDataMidDataTableExtensions {
 		elementRegel.bstcde      = element._BstCde;
 		// Besides gross and net, an element also stores the two further BtoHmslr and BtoLrnge
 		// amount sets, five columns each (the four cost kinds plus the total).
-		elementRegel.btoarb      = (decimal)element.GeefXtoKst(EXto.Bto, EKst.Arbeid).Waarde;
-		elementRegel.btomta      = (decimal)element.GeefXtoKst(EXto.Bto, EKst.Materiaal).Waarde;
-		elementRegel.btomte      = (decimal)element.GeefXtoKst(EXto.Bto, EKst.Materieel).Waarde;
-		elementRegel.btooda      = (decimal)element.GeefXtoKst(EXto.Bto, EKst.OnderAann).Waarde;
-		elementRegel.btotot      = (decimal)element.GeefXtoKst(EXto.Bto, EKst.Totaal).Waarde;
+		elementRegel.btoarb      = (decimal)element.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde;
+		elementRegel.btomta      = (decimal)element.GeefXtoKst(EXto.Bruto, EKst.Materiaal).Waarde;
+		elementRegel.btomte      = (decimal)element.GeefXtoKst(EXto.Bruto, EKst.Materieel).Waarde;
+		elementRegel.btooda      = (decimal)element.GeefXtoKst(EXto.Bruto, EKst.Onderaanneming).Waarde;
+		elementRegel.btotot      = (decimal)element.GeefXtoKst(EXto.Bruto, EKst.Totaal).Waarde;
 		elementRegel.bwcarb      = element._BwcArb;
 		elementRegel.bwcmta      = element._BwcMta;
 		elementRegel.bwcmte      = element._BwcMte;
@@ -274,21 +274,21 @@ internal static class TradDataMidDataTableExtensions {
 		elementRegel.ondcde      = element._OnderhoudsCode;
 		elementRegel.mpt         = (decimal)element._Multipliciteit;
 		elementRegel.mstkid      = element._MstKid;
-		elementRegel.ntoarb      = (decimal)element.GeefXtoKst(EXto.Nto, EKst.Arbeid).Waarde;
-		elementRegel.ntomta      = (decimal)element.GeefXtoKst(EXto.Nto, EKst.Materiaal).Waarde;
-		elementRegel.ntomte      = (decimal)element.GeefXtoKst(EXto.Nto, EKst.Materieel).Waarde;
-		elementRegel.ntooda      = (decimal)element.GeefXtoKst(EXto.Nto, EKst.OnderAann).Waarde;
-		elementRegel.ntotot      = (decimal)element.GeefXtoKst(EXto.Nto, EKst.Totaal).Waarde;
-		elementRegel.bgharb      = (decimal)element.GeefXtoKst(EXto.BtoHmslr, EKst.Arbeid).Waarde;
-		elementRegel.bghmta      = (decimal)element.GeefXtoKst(EXto.BtoHmslr, EKst.Materiaal).Waarde;
-		elementRegel.bghmte      = (decimal)element.GeefXtoKst(EXto.BtoHmslr, EKst.Materieel).Waarde;
-		elementRegel.bghoda      = (decimal)element.GeefXtoKst(EXto.BtoHmslr, EKst.OnderAann).Waarde;
-		elementRegel.bghtot      = (decimal)element.GeefXtoKst(EXto.BtoHmslr, EKst.Totaal).Waarde;
-		elementRegel.bglarb      = (decimal)element.GeefXtoKst(EXto.BtoLrnge, EKst.Arbeid).Waarde;
-		elementRegel.bglmta      = (decimal)element.GeefXtoKst(EXto.BtoLrnge, EKst.Materiaal).Waarde;
-		elementRegel.bglmte      = (decimal)element.GeefXtoKst(EXto.BtoLrnge, EKst.Materieel).Waarde;
-		elementRegel.bgloda      = (decimal)element.GeefXtoKst(EXto.BtoLrnge, EKst.OnderAann).Waarde;
-		elementRegel.bgltot      = (decimal)element.GeefXtoKst(EXto.BtoLrnge, EKst.Totaal).Waarde;
+		elementRegel.ntoarb      = (decimal)element.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde;
+		elementRegel.ntomta      = (decimal)element.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde;
+		elementRegel.ntomte      = (decimal)element.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde;
+		elementRegel.ntooda      = (decimal)element.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde;
+		elementRegel.ntotot      = (decimal)element.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde;
+		elementRegel.bgharb      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Arbeid).Waarde;
+		elementRegel.bghmta      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materiaal).Waarde;
+		elementRegel.bghmte      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materieel).Waarde;
+		elementRegel.bghoda      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Onderaanneming).Waarde;
+		elementRegel.bghtot      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Totaal).Waarde;
+		elementRegel.bglarb      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Arbeid).Waarde;
+		elementRegel.bglmta      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materiaal).Waarde;
+		elementRegel.bglmte      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materieel).Waarde;
+		elementRegel.bgloda      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Onderaanneming).Waarde;
+		elementRegel.bgltot      = (decimal)element.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Totaal).Waarde;
 		// The gross value of hvh is stored apart from the plain hvh column above.
 		elementRegel.btohvh      = (decimal)element._BtoHvh;
 		elementRegel.oms         = element._Oms;
@@ -416,26 +416,26 @@ internal static class TradDataMidDataTableExtensions {
 		// reads it back by comparing with "NTO".
 		verzamelpostRij.ntobto  = verzamelpost._Nto ? "NTO" : "BTO";
 		verzamelpostRij.totuur  = (decimal)verzamelpost._TotUur;
-		verzamelpostRij.ntoarb  = (decimal)verzamelpost.GeefXtoKst(EXto.Nto, EKst.Arbeid).Waarde;
-		verzamelpostRij.ntomta  = (decimal)verzamelpost.GeefXtoKst(EXto.Nto, EKst.Materiaal).Waarde;
-		verzamelpostRij.ntomte  = (decimal)verzamelpost.GeefXtoKst(EXto.Nto, EKst.Materieel).Waarde;
-		verzamelpostRij.ntooda  = (decimal)verzamelpost.GeefXtoKst(EXto.Nto, EKst.OnderAann).Waarde;
-		verzamelpostRij.ntotot  = (decimal)verzamelpost.GeefXtoKst(EXto.Nto, EKst.Totaal).Waarde;
-		verzamelpostRij.btoarb  = (decimal)verzamelpost.GeefXtoKst(EXto.Bto, EKst.Arbeid).Waarde;
-		verzamelpostRij.btomta  = (decimal)verzamelpost.GeefXtoKst(EXto.Bto, EKst.Materiaal).Waarde;
-		verzamelpostRij.btomte  = (decimal)verzamelpost.GeefXtoKst(EXto.Bto, EKst.Materieel).Waarde;
-		verzamelpostRij.btooda  = (decimal)verzamelpost.GeefXtoKst(EXto.Bto, EKst.OnderAann).Waarde;
-		verzamelpostRij.btotot  = (decimal)verzamelpost.GeefXtoKst(EXto.Bto, EKst.Totaal).Waarde;
-		verzamelpostRij.bgharb  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoHmslr, EKst.Arbeid).Waarde;
-		verzamelpostRij.bghmta  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoHmslr, EKst.Materiaal).Waarde;
-		verzamelpostRij.bghmte  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoHmslr, EKst.Materieel).Waarde;
-		verzamelpostRij.bghoda  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoHmslr, EKst.OnderAann).Waarde;
-		verzamelpostRij.bghtot  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoHmslr, EKst.Totaal).Waarde;
-		verzamelpostRij.bglarb  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoLrnge, EKst.Arbeid).Waarde;
-		verzamelpostRij.bglmta  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoLrnge, EKst.Materiaal).Waarde;
-		verzamelpostRij.bglmte  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoLrnge, EKst.Materieel).Waarde;
-		verzamelpostRij.bgloda  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoLrnge, EKst.OnderAann).Waarde;
-		verzamelpostRij.bgltot  = (decimal)verzamelpost.GeefXtoKst(EXto.BtoLrnge, EKst.Totaal).Waarde;
+		verzamelpostRij.ntoarb  = (decimal)verzamelpost.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde;
+		verzamelpostRij.ntomta  = (decimal)verzamelpost.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde;
+		verzamelpostRij.ntomte  = (decimal)verzamelpost.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde;
+		verzamelpostRij.ntooda  = (decimal)verzamelpost.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde;
+		verzamelpostRij.ntotot  = (decimal)verzamelpost.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde;
+		verzamelpostRij.btoarb  = (decimal)verzamelpost.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde;
+		verzamelpostRij.btomta  = (decimal)verzamelpost.GeefXtoKst(EXto.Bruto, EKst.Materiaal).Waarde;
+		verzamelpostRij.btomte  = (decimal)verzamelpost.GeefXtoKst(EXto.Bruto, EKst.Materieel).Waarde;
+		verzamelpostRij.btooda  = (decimal)verzamelpost.GeefXtoKst(EXto.Bruto, EKst.Onderaanneming).Waarde;
+		verzamelpostRij.btotot  = (decimal)verzamelpost.GeefXtoKst(EXto.Bruto, EKst.Totaal).Waarde;
+		verzamelpostRij.bgharb  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Arbeid).Waarde;
+		verzamelpostRij.bghmta  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materiaal).Waarde;
+		verzamelpostRij.bghmte  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Materieel).Waarde;
+		verzamelpostRij.bghoda  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Onderaanneming).Waarde;
+		verzamelpostRij.bghtot  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagHoog, EKst.Totaal).Waarde;
+		verzamelpostRij.bglarb  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Arbeid).Waarde;
+		verzamelpostRij.bglmta  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materiaal).Waarde;
+		verzamelpostRij.bglmte  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Materieel).Waarde;
+		verzamelpostRij.bgloda  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Onderaanneming).Waarde;
+		verzamelpostRij.bgltot  = (decimal)verzamelpost.GeefXtoKst(EXto.BtwGrondslagLaag, EKst.Totaal).Waarde;
 		dataTable.AddvzpRow(verzamelpostRij);
 	}
 

@@ -28,25 +28,25 @@ internal static class VzpExtensions {
         // The net amounts are set first, then the gross amounts, each with all four cost kinds
         // plus the total. These are the same ten values that VoegVerzamelpostToe writes as ntoarb
         // through btotot; the BtoHmslr and BtoLrnge columns are not read back here.
-        bedragen[EXto.Nto, EKst.Arbeid] = nieuwBedrag;
+        bedragen[EXto.Netto, EKst.Arbeid] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Ntomta;
-        bedragen[EXto.Nto, EKst.Materiaal] = nieuwBedrag;
+        bedragen[EXto.Netto, EKst.Materiaal] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Ntomte;
-        bedragen[EXto.Nto, EKst.Materieel] = nieuwBedrag;
+        bedragen[EXto.Netto, EKst.Materieel] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Ntooda;
-        bedragen[EXto.Nto, EKst.OnderAann] = nieuwBedrag;
+        bedragen[EXto.Netto, EKst.Onderaanneming] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Ntotot;
-        bedragen[EXto.Nto, EKst.Totaal] = nieuwBedrag;
+        bedragen[EXto.Netto, EKst.Totaal] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Btoarb;
-        bedragen[EXto.Bto, EKst.Arbeid] = nieuwBedrag;
+        bedragen[EXto.Bruto, EKst.Arbeid] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Btomta;
-        bedragen[EXto.Bto, EKst.Materiaal] = nieuwBedrag;
+        bedragen[EXto.Bruto, EKst.Materiaal] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Btomte;
-        bedragen[EXto.Bto, EKst.Materieel] = nieuwBedrag;
+        bedragen[EXto.Bruto, EKst.Materieel] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Btooda;
-        bedragen[EXto.Bto, EKst.OnderAann] = nieuwBedrag;
+        bedragen[EXto.Bruto, EKst.Onderaanneming] = nieuwBedrag;
         nieuwBedrag.Waarde              = (double)vzp.Btotot;
-        bedragen[EXto.Bto, EKst.Totaal] = nieuwBedrag;
+        bedragen[EXto.Bruto, EKst.Totaal] = nieuwBedrag;
         return new BVerzamelpost(id, nto, totuur, bedragen);
     }
 }

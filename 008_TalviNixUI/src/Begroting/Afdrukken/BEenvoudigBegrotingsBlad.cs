@@ -27,10 +27,10 @@ namespace TalviNix.UI.Begroting.Afdrukken
         public void DrukEenvoudigBegrotingsBladAf(BL.IBegroting begroting, Rectangle rect)
         {
             m_Rect = rect;
-            m_ArbTot = begroting.GeefXtoKst(BL.EXto.ExtKostensoortVerborgen, BL.EKst.ekstArbeid).Waarde;
-            m_MtaTot = begroting.GeefXtoKst(BL.EXto.ExtKostensoortVerborgen, BL.EKst.ekstMateriaal).Waarde;
-            m_MteTot = begroting.GeefXtoKst(BL.EXto.ExtKostensoortVerborgen, BL.EKst.ekstMaterieel).Waarde;
-            m_OndTot = begroting.GeefXtoKst(BL.EXto.ExtKostensoortVerborgen, BL.EKst.ekstOnderaanneming).Waarde;
+            m_ArbTot = begroting.GeefXtoKst(BL.EXto.Netto, BL.EKst.Arbeid).Waarde;
+            m_MtaTot = begroting.GeefXtoKst(BL.EXto.Netto, BL.EKst.Materiaal).Waarde;
+            m_MteTot = begroting.GeefXtoKst(BL.EXto.Netto, BL.EKst.Materieel).Waarde;
+            m_OndTot = begroting.GeefXtoKst(BL.EXto.Netto, BL.EKst.Onderaanneming).Waarde;
             m_Totaal = m_ArbTot + m_MtaTot + m_MteTot + m_OndTot;
             SchilderGrafiek();
         }

@@ -37,11 +37,11 @@ namespace TalviNix.UI.Begroting.Afdrukken
         {
             m_Rect = rect;
             m_Valuta = valuta;
-            m_ArbTot = begroting.GeefXtoKst(EXto.ExtKostensoortVerborgen, EKst.ekstArbeid).Waarde;
-            m_MtaTot = begroting.GeefXtoKst(EXto.ExtKostensoortVerborgen, EKst.ekstMateriaal).Waarde;
-            m_MteTot = begroting.GeefXtoKst(EXto.ExtKostensoortVerborgen, EKst.ekstMaterieel).Waarde;
-            m_OndTot = begroting.GeefXtoKst(EXto.ExtKostensoortVerborgen, EKst.ekstOnderaanneming).Waarde;
-            m_StaTot = begroting.GeefXtoKst(EXto.ExtKostensoortVerborgen, EKst.ekstVolledigStaat).Waarde;
+            m_ArbTot = begroting.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde;
+            m_MtaTot = begroting.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde;
+            m_MteTot = begroting.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde;
+            m_OndTot = begroting.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde;
+            m_StaTot = begroting.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde;
             m_Totaal = m_ArbTot + m_MtaTot + m_MteTot + m_OndTot + m_StaTot;
             SchilderGrafiek();
         }

@@ -431,7 +431,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     // The currency overview starts from the first estimate currency and the net
                     // total in the base currency.
                     BDocValuta begroting_valuta = (BDocValuta)m_Begroting.BegrotingsValuta[0];
-                    m_ValutaTabel = begroting_valuta.GeefValutaTabel(true, null!, EViewKey.Inactief, m_Begroting._BasisValuta, bedrag_in_basisvaluta);
+                    m_ValutaTabel = begroting_valuta.GeefValutaTabel(true, null!, EViewKey.Geen, m_Begroting._BasisValuta, bedrag_in_basisvaluta);
                 }
 
                 return m_ValutaTabel;
@@ -2530,7 +2530,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             // New messages go before the last message, or at the top when the log is empty. Each
             // one also increases the count shown.
             int index = 0; // invoegen bovenaan
-            EViewKey viewKey = EViewKey.Begroting;
+            EViewKey viewKey = EViewKey.KlassiekGrid;
             if (_logboek.Regels.Count > 0)
             {
                 index = _logboek.Regels.Count - 1;

@@ -1032,10 +1032,10 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     case (int)BL.BBegrotingsRegel.EGegeven.Calcreferentie:
                         p = KenStuurcodeContstraintsToe(m_Calccode, stuurCode);
                         break;
-                    case (int)BL.BBegrotingsRegel.EGegeven.Bestekreferentie:
+                    case (int)BL.BBegrotingsRegel.EGegeven.BSTCde:
                         p = KenStuurcodeContstraintsToe(m_Bestekcode, stuurCode);
                         break;
-                    case (int)BL.BBegrotingsRegel.EGegeven.Altcode:
+                    case (int)BL.BBegrotingsRegel.EGegeven.AltCde:
                         p = KenStuurcodeContstraintsToe(m_Altcode, stuurCode);
                         break;
                     case (int)BL.BBegrotingsRegel.EGegeven.ArbeidOmschrijving:
@@ -1050,16 +1050,16 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     case (int)BL.BBegrotingsRegel.EGegeven.OnderaanNotitie:
                         p = KenStuurcodeContstraintsToe(m_Admionderaan, stuurCode);
                         break;
-                    case (int)BL.BBegrotingsRegel.EGegeven.EanNr:
+                    case (int)BL.BBegrotingsRegel.EGegeven.EanCde:
                         p = KenStuurcodeContstraintsToe(m_Eancode, stuurCode);
                         break;
                     case (int)BL.BBegrotingsRegel.EGegeven.Stuurcode:
                         p = KenStuurcodeContstraintsToe(m_Stuurcode, stuurCode);
                         break;
-                    case (int)BL.BBegrotingsRegel.EGegeven.Plancodering:
+                    case (int)BL.BBegrotingsRegel.EGegeven.PlnCde:
                         p = KenStuurcodeContstraintsToe(m_Plancode, stuurCode);
                         break;
-                    case (int)BL.BBegrotingsRegel.EGegeven.Loccode:
+                    case (int)BL.BBegrotingsRegel.EGegeven.LocCde:
                         p = KenStuurcodeContstraintsToe(m_Loccode, stuurCode);
                         break;
                 }

@@ -261,17 +261,17 @@ namespace TalviNix.UI.Begroting.Afdrukken
         private void Optellen()
         {
             var bgrRegel = m_FilterTabel.GeefBegrotingsRegel(m_RijNr);
-            m_TotUur += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eUren);
-            m_XtoKst[0, 0] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK01);
-            m_XtoKst[0, 1] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK02);
-            m_XtoKst[0, 2] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK03);
-            m_XtoKst[0, 3] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK04);
-            m_XtoKst[0, 5] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK06);
-            m_XtoKst[1, 0] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK11);
-            m_XtoKst[1, 1] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK12);
-            m_XtoKst[1, 2] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK13);
-            m_XtoKst[1, 3] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK14);
-            m_XtoKst[1, 5] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eXtoK16);
+            m_TotUur += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.Uren);
+            m_XtoKst[0, 0] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.NettoArbeid);
+            m_XtoKst[0, 1] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.NettoMateriaal);
+            m_XtoKst[0, 2] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.NettoMaterieel);
+            m_XtoKst[0, 3] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.NettoOnderaanneming);
+            m_XtoKst[0, 5] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.NettoTotaal);
+            m_XtoKst[1, 0] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.BrutoArbeid);
+            m_XtoKst[1, 1] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.BrutoMateriaal);
+            m_XtoKst[1, 2] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.BrutoMaterieel);
+            m_XtoKst[1, 3] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.BrutoOnderaanneming);
+            m_XtoKst[1, 5] += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.BrutoTotaal);
             // The unit of the rows is tracked so unit amounts are only summed for one unit. An
             // empty string means no unit has been seen yet, and null means two different units
             // were found. Once null, it stays null until the next init, so the unit-amount totals
@@ -279,7 +279,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             if (m_Enh != null)
             {
                 // bgrRegel is not checked for null here, unlike in GeefRegelWaarde.
-                var s = bgrRegel.GeefString(BBegrotingsRegel.EGegeven.eEenheid, true).Trim();
+                var s = bgrRegel.GeefString(BBegrotingsRegel.EGegeven.Eenheid, true).Trim();
                 if (s.Length > 0)
                 {
                     if (m_Enh.Length == 0)
@@ -294,8 +294,8 @@ namespace TalviNix.UI.Begroting.Afdrukken
             }
             if (m_Enh != null)
             {
-                m_NtoHvh += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eNtoHvh);
-                m_BtoHvh += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.eBtoHvh);
+                m_NtoHvh += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.Hoeveelheid);
+                m_BtoHvh += GeefRegelWaarde(bgrRegel, BBegrotingsRegel.EGegeven.BrutoHoeveelheid);
             }
         }
 

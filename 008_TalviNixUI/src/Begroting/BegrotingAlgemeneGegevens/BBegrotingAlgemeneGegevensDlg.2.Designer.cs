@@ -109,37 +109,37 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             // ontwerpen
             VerversWaarde(m_tbAlgTotuur, _statics.Dbl2GetalStr(m_Begroting._REl._TotUur));
             VerversWaarde(m_tbAlgNtoarb, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.Ontwerpen, EKst.Arbeidskostendeel).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgNtomta, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.Ontwerpen, EKst.MaterieelKostendeel).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgNtomte, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.Ontwerpen, EKst.MaterieelTransportonderdeel).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgNtooda, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.Ontwerpen, EKst.OverigeAutonomeKosten).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgNtostr, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.Ontwerpen, EKst.Stremmingskosten).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgNtotot, _statics.Dbl2BedragStrEnRondaf(m_Begroting._BgrNto.Waarde, begrotingsValuta._Teken));
 
             // Beheerfase
             VerversWaarde(m_tbAlgBtoarb, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.BeheerEnOnderhoud, EKst.Arbeidskostendeel).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgBtomta, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.BeheerEnOnderhoud, EKst.MaterieelKostendeel).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Bruto, EKst.Materiaal).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgBtomte, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.BeheerEnOnderhoud, EKst.MaterieelTransportonderdeel).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Bruto, EKst.Materieel).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgBtooda, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.BeheerEnOnderhoud, EKst.OverigeAutonomeKosten).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Bruto, EKst.Onderaanneming).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgBtostr, _statics.Dbl2BedragStrEnRondaf(
-                m_Begroting.GeefXtoKst(EXto.BeheerEnOnderhoud, EKst.Stremmingskosten).Waarde,
+                m_Begroting.GeefXtoKst(EXto.Bruto, EKst.Staart).Waarde,
                 begrotingsValuta._Teken));
             VerversWaarde(m_tbAlgBtotot, _statics.Dbl2BedragStrEnRondaf(m_Begroting._BgrBto.Waarde, begrotingsValuta._Teken));
 

@@ -522,11 +522,11 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             m_stAlgoda.ForeColor = lblOda.ForeColor = lblOdaLeg.ForeColor = Color.FromArgb(0, 115, 185);
             m_stAlgstr.ForeColor = lblSta.ForeColor = lblStaLeg.ForeColor = Color.Red;
 
-            double arb = m_Begroting.GeefXtoKst(EXto.cTotaal, EKst.cArbeid).Waarde;
-            double mta = m_Begroting.GeefXtoKst(EXto.cTotaal, EKst.cMateriaal).Waarde;
-            double mte = m_Begroting.GeefXtoKst(EXto.cTotaal, EKst.cMaterieel).Waarde;
-            double oda = m_Begroting.GeefXtoKst(EXto.cTotaal, EKst.cOnderaanneming).Waarde;
-            double sta = m_Begroting.GeefXtoKst(EXto.cTotaal, EKst.cStaart).Waarde;
+            double arb = m_Begroting.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde;
+            double mta = m_Begroting.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde;
+            double mte = m_Begroting.GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde;
+            double oda = m_Begroting.GeefXtoKst(EXto.Netto, EKst.Onderaanneming).Waarde;
+            double sta = m_Begroting.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde;
             double som = arb + mta + mte + oda + sta;
 
             m_ucGrafiek._ArbeidTotaal = _afronden.Getal(arb, 0);

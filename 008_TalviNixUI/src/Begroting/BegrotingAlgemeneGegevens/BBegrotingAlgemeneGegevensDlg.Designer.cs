@@ -119,7 +119,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
         private readonly TalviNix.Data.Interfaces.IBegrotingFactory _begrotingFactory = DependencyConfiguration.IoC.Resolve<TalviNix.Data.Interfaces.IBegrotingFactory>();
         private readonly TalviNix.UI.Programma.Services.IOpenBestandService _openBestandService = DependencyConfiguration.IoC.Resolve<TalviNix.UI.Programma.Services.IOpenBestandService>();
 
-        private readonly BL.EViewKey m_ViewNr = BL.EViewKey.VBegrotingAlgemeneGegevens;
+        private readonly BL.EViewKey m_ViewNr = BL.EViewKey.Algemeen;
         private System.Drawing.SizeF ScaleFactor = new System.Drawing.SizeF(1, 1);
         private readonly System.Collections.Generic.List<System.Windows.Forms.UserControl> m_UserControls = new System.Collections.Generic.List<System.Windows.Forms.UserControl>();
         private readonly System.Collections.Generic.List<System.Windows.Forms.Control> m_OnderhoudKostenbestandControls = new System.Collections.Generic.List<System.Windows.Forms.Control>();

@@ -592,7 +592,7 @@ namespace TalviNix.UI.Begroting.Controls
 
             if (!string.IsNullOrEmpty(tijdnormen.Id))
             {
-                ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Calcode, tijdnormen.Id!));
+                ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.CclCde, tijdnormen.Id!));
 
                 var tijdnormenDetail = _calculationTimeStandards.GetTimeStandardsDetail(tijdnormen.Id!);
                 ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.MatrixId, tijdnormenDetail.MatrixYear));
@@ -603,9 +603,9 @@ namespace TalviNix.UI.Begroting.Controls
                 if (m_rbBgrRegelToevoegen.Checked)
                 {
                     m_NieuweRegel = true;
-                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.ProductNaam, tijdnormenDetail.MatrixTitle));
+                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Omschrijving, tijdnormenDetail.MatrixTitle));
                     ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Omschrijving, VerwijderHtml(tijdnormenDetail.Explanation)));
-                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.InkoopEenheid, tijdnormenDetail.Unit));
+                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Eenheid, tijdnormenDetail.Unit));
                 }
             }
 
@@ -635,16 +635,16 @@ namespace TalviNix.UI.Begroting.Controls
                 {
                     // The presence check is on the price unit code, but the value converted and
                     // stored is the use unit code.
-                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.InkoopEenheid,
+                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Eenheid,
                                                                          BstImportInsbouEenheid.Converteren(artikelInformatie.UseUnitMeasureUnitCode)));
                 }
                 if (!string.IsNullOrEmpty(artikelInformatie.Description))
                 {
-                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.ProductNaam, artikelInformatie.Description));
+                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Omschrijving, artikelInformatie.Description));
                 }
                 if (!string.IsNullOrEmpty(artikelInformatie.GTIN))
                 {
-                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Ean, artikelInformatie.GTIN));
+                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.EanCde, artikelInformatie.GTIN));
                 }
                 if (!string.IsNullOrEmpty(artikelInformatie.TradeItemId))
                 {
@@ -653,7 +653,7 @@ namespace TalviNix.UI.Begroting.Controls
                     // user checks that option.
                     if (CclCde)
                     {
-                        ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Calcode, artikelInformatie.TradeItemId));
+                        ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.CclCde, artikelInformatie.TradeItemId));
                     }
                 }
 
@@ -705,7 +705,7 @@ namespace TalviNix.UI.Begroting.Controls
                 }
 
                 ixtavoExternGegevens.Add(new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.BrutoPrijs, correctedPrice));
-                ixtavoExternGegevens.Add(new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.AantalVoorraadEenheden, artikelgegevens.Hvh));
+                ixtavoExternGegevens.Add(new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.Hoeveelheid, artikelgegevens.Hvh));
 
                 // An empty allowance group, or one whose text is "Geen" in any letter case, writes
                 // no discount group.
@@ -717,7 +717,7 @@ namespace TalviNix.UI.Begroting.Controls
 
                 if (!string.IsNullOrEmpty(artikelInformatie.Deeplink))
                 {
-                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.ArtikelUrl, artikelInformatie.Deeplink));
+                    ixtavoExternGegevens.Add(new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Url, artikelInformatie.Deeplink));
                 }
 
                 _ixtavoGegevensVerwerker.RegelToevoegen(ixtavoExternGegevens);

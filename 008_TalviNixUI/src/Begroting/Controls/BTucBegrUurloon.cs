@@ -81,7 +81,7 @@ namespace TalviNix.UI.Begroting.Controls
             uurloonCVzl._UurloonGewijzigdDlgte += new BL.BUurloonGewijzigdDlgte(OnUurloonGewijzigd);
             uurloonCVzl.Begroting = begroting;
             BUurlonenTabel view = new BUurlonenTabel(uurloonCVzl, m_BegrotingUi.AlleenLezen());
-            view._ViewNr = BL.EViewKey.VIEW_BEGR_UURLONEN;
+            view._ViewNr = BL.EViewKey.Uurloon;
             view._IsUurloonInGebruikDlgte = new BIsUurloonInGebruikDlgte(OnIsUurloonInGebruik);
 
             BL.Brink.BTabelOpmaak opmaak = m_OpmaakUi.Inlezen(view, begroting._OpmUurl, false);
@@ -119,7 +119,7 @@ namespace TalviNix.UI.Begroting.Controls
 
         private bool OnRegelBij(bool ervoor)
         {
-            BL.EViewKey key = BL.EViewKey.VIEW_BEGR_UURLONEN;
+            BL.EViewKey key = BL.EViewKey.Uurloon;
 
             using (TradBegrUurloonDlg dlg = new TradBegrUurloonDlg(m_BegrotingUi, string.Empty, key))
             {

@@ -291,7 +291,7 @@ namespace TalviNix.UI.Begroting.Controls
         internal void KlassiekGrid_EnterActies()
         {
             if (IsFilterView())
-                ActiveerGrid(m_DetailOpmaakUi, EViewKey.Filter);
+                ActiveerGrid(m_DetailOpmaakUi, EViewKey.FilterGrid);
             else
                 ActiveerGrid(m_DetailOpmaakUi, EViewKey.Regeldetail);
             if ((_client._DigitizerForm != null))
@@ -516,7 +516,7 @@ namespace TalviNix.UI.Begroting.Controls
             {
                 m_BegrotingUi.OpdrachtValidator = this;
                 WijzigMode(ETreeGridMode.Filter);
-                m_BegrotingUi._ViewNr = EViewKey.Filter;
+                m_BegrotingUi._ViewNr = EViewKey.FilterGrid;
             }
             else
             {
@@ -524,7 +524,7 @@ namespace TalviNix.UI.Begroting.Controls
                 WijzigMode(ETreeGridMode.Navigatie);
                 m_FilterGrid.Visible = false;
 
-                if (m_BegrotingUi._ViewNr == EViewKey.Filter) m_BegrotingUi._ViewNr = EViewKey.Regeldetail;
+                if (m_BegrotingUi._ViewNr == EViewKey.FilterGrid) m_BegrotingUi._ViewNr = EViewKey.Regeldetail;
             }
             m_TradRefChild.ToonTitel();
         }
@@ -556,7 +556,7 @@ namespace TalviNix.UI.Begroting.Controls
         /// </summary>
         void FilterGrid_Enter(object sender, EventArgs e)
         {
-            ActiveerGrid(m_DetailOpmaakUi, EViewKey.Filter);
+            ActiveerGrid(m_DetailOpmaakUi, EViewKey.FilterGrid);
         }
 
         /// <summary>
@@ -824,7 +824,7 @@ namespace TalviNix.UI.Begroting.Controls
             FarPoint.Win.Spread.CellType.ICellType celType = null;
             switch (ok._TabelKolomNr)
             {
-                case (int)BBegrotingsRegel.EGegeven.BLOKKEERVARIABLEN:
+                case (int)BBegrotingsRegel.EGegeven.IsBlokkade:
                     celType = _UcGrid.GeefPictureBoxCellType(m_TradRefChild._ilActModus);
                     break;
                 case (int)BTucBegrotingGrid.EBgrGridNavKolom.REGEL_NIET_ACTIEF:
@@ -884,7 +884,7 @@ namespace TalviNix.UI.Begroting.Controls
         public void ToggleBlokkeerStatus(int rij)
         {
             IBegrotingTabel tabel = GeefBegrotingTabel();
-            int oudStatus = ((BBegrotingsRegel)tabel.GeefBegrotingsRegel(rij)).GeefInteger(BBegrotingsRegel.EGegeven.BLOKKEERVARIABLEN);
+            int oudStatus = ((BBegrotingsRegel)tabel.GeefBegrotingsRegel(rij)).GeefInteger(BBegrotingsRegel.EGegeven.IsBlokkade);
             int nieuwStatus = oudStatus == 0 ? 1 : 0;
             BlokkeerStatusGewijzigd(tabel.StuIndex(rij), oudStatus, nieuwStatus);
             _UcGrid.TekenGewijzigdeRijen();
@@ -1173,7 +1173,7 @@ namespace TalviNix.UI.Begroting.Controls
                 // Control codes are only written to the reference field in navigation mode. In
                 // filter mode only flags set directly take effect.
                 if (stuurcode != null && _Mode == BucTreeGrid.ETreeGridMode.Navigatie)
-                    tabel.VeldString((int)BBegrotingsRegel.EGegeven.REFERENTIENUMMER, rij, stuurcode);
+                    tabel.VeldString((int)BBegrotingsRegel.EGegeven.Stuurcode, rij, stuurcode);
             }
         }
         #endregion Statuswijzigen
@@ -1194,11 +1194,11 @@ namespace TalviNix.UI.Begroting.Controls
             {
                 BBegrotingsRegel.EGegeven actieveKolomTpe = (BBegrotingsRegel.EGegeven)tabelKolomNr;
 
-                if (BBegrotingsRegel.IsMiddelGegeven(actieveKolomTpe) || actieveKolomTpe == BBegrotingsRegel.EGegeven.TIJDSDUUR
-                    || actieveKolomTpe == BBegrotingsRegel.EGegeven.PRODUCTIEFACTOR)
+                if (BBegrotingsRegel.IsMiddelGegeven(actieveKolomTpe) || actieveKolomTpe == BBegrotingsRegel.EGegeven.Tijdsduur
+                    || actieveKolomTpe == BBegrotingsRegel.EGegeven.ProductieFactor)
                 {
                     // Changing the quantity never asks, even in a resource column.
-                    if (actieveKolomTpe == BBegrotingsRegel.EGegeven.AANTAL)
+                    if (actieveKolomTpe == BBegrotingsRegel.EGegeven.Hoeveelheid)
                         return true;
 
                     var kostenpost = GeefBegrotingTabel().GeefBegrotingsRegel(rijNr) as BKostenpost;
@@ -1332,7 +1332,7 @@ namespace TalviNix.UI.Begroting.Controls
             {
                 var eltgrid = _UcGrid as BTucBegrotingGrid;
                 BBegrotingsRegel.EGegeven kolomTpe = (BBegrotingsRegel.EGegeven)_UcGrid._ActieveKolom._TabelKolomNr;
-                if (kolomTpe == BBegrotingsRegel.EGegeven.AANTAL
+                if (kolomTpe == BBegrotingsRegel.EGegeven.Hoeveelheid
                     || kolomTpe == BBegrotingsRegel.EGegeven.KOSTENPOST_OPSLAG_VASTPRIJS
                     || kolomTpe == BBegrotingsRegel.EGegeven.KOSTENPOST_OPSLAG_ALGEHEEL
                     || kolomTpe == BBegrotingsRegel.EGegeven.KOSTENPOST_OPSLAG_GECORRIGEERD
@@ -1517,7 +1517,7 @@ namespace TalviNix.UI.Begroting.Controls
             int regelIndex = stuIndex - 1;
             if (regelIndex >= 0)
             {
-                link = m_BegrotingUi.VeldString((int)BBegrotingsRegel.EGegeven.REFERENTIE_BUITEN_APPLICATIE, regelIndex);
+                link = m_BegrotingUi.VeldString((int)BBegrotingsRegel.EGegeven.Url, regelIndex);
             }
             return link;
         }
@@ -1673,8 +1673,8 @@ namespace TalviNix.UI.Begroting.Controls
                         if (teVullen)
                         {
                             BBegrotingsRegel.EGegeven regelgegeven = (BBegrotingsRegel.EGegeven)ok._TabelKolomNr;
-                            if (regelgegeven == BBegrotingsRegel.EGegeven.HOEVEELHEID 
-                                || regelgegeven == BBegrotingsRegel.EGegeven.KOSTENPOST_PRODUCTIEFACTOR)
+                            if (regelgegeven == BBegrotingsRegel.EGegeven.Hoeveelheid 
+                                || regelgegeven == BBegrotingsRegel.EGegeven.ProductieFactor)
                                 passief = true;
                         }
                     }
@@ -3907,13 +3907,13 @@ namespace TalviNix.UI.Begroting.Controls
             protected override void OnLeave(EventArgs e)
             {
                 base.OnLeave(e);
-                m_TradRefChild.SetMenuFuncties(EViewKey.Filter, false);
+                m_TradRefChild.SetMenuFuncties(EViewKey.FilterGrid, false);
             }
 
             protected override void OnEnter(EventArgs e)
             {
                 base.OnEnter(e);
-                m_TradRefChild.SetMenuFuncties(EViewKey.Filter, true);
+                m_TradRefChild.SetMenuFuncties(EViewKey.FilterGrid, true);
             }
         }
         #endregion Filter grid

@@ -131,7 +131,7 @@ namespace TalviNix.UI.Begroting.Controls
 		{
 			IBegroting begroting = m_BegrotingUi._BegrotingDb._Begroting;
 			BBgrBladTabel bgrBladTabel = begroting.MaakBgrBladTabel();
-			bgrBladTabel._ViewNr = EViewKey.OnverzilverdeBgrBlad;
+			bgrBladTabel._ViewNr = EViewKey.Begrotingblad;
 			BTabelOpmaak tabelOpmaak = m_OpmaakUi.Inlezen(bgrBladTabel, begroting._OpmBbd, false);
 			if (m_AlleenLezen)
 			{

@@ -156,8 +156,8 @@ public class BbdBucGrid : BucGrid
 	{
 		if (FindForm() is BTradRefChild child)
 		{
-			child._UcInChild.SetActiefUc(EViewKey.BbdGrid);
-			child.SetMenuFuncties(EViewKey.BbdGrid, true);
+			child._UcInChild.SetActiefUc(EViewKey.Begrotingblad);
+			child.SetMenuFuncties(EViewKey.Begrotingblad, true);
 			child.VulOpmakenCombo(true, child._UcBegrotingBlad.m_OpmaakUi);
 			ZetNieuwePaginaStatus(BGetActiveRowIndex());
 		}

@@ -81,7 +81,7 @@ public class BucGebruikersGrid : BucTradBegrGegGrid
 		if (Parent.Parent is BTradRefChild child)
 		{
 			child.VulOpmakenCombo(true, m_TabelOpmaakUi);
-			child._UcInChild.SetActiefUc(EViewKey.GebruikersGrid);
+			child._UcInChild.SetActiefUc(EViewKey.Gebruikers);
 
 			ToonStatusbar(BGetActiveRowIndex());
 		}

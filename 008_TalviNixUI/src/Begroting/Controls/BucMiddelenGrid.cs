@@ -151,7 +151,7 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
         if (parent != null)
         {
             parent.VulOpmakenCombo(true, m_TabelOpmaakUi);
-            parent._UcInChild.SetActiefUc(EViewKey.keyMiddelen);
+            parent._UcInChild.SetActiefUc(EViewKey.Middelen);
             parent.cm_BldVerschil.InitializeChecked(m_VerschillenMode != EVerschilMode.Basis);
             VervangOpmaakMiddelen();
         }
@@ -231,9 +231,9 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
     {
         if (FindForm() is BTradRefChild fm)
         {
-            fm.SetMenuFuncties(EViewKey.keyMiddelen, true);
+            fm.SetMenuFuncties(EViewKey.Middelen, true);
             fm.VulOpmakenCombo(true, m_TabelOpmaakUi);
-            fm._UcInChild.SetActiefUc(EViewKey.keyMiddelen);
+            fm._UcInChild.SetActiefUc(EViewKey.Middelen);
         }
 
         base.BGridGotFocus();

@@ -94,7 +94,7 @@ namespace TalviNix.UI.Begroting.Grids
             }
         }
 
-        private bool _IsUurnormtypeKolom { get { return m_ActieveKolom == BBegrotingsRegel.EGegeven.UurNormTpe; } }
+        private bool _IsUurnormtypeKolom { get { return m_ActieveKolom == BBegrotingsRegel.EGegeven.Uurnormtype; } }
 
         public bool _FilterView
         {
@@ -1341,7 +1341,7 @@ namespace TalviNix.UI.Begroting.Grids
                         isCombo = true;
                     }
                 }
-                else if (opmKol._TabelKolomNr == (int)BBegrotingsRegel.EGegeven.UurNormTpe)
+                else if (opmKol._TabelKolomNr == (int)BBegrotingsRegel.EGegeven.Uurnormtype)
                 {
                     // Hour-norm types only apply to cost lines. Other rows keep their cell type,
                     // and the method still returns false.
@@ -1629,7 +1629,7 @@ namespace TalviNix.UI.Begroting.Grids
                 {
                     case BBegrotingsRegel.EGegeven.Uurloon_Code:
                     case BBegrotingsRegel.EGegeven.Uurloon_Bedrag:
-                    case BBegrotingsRegel.EGegeven.UurNormTpe:
+                    case BBegrotingsRegel.EGegeven.Uurnormtype:
                         MaakComboBox(kIndex, rIndex);
                         break;
 
@@ -2234,7 +2234,7 @@ namespace TalviNix.UI.Begroting.Grids
                                     m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.MjobContanteWaarde, scenario.ContanteWaarde, false);
                                     // Comparison equals total plus present value, rounded to whole
                                     // units. For example, 1200.4 + 350.3 gives 1551.
-                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.Totaal, out _) + br.GeefDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, out _), 0), false);
+                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.BrutoTotaal, out _) + br.GeefDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, out _), 0), false);
                                     if (scenario.IsGewijzigd)
                                     {
                                         m_BegrotingUi._Begroting._MjobContanteWaardeIsActueel = false;
@@ -2254,7 +2254,7 @@ namespace TalviNix.UI.Begroting.Grids
                         // this branch.
                         br.WijzigDouble(BBegrotingsRegel.EGegeven.MJOB, 0);
                         br.WijzigDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, 0);
-                        br.WijzigDouble(BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.Totaal, out _), 0));
+                        br.WijzigDouble(BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.BrutoTotaal, out _), 0));
                         br.WijzigString(BBegrotingsRegel.EGegeven.OndKstScn, "", out _);
                         TekenRijen();
                     }

@@ -233,7 +233,7 @@ namespace TalviNix.UI.Begroting.Grids
                 //hoeveelheid
                 Boolean netto;
                 Boolean opslag;
-                double nettowrd = RegelTotalenGridSetValue(COL_FLOAT1, RTK_NETTO, begrtab, BBegrotingsRegel.EGegeven.BRnetto, out netto);
+                double nettowrd = RegelTotalenGridSetValue(COL_FLOAT1, RTK_NETTO, begrtab, BBegrotingsRegel.EGegeven.NettoTotaal, out netto);
                 double opslagwrd = RegelTotalenGridSetValue(COL_FLOAT1, RTK_OPSLAG, begrtab, BBegrotingsRegel.EGegeven.BRopslagperc, out opslag);
                 // The surcharge is applied as a fraction: netto 10 with opslag 0.05 gives bruto 10
                 // + 10 * 0.05 = 10.5.
@@ -243,9 +243,9 @@ namespace TalviNix.UI.Begroting.Grids
                 RegelTotalenGridSetValue(COL_FLOAT1, RTK_BRUTO, brutowrd, netto | opslag);
 
                 //arbeid
-                RegelTotalenGridSetValue(COL_FLOAT2, RTK_NETTO, begrtab, BBegrotingsRegel.EGegeven.BRuurnorm);
-                RegelTotalenGridSetValue(COL_FLOAT2, RTK_UURNORM, begrtab, BBegrotingsRegel.EGegeven.BRuurloon);
-                RegelTotalenGridSetValue(COL_FLOAT2, RTK_UREN, begrtab, BBegrotingsRegel.EGegeven.BRuren);
+                RegelTotalenGridSetValue(COL_FLOAT2, RTK_NETTO, begrtab, BBegrotingsRegel.EGegeven.Uurnorm);
+                RegelTotalenGridSetValue(COL_FLOAT2, RTK_UURNORM, begrtab, BBegrotingsRegel.EGegeven.Uurloon_Bedrag);
+                RegelTotalenGridSetValue(COL_FLOAT2, RTK_UREN, begrtab, BBegrotingsRegel.EGegeven.Uren);
                 Boolean arbeids;
                 double arbloon = RegelTotalenGridSetValue(COL_FLOAT2, RTK_UURLOON, begrtab, BBegrotingsRegel.EGegeven.BRarbtot, out arbeids);
 

@@ -948,7 +948,7 @@ public class BTucRegelVensterGrid : BucGrid
         // focus.
         if (m_TucBegroting.Parent is BTradRefChild tradRefChild)
         {
-            tradRefChild.SetMenuFuncties(EViewKey.Begroting_Calculeren_Regelvenster, false);
+            tradRefChild.SetMenuFuncties(EViewKey.RegelVenster, false);
         }
 
         base.BGridLostFocus();
@@ -958,7 +958,7 @@ public class BTucRegelVensterGrid : BucGrid
     {
         if (m_TucBegroting.Parent is BTradRefChild tradRefChild)
         {
-            tradRefChild.SetMenuFuncties(EViewKey.Begroting_Calculeren_Regelvenster, true);
+            tradRefChild.SetMenuFuncties(EViewKey.RegelVenster, true);
         }
 
         base.BGridGotFocus();

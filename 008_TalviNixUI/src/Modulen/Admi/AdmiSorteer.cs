@@ -94,9 +94,9 @@ namespace TalviNix.UI.Modulen.Admi
                 IBegrotingsRegel regel = strutuur[i]._Regel;
                 // Only empty cost items get the temporary code; filled codes keep their value, and
                 // the value is restored to empty in SetCalculatieCodeVanElementInAlternatieveCode.
-                if ((regel._OnderbouwingType == EOnderbouwing.KOSTENPOST) && string.IsNullOrEmpty(regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim()))
+                if ((regel._OnderbouwingType == EOnderbouwing.KOSTENPOST) && string.IsNullOrEmpty(regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim()))
                     //Kostenpost heeft geen alternatieve code
-                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, c_StartAltCode, null, out bool gewijzigd);
+                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, c_StartAltCode, null, out bool gewijzigd);
             }
         }
 
@@ -138,7 +138,7 @@ namespace TalviNix.UI.Modulen.Admi
         /// <param name="sender">Verzender van het event</param>
         private void SorteerBegrotingOpAlternatieveCode(object sender)
         {
-            string colKey = _begrChild._BegrotingUi.KolomNaam((int)BBegrotingsRegel.EGegeven.GCclAltvCde);
+            string colKey = _begrChild._BegrotingUi.KolomNaam((int)BBegrotingsRegel.EGegeven.AltCde);
             int kol_num = _begrChild._BegrotingUi.KolomIndex(colKey);
             _begrChild.CmExtSorteerClick(sender, false, kol_num, false, false);
         }
@@ -164,7 +164,7 @@ namespace TalviNix.UI.Modulen.Admi
                 regel = strutuur[i]._Regel;
                 if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                 {
-                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // A blank row is added only when the code changes from the previous cost item,
                     // so each group of codes gets one row in front of it. After the insert, i is
                     // raised by one so the same cost item is not handled again.
@@ -189,7 +189,7 @@ namespace TalviNix.UI.Modulen.Admi
                 regel = strutuur[i]._Regel;
                 if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                 {
-                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     double refPreInANLD = regel.GeefDouble(BBegrotingsRegel.EGegeven.GCclMbdAantal, out bool isOntbrekendeNumeriekeWaarde);
                     // A cost item with an empty code and a zero quantity is taken to be the row
                     // inserted above; its index is kept so the next real cost item can fill it
@@ -211,16 +211,16 @@ namespace TalviNix.UI.Modulen.Admi
                             IBegrotingsRegel _regel = refstrutuur[f]._Regel;
                             if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                             {
-                                string key = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                                string key = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                                 if (refAlCde == key)
                                 {
-                                    commentaar = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclOms, true);
+                                    commentaar = _regel.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, true);
                                     break;
                                 } //if ( refAlCde == key)
                             }//if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                         } //for (int i...
-                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.GCclAltvCde, refAlCde, null, out bool gewijzigd);
-                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.GCclOms, commentaar, null, out gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.AltCde, refAlCde, null, out bool gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.Omschrijving, commentaar, null, out gewijzigd);
                         offset = -1;
                     }//else
                 } //if (KOSTENPOST)
@@ -260,7 +260,7 @@ namespace TalviNix.UI.Modulen.Admi
                 regel = structuur[i]._Regel;
                 if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                 {
-                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     if (refAlCde.Length > 0)
                         if ((prevRefAlCde.Length == 0) || (refAlCde != prevRefAlCde))
                         {
@@ -275,7 +275,7 @@ namespace TalviNix.UI.Modulen.Admi
                                 if (_regel._OnderbouwingType == EOnderbouwing.ELEMENT)
                                 {
                                     BElement? el = _regel as BElement;
-                                    x = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                                    x = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                                     prevRefAlCdeLength = x.Length;
                                     if (prevRefNiv == 1)
                                     {
@@ -363,7 +363,7 @@ namespace TalviNix.UI.Modulen.Admi
                 if (regel._OnderbouwingType == EOnderbouwing.ELEMENT)
                 {
                     int toId = regel._Id;
-                    string elementKey = regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                    string elementKey = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     int fromI = -1;
                     int toI = -1;
                     for (int f = 1; f < begroting._Stu._Aantal; f++) //Begin bij eerste element
@@ -372,7 +372,7 @@ namespace TalviNix.UI.Modulen.Admi
                         IBegrotingsRegel _regel = structuur[f]._Regel;
                         if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                         {
-                            string kpKey = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                            string kpKey = _regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                             string problemLenghtKey = kpKey;
                             // When the element code is longer than the cost item's code, the whole
                             // code is compared and the prefix match fails, because the lengths
@@ -417,14 +417,14 @@ namespace TalviNix.UI.Modulen.Admi
                 if (_kpRegel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                 {
                     int niv = struc.GeefNiveau(kp);
-                    string kpkey = _kpRegel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    string kpkey = _kpRegel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // Only cost items on level 0 or 1 that have a real code get a new element.
                     // Repeats of the same code right after each other share one element.
                     if ((kpkey != c_StartAltCode) && (niv < 2) && (kpkey != prevOpgeslagenKey))
                     {
                         BElement el = begroting.MaakElement(1, false);
                         el._CclCde = kpkey;
-                        el.WijzigString(BBegrotingsRegel.EGegeven.GCclOms, kpkey, out bool gewijzigd);
+                        el.WijzigString(BBegrotingsRegel.EGegeven.Omschrijving, kpkey, out bool gewijzigd);
                         prevOpgeslagenKey = kpkey;
                     } //if (niv<=1)
                 } //if (KOSTENPOST)
@@ -445,7 +445,7 @@ namespace TalviNix.UI.Modulen.Admi
                 if (_regel._OnderbouwingType == EOnderbouwing.ELEMENT)
                 {
                     int toId = _regel._Id;
-                    string elementKey = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                    string elementKey = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     int fromI = -1;
                     int toI = -1;
                     for (int f = 1; f < begroting._Stu._Aantal; f++)
@@ -458,7 +458,7 @@ namespace TalviNix.UI.Modulen.Admi
                             IBegrotingsRegel _regel2 = struc[f]._Regel;
                             if (_regel2._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                             {
-                                string kpKey = _regel2.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                                string kpKey = _regel2.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                                 // SubstringSafe is used here because the length of the cost item
                                 // code is not checked before it is cut.
                                 string problemLenghtKey = kpKey.SubstringSafe(0, elementKey.Length);
@@ -495,15 +495,15 @@ namespace TalviNix.UI.Modulen.Admi
                 IBegrotingsRegel regel = structuur[i]._Regel;
                 if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                 {
-                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
-                    string tempCclAltCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
+                    string tempCclAltCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // The values are swapped so a cost item with the temporary code gets that code
                     // as its calculation code, and its own calculation code is kept in the
                     // alternative code until it is swapped back.
                     if (tempCclAltCde == c_StartAltCode)
                     {
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclCde, tempCclAltCde, null, out bool gewijzigd);
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, cclCode, null, out gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.CclCde, tempCclAltCde, null, out bool gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, cclCode, null, out gewijzigd);
                     }
                 }
             }
@@ -533,14 +533,14 @@ namespace TalviNix.UI.Modulen.Admi
                 IBegrotingsRegel _regel = struc[i]._Regel;
                 if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
                 {
-                    string cclCode = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
-                    string tempCclAltCde = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    string cclCode = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
+                    string tempCclAltCde = _regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // This undoes the earlier swap: the row is found by the temporary code in the
                     // calculation code, and the two codes are changed back to their places.
                     if (cclCode == c_StartAltCode)
                     {
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclCde, tempCclAltCde, null, out bool gewijzigd);
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, cclCode, null, out gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.CclCde, tempCclAltCde, null, out bool gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, cclCode, null, out gewijzigd);
                     }
                 }
             }
@@ -560,16 +560,16 @@ namespace TalviNix.UI.Modulen.Admi
                 regel = struc[i]._Regel;
                 if (regel._OnderbouwingType == EOnderbouwing.ELEMENT)
                 {
-                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     // The element code moves to the alternative code and its calculation code is
                     // emptied, so the last sort on alternative code places elements and cost items
                     // together.
-                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, cclCode, null, out bool gewijzigd);
-                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclCde, string.Empty, null, out gewijzigd);
+                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, cclCode, null, out bool gewijzigd);
+                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.CclCde, string.Empty, null, out gewijzigd);
                 }
                 else if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
-                    if (regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim() == c_StartAltCode)
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, string.Empty, null, out bool gewijzigd);
+                    if (regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim() == c_StartAltCode)
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, string.Empty, null, out bool gewijzigd);
             }
         }
 

@@ -951,7 +951,7 @@ namespace TalviNix.UI.Modulen.Project
 
 		private EViewKey GeefProjectControl(EWeergave weergave)
 		{
-			EViewKey bgrControl = EViewKey.Onbekend;
+			EViewKey bgrControl = EViewKey.Geen;
 			switch (weergave)
 			{
 				case EWeergave.Algemeen:
@@ -2293,7 +2293,7 @@ namespace TalviNix.UI.Modulen.Project
 			base.OnActivated(e);
 			SetMenuFuncties(true);
 			ZetFloatingPanesAanUit(true);
-			_client.ZetOpmaakAutorisatie(EViewKey.Onbekend, true);
+			_client.ZetOpmaakAutorisatie(EViewKey.Geen, true);
 		}
 
 		protected override void OnDeactivate(EventArgs e)

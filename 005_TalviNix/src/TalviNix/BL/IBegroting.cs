@@ -1,0 +1,391 @@
+using System;
+using System.Collections.Generic;
+using TalviNix.BL.Brink;
+
+namespace TalviNix.BL;
+
+/// <summary>
+/// An estimate (begroting): its header data, structure of lines, resources, wages, currencies,
+/// general and user data, tail sheet, documents and measurement sheets; the calculation of its
+/// amounts (Rekenen) and the undoable changes made to it.
+/// </summary>
+public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
+{
+    #region kopgegevens
+
+    string _Naam { get; set; }
+
+    string _Oms { get; set; }
+
+    EBgrTpe _Tpe { get; }
+
+    int _Versie { get; }
+
+    string _Dtm { get; }
+
+    string _Dtm_Toonbaar { get; }
+
+    string _Gebruiker { get; set; }
+
+    string _RKOrg { get; set; }
+
+    string _RawVoorblad { get; set; }
+
+    string _RawInschrijfBiljet { get; set; }
+
+    int _ProjectId { get; set; }
+
+    int _Frequentie { get; set; }
+
+    int _InvoegIndicatie { get; set; }
+
+    int _ActualisatieIndicatie { get; set; }
+
+    int _TotaalIndicatie { get; set; }
+
+    Guid _ExternalId { get; set; }
+
+    Guid _VendorConnectionId { get; set; }
+
+    string _BegrotingsGuid { get; }
+
+    string _BestandLicentie { get; }
+
+    int _MeetstaatVersie { get; }
+
+    bool _Umc { get; }
+
+    bool _ElementenOp0 { get; }
+
+    bool _Bbd_BgrPostToepassen { get; set; }
+
+    bool _BtwToepassen { get; }
+
+    bool _KlantkortingToepassen { get; }
+
+    bool _VastPrijsToepassen { get; }
+
+    bool _VasteHoeveelheidIndicatieToepassen { get; }
+
+    double _BtwHoog { get; set; }
+
+    double _BtwLaag { get; set; }
+
+    double _BrutoGebouwInhoud { get; set; }
+
+    double _BrutoVloerOppervlak { get; set; }
+
+    int _HoogsteNiveau { get; }
+
+    string _ElementenBoekNaam { get; set; }
+
+    string _PrijzenBoekNaam { get; }
+
+    string _LevPrijzenBoekNaam { get; }
+
+    BestandBestaat? _BestaatElementenBoek { get; set; }
+
+    BestandBestaat? _BestaatPrijzenBoek { get; set; }
+
+    string _KostenbestandEigenschappenNieuwbouw { get; set; }
+
+    string _KostenbestandEigenschappenOnderhoud { get; set; }
+
+    string _KostenbestandOnderhoudParameters { get; }
+
+    BBrinkKostenbestandEigenschappen _BrinkKostenbestandEigenschappenOnderhoud { get; set; }
+
+    BBrinkKostenbestandEigenschappen _SyratorKostenbestandEigenschappenOnderhoud { get; }
+
+    bool _MjobContanteWaardeIsActueel { get; set; }
+
+    string _OpmBgr { get; set; }
+
+    string _OpmBbd { get; set; }
+
+    string _OpmMid { get; set; }
+
+    string _OpmMgb { get; set; }
+
+    string _OpmUurl { get; set; }
+
+    string _OpmRTot { get; }
+
+    string _OpmRVen { get; }
+
+    BContext? _Context { get; set; }
+
+    BBegroting.BGezant _Gezant { get; }
+
+    #endregion
+
+    #region valuta en bedragen
+
+    BDocValuta _BasisValuta { get; }
+
+    int _VltId { get; }
+
+    string _VltAanduiding { get; }
+
+    IList<BValutaDeco> BegrotingsValuta { get; }
+
+    double _TotUur { get; }
+
+    BBedrag _BgrNto { get; }
+
+    BBedrag _BgrBto { get; }
+
+    BBedrag _VstTot { get; }
+
+    BBedrag _TotaalMjob { get; }
+
+    BBedrag _TotaalContanteWaarde { get; }
+
+    BBedrag _TotaalInvestering { get; }
+
+    BAfgerondRekenen _AfgerondRekenen { get; }
+
+    BRawInfo _RawInfo { get; }
+
+    BBedrag GeefXtoKst(EXto xto, EKst kst);
+
+    BValutaDeco? GeefValutaMetId(int vltId);
+
+    bool HeeftMeerdereValuta();
+
+    void BerekenValutaGebruik();
+
+    void ValutaOpschonen();
+
+    #endregion
+
+    #region onderdelen
+
+    IStructuur _Stu { get; set; }
+
+    BElement _REl { get; }
+
+    BMiddelVzl _Mid { get; }
+
+    BBegrotingsGegevenVzl _Bgv { get; }
+
+    BGebruikersGegevenVzl _Ggv { get; }
+
+    IBegrotingBlad _Bbd { get; set; }
+
+    BOpdrachtVzl _OpdrachtVzl { get; }
+
+    IMeetstaatModelVzl? _MeetstaatModelVzl { get; set; }
+
+    IList<BMeetstaat> _Meetstaten { get; }
+
+    IList<BMeetstaatKoppeling> _MeetstaatKoppelingen { get; }
+
+    BMetingen _Metingen { get; }
+
+    BMetingen _BgrMetingen { get; set; }
+
+    IMeetstaatLezer? MeetstaatLezer { get; set; }
+
+    IBegrotingBerekendHandler? BegrotingBerekendHandler { get; set; }
+
+    MiddelGewijzigdDlgte MiddelGewijzigd { get; }
+
+    #endregion
+
+    #region rekenen
+
+    void Rekenen(ERekendiepte diepte);
+
+    void BerekenStaart(int startElementId);
+
+    void RekenenMjobContanteWaardeInvestering();
+
+    void RekenenMjobContanteWaardeInvestering(bool alleenActueel);
+
+    BUurloonBVzl GeefUurloonBVzl();
+
+    bool GebruiktProdFact();
+
+    bool HeeftProductieFactor();
+
+    bool HeeftKostenbestandOnderhoud();
+
+    bool ControleerOpVastPrijsIndicatie();
+
+    bool BgrHeeftOpslagposten(int startIndex);
+
+    int GeefHoogsteElNiveau();
+
+    int GeefHoogsteElNiveau(BSelectie selectie);
+
+    #endregion
+
+    #region regels
+
+    void GeefNieuwId();
+
+    int GeefVolgendId();
+
+    IBegrotingsRegel? GeefBegrotingsRegel(int index);
+
+    IEnumerable<IBegrotingsRegel> GeefSelectieBegrotingsRegels(BSelectie selectie);
+
+    BMiddel? GeefMiddel(int midId);
+
+    BMiddel? GeefMiddel(int midId, int ktpId);
+
+    BElement MaakElement(int index, bool onderliggend);
+
+    void MaakKostenpostRegel(int index, bool onderliggend);
+
+    BOpdracht MaakSubElement(int elementId);
+
+    bool HeeftLegeElementCodes(BBegrotingsRegel.EGegeven codeKolom);
+
+    IBegroting KopierenExclusiefRegels();
+
+    #endregion
+
+    #region opdrachten
+
+    bool IsGewijzigd();
+
+    void ZetMutatiestatusOngewijzigd();
+
+    bool Uitvoeren(BOpdracht opdracht);
+
+    bool OpdrachtUitvoeren(BOpdracht opdracht);
+
+    bool OpdrachtUitvoeren(BOpdracht opdracht, bool registreren);
+
+    void OpdrachtAanmelden(BOpdracht opdracht);
+
+    BOpdracht? GroepeerOpdrachten(EViewKey view, string omschrijving);
+
+    BOpdracht WijzigStringBgrRegel(bool registreren, int stuIndex, BBegrotingsRegel.EGegeven gegeven, string waarde, BContext? context, out bool melding);
+
+    BOpdracht WijzigDoubleBgrRegel(int stuIndex, BBegrotingsRegel.EGegeven gegeven, double waarde);
+
+    BOpdracht WijzigDoubleBgrRegel(int stuIndex, BBegrotingsRegel.EGegeven gegeven, double waarde, bool registreren);
+
+    BOpdracht WijzigIntegerBgrRegel(int stuIndex, BBegrotingsRegel.EGegeven gegeven, int waarde);
+
+    BOpdracht WijzigDatumBgrRegel(int stuIndex, BBegrotingsRegel.EGegeven gegeven, DateTime waarde);
+
+    BOpdracht WijzigNiveauBgrRegel(int stuIndex, bool hogerNiveau);
+
+    BOpdracht WijzigNiveauBgrRegel(BSelectie selectie, bool hogerNiveau);
+
+    void WijzigInUitKlappen(int stuIndex, bool inklappen);
+
+    void WijzigMidCde(BKostenpost kostenpost, string midCde, out bool gewijzigd);
+
+    OvkDlgte VerwijderBegrotingsRegel(int stuIndex, EBgrRegelVerwijderen wijze);
+
+    BOpdracht VerplaatsBegrotingsRegels(BSelectie selectie, int doelIndex, int doelEltId);
+
+    bool VerplaatsOnderbouwing(int stuIndex, bool omhoog, EViewKey view, bool registreren);
+
+    BOpdracht? KopieerBegrotingsRegels(IBegroting bron, BSelectie selectie, int doelIndex, int doelNiveau, bool registreren);
+
+    BOpdracht? KopieerBegrotingsRegels(BBegroting.BKopieerBgrRegels opdracht);
+
+    BOpdracht KopieerRefRegelData(int stuIndex, BKostenpost bron, BKostenpost doel);
+
+    bool VervangMiddel(BBegroting.BVervangMiddel opdracht);
+
+    BOpdracht WijzigBgrOms(string oms);
+
+    BOpdracht WijzigBgrTpe(EBgrTpe tpe);
+
+    BOpdracht WijzigBgrUmc(bool umc, out IList<string> meldingen);
+
+    BOpdracht WijzigBgrVtt(BBedrag vstTot);
+
+    BOpdracht WijzigValuta(int vltId, bool omrekenen);
+
+    BOpdracht WijzigAfgerondRekenen(BAfgerondRekenen afgerondRekenen);
+
+    BOpdracht WijzigBbdBgrPostToepassen(bool toepassen);
+
+    BOpdracht WijzigBtwToepassen(bool toepassen);
+
+    BOpdracht WijzigKlantkortingToepassen(bool toepassen);
+
+    BOpdracht WijzigVastPrijsToepassen(bool toepassen);
+
+    BOpdracht WijzigVasteHoeveelheidIndicatie(bool toepassen);
+
+    BOpdracht WijzigElementenOp0(bool elementenOp0);
+
+    BOpdracht WijzigNiveautekens(string niveauTekens);
+
+    BOpdracht WijzigKostenbestand(string identificatie, bool nieuwbouw);
+
+    BOpdracht WijzigKostenbestandParameters(string parameters);
+
+    BOpdracht WijzigRawGegeven(BRawInfo.ERawGegeven gegeven, string waardeNieuw, string waardeOud);
+
+    BOpdracht WijzigRawVoorblad(string voorblad);
+
+    BOpdracht WijzigRawInschrijfbiljet(string inschrijfbiljet);
+
+    void WijzigBgrRefElt(string elementenBoekNaam);
+
+    void WijzigBgrRefPrz(string oudeNaam, string nieuweNaam);
+
+    void WijzigBgrRefLevPrz(string naam);
+
+    void ZetPrijzenBoek(IBegroting? prijzenBoek, string naam);
+
+    void ZetLevPrijzenBoek(IBegroting? prijzenBoek, string? naam);
+
+    BOpdracht ToevoegenGebruikersGegeven(BGebruikersGegeven gegeven);
+
+    BOpdracht VerwijderenGebruikersGegeven(BGebruikersGegeven gegeven);
+
+    BOpdracht WijzigGebruikersGegeven(string naam, string waarde);
+
+    BOpdracht WijzigGebruikersGegevenRglnr(string naam, int richting);
+
+    void MaakBrutoBegroting(BgrOpslaan bgrOpslaan, bool registreren);
+
+    #endregion
+
+    #region documenten
+
+    IEnumerable<BegrotingDocument> GeefDocumenten();
+
+    bool DocumentToevoegen(BegrotingDocument document);
+
+    bool DocumentenGeopend();
+
+    #endregion
+
+    #region meetstaten
+
+    int GeefAantalMeetstaten();
+
+    BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel);
+
+    BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel, out BMeetstaatKoppeling? koppeling);
+
+    BMeetstaat? GeefMeetstaat(int mstId);
+
+    int GeefMeetstaatId(IBegrotingsRegel regel);
+
+    void LeesMeetstaat(BMeetstaat meetstaat);
+
+    BMeetstaatKoppeling? ZoekMeetstaatKoppeling(int mstKid);
+
+    int ZoekEerstGekoppeldeBgrRegel(int mstId);
+
+    void VerhoogMeetstaatVersie();
+
+    BMeting? GeefMeting(int metingId);
+
+    BMeting? GeefMeting(Guid metingGuid);
+
+    #endregion
+}

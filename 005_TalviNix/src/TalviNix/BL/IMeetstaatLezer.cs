@@ -1,0 +1,11 @@
+using TalviNix.BL.Brink;
+
+namespace TalviNix.BL;
+
+/// <summary>
+/// Reads the content of a measurement sheet when an estimate first needs it (the data layer).
+/// </summary>
+public interface IMeetstaatLezer
+{
+    void LeesMeetstaat(BMeetstaat meetstaat);
+}
