@@ -139,7 +139,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       // synchronous save. A failed save leaves them untouched, so the pending changes stay
       // visible.
       _Begroting._OpdrachtVzl.Wissen(true);
-      _Begroting.GeefDocumenten().Where(d => d.Status != BewaarItemMutatieStatus.IsGewijzigdEnMoetGewijzigdBlijven).ToList().ForEach(d => { d.Status = BewaarItemMutatieStatus.IsGewijzigdEnMoetGewijzigdBlijven; });
+      _Begroting.GeefDocumenten().Where(d => d.Status != BewaarItemMutatieStatus.Origineel).ToList().ForEach(d => { d.Status = BewaarItemMutatieStatus.Origineel; });
 
       return true;
    }

@@ -89,7 +89,7 @@ public class MeetstaatModelSQLite : IMeetstaatModelDb, IMeetstaatModelVzl, ILijs
         {
             _voortgangsBalk.Perc(n++);
             BewaarItemMutatieStatus status = model.GeefMutatieStatus(alleenWijzigingen);
-            if (status != BewaarItemMutatieStatus.Geen)
+            if (status != BewaarItemMutatieStatus.Origineel)
             {
                 bool nieuw = status == BewaarItemMutatieStatus.Nieuw;
                 string? fout = SchrijfMeetstaatModel(model, EnumConverter.VanBooleans(nieuw, false, import), -1, false);

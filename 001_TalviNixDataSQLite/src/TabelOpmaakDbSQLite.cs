@@ -193,7 +193,7 @@ namespace TalviNix.Data.SQLite
       var openGehad = _brinkDatabaseSQLite.IsOpen();
       try
       {
-        if (egsId == EgsID.EGS_LEEG)
+        if (egsId == EgsID.Geen)
         {
           using (var stringWriter = new StringWriter())
           {

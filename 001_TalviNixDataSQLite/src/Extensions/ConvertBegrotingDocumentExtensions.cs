@@ -27,7 +27,7 @@ internal static class ConvertBegrotingDocumentExtensions
                 };
                 begrotingDocumenten.Add(begrotingDocument);
             }
-            else if (blBegrotingDocument.Status == Brink.BewaarItemMutatieStatus.Ongewijzigd)
+            else if (blBegrotingDocument.Status == Brink.BewaarItemMutatieStatus.Origineel)
             {
                 continue;
             }
@@ -71,7 +71,7 @@ internal static class ConvertBegrotingDocumentExtensions
         var blBegrotingDocument = new BegrotingDocument
         {
             Naam = begrotingDocument.Naam,
-            Status = Brink.BewaarItemMutatieStatus.Ongewijzigd,
+            Status = Brink.BewaarItemMutatieStatus.Origineel,
             GewijzigdOp = null,
             BewerkLocatie = bewaarlocatie,
             BewaarLocatie = bewaarlocatie

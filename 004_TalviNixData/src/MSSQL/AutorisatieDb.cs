@@ -97,7 +97,7 @@ namespace TalviNix.Data.MSSQL
                     // it.
                     return newRol.Id;
 
-                case BewaarItemMutatieStatus.NietGewijzigd:
+                case BewaarItemMutatieStatus.Origineel:
                     if (HasChangedChild(rol))
                     {
                         WijzigRolChilds(rol);

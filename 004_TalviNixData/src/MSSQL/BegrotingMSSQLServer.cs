@@ -1555,7 +1555,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
         // A changed document is read from SQL Server when its saved file is missing. An unchanged
         // document is not read.
-        if (document.Status != BewaarItemMutatieStatus.Ongewijzigd && !File.Exists(document.BewaarLocatie))
+        if (document.Status != BewaarItemMutatieStatus.Origineel && !File.Exists(document.BewaarLocatie))
         {
             //Als bewaarlocatie niet bestaat, moet het document uit sqlserver gelezen worden.
             LeesDocument(document);
@@ -1568,7 +1568,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
     {
         // An unchanged document is only renamed on disk, if the file exists. A changed document is
         // marked for deletion and replaced by a new entry under the new name.
-        if (document.Status == BewaarItemMutatieStatus.Ongewijzigd)
+        if (document.Status == BewaarItemMutatieStatus.Origineel)
         {
             // Het document is nog niet in de bewerklocatie geschreven. Rename van het bestand is nog niet nodig.
             string nieuwePad = Path.Combine(Path.GetDirectoryName(document.BewaarLocatie), nieuweNaam);
@@ -1586,11 +1586,11 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         // Het document is al naar de bewerklocatie geschreven. Dus voor rename kopiëren kopie en verwijderen origineel.
         MaakBewerkLocatie(document); // Het bestand wordt naar de bewerklocatie geschreven.
 
-        document.Status = BewaarItemMutatieStatus.GemarkeerdVerwijderd;
+        document.Status = BewaarItemMutatieStatus.Verwijderd;
 
         var teVerwijderenNieuwedocument = new BegrotingDocument()
         {
-            Status          = BewaarItemMutatieStatus.Ongewijzigd,
+            Status          = BewaarItemMutatieStatus.Origineel,
             Naam            = nieuweNaam,
         };
         var pad = GeefDocumentBewaarLocatie();
@@ -1623,7 +1623,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
             var kopieErVanDatDocument = new BegrotingDocument();
             kopieErVanDatDocument.Naam = document.Naam;
-            kopieErVanDatDocument.Status = BewaarItemMutatieStatus.Ongewijzigd;
+            kopieErVanDatDocument.Status = BewaarItemMutatieStatus.Origineel;
 
             var pad = GeefDocumentBewaarLocatie();
             kopieErVanDatDocument.BewaarLocatie = kopieErVanDatDocument.BewerkLocatie = Path.Combine(pad, document.Naam);

@@ -59,7 +59,7 @@ namespace TalviNix.Data.MSSQL
                 documenten.AddRange(
                     context.BgrDoc.AsNoTracking()
                         .Where(doc => doc.Docid == _begrotingMSSQLServer._DocId)
-                        .Select(doc => new BegrotingDocument { Naam = doc.Naam, Status = BewaarItemMutatieStatus.Ongewijzigd })
+                        .Select(doc => new BegrotingDocument { Naam = doc.Naam, Status = BewaarItemMutatieStatus.Origineel })
                     );
 
                 return documenten;                    
@@ -140,7 +140,7 @@ namespace TalviNix.Data.MSSQL
                             Opslaan(document);
                         }
                         break;
-                    case BewaarItemMutatieStatus.Ongewijzigd:
+                    case BewaarItemMutatieStatus.Origineel:
                         {
                             if (!alleenWijzigingen)
                             {

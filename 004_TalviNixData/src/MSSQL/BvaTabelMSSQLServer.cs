@@ -67,13 +67,13 @@ namespace TalviNix.Data.MSSQL
         public void SchrijfBgrValutaDeco(BValutaDeco bgrVal, bool alleenWijzigingen)
 		{
 			BewaarItemMutatieStatus mutatieStatus = bgrVal.GeefMutatieStatus(alleenWijzigingen);
-			if (mutatieStatus == BewaarItemMutatieStatus.Ongewijzigd)
+			if (mutatieStatus == BewaarItemMutatieStatus.Origineel)
                 return;
 
             string storedProcedureNaam;
             if (mutatieStatus == BewaarItemMutatieStatus.Nieuw)
                 storedProcedureNaam = "schrijfBva";
-            else if (mutatieStatus == BewaarItemMutatieStatus.WijzigingOp)
+            else if (mutatieStatus == BewaarItemMutatieStatus.Gewijzigd)
                 storedProcedureNaam = "herschrijfBva";
             else
                 return;

@@ -166,7 +166,7 @@ namespace TalviNix.Data.MSSQL
 
             BewaarItemMutatieStatus status = meetstaat.GeefMutatieStatus(alleenWijzigingen);
             // Only new or whole-changed sheets are written; other statuses write nothing.
-            if ((status == BewaarItemMutatieStatus.Nieuw) || (status == BewaarItemMutatieStatus.Heel))
+            if ((status == BewaarItemMutatieStatus.Nieuw) || (status == BewaarItemMutatieStatus.Gewijzigd))
             {
                 // The xml sent to the database is the value built here, before the transaction
                 // starts.
@@ -175,7 +175,7 @@ namespace TalviNix.Data.MSSQL
                 /* Uitvoeren nadat BMeetstaat Of BMeetstaatRegel is geschreven, anders wordt oude xml geschreven. */
                 meetstaat.SchrijvenCpt();
                 // A whole-changed sheet is rewritten in place, a new one inserted.
-                string procedure = status == BewaarItemMutatieStatus.Heel ? "herschrijfMst" : "schrijfMst";
+                string procedure = status == BewaarItemMutatieStatus.Gewijzigd ? "herschrijfMst" : "schrijfMst";
                 _sqlHelper.UitvoerenNonQuery(SqlCommandBuilder.StoredProcedure(procedure)
                     .SelecteerBegroting(_begrotingMSSQLServer)
                     .MetParameter("@mstid", System.Data.SqlDbType.Int, 0, meetstaat._Id)

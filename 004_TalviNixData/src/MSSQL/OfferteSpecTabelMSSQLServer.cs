@@ -61,13 +61,13 @@ namespace TalviNix.Data.MSSQL
 
                 switch (offerteSpec._MutatieStatus)
                 {
-                    case BewaarItemMutatieStatus.NieuwInDb:
+                    case BewaarItemMutatieStatus.Nieuw:
                         SchrijfOfferteSpec(offerteSpec);
                         break;
-                    case BewaarItemMutatieStatus.GewijzigdInDb:
+                    case BewaarItemMutatieStatus.Gewijzigd:
                         HerSchrijfOfferteSpec(offerteSpec);
                         break;
-                    case BewaarItemMutatieStatus.TeVerwijderen:
+                    case BewaarItemMutatieStatus.Verwijderd:
                         VerwijderOfferteSpec(offerteSpec._Ofsid);
                         break;
                 }
@@ -99,7 +99,7 @@ namespace TalviNix.Data.MSSQL
             VoegGeneriekeParametersToe(builder, offerteSpec);
             
             offerteSpec._Ofsid = _sqlHelper.UitvoerenNonQuery<int>(builder.Build());
-            offerteSpec.ZetMutatieStatus(BewaarItemMutatieStatus.GeenMutatie);
+            offerteSpec.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
         }
 
         public void LeesOfferteSpecPrj()

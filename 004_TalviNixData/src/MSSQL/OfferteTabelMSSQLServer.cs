@@ -50,13 +50,13 @@ namespace TalviNix.Data.MSSQL
 
                 switch (offerte._MutatieStatus)
                 {
-                    case BewaarItemMutatieStatus.NieuwInDb:
+                    case BewaarItemMutatieStatus.Nieuw:
                         SchrijfOfferte(offerte);
                         break;
-                    case BewaarItemMutatieStatus.GewijzigdInDb:
+                    case BewaarItemMutatieStatus.Gewijzigd:
                         HerSchrijfOfferte(offerte);
                         break;
-                    case BewaarItemMutatieStatus.TeVerwijderen:
+                    case BewaarItemMutatieStatus.Verwijderd:
                         VerwijderOfferte(offerte._Oftid);
                         break;
                 }
@@ -73,7 +73,7 @@ namespace TalviNix.Data.MSSQL
             // The new id must be set before the lowest-quote update below, which passes it as the
             // chosen quote of the component.
             offerte._Oftid = _sqlHelper.UitvoerenNonQuery<int>(builder.Build());
-            offerte.ZetMutatieStatus(BewaarItemMutatieStatus.GeenMutatie);
+            offerte.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
             // Only a quote flagged as lowest is recorded on its component; this is done only on
             // insert, not in the update path.
             if (offerte._Laagste)

@@ -74,7 +74,7 @@ namespace TalviNix.Data.MSSQL
             m_OfferteTabel.LeesOffertePrj();
             m_OnderdeelSpecTabel.LeesOnderdeelSpecPrj();
             m_OfferteSpecTabel.LeesOfferteSpecPrj();
-            ((IBewaarItem)_offerteOverzicht).ZetMutatieStatus(BewaarItemMutatieStatus.GeenMutatie);
+            ((IBewaarItem)_offerteOverzicht).ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
         }
         
         public override void SchrijfOfferteOverzicht()

@@ -204,17 +204,17 @@ namespace TalviNix.Data.MSSQL
                 // Lines with any other status, such as already stored ones, are not written.
                 switch (onderdeelSpec._MutatieStatus)
                 {
-                    case BewaarItemMutatieStatus.Te_ToevoegenItem:
+                    case BewaarItemMutatieStatus.Nieuw:
                         {
                             SchrijfOnderdeelSpec(onderdeelSpec);
                             break;
                         }
-                    case BewaarItemMutatieStatus.Aangepast:
+                    case BewaarItemMutatieStatus.Gewijzigd:
                     {
                         HerSchrijfOnderdeelSpec(onderdeelSpec);
                         break;
                     }
-                    case BewaarItemMutatieStatus.Te_VerwijderenItem:
+                    case BewaarItemMutatieStatus.Verwijderd:
                         VerwijderOnderdeelSpec(onderdeelSpec._Onsid);
                         break;
                 }
@@ -233,7 +233,7 @@ namespace TalviNix.Data.MSSQL
 
             onderdeelSpec._Onsid = _sqlHelper.UitvoerenNonQuery<int>(builder.Build());
             // Marks the line as stored so a later save does not insert it a second time.
-            onderdeelSpec.ZetMutatieStatus(BewaarItemMutatieStatus.Opgeslagen);
+            onderdeelSpec.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
         }
 
         /// <summary>

@@ -96,17 +96,17 @@ namespace TalviNix.Data.MSSQL
 
                 switch (onderdeel._MutatieStatus)
                 {
-                    case BewaarItemMutatieStatus.Te_ToevoegenItem:
+                    case BewaarItemMutatieStatus.Nieuw:
                     {
                         SchrijfOnderdeel(onderdeel);
                         break;
                     }
-                    case BewaarItemMutatieStatus.Aangepast:
+                    case BewaarItemMutatieStatus.Gewijzigd:
                     {
                         HerSchrijfOnderdeel(onderdeel);
                         break;
                     }
-                    case BewaarItemMutatieStatus.Te_VerwijderenItem:
+                    case BewaarItemMutatieStatus.Verwijderd:
                         VerwijderOnderdeel(onderdeel._Ondid);
                         break;
                 }
@@ -133,7 +133,7 @@ namespace TalviNix.Data.MSSQL
             // The new id comes back through @ondid and replaces the in-memory id.
             onderdeel._Ondid = _sqlHelper.UitvoerenNonQuery<int>(builder.Build());
 
-            onderdeel.ZetMutatieStatus(BewaarItemMutatieStatus.Opgeslagen);
+            onderdeel.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
         }
 
         public void HerSchrijfOnderdeel(BOnderdeel onderdeel)

@@ -182,7 +182,7 @@ public class TabelOpmaakMSSQLServer : TabelOpmaakDb
     protected override void SchrijfSjabloon(BOpmaakSjabloon sjabloon)
     {
         // Unchanged templates cause no database call.
-        if (sjabloon._MutatieStatus == BewaarItemMutatieStatus.Ongewijzigd)
+        if (sjabloon._MutatieStatus == BewaarItemMutatieStatus.Origineel)
             return;
 
         using (var ts = new BrinkTransactionScope())

@@ -373,7 +373,7 @@ namespace TalviNix.UI.Autorisatie
                                         m_Rol._FunctieIds.Toevoegen(new BFunctieRol(itemgegevens.Id, m_Rol._Id));
                                         break;
 
-                                    case BewaarItemMutatieStatus.OK:
+                                    case BewaarItemMutatieStatus.Origineel:
                                         if (m_Rol._FunctieIds.GeefFunctieRol(itemgegevens.Id, m_Rol._Id) == null)
                                         {
                                             m_Rol._FunctieIds.Toevoegen(new BFunctieRol(itemgegevens.Id, m_Rol._Id));
@@ -400,7 +400,7 @@ namespace TalviNix.UI.Autorisatie
                                         m_Rol._FunctieIds.Verwijderen(zoekwaarde);
                                         break;
 
-                                    case BewaarItemMutatieStatus.OK:
+                                    case BewaarItemMutatieStatus.Origineel:
                                         m_Rol._FunctieIds.ZetMutatieStatus(itemgegevens.Id, m_Rol._Id, BewaarItemMutatieStatus.Verwijderd);
                                         break;
                                 }
@@ -428,7 +428,7 @@ namespace TalviNix.UI.Autorisatie
                                         m_Rol._FunctieIds.Toevoegen(new BFunctieRol(itemgegevens.Id, m_Rol._Id));
                                         break;
 
-                                    case BewaarItemMutatieStatus.OK:
+                                    case BewaarItemMutatieStatus.Origineel:
                                         if (m_Rol._FunctieIds.GeefFunctieRol(itemgegevens.Id, m_Rol._Id) == null)
                                         {
                                             m_Rol._FunctieIds.Toevoegen(new BFunctieRol(itemgegevens.Id, m_Rol._Id));
@@ -450,7 +450,7 @@ namespace TalviNix.UI.Autorisatie
                                         m_Rol._FunctieIds.Verwijderen(zoekwaarde);
                                         break;
 
-                                    case BewaarItemMutatieStatus.OK:
+                                    case BewaarItemMutatieStatus.Origineel:
                                         m_Rol._FunctieIds.ZetMutatieStatus(itemgegevens.Id, m_Rol._Id, BewaarItemMutatieStatus.Verwijderd);
                                         break;
                                 }
@@ -501,7 +501,7 @@ namespace TalviNix.UI.Autorisatie
                     m_Rollen.Add(nieuweRol);
                 }
                 // The returned role is marked OK, so later edits start from a saved state.
-                nieuweRol.ZetMutatieStatus(BewaarItemMutatieStatus.OK);
+                nieuweRol.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
                 // VulAutorisatie rebuilds the list and selects index 0. The loop below selects the
                 // saved role again by id. The list box is Sorted, so its index can differ from the
                 // role's position in m_Rollen.
@@ -585,7 +585,7 @@ namespace TalviNix.UI.Autorisatie
                         var schrijfRol = _autorisatieClient.SchrijfRol(m_Rol);
                         // The list is reloaded from the client and the entry removed only when the
                         // returned status is not OK. An OK status shows the warning instead.
-                        if (schrijfRol._MutatieStatus != BewaarItemMutatieStatus.OK)
+                        if (schrijfRol._MutatieStatus != BewaarItemMutatieStatus.Origineel)
                         {
                             _autorisatieClient.Verversen(true);
                             m_Rollen = _autorisatieClient.Rollen;

@@ -24,7 +24,7 @@ namespace TalviNix.UI.Autorisatie
       this.Type = type;
       this.Id = id;
       this.GroepId = groepid;
-      this.OrgMutatieStatus = BewaarItemMutatieStatus.NieuwGewijzigd;
+      this.OrgMutatieStatus = BewaarItemMutatieStatus.Nieuw;
     }
     public enum EItemType 
     {
@@ -241,7 +241,7 @@ namespace TalviNix.UI.Autorisatie
               m_lstFuncties.Items[i].Checked = true;
               tag.OrgMutatieStatus = rolFunctie._MutatieStatus;
             }
-            else if (rol._MutatieStatus == BewaarItemMutatieStatus.NieuwGewijzigd)
+            else if (rol._MutatieStatus == BewaarItemMutatieStatus.Nieuw)
             {
               m_lstFuncties.Items[i].Checked = true;
             }

@@ -776,7 +776,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 				{
 					if (flag)
 					{
-						begrotingDocument.Status = BewaarItemMutatieStatus.Aanwezig;
+						begrotingDocument.Status = BewaarItemMutatieStatus.Origineel;
 					}
 					else
 					{

@@ -216,7 +216,7 @@ namespace TalviNix.UI.Begroting
                     grid = _UcMeetstaat.GegGrid;
                     int iMrkrij = grid.BGetActiveRowIndex();
                     meet.GeefRegel(iMrkrij)._Url = naam;
-                    meet.ZetMutatieStatus(BewaarItemMutatieStatus.GWZG);
+                    meet.ZetMutatieStatus(BewaarItemMutatieStatus.Gewijzigd);
                 }
                 else if ((tabel != null) && (pad))
                 {
@@ -243,7 +243,7 @@ namespace TalviNix.UI.Begroting
                         BucGrid grid = _UcMeetstaat.GegGrid;
                         int iMrkrij = grid.BGetActiveRowIndex();
                         meet.GeefRegel(iMrkrij)._Url = e.Url;
-                        meet.ZetMutatieStatus(BewaarItemMutatieStatus.GWZG);
+                        meet.ZetMutatieStatus(BewaarItemMutatieStatus.Gewijzigd);
                     }
                     else
                     {

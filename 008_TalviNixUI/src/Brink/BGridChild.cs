@@ -607,7 +607,7 @@ namespace TalviNix.UI.Brink
       }
 
       ECellType ct = grid.BGetCellTypeE(kolomNr, -1);
-      if (ct != ECellType.InvoerString && ct != ECellType.Integer && ct != ECellType.DoubleHele && ct != ECellType.DoubleDecimaal)
+      if (ct != ECellType.Text && ct != ECellType.Number && ct != ECellType.Number && ct != ECellType.Number)
       {
         return false;
       }
@@ -4169,7 +4169,7 @@ namespace TalviNix.UI.Brink
           BEgsVzl bgevz = opmaak.GeefKolomEigenschappen(k);
           if (bgevz != null)
           {
-            BTGE_Integer gseigi522 = bgevz.GeefGridEigenschap(EgsID.Decimalen) as BTGE_Integer;
+            BTGE_Integer gseigi522 = bgevz.GeefGridEigenschap(EgsID.G_DOUBLE_AANTALDECIMALEN) as BTGE_Integer;
             if (gseigi522 != null)
             {
               // A decimals setting on the layout column overrides the locale default.

@@ -113,7 +113,7 @@ namespace TalviNix.UI.Brink
 		public void Init(BPrintDoc printDoc)
 		{
 			m_Opmaak = printDoc._Opmaak;
-			BToegepasteGridEigenschap egs = m_Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.AchtergrondKleur);
+			BToegepasteGridEigenschap egs = m_Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom);
 			if (egs != null)
 			{
 				m_AchtergrondKleur = new SolidBrush(((BTGE_Kleur) egs)._Waarde);
@@ -125,7 +125,7 @@ namespace TalviNix.UI.Brink
 			}
 			m_GridHorizontaal = printDoc._GridHorizontaal;
 			m_GridVerticaal = printDoc._GridVerticaal;
-			egs = m_Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.AantalKolomkopRegels);
+			egs = m_Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.Sjabloon_AantalKopregelsInOpmaak);
 			if (egs != null)
 			{
 				m_AantalKolomKopregels = ((BTGE_Integer) egs)._Waarde;
@@ -146,7 +146,7 @@ namespace TalviNix.UI.Brink
 			{
 				if ((rij + 1000) < m_AantalKolomKopregels)
 				{
-					egs = m_Opmaak.GeefKopRegelEigenschappen(rij).GeefGridEigenschap(EgsID.Hoogte);
+					egs = m_Opmaak.GeefKopRegelEigenschappen(rij).GeefGridEigenschap(EgsID.Opmaak_RijHoogte);
 					if (egs != null)
 					{
 						m_RowHeight[rij+1000] = ((BTGE_Integer)egs)._Waarde;
@@ -184,7 +184,7 @@ namespace TalviNix.UI.Brink
 					if (egsvzl != null)
 					{
 						tekstFont = egsvzl.MaakFont(false);
-						egs = egsvzl.GeefGridEigenschap(EgsID.TekstAlign);
+						egs = egsvzl.GeefGridEigenschap(EgsID.CelTekst_TekstUitlijningH);
 						if (egs != null)
 						{
 							switch ((ETypeHAlign)((BTGE_Integer) egs)._Waarde)
@@ -200,7 +200,7 @@ namespace TalviNix.UI.Brink
 									break;
 							}
 						}
-						egs = egsvzl.GeefGridEigenschap(EgsID.Data);
+						egs = egsvzl.GeefGridEigenschap(EgsID.Kopregelschermtitel);
 						if (egs != null)
 						{
 							string tekst = ((BTGE_Tekst) egs)._Waarde;
@@ -212,17 +212,17 @@ namespace TalviNix.UI.Brink
 							}
 							m_KolomKop[k].Tekst(rij, tekst);
 						}
-						egs = egsvzl.GeefGridEigenschap(EgsID.VoorgrondKleur);
+						egs = egsvzl.GeefGridEigenschap(EgsID.KleurRegelForegroundKolom);
 						if (egs != null)
 						{
 							voorgrondKleur = new SolidBrush(((BTGE_Kleur) egs)._Waarde);
 						}
-						egs = egsvzl.GeefGridEigenschap(EgsID.AchtergrondKleur);
+						egs = egsvzl.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom);
 						if (egs != null)
 						{
 							achtergrondKleur = new SolidBrush(((BTGE_Kleur) egs)._Waarde);
 						}
-						egs = egsvzl.GeefGridEigenschap(EgsID.Span);
+						egs = egsvzl.GeefGridEigenschap(EgsID.TGE_Brink_Cel_Span);
 						if (egs != null)
 						{
 							span = ((BTGE_Integer) egs)._Waarde;

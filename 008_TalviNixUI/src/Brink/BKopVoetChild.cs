@@ -663,7 +663,7 @@ namespace TalviNix.UI.Brink
             // The dialog is skipped on an empty table unless the full field definition is
             // requested, so general properties stay reachable with no rows.
             if (schrijftabel.AantalRijen() != 0
-                || kenmerken == EgsKen.volledige_velddefinitie)
+                || kenmerken == EgsKen.Tabel)
             {
                 BTabelModel model = m_KopVoetUi._Model;
 
@@ -754,22 +754,22 @@ namespace TalviNix.UI.Brink
             if (rIndex < minRij && kIndex < minKolom)
             {
                 // Algemeen
-                ToonEigenschappenDlg(EgsCat.KopVoet, EgsKen.volledige_velddefinitie,
+                ToonEigenschappenDlg(EgsCat.KopVoet, EgsKen.Tabel,
                     ProjectResources.BRstr_propopmaak);
             }
             else if (rIndex < minRij)
             {
-                ToonEigenschappenDlg(EgsCat.KopVoet, EgsKen.velddef_kol,
+                ToonEigenschappenDlg(EgsCat.KopVoet, EgsKen.Kolom,
                     ProjectResources.BRstr_propkolom);
             }
             else if (kIndex < minKolom)
             {
-                ToonEigenschappenDlg(EgsCat.KopVoet, EgsKen.velddef_rij,
+                ToonEigenschappenDlg(EgsCat.KopVoet, EgsKen.Rij,
                     ProjectResources.BRstr_proprij);
             }
             else
             {
-                ToonEigenschappenDlg(EgsCat.KopVoetVeld, EgsKen.velddef_cel,
+                ToonEigenschappenDlg(EgsCat.KopVoetVeld, EgsKen.Cel,
                     ProjectResources.BRstr_propcel);
             }
         }
@@ -1059,7 +1059,7 @@ namespace TalviNix.UI.Brink
                     if (opmaakRij != null)
                     {
                         opmaakRij._Eigenschappen.Wijzigen(
-                            EgsID.hoogte, m_UcGrid.BGetRowHeight(i));
+                            EgsID.Opmaak_RijHoogte, m_UcGrid.BGetRowHeight(i));
                     }
                 }
             }

@@ -148,7 +148,7 @@ namespace TalviNix.UI.Brink
                 opmaak._Eigenschappen.Wijzigen(EgsID.EGS_TABEL_AANTAL_RIJEN, m_Tabel.AantalRijen());
                 m_Tabel.SchrijfTeksten(opmaak);
 
-                m_WijzigSjabloon.ZetMutatieStatus(BewaarItemMutatieStatus.Geen);
+                m_WijzigSjabloon.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
                 m_WijzigSjabloon.Id = -1;
             }
             else
@@ -156,7 +156,7 @@ namespace TalviNix.UI.Brink
                 // If the texts are unchanged and the copy's status is not Geen, the copy is saved
                 // only when its layout differs from the original. A copy with status Geen always
                 // goes on to be written.
-                if (m_WijzigSjabloon._MutatieStatus != BewaarItemMutatieStatus.Geen)
+                if (m_WijzigSjabloon._MutatieStatus != BewaarItemMutatieStatus.Origineel)
                 {
                     if (opmaak.IsGewijzigd(m_OrigSjabloon.Opmaak) == false)
                     {
@@ -167,7 +167,7 @@ namespace TalviNix.UI.Brink
 
             // wijzig sjabloon moet worden omgezet naar wijzigingen in het originele wanneer het sjabloon al als
             // uitgevoerde handeling in de database staat.
-            if (m_WijzigSjabloon._MutatieStatus == BewaarItemMutatieStatus.Wijzigen)
+            if (m_WijzigSjabloon._MutatieStatus == BewaarItemMutatieStatus.Gewijzigd)
             {
                 m_WijzigSjabloon.OpslaanAlsGewijzigd();
             }
@@ -279,7 +279,7 @@ namespace TalviNix.UI.Brink
                         continue;
                     }
 
-                    BToegepasteGridEigenschap geg = vzl.GeefGridEigenschap(EgsID.EGS_GRID_TEKST);
+                    BToegepasteGridEigenschap geg = vzl.GeefGridEigenschap(EgsID.Kopregelschermtitel);
 
                     if (geg == null)
                     {

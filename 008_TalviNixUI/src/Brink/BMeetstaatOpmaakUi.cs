@@ -312,7 +312,7 @@ public class BMeetstaatOpmaakUi : IOpmaakUi
     public bool Opslaan(BOpmaakSjabloon wijzigSjabloon, bool opslaanAls, ref bool opgeslagen, bool allesoverschrijven) {
         // A plain save of an unchanged template does nothing and counts as success; Save As always
         // continues.
-        if (!opslaanAls && wijzigSjabloon._MutatieStatus == BewaarItemMutatieStatus.ItemOngewijzigd) {
+        if (!opslaanAls && wijzigSjabloon._MutatieStatus == BewaarItemMutatieStatus.Origineel) {
             return true;
         }
 

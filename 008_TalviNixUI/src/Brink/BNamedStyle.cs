@@ -55,14 +55,14 @@ public class BNamedStyle : NamedStyle
             case EgsID.BGS_CELL_FIXED_POINT:
                 switch (m_CellType)
                 {
-                    case ECellType.ECURRENCY:
+                    case ECellType.Currency:
                         // A true waarde turns FixedPoint off.
                         cct.FixedPoint = !((bool)waarde);
                         break;
-                    case ECellType.ENUMBER:
+                    case ECellType.Number:
                         nct.FixedPoint = !((bool)waarde);
                         break;
-                    case ECellType.EPERCENT:
+                    case ECellType.Percent:
                         pct.FixedPoint = !((bool)waarde);
                         break;
                 }
@@ -70,13 +70,13 @@ public class BNamedStyle : NamedStyle
             case EgsID.BGS_CELL_DECIMAL:
                 switch (m_CellType)
                 {
-                    case ECellType.ECURRENCY:
+                    case ECellType.Currency:
                         cct.DecimalPlaces = (int)waarde;
                         break;
-                    case ECellType.ENUMBER:
+                    case ECellType.Number:
                         nct.DecimalPlaces = (int)waarde;
                         break;
-                    case ECellType.EPERCENT:
+                    case ECellType.Percent:
                         pct.DecimalPlaces = (int)waarde;
                         break;
                 }
@@ -85,11 +85,11 @@ public class BNamedStyle : NamedStyle
             case EgsID.BGS_CELL_NEG_P:
                 switch (m_CellType)
                 {
-                    case ECellType.ECURRENCY:
+                    case ECellType.Currency:
                         /* enum loopt anders */
                         cct.NegativeFormat = (CurrencyNegativeFormat)waarde;
                         break;
-                    case ECellType.ENUMBER:
+                    case ECellType.Number:
                         nct.NegativeFormat = (NegativeFormat)waarde;
                         break;
                 }
@@ -100,13 +100,13 @@ public class BNamedStyle : NamedStyle
             case EgsID.BGS_CELL_NEG_RED:
                 switch (m_CellType)
                 {
-                    case ECellType.ECURRENCY:
+                    case ECellType.Currency:
                         cct.NegativeRed = (bool)waarde;
                         break;
-                    case ECellType.ENUMBER:
+                    case ECellType.Number:
                         nct.NegativeRed = (bool)waarde;
                         break;
-                    case ECellType.EPERCENT:
+                    case ECellType.Percent:
                         pct.NegativeRed = (bool)waarde;
                         break;
                 }
@@ -115,10 +115,10 @@ public class BNamedStyle : NamedStyle
             case EgsID.BGS_CELL_THOUS_SEP:
                 switch (m_CellType)
                 {
-                    case ECellType.ECURRENCY:
+                    case ECellType.Currency:
                         cct.ShowSeparator = (bool)waarde;
                         break;
-                    case ECellType.ENUMBER:
+                    case ECellType.Number:
                         nct.ShowSeparator = (bool)waarde;
                         break;
                 }
@@ -132,10 +132,10 @@ public class BNamedStyle : NamedStyle
             case EgsID.BGS_CELL_SHOW_SEPERATOR:
                 switch (m_CellType)
                 {
-                    case ECellType.ECURRENCY:
+                    case ECellType.Currency:
                         cct._RuimteAanHetEind = (bool)waarde;
                         break;
-                    case ECellType.ENUMBER:
+                    case ECellType.Number:
                         nct._RuimteAanHetEind = (bool)waarde;
                         break;
                 }
@@ -172,19 +172,19 @@ public class BNamedStyle : NamedStyle
     {
         if (CellType is BEditCurrencyCellType)
         {
-            m_CellType = ECellType.ECURRENCY;
+            m_CellType = ECellType.Currency;
         }
         else if (CellType is BEditNumberCellType)
         {
-            m_CellType = ECellType.ENUMBER;
+            m_CellType = ECellType.Number;
         }
         else if (CellType is BEditPercentCellType)
         {
-            m_CellType = ECellType.EPERCENT;
+            m_CellType = ECellType.Percent;
         }
         else if (CellType is BEditTextCellType)
         {
-            m_CellType = ECellType.ETEXT;
+            m_CellType = ECellType.Text;
         }
     }
 }

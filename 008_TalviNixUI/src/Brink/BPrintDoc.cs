@@ -974,7 +974,7 @@ namespace TalviNix.UI.Brink
                 if (eigenschap != null)
                     printRijsoort.Brush_BG = new SolidBrush(((BTGE_Kleur)eigenschap)._Waarde);
                 printRijsoort.TypeVAlign = ETypeVAlign.General;
-                eigenschap = rijsoort._Eigenschappen.GeefGridEigenschap(EgsID.TypeVAlign);
+                eigenschap = rijsoort._Eigenschappen.GeefGridEigenschap(EgsID.CelTekst_TekstUitlijningV);
                 if (eigenschap != null)
                 {
                     printRijsoort.TypeVAlign = (ETypeVAlign)(((BTGE_Integer)eigenschap)._Waarde);
@@ -1601,7 +1601,7 @@ namespace TalviNix.UI.Brink
             {
                 char rijSoort = this.RijSoort();
                 int rijsoortIndex = this.m_Opmaak.GeefRijSoortIndex(rijSoort);
-                BToegepasteGridEigenschap eigenschap = this.m_Opmaak.GeefRijSoort(rijsoortIndex)._Eigenschappen.GeefGridEigenschap(EgsID.RegelHoogte);
+                BToegepasteGridEigenschap eigenschap = this.m_Opmaak.GeefRijSoort(rijsoortIndex)._Eigenschappen.GeefGridEigenschap(EgsID.Opmaak_RijHoogte);
                 if (eigenschap != null)
                     return ((BTGE_Integer)eigenschap)._Waarde;
             }
@@ -2154,7 +2154,7 @@ namespace TalviNix.UI.Brink
                     this.Alignment = StringAlignment.Far;
                     eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.NulAlsSpatie);
                     this.NulAlsSpatie = (eigenschap != null) ? ((BTGE_Boolean)eigenschap)._Waarde : kolomNulAlsSpatie;
-                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.KleurNegatiefGroen);
+                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.KleurNegatiefRood);
                     if (eigenschap != null)
                     {
                         this.NegRood = ((BTGE_Boolean)eigenschap)._Waarde;
@@ -2165,7 +2165,7 @@ namespace TalviNix.UI.Brink
                     }
                     if (datatype._DoubleType == EDoubleType.Currency)
                     {
-                        eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.ToonValutaTeken);
+                        eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.EgsCurrencyTypeUseCurrSymbol);
                         this.ToonValutaTeken = (eigenschap != null) ? ((BTGE_Boolean)eigenschap)._Waarde : false;
                         eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.TypeCurrencyPositiveStyle);
                         if (eigenschap != null)
@@ -2208,7 +2208,7 @@ namespace TalviNix.UI.Brink
                     this.Alignment = StringAlignment.Near;
                     this.VAlignment = StringAlignment.Near;
 
-                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.KolomMeerdereRegels);
+                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.TypeEditMultiLine);
                     if (eigenschap != null)
                         this.MeerdereRegels = ((BTGE_Boolean)eigenschap)._Waarde;
                     eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.IntSpel);
@@ -2225,7 +2225,7 @@ namespace TalviNix.UI.Brink
                         }
                     }
                 }
-                eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.HorizontaleAlignment);
+                eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.CelTekst_TekstUitlijningH);
                 if (eigenschap != null)
                 {
                     switch ((ETypeHAlign)((BTGE_Integer)eigenschap)._Waarde)
@@ -2242,7 +2242,7 @@ namespace TalviNix.UI.Brink
                     }
                 }
 
-                eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.TypeVAlign);
+                eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.CelTekst_TekstUitlijningV);
                 if (eigenschap != null)
                 {
                     switch ((ETypeVAlign)((BTGE_Integer)eigenschap)._Waarde)

@@ -256,7 +256,7 @@ namespace TalviNix.UI.Brink {
 
         private StringAlignment BepaalHAlignment(Int32 kIndex, Int32 rIndex, out bool paginaGecentreerd) {
             paginaGecentreerd = false;
-            BToegepasteGridEigenschap eigensch = BepaalEigenschap(kIndex, rIndex, EgsID.TabHoriAlign);
+            BToegepasteGridEigenschap eigensch = BepaalEigenschap(kIndex, rIndex, EgsID.CelTekst_TekstUitlijningH);
             if (eigensch != null) {
                 switch ((ETypeHAlign) ((BTGE_Integer) eigensch)._Waarde) {
                 case ETypeHAlign.Center:
@@ -274,7 +274,7 @@ namespace TalviNix.UI.Brink {
         }
 
         private StringAlignment BepaalVAlignment(Int32 kIndex, Int32 rIndex) {
-            BToegepasteGridEigenschap eigensch = BepaalEigenschap(kIndex, rIndex, EgsID.TabVertAlign);
+            BToegepasteGridEigenschap eigensch = BepaalEigenschap(kIndex, rIndex, EgsID.CelTekst_TekstUitlijningV);
             if (eigensch == null) {
                 return StringAlignment.Near;
             }
@@ -403,7 +403,7 @@ namespace TalviNix.UI.Brink {
         }
 
         private Color BepaalKleur(Int32 kIndex, Int32 rIndex, bool voorgrond) {
-            EgsID egsID = voorgrond ? EgsID.VoorGrondKleur : EgsID.AchterGrondKleur;
+            EgsID egsID = voorgrond ? EgsID.KleurRegelForegroundKolom : EgsID.KleurRegelBackgroundKolom;
             BToegepasteGridEigenschap eigensch = BepaalEigenschap(kIndex, rIndex, egsID);
             if (eigensch != null) {
                 return ((BTGE_Kleur) eigensch)._Waarde;

@@ -132,7 +132,7 @@ namespace TalviNix.UI.Brink
                 throw new OngeldigModelException();
             }
 
-            if (SjabloonMode == EgsKen.StandaardOpmaak)
+            if (SjabloonMode == EgsKen.Tabel)
             {
                 _wijzigSjabloon =
                     opmaakUi.KopieerOpmaakSjabloon(
@@ -192,7 +192,7 @@ namespace TalviNix.UI.Brink
                 SjabloonGrid._VoorbeeldTabel = tabel is BMeetstaat item ? item._Model?.GeefVoorbeeldMeetstaat() : tabel; 
             }
 
-            if (SjabloonMode == EgsKen.StandaardOpmaak)
+            if (SjabloonMode == EgsKen.Tabel)
             {
                 if (_wijzigOpmaak._Naam == BTabelOpmaakUi._StandaardOpmaakNaam)
                 {
@@ -379,7 +379,7 @@ namespace TalviNix.UI.Brink
         /// </summary>
         private void ToonBGridPropDlg(EgsCat categorie, EgsKen kenmerken, string ttl)
         {
-            if (SjabloonMode != EgsKen.StandaardOpmaak)
+            if (SjabloonMode != EgsKen.Tabel)
             {
                 return;
             }
@@ -402,7 +402,7 @@ namespace TalviNix.UI.Brink
 
             if (_wijzigOpmaak.AantalKolommen() == 0)
             {
-                MessageBox.Show(SjabloonMode == EgsKen.StandaardOpmaak ? ProjectResources.BRB0313 : ProjectResources.BRB0314, ProjectResources.BRB0312);
+                MessageBox.Show(SjabloonMode == EgsKen.Tabel ? ProjectResources.BRB0313 : ProjectResources.BRB0314, ProjectResources.BRB0312);
                 return false;
             }
 
@@ -435,7 +435,7 @@ namespace TalviNix.UI.Brink
 
                     break;
 
-                case EgsKen.StandaardOpmaak:
+                case EgsKen.Tabel:
                     // Save As always writes, even with no changes, because it creates a new entry.
                     if (m_WijzigStatus == EWijzigStatus.Gewijzigd || opslaanAls)
                     {
@@ -553,24 +553,24 @@ namespace TalviNix.UI.Brink
             {
                 if ((row < konst) && (col < konst))
                 {
-                    if (SjabloonMode == EgsKen.StandaardOpmaak)
+                    if (SjabloonMode == EgsKen.Tabel)
                     {
                         SjabloonGrid.BSetRow(-1);
                         SjabloonGrid.BSetCol(-1);
-                        ToonBGridPropDlg(EgsCat.AlgemeenProperties, EgsKen.StandaardOpmaak, ProjectResources.BRstr_propopmaak);
+                        ToonBGridPropDlg(EgsCat.AlgemeenProperties, EgsKen.Tabel, ProjectResources.BRstr_propopmaak);
                     }
                 }
                 else if (row < konst)
                 {
                     SjabloonGrid.BSetRow(-1);
                     SjabloonGrid.BSetCol(col);
-                    ToonBGridPropDlg(EgsCat.KolomProperties, EgsKen.KolomOpmaak, ProjectResources.BRstr_propkolom);
+                    ToonBGridPropDlg(EgsCat.KolomProperties, EgsKen.Kolom, ProjectResources.BRstr_propkolom);
                 }
                 else if (col < konst)
                 {
                     SjabloonGrid.BSetCol(-1);
                     SjabloonGrid.BSetRow(row);
-                    ToonBGridPropDlg(EgsCat.RijsoortProperties, EgsKen.RijSoortOpmaak, ProjectResources.BRstr_proprij);
+                    ToonBGridPropDlg(EgsCat.RijsoortProperties, EgsKen.Rij, ProjectResources.BRstr_proprij);
                 }
                 else
                 {
@@ -803,7 +803,7 @@ namespace TalviNix.UI.Brink
                 Toepassen();
             }
 
-            if (SjabloonMode == EgsKen.StandaardOpmaak)
+            if (SjabloonMode == EgsKen.Tabel)
             {
                 _opmaakUi.Verversen();
                 IROTabel tabel = m_DataGrid != null ? m_DataGrid._Tabel : _tabel;
@@ -890,7 +890,7 @@ namespace TalviNix.UI.Brink
 
             for (int i = 0, n = evzl._Vzl.Count; i < n; i++)
             {
-                if (evzl._Vzl[i] is BTGE_Tekst lt && lt._Id == EgsID.Lettertype)
+                if (evzl._Vzl[i] is BTGE_Tekst lt && lt._Id == EgsID.FontNaam)
                 {
                     string lname = lt._Waarde;
                     bool eigenlettertype = false;
@@ -916,7 +916,7 @@ namespace TalviNix.UI.Brink
                         dlg._BucLettertype._Font =
                             new Font("Microsoft Sans Serif", 8.25f); // gaat om datum van DefaultFont
                         //Voor onderstaand wordt lngbestanden overgezet.
-                        dlg.OnLettertypeGewijzigd(EgsID.Lettertype);
+                        dlg.OnLettertypeGewijzigd(EgsID.FontNaam);
                         dlg.OnLettertypeGewijzigd(EgsID.Eindbedrag);
                         dlg.Dispose();
                         m_WijzigStatus = EWijzigStatus.Gewijzigd;
@@ -940,7 +940,7 @@ namespace TalviNix.UI.Brink
         {
             //algemeen
             BEgsVzl evzl = SjabloonGrid._Opmaak._Eigenschappen;
-            ReplaceFont(evzl, EgsCat.AlgemeenProperties, EgsKen.StandaardOpmaak);
+            ReplaceFont(evzl, EgsCat.AlgemeenProperties, EgsKen.Tabel);
 
             //kolom en kolomkop
             if (m_DataGrid != null)
@@ -957,11 +957,11 @@ namespace TalviNix.UI.Brink
 
                     if (evzl != null)
                     {
-                        ReplaceFont(evzl, EgsCat.KolomProperties, EgsKen.KolomOpmaak);
+                        ReplaceFont(evzl, EgsCat.KolomProperties, EgsKen.Kolom);
                     }
 
                     //kolom
-                    ReplaceFont(opmaakkolom._Eigenschappen, EgsCat.KolomProperties, EgsKen.KolomOpmaak);
+                    ReplaceFont(opmaakkolom._Eigenschappen, EgsCat.KolomProperties, EgsKen.Kolom);
                 }
             }
 
@@ -977,7 +977,7 @@ namespace TalviNix.UI.Brink
         public void UnknownFontAlgemeen() //algemeen
         {
             BEgsVzl evzl = SjabloonGrid._Opmaak._Eigenschappen;
-            ReplaceFont(evzl, EgsCat.AlgemeenProperties, EgsKen.StandaardOpmaak);
+            ReplaceFont(evzl, EgsCat.AlgemeenProperties, EgsKen.Tabel);
         }
 
         public void UnknownFontRijsoort(int i) //rijsoort
@@ -988,7 +988,7 @@ namespace TalviNix.UI.Brink
 
             if (evzl != null)
             {
-                ReplaceFont(evzl, EgsCat.RijsoortProperties, EgsKen.RijSoortOpmaak);
+                ReplaceFont(evzl, EgsCat.RijsoortProperties, EgsKen.Rij);
             }
         }
 
@@ -1015,7 +1015,7 @@ namespace TalviNix.UI.Brink
                     BOpmaakKolom opmaakkolom = SjabloonGrid._Opmaak.GeefKolom(n);
 
                     //kolom
-                    ReplaceFont(opmaakkolom._Eigenschappen, EgsCat.KolomProperties, EgsKen.KolomOpmaak);
+                    ReplaceFont(opmaakkolom._Eigenschappen, EgsCat.KolomProperties, EgsKen.Kolom);
                 }
             }
 

@@ -72,7 +72,7 @@ namespace TalviNix.UI.Brink
                                || m_Uitcb_TypeHAllign.SelectedIndex == 0;
             m_Uitck_TypeEllipses.Enabled = enableEllipses;
 
-            _EigenschapSet.Wijzigen(EgsID.cLink1196, m_Uitcb_TypeHAllign.SelectedIndex);
+            _EigenschapSet.Wijzigen(EgsID.CelTekst_TekstUitlijningH, m_Uitcb_TypeHAllign.SelectedIndex);
             RestoreKopregel();
         }
         private void m_Uitcb_TypeVAllign_SelectedIndexChanged(object sender, EventArgs e)
@@ -89,7 +89,7 @@ namespace TalviNix.UI.Brink
 
             _Grid.BSetTypeVAlign(SKol, SRij, typeVAlign);
 
-            _EigenschapSet.Wijzigen(EgsID.cLink1199, m_Uitcb_TypeVAllign.SelectedIndex);
+            _EigenschapSet.Wijzigen(EgsID.CelTekst_TekstUitlijningV, m_Uitcb_TypeVAllign.SelectedIndex);
 
             RestoreKopregel();
         }
@@ -103,7 +103,7 @@ namespace TalviNix.UI.Brink
 
             _Grid.BSetTypeEllipses(SKol, SRij, typeEllipses);
 
-            _EigenschapSet.Wijzigen(EgsID.cLink1195, (int)typeEllipses);
+            _EigenschapSet.Wijzigen(EgsID.KolomTrimming, (int)typeEllipses);
             RestoreKopregel();
         }
         private void m_Uitcb_TypeTextOrient_SelectedIndexChanged(object sender, EventArgs e)
@@ -114,7 +114,7 @@ namespace TalviNix.UI.Brink
 
             _Grid.BSetTypeTextOrient(SKol, SRij, typeTextOrient);
 
-            _EigenschapSet.Wijzigen(EgsID.cLink1167, typeTextOrient);
+            _EigenschapSet.Wijzigen(EgsID.TekstOrientatie, typeTextOrient);
 
             RestoreKopregel();
         }
@@ -176,7 +176,7 @@ namespace TalviNix.UI.Brink
         {
             _Grid.BSetBackColor(SKol, SRij, Color.Empty);
             ucpmPatcuiBackColor.Color = Color.Empty;
-            _EigenschapSet.Wijzigen(EgsID.cLink1008, Color.Empty);
+            _EigenschapSet.Wijzigen(EgsID.KleurRegelBackgroundKolom, Color.Empty);
         }
         private void UcpmPatcuiBackColorChanged(object sender, EventArgs e)
         {
@@ -186,7 +186,7 @@ namespace TalviNix.UI.Brink
             {
                 Color kleur = ucpmPatcuiBackColor.Color;
                 _Grid.BSetBackColor(SKol, SRij, kleur);
-                _EigenschapSet.Wijzigen(EgsID.cLink1008, kleur);
+                _EigenschapSet.Wijzigen(EgsID.KleurRegelBackgroundKolom, kleur);
             }
             else
             {
@@ -203,12 +203,12 @@ namespace TalviNix.UI.Brink
             BTGE_Boolean _GridLock = null;
             if (_ModelEigenschapSet != null)
             {
-                _GridLock = _ModelEigenschapSet.GeefGridEigenschap(EgsID.cLink11) as BTGE_Boolean;
+                _GridLock = _ModelEigenschapSet.GeefGridEigenschap(EgsID.ModelCelSloten) as BTGE_Boolean;
                 Lock = _GridLock != null && _GridLock._Waarde;
             }
             if (Lock == false)
             {
-                _GridLock = _EigenschapSet.GeefGridEigenschap(EgsID.cLink1094) as BTGE_Boolean;
+                _GridLock = _EigenschapSet.GeefGridEigenschap(EgsID.EGS_Cel_Alleen_Lezen) as BTGE_Boolean;
                 Lock = _GridLock != null && _GridLock._Waarde;
             }
 
@@ -239,7 +239,7 @@ namespace TalviNix.UI.Brink
 
             _Grid.BSetLock(SKol, SRij, b);
 
-            _EigenschapSet.Wijzigen(EgsID.cLink1094, b);
+            _EigenschapSet.Wijzigen(EgsID.EGS_Cel_Alleen_Lezen, b);
             RestoreKopregel();
         }
         private void m_Besck_BrinkNietToegankelijk_CheckedChanged(object sender, EventArgs e)
@@ -255,7 +255,7 @@ namespace TalviNix.UI.Brink
                 _Grid.BSetLock(SKol, SRij, b);
                 m_Besck_Lock.Checked = b;
                 m_Besck_Lock.Enabled = false;
-                _EigenschapSet.Wijzigen(EgsID.cLink1094, b);
+                _EigenschapSet.Wijzigen(EgsID.EGS_Cel_Alleen_Lezen, b);
             }
             else
             {
@@ -270,7 +270,7 @@ namespace TalviNix.UI.Brink
 
             // The header-row count defaults to 1 when the template does not store it.
             int nrColHeaderRows = 1;
-            if (_AlgEigenschappen.GeefGridEigenschap(EgsID.cLink1183) is BTGE_Integer gridNrColHeaderRows)
+            if (_AlgEigenschappen.GeefGridEigenschap(EgsID.Sjabloon_AantalKopregelsInOpmaak) is BTGE_Integer gridNrColHeaderRows)
             {
                 nrColHeaderRows = gridNrColHeaderRows._Waarde;
             }
@@ -280,12 +280,12 @@ namespace TalviNix.UI.Brink
             m_Algck_GridShowVert.Checked = _Grid.BGetGridShowVert(-1, -1);
             m_Algck_GridShowHoriz.Checked = _Grid.BGetGridShowHoriz(-1, -1);
 
-            m_Algck_ColHeadersShow.Checked = (_AlgEigenschappen.GeefGridEigenschap(EgsID.cLink1184) is BTGE_Boolean getGridColHeaderShow) ? getGridColHeaderShow._Waarde : true;
-            m_Algud_ColHeaderRows.Value = (_AlgEigenschappen.GeefGridEigenschap(EgsID.cLink1183) is BTGE_Integer gridAlgKolHeaderRows) ? gridAlgKolHeaderRows._Waarde : 1;
+            m_Algck_ColHeadersShow.Checked = (_AlgEigenschappen.GeefGridEigenschap(EgsID.KolomkoppenTonen) is BTGE_Boolean getGridColHeaderShow) ? getGridColHeaderShow._Waarde : true;
+            m_Algud_ColHeaderRows.Value = (_AlgEigenschappen.GeefGridEigenschap(EgsID.Sjabloon_AantalKopregelsInOpmaak) is BTGE_Integer gridAlgKolHeaderRows) ? gridAlgKolHeaderRows._Waarde : 1;
             m_Algud_ColsFrozen.Value = _Grid.BGetColsFrozen();
 
-            m_Algck_RowHeadersShow.Checked = (_AlgEigenschappen.GeefGridEigenschap(EgsID.cLink1193) is BTGE_Boolean gridRowHeaderShow) ? gridRowHeaderShow._Waarde : true;
-            m_Algud_RowHeaderCols.Value = (_AlgEigenschappen.GeefGridEigenschap(EgsID.cLink1192) is BTGE_Integer gridRowHeaderCols) ? gridRowHeaderCols._Waarde : 1;
+            m_Algck_RowHeadersShow.Checked = (_AlgEigenschappen.GeefGridEigenschap(EgsID.RijkoppenTonen) is BTGE_Boolean gridRowHeaderShow) ? gridRowHeaderShow._Waarde : true;
+            m_Algud_RowHeaderCols.Value = (_AlgEigenschappen.GeefGridEigenschap(EgsID.AantalRijkopKolommen) is BTGE_Integer gridRowHeaderCols) ? gridRowHeaderCols._Waarde : 1;
             m_Algud_RowsFrozen.Value = _Grid.BGetRowsFrozen();
 
             m_Algtb_OpmaakCategorie.Text = (_WijzigOpmaak == null) ? string.Empty : _WijzigOpmaak._Categorie;
@@ -300,7 +300,7 @@ namespace TalviNix.UI.Brink
                 m_Algtb_OpmaakOmschrijving.Visible = false;
             }
 
-            int n = (_AlgEigenschappen.GeefGridEigenschap(EgsID.cLink508) is BTGE_Integer printStaandLiggend) ? printStaandLiggend._Waarde : -1;
+            int n = (_AlgEigenschappen.GeefGridEigenschap(EgsID.PrinterPaginaStand) is BTGE_Integer printStaandLiggend) ? printStaandLiggend._Waarde : -1;
             // Print orientation is stored as -1 for the printer default, 0 for portrait and 1 for
             // landscape.
             switch (n)
@@ -390,13 +390,13 @@ namespace TalviNix.UI.Brink
         {
             bool setting = m_Algck_GridShowVert.Checked;
             _Grid.BSetGridShowVert(-1, -1, setting);
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1036, setting);
+            _AlgEigenschappen.Wijzigen(EgsID.WeergavevanhetFilter, setting);
         }
         private void m_Algck_GridShowHoriz_CheckedChanged(object sender, EventArgs e)
         {
             bool setting = m_Algck_GridShowHoriz.Checked;
             _Grid.BSetGridShowHoriz(-1, -1, setting);
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1035, setting);
+            _AlgEigenschappen.Wijzigen(EgsID.Statusbalkafdrukken, setting);
         }
         private void m_Algck_ColHeadersShow_CheckedChanged(object sender, EventArgs e)
         {
@@ -406,13 +406,13 @@ namespace TalviNix.UI.Brink
             {
                 MessageBox.Show(ProjectResources.BRB0358);
             }
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1184, Show);
+            _AlgEigenschappen.Wijzigen(EgsID.KolomkoppenTonen, Show);
         }
         private void m_Algud_ColHeaderRows_ValueChanged(object sender, EventArgs e)
         {
             if (_LayoutInit ) return;
             int prevNrColHeaderRows = 1;
-            BToegepasteGridEigenschap TGE = _AlgEigenschappen.GeefGridEigenschap(EgsID.cLink1183);
+            BToegepasteGridEigenschap TGE = _AlgEigenschappen.GeefGridEigenschap(EgsID.Sjabloon_AantalKopregelsInOpmaak);
             if (TGE != null)
             {
                 prevNrColHeaderRows = ((BTGE_Integer)TGE)._Waarde;
@@ -434,7 +434,7 @@ namespace TalviNix.UI.Brink
                     }
                 }
             }
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1183, nrColHeaderRows);
+            _AlgEigenschappen.Wijzigen(EgsID.Sjabloon_AantalKopregelsInOpmaak, nrColHeaderRows);
 
             _SjabloonGrid?.TekenSjabloon();
         }
@@ -445,7 +445,7 @@ namespace TalviNix.UI.Brink
             // on afterwards.
             _Grid.Hertekenen(false);
             _Grid.BSetColsFrozen(nrColsFrozen);
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1185, nrColsFrozen);
+            _AlgEigenschappen.Wijzigen(EgsID.AantalVasteKolommen, nrColsFrozen);
 
             _SjabloonGrid?.TekenSjabloon();
             _Grid.BSetActiveColumnIndex(nrColsFrozen);
@@ -466,12 +466,12 @@ namespace TalviNix.UI.Brink
             {
                 MessageBox.Show(ProjectResources.BRB0359);
             }
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1193, show);
+            _AlgEigenschappen.Wijzigen(EgsID.RijkoppenTonen, show);
         }
         private void m_Algud_RowHeaderCols_ValueChanged(object sender, EventArgs e)
         {
             int nrRowHeaderCols = (int)m_Algud_RowHeaderCols.Value;
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1192, nrRowHeaderCols);
+            _AlgEigenschappen.Wijzigen(EgsID.AantalRijkopKolommen, nrRowHeaderCols);
 
             _SjabloonGrid?.TekenSjabloon();
         }
@@ -479,7 +479,7 @@ namespace TalviNix.UI.Brink
         {
             int nrRowsFrozen = (int)m_Algud_RowsFrozen.Value;
             _Grid.BSetRowsFrozen(nrRowsFrozen);
-            _AlgEigenschappen.Wijzigen(EgsID.cLink1194, nrRowsFrozen);
+            _AlgEigenschappen.Wijzigen(EgsID.AantalVasteRijen, nrRowsFrozen);
         }
         private void m_Algtb_OpmaakOmschrijving_Leave(object sender, EventArgs e)
         {
@@ -529,7 +529,7 @@ namespace TalviNix.UI.Brink
                     setting = 1;
                 }
 
-                _AlgEigenschappen.Wijzigen(EgsID.cLink508, setting);
+                _AlgEigenschappen.Wijzigen(EgsID.PrinterPaginaStand, setting);
             }
         }
         /// <summary>
@@ -554,7 +554,7 @@ namespace TalviNix.UI.Brink
                     BEgsVzl vzlpgrijs = opmaakKolom.GeefKopRegelEigenschappen(vzlpgrijsId);
                     if (vzlpgrijs != null)
                     {
-                        BTGE_Tekst ksttekst = vzlpgrijs.GeefGridEigenschap(EgsID.cLink504) as BTGE_Tekst;
+                        BTGE_Tekst ksttekst = vzlpgrijs.GeefGridEigenschap(EgsID.Kopregelschermtitel) as BTGE_Tekst;
                         if (ksttekst != null)
                         {
                             m_Kollb_InfoKolomTitels.Items.Add(ksttekst._Waarde);
@@ -581,7 +581,7 @@ namespace TalviNix.UI.Brink
 
                 if (vergelijken)
                 {
-                    BTGE_Boolean VergelijkKolom = opmaakKolom._Eigenschappen.GeefGridEigenschap(EgsID.cLink526) as BTGE_Boolean;
+                    BTGE_Boolean VergelijkKolom = opmaakKolom._Eigenschappen.GeefGridEigenschap(EgsID.VergelijkKolom) as BTGE_Boolean;
                     m_Kolcb_VergelijkenKolom.Checked = VergelijkKolom != null && VergelijkKolom._Waarde;
                 }
                 else
@@ -621,7 +621,7 @@ namespace TalviNix.UI.Brink
                         if (kolomNr >= 0)
                         {
                             opmaakKolom._TabelKolomNr = kolomNr;
-                            opmaakKolom._Eigenschappen.Wijzigen(BL.Brink.EgsID.cLink1206, naam);
+                            opmaakKolom._Eigenschappen.Wijzigen(BL.Brink.EgsID.Cel_NaamKolomInModel, naam);
                             opmaakKolom._Naam = naam;
                         }
                     }
@@ -630,7 +630,7 @@ namespace TalviNix.UI.Brink
         }
         private void m_Kolcb_VergelijkenKolom_CheckedChanged(object sender, EventArgs e)
         {
-            _EigenschapSet.Wijzigen(EgsID.cLink526, ((CheckBox)sender).Checked);
+            _EigenschapSet.Wijzigen(EgsID.VergelijkKolom, ((CheckBox)sender).Checked);
         }
         public void WijzigColWidth(object sender)
         {
@@ -738,7 +738,7 @@ namespace TalviNix.UI.Brink
                 int rowHeight = (int)uitud.Value;
                 // Row height applies to the current grid row, not to SRij.
                 _Grid.BSetRowHeight(_Grid.BGetRow(), rowHeight);
-                _EigenschapSet.Wijzigen(EgsID.cLink1203, rowHeight);
+                _EigenschapSet.Wijzigen(EgsID.Opmaak_RijHoogte, rowHeight);
             }
         }
         private void m_Rijud_BrinkCellSpan_ValueChanged(object sender, EventArgs e)

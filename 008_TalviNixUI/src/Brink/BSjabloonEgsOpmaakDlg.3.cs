@@ -148,21 +148,21 @@ namespace TalviNix.UI.Brink
 
                 int breed = m_CelTektb_BrinkUitsluiten.Width;
 
-                EgsID id = EgsID.NO_VALUE;
+                EgsID id = EgsID.Geen;
                 // The button's Tag names the property it edits. An unknown or missing tag leaves
                 // id at NO_VALUE, and then nothing happens.
                 switch (b.Tag as string)
                 {
                     case "m_CelTekck_BrinkSelecteren":
                         {
-                            id = EgsID.TGE_Model_Brink_Selecteren;
+                            id = EgsID.BrinkSelecteren;
                             eigenschap = _ModelEigenschapSet.GeefGridEigenschap(id);
                             label = m_CelTekck_BrinkSelecteren.Text;
                         }
                         break;
                     case "m_CelTektb_BrinkInsluiten":
                         {
-                            id = EgsID.TGE_Model_Brink_Insluiten;
+                            id = EgsID.BrinkInsluiten;
                             eigenschap = _ModelEigenschapSet.GeefGridEigenschap(id);
                             label = m_CelTekst_BrinkInsluiten.Text;
                             tekst = m_CelTektb_BrinkInsluiten.Text;
@@ -170,7 +170,7 @@ namespace TalviNix.UI.Brink
                         break;
                     case "m_CelTektb_BrinkUitsluiten":
                         {
-                            id = EgsID.TGE_Model_Brink_Uitsluiten;
+                            id = EgsID.BrinkUitsluiten;
                             eigenschap = _ModelEigenschapSet.GeefGridEigenschap(id);
                             label = m_CelTekst_BrinkUitsluiten.Text;
                             tekst = m_CelTektb_BrinkUitsluiten.Text;
@@ -178,7 +178,7 @@ namespace TalviNix.UI.Brink
                         break;
                 }
 
-                if (id != EgsID.NO_VALUE)
+                if (id != EgsID.Geen)
                 {
                     // If the model has no property yet, a new one is created from the current text
                     // box contents, so the dialog opens with what the user sees.

@@ -19,20 +19,20 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
     {
         switch (ecelltype)
         {
-            case ECellType.ECT_SingleLineEdit:
+            case ECellType.Text:
                 _EigenschapSet.Wijzigen(EgsID.EgsContTypeNullChar, string.Empty);
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeEditAllowTab, false);
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeEditTextCrCh, string.Empty);
                 return;
-            case ECellType.ECT_StaticText:
+            case ECellType.StaticText:
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeAutoHarAlign, false);
                 return;
-            case ECellType.ECT_MultiLineEdit:
+            case ECellType.MultiLineEdit:
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeBrinkSelect, false);
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeEditAllowTab, false);
-                SGridEigenschap gege1197 = BGridEigenschappen.GeefGridEigenschap(EgsID.EgsTextTypeLeading0);
+                SGridEigenschap gege1197 = BGridEigenschappen.GeefGridEigenschap(EgsID.TypeMaxEditLen);
                 // Falls back to 1 when no default is registered for the leading-zero property.
-                _EigenschapSet.Wijzigen(EgsID.EgsTextTypeLeading0, gege1197 != null ? gege1197._DefaultWaarde : (object)1);
+                _EigenschapSet.Wijzigen(EgsID.TypeMaxEditLen, gege1197 != null ? gege1197._DefaultWaarde : (object)1);
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeAutoHarAlign, false);
                 _EigenschapSet.Wijzigen(EgsID.EgsPercentTypeBrinkSpecSpaceEnd, false);
                 _EigenschapSet.Wijzigen(EgsID.EgsMaskTypeBrinkMask, string.Empty);
@@ -100,35 +100,35 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         if (_LayoutInit)
             return;
 
-        ECellType claCellType = ECellType.ECT_None;
+        ECellType claCellType = ECellType.None;
         // The list item's position is read as an EListCelType value, so the list order must match
         // that enum.
         switch (m_Cellv_Type.FocusedItem.Index)
         {
             case (int)EListCelType.Currency:
-                claCellType = ECellType.ECT_Currency;
+                claCellType = ECellType.Currency;
                 break;
             case (int)EListCelType.Number:
-                claCellType = ECellType.ECT_Numeric;
+                claCellType = ECellType.Number;
                 break;
             case (int)EListCelType.Percent:
-                claCellType = ECellType.ECT_Percent;
+                claCellType = ECellType.Percent;
                 break;
             case (int)EListCelType.Edit:
-                claCellType = ECellType.ECT_MultiLineEdit;
+                claCellType = ECellType.MultiLineEdit;
                 break;
             case (int)EListCelType.PIC:
-                claCellType = ECellType.ECT_SingleLineEdit;
+                claCellType = ECellType.Text;
                 break;
             case (int)EListCelType.Static:
-                claCellType = ECellType.ECT_StaticText;
+                claCellType = ECellType.StaticText;
                 break;
             case (int)EListCelType.Date:
-                claCellType = ECellType.ECT_DateTime;
+                claCellType = ECellType.DateTime;
                 break;
             // Index 7 has no EListCelType name here and maps to the time type.
             case 7:
-                claCellType = ECellType.ECT_Time;
+                claCellType = ECellType.Time;
                 break;
             default:
                 break;
@@ -137,9 +137,9 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         // only stored in the set and not pushed to the grid cell.
         switch (claCellType)
         {
-            case ECellType.ECT_None:
+            case ECellType.None:
                 return;
-            case ECellType.ECT_SingleLineEdit:
+            case ECellType.Text:
                 break;
             default:
                 _Grid.BSetCellTypeE(SKol, SRij, claCellType, true);
@@ -358,7 +358,7 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         // Undoes the +1 offset applied when the tab was laid out, so the first item maps back to
         // grid style -1.
         int lntId = m_CelValcb_TypeCurrencyNegStyle.SelectedIndex - 1;
-        _EigenschapSet.Wijzigen(EgsID.EgsCurrencyTypeNegStyle, lntId);
+        _EigenschapSet.Wijzigen(EgsID.TypeCurrencyNegativeStyle, lntId);
         _Grid.BSetTypeCurrencyNegStyle(SKol, SRij, lntId);
 
         RestoreKopregel();
@@ -372,7 +372,7 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         SaveKopregel();
 
         int lntId = m_CelValcb_TypeCurrencyPosStyle.SelectedIndex - 1;
-        _EigenschapSet.Wijzigen(EgsID.EgsCurrencyTypePosStyle, lntId);
+        _EigenschapSet.Wijzigen(EgsID.TypeCurrencyPositiveStyle, lntId);
         _Grid.BSetTypeCurrencyPosStyle(SKol, SRij, lntId);
 
         RestoreKopregel();
@@ -402,7 +402,7 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
 
         bool claChecked = m_CelValck_TypeNegRed.Checked;
         // Negative red uses one shared property for the currency, number and percent tabs.
-        _EigenschapSet.Wijzigen(EgsID.EgsNrColorNeg, claChecked);
+        _EigenschapSet.Wijzigen(EgsID.KleurNegatiefRood, claChecked);
         _Grid.BSetTypeNegRed(SKol, SRij, claChecked);
 
         RestoreKopregel();
@@ -600,7 +600,7 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         SaveKopregel();
 
         bool claChecked = m_CelGetck_TypeNegRed.Checked;
-        _EigenschapSet.Wijzigen(EgsID.EgsNrColorNeg, claChecked);
+        _EigenschapSet.Wijzigen(EgsID.KleurNegatiefRood, claChecked);
         _Grid.BSetTypeNegRed(SKol, SRij, claChecked);
 
         RestoreKopregel();
@@ -790,7 +790,7 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         SaveKopregel();
 
         bool claChecked = m_CelPerck_TypeNegRed.Checked;
-        _EigenschapSet.Wijzigen(EgsID.EgsNrColorNeg, claChecked);
+        _EigenschapSet.Wijzigen(EgsID.KleurNegatiefRood, claChecked);
         _Grid.BSetTypeNegRed(SKol, SRij, claChecked);
 
         RestoreKopregel();

@@ -97,7 +97,7 @@ namespace TalviNix.UI.Brink
             BTGE_Boolean? igs_ml = null;
             if (_ModelEigenschapSet != null)
             {
-                igs_ml = _ModelEigenschapSet.GeefGridEigenschap(EgsID.GroupSelecteren) as BTGE_Boolean;
+                igs_ml = _ModelEigenschapSet.GeefGridEigenschap(EgsID.BrinkSelecteren) as BTGE_Boolean;
             }
 
             BTGE_Boolean? igs_bs;
@@ -235,7 +235,7 @@ namespace TalviNix.UI.Brink
             {
                 if (_ModelEigenschapSet != null)
                 {
-                    igs = _ModelEigenschapSet.GeefGridEigenschap(EgsID.GroupInsluiten) as BTGE_Tekst;
+                    igs = _ModelEigenschapSet.GeefGridEigenschap(EgsID.BrinkInsluiten) as BTGE_Tekst;
                     if (igs != null && igs._Waarde.Length > 0)
                     {
                         return igs._Waarde;
@@ -264,7 +264,7 @@ namespace TalviNix.UI.Brink
             {
                 if (_ModelEigenschapSet != null)
                 {
-                    igs = _ModelEigenschapSet.GeefGridEigenschap(EgsID.GroupUitsluiten) as BTGE_Tekst;
+                    igs = _ModelEigenschapSet.GeefGridEigenschap(EgsID.BrinkUitsluiten) as BTGE_Tekst;
                     if (igs != null && igs._Waarde.Length > 0)
                     {
                         return igs._Waarde;
@@ -588,9 +588,9 @@ namespace TalviNix.UI.Brink
 
             switch (egsid)
             {
-                case EgsID.ForeColor:
+                case EgsID.KleurRegelForegroundKolom:
                     _Grid.BSetForeColor(SKol, SRij, m_BucLettertype._Color);
-                    _EigenschapSet.Wijzigen(EgsID.ForeColor, m_BucLettertype._Color);
+                    _EigenschapSet.Wijzigen(EgsID.KleurRegelForegroundKolom, m_BucLettertype._Color);
                     break;
                 case EgsID.FontNaam:
                     if (m_BucLettertype._Font != null)
@@ -618,7 +618,7 @@ namespace TalviNix.UI.Brink
                         _Grid.BSetFont(SKol, SRij, m_BucLettertype._Font);
                         _EigenschapSet.Wijzigen(EgsID.FontSize, (double)m_BucLettertype._Font.Size);
                         _Grid.BSetRowHeight(SRij, (int)vh);
-                        _EigenschapSet.Wijzigen(EgsID.TypeRowheight, (int)vh);
+                        _EigenschapSet.Wijzigen(EgsID.Opmaak_RijHoogte, (int)vh);
                     }
                     break;
                 case EgsID.FontBold:
@@ -673,18 +673,18 @@ namespace TalviNix.UI.Brink
             int hallignIndex = (int)HorizontalAlignment.Left;
             int vallignIndex = (int)BVAlignment.BVATop;
 
-            if (m_Categorie == EgsCat.TABEL)
+            if (m_Categorie == EgsCat.AlgemeenProperties)
             {
                 vallignIndex = (int)BVAlignment.BVABottom;
             }
 
-            BTGE_Integer? igsh = _EigenschapSet.GeefGridEigenschap(EgsID.TypeHAllign) as BTGE_Integer;
+            BTGE_Integer? igsh = _EigenschapSet.GeefGridEigenschap(EgsID.CelTekst_TekstUitlijningH) as BTGE_Integer;
             if (igsh != null)
             {
                 hallignIndex = igsh._Waarde;
             }
 
-            BTGE_Integer? igsv = _EigenschapSet.GeefGridEigenschap(EgsID.TypeVAllign) as BTGE_Integer;
+            BTGE_Integer? igsv = _EigenschapSet.GeefGridEigenschap(EgsID.CelTekst_TekstUitlijningV) as BTGE_Integer;
             if (igsv != null)
             {
                 vallignIndex = igsv._Waarde;
@@ -700,15 +700,15 @@ namespace TalviNix.UI.Brink
 
                 // oriëntatie alleen toestaan voor tekst type cellen
                 m_Uitcb_TypeTextOrient.SelectedIndex = _Grid.BGetTypeTextOrient(SKol, SRij);
-                m_Uitcb_TypeTextOrient.Enabled = cltp == ECellType.CltpText ||
-                                                 cltp == ECellType.CltpTextLeft ||
-                                                 cltp == ECellType.CltpTextWithUnit ||
-                                                 cltp == ECellType.CltpHyperLink ||
-                                                 cltp == ECellType.CltpHyperLinkLeft ||
-                                                 cltp == ECellType.CltpCode ||
-                                                 cltp == ECellType.CltpCheckBox ||
-                                                 cltp == ECellType.CltpTree ||
-                                                 cltp == ECellType.CltpTreeLeft;
+                m_Uitcb_TypeTextOrient.Enabled = cltp == ECellType.Text ||
+                                                 cltp == ECellType.TextLeft ||
+                                                 cltp == ECellType.TextWithUnit ||
+                                                 cltp == ECellType.HyperLink ||
+                                                 cltp == ECellType.HyperLinkLeft ||
+                                                 cltp == ECellType.Code ||
+                                                 cltp == ECellType.CheckBox ||
+                                                 cltp == ECellType.TreeText ||
+                                                 cltp == ECellType.TreeTextLeft;
 
 
                 int kolom = _Grid.BGetCol();

@@ -333,7 +333,7 @@ namespace TalviNix.UI.Brink
     public bool Opslaan(BOpmaakSjabloon wijzigSjabloon, bool opslaanAls, ref bool opgeslagen, bool allesoverschrijven)
     {
       // A plain save of an unchanged template is a no-op and counts as success.
-      if (!opslaanAls && wijzigSjabloon._MutatieStatus == BewaarItemMutatieStatus.NietGewijzigd)
+      if (!opslaanAls && wijzigSjabloon._MutatieStatus == BewaarItemMutatieStatus.Origineel)
         return true;
 
       // The default name, compared case-insensitively, counts as no name, so the template is never
@@ -622,7 +622,7 @@ namespace TalviNix.UI.Brink
                   // nothing is truncated.
                   if (lengte == 0)
                   {
-                    var iget = opKolom._Eigenschappen.GeefGridEigenschap(EgsID.egsGridKolomLengte) as BTGE_Integer;
+                    var iget = opKolom._Eigenschappen.GeefGridEigenschap(EgsID.BreedteVanKolom) as BTGE_Integer;
                     if (iget != null)
                       lengte = iget._Waarde;
                   }

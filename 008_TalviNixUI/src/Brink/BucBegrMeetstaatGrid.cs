@@ -186,9 +186,9 @@ namespace TalviNix.UI.Brink
                         // keeping an existing value.
                         if (ok._Datatype._DoubleType == EDoubleType.dtDouble)
                         {
-                            BTGE_Integer dec = new BTGE_Integer(new SGridEigenschap(EgsID.gsDECIMALEN), 5);
-                            BTGE_Double max = new BTGE_Double(new SGridEigenschap(EgsID.gsMAX), 99999999999.99998);
-                            BTGE_Double min = new BTGE_Double(new SGridEigenschap(EgsID.gsMIN), -9999999999.99999);
+                            BTGE_Integer dec = new BTGE_Integer(new SGridEigenschap(EgsID.G_DOUBLE_AANTALDECIMALEN), 5);
+                            BTGE_Double max = new BTGE_Double(new SGridEigenschap(EgsID.GetalMaximum), 99999999999.99998);
+                            BTGE_Double min = new BTGE_Double(new SGridEigenschap(EgsID.GetalMinimum), -9999999999.99999);
 
                             ok._Eigenschappen.Toevoegen(dec); ok.MaakKolomActie(dec);
                             ok._Eigenschappen.Toevoegen(max); ok.MaakKolomActie(max);

@@ -548,7 +548,7 @@ namespace TalviNix.UI.Brink
 							// configured height, or more if the content needs it. The continue
 							// then skips applying the configured height property, which would
 							// otherwise undo the enlarged height.
-							if (e._Id == EgsID.RijkopRijhoogte && inhoudMoetTruncated && BrinkIsRowUsed(rIndex, true))
+							if (e._Id == EgsID.Opmaak_RijHoogte && inhoudMoetTruncated && BrinkIsRowUsed(rIndex, true))
 							{
 								int natuurlijkeHoogte = ((BTGE_Integer)e)._Waarde;
 								m_SheetView.SetRowHeight(rIndex, natuurlijkeHoogte);

@@ -651,7 +651,7 @@ public partial class BucGrid : BUserControl
             }
 
             // Defaults to the currency case; only number and percent types pick another branch.
-            int getCellType = (int)BL.Brink.ECellType.Val;
+            int getCellType = (int)BL.Brink.ECellType.Currency;
             if (orgCellType != null)
             {
                 if (orgCellType is NumberCellType)
@@ -666,7 +666,7 @@ public partial class BucGrid : BUserControl
 
             switch (getCellType)
             {
-                case (int)BL.Brink.ECellType.Val:
+                case (int)BL.Brink.ECellType.Currency:
                 {
                     if (orgCellType is BEditCurrencyCellType cc )
                     {

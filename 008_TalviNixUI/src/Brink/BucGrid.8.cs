@@ -447,7 +447,7 @@ namespace TalviNix.UI.Brink
                         }
                         else if (type == EDoubleType.Percentage)
                         {
-                            PercentCellType pct = m_Verdeler.MaakCellType(ECellType.Percentage) as PercentCellType;
+                            PercentCellType pct = m_Verdeler.MaakCellType(ECellType.Percent) as PercentCellType;
                             if (ok._Eigenschappen.GeefGridEigenschap(EgsID.G_PERCENTAGE_AANTALDECIMALEN) == null)
                             {
                                 pct.DecimalPlaces = 2;
@@ -586,7 +586,7 @@ namespace TalviNix.UI.Brink
         {
             // Only background colours are handled. The method returns true only when the style
             // exists and its colour actually changed.
-            if (stijlEgs == EgsID.BackgroundColor && egsWaarde is System.Drawing.Color kleur)
+            if (stijlEgs == EgsID.KleurRegelBackgroundKolom && egsWaarde is System.Drawing.Color kleur)
             {
                 BNamedStyle? stijl = this.GeefStyle(stijlNaam);
                 if (stijl != null && stijl.BackColor != kleur)

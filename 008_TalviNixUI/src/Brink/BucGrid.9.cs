@@ -472,7 +472,7 @@ namespace TalviNix.UI.Brink
 							}
 						}
 						break;
-					case ECellType.Integer:
+					case ECellType.Number:
 						BEditNumberCellType encType = cellType as BEditNumberCellType;
 						if (encType != null)
 						{
@@ -495,7 +495,7 @@ namespace TalviNix.UI.Brink
 							}
 						}
 						break;
-					case ECellType.String:
+					case ECellType.Text:
 						BEditTextCellType ettEdit = cellType as BEditTextCellType;
 						if (ettEdit != null)
 						{
@@ -539,7 +539,7 @@ namespace TalviNix.UI.Brink
 							}
 						}
 						break;
-					case ECellType.Datetime:
+					case ECellType.DateTime:
 						DateTimeCellType cet = cellType as DateTimeCellType;
 						if (cet != null)
 						{
@@ -678,7 +678,7 @@ namespace TalviNix.UI.Brink
 					}
 					else if (cellType is BEditNumberCellType)
 					{
-						soort = ECellType.Integer;
+						soort = ECellType.Number;
 					}
 					else if (cellType is BEditPercentCellType)
 					{
@@ -686,15 +686,15 @@ namespace TalviNix.UI.Brink
 					}
 					else if (cellType is BEditTextCellType)
 					{
-						soort = ECellType.String;
+						soort = ECellType.Text;
 					}
 					else if (cellType is FarPoint.Win.Spread.CellType.DateTimeCellType)
 					{
-						soort = ECellType.Datetime;
+						soort = ECellType.DateTime;
 					}
 					else if (cellType is CheckBoxCellType)
 					{
-						soort = ECellType.Check;
+						soort = ECellType.CheckBox;
 					}
 					else if (cellType is BEditMaskCellType)
 					{

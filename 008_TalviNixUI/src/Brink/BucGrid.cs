@@ -711,7 +711,7 @@ public partial class BucGrid : BUserControl
 		BEgsVzl? egsvzl = m_Opmaak.GeefKolomEigenschappen(newcol);
 		if (egsvzl != null)
 		{
-			if (egsvzl.GeefGridEigenschap(EgsID.TrE_CellProtect) is BTGE_Boolean grid_cellProtect)
+			if (egsvzl.GeefGridEigenschap(EgsID.EGS_Cel_Alleen_Lezen) is BTGE_Boolean grid_cellProtect)
 			{
 				if (grid_cellProtect._Waarde == true)
 				{
@@ -1101,7 +1101,7 @@ public partial class BucGrid : BUserControl
 			{
 				// Any CellProtect property counts as protected here, even one whose value is
 				// false, unlike IsCelToegankelijk, which looks at the value.
-				if (m_Opmaak.GeefKolom(i)._Eigenschappen.GeefGridEigenschap(EgsID.TrE_CellProtect) == null)
+				if (m_Opmaak.GeefKolom(i)._Eigenschappen.GeefGridEigenschap(EgsID.EGS_Cel_Alleen_Lezen) == null)
 				{
 					break;
 				}
@@ -1113,7 +1113,7 @@ public partial class BucGrid : BUserControl
 		{
 			for (Int32 i = 0; i < m_Opmaak!.AantalKolommen(); i++)
 			{
-				if (m_Opmaak.GeefKolom(i)._Eigenschappen.GeefGridEigenschap(EgsID.TrE_CellProtect) == null)
+				if (m_Opmaak.GeefKolom(i)._Eigenschappen.GeefGridEigenschap(EgsID.EGS_Cel_Alleen_Lezen) == null)
 				{
 					break;
 				}

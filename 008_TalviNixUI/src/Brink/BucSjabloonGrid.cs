@@ -153,11 +153,11 @@ namespace TalviNix.UI.Brink
                     }
                     else if(ok._Datatype._DoubleType == EDoubleType.Double_with_scientific)
                     {
-                        BSetCellTypeE(kIndex, -1, ECellType.Double_with_scientific, true);
+                        BSetCellTypeE(kIndex, -1, ECellType.Number, true);
                     }
                     else
                     {
-                        BSetCellTypeE(kIndex, -1, ECellType.Double, true);
+                        BSetCellTypeE(kIndex, -1, ECellType.Number, true);
                     }
                     break;
                 case EDatatype.Long:
@@ -168,15 +168,15 @@ namespace TalviNix.UI.Brink
                     }
                     else
                     {
-                        BSetCellTypeE(kIndex, -1, ECellType.Double, true);
+                        BSetCellTypeE(kIndex, -1, ECellType.Number, true);
                         BSetDecimals(kIndex, -1, 0);
                     }
                     break;
                 case EDatatype.String:
-                    BSetCellTypeE(kIndex, -1, ECellType.General, true);
+                    BSetCellTypeE(kIndex, -1, ECellType.Text, true);
                     break;
                 case EDatatype.Date:
-                    BSetCellTypeE(kIndex, -1, ECellType.Datum, true);
+                    BSetCellTypeE(kIndex, -1, ECellType.DateTime, true);
                     break;
                 default:
                     break;
@@ -196,7 +196,7 @@ namespace TalviNix.UI.Brink
                     // locked, so header texts can still be edited.
                     if (this._Autorisatie != EGebruikerAutorisatie.Geen)
                     {
-                        if (tge._Id == EgsID.Cel_Sloten || tge._Id == EgsID.Opmaak_SloteOpmaakFormules)
+                        if (tge._Id == EgsID.EGS_Cel_Alleen_Lezen || tge._Id == EgsID.Opmaak_SloteOpmaakFormules)
                         {
                             for (int i = 0; i < m_SjbColHeaderRows; i++)
                             {
@@ -222,7 +222,7 @@ namespace TalviNix.UI.Brink
             {
                 for (int i = 0; i < m_SjbColHeaderRows; i++)
                 {
-                    BSetCellTypeE(kIndex, i, ECellType.General, false);
+                    BSetCellTypeE(kIndex, i, ECellType.Text, false);
                     BSetText(kIndex, i, string.Empty);
 
                     BEgsVzl kopEigVzl = ok.GeefKopRegelEigenschappen(-1000 + i);
@@ -433,7 +433,7 @@ namespace TalviNix.UI.Brink
         {
             switch (tge._Id)
             {
-                case EgsID.CelTekst_WaardeAlsTekst:
+                case EgsID.Kopregelschermtitel:
                     BSetText(kol, rij, ((BTGE_Tekst)tge)._Waarde);
                     break;
                 // Visibility value 3 is skipped; in a template every cell is drawn.
@@ -914,7 +914,7 @@ namespace TalviNix.UI.Brink
             int key = -1000 + rIndex;
             BEgsVzl eigVzl = ok.GeefKopRegelEigenschappen(key, true);
             String s = BGetText(kIndex, rIndex);
-            eigVzl.Wijzigen(EgsID.CelTekst_WaardeAlsTekst, s);
+            eigVzl.Wijzigen(EgsID.Kopregelschermtitel, s);
         }
         public override bool DoBGrid_DblClick(object sender, int kIndex, int rIndex)
         {

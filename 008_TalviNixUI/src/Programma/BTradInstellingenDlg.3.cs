@@ -119,7 +119,7 @@ namespace TalviNix.UI.Programma
                 m_CodelijstGrid.BSetLock(iColIndex, -1, true);
 
                 // tweede kolom is combo
-                m_CodelijstGrid.BSetCellTypeE(iColIndex + 1, -1, ECellType.button, true);
+                m_CodelijstGrid.BSetCellTypeE(iColIndex + 1, -1, ECellType.Button, true);
                 // The same list is used for every row, so a row's selection index always refers to
                 // the layout shown above.
                 m_CodelijstGrid.BSetTypeComboBoxList(iColIndex + 1, -1, sKeuzeList);

@@ -1433,7 +1433,7 @@ namespace TalviNix.UI.Syrator
 
           // Model id -1 makes the copy a new model in the target store instead of overwriting the
           // source's id.
-          var nieuwModel = new BMeetstaatModel(-1, mdl, BewaarItemMutatieStatus.NietGewijzigd, null);
+          var nieuwModel = new BMeetstaatModel(-1, mdl, BewaarItemMutatieStatus.Origineel, null);
           m_AlgMeetstaatModelVzl.SchrijfMeetstaatModel(nieuwModel, EnumConverter.VanBooleans(true, false, true), item.Index, false);
           wijzig = true;
         }
@@ -1630,7 +1630,7 @@ namespace TalviNix.UI.Syrator
               continue;
             }
 
-            var nieuwModel = new BMeetstaatModel(-1, mdl, BewaarItemMutatieStatus.NietGewijzigd, null);
+            var nieuwModel = new BMeetstaatModel(-1, mdl, BewaarItemMutatieStatus.Origineel, null);
             m_DocMeetstaatModelVzl.SchrijfMeetstaatModel(nieuwModel, EnumConverter.VanBooleans(true, false, true), item.Index, false);
             wijzig = true;
           }
@@ -1941,7 +1941,7 @@ namespace TalviNix.UI.Syrator
                     foreach (BOpmaakSjabloon opm in opmaakSjablonen)
                     {
                       opm.Opmaak = opmaakDbFrom.LeesTabelOpmaak(opm);
-                      opm.ZetMutatieStatus(BewaarItemMutatieStatus.NietGewijzigd);
+                      opm.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
                       // zorgt voor aanmaak van een afzonderlijk id
                       opm.ResetId();
                       tabelOpmaakDbTo.SchrijfTabelOpmaak(opm);
@@ -2022,7 +2022,7 @@ namespace TalviNix.UI.Syrator
                 foreach (BOpmaakSjabloon opm in opmaakSjablonen)
                 {
                   opm.Opmaak = opmaakDbFrom.LeesTabelOpmaak(opm);
-                  opm.ZetMutatieStatus(BewaarItemMutatieStatus.NietGewijzigd);
+                  opm.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
                   // zorgt voor aanmaak van een afzonderlijk id
                   opm.ResetId();
                   tabelOpmaakDbFt.SchrijfTabelOpmaak(opm);

@@ -29,28 +29,28 @@ internal static class BRolExtensions
             Vw = brol._View? c_Ja : c_Nee,
             Stn = brol._Standaard? c_Ja : c_Nee,
             Appid = appId,
-            Usrrol = brol._GebruikerIds.Where(a => a._MutatieStatus == BewaarItemMutatieStatus.Blijft)
+            Usrrol = brol._GebruikerIds.Where(a => a._MutatieStatus == BewaarItemMutatieStatus.Origineel)
                 .Select(g => new Usrrol()
                 {
                     Rolid = g._RolId,
                     Usrid = g._GebruikerId
                 })
                 .ToList(),
-            Funrol = brol._FunctieIds.Where(b => b._MutatieStatus == BewaarItemMutatieStatus.Blijft)
+            Funrol = brol._FunctieIds.Where(b => b._MutatieStatus == BewaarItemMutatieStatus.Origineel)
                 .Select(g => new Funrol()
                 {
                     Rolid = g._RolId,
                     Funid = g._FunctieId
                 })
                 .ToList(),
-            Rptrol = brol._RapportIds.Where(c => c._MutatieStatus == BewaarItemMutatieStatus.Blijft)
+            Rptrol = brol._RapportIds.Where(c => c._MutatieStatus == BewaarItemMutatieStatus.Origineel)
                 .Select(g => new Rptrol()
                 {
                     Rolid = g._RolId,
                     Rptid = g._RapportId
                 })
                 .ToList(),
-            AutObjRol = brol._AutObjVzl.Where(e => e._MutatieStatus == BewaarItemMutatieStatus.Blijft)
+            AutObjRol = brol._AutObjVzl.Where(e => e._MutatieStatus == BewaarItemMutatieStatus.Origineel)
                 .Select(g =>
                     new AutObjRol()
                     {

@@ -902,7 +902,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 if (_Opmaak != null)
                 {
                     _AantalKolommen = _Opmaak.AantalKolommen();
-                    TalviNix.BL.Brink.BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.OpmaakOrientation508);
+                    TalviNix.BL.Brink.BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.PrinterPaginaStand);
                     if (gridEigenschapOpmaakOrientation != null)
                     {
                         opmaak_Orientation = ((BTGE_Integer)gridEigenschapOpmaakOrientation)._Waarde;
@@ -995,14 +995,14 @@ namespace TalviNix.UI.Begroting.Afdrukken
             {
                 return;
             }
-            BToegepasteGridEigenschap? gridEigenschapBackColor = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.OnderdruktijdenBackColor1008);
+            BToegepasteGridEigenschap? gridEigenschapBackColor = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom);
             if (gridEigenschapBackColor != null)
             {
                 // This one background colour for suppressed rows is removed from the hours layout.
                 // The comparison uses the colour's name.
                 if (((BTGE_Kleur)gridEigenschapBackColor)._Waarde.Name == "fffa8072")
                 {
-                    opmaak._Eigenschappen.Verwijderen(EgsID.OnderdruktijdenBackColor1008);
+                    opmaak._Eigenschappen.Verwijderen(EgsID.KleurRegelBackgroundKolom);
                 }
             }
 
@@ -1041,7 +1041,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
                 if (linkerKolKop != null)
                 {
-                    BToegepasteGridEigenschap? ks = linkerKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel504);
+                    BToegepasteGridEigenschap? ks = linkerKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel);
                     if (ks != null)
                     {
                         linkerKoptekst = ks.GeefStringWaarde();
@@ -1050,7 +1050,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
                 if (rechterKolKop != null)
                 {
-                    BToegepasteGridEigenschap? ks = rechterKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel504);
+                    BToegepasteGridEigenschap? ks = rechterKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel);
                     if (ks != null)
                     {
                         rechterKoptekst = ks.GeefStringWaarde();
@@ -1070,7 +1070,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     gevergroot._Eigenschappen.Toevoegen(linkerKolom._Eigenschappen);
                     gevergrootKolKop.Toevoegen(linkerKolom.GeefKopRegelEigenschappen(co, false));
                 }
-                gevergrootKolKop.Wijzigen(EgsID.Kopregelschermtitel504, $"{rechterKoptekst} * {linkerKoptekst}");
+                gevergrootKolKop.Wijzigen(EgsID.Kopregelschermtitel, $"{rechterKoptekst} * {linkerKoptekst}");
                 opmaak.KolomToevoegen(gevergroot);
             }
             catch (Exception exception)
@@ -1608,13 +1608,13 @@ namespace TalviNix.UI.Begroting.Afdrukken
             for (int idx = 0; idx < m_AantalKolommen; idx++)
             {
                 BOpmaakKolom griddeel = _Opmaak.GeefKolom(idx);
-                if (griddeel._Naam == "Melding") griddeel._Eigenschappen.Wijzigen(EgsID.ExtraCelletjes1141, true);
+                if (griddeel._Naam == "Melding") griddeel._Eigenschappen.Wijzigen(EgsID.TypeEditMultiLine, true);
             }
 
             BEgsVzl eigenschappen = _Opmaak._Eigenschappen;
 
-            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken1035, false);
-            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter1036, false);
+            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken, false);
+            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter, false);
 
             if ((m_Init & 0x1) == 0)
             {
@@ -1634,7 +1634,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             BTabelOpmaak opmaak = ((BTabelOpmaakUi)BTabelOpmaakUi.MaakOpmaakUi()).Inlezen(uurlonenTabel, bgr._OpmUurl, false)!;
             OpmaakAanpassen(ref opmaak);
 
-            BToegepasteGridEigenschap? tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontName1188);
+            BToegepasteGridEigenschap? tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontNaam);
             if (tge != null)
             {
                 m_fontName = ((BTGE_Tekst)tge)._Waarde;
@@ -1644,7 +1644,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 m_fontName = "Arial";
             }
 
-            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontSize1189);
+            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontSize);
             if (tge != null)
             {
                 m_fontSize = ((BTGE_Double)tge)._Waarde;
@@ -1654,13 +1654,13 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 m_fontSize = 8;
             }
 
-            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontItalic1187);
+            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontItalic);
             if (tge != null)
             {
                 m_fontItalic = ((BTGE_Boolean)tge)._Waarde;
             }
 
-            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontBold1186);
+            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontBold);
             if (tge != null)
             {
                 m_fontBold = ((BTGE_Boolean)tge)._Waarde;
@@ -1672,7 +1672,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 BOpmaakKolom griddeel = _Opmaak.GeefKolom(idx);
                 if (griddeel._TabelKolomNr == 4)
                 {
-                    griddeel._Eigenschappen.Wijzigen(EgsID.ExtraCelletjes1141, true);
+                    griddeel._Eigenschappen.Wijzigen(EgsID.TypeEditMultiLine, true);
                 }
                 else if (griddeel._Datatype.IsNumeriek() && (idx == 4))
                 {
@@ -1682,8 +1682,8 @@ namespace TalviNix.UI.Begroting.Afdrukken
             }
             BEgsVzl eigenschappen = _Opmaak._Eigenschappen;
 
-            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken1035, false);
-            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter1036, false);
+            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken, false);
+            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter, false);
 
             if ((m_Init & 0x1) == 0)
             {
@@ -1719,7 +1719,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             for (int idx = 0; idx < m_AantalKolommen; idx++)
             {
                 BOpmaakKolom griddeel = _Opmaak.GeefKolom(idx);
-                if (griddeel._TabelKolomNr == 4) griddeel._Eigenschappen.Wijzigen(EgsID.ExtraCelletjes1141, true);
+                if (griddeel._TabelKolomNr == 4) griddeel._Eigenschappen.Wijzigen(EgsID.TypeEditMultiLine, true);
                 switch (griddeel._TabelKolomNr)
                 {
                     case 2: continue;
@@ -1735,8 +1735,8 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
             BEgsVzl eigenschappen = _Opmaak._Eigenschappen;
 
-            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken1035, false);
-            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter1036, false);
+            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken, false);
+            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter, false);
 
             InitPrintRegels();
         }
@@ -3545,7 +3545,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 if ((_Opmaak != null) && (_PrintDialog.Document.PrinterSettings.LandscapeAngle != 0))
                 {
                     int opmaak_Orientation = -1;
-                    BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.OpmaakOrientation508);
+                    BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.PrinterPaginaStand);
                     if (gridEigenschapOpmaakOrientation != null)
                     {
                         opmaak_Orientation = ((BTGE_Integer)gridEigenschapOpmaakOrientation)._Waarde;
@@ -4320,24 +4320,24 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     Pen? penHdft = null;
                     Pen? penElmt = null;
 
-                    BTGE_Integer? eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsHoofdstuk528) as BTGE_Integer;
+                    BTGE_Integer? eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsHoofdstuk) as BTGE_Integer;
                     if (eigenschap != null)
                     {
                         puntHdft = eigenschap._Waarde;
                     }
-                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsElement530) as BTGE_Integer;
+                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsElement) as BTGE_Integer;
                     if (eigenschap != null)
                     {
                         puntElmt = eigenschap._Waarde;
                     }
-                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotHoofdstukkleur529) as BTGE_Integer;
+                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotHoofdstukkleur) as BTGE_Integer;
 
                     if (eigenschap != null)
                     {
                         penHdft = new Pen(Color.FromArgb(eigenschap._Waarde));
                     }
 
-                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotElementkleur531) as BTGE_Integer;
+                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotElementkleur) as BTGE_Integer;
 
                     if (eigenschap != null)
                     {

@@ -476,7 +476,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                 gridRijhoogte *= (float)ScaleFactor.Height;
             }
 
-            m_NiveauGrid.BSetCellTypeE(c_nl_colEindNivo, -1, ECellType.DataGridViewCheckBoxCell, true);
+            m_NiveauGrid.BSetCellTypeE(c_nl_colEindNivo, -1, ECellType.CheckBox, true);
             // kolom en alle rows center rechts uitlijnen voor hokje eindniveau
             for (int rij = m_NiveauGrid.BGetRowCount() - 1; rij >= 0; rij--)
             {                

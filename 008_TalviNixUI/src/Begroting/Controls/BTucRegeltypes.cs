@@ -179,13 +179,13 @@ namespace TalviNix.UI.Begroting.Controls
             if (opmaakRijsoort != null)
             {
                 System.Drawing.Color achtergrondkleur = System.Drawing.SystemColors.Control;
-                BTGE_Kleur kleur = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.Achtergrondkleur) as BTGE_Kleur;
+                BTGE_Kleur kleur = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom) as BTGE_Kleur;
                 if (kleur != null)
                 {
                     achtergrondkleur = kleur._Waarde;
                 }
                 System.Drawing.Color voorgrondkleur = System.Drawing.SystemColors.ControlText;
-                kleur = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.TekstkleurRijsoort) as BTGE_Kleur;
+                kleur = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelForegroundKolom) as BTGE_Kleur;
                 if (kleur != null)
                 {
                     voorgrondkleur = kleur._Waarde;

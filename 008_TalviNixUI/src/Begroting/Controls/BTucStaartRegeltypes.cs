@@ -100,9 +100,9 @@ namespace TalviNix.UI.Begroting.Controls
             BOpmaakRijSoort rijOpmaak = this.m_Opmaak?.GeefRijSoort(rijsoort, false);
             if (rijOpmaak != null)
             {
-                BTGE_Kleur achtergrond = rijOpmaak._Eigenschappen.GeefGridEigenschap(EgsID.BkdOnderdeelgroepkleur) as BTGE_Kleur;
+                BTGE_Kleur achtergrond = rijOpmaak._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom) as BTGE_Kleur;
                 button.BackColor = achtergrond != null ? achtergrond._Waarde : SystemColors.Control;
-                BTGE_Kleur tekst = rijOpmaak._Eigenschappen.GeefGridEigenschap(EgsID.BkdTekstkleur) as BTGE_Kleur;
+                BTGE_Kleur tekst = rijOpmaak._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelForegroundKolom) as BTGE_Kleur;
                 button.ForeColor = tekst != null ? tekst._Waarde : SystemColors.ControlText;
             }
         }

@@ -19,7 +19,7 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
     private BMiddelen m_Middelen;
     private readonly BTabelOpmaakUi m_TabelOpmaakUi;
     private readonly BTradRefChild m_TradRefChild;
-    private EVerschilMode m_VerschillenMode = EVerschilMode.Basis;
+    private EVerschilMode m_VerschillenMode = EVerschilMode.Geen;
     private BComboBoxCellType? m_UurnormtypeCellType;
     private readonly TelemetryClient _telemetryClient = IoC.Resolve<TelemetryClient>();
     private BTabelOpmaak m_BasisOpmaak;
@@ -152,7 +152,7 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
         {
             parent.VulOpmakenCombo(true, m_TabelOpmaakUi);
             parent._UcInChild.SetActiefUc(EViewKey.keyMiddelen);
-            parent.cm_BldVerschil.InitializeChecked(m_VerschillenMode != EVerschilMode.Basis);
+            parent.cm_BldVerschil.InitializeChecked(m_VerschillenMode != EVerschilMode.Geen);
             VervangOpmaakMiddelen();
         }
     }
@@ -183,7 +183,7 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
         // translated to the base layout first; in base mode it is passed through as is.
         if (kIndex < 0 || rIndex < 0)
         {
-            if (m_VerschillenMode != EVerschilMode.Basis)
+            if (m_VerschillenMode != EVerschilMode.Geen)
             {
                 int tabelKolomNr = _Opmaak.GeefKolom(kIndex)._TabelKolomNr;
 
@@ -356,7 +356,7 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
             // clicks in difference mode can map back to it.
             m_BasisOpmaak = nieuweOpmaak;
 
-            if (m_VerschillenMode != EVerschilMode.Basis)
+            if (m_VerschillenMode != EVerschilMode.Geen)
             {
                 nieuweOpmaak = MaakVerschilOpmaak(nieuweOpmaak);
             }

@@ -1601,7 +1601,7 @@ namespace TalviNix.UI.Begroting.Grids
                 // base layout.
                 if (kIndex < 0 || rIndex < 0)
                 {
-                    if (m_VerschillenMode != EVerschilMode.ZonderVerschil)
+                    if (m_VerschillenMode != EVerschilMode.Geen)
                     {
                         int numberInTable = _Opmaak.GeefKolom(kIndex)._TabelKolomNr;
                         if(numberInTable >= 1000)
@@ -2463,7 +2463,7 @@ namespace TalviNix.UI.Begroting.Grids
             NieuweMeting();
 
             if (m_TradRefChild == null) return;
-            m_TradRefChild.cm_BldVerschil.InitializeChecked(m_VerschillenMode != EVerschilMode.ZonderVerschil);
+            m_TradRefChild.cm_BldVerschil.InitializeChecked(m_VerschillenMode != EVerschilMode.Geen);
 
             if (!BucZoek.TransportNaarNietMdi)
             {
@@ -2741,7 +2741,7 @@ namespace TalviNix.UI.Begroting.Grids
             if (!isVerschilOpmaak)
             {
                 m_BasisOpmaak = nieuweOpmaak;
-                if (m_VerschillenMode != EVerschilMode.ZonderVerschil)
+                if (m_VerschillenMode != EVerschilMode.Geen)
                 {
                     nieuweOpmaak = MaakVerschilOpmaak(nieuweOpmaak);
                 }

@@ -132,11 +132,11 @@ namespace TalviNix.UI.Begroting.Grids
             BAddCellSpan(KOL_TOTALEN, KOPREGEL, 2, 1);
 
             // Aanmaken van Styles
-            StyleToevoegen(c_Nummer, ECellType.IntegerCellType);
-            StyleToevoegen(c_Percentage, ECellType.PercentCellType);
+            StyleToevoegen(c_Nummer, ECellType.Number);
+            StyleToevoegen(c_Percentage, ECellType.Percent);
 
             BEditCurrencyCellType kol4_bedrag_type = (BEditCurrencyCellType)
-                StyleToevoegen(c_Bedrag, ECellType.Currencycelltype).CellType;
+                StyleToevoegen(c_Bedrag, ECellType.Currency).CellType;
             kol4_bedrag_type.ShowCurrencySymbol = false;
             kol4_bedrag_type.ShowSeparator = true;
 

@@ -170,7 +170,7 @@ public class BTucRegelVensterGrid : BucGrid
         opmaak.MaakOpmaakKolom(0, 1, new SDatatype(EDatatype.Tekst), ProjectResources.TRInhoud, dataBr);
         var ok = opmaak.GeefKolom(0);
         ok._Eigenschappen.Wijzigen(EgsID.EGS_Cel_ReadOnlyTekstVet, true);
-        ok._Eigenschappen.Wijzigen(EgsID.EGS_Cel_AchtergrondKleur, SystemColors.Control);
+        ok._Eigenschappen.Wijzigen(EgsID.KleurRegelBackgroundKolom, SystemColors.Control);
         _Opmaak = opmaak;
         MaakOpmaakStyles(opmaak, false);
         TekenGridEigenschappen(true);
@@ -543,12 +543,12 @@ public class BTucRegelVensterGrid : BucGrid
                 var bewaardNaam = false;
                 if (ipSjabloon.Id == -1)
                 {
-                    ipSjabloon.ZetMutatieStatus(BewaarItemMutatieStatus.NieuwItem);
+                    ipSjabloon.ZetMutatieStatus(BewaarItemMutatieStatus.Nieuw);
                     bewaardNaam = true;
                 }
                 else
                 {
-                    ipSjabloon.ZetMutatieStatus(BewaarItemMutatieStatus.Wijziging);
+                    ipSjabloon.ZetMutatieStatus(BewaarItemMutatieStatus.Gewijzigd);
                 }
 
                 m_RegelVensterOpmaakUi.Opslaan(ipSjabloon, false, ref opgeslagen);

@@ -57,10 +57,10 @@ namespace TalviNix.UI.Modulen.Meten
       // If the format has no such row type, the button keeps its current colours.
       if (opmaakRijsoort != null)
       {
-        BTGE_Kleur eigenschap = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.Achtergrondkleur) as BTGE_Kleur;
+        BTGE_Kleur eigenschap = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom) as BTGE_Kleur;
         // A colour missing from the format falls back to the system default.
         button.BackColor = eigenschap != null ? eigenschap._Waarde : SystemColors.Control;
-        eigenschap = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.Voorgrondkleur) as BTGE_Kleur;
+        eigenschap = opmaakRijsoort._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelForegroundKolom) as BTGE_Kleur;
         button.ForeColor = eigenschap != null ? eigenschap._Waarde : SystemColors.ControlText;
       }
     }

@@ -440,7 +440,7 @@ namespace TalviNix.UI.Modulen.Project
 						}
 
 						Opslaan();
-						((IBewaarItem)_offerteOverzicht).ZetMutatieStatus(BewaarItemMutatieStatus.AlleenLezen);
+						((IBewaarItem)_offerteOverzicht).ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
 						break;
 					case System.Windows.Forms.DialogResult.No:
 						// On No, the project and budget table are marked unchanged so later checks
@@ -631,7 +631,7 @@ namespace TalviNix.UI.Modulen.Project
 				// The quote overview is tied to the project id, which a first save may have just
 				// assigned.
 				_offerteOverzicht._PrjId = m_Project._Id;
-				((IBewaarItem)_offerteOverzicht).ZetMutatieStatus(BewaarItemMutatieStatus.AlleenLezen);
+				((IBewaarItem)_offerteOverzicht).ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
 				m_Project.WijzigDatum(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 				m_Project.ZetOngewijzigd();
 				(m_UcGrid._Tabel as BProjectBegrotingTabel)?.ZetOngewijzigd();
@@ -2646,7 +2646,7 @@ namespace TalviNix.UI.Modulen.Project
 					// GeefSpeciaalCelType has no case for it.
 					case 11:
 						// Optieteller
-						BSetCellTypeE(kIndex, -1, ECellType.Long, true);
+						BSetCellTypeE(kIndex, -1, ECellType.Number, true);
 						BSetDecimals(kIndex, -1, 0);
 						retVal = true;
 						break;
