@@ -185,22 +185,14 @@ public class UltraDockManager : Component, ISupportInitialize
             site.Resize += (_, _) => area.Size = site.Size;
         }
         var splitter = new Splitter { Dock = dock };
-        // Docked children are laid out last-first: the site must come after the splitter.
+        // Docked children are laid out last-first: the splitter comes before the site (inside it),
+        // both inside the toolbars.
         m_Host.Controls.Add(splitter);
+        DockOrder.PlaceInsideToolbars(m_Host, splitter);
         m_Host.Controls.Add(site);
-        m_Host.Controls.SetChildIndex(splitter, 0);
-        m_Host.Controls.SetChildIndex(site, 1);
-        MoveOutside(site);
-        MoveOutside(splitter);
+        DockOrder.PlaceInsideToolbars(m_Host, site);
         m_Built.Add(splitter);
         m_Built.Add(site);
-    }
-
-    /// <summary>Puts a docked strip outside the host's fill content but inside its toolbars and status bar.</summary>
-    private void MoveOutside(Control control)
-    {
-        var fill = m_Host.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill && c != control).Select(c => m_Host.Controls.GetChildIndex(c)).DefaultIfEmpty(-1).Max();
-        if (fill >= 0) m_Host.Controls.SetChildIndex(control, fill + 1);
     }
 
     private void ShowFloating(DockAreaPane area, Control content)

@@ -145,6 +145,7 @@ public class UltraTabbedMdiManager : Component, ISupportInitialize
             // Just outside the MDI area, inside the toolbars.
             var client = m_MdiParent.Controls.OfType<MdiClient>().FirstOrDefault();
             if (client != null) m_MdiParent.Controls.SetChildIndex(m_Strip, m_MdiParent.Controls.GetChildIndex(client) + 1);
+            DockOrder.PlaceInsideToolbars(m_MdiParent, m_Strip);
         }
         m_Strip.SuspendLayout();
         m_Strip.Items.Clear();

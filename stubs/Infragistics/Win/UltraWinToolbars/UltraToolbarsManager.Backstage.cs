@@ -22,6 +22,10 @@ public partial class UltraToolbarsManager
         var navigation = Ribbon.ApplicationMenu2010.NavigationMenu;
         tool ??= navigation.ActiveContentTool ?? navigation.Tools.OfType<PopupToolBase>().FirstOrDefault(t => t.VisibleResolved);
         Backstage.ShowNavigation();
+        // Over everything below the ribbon and toolbars at the top.
+        var top = DockAreas.Append(m_OwnTopArea).Where(a => a != null && a.Parent == m_Container && a.Visible && a.DockedPosition == DockedPosition.Top)
+            .Select(a => a.Bottom).DefaultIfEmpty(0).Max();
+        Backstage.Bounds = new Rectangle(0, top, m_Container.ClientSize.Width, Math.Max(0, m_Container.ClientSize.Height - top));
         Backstage.Visible = true;
         Backstage.BringToFront();
         if (!wasOpen && EventManager.AllEventsEnabled) AfterApplicationMenu2010Displayed?.Invoke(this, EventArgs.Empty);
@@ -65,7 +69,7 @@ public partial class UltraToolbarsManager
         public BackstagePage(UltraToolbarsManager manager)
         {
             m_Manager = manager;
-            Dock = DockStyle.Fill;
+            Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Visible = false;
             m_Content = new Panel { Dock = DockStyle.Fill, Padding = new Padding(10), AutoScroll = true, BackColor = SystemColors.Window };
             m_Navigation = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 200, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.ControlDark, Padding = new Padding(4) };

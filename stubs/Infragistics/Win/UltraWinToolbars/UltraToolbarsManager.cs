@@ -327,7 +327,6 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
         if (area != null) return area;
         if (position == DockedPosition.Top && m_OwnTopArea != null && !m_OwnTopArea.IsDisposed) return m_OwnTopArea;
         area = new UltraToolbarsDockArea { DockedPosition = position };
-        DockAreas.Remove(area);
         m_Container.Controls.Add(area);
         // Outermost: the last child is docked first.
         m_Container.Controls.SetChildIndex(area, m_Container.Controls.Count - 1);
