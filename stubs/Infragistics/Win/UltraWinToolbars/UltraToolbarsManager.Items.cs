@@ -13,8 +13,7 @@ public partial class UltraToolbarsManager
     /// <summary>Fills a menu with the tools of a popup menu tool (rebuilt each time it opens).</summary>
     private void FillMenu(ToolStripItemCollection items, PopupMenuTool tool)
     {
-        foreach (var old in items.Cast<ToolStripItem>().ToList()) { ReleaseHosted(old); old.Dispose(); }
-        items.Clear();
+        DisposeItems(items);
         AddItems(items, tool.Tools, ItemPlace.Menu);
     }
 
@@ -70,8 +69,7 @@ public partial class UltraToolbarsManager
                 item.DropDown.Opening += (_, e) =>
                 {
                     if (!RaiseBeforeDropdown(container, null) || container.Control == null) { e.Cancel = true; return; }
-                    foreach (var old in item.DropDownItems.Cast<ToolStripItem>().ToList()) { ReleaseHosted(old); old.Dispose(); }
-                    item.DropDownItems.Clear();
+                    DisposeItems(item.DropDownItems);
                     var control = container.Control;
                     Release(control);
                     control.Dock = DockStyle.None;
@@ -177,11 +175,27 @@ public partial class UltraToolbarsManager
         if (item.DropDownItems.Count == 0) item.DropDownItems.Add(new ToolStripMenuItem("-") { Enabled = false });
     }
 
-    private static void ReleaseHosted(ToolStripItem item)
+    /// <summary>
+    /// Disposes the items (and their drop-downs); a program's control hosted in one is taken out
+    /// first and left alone.
+    /// </summary>
+    internal static void DisposeItems(ToolStripItemCollection items)
     {
-        if (item is ToolStripControlHost host && host.Control != null && host.GetType() == typeof(ToolStripControlHost)) Release(host.Control);
-        if (item is ToolStripDropDownItem dropDown)
-            foreach (var child in dropDown.DropDownItems.Cast<ToolStripItem>()) ReleaseHosted(child);
+        foreach (var item in items.Cast<ToolStripItem>().ToList())
+        {
+            items.Remove(item);
+            if (item.GetType() == typeof(ToolStripControlHost))
+            {
+                Release(((ToolStripControlHost)item).Control);
+                continue;
+            }
+            if (item is ToolStripDropDownItem dropDown)
+            {
+                DisposeItems(dropDown.DropDownItems);
+                dropDown.DropDown.Dispose();
+            }
+            item.Dispose();
+        }
     }
 
     /// <summary>Shows the tool's current caption, image, state and availability on every item showing it.</summary>
@@ -191,6 +205,7 @@ public partial class UltraToolbarsManager
         {
             if (key != null && !string.Equals(tool.Key, key, StringComparison.OrdinalIgnoreCase)) continue;
             tool.Items.RemoveAll(i => i.IsDisposed);
+            if (tool.Items.Count == 0) { m_ShownTools.Remove(tool); continue; }
             foreach (var item in tool.Items) UpdateItem(item, tool);
         }
     }

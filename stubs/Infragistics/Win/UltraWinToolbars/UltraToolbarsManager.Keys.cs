@@ -11,9 +11,9 @@ public partial class UltraToolbarsManager
         if (disposing)
         {
             ShortcutFilter.Unregister(this);
-            foreach (var strip in m_Strips) strip.Dispose();
+            foreach (var strip in m_Strips) { DisposeItems(strip.Items); strip.Dispose(); }
             m_Strips.Clear();
-            foreach (var popup in m_Popups.Values) popup.Dispose();
+            foreach (var popup in m_Popups.Values) { DisposeItems(popup.Items); popup.Dispose(); }
             m_Popups.Clear();
             if (m_Container != null) m_Container.HandleCreated -= ContainerHandleCreated;
         }

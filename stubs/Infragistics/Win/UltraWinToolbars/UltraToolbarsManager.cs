@@ -18,7 +18,7 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
 {
     private Control m_Container;
     private bool m_Initializing, m_RebuildPending, m_Enabled = true;
-    private readonly List<Control> m_Strips = new();
+    private readonly List<ToolStrip> m_Strips = new();
     private readonly HashSet<ToolBase> m_ShownTools = new();
     private readonly HashSet<ToolBase> m_OpenTools = new();
     private readonly Dictionary<Control, string> m_ContextMenus = new();
@@ -232,15 +232,20 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
         if (!RaiseBeforeDropdown(tool, null) || tool.Control == null) return;
         var drop = new ToolStripDropDown();
         drop.Items.Add(new ToolStripControlHost(tool.Control) { AutoSize = false, Size = tool.Control.Size });
-        drop.Closed += (_, _) => { Closed(tool, null); Release(tool.Control); };
+        drop.Closed += (_, _) =>
+        {
+            Closed(tool, null);
+            DisposeItems(drop.Items);
+            drop.BeginInvoke((Action)drop.Dispose);
+        };
         drop.Show(screenPoint);
         Opened(tool, null);
     }
 
-    /// <summary>Takes a hosted control out of its tool-strip host, so closing the strip does not dispose it.</summary>
+    /// <summary>Takes a hosted control out of its tool-strip host, so disposing the strip does not dispose it.</summary>
     private static void Release(Control control)
     {
-        if (control?.Parent != null && control.Parent.GetType().Name.Contains("ToolStrip")) control.Parent.Controls.Remove(control);
+        if (control?.Parent is ToolStrip strip) strip.Controls.Remove(control);
     }
 
     #endregion
@@ -270,7 +275,7 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
         m_Container.SuspendLayout();
         try
         {
-            foreach (var strip in m_Strips) { strip.Parent?.Controls.Remove(strip); strip.Dispose(); }
+            foreach (var strip in m_Strips) { strip.Parent?.Controls.Remove(strip); DisposeItems(strip.Items); strip.Dispose(); }
             m_Strips.Clear();
             foreach (var tool in m_ShownTools) tool.Items.Clear();
             m_ShownTools.Clear();
@@ -386,8 +391,7 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
     private void FillRibbonStrip()
     {
         m_RibbonStrip.SuspendLayout();
-        foreach (var item in m_RibbonStrip.Items.Cast<ToolStripItem>().ToList()) item.Dispose();
-        m_RibbonStrip.Items.Clear();
+        DisposeItems(m_RibbonStrip.Items);
         var tab = Ribbon.SelectedTab;
         if (tab != null)
         {
