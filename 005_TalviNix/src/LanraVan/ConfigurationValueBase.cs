@@ -28,6 +28,11 @@ public abstract class ConfigurationValueBase : ConfigurationItem, IConfiguration
 
     public void SetValue<TValue>(TValue? value, string scope) => Store.Set(scope, Path, ToToken(value));
 
+    /// <summary>
+    /// The value shipped with the program.
+    /// </summary>
+    public object? DefaultObject => ReadValue(ConfigurationScope.Default, ValueType);
+
     protected object? ReadValue(string scope, Type type) => Store.Get(scope, Path)?.ToObject(Nullable.GetUnderlyingType(type) ?? type);
 
     protected void WriteValue(string scope, object? value) => Store.Set(scope, Path, ToToken(value));

@@ -50,6 +50,8 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
 
     public IConfigurationValueRef<string> CentraleInstellingenMap => ValueRef<string>();
 
+    public IConfigurationValueRef<string> Encryptiesleutel => ValueRef<string>();
+
     public IConfigurationValueRef<string> Language => ValueRef<string>();
 
     public IConfigurationValue<BrinkDatabaseType> DatabaseType => Value<BrinkDatabaseType>();
@@ -132,6 +134,8 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
     public IApplicationInsightsConfiguration ApplicationInsights => Section<ApplicationInsightsConfiguration>();
 
     public IDownLoadServiceConfiguration DownloadService => Section<DownloadServiceConfiguration>();
+
+    public IIdentityProviderConfiguration IdentityProvider => Section<IdentityProviderConfiguration>();
 
     public BeheerConfiguration Beheer => Section<BeheerConfiguration>();
 

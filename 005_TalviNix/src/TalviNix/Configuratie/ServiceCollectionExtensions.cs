@@ -25,8 +25,11 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddSingleton(lanraVan.SpellChecker);
         serviceCollection.AddSingleton(lanraVan.ArtikelenService);
         serviceCollection.AddSingleton(lanraVan.ApplicationInsights);
+        serviceCollection.AddSingleton(lanraVan.IdentityProvider);
         serviceCollection.AddSingleton<IEditableConfigurationValuesProvider, ConnectionStringsProvider>();
         serviceCollection.AddSingleton<ISecretService, SecretService>();
+        serviceCollection.AddSingleton<IAesEncryptie, AesEncryptie>();
+        serviceCollection.AddSingleton<Business.ConnectionStrings.IBeheerBedrijfsdatabase, Business.ConnectionStrings.BeheerBedrijfsdatabase>();
         serviceCollection.AddSingleton<ISecretKeyProvider, SecretKeyProvider>();
 
         return serviceCollection;

@@ -33,6 +33,11 @@ public interface ILanraVan : IConfigurationBase
     /// </summary>
     IConfigurationValueRef<string> CentraleInstellingenMap { get; }
 
+    /// <summary>
+    /// The installation's encryption key (base64), kept in the Global scope.
+    /// </summary>
+    IConfigurationValueRef<string> Encryptiesleutel { get; }
+
     IConfigurationValueRef<string> Language { get; }
 
     IConfigurationValue<BrinkDatabaseType> DatabaseType { get; }
@@ -123,6 +128,8 @@ public interface ILanraVan : IConfigurationBase
     IApplicationInsightsConfiguration ApplicationInsights { get; }
 
     IDownLoadServiceConfiguration DownloadService { get; }
+
+    IIdentityProviderConfiguration IdentityProvider { get; }
 
     BeheerConfiguration Beheer { get; }
 

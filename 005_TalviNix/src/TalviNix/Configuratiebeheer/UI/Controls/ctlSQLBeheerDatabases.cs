@@ -71,7 +71,7 @@ namespace TalviNix.Configuratiebeheer.UI.Controls
 
         private readonly ApplicationType _ApplicatieType;
         private readonly string _ApplicatieNaam;
-        private readonly Configuratie _Configuratie;
+        private readonly BL.Configuratie _Configuratie;
         private clsSqlManager _SqlManager;
 
         private string _ServerNaam = string.Empty;
@@ -85,7 +85,7 @@ namespace TalviNix.Configuratiebeheer.UI.Controls
 
         #region Public Constructors
 
-        public ctlSqlBeheerDatabases(ApplicationType applicatieType, string applicatieNaam, Configuratie configuratie)
+        public ctlSqlBeheerDatabases(ApplicationType applicatieType, string applicatieNaam, BL.Configuratie configuratie)
         {
             InitializeComponent();
             _ApplicatieType = applicatieType;
