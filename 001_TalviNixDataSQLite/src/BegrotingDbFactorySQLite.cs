@@ -58,7 +58,7 @@ namespace TalviNix.Data.SQLite
         {
             // A new SQLite database is created for the folder. The cast on the next line assumes
             // the SQLite factory returns an IBrinkDatabaseBegroting.
-            IBrinkDatabase brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.SQLite).CreateBrinkDatabase(parentDir, false);
+            IBrinkDatabase brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.FileBased).CreateBrinkDatabase(parentDir, false);
 
             var brinkDatabaseBegroting = (IBrinkDatabaseBegroting)brinkDatabase;
 

@@ -353,8 +353,8 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
       try
       {
-         var newBackupLocation = databaseFactoryProvider.CreateLocation(reservekopieLocatie, true, BrinkDatabaseType.Sqlite);
-         var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Sqlite).CreateBrinkDatabase(newBackupLocation, true);
+         var newBackupLocation = databaseFactoryProvider.CreateLocation(reservekopieLocatie, true, BrinkDatabaseType.FileBased);
+         var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.FileBased).CreateBrinkDatabase(newBackupLocation, true);
          brinkDatabase.ZetAlleenLezen(false);
          var begrotingsDatabase = IoC.Resolve<IBegrotingDbFactory>(brinkDatabase._DatabaseType).MaakBegroting(brinkDatabase, _Begroting);
          _Begroting._RKOrg = origineelBestand;
@@ -640,7 +640,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       DatabaseSQLite.ZetLocatie(pad);
       DatabaseSQLite.ZetAlleenLezen(false);
 
-      var newDb = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.Sqlite).MaakBegroting(_Begroting, locatie!);
+      var newDb = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(_Begroting, locatie!);
       if (newDb == null)
       {
          bgrOpslaan.Fout = true;
@@ -688,7 +688,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       // verplaats reservekopie experimenteel naar de locatie van de nieuwe beogting
       File.Move(reserveKopieLocatie, nieuweReserveKopieLocatie);
 
-      var reserveKopie = (IBrinkDatabaseBegroting)IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Sqlite).CreateBrinkDatabase(nieuweReserveKopieLocatie, true);
+      var reserveKopie = (IBrinkDatabaseBegroting)IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.FileBased).CreateBrinkDatabase(nieuweReserveKopieLocatie, true);
       reserveKopie.ZetAlleenLezen(false);
       if (!reserveKopie.IsOpen())
       {
@@ -767,12 +767,12 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
    private static IBegrotingDb? GetReadOnlyBegrotingDb(string file)
    {
-      var locationTask = IoC.Resolve<IBrinkDatabaseFactoryProvider>().CreateLocation(file, true, BrinkDatabaseType.Sqlite);
-      var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Sqlite).CreateBrinkDatabase(locationTask, true);
+      var locationTask = IoC.Resolve<IBrinkDatabaseFactoryProvider>().CreateLocation(file, true, BrinkDatabaseType.FileBased);
+      var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.FileBased).CreateBrinkDatabase(locationTask, true);
       brinkDatabase.ZetAlleenLezen(true);
       // The factory variant without exceptions is used, so an unreadable file returns null instead
       // of throwing. The database is opened after the wrapper is created.
-      var begrotingsDatabase = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.Sqlite).MaakBegrotingNoException(brinkDatabase, null) ;
+      var begrotingsDatabase = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegrotingNoException(brinkDatabase, null) ;
       if (!brinkDatabase.IsOpen())
       {
          brinkDatabase.Openen();
@@ -792,7 +792,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       if (TradDatabase is not IBrinkDatabaseBegroting xtbnDatabase)
       {
          gebruiker = string.Empty;
-         return BegrotingDb.EOpenBegrotingStatus.Beschikbaar;
+         return BegrotingDb.EOpenBegrotingStatus.OpenVoorAlleGebruikers;
       }
 
       var fileInfo = new FileInfo(this.GeefLocatie());
@@ -801,22 +801,22 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       if (fileInfo.IsReadOnly)
       {
          gebruiker = string.Empty;
-         return BegrotingDb.EOpenBegrotingStatus.Bezet;
+         return BegrotingDb.EOpenBegrotingStatus.GealloceerdDoorIxtavoProces;
       }
 
       if (xtbnDatabase.IsBeschikbaar(out gebruiker))
       {
-         return BegrotingDb.EOpenBegrotingStatus.Beschikbaar;
+         return BegrotingDb.EOpenBegrotingStatus.OpenVoorAlleGebruikers;
       }
 
       // When the file is unavailable and no user is known, a warning is returned instead of an
       // in-use status.
       if (!string.IsNullOrEmpty(gebruiker))
       {
-         return BegrotingDb.EOpenBegrotingStatus.Bezet;
+         return BegrotingDb.EOpenBegrotingStatus.GealloceerdDoorIxtavoProces;
       }
 
-      return BegrotingDb.EOpenBegrotingStatus.Warning;
+      return BegrotingDb.EOpenBegrotingStatus.GealloceerdMaarNietGebruikt;
    }
 
    public void ControleerStructuur(EBegrotingControleStap begrotingControleStappen)

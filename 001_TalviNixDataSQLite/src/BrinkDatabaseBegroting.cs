@@ -37,7 +37,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
 
     private readonly IAsyncHelper _asyncHelper = IoC.Resolve<IAsyncHelper>();
     private readonly IFileLockProvider _fileLockProvider = IoC.Resolve<IDelegatingLockProvider>();
-    private readonly IFileAvailabilityCache _cachedFileAvailabilities = IoC.Resolve<IFileAvailabilityCache>(BrinkDatabaseType.Sqlite);
+    private readonly IFileAvailabilityCache _cachedFileAvailabilities = IoC.Resolve<IFileAvailabilityCache>(BrinkDatabaseType.FileBased);
     private readonly IFileUtilities _fileUtilities = IoC.Resolve<IFileUtilities>();
     private readonly ILanraVan _lanraVan = IoC.Resolve<ILanraVan>();
     private readonly ILogger<BrinkDatabaseBegroting> _logger = IoC.ResolveLogger<BrinkDatabaseBegroting>();
@@ -59,7 +59,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
         set => _name = value;
     }
 
-    public BrinkDatabaseType _DatabaseType => BrinkDatabaseType.Sqlite;
+    public BrinkDatabaseType _DatabaseType => BrinkDatabaseType.FileBased;
 
     public string? Location { get; set; }
 

@@ -20,7 +20,7 @@ public class BrinkDatabaseFactorySQLite : IBrinkDatabaseFactory
 
     private const string DefaultName = "Default";
 
-    public BrinkDatabaseType Type => BrinkDatabaseType.Sqlite;
+    public BrinkDatabaseType Type => BrinkDatabaseType.FileBased;
 
     /// <summary>
     /// Location is a full file path that is split into a directory and a file name; zipFormat is

@@ -51,7 +51,7 @@ public class BrinkDatabaseLocal : IBrinkDatabaseLocal, IBrinkDatabaseSQLite
     /// </summary>
     private bool _isMigrated;
 
-    public BrinkDatabaseType _DatabaseType => BrinkDatabaseType.Local;
+    public BrinkDatabaseType _DatabaseType => BrinkDatabaseType.FileBased;
 
     public LocalDbContext? Context { get; set; }
 

@@ -136,8 +136,8 @@ internal class BrinkDirectorySqLite : IMap
         var brinkDatabaseType =
             (Path.GetExtension(bronBestand).Equals(".xtbf",
                 StringComparison.InvariantCultureIgnoreCase))
-                ? BrinkDatabaseType.Hst
-                : BrinkDatabaseType.Local;
+                ? BrinkDatabaseType.Xtbf
+                : BrinkDatabaseType.FileBased;
 
         var dbNaam = Path.GetFileNameWithoutExtension(doelBestand);
         IBrinkDatabaseFactory dbFactory = IoC.Resolve<IBrinkDatabaseFactory>(brinkDatabaseType);

@@ -13,7 +13,7 @@ namespace TalviNix.Data.SQLite
     {
         #region extension method  RegisterSQLiteDependencies
         /// <summary>
-        /// Storage services are keyed by BrinkDatabaseType.SQLite, so consumers must resolve them
+        /// Storage services are keyed by BrinkDatabaseType.FileBased, so consumers must resolve them
         /// with that key. The services registered without a key are the SQLite-specific ones.
         /// </summary>
         public static IServiceCollection RegisterSQLiteDependencies(this IServiceCollection serviceCollection)
@@ -22,21 +22,21 @@ namespace TalviNix.Data.SQLite
             // transient gives every consumer its own instance.
             serviceCollection.AddLazyTransient<IBrinkDatabaseBegroting, BrinkDatabaseBegroting>();
 
-            serviceCollection.AddKeyedSingleton<IBrinkDatabaseFactory, BrinkDatabaseFactorySQLite>( BrinkDatabaseType.SQLite );
-            serviceCollection.AddKeyedSingleton<IBegrotingDbFactory, BegrotingDbFactorySQLite>( BrinkDatabaseType.SQLite );
-            serviceCollection.AddKeyedSingleton<ICodeLijstDb, CodeLijstSQLite>( BrinkDatabaseType.SQLite );
-            serviceCollection.AddKeyedSingleton<IMeetstaatModelDbFactory, MeetstaatModelDbFactorySQLite>( BrinkDatabaseType.SQLite );
-            serviceCollection.AddKeyedSingleton<IMetingDbFactory, MetingDbFactorySQLite>( BrinkDatabaseType.SQLite );
-            serviceCollection.AddKeyedSingleton<IValutaDbFactory, ValutaDbFactorySQLite>( BrinkDatabaseType.SQLite );
-            serviceCollection.AddKeyedSingleton<ITabelOpmaakDbFactory, TabelOpmaakDbFactorySQLite>( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<IBrinkDatabaseFactory, BrinkDatabaseFactorySQLite>( BrinkDatabaseType.FileBased );
+            serviceCollection.AddKeyedSingleton<IBegrotingDbFactory, BegrotingDbFactorySQLite>( BrinkDatabaseType.FileBased );
+            serviceCollection.AddKeyedSingleton<ICodeLijstDb, CodeLijstSQLite>( BrinkDatabaseType.FileBased );
+            serviceCollection.AddKeyedSingleton<IMeetstaatModelDbFactory, MeetstaatModelDbFactorySQLite>( BrinkDatabaseType.FileBased );
+            serviceCollection.AddKeyedSingleton<IMetingDbFactory, MetingDbFactorySQLite>( BrinkDatabaseType.FileBased );
+            serviceCollection.AddKeyedSingleton<IValutaDbFactory, ValutaDbFactorySQLite>( BrinkDatabaseType.FileBased );
+            serviceCollection.AddKeyedSingleton<ITabelOpmaakDbFactory, TabelOpmaakDbFactorySQLite>( BrinkDatabaseType.FileBased );
 
-            serviceCollection.AddKeyedSingleton<IMap, BrinkDirectorySqLite>(BrinkDatabaseType.SQLite);
+            serviceCollection.AddKeyedSingleton<IMap, BrinkDirectorySqLite>(BrinkDatabaseType.FileBased);
             
             // Transient, so each resolve gets a separate file object instead of one shared
             // instance.
-            serviceCollection.AddKeyedTransient<IKopVoetBestand, KopVoetBestandSQLite>(BrinkDatabaseType.SQLite);
+            serviceCollection.AddKeyedTransient<IKopVoetBestand, KopVoetBestandSQLite>(BrinkDatabaseType.FileBased);
 
-            serviceCollection.AddKeyedSingleton<IFileAvailabilityCache , FileAvailabilityCache >( BrinkDatabaseType.SQLite );
+            serviceCollection.AddKeyedSingleton<IFileAvailabilityCache , FileAvailabilityCache >( BrinkDatabaseType.FileBased );
             
             serviceCollection.AddLazyTransient<IBrinkDatabaseLocal, BrinkDatabaseLocal>();
             serviceCollection.AddLazySingleton<IValutaDbSQLite, ValutaDbSQLite>();

@@ -135,7 +135,7 @@ public static class ServiceCollectionExtensions
         // The save-as implementation is chosen by the database type key, one per BrinkDatabaseType
         // value.
         serviceCollection.AddKeyedSingleton<IOpslaanAlsBegroting, OpslaanAlsBegrotingFileBased>(BrinkDatabaseType.FileBased);
-        serviceCollection.AddKeyedSingleton<IOpslaanAlsBegroting, OpslaanAlsBegrotingMSSQLServer>(BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IOpslaanAlsBegroting, OpslaanAlsBegrotingMSSQLServer>(BrinkDatabaseType.MicrosoftSqlServer);
         // Scans this assembly for IPublisher implementations; the Unique variant is meant to
         // register each implementation only once.
         serviceCollection.AddUniqueFromAssembly<IPublisher>(Assembly.GetExecutingAssembly());

@@ -84,7 +84,7 @@ namespace TalviNix.Data.MSSQL
         /// </summary>
         public IBegrotingDb MaakBegroting(IBegroting begrotingBl, string parentDir)
         {
-            var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MSSqlServer).CreateBrinkDatabase(null, true);
+            var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MicrosoftSqlServer).CreateBrinkDatabase(null, true);
             brinkDatabase?.ZetLocatie(parentDir);
             return MaakBegroting(brinkDatabase, begrotingBl);
         }
@@ -464,7 +464,7 @@ namespace TalviNix.Data.MSSQL
         /// </summary>
         public IList<IBegrotingDb> GeefBegrotingen(string directory, string a)
         {
-            var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MSSqlServer).CreateBrinkDatabase(null, true);
+            var brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MicrosoftSqlServer).CreateBrinkDatabase(null, true);
             var begrotingDbFactory = IoC.Resolve<IBegrotingDbFactory>(brinkDatabase._DatabaseType);
             return begrotingDbFactory.LeesBegrotingen(brinkDatabase, directory);
         }

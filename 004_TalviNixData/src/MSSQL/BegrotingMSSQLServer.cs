@@ -60,7 +60,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
     private int m_DocId = 0;
     private int m_MapId = 0;
     private int m_DocIdResKopie;
-    private readonly IBegrotingDbFactory _begrotingDbFactory = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MsSql);
+    private readonly IBegrotingDbFactory _begrotingDbFactory = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
     private readonly ISqlHelper _sqlHelper = IoC.Resolve<ISqlHelper>();
     private readonly IMemoryCache _memoryCache = IoC.Resolve<IMemoryCache>();
     private bool m_AlleenLezen;
@@ -204,10 +204,10 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
     private void BegrotingDatabase()
     {
         m_TradDatabase = new BrinkDatabaseMSSQLServer();
-        m_MeetstaatModelDb = _meetstaatModelDbMaker.MaakMeetstaatModelDb(m_TradDatabase, this, BrinkDatabaseType.MsSql);
-        var meetstaatDbFactory = IoC.Resolve<IMeetstaatDbFactory>(BrinkDatabaseType.MsSql);
-        m_MeetstaatDb = meetstaatDbFactory.MaakMeetstaatDb(m_TradDatabase, this, BrinkDatabaseType.MsSql);
-        var metingDbFactory = IoC.Resolve<IMetingDbFactory>(BrinkDatabaseType.MsSql);
+        m_MeetstaatModelDb = _meetstaatModelDbMaker.MaakMeetstaatModelDb(m_TradDatabase, this, BrinkDatabaseType.MicrosoftSqlServer);
+        var meetstaatDbFactory = IoC.Resolve<IMeetstaatDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
+        m_MeetstaatDb = meetstaatDbFactory.MaakMeetstaatDb(m_TradDatabase, this, BrinkDatabaseType.MicrosoftSqlServer);
+        var metingDbFactory = IoC.Resolve<IMetingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
         m_MetingDb = metingDbFactory.MaakMetingDb(m_TradDatabase, this);
         
         // The bills-of-quantities factory can return null, so the measurement link is set only
@@ -256,7 +256,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         }
         // The database connection is opened here if it is not already open, before the folder path
         // is resolved.
-        var db = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MsSql).CreateBrinkDatabase(null);
+        var db = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MicrosoftSqlServer).CreateBrinkDatabase(null);
         if (!db.IsOpen())
         {
             db.Openen();
@@ -331,12 +331,12 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
             // When the estimate is held by the current Windows user, with case ignored, it can
             // still be opened. When another user holds it, it opens read-only.
             status = gebruiker.Equals(Environment.UserName, StringComparison.CurrentCultureIgnoreCase)
-                ? EOpenBegrotingStatus.EnOpenEnAlleenLezen
-                : EOpenBegrotingStatus.AlreadyOpenAlleenLezen;
+                ? EOpenBegrotingStatus.GeopendDoorAndereProcesHost
+                : EOpenBegrotingStatus.GealloceerdDoorIxtavoProces;
         }
         else
         {
-            status = EOpenBegrotingStatus.EnOpen;
+            status = EOpenBegrotingStatus.OpenVoorAlleGebruikers;
         }
 
         return status;
@@ -757,7 +757,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
             // If the user may not change the backup folder, only a log message is written and the
             // copy stays where it is.
-            if (mapBl.IsGebruikerGeautoriseerdVoorMap(locatie, EMapContext.Wijzigen))
+            if (mapBl.IsGebruikerGeautoriseerdVoorMap(locatie, EMapContext.Kopie))
             {
                 // Alleen als de reservekopie in de reservekopiebak gemaakt is.
                 VerplaatsBegroting(m_DocIdResKopie, nieuweMapId);

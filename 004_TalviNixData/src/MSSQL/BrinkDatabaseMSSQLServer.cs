@@ -15,7 +15,7 @@ namespace TalviNix.Data.MSSQL
     {
         #region Properties (1) 
 
-        public override BrinkDatabaseType _DatabaseType => BrinkDatabaseType.SQLServer;
+        public override BrinkDatabaseType _DatabaseType => BrinkDatabaseType.MicrosoftSqlServer;
 
         #endregion Properties 
 

@@ -1,5 +1,6 @@
 using TalviNix.Data.Exceptions;
 using TalviNix.Data.Interfaces;
+using TalviNix.Interfaces;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 
@@ -14,7 +15,7 @@ namespace TalviNix.Data.MSSQL
             ServiceProvider = serviceProvider;
         }
 
-        public BrinkDatabaseType Type => BrinkDatabaseType.MSSQLServer;
+        public BrinkDatabaseType Type => BrinkDatabaseType.MicrosoftSqlServer;
 
         /// <summary>
         /// Resolves a transient ICodeLijstMSSQL, so every call returns a fresh object; a missing

@@ -1,5 +1,6 @@
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
+using TalviNix.Interfaces;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Logging;
 using System;
@@ -96,7 +97,7 @@ namespace TalviNix.Data.MSSQL
             LeesCodeSoorten();
         }
 
-        public BrinkDatabaseType Type => BrinkDatabaseType.MSSQLServer;
+        public BrinkDatabaseType Type => BrinkDatabaseType.MicrosoftSqlServer;
 
         public override BCodeLijst LeesCodeLijst(string codeSoort)
         {

@@ -1,5 +1,6 @@
 using TalviNix.Data.Exceptions;
 using TalviNix.Data.Interfaces;
+using TalviNix.Interfaces;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 
@@ -7,7 +8,7 @@ namespace TalviNix.Data.MSSQL
 {
     public class KopVoetBestandFactoryMssqlServer : IKopVoetBestandFactory
     {
-        public BrinkDatabaseType Type => BrinkDatabaseType.MSSQLServer;
+        public BrinkDatabaseType Type => BrinkDatabaseType.MicrosoftSqlServer;
 
         public IKopVoetBestand GeefInstance(IServiceProvider serviceProvider)
         {

@@ -21,7 +21,7 @@ public class MeetstaatDbFactoryMSSQLServer : IMeetstaatDbFactory
 
     // Gives null for any other database type or when the estimate database is not the SQL Server
     // one.
-    if (databaseType == BrinkDatabaseType.SQLServer)
+    if (databaseType == BrinkDatabaseType.MicrosoftSqlServer)
     {
       if (begrotingDb is BegrotingMSSQLServer mssqlServerDatabase)
       {

@@ -221,7 +221,7 @@ namespace TalviNix.Data.MSSQL
         /// <summary>
         /// Type van database (MEMO, CALC , GORM)
         /// </summary>
-        public override BrinkDatabaseType Type => BrinkDatabaseType.MSSQLServer;
+        public override BrinkDatabaseType Type => BrinkDatabaseType.MicrosoftSqlServer;
 
         /// <summary>
         /// Schrijf meetstaatkoppelingen in de database.

@@ -52,7 +52,7 @@ namespace TalviNix.Data.MSSQL
         /// <summary>
         /// Type van database (CALC,MEMO)
         /// </summary>
-        protected override BrinkDatabaseType Type => BrinkDatabaseType.MSSQLServer;
+        protected override BrinkDatabaseType Type => BrinkDatabaseType.MicrosoftSqlServer;
 
         /// <inheritdoc />
         public override void Aanmaken()

@@ -86,7 +86,7 @@ public class ServerMapMSSQLServer : IServerMap
 
     private static int ZoekBegroting(int mapId, string begrotingName)
     {
-        IBegrotingDbFactory db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.Mssql);
+        IBegrotingDbFactory db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
         return db.ZoekBegroting(mapId, begrotingName);
     }
 
@@ -737,5 +737,5 @@ public class ServerMapMSSQLServer : IServerMap
         }
     }
 
-    public BrinkDatabaseType Type => BrinkDatabaseType.Mssql;
+    public BrinkDatabaseType Type => BrinkDatabaseType.MicrosoftSqlServer;
 }

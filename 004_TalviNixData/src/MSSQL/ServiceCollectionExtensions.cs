@@ -18,7 +18,7 @@ namespace TalviNix.Data.MSSQL;
 public static class ServiceCollectionExtensions
 {
     /// <summary>
-    /// Registers the SQL Server data layer. Keyed registrations use BrinkDatabaseType.MSSQLServer,
+    /// Registers the SQL Server data layer. Keyed registrations use BrinkDatabaseType.MicrosoftSqlServer,
     /// so consumers must resolve them with that key rather than as plain services.
     /// </summary>
     public static IServiceCollection RegisterMSSQLDependencies(this IServiceCollection serviceCollection)
@@ -43,24 +43,24 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IDbMigrator, DbMigrator>();
 
         serviceCollection.AddKeyedSingleton<IBrinkDatabaseFactory, BrinkDatabaseFactoryMSSQLServer>(
-            BrinkDatabaseType.MSSQLServer);
+            BrinkDatabaseType.MicrosoftSqlServer);
         serviceCollection.AddKeyedSingleton<IBegrotingDbFactory, BegrotingDbFactoryMSSQLServer>(
-            BrinkDatabaseType.MSSQLServer);
-        serviceCollection.AddKeyedSingleton<IMap, MapServer>(BrinkDatabaseType.MSSQLServer);
+            BrinkDatabaseType.MicrosoftSqlServer);
+        serviceCollection.AddKeyedSingleton<IMap, MapServer>(BrinkDatabaseType.MicrosoftSqlServer);
         serviceCollection.AddKeyedSingleton<IMeetstaatDbFactory, MeetstaatDbFactoryMSSQLServer>(
-            BrinkDatabaseType.MSSQLServer);
+            BrinkDatabaseType.MicrosoftSqlServer);
         serviceCollection.AddKeyedSingleton<IMeetstaatModelDbFactory, MeetstaatModelDbFactoryMSSQLServer>(
-            BrinkDatabaseType.MSSQLServer);
+            BrinkDatabaseType.MicrosoftSqlServer);
         serviceCollection.AddKeyedSingleton<IMetingDbFactory, MetingDbFactoryMSSQLServer>(
-            BrinkDatabaseType.MSSQLServer);
+            BrinkDatabaseType.MicrosoftSqlServer);
         serviceCollection.AddKeyedSingleton<IValutaDbFactory, ValutaDbFactoryMSSQLServer>(
-            BrinkDatabaseType.MSSQLServer);
+            BrinkDatabaseType.MicrosoftSqlServer);
         serviceCollection.AddKeyedSingleton<ITabelOpmaakDbFactory, TabelOpmaakDbFactoryMSSQLServer>(
-            BrinkDatabaseType.MSSQLServer);
-        serviceCollection.AddKeyedSingleton<ICodeLijstDb, CodeLijstMSSQL>(BrinkDatabaseType.MSSQLServer);
+            BrinkDatabaseType.MicrosoftSqlServer);
+        serviceCollection.AddKeyedSingleton<ICodeLijstDb, CodeLijstMSSQL>(BrinkDatabaseType.MicrosoftSqlServer);
         // Registered as transient, unlike the other keyed services, so each resolve gets a fresh
         // KopVoetBestandMSSQL.
-        serviceCollection.AddKeyedTransient<IKopVoetBestand, KopVoetBestandMSSQL>(BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedTransient<IKopVoetBestand, KopVoetBestandMSSQL>(BrinkDatabaseType.MicrosoftSqlServer);
 
         serviceCollection.AddLazySingleton<IProjectFactory, ProjectFactoryMSSQLServer>();
         serviceCollection.AddLazySingleton<IServerMap, ServerMapMSSQLServer>();

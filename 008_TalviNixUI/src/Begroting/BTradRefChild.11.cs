@@ -329,7 +329,7 @@ namespace TalviNix.UI.Begroting
                                     if (standaardTijd.Contains(":")) { standaardTijd = standaardTijd.Replace(":", "_"); }
                                     mydbBgr._Naam += standaardTijd;
                                 }
-                                var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FoxPro).MaakBegroting(mydbBgr, sPath);
+                                var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(mydbBgr, sPath);
                                 // The exported copy gets no _RKOrg, so it does not point back to
                                 // that value in the source budget.
                                 db._Begroting._RKOrg = null;

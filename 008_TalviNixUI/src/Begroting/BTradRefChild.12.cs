@@ -280,7 +280,7 @@ namespace TalviNix.UI.Begroting
                                 begroting._Naam = begroting._Naam + sTijd;
                             }
 
-                            var nieuwDb = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MsSql)
+                            var nieuwDb = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer)
                                     .MaakBegroting(begroting, pad);
 
                             // A missing database or budget aborts the export through the catch

@@ -143,10 +143,10 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 			Directory.CreateDirectory(locatie);
 			var mapGeautoriseerd =
 				IoC.Resolve<Business.Interfaces.IMap>(ConfiguratieHelper.DefaultDatabaseType)
-					.IsGebruikerGeautoriseerdVoorMap(locatie, Business.Interfaces.EMapContext.ResBegroting);
+					.IsGebruikerGeautoriseerdVoorMap(locatie, Business.Interfaces.EMapContext.Kopie);
 			if (!mapGeautoriseerd)
 			{
-				var mapContextAlsTitel = BrinkDirectory.MapContextAlsTitel(Business.Interfaces.EMapContext.ResBegroting);
+				var mapContextAlsTitel = BrinkDirectory.MapContextAlsTitel(Business.Interfaces.EMapContext.Kopie);
 				var vraag = string.Format(ProjectResources.TRA0032, mapContextAlsTitel, locatie);
 				vraag += Environment.NewLine + ProjectResources.TRA0034;
 				ToonMeldingStr(vraag);

@@ -162,7 +162,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         }
 
         BegrotingConsistentieControle consistentieCtrl = m_BegrotingUi._BegrotingDb
-            .GeefBegrotingMskControle(Data.BegrotingDb.ReferentiePrijzenboek.LevPrijzenboek);
+            .GeefBegrotingMskControle(Data.BegrotingDb.ReferentiePrijzenboek.Leveringsprogramma);
         if (consistentieCtrl != null)
         {
             ControleerBgrConsistentie(consistentieCtrl);

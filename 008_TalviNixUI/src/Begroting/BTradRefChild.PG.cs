@@ -173,7 +173,7 @@ namespace TalviNix.UI.Begroting
                 begr2.ValutaOpschonen();
                 IBegrotingDb begrDB = null;
                 switch (ConfiguratieHelper.DefaultDatabaseType) {
-                case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
+                case TalviNix.Interfaces.BrinkDatabaseType.FileBased: {
                         // A missing location becomes an empty string, which Directory.Exists
                         // reports as nonexistent, so the folder dialog is shown.
                         string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.BEGROTING) ?? string.Empty;
@@ -215,9 +215,9 @@ namespace TalviNix.UI.Begroting
                         }
                         break;
                     }
-                case TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER: {
+                case TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer: {
                         string locatie;
-                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER;
+                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer;
                         // On the server, the name and the folder both come from the server map
                         // dialog, not from a file name.
                         using (BServerMapBgrDlgMetIcon serverMapBgrDlg = _client.GeefServerMapDlg(string.Empty)) {
@@ -281,7 +281,7 @@ namespace TalviNix.UI.Begroting
 
                 IBegrotingDb begrDB = null;
                 switch (ConfiguratieHelper.DefaultDatabaseType) {
-                case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
+                case TalviNix.Interfaces.BrinkDatabaseType.FileBased: {
                         string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.BEGROTING) ?? string.Empty;
                         // alleen als het pad nog niet bestaat. Dit kan wel voorkomen omdat er een default lokale berekening wordt getoond met een pad dat niet bestaat.
                         if (!Directory.Exists(location)) {
@@ -314,9 +314,9 @@ namespace TalviNix.UI.Begroting
                         }
                         break;
                     }
-                case TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER: {
+                case TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer: {
                         string locatie;
-                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER;
+                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer;
                         using (BServerMapBgrDlgMetIcon serverMapBgrDlg = _client.GeefServerMapDlg(string.Empty)) {
                             serverMapBgrDlg._Title = ProjectResources.TRA0133;
                             if (serverMapBgrDlg.ShowDialog(this) != DialogResult.OK)

@@ -72,7 +72,7 @@ namespace TalviNix.UI.Beheer
             {
                 if (m_BestandsType == typeof(BegrotingDb))
                 {
-                    m_BestandenLijst = new BegrotingenLijst(m_BasisDir, Business.Interfaces.EMapContext.Database, "*");
+                    m_BestandenLijst = new BegrotingenLijst(m_BasisDir, Business.Interfaces.EMapContext.Basis, "*");
                     m_BestandenLijst.Verversen();
                 }
                 else if (m_BestandsType == typeof(ProjectDb))

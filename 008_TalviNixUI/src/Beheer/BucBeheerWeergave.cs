@@ -231,7 +231,7 @@ public class BucBeheerWeergave : BucTitel
                                               m_BegrotingDir ?? string.Empty,
                                               true, begrExt, string.Empty, prjBegrExt);
         _Begroting.Visible = false;
-        _Begroting.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.BrinkPro);
+        _Begroting.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased);
         _Begroting.MaakDefaultMenu(_Evhandler);
     }
 
@@ -245,7 +245,7 @@ public class BucBeheerWeergave : BucTitel
                                                m_ReferentieDir ?? string.Empty,
                                                true, begrExt, string.Empty, prjBegrExt);
         _Referentie.Visible = false;
-        _Referentie.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.BrinkPro);
+        _Referentie.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased);
         _Referentie.MaakDefaultMenu(_Evhandler);
     }
 
@@ -259,7 +259,7 @@ public class BucBeheerWeergave : BucTitel
                                     true, begrExt, string.Empty, prjBegrExt)
         {
             Visible = false,
-            HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.BrinkPro)
+            HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased)
         };
         _Basis.MaakDefaultMenu(_Evhandler);
     }
@@ -981,9 +981,9 @@ public class BucBeheerWeergave : BucTitel
                         } // if (!fileHeaderFailed)
 
                         opslagMethode = fileHeaderFailed
-                                    ? BDb.EOpslagMethode.backup
-                                    : BDb.EOpslagMethode.normaal;
-                        begrotingDb.Opslaan(true, updatelaatstGewijzigd: true, opslagMethode: opslagMethode);
+                                    ? BDb.EOpslagMethode.Reservekopie
+                                    : BDb.EOpslagMethode.Normaal;
+                        begrotingDb.Opslaan(true, sluiten: true, opslagMethode: opslagMethode);
                     } // if (... == BBl.EControleerBegrotingStatus.ControlerenEnAutomatischCorrigeren)
 
                     begrotingDb.Sluiten();
@@ -1289,7 +1289,7 @@ public class BucBeheerWeergave : BucTitel
             // Openen Progressbardialog (MDI-child vormend)
             pbDialog.ShowProgressBar(ProjectResources.ConversionHeader);
 
-            var databaseFactory = DependencyConfiguration.IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Ixtavo);
+            var databaseFactory = DependencyConfiguration.IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Xtbf);
             int stap = 0;
             foreach (var file in files)
             {
@@ -1299,7 +1299,7 @@ public class BucBeheerWeergave : BucTitel
                 {
                     pbDialog.UpdateStep(++stap);
                     BDb begroting = new BegrotingFoxPro((IBrinkDatabaseFoxPro)databaseFactory.CreateBrinkDatabase(file, true));
-                    begroting.ConvertToDatabaseType(BrinkDatabaseType.BrinkPro);
+                    begroting.ConvertToDatabaseType(BrinkDatabaseType.FileBased);
                     System.Windows.Forms.Application.DoEvents();
                 }
                 catch (UnauthorizedAccessException)

@@ -191,13 +191,13 @@ namespace TalviNix.UI.Beheer
 
             string opgensttGeopendDoor;
             var status = begroting.GeefBegrotingOpenStatus(false, out opgensttGeopendDoor);
-            if (status != EOpenBegrotingStatus.Eigenaar && !string.IsNullOrEmpty(opgensttGeopendDoor))
+            if (status != EOpenBegrotingStatus.OpenVoorAlleGebruikers && !string.IsNullOrEmpty(opgensttGeopendDoor))
             {
                 m_LogboekMelding = string.Format(ProjectResources.TRBgrGeopendDoorGeenControle, opgensttGeopendDoor);
                 return;
             }
 
-            if (BucBeheerWeergave.IsBegrotingOpen(begroting) != EOpenBegrotingStatus.Eigenaar)
+            if (BucBeheerWeergave.IsBegrotingOpen(begroting) != EOpenBegrotingStatus.OpenVoorAlleGebruikers)
             {
                 m_LogboekMelding = ProjectResources.TRE2;
                 return;

@@ -314,7 +314,7 @@ namespace TalviNix.UI.Beheer
                     return;
                 }
                 // Estimates that are open somewhere are not copied.
-                if (BucBeheerWeergave.IsBegrotingOpen(begrotingOrigineel) != BegrotingDb.EOpenBegrotingStatus.NietOpen)
+                if (BucBeheerWeergave.IsBegrotingOpen(begrotingOrigineel) != BegrotingDb.EOpenBegrotingStatus.OpenVoorAlleGebruikers)
                 {
                     LogboekMelding = ProjectResources.BegrotingInGebruikGeenExport;
                     return;
@@ -329,7 +329,7 @@ namespace TalviNix.UI.Beheer
                 string exportMap = MaakExportMap();
                 // The copy is always created as a SQL Server estimate in the matching export
                 // subfolder.
-                var toBegroting = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MSSqlServer).MaakBegroting(begrotingOrigineel._Begroting, exportMap);
+                var toBegroting = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer).MaakBegroting(begrotingOrigineel._Begroting, exportMap);
                 toBegroting._Begroting._RKOrg = null;
                 toBegroting.OpslaanAls(false, begrotingOrigineel);
                 toBegroting.ResetDbStatus();

@@ -129,7 +129,7 @@ namespace TalviNix.UI.Beheer
             // ".xtb", and None has no extension.
             switch (Configuratie.ConfiguratieHelper.DefaultDatabaseType)
             {
-                case BrinkDatabaseType.MsSql:
+                case BrinkDatabaseType.MicrosoftSqlServer:
                     fileName = ProjectResources.TRBegroting + ".xtbf";
                     break;
 
@@ -137,7 +137,7 @@ namespace TalviNix.UI.Beheer
                     fileName = ProjectResources.TRBegroting;
                     break;
 
-                case BrinkDatabaseType.FoxPro:
+                case BrinkDatabaseType.FileBased:
                     if (!String.IsNullOrEmpty(basisBgr) && Path.GetExtension(basisBgr).Equals(".xtbf", StringComparison.InvariantCultureIgnoreCase))
                     {
                         // MAKE SURE THE TEMPLATE IS A FOXPRO TEMPLATE
@@ -230,7 +230,7 @@ namespace TalviNix.UI.Beheer
 
             // First matches only BegrotingFoxPro entries of the list filtered on the template's
             // title.
-            var convertedBegroting = lijst.Begrotingen.First(static b => b is BegrotingFoxPro).ConvertToDatabaseType(BrinkDatabaseType.FoxPro);
+            var convertedBegroting = lijst.Begrotingen.First(static b => b is BegrotingFoxPro).ConvertToDatabaseType(BrinkDatabaseType.FileBased);
 
             return Path.Combine(convertedBegroting.TradDatabase._Locatie, convertedBegroting.TradDatabase.DatabaseName);
         }

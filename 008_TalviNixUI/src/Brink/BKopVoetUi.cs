@@ -461,7 +461,7 @@ namespace TalviNix.UI.Brink {
                     }
                     break;
 
-                case Interfaces.BrinkDatabaseType.FoxPro:
+                case Interfaces.BrinkDatabaseType.FileBased:
                     // For this database type a name is at most 20 characters; a longer name is cut
                     // to 20 and then offered in a dialog for a new name, and cancelling stops the
                     // import.

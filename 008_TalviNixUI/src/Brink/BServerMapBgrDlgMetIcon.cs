@@ -321,7 +321,7 @@ namespace TalviNix.UI.Brink
         /// </summary>
         private bool IsNaamUniek(ref string melding)
         {
-            var map = DependencyConfiguration.IoC.Resolve<IMap>(BrinkDatabaseType.MSSQL);
+            var map = DependencyConfiguration.IoC.Resolve<IMap>(BrinkDatabaseType.MicrosoftSqlServer);
             string locatie = Path.Combine(GeefLocatie(), m_Naam);
 
             if (map.DocumentBestaat(locatie, out var mapnaam))

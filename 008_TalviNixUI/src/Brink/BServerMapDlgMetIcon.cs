@@ -132,7 +132,7 @@ namespace TalviNix.UI.Brink
             IMap map = DependencyConfiguration.IoC.Resolve<IMap>(Configuratie.ConfiguratieHelper.DefaultDatabaseType);
 
             // With context Geen every folder counts as authorised and no rights queries are made.
-            if (m_MapContext != EMapContext.Geen)
+            if (m_MapContext != EMapContext.Onbekend)
             {
                 isGautoriseerd = map.IsGebruikerGeautoriseerdVoorMap(m_RootMapPad, m_MapContext);
             }
@@ -205,7 +205,7 @@ namespace TalviNix.UI.Brink
             {
                 ToonMeldingStr(ProjectResources.BRA014);
             }
-            else if (m_MapContext != EMapContext.Geen && ! DependencyConfiguration.IoC.Resolve<IMap>(Configuratie.ConfiguratieHelper.DefaultDatabaseType).IsGebruikerGeautoriseerdVoorMap( m_ActiefMapPad, m_MapContext ))
+            else if (m_MapContext != EMapContext.Onbekend && ! DependencyConfiguration.IoC.Resolve<IMap>(Configuratie.ConfiguratieHelper.DefaultDatabaseType).IsGebruikerGeautoriseerdVoorMap( m_ActiefMapPad, m_MapContext ))
             {
                 ToonMeldingStr(ProjectResources.BRA013);
             }

@@ -32,7 +32,7 @@ namespace TalviNix.UI.Brink
         /// ParWin is not used; the list itself comes from beheerWeergave.
         /// </summary>
         public BucBeheerBasis(BucBeheerWeergave ParWin, BucBeheerWeergave beheerWeergave, BucTitel.EWeergaveStatus status, string dir, bool showdir, string ext, string InclFilter, string ExclFilter)
-            : base(BucTreeListView.Controlweergave.Basis, dir, showdir, ext, InclFilter, ExclFilter, EMapContext.Basisbegroting, BucBeheerBegrotingen.s_DefaultBeheerKolommen)
+            : base(BucTreeListView.Controlweergave.Basis, dir, showdir, ext, InclFilter, ExclFilter, EMapContext.Basis, BucBeheerBegrotingen.s_DefaultBeheerKolommen)
         {
 
             Init(beheerWeergave, status);

@@ -1852,7 +1852,7 @@ namespace TalviNix.UI.Brink
             string newFile;
             // SQL Server names have no extension; other storage keeps the old file's extension on
             // the new name.
-            if (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.SqlServer)
+            if (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.MicrosoftSqlServer)
                 newFile = Path.Combine(this.m_Directory, nieuweText);
             else
                 newFile = Path.Combine(this.m_Directory, $"{nieuweText}{Path.GetExtension(locatie)}");
@@ -2335,7 +2335,7 @@ namespace TalviNix.UI.Brink
         private void UpdateContextMenuFolder()
         {
             // Folder conversion is only available on FoxPro storage.
-            HeeftFolderConverteren = ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FoxPro;
+            HeeftFolderConverteren = ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased;
         }
 
         #region Component Designer generated code

@@ -35,7 +35,7 @@ namespace TalviNix.UI.Brink
               ".ctb",
               null,
               null,
-              Business.Interfaces.EMapContext.Undefined,
+              Business.Interfaces.EMapContext.Onbekend,
               new BucTreeListView.EKolom[1])
       {
 

@@ -44,7 +44,7 @@ namespace TalviNix.UI.Brink
         /// </summary>
         public BucBeheerKopvoet(string staDirectory) :
             base(BucTreeListView.Controlweergave.Kopvoet, staDirectory, false, ".xtk", null, null,
-                Business.Interfaces.EMapContext.BrinkUserdata, new BucTreeListView.EKolom[1])
+                Business.Interfaces.EMapContext.Onbekend, new BucTreeListView.EKolom[1])
         {
             InitializeComponent();
             _kopVoetBestand = IoC.Resolve<IKopVoetBestand>(ConfiguratieHelper.DefaultDatabaseType);
@@ -179,7 +179,7 @@ namespace TalviNix.UI.Brink
         protected override bool ListViewItemWijzigen(string nieuweText, UltraListViewItem lvi)
         {
             var databaseType = ConfiguratieHelper.DefaultDatabaseType;
-            if (databaseType == BrinkDatabaseType.MSSQL)
+            if (databaseType == BrinkDatabaseType.MicrosoftSqlServer)
                 return base.ListViewItemWijzigen(nieuweText, lvi);
             // Only non-MSSQL storage gets here. The rename is recorded instead of done, and is
             // carried out later in ListViewItemIsGewijzigd once the item leaves edit mode.
@@ -268,7 +268,7 @@ namespace TalviNix.UI.Brink
             {
                 _telemetryClient.TrackMenuItem("BucBeheerKopvoet.Kopieren");
                 var databaseType = ConfiguratieHelper.DefaultDatabaseType;
-                if (databaseType == BrinkDatabaseType.MSSQL)
+                if (databaseType == BrinkDatabaseType.MicrosoftSqlServer)
                 {
                     ClipboardNodeToClipb();
                     return;
@@ -294,7 +294,7 @@ namespace TalviNix.UI.Brink
             {
                 _telemetryClient.TrackMenuItem("BucBeheerKopvoet.Plakken");
                 var databaseType = ConfiguratieHelper.DefaultDatabaseType;
-                if (databaseType == BrinkDatabaseType.MSSQL)
+                if (databaseType == BrinkDatabaseType.MicrosoftSqlServer)
                 {
                     ClipboardClipbToNode();
                     return;

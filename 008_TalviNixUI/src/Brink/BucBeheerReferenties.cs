@@ -41,7 +41,7 @@ namespace TalviNix.UI.Brink
               ext,
               InclFilter,
               ExclFilter,
-              EMapContext.Home,
+              EMapContext.Referentie,
               BucBeheerBegrotingen.s_DefaultBeheerKolommen)
       {
          Init(beheerWeergave, status);

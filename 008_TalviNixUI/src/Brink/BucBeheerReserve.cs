@@ -43,7 +43,7 @@ namespace TalviNix.UI.Brink
               ext,
               InclFilter,
               ExclFilter,
-              EMapContext.Reference,
+              EMapContext.Kopie,
               BucBeheerBegrotingen.s_DefaultBeheerKolommen)
       {
          m_BucBeheerWeergave = beheerWeergave;

@@ -134,7 +134,7 @@ namespace TalviNix.UI.Brink
         private static bool IsGebruikerGeautoriseerd ( string locatie, EMapContext context, bool melding = false )
         {
             bool geautoriseerd = true;
-            if ( context != EMapContext.Algemeen )
+            if ( context != EMapContext.Onbekend )
             {
                 if ( !IoC.Resolve<IMap>( ConfiguratieHelper.DefaultDatabaseType ).IsGebruikerGeautoriseerdVoorMap( locatie, context ) )
                 {
@@ -1351,7 +1351,7 @@ namespace TalviNix.UI.Brink
         {
             _telemetryClient.TrackMenuItem(nameof(BucDirTree)+"."+nameof(CmBegrotingsmap_Click));
 
-            if ( ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.SqlServer )
+            if ( ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.MicrosoftSqlServer )
             {
                 // A missing or unknown id falls back to map 1 as the dialog's start.
                 int mapId = _serverMap.GeefMapId( _directory );

@@ -29,21 +29,21 @@ public class SqlMapDialogProvider : IConfigurationDialogProvider
 		switch (configurationValue.Name)
 		{
 			case nameof(IUserConfig.DbLocationBegrotingen):
-				mapContext = EMapContext.Begrotingen;
+				mapContext = EMapContext.Begroting;
 				break;
 			case nameof(IUserConfig.DbLocationBasisbegrotingen):
-				mapContext = EMapContext.Basisbegrotingen;
+				mapContext = EMapContext.Basis;
 				break;
 			case nameof(IUserConfig.DbLocationReferentiebegrotingen):
-				mapContext = EMapContext.Referentiebegrotingen;
+				mapContext = EMapContext.Referentie;
 				break;
 			case nameof(IUserConfig.DbLocationProjecten):
-				mapContext = EMapContext.Projecten;
+				mapContext = EMapContext.Project;
 				break;
 			// Settings other than the four database locations open the picker without a folder
 			// context.
 			default:
-				mapContext = EMapContext.NoContext;
+				mapContext = EMapContext.Onbekend;
 				break;
 		}
 		// A null setting or an unknown path yields 0, which falls back to folder 1 below.

@@ -13,9 +13,9 @@ internal static class BrinkDatabaseTypeExtensions
     public static Type AsBegrotingType(this BrinkDatabaseType brinkDatabaseType) =>
         brinkDatabaseType switch
         {
-            BrinkDatabaseType.FoxPro => typeof(BegrotingFoxPro),
-            BrinkDatabaseType.SQLite => typeof(BegrotingDbSQLite),
-            BrinkDatabaseType.SQLServer => typeof(BegrotingMSSQLServer),
+            BrinkDatabaseType.Xtbf => typeof(BegrotingFoxPro),
+            BrinkDatabaseType.FileBased => typeof(BegrotingDbSQLite),
+            BrinkDatabaseType.MicrosoftSqlServer => typeof(BegrotingMSSQLServer),
             _ => throw new ArgumentOutOfRangeException()
         };
 }

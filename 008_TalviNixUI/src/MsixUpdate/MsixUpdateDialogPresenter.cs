@@ -39,7 +39,7 @@ public class MsixUpdateDialogPresenter : IMsixUpdateDialogPresenter
 			// namespace.
 			Uri releaseNotesUri = GetReleaseNotesUri(newVersion);
 			// A missing database type falls back to the enum default before comparing.
-			bool isMsSql = lanraVan.DatabaseType.Value.GetValueOrDefault() == BrinkDatabaseType.MsSql;
+			bool isMsSql = lanraVan.DatabaseType.Value.GetValueOrDefault() == BrinkDatabaseType.MicrosoftSqlServer;
 			using InstallUpdateDialog dialog = new InstallUpdateDialog(releaseNotesUri, applicationName, version, isMsSql);
 			// Only OK means install now; closing or cancelling counts as later.
 			return dialog.ShowDialog(tradClient.Form) == DialogResult.OK;

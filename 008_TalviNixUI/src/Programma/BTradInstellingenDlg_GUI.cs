@@ -313,11 +313,11 @@ namespace TalviNix.UI.Programma
 				switch ((int)tag)
 				{
 					case (int)EAlgemeenControl.BestandenStandaard: return (EMapContext.STA);
-					case (int)EAlgemeenControl.BestandenReservekopie: return (EMapContext.RES);
+					case (int)EAlgemeenControl.BestandenReservekopie: return (EMapContext.Kopie);
 					case (int)EAlgemeenControl.BestandenWerk: return (EMapContext.WRK);
-					case (int)EAlgemeenControl.BestandenBegroting: return (EMapContext.BGR);
-					case (int)EAlgemeenControl.BestandenReferentie: return (EMapContext.REF);
-					case (int)EAlgemeenControl.BestandenBackup: return (EMapContext.BAK);
+					case (int)EAlgemeenControl.BestandenBegroting: return (EMapContext.Begroting);
+					case (int)EAlgemeenControl.BestandenReferentie: return (EMapContext.Referentie);
+					case (int)EAlgemeenControl.BestandenBackup: return (EMapContext.Backup);
 				}
 			}
 
@@ -572,21 +572,21 @@ namespace TalviNix.UI.Programma
 				switch (context)
 				{
 					case EMapContext.WRK:
-					case EMapContext.BGR:
-					case EMapContext.REF:
+					case EMapContext.Begroting:
+					case EMapContext.Referentie:
 						// Work, estimate and reference folders may not coincide with either the
 						// backup or the reserve-copy folder.
 						textBoxMetNirwana = ZoekConflict(newDir);
 						break;
 
-					case EMapContext.RES:
+					case EMapContext.Kopie:
 						// A reserve-copy folder may not equal the backup folder; the overload
 						// taking a control to compare against is called here, so its exact checks
 						// come from that overload.
 						textBoxMetNirwana = ZoekConflict(newDir, EAlgemeenControl.BestandenBackup);
 						break;
 
-					case EMapContext.BAK:
+					case EMapContext.Backup:
 						textBoxMetNirwana = ZoekConflict(newDir, EAlgemeenControl.BestandenReservekopie);
 						break;
 				}

@@ -261,7 +261,7 @@ namespace TalviNix.UI.Programma
             // before the separate key is used.
             bool cbrinkoptie = (_bijzonderheden._GebruikBrinkOptie & TBrinkOptie.boUseMSSQL) != 0;
             var appSettingsKey = dirkey;
-            if ((cbrinkoptie) && (BrinkDatabaseType.MSSQL == ConfiguratieHelper.DefaultDatabaseType))
+            if ((cbrinkoptie) && (BrinkDatabaseType.MicrosoftSqlServer == ConfiguratieHelper.DefaultDatabaseType))
             {
                 // The suffix keeps SQL Server paths apart from file-based paths under the same
                 // base key, e.g. a key "X" is stored as "XMSSQL".

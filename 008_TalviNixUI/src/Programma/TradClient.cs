@@ -406,8 +406,8 @@ namespace TalviNix.UI.Programma
                 autoOpenBeheer = _lanraVan.HistBstAutoOpenBeheer.Value ?? true;
                 // Only the MssqlLocal database type reads the last estimate and reference from the
                 // SQL settings.
-                string lastBgr = _lanraVan.DatabaseType.Value == BrinkDatabaseType.MssqlLocal ? _lanraVan.Sql.LastBegroting.Value : _lanraVan.LastBegroting.Value;
-                string lastRef = _lanraVan.DatabaseType.Value == BrinkDatabaseType.MssqlLocal ? _lanraVan.Sql.LastReferentieBegroting.Value : _lanraVan.LastReferentieBegroting.Value;
+                string lastBgr = _lanraVan.DatabaseType.Value == BrinkDatabaseType.MicrosoftSqlServer ? _lanraVan.Sql.LastBegroting.Value : _lanraVan.LastBegroting.Value;
+                string lastRef = _lanraVan.DatabaseType.Value == BrinkDatabaseType.MicrosoftSqlServer ? _lanraVan.Sql.LastReferentieBegroting.Value : _lanraVan.LastReferentieBegroting.Value;
                 if (autoOpenBgr && !string.IsNullOrEmpty(lastBgr) && IsGebruikerGeautoriseerdVoorBegroting(lastBgr, EMapContext.Begroting, toonMelding: true))
                 {
                     (bool BegrotingOpen, heeftBegrotingGeopend) = _openBestandService.OpenTradBegroting(lastBgr);
@@ -441,7 +441,7 @@ namespace TalviNix.UI.Programma
         private void MeldEventueleReservekopieen()
         {
             // Backup copies are only checked for the FoxPro database type.
-            if (ConfiguratieHelper.DefaultDatabaseType != BrinkDatabaseType.FoxPro)
+            if (ConfiguratieHelper.DefaultDatabaseType != BrinkDatabaseType.FileBased)
                 return;
 
             // A missing backup location is a configuration error and throws.

@@ -39,7 +39,7 @@ namespace TalviNix.UI.Begroting.Dialogs
 
                 // The list looks in the configured template folder with the "*" pattern, so every
                 // file there is offered as a base template.
-                m_Begrotingenlijst = new BegrotingenLijst(sUrls, EMapContext.Onderleggers, "*");
+                m_Begrotingenlijst = new BegrotingenLijst(sUrls, EMapContext.Basis, "*");
                 m_Begrotingenlijst.Verversen();
             }
             catch (Data.Exceptions.DbException F)

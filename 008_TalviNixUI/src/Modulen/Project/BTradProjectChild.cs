@@ -1616,7 +1616,7 @@ namespace TalviNix.UI.Modulen.Project
 						var locatie = string.Empty;
 						// A budget open elsewhere is logged and its path kept, so the abort path
 						// below does not close a budget that is still in use.
-						if (BucBeheerWeergave.GeefBegrotingOpenStatus(begrotingDb, false, out locatie) != BegrotingDb.EOpenBegrotingStatus.GeenAfsluitvlag)
+						if (BucBeheerWeergave.GeefBegrotingOpenStatus(begrotingDb, false, out locatie) != BegrotingDb.EOpenBegrotingStatus.OpenVoorAlleGebruikers)
 						{
 							_logboek.Toevoegen(m_Project._Code, begrotingBl._Naam + c_DpSpatie + ProjectResources.TRE910 + BStatics.c_Spatie + locatie); //In gebruik bij 
 							begrPaden.Add(begrotingDb.GeefLocatie());

@@ -340,10 +340,10 @@ public partial class OpenBestandService : IOpenBestandService
                     case BrinkDatabaseType.Xtbf:
                         subprefix = begroting._Naam + ".xtbf";
                         break;
-                    case BrinkDatabaseType.Sqlite:
+                    case BrinkDatabaseType.FileBased:
                         subprefix = begroting._Naam + ".xtb";
                         break;
-                    case BrinkDatabaseType.MSSQL:
+                    case BrinkDatabaseType.MicrosoftSqlServer:
                         subprefix = "tmp" + Path.GetFileNameWithoutExtension(begroting._Naam);
                         break;
                     default:
@@ -380,11 +380,11 @@ public partial class OpenBestandService : IOpenBestandService
                         }
 
                         break;
-                    case BrinkDatabaseType.MSSQL:
+                    case BrinkDatabaseType.MicrosoftSqlServer:
                         // For SQL Server nothing is saved here.
                         hulpBgrDb = new BegrotingMSSQLServer(begroting, tempdir);
                         break;
-                    case BrinkDatabaseType.Sqlite:
+                    case BrinkDatabaseType.FileBased:
                         if (!string.IsNullOrEmpty(tempdir))
                         {
                             int oudAantal2 = _logboek.Aantal;
@@ -631,7 +631,7 @@ public partial class OpenBestandService : IOpenBestandService
     public IBegroting? OpenFoxProBegroting(string bestand)
     {
         //Eerst Standaardinstellingen maken
-        BrinkDatabaseFoxPro? db = IoC.Resolve<IBrinkDatabaseFactoryFoxPro>().GeefFoxProDatabase(BrinkDatabaseType.Foxpro, bestand, true) as BrinkDatabaseFoxPro;
+        BrinkDatabaseFoxPro? db = IoC.Resolve<IBrinkDatabaseFactoryFoxPro>().GeefFoxProDatabase(BrinkDatabaseType.FileBased, bestand, true) as BrinkDatabaseFoxPro;
         if (db == null)
         {
             string melding = string.Format(ProjectResources.TRA0135, bestand);
@@ -655,8 +655,8 @@ public partial class OpenBestandService : IOpenBestandService
 
     public IBegroting? OpenSQLiteBegroting(string bestand)
     {
-        var db = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Sqlite).CreateBrinkDatabase(bestand, false);
-        IBegrotingDb? bgrSql = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.Sqlite).MaakBegrotingNoException(db, null);
+        var db = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.FileBased).CreateBrinkDatabase(bestand, false);
+        IBegrotingDb? bgrSql = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegrotingNoException(db, null);
         if (bgrSql == null || !bgrSql.Inlezen(true))
         {
             string melding = string.Format(ProjectResources.TRA0136, bestand);

@@ -58,20 +58,20 @@ internal sealed class LoadDbType : IStartupEventHandler
 
         switch (defaultDatabaseType)
         {
-            case BrinkDatabaseType.MSSQL:
-                Configuratie.ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.MSSQL;
+            case BrinkDatabaseType.MicrosoftSqlServer:
+                Configuratie.ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.MicrosoftSqlServer;
                 break;
             case BrinkDatabaseType.MSSQLViaIbDatabase:
                 Configuratie.ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.MSSQLViaIbDatabase;
                 break;
-            case BrinkDatabaseType.FoxPro:
-                Configuratie.ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.FoxPro;
+            case BrinkDatabaseType.FileBased:
+                Configuratie.ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.FileBased;
                 break;
         }
 
         switch (Configuratie.ConfiguratieHelper.DefaultDatabaseType)
         {
-            case BrinkDatabaseType.FoxPro:
+            case BrinkDatabaseType.FileBased:
                 {
                     _applicatie.AutorisatieInGebruik = true;
                     _applicatie.ProjectExtension = ".xtp";
@@ -79,7 +79,7 @@ internal sealed class LoadDbType : IStartupEventHandler
                     _applicatie.HistorieStandaardExtensie = ".xtbf,.xtb,.xtbm";
                     break;
                 }
-            case BrinkDatabaseType.MSSQL:
+            case BrinkDatabaseType.MicrosoftSqlServer:
                 {
                     var aantalRegels = _logboek.Aantal;
                     // Count is taken before the view-list change so that any log lines added by it

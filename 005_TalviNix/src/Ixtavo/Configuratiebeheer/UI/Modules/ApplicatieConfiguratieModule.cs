@@ -85,9 +85,9 @@ internal class ApplicatieConfiguratieModule : ConfiguratieModuleBase
             {
                 // A SqlServer type without a connection name falls back to Microsoft before
                 // saving.
-                if (config.DatabaseType.Value == BrinkDatabaseType.SqlServer && string.IsNullOrWhiteSpace(config.DatabaseVerbindingsnaam.Value))
+                if (config.DatabaseType.Value == BrinkDatabaseType.MicrosoftSqlServer && string.IsNullOrWhiteSpace(config.DatabaseVerbindingsnaam.Value))
                 {
-                    config.DatabaseType.Value = BrinkDatabaseType.Microsoft;
+                    config.DatabaseType.Value = BrinkDatabaseType.MicrosoftSqlServer;
                 }
             }
 

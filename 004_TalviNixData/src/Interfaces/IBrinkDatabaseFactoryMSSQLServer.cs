@@ -1,0 +1,8 @@
+namespace TalviNix.Data.Interfaces;
+
+/// <summary>
+/// De database-factory van SQL Server.
+/// </summary>
+public interface IBrinkDatabaseFactoryMSSQLServer : IBrinkDatabaseFactory
+{
+}

@@ -1,0 +1,6 @@
+namespace TalviNix.Data.Interfaces;
+
+public interface IDbUpgader
+{
+    void Update(string connectionString);
+}

@@ -1,0 +1,6 @@
+namespace TalviNix.Data.Interfaces;
+
+public interface ITabelOpmaakDbFactory
+{
+    ITabelOpmaakDb MaakTabelOpmaakDb(IBrinkDatabase database, IDocIdBepaler? docIdBepaler);
+}
