@@ -71,8 +71,8 @@ namespace TalviNix.UI.Begroting
             {
                 // The statutory VAT amount is subtracted from the total including VAT, so the
                 // status bar shows the subtotal without statutory VAT.
-                double dBTW_Waarde = begroting._REl._Vzp.GeefSBVBdr(begroting.BegrotingsValuta).GeefWaardeSks(EXto.Inclusief);
-                double dZonderBTW = begroting._REl.GeefTotaalPrijs(EXto.Inclusief).Waarde - dBTW_Waarde;
+                double dBTW_Waarde = begroting._REl._Vzp.GeefSBVBdr(begroting.BegrotingsValuta).GeefWaardeSks(EXto.Bruto);
+                double dZonderBTW = begroting._REl.GeefTotaalPrijs(EXto.Bruto).Waarde - dBTW_Waarde;
                 BBedrag bBedrag = new BBedrag(begroting._VltId, dZonderBTW);
                 //'S-135978 - Deze include ervoor zorgen dat de statusbalk het totaal in letters weergeeft, 1 begrotingsvaluta
                 s = bBedrag.GeefAfgerondeBedragInLetters(2, begroting.BegrotingsValuta);
@@ -216,7 +216,7 @@ namespace TalviNix.UI.Begroting
                     grid = _UcMeetstaat.GegGrid;
                     int iMrkrij = grid.BGetActiveRowIndex();
                     meet.GeefRegel(iMrkrij)._Url = naam;
-                    meet.ZetMutatieStatus(BewaarItemMutatieStatus.GWZG);
+                    meet.ZetMutatieStatus(BewaarItemMutatieStatus.Gewijzigd);
                 }
                 else if ((tabel != null) && (pad))
                 {
@@ -243,7 +243,7 @@ namespace TalviNix.UI.Begroting
                         BucGrid grid = _UcMeetstaat.GegGrid;
                         int iMrkrij = grid.BGetActiveRowIndex();
                         meet.GeefRegel(iMrkrij)._Url = e.Url;
-                        meet.ZetMutatieStatus(BewaarItemMutatieStatus.GWZG);
+                        meet.ZetMutatieStatus(BewaarItemMutatieStatus.Gewijzigd);
                     }
                     else
                     {
