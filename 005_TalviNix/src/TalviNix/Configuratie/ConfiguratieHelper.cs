@@ -19,5 +19,5 @@ public static class ConfiguratieHelper
     }
 
     public static bool IsSqlServerDatabase =>
-        DefaultDatabaseType is BrinkDatabaseType.MSSQLServer or BrinkDatabaseType.MSSQLViaIbDatabase;
+        DefaultDatabaseType is BrinkDatabaseType.MicrosoftSqlServer or BrinkDatabaseType.MSSQLViaIbDatabase;
 }
