@@ -82,8 +82,6 @@ public interface IBegrotingDb
 
     void ResetDbStatus();
 
-    string PrefixVerstoordVerouderd(string omschrijving);
-
     bool ControleerFileheaderVersie();
 
     void ControleerStructuur(EBegrotingControleStap begrotingControleStappen);

@@ -815,7 +815,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         }
     }
 
-    public void VerwijderenReservekopie()
+    public override void VerwijderReservekopie()
     {
         if (!ControleerGebruiker())
         {

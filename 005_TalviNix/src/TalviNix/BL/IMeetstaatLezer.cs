@@ -7,5 +7,6 @@ namespace TalviNix.BL;
 /// </summary>
 public interface IMeetstaatLezer
 {
-    void LeesMeetstaat(BMeetstaat meetstaat);
+    /// <returns>Een melding als de meetstaat niet (goed) gelezen kon worden, anders leeg.</returns>
+    string LeesMeetstaat(BMeetstaat meetstaat);
 }

@@ -1,3 +1,5 @@
+using TalviNix.BL.Brink;
+
 namespace TalviNix.Interfaces;
 
 /// <summary>

@@ -1,0 +1,31 @@
+using TalviNix.BL;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
+
+namespace TalviNix.Data;
+
+/// <summary>
+/// De opslag van één project.
+/// </summary>
+public abstract class ProjectDb : IProjectDb
+{
+    protected ProjectDb(BProject project)
+    {
+        _Project = project;
+    }
+
+    public BProject _Project { get; }
+
+    /// <returns>Het id van het project; een nieuw project krijgt het van de opslag.</returns>
+    public abstract int Opslaan(BProject project, bool prjGewijzigd, bool prjBgrTabelGewijzigd);
+
+    public abstract void Hernoemen();
+
+    public abstract void Verwijderen();
+
+    /// <summary>Het project met dit id, of null als het niet (meer) bestaat.</summary>
+    public static ProjectDb? GeefProject(int projectId)
+    {
+        return IoC.Resolve<IProjectFactory>().LeesProject(projectId);
+    }
+}
