@@ -1,0 +1,8 @@
+namespace TalviNix.BL;
+
+/// <summary>
+/// The objects (folders) a role is authorised for.
+/// </summary>
+public class BAutObjRolVzl : BRolKoppelingVzl<BAutObjRol>
+{
+}

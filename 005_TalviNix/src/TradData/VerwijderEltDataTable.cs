@@ -1,0 +1,25 @@
+using System;
+using System.Data;
+
+namespace TradData;
+
+/// <summary>
+/// Typed table "VerwijderElt" of the estimate data written to SQL Server in bulk (one row per item).
+/// </summary>
+public class VerwijderEltDataTable : DataTable
+{
+    public VerwijderEltDataTable() : base("VerwijderElt")
+    {
+        Columns.Add("eltid", typeof(int));
+    }
+
+    public VerwijderEltRow NewVerwijderEltRow() => (VerwijderEltRow)NewRow();
+
+    public void AddVerwijderEltRow(VerwijderEltRow row) => Rows.Add(row);
+
+    public VerwijderEltRow this[int index] => (VerwijderEltRow)Rows[index];
+
+    protected override Type GetRowType() => typeof(VerwijderEltRow);
+
+    protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new VerwijderEltRow(builder);
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Data;
+
+namespace TradData;
+
+/// <summary>
+/// Typed table "VerwijderMid" of the estimate data written to SQL Server in bulk (one row per item).
+/// </summary>
+public class VerwijderMidDataTable : DataTable
+{
+    public VerwijderMidDataTable() : base("VerwijderMid")
+    {
+        Columns.Add("midid", typeof(int));
+    }
+
+    public VerwijderMidRow NewVerwijderMidRow() => (VerwijderMidRow)NewRow();
+
+    public void AddVerwijderMidRow(VerwijderMidRow row) => Rows.Add(row);
+
+    public VerwijderMidRow this[int index] => (VerwijderMidRow)Rows[index];
+
+    protected override Type GetRowType() => typeof(VerwijderMidRow);
+
+    protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new VerwijderMidRow(builder);
+}

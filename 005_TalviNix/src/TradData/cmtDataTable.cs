@@ -1,0 +1,30 @@
+using System;
+using System.Data;
+
+namespace TradData;
+
+/// <summary>
+/// Typed table "cmt" of the estimate data written to SQL Server in bulk (one row per item).
+/// </summary>
+public class cmtDataTable : DataTable
+{
+    public cmtDataTable() : base("cmt")
+    {
+        Columns.Add("docid", typeof(int));
+        Columns.Add("cmtid", typeof(int));
+        Columns.Add("loccde", typeof(string));
+        Columns.Add("plncde", typeof(string));
+        Columns.Add("stt", typeof(int));
+        Columns.Add("txt", typeof(string));
+    }
+
+    public cmtRow NewcmtRow() => (cmtRow)NewRow();
+
+    public void AddcmtRow(cmtRow row) => Rows.Add(row);
+
+    public cmtRow this[int index] => (cmtRow)Rows[index];
+
+    protected override Type GetRowType() => typeof(cmtRow);
+
+    protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new cmtRow(builder);
+}
