@@ -201,7 +201,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
          // The full load marks the totals as needing recalculation and computes everything, so
          // derived values are never taken from the file as stored.
-         _Begroting.Rekenen(ERekendiepte.RekenAlles);
+         _Begroting.Rekenen(ERekendiepte.Alles);
          _Begroting._Bbd?.BgrBladGewijzigd();
       }
       else
@@ -239,7 +239,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       var begrotingNew = new Begroting
                          {
                             Naam = begrotingNaam,
-                            Type = EBgrTpe.Nieuw,
+                            Type = EBgrTpe.Traditioneel,
                             Valuta = "EUR"
                          };
       begrotingNew.BegrotingValutas.Add(new BegrotingValuta

@@ -795,7 +795,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
     private Begroting AddEmptyBegrotingToDatabaseFile(string name)
     {
         // The date is stored as text in the current culture's format.
-        var begroting = new Begroting { Naam = name, Type = EBgrTpe.Normaal, Datum = DateTime.Now.ToString() };
+        var begroting = new Begroting { Naam = name, Type = EBgrTpe.Traditioneel, Datum = DateTime.Now.ToString() };
         Context!.Begrotingen.Add(begroting);
         return begroting;
     }

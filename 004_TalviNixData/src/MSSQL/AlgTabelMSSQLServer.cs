@@ -123,7 +123,7 @@ namespace TalviNix.Data.MSSQL
 
             // Values of type Grf get a 4096-character parameter; all other types are sized at
             // 1024.
-            if (ggv._Tpe == EGgvTpe.Grf)
+            if (ggv._Tpe == EGgvTpe.Langtekst)
             {
                 wSCB = wSCB.MetParameter("@wde", SqlDbType.NVarChar, 4096, ggv._Wde);
             }

@@ -232,7 +232,7 @@ namespace TalviNix.Data.MSSQL
 
                         // Object values get a 4096-character parameter; other types are limited to
                         // 1024, like the estimate data path.
-                        if (ggv._Tpe == EGgvTpe.Object)
+                        if (ggv._Tpe == EGgvTpe.Langtekst)
                         {
                             // @wde         nvarchar(4096)              // Inhoud van het gegeven.
                             m_Database.ParameterToevoegen(new SqlParameter("@wde", SqlDbType.NVarChar, 4096),

@@ -67,11 +67,11 @@ internal class StuTabelMSSQLServer : IStuTabel
     {
         LeesStructuurRegels();
         if (_structuurRegels is null) // Mag eigenlijk niet gebeuren. LeesStructuurRegels() zet _structuurRegels altijd op not null.
-            return new BStructuurRegel(-1, EOnderbouwing.GeenRegel, -1);
+            return new BStructuurRegel(-1, EOnderbouwing.Geen, -1);
         else if (_structuurRegels.Count == 0) 
         {
             _structuurRegels = null;
-            return new BStructuurRegel(-1, EOnderbouwing.GeenRegel, -1);
+            return new BStructuurRegel(-1, EOnderbouwing.Geen, -1);
         }
 
 		var structuurRegel = _structuurRegels[0];

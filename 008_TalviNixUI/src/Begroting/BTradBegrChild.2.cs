@@ -549,7 +549,7 @@ namespace TalviNix.UI.Begroting
       if (clipboardVersion == (int)BBegrotingSelectie.EVersion.Tekst)
       {
         // Als het een niet inklapbaar element is, wordt de rij deels ingeklapt, dan de clipboard plakken
-        if (doelBgr._Stu[eltIndex]._Regel.HeeftStatus(ERegelStatus.VooerstInGeklapt))
+        if (doelBgr._Stu[eltIndex]._Regel.HeeftStatus(ERegelStatus.INGEKLAPT))
         {
           // als doel een niet inklapbaar element is, dan mogen we niet in gaan klappen
           int gridRijIndex = m_BegrotingUi.RijIndex(eltIndex);
@@ -610,7 +610,7 @@ namespace TalviNix.UI.Begroting
             opdrInvoegen = new BBegroting.BPlakBgrRegelsUMCRef(bgrSelectie);
 
             // Deze rekentag vindt nog geen doel omdat er een keten van conversies is vanuit Plakken
-            doelBgr.Rekenen(ERekendiepte.StructLanden);
+            doelBgr.Rekenen(ERekendiepte.Alles);
           }
           else
           {
@@ -650,12 +650,12 @@ namespace TalviNix.UI.Begroting
             // Pasting beneath an activity needs the target expanded when the copied first row is a
             // deeper activity or not an activity at all; an element marked as not collapsible is
             // toggled open first.
-            if (doelBgr._Stu[eltIndex]._Tpe == EOnderbouwing.Activiteit)
+            if (doelBgr._Stu[eltIndex]._Tpe == EOnderbouwing.Element)
             {
               bool kiesTw = false;
               int doelniveau = doelBgr._Stu[eltIndex]._Niveau;
               BClipboardStructuurRegel clipRij = opdrInvoegen.BegrotingSelectie._Structuur[0];
-              if (clipRij._Tpe == EOnderbouwing.Activiteit)
+              if (clipRij._Tpe == EOnderbouwing.Element)
               {
                 if (clipRij._Niveau > doelniveau)
                 {
@@ -667,7 +667,7 @@ namespace TalviNix.UI.Begroting
                 kiesTw = true;
               }
 
-              if (kiesTw && doelBgr._Stu[eltIndex]._Regel.HeeftStatus(ERegelStatus.VooerstInGeklapt))
+              if (kiesTw && doelBgr._Stu[eltIndex]._Regel.HeeftStatus(ERegelStatus.INGEKLAPT))
               {
                 // als doel een niet inklapbaar element is, dan mogen we niet in gaan klappen
                 int gridRijIndex = m_BegrotingUi.RijIndex(eltIndex);

@@ -88,7 +88,7 @@ namespace TalviNix.UI.Begroting
             structuurRegel = (GeefBegrotingTabel() as BBegrotingTabel)?._Structuur.LeesBegrotingsRegel(index);
             // Only a detail-hour row can have its resources replaced; every other row type pastes
             // without asking.
-            if (structuurRegel._Tpe != EOnderbouwing.DetailUur) return false;
+            if (structuurRegel._Tpe != EOnderbouwing.Kostenpost) return false;
             detailPost = (BKostenpost)structuurRegel._Regel;
 
             int colIndex = grid.BGetActiveColumnIndex();

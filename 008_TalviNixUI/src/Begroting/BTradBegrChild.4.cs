@@ -154,8 +154,8 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 			var cBgrBskRegel = cBgrBskStru[cIdx]._Regel;
 
 			// Only normal lines are coded, and lines carrying StuiOmwenteling status are skipped.
-			if (cBgrBskRegel._OnderbouwingType == EOnderbouwing.Normaal
-				&& ! cBgrBskRegel.HeeftStatus(ERegelStatus.StuiOmwenteling))
+			if (cBgrBskRegel._OnderbouwingType == EOnderbouwing.Element
+				&& ! cBgrBskRegel.HeeftStatus(ERegelStatus.NIET_BEWERKEN))
 			{
 				string cCode = cBgrBskRegel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true);
 				bool cGevonden = false;
@@ -166,7 +166,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 					refBgrStru.LeesBegrotingsRegel(refIdx);
 					var refBgrRegel = refBgrStru[refIdx]._Regel;
 
-					if (refBgrRegel._OnderbouwingType == EOnderbouwing.Normaal)
+					if (refBgrRegel._OnderbouwingType == EOnderbouwing.Element)
 					{
 						string refCode = refBgrRegel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true);
 						if (AdmiValideCode(cCode, refCode, masker))
@@ -318,7 +318,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 			if (!ervoor)
 			{
 				// KlappenTijdensWerk
-				if (bgrRegel != null && bgrRegel.HeeftStatus(ERegelStatus.LeidingGevend))
+				if (bgrRegel != null && bgrRegel.HeeftStatus(ERegelStatus.INGEKLAPT))
 				{
 					((BTucBegrotingGrid)grid).ToggleInUitKlappen(currentRowIndex);	
 				}

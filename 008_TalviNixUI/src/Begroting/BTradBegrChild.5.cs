@@ -178,7 +178,7 @@ namespace TalviNix.UI.Begroting
             {
                 BewaarCel();
                 //--- alleen een meetstaat
-                if (m_BegrotingUi._Begroting._Tpe != EBgrTpe.Meetstaat)
+                if (m_BegrotingUi._Begroting._Tpe != EBgrTpe.Raw)
                 {
                     _ = MessageBox.Show(ProjectResources.TRD191711, ProjectResources.TRD191712,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -553,7 +553,7 @@ namespace TalviNix.UI.Begroting
                 {
                     _ = structuur.LeesBegrotingsRegel(rij);
                     IBegrotingsRegel reg = structuur[rij]._Regel;
-                    if (reg._OnderbouwingType == EOnderbouwing.Onderafdeling)
+                    if (reg._OnderbouwingType == EOnderbouwing.Element)
                     {
                         _ = begroting.VerwijderBegrotingsRegel(rij, EBgrRegelVerwijderen.Normaal);
                     }
@@ -569,7 +569,7 @@ namespace TalviNix.UI.Begroting
             {
                 _ = structuur.LeesBegrotingsRegel(rij);
                 IBegrotingsRegel reg = structuur[rij]._Regel;
-                if (reg._OnderbouwingType == EOnderbouwing.Onderafdeling)
+                if (reg._OnderbouwingType == EOnderbouwing.Element)
                 {
                     eersteKP = rij;
                     break;
@@ -591,7 +591,7 @@ namespace TalviNix.UI.Begroting
             // A new line is inserted before the first line and turned into a subsection; a second
             // line appended at the end marks where the bill stops.
             _ = BwrRegelToevoegen(preCursor: true);
-            _ = OmzettenRijsoort(EOnderbouwing.Onderafdeling); // maken onderafdelings rijen
+            _ = OmzettenRijsoort(EOnderbouwing.Element); // maken onderafdelings rijen
             int admEindRij = begroting._Stu._Aantal;
             _ = _ActieveGrid.BSetActiveRowIndex(admEindRij);
             _ = BwrRegelToevoegen(preCursor: false); // om het einde te markeren

@@ -275,7 +275,7 @@ namespace TalviNix.UI.Begroting
                 // Quantities are recalculated only for traditional or tender estimates that apply
                 // estimate items. Any other estimate gets a warning, and the warning is also
                 // logged.
-                if ((begroting._Tpe == EBgrTpe.Traditioneel || begroting._Tpe == EBgrTpe.Inschrijving) &&
+                if ((begroting._Tpe == EBgrTpe.Traditioneel || begroting._Tpe == EBgrTpe.Raw) &&
                     begroting._Bbd_BgrPostToepassen)
                 {
                     string meldingTekst = ProjectResources.TRA0150199911917;
@@ -294,7 +294,7 @@ namespace TalviNix.UI.Begroting
                         new BTradBewerk.BHoeveelhedenDoorrekenen(begroting, BTradBewerk.BHoeveelhedenDoorrekenen.EMethode.HoeveelheidZoAlsIngevoerd).Uitvoeren(this);
 
                         // Voer rekenen uit, ten gevolge van de wijzigingen hoeveelheden.
-                        begroting.Rekenen(ERekendiepte.Titel0_Tm_Titel1);
+                        begroting.Rekenen(ERekendiepte.Alles);
 
                         rijLockBegrotingsUi?.RegistreerOpdrachten(true);
 
@@ -395,7 +395,7 @@ namespace TalviNix.UI.Begroting
                             // contains administrative lines.
                             if (bewerker.AantalGewijzigdeGegevens > 0 &&
                                 begroting._Stu.Lijst.Cast<BStructuurRegel>()
-                                    .Where(structuurRegel => structuurRegel._Tpe == EOnderbouwing.Administratief)
+                                    .Where(structuurRegel => structuurRegel._Tpe == EOnderbouwing.Commentaar)
                                     .Any())
                             {
                                 aantaltxt += ProjectResources.TRA01501999119113;

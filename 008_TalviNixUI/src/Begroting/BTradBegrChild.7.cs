@@ -780,7 +780,7 @@ namespace TalviNix.UI.Begroting
                 }
             }
 
-            if (lBegroting._Tpe != EBgrTpe.UniformeMeetstaat)
+            if (lBegroting._Tpe != EBgrTpe.Raw)
             {
                 double lHvhOpname = 1.0;
                 double lHvhUser = 1.0;
@@ -842,7 +842,7 @@ namespace TalviNix.UI.Begroting
             }
 
             // Hiervoor moet de gemaakte (uit KB) begroting eerst opgerekend zijn.
-            if ((lBegroting._Tpe != EBgrTpe.UniformeMeetstaat) && lKostenbestandEigenschappen._ProductieFactorenToepassen)
+            if ((lBegroting._Tpe != EBgrTpe.Raw) && lKostenbestandEigenschappen._ProductieFactorenToepassen)
             {
                 for (int i = 0; i < lBeg._Stu._Aantal; i++)
                 {

@@ -311,7 +311,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
                 var rgl = begroting._Stu[regelNr]._Regel;
                 // A line whose quantities come from measurement data cannot be given a measurement
                 // sheet; the user is told and nothing is linked.
-                if (rgl._OnderbouwingType == EOnderbouwing.MeetGegevens) {
+                if (rgl._OnderbouwingType == EOnderbouwing.Opslagpost) {
                     ToonMeldingStr(ProjectResources.TRD19179711);
                     return;
                 }

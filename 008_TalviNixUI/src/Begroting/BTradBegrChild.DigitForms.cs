@@ -277,7 +277,7 @@ namespace TalviNix.UI.Begroting
 							int stuIndex = GeefActieveBegrotingsRegel();
 							var regel = begroting._Stu[stuIndex]._Regel;
 
-							if (regel._OnderbouwingType == EOnderbouwing.BOM)
+							if (regel._OnderbouwingType == EOnderbouwing.Element)
 							{
 								// hoeveelheidstabel mag niet gewijzigd worden
 								string msg = ProjectResources.TRC6;
@@ -339,7 +339,7 @@ namespace TalviNix.UI.Begroting
 
 							BGrafischObject go = sender;
 							var metingRegelSoort = EMetingRegelSoort.StandaardRegel;
-							if (regel._OnderbouwingType == EOnderbouwing.OP3)
+							if (regel._OnderbouwingType == EOnderbouwing.Element)
 							{
 								metingRegelSoort = EMetingRegelSoort.ResterendePost;
 							}
@@ -375,7 +375,7 @@ namespace TalviNix.UI.Begroting
 							// action.
 							switch (regel._OnderbouwingType)
 							{
-								case EOnderbouwing.OP3:
+								case EOnderbouwing.Element:
 									meting = ((BBegrotingsRegel)element)._Meting;
 									break;
 								case EOnderbouwing.Kostenpost:

@@ -233,7 +233,7 @@ namespace TalviNix.UI.Begroting
 
 			var sleutel = "_VENSTERSTATUS";
 			var trnBgr = GeefBegroting();
-			var gb = trnBgr._Bgv.MaakBegrotingsGegeven(sleutel, EGgvTpe._Tekst, "Status begrotingsvenster");
+			var gb = trnBgr._Bgv.MaakBegrotingsGegeven(sleutel, EGgvTpe.Tekst, "Status begrotingsvenster");
 
 			// The estimate is only marked changed when the value really differs.
 			// GewijzigdGeenOpdracht adds no undo step for a layout change.
@@ -554,7 +554,7 @@ namespace TalviNix.UI.Begroting
 			{
 				for (; from < to; from++)
 				{
-					if (begroting._Stu.LeesBegrotingsRegel(from)._Tpe == EOnderbouwing.Onderbouwing)
+					if (begroting._Stu.LeesBegrotingsRegel(from)._Tpe == EOnderbouwing.Kostenpost)
 					{
 						break;
 					}
@@ -631,7 +631,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegroting.cm_RijAfdrukken_Click(this, new EventArgs());
 					break;
 				case EViewKey.Begrotingblad:
-					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.Geselecteerd);
+					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.NIET_AFDRUKKEN);
 					break;
 				case EViewKey.Meetstaat:
 				case EViewKey.Meetstaat:
@@ -651,7 +651,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegroting.cm_BgrClcGrdAttentie_Click(sender, e);
 					break;
 				case EViewKey.Begrotingblad:
-					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.Gepland);
+					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.ATTENTIE);
 					break;
 			}
 		}

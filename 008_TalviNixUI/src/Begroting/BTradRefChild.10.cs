@@ -77,7 +77,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 				{
 					_bucStatusbar.UpdateValue(10);
 					begroting = m_BegrotingUi._BegrotingDb._Begroting;
-					if (begroting._Tpe == EBgrTpe.Document)
+					if (begroting._Tpe == EBgrTpe.Raw)
 					{
 						DoElement2Traditioneel();
 					}

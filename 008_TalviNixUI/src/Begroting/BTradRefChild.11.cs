@@ -62,7 +62,7 @@ namespace TalviNix.UI.Begroting
         {
             string s = String.Empty;
             IBegroting begroting = m_BegrotingUi._Begroting;
-            if (begroting._Tpe == EBgrTpe.RAW)
+            if (begroting._Tpe == EBgrTpe.Raw)
             {
                 // #7693 voortaan moet de statusbar het EUR bedrag tonen
                 s = begroting._RawInfo.GeefRawSubtotaal(begroting._BasisValuta, begroting.BegrotingsValuta).GeefAfgerondeBedragInLetters(2, begroting.BegrotingsValuta);
@@ -79,7 +79,7 @@ namespace TalviNix.UI.Begroting
             }
 
             // bij een RAW raamovereenkomst moet het materiaal bedrag niet in het subtotaal veld getoond worden. 
-            if (begroting._Tpe == EBgrTpe.RAW && begroting._RawInfo.RawIsRaamovereenkomst())
+            if (begroting._Tpe == EBgrTpe.Raw && begroting._RawInfo.RawIsRaamovereenkomst())
             {
                 string strKTP = begroting._RawInfo.GeefRawAltSubtotaal(begroting._BasisValuta ,  begroting.BegrotingsValuta).GeefAfgerondeBedragInLetters(2, begroting.BegrotingsValuta);
                 string strAllenKTP = String.Format(ProjectResources.TRC9113113, s, strKTP);
@@ -385,9 +385,9 @@ namespace TalviNix.UI.Begroting
                                 {
                                     bool result = false;
                                     if (plantermijn == 1)
-                                        result = _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Tpe == EOnderbouwing.Hoofdstuk && _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Niveau == 1;
+                                        result = _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Tpe == EOnderbouwing.Element && _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Niveau == 1;
                                     if (plantermijn == 2)
-                                        result = _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Tpe == EOnderbouwing.Hoofdstuk && (_BegrotingUi._Begroting._Stu.Lijst[iFrom]._Niveau == 1 || _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Niveau == 2);
+                                        result = _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Tpe == EOnderbouwing.Element && (_BegrotingUi._Begroting._Stu.Lijst[iFrom]._Niveau == 1 || _BegrotingUi._Begroting._Stu.Lijst[iFrom]._Niveau == 2);
                                     if (result)
                                         selStu.Add(_BegrotingUi._Begroting._Stu.Lijst[iFrom]);
                                     else if (GeldigeOnderhoudsregel(_BegrotingUi._Begroting._Stu.Lijst[iFrom]._Regel))
@@ -421,7 +421,7 @@ namespace TalviNix.UI.Begroting
                         {
                             // A work row brings its parent id along, so the report can group it
                             // under its parent even when the parent row was not selected.
-                            if (item._Tpe == EOnderbouwing.Werk && !ids.Contains(item._PrtId))
+                            if (item._Tpe == EOnderbouwing.Element && !ids.Contains(item._PrtId))
                                 ids.Add(item._PrtId);
                         }
                         // Chapter rows are only added when there was no selection; with a
@@ -431,9 +431,9 @@ namespace TalviNix.UI.Begroting
                         {
                             IEnumerable<BStructuurRegel>? parentItems = null;
                             if (plantermijn == 1)
-                                parentItems = _BegrotingUi._Begroting._Stu.Lijst.Where(item => item._Niveau == 1 && item._Tpe == EOnderbouwing.Hoofdstuk);
+                                parentItems = _BegrotingUi._Begroting._Stu.Lijst.Where(item => item._Niveau == 1 && item._Tpe == EOnderbouwing.Element);
                             if (plantermijn == 2)
-                                parentItems = _BegrotingUi._Begroting._Stu.Lijst.Where(item => (item._Niveau == 1 || item._Niveau == 2) && item._Tpe == EOnderbouwing.Hoofdstuk);
+                                parentItems = _BegrotingUi._Begroting._Stu.Lijst.Where(item => (item._Niveau == 1 || item._Niveau == 2) && item._Tpe == EOnderbouwing.Element);
                             // parentItems is set by both plantermijn branches, and plantermijn is
                             // always 2 here, so it is never null at this loop.
                             foreach (var item in parentItems)

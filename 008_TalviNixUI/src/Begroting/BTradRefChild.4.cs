@@ -412,7 +412,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         {
             IBegrotingsRegel regel = structuur[stuIndex]._Regel;
             return regel != null && regel._OnderbouwingType == EOnderbouwing.Element &&
-                   regel.HeeftStatus(ERegelStatus.Samengevouwen);
+                   regel.HeeftStatus(ERegelStatus.INGEKLAPT);
         }
 
         for (int i = stuIndex_1; i <= stuIndex_2; i++)
@@ -512,7 +512,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         if (bgr != null)
         {
             //alle regels in het huidige element worden meegenomen/>
-            if (bgr._Stu.LeesBegrotingsRegel(stuIndex)._Regel.HeeftStatus(ERegelStatus.Samengevouwen))
+            if (bgr._Stu.LeesBegrotingsRegel(stuIndex)._Regel.HeeftStatus(ERegelStatus.INGEKLAPT))
             {
                 // EindeElement is exclusive, so subtracting 1 gives the last line of the collapsed
                 // element, inclusive.
@@ -806,7 +806,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
 
         IStructuur structuurLijst = m_BegrotingUi._Structuur;
         int stuIndex = -1;
-        BKostenpost stuRegel = structuurLijst.GeefVolgendeBgrRegel(EOnderbouwing.Kost, ref stuIndex) as BKostenpost;
+        BKostenpost stuRegel = structuurLijst.GeefVolgendeBgrRegel(EOnderbouwing.Kostenpost, ref stuIndex) as BKostenpost;
 
         // When the base currency changes, every cost in another currency must be converted again.
         // Otherwise only the costs in the changed currency are recalculated.
@@ -821,7 +821,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
                     stuRegel.Herberekenen();
                 }
 
-                stuRegel = structuurLijst.GeefVolgendeBgrRegel(EOnderbouwing.Kost, ref stuIndex) as BKostenpost;
+                stuRegel = structuurLijst.GeefVolgendeBgrRegel(EOnderbouwing.Kostenpost, ref stuIndex) as BKostenpost;
             }
             else
             {
@@ -830,13 +830,13 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
                     stuRegel.Herberekenen();
                 }
 
-                stuRegel = structuurLijst.GeefVolgendeBgrRegel(EOnderbouwing.Kost, ref stuIndex) as BKostenpost;
+                stuRegel = structuurLijst.GeefVolgendeBgrRegel(EOnderbouwing.Kostenpost, ref stuIndex) as BKostenpost;
             }
         }
 
         // The per-line recalculation is followed by one budget calculation, and the grid is
         // refreshed afterwards.
-        m_BegrotingUi._Begroting.Rekenen(ERekendiepte.AlleenLoon);
+        m_BegrotingUi._Begroting.Rekenen(ERekendiepte.Alles);
         m_UcBegroting.Verversen(ETeVerversen.Grid);
     }
 

@@ -104,7 +104,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
             // Read after the opening entry is added, so the opening message is not counted among
             // the calculation messages.
             eersteMelding = _logboek.Aantal;
-            begroting.Rekenen(ERekendiepte.Volledig);
+            begroting.Rekenen(ERekendiepte.Alles);
             atlMeldingen = _logboek.Aantal - eersteMelding;
             // Written after atlMeldingen is taken, so the closing entry is never counted.
             _logboek.Toevoegen(begroting._Naam, begroting._Stu._Aantal - 1, ProjectResources.TRE12);
@@ -250,7 +250,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                 // _ExtraNummer stays as it was.
                 for (int i = 0; i < stu._Aantal; i++)
                 {
-                    if (stu[i]._Tpe == EOnderbouwing.Kp && ((BKostenpost)stu[i]._Regel)._Middel._Id == bMiddel._Id)
+                    if (stu[i]._Tpe == EOnderbouwing.Kostenpost && ((BKostenpost)stu[i]._Regel)._Middel._Id == bMiddel._Id)
                     {
                         context._ExtraNummer = i;
                         break;
@@ -329,7 +329,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                 bPrintBegroting = new BPrintBegroting(m_BegrotingUi._Begroting, begrotingTabel, m_BegrotingUi._BegrotingDb.GeefLocatie(), this, toonVerschillen);
                 isRaw = false;
                 bPrintBegroting.Selectie = GeefSelectieVanActieveGrid();
-                if (m_BegrotingUi._Begroting._Tpe == EBgrTpe.Hulpbegroting)
+                if (m_BegrotingUi._Begroting._Tpe == EBgrTpe.Traditioneel)
                 {
                     bPrintBegroting.ElementenBgr = true;
                 }

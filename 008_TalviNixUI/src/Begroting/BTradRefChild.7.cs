@@ -465,7 +465,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
             if (r == null)
                 return EOpenMeetstaat.Geen;
 
-            if (r._OnderbouwingType == EOnderbouwing.Museum)
+            if (r._OnderbouwingType == EOnderbouwing.Commentaar)
             {
                 ToonMeldingStr(ProjectResources.TRD161911);
                 return EOpenMeetstaat.Geen;

@@ -7,7 +7,7 @@ using Infragistics.Win.UltraWinToolbars;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.BBestek;
-using TalviNix.BL.BBegroting;
+using static TalviNix.BL.BBegroting;
 using TalviNix.BL.BCalculatie;
 using TalviNix.BL.BMeting;
 using TalviNix.BL.BValidatie;
@@ -50,7 +50,7 @@ namespace TalviNix.UI.Begroting
 
             // Export is refused for a Staat-type estimate with fixed quantities; the user only
             // gets a warning and the method returns false.
-            bool parameterlocatie = m_BegrotingUi._Begroting._Tpe == EBgrTpe.Staat
+            bool parameterlocatie = m_BegrotingUi._Begroting._Tpe == EBgrTpe.Raw
                 && m_BegrotingUi._Begroting.BgrHeeftVasteHoeveelheden();
             // This variable holds either the refusal text or the error text from a failed export;
             // a non-null value after the try block means a warning must be shown.
@@ -289,7 +289,7 @@ namespace TalviNix.UI.Begroting
                 int index = -1;
                 // Starting at index -1 makes the walk begin at the first row; the call moves index
                 // forward to each row it returns.
-                BKostenpost kostenpost = bgr._Stu.GeefVolgendeBgrRegel(EOnderbouwing.Totaal, ref index) as BKostenpost;
+                BKostenpost kostenpost = bgr._Stu.GeefVolgendeBgrRegel(EOnderbouwing.Kostenpost, ref index) as BKostenpost;
                 while (kostenpost != null)
                 {
                     if (!kostenpost._HeeftBrutoVzp)
@@ -300,7 +300,7 @@ namespace TalviNix.UI.Begroting
                             return false;
                         }
                     }
-                    kostenpost = bgr._Stu.GeefVolgendeBgrRegel(EOnderbouwing.Totaal, ref index) as BKostenpost;
+                    kostenpost = bgr._Stu.GeefVolgendeBgrRegel(EOnderbouwing.Kostenpost, ref index) as BKostenpost;
                 }
                 string bericht = ProjectResources.TRE96;
                 ((IClient)_client).ToonMelding(bericht, EMessageBoxIcon.Warning);

@@ -388,7 +388,7 @@ namespace TalviNix.UI.Begroting
                                     return false;
 
                                 // Inputmodel - alleen hoofdstuk 0
-                                if (_BegrotingUi._Begroting._Tpe == EBgrTpe.INPUTMODEL && _BegrotingUi._Begroting._ElementenOp0) {
+                                if (_BegrotingUi._Begroting._Tpe == EBgrTpe.Element && _BegrotingUi._Begroting._ElementenOp0) {
                                     dHvh = item.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out bool dummy);
                                     if (dummy || dHvh == 0)
                                         return false;
@@ -405,7 +405,7 @@ namespace TalviNix.UI.Begroting
                             while (selectie.GeefVolgendeRange(out int iSel, out int iTo)) {
                                 while (iSel < iTo) {
                                     // Neem regels van niveau 1 in component-situaties altijd op (ook als er geen DZ materiaal is)
-                                    if (stuRegels[iSel]._Tpe == EOnderbouwing.GEEN && stuRegels[iSel]._Niveau == 1)
+                                    if (stuRegels[iSel]._Tpe == EOnderbouwing.Element && stuRegels[iSel]._Niveau == 1)
                                         lijstVanRegels.Add(stuRegels[iSel]);
                                     else if (HeeftOndCode(stuRegels[iSel]._Regel))
                                         lijstVanRegels.Add(stuRegels[iSel]);

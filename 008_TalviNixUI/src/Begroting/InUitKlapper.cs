@@ -22,7 +22,7 @@ public class InUitKlapper {
    /// </summary>
    public int ElementNiveauTonen(int regelIndex) {
       //Eerst terugzoeken naar de pure structuur
-      while (regelIndex > 0 && _begroting._Stu[regelIndex]._Tpe != EOnderbouwing.Structuur) {
+      while (regelIndex > 0 && _begroting._Stu[regelIndex]._Tpe != EOnderbouwing.Element) {
          regelIndex--;
       }
 
@@ -33,7 +33,7 @@ public class InUitKlapper {
       for (int i = 0; i < _begroting._Stu.Lijst.Count; i++) {
          BStructuurRegel regel = _begroting._Stu[i];
          int nvo = _begroting._Stu[i]._Niveau;
-         if (nvo == 0 || regel._Tpe != EOnderbouwing.Structuur) {
+         if (nvo == 0 || regel._Tpe != EOnderbouwing.Element) {
             continue;
          }
 

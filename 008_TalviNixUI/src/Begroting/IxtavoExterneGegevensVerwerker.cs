@@ -129,7 +129,7 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
          double newFactor = 1.0;
          // For a Cate row the new row takes over its factor so the quantity is multiplied later;
          // if the field cannot be read, the factor falls back to 1.0.
-         if (_tabel!.GeefOnderbouwingstype(_rijNr) == EOnderbouwing.Cate) {
+         if (_tabel!.GeefOnderbouwingstype(_rijNr) == EOnderbouwing.Kostenpost) {
             newFactor = _tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.Faktor, _rijNr, out bool mldO);
             if (mldO) {
                newFactor = 1.0;
@@ -152,7 +152,7 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
       if (MaakNieuweRegel == false && SchrijfTijdnormen) {
          //Als het geen nieuwe regel is, en er zijn tijdnormen opgegeven
          if (_ucBegroting!.UmcMiddelVraag(_grid!, _rijNr, (int)BBegrotingsRegel.EGegeven.Uurnormtype)) {
-            _tabel!.VeldString((int)BBegrotingsRegel.EGegeven.Uurnormtype, _rijNr, BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Overig));
+            _tabel!.VeldString((int)BBegrotingsRegel.EGegeven.Uurnormtype, _rijNr, BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_Vrij));
          } else {
             _middelInBegrotingBehouden = true;
          }

@@ -120,7 +120,7 @@ namespace TalviNix.UI.Begroting
             Double aantal = 1;
             // For a Totaalprijs row the new row takes over the current row's Aantal. An empty
             // field gives 1.
-            if (Tabel.GeefOnderbouwingstype(RijNr) == BL.EOnderbouwing.Totaalprijs)
+            if (Tabel.GeefOnderbouwingstype(RijNr) == BL.EOnderbouwing.Kostenpost)
             {
                aantal = Tabel.VeldDouble((int) BBegrotingsRegel.EGegeven.Hoeveelheid, RijNr, out Boolean isLeeg);
                if (isLeeg)
@@ -148,7 +148,7 @@ namespace TalviNix.UI.Begroting
             // If UmcMiddelVraag returns false, the row is treated as keeping its resource. Only
             // Aantal and the integer fields are then written.
             if(UcBegroting.UmcMiddelVraag(Grid, RijNr, 81))
-               Tabel.VeldString(81, RijNr, BL.BMiddel.GeefUurnormtypeTekst(BL.EUurnrmtpe.Totaal));
+               Tabel.VeldString(81, RijNr, BL.BMiddel.GeefUurnormtypeTekst(BL.EUurnrmtpe.Uneto_Vrij));
             else
                MiddelInBegrotingBehouden = true;
          }

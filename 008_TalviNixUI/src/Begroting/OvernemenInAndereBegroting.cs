@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TalviNix.BL;
-using TalviNix.BL.BBegroting;
+using static TalviNix.BL.BBegroting;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Extensions;
 using TalviNix.DependencyConfiguration;

@@ -52,7 +52,7 @@ public class Samenvoegen : ISamenvoegen
 
             // Only a Schetsraming or Calcasbestek estimate without Bbd_BgrPostToepassen can
             // receive a merge.
-            if ((bgr._Tpe != EBgrTpe.Schetsraming && bgr._Tpe != EBgrTpe.Calcasbestek) || bgr._Bbd_BgrPostToepassen)
+            if ((bgr._Tpe != EBgrTpe.Traditioneel && bgr._Tpe != EBgrTpe.Element) || bgr._Bbd_BgrPostToepassen)
             {
                 MessageBox.Show(ProjectResources.TRA015019991191916, ProjectResources.TRA0057, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -114,13 +114,13 @@ public class Samenvoegen : ISamenvoegen
                         string s = null;
                         switch (refBgr._Tpe)
                         {
-                            case EBgrTpe.Schetsraming:
+                            case EBgrTpe.Traditioneel:
                                 s = ProjectResources.TRA015019991191916; break;
 
-                            case EBgrTpe.Calcasbestek:
+                            case EBgrTpe.Element:
                                 s = ProjectResources.TRA015019991191919; break;
 
-                            case EBgrTpe.Calcasbegroting:
+                            case EBgrTpe.Raw:
                                 s = ProjectResources.TRC1; break;
 
                         }
@@ -342,7 +342,7 @@ public class Samenvoegen : ISamenvoegen
                         // The structure lines are re-read in place; assigning a new list here
                         // would drop the links other parts hold to it.
                         begroting._Stu.LeesStructuurRegels();     // zonder new instellen!!!!!       
-                        if (begroting._Stu.Lijst.Cast<BStructuurRegel>().Where(structuurRegel => structuurRegel._Regel._OnderbouwingType == EOnderbouwing.MeervoudigeOnderbouwing).Any())
+                        if (begroting._Stu.Lijst.Cast<BStructuurRegel>().Where(structuurRegel => structuurRegel._Regel._OnderbouwingType == EOnderbouwing.Opslagpost).Any())
                         {
                             msb.Append($"{Environment.NewLine}{Environment.NewLine}{ProjectResources.TRA01501999119113}");
                         }
@@ -426,7 +426,7 @@ public class Samenvoegen : ISamenvoegen
         // begrotingen met typenummer Calcas-begroting moeten doorgerekend worden als
         // een van de twee begrotingen is gekoppeld, dit i.v.m. correcte doorrekening index.
 
-        if (refBgr._Tpe == EBgrTpe.Calcasbegroting)
+        if (refBgr._Tpe == EBgrTpe.Raw)
         {
             var hoevDbWijz = new TalviNix.BL.BTradBewerk.BHoeveelhedenDoorrekenen(refBgr, BTradBewerk.BHoeveelhedenDoorrekenen.EMethode.AlleenGeldig);
             hoevDbWijz.Uitvoeren(this);

@@ -134,7 +134,7 @@ public class BTucBeheerMtsBgrRegels : BucListview
                         // added.
                         switch (reg._OnderbouwingType)
                         {
-                            case EOnderbouwing.Geen:
+                            case EOnderbouwing.Element:
                                 _element = (BElement)reg;
                                 s[0] = _element._CclCde;
                                 s[1] = _element.GeefString(BBegrotingsRegel.EGegeven.Hoeveelheid, true); // toonEenheid true gebruiken
@@ -142,7 +142,7 @@ public class BTucBeheerMtsBgrRegels : BucListview
                                 s[3] = _element._Hvh.ToString();   // Heel raar, maar toch bewust ook Hvh nog onder kolom Hvh zetten en dus niet onder kolom Eenheid. Dit was vroeger ook al zo
                                 s[4] = _element._Enh;
                                 break;
-                            case EOnderbouwing.Kosten:
+                            case EOnderbouwing.Kostenpost:
                                 post = (BKostenpost)reg;
                                 s[0] = post._CclCde;
                                 s[1] = post.GeefString(BBegrotingsRegel.EGegeven.Hoeveelheid, true); // toonEenheid true gebruiken

@@ -920,7 +920,7 @@ public class BucBeheerWeergave : BucTitel
                                 begrotingsRegel = structuurModel[itel]._Regel;
                                 switch (begrotingsRegel._OnderbouwingType)
                                 {
-                                    case BBl.EOnderbouwing.geen:
+                                    case BBl.EOnderbouwing.Element:
                                         if (structuurModel[itel]._Niveau == 1)
                                         {
                                             var vzp = ((BBl.BElement)begrotingsRegel)._Vzp;
@@ -954,7 +954,7 @@ public class BucBeheerWeergave : BucTitel
                                             }
                                         }
                                         break;
-                                    case BBl.EOnderbouwing.transpositie_verzamelpost:
+                                    case BBl.EOnderbouwing.Kostenpost:
                                         var transpositie = (BBl.BKostenpost)begrotingsRegel;
                                         vzpId = transpositie._VzpId;
                                         if (!string.IsNullOrEmpty(vzpId))
@@ -975,7 +975,7 @@ public class BucBeheerWeergave : BucTitel
                                 {
                                     _logboek.Toevoegen(indeling, ProjectResources.TRE5);
                                 }
-                                begrotingDb._Begroting.Rekenen(BBl.ERekendiepte.Nul);
+                                begrotingDb._Begroting.Rekenen(BBl.ERekendiepte.Alles);
                                 aantalVerbeterd++;
                             }
                         } // if (!fileHeaderFailed)

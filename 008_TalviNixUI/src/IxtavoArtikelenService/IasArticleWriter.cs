@@ -175,7 +175,7 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
         _logboekHelper.AddLogStopActualiseren(_begrotingHelper.Begroting?._Naam ?? string.Empty, allData.Last().RijNummer);
         // Prices are recalculated even when some rows failed. The response then reports failure
         // without a count.
-        _begrotingHelper.Begroting?.Rekenen(ERekendiepte.Prijsberekening);
+        _begrotingHelper.Begroting?.Rekenen(ERekendiepte.Alles);
         _begrotingHelper.Grid?.TekenGewijzigdeRijen();
 
         if (!hasFailedValue)

@@ -757,7 +757,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
             // Als we niet met een bgrpost (uniek) werken, kan bgrpostHvhDoor op false worden gezet;
             // we hoeven wat dit betreft geen rekening te houden.
-            m_BgrPst = (begroting._Tpe == EBgrTpe.Post) || ((begroting._Tpe == EBgrTpe.Begroting)
+            m_BgrPst = (begroting._Tpe == EBgrTpe.Element) || ((begroting._Tpe == EBgrTpe.Traditioneel)
                 && begroting._Bbd_BgrPostToepassen);
 
             OpmaakBgrNaam = _lanraVan.Print.OpmaakBegroting.Value?.TrimEnd() ?? string.Empty;
@@ -1399,7 +1399,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                                 // For a standard quantity line, the gross quantity is not
                                 // multiplied. Every other column that allows it is multiplied by
                                 // the line's multiplicity.
-                                if ((regel._OnderbouwingType != EOnderbouwing.HoeveelheidStandaard)
+                                if ((regel._OnderbouwingType != EOnderbouwing.Element)
                                     || (tabelKolomNr != c_KolomBrutoHoeveelheid))
                                 {
                                     result = result * regel._Multipliciteit;
@@ -2476,7 +2476,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             {
                                 aanwezigeOnderbD = true;
                             }
-                            else if ((onderbouwingstype != EOnderbouwing.Eigenwerkzaamheden) && !markeerAlsRecapRegel && !IsRegelPassief(rijNr))
+                            else if ((onderbouwingstype != EOnderbouwing.Kostenpost) && !markeerAlsRecapRegel && !IsRegelPassief(rijNr))
                             {
                                 var oorspronkelijkeRegel = m_BegrotingTabelPrinten.GeefBegrotingsRegel(oorspRegelNr);
                                 string exra_Logboek_bericht = string.Format(ProjectResources.TRA0102, oorspronkelijkeRegel._CclCde,
@@ -2665,7 +2665,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             }
 
             bool greyBlock = false;
-            if ((m_Begroting._Tpe == EBgrTpe.Begroting) && (m_PrintItem == EPrintItem.LosseRegel) &&
+            if ((m_Begroting._Tpe == EBgrTpe.Traditioneel) && (m_PrintItem == EPrintItem.LosseRegel) &&
                 (m_BegrotingTabelPrinten.VeldString(c_KolomStuurcode, rowNumber) == ">"))
             {
                 greyBlock = true;
@@ -3710,7 +3710,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
                 // The selection must include all parent elements of each selected row. Otherwise a
                 // message is shown, and printing still goes ahead with the copy.
-                if ((dubbele_bgr._Tpe == EBgrTpe.Middelstaat) || dubbele_bgr._Bbd_BgrPostToepassen)
+                if ((dubbele_bgr._Tpe == EBgrTpe.Element) || dubbele_bgr._Bbd_BgrPostToepassen)
                 {
                     List<int> idLijst = [];
                     Selectie.Reset();
@@ -3777,14 +3777,14 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     // Messages from recalculating the selection are counted by comparing the log
                     // size before and after.
                     IndexLogboekMelding = _logboek.Aantal;
-                    bgrZonderDetails.Rekenen(ERekendiepte.Hoofdstuk);
+                    bgrZonderDetails.Rekenen(ERekendiepte.Alles);
                     AantalLogboekMeldingen = _logboek.Aantal - IndexLogboekMelding;
                     m_LogboekTabel = null!; // Tabel opnieuw genereren
                     _logboek.Toevoegen(naam, bgrZonderDetails._Stu._Aantal - 1, ProjectResources.TRD19179716);
                 }
                 else
                 {
-                    bgrZonderDetails.Rekenen(ERekendiepte.Asdictie);
+                    bgrZonderDetails.Rekenen(ERekendiepte.Alles);
                 }
             }
         }
@@ -4016,7 +4016,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             m_InspringNiveau = prntCount - 1;
                             // A separator line is drawn under a subchapter close only for
                             // estimates at stack depth 2, and only when the close is not short.
-                            m_AfsluitenSubHoofdstuk = ((prntCount == 2) && (m_Begroting._Tpe == EBgrTpe.Begroting) &&
+                            m_AfsluitenSubHoofdstuk = ((prntCount == 2) && (m_Begroting._Tpe == EBgrTpe.Traditioneel) &&
                                 (m_PrintItem != EPrintItem.ElementAfsluiting_Kort));
                         }
                     }
@@ -4039,7 +4039,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                         m_RijNr = m_VolgRijNr;
                         m_InspringNiveau = prntNiv - 1; // Huidige rij-niveau.
 
-                        ERegelStatus regelStatus = ERegelStatus.Geen;
+                        ERegelStatus regelStatus = ERegelStatus.STANDAARD;
                         IBegrotingsRegel? regel = m_BegrotingTabelPrinten.GeefBegrotingsRegel(m_VolgRijNr);
                         if (regel != null)
                         {
@@ -4103,28 +4103,28 @@ namespace TalviNix.UI.Begroting.Afdrukken
                                 }
                             }
                         }
-                        else if ((((m_PrintOpties & c_PrintBegrotingRecap) != 0) && prntNiv == 1 && onderbouwingstype == EOnderbouwing.EenheidsPrijs) ||
-                            (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype != EOnderbouwing.HoeveelheidStandaard) ||
+                        else if ((((m_PrintOpties & c_PrintBegrotingRecap) != 0) && prntNiv == 1 && onderbouwingstype == EOnderbouwing.Element) ||
+                            (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype != EOnderbouwing.Element) ||
                             ((m_PrintOpties & (c_PrintBegrotingRecap | c_PrintRawInschrijfstaat)) == 0))
                         {
                             // Suppressed rows are skipped. The exception is a row that falls on a
                             // page break, which is kept as a non-printing item so the break still
                             // happens.
-                            if ((regelStatus & ERegelStatus.Onderdruktijd) == 0)
+                            if ((regelStatus & ERegelStatus.NIET_AFDRUKKEN) == 0)
                             {
                                 m_Passief = IsRegelPassief(m_VolgRijNr);
-                                m_Attentie = (regelStatus & ERegelStatus.Wijziging) != 0;
+                                m_Attentie = (regelStatus & ERegelStatus.ATTENTIE) != 0;
                                 PrintItem = EPrintItem.LosseRegel;
                                 if ((m_PrintOpties & c_PrintRawInschrijfstaat) != 0)
                                 {
-                                    if (onderbouwingstype == EOnderbouwing.Eigenwerkzaamheden)
+                                    if (onderbouwingstype == EOnderbouwing.Kostenpost)
                                     {
                                         // In a tender statement, own-work rows and level-1
                                         // unit-price items marked as own work or as a remark are
                                         // not printed. The loop moves on to the next row.
                                         kijkNogmalsNaarVolgendeVanuitLookahead = true;
                                     }
-                                    else if (onderbouwingstype == EOnderbouwing.EenheidsPrijs && prntNiv == 1)
+                                    else if (onderbouwingstype == EOnderbouwing.Element && prntNiv == 1)
                                     {
                                         var kostenpost = regel as BKostenpost;
                                         if ((kostenpost!._AfdrukStatus & BKostenpost.EKostAS.EigenWerkzaamheden) != 0
@@ -4146,9 +4146,9 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             }
                         }
                         else if ((((m_PrintOpties & c_PrintBegrotingRecap) != 0) &&
-                                (prntNiv == 1 && onderbouwingstype == EOnderbouwing.Eigenwerkzaamheden
-                            || (regelStatus & ERegelStatus.Onderdruktijd) != 0))
-                            || (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype == EOnderbouwing.HoeveelheidStandaard))
+                                (prntNiv == 1 && onderbouwingstype == EOnderbouwing.Kostenpost
+                            || (regelStatus & ERegelStatus.NIET_AFDRUKKEN) != 0))
+                            || (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype == EOnderbouwing.Element))
                         {
                             // These rows are never printed in this mode, so the loop reads the
                             // next row.
@@ -4183,7 +4183,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 }
                 // Column 0 of the summary sheet holds the row status. Suppressed rows are skipped.
                 statusRegel = (ERegelStatus)m_BgrBladTabel.VeldInteger(0, m_RijNr, out geenWaarde);
-                if (statusRegel != ERegelStatus.Onderdruktijd) { break; }
+                if (statusRegel != ERegelStatus.NIET_AFDRUKKEN) { break; }
             }
 
             PrintItem = BgrBladTabel.RijSoort(m_RijNr) switch
@@ -4193,7 +4193,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 '*' => EPrintItem.Totaal,
                 _ => EPrintItem.LosseRegel,
             };
-            m_Attentie = statusRegel == ERegelStatus.Wijziging;
+            m_Attentie = statusRegel == ERegelStatus.ATTENTIE;
             return true;
         }
 

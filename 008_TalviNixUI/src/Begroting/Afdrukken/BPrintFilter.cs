@@ -634,19 +634,19 @@ namespace TalviNix.UI.Begroting.Afdrukken
             while (++m_RijNr < m_AantalRijen)
             {
                 var onderbouwing = m_FilterTabel.GeefOnderbouwingstype(m_RijNr);
-                if (onderbouwing != EOnderbouwing.GeenRegelTotaalbalk)
+                if (onderbouwing != EOnderbouwing.Geen)
                 {
                     var status = (ERegelStatus)_Tabel.VeldInteger(BBegrotingsRegel.c_idRegelstatus, m_RijNr, out var fout);
-                    if (status != ERegelStatus.None)
+                    if (status != ERegelStatus.STANDAARD)
                     {
                         if (m_Selectie == null || m_Selectie.Bevat(m_RijNr))
                         {
                             m_Passief = IsRegelPassief(m_RijNr);
-                            m_Attentie = status == ERegelStatus.Attentie;
+                            m_Attentie = status == ERegelStatus.ATTENTIE;
                             // Only budgeted, non-passive lines add to the filter total. The sums
                             // grow as lines are reached, so the totals line is only complete after
                             // the last line has been visited.
-                            if (onderbouwing == EOnderbouwing.Begroot && !m_Passief)
+                            if (onderbouwing == EOnderbouwing.Kostenpost && !m_Passief)
                             {
                                 Optellen();
                             }

@@ -473,7 +473,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                     actPnvBased = kostenbestandEigenschappen._ProductieFactorenToepassen;
                     if (!actPnvBased)
                     {
-                        actPnvBased = (m_Begroting._Tpe == EBgrTpe.Basis);
+                        actPnvBased = (m_Begroting._Tpe == EBgrTpe.Traditioneel);
                     }
 
                     m_cbxNKbGebruiktProductieFactoren.Checked = actPnvBased;

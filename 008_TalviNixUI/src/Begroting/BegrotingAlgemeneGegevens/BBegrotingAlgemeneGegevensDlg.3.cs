@@ -651,21 +651,21 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             // Other estimate types leave the radio buttons as they are.
             switch (m_Begroting._Tpe)
             {
-                case EBgrTpe.cTrad:
+                case EBgrTpe.Traditioneel:
                     if (!m_rbBgrTypeTrad.Checked)
                     {
                         m_rbBgrTypeTrad.Checked = true;
                     }
 
                     break;
-                case EBgrTpe.cElement:
+                case EBgrTpe.Element:
                     if (!m_rbBgrTypeElement.Checked)
                     {
                         m_rbBgrTypeElement.Checked = true;
                     }
 
                     break;
-                case EBgrTpe.cMBiFoxpro:
+                case EBgrTpe.Raw:
                     if (!m_rbBgrTypeRaw.Checked)
                     {
                         m_rbBgrTypeRaw.Checked = true;

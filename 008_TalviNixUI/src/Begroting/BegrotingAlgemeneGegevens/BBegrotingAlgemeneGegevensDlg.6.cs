@@ -1,5 +1,5 @@
 using TalviNix.BL;
-using TalviNix.BL.BBegroting;
+using static TalviNix.BL.BBegroting;
 using TalviNix.BL.Brink;
 using TalviNix.UI.Brink;
 using System;

@@ -233,7 +233,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                     MaakInvoer(uc, bgg._Nme, bgg._Oms, ref y, 400, c_StandaardControlHoogte, HorizontalAlignment.Left, bgg._Wde, true, true);
                     break;
 
-                case BL.EGgvTpe.String:
+                case BL.EGgvTpe.Tekst:
                     switch (bgg._Nme)
                     {
                         case "REFERENTIELEVPRIJZEN":
@@ -328,7 +328,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                             break;
                     }
                     break;
-                case BL.EGgvTpe.Num:
+                case BL.EGgvTpe.Getal:
                     switch (bgg._Nme)
                     {
                         case "RawPercentage":
@@ -352,7 +352,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                         MaakNumeriek(uc, bgg._Nme, bgg._Oms, ref y, 90, c_StandaardControlHoogte, HorizontalAlignment.Right, bgg._Wde, true);
                     }
                     break;
-                case BL.EGgvTpe.Bed:
+                case BL.EGgvTpe.Bedrag:
                     switch (bgg._Nme)
                     {
                         case "VSTTOT":
@@ -367,7 +367,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                     }
                     break;
 
-                case BL.EGgvTpe.Dat:
+                case BL.EGgvTpe.Datum:
                     MaakDatum(uc, bgg._Nme, bgg._Oms, ref y, 140, c_StandaardControlHoogte, bgg._Wde, true);
                     break;
             }

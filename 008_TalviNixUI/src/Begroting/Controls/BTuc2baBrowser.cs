@@ -104,7 +104,7 @@ namespace TalviNix.UI.Begroting.Controls
         private void LeesInstellingen()
         {
             //Uurnormtype
-            EUurnrmtpe uurnormType = (EUurnrmtpe)_lanraVan.Dialog.Ixtavo2baDialog.UurnormType.Value.GetValueOrDefault((int)EUurnrmtpe.NormalisatieEvenredig);
+            EUurnrmtpe uurnormType = (EUurnrmtpe)_lanraVan.Dialog.Ixtavo2baDialog.UurnormType.Value.GetValueOrDefault((int)EUurnrmtpe.Uneto_NE);
             // Missing settings default to on, and the hour-norm type defaults to
             // NormalisatieEvenredig.
             bool automatischeTijdnormen = _lanraVan.Dialog.Ixtavo2baDialog.AutomatischeTijdnormen.Value.GetValueOrDefault(true);
@@ -113,19 +113,19 @@ namespace TalviNix.UI.Begroting.Controls
 
             switch (uurnormType)
             {
-                case EUurnrmtpe.BedrijfsomstandighedenBekleding:
+                case EUurnrmtpe.Uneto_BB:
                     m_rbBB.Checked = true;
                     break;
 
-                case EUurnrmtpe.BedrijfsomstandighedenLijmen:
+                case EUurnrmtpe.Uneto_BL:
                     m_rbBL.Checked = true;
                     break;
 
-                case EUurnrmtpe.NormalisatieEvenredig:
+                case EUurnrmtpe.Uneto_NE:
                     m_rbNE.Checked = true;
                     break;
 
-                case EUurnrmtpe.NormalisatieRekenmethode:
+                case EUurnrmtpe.Uneto_NR:
                     m_rbNR.Checked = true;
                     break;
             }
@@ -747,21 +747,21 @@ namespace TalviNix.UI.Begroting.Controls
 
             if (m_rbBB.Checked)
             {
-                uurnormtype = EUurnrmtpe.BedrijfsomstandighedenBekleding;
+                uurnormtype = EUurnrmtpe.Uneto_BB;
             }
             else if (m_rbBL.Checked)
             {
-                uurnormtype = EUurnrmtpe.BedrijfsomstandighedenLijmen;
+                uurnormtype = EUurnrmtpe.Uneto_BL;
             }
             else if (m_rbNR.Checked)
             {
-                uurnormtype = EUurnrmtpe.NormalisatieRekenmethode;
+                uurnormtype = EUurnrmtpe.Uneto_NR;
             }
             else
             {
                 // This is also the fallback when no radio button is checked. It matches the
                 // default that LeesInstellingen uses.
-                uurnormtype = EUurnrmtpe.NormalisatieEvenredig;
+                uurnormtype = EUurnrmtpe.Uneto_NE;
             }
 
             return uurnormtype;
@@ -864,10 +864,10 @@ namespace TalviNix.UI.Begroting.Controls
         {
             // With none of the four checked, Nothing is saved. That happens while one radio button
             // clears before the next one is set.
-            EUurnrmtpe uurnormType = m_rbBB.Checked ? EUurnrmtpe.BedrijfsomstandighedenBekleding :
-                                        m_rbBL.Checked ? EUurnrmtpe.BedrijfsomstandighedenLijmen :
-                                        m_rbNE.Checked ? EUurnrmtpe.NormalisatieEvenredig :
-                                        m_rbNR.Checked ? EUurnrmtpe.NormalisatieRekenmethode : EUurnrmtpe.Nothing;
+            EUurnrmtpe uurnormType = m_rbBB.Checked ? EUurnrmtpe.Uneto_BB :
+                                        m_rbBL.Checked ? EUurnrmtpe.Uneto_BL :
+                                        m_rbNE.Checked ? EUurnrmtpe.Uneto_NE :
+                                        m_rbNR.Checked ? EUurnrmtpe.Uneto_NR : EUurnrmtpe.Uneto_Vrij;
 
             _lanraVan.Dialog.Ixtavo2baDialog.UurnormType.SetValue((int)uurnormType, "User");
         }

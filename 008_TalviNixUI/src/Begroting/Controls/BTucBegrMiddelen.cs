@@ -119,7 +119,7 @@ namespace TalviNix.UI.Begroting.Controls {
       using BZandloper lZandloper = new(); // Zanderige muisaanwijzer (o.a. in GridControl)
       // The estimate is recalculated first so that the changed rows drawn below show the new
       // values.
-      m_BegrotingUi._Begroting.Rekenen(ERekendiepte.berekening);
+      m_BegrotingUi._Begroting.Rekenen(ERekendiepte.Alles);
 
       m_MiddelenGrid.TekenGewijzigdeRijen();
       m_GebruikersGrid.TekenGewijzigdeRijen();

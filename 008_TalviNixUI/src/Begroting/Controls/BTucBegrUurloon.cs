@@ -155,7 +155,7 @@ namespace TalviNix.UI.Begroting.Controls
                         int bgrRegelNr = -1;
                         // Walks every labour-task budget line; bgrRegelNr is advanced by the call,
                         // starting from -1, until null ends the loop.
-                        BL.BKostenpost kp = structuur.GeefVolgendeBgrRegel(BL.EOnderbouwing.LERTAAK, ref bgrRegelNr) as BL.BKostenpost;
+                        BL.BKostenpost kp = structuur.GeefVolgendeBgrRegel(BL.EOnderbouwing.Kostenpost, ref bgrRegelNr) as BL.BKostenpost;
                         while (kp != null)
                         {
                             if (kp._UlnCde == ulnCde)
@@ -163,11 +163,11 @@ namespace TalviNix.UI.Begroting.Controls
                                 kp.Herberekenen();
                             }
 
-                            kp = structuur.GeefVolgendeBgrRegel(BL.EOnderbouwing.LERTAAK, ref bgrRegelNr) as BL.BKostenpost;
+                            kp = structuur.GeefVolgendeBgrRegel(BL.EOnderbouwing.Kostenpost, ref bgrRegelNr) as BL.BKostenpost;
                         }
                         // Cost items are recalculated first, then the estimate totals including
                         // memo lines.
-                        m_BegrotingUi._Begroting.Rekenen(BL.ERekendiepte.MET_MEMO);
+                        m_BegrotingUi._Begroting.Rekenen(BL.ERekendiepte.Alles);
                         m_Gerekend = true;
                     }
                     break;
@@ -176,7 +176,7 @@ namespace TalviNix.UI.Begroting.Controls
                     // without memo lines.
                     if (ulnCde == null)
                     {
-                        m_BegrotingUi._Begroting.Rekenen(BL.ERekendiepte.ZONDER_MEMO);
+                        m_BegrotingUi._Begroting.Rekenen(BL.ERekendiepte.Alles);
                         m_Gerekend = true;
                     }
                     break;

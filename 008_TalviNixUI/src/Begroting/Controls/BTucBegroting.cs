@@ -418,7 +418,7 @@ namespace TalviNix.UI.Begroting.Controls
 
                 // The budget is recalculated before the filter, so the filter works on current
                 // totals.
-                GeefBegroting().Rekenen(ERekendiepte.REKEN);
+                GeefBegroting().Rekenen(ERekendiepte.Alles);
                 m_BegrFilterFilter.Rekenen();
 
                 m_TradRefChild.ToonTitel();
@@ -923,14 +923,14 @@ namespace TalviNix.UI.Begroting.Controls
             if (setmode == -1)
             {
                 // Toggle regelstatus
-                if (br._OnderbouwingType == EOnderbouwing.POST)
+                if (br._OnderbouwingType == EOnderbouwing.Element)
                 {
                     if (br._AfdrukStatus == ERegelStatus.STANDAARD)
                         br.WijzigRegelStatus(ERegelStatus.NIET_AFDRUKKEN);
                     else if (br.HeeftStatus(ERegelStatus.NIET_AFDRUKKEN))
                         br.WijzigRegelStatus(ERegelStatus.STANDAARD);
                 }
-                else if (br._OnderbouwingType == EOnderbouwing.REGEL || br._OnderbouwingType == EOnderbouwing.ELEMENT)
+                else if (br._OnderbouwingType == EOnderbouwing.Commentaar || br._OnderbouwingType == EOnderbouwing.Opslagpost)
                 {
                     if (br._AfdrukStatus == ERegelStatus.STANDAARD)
                         br.WijzigRegelStatus(ERegelStatus.ATTENTIE);
@@ -967,7 +967,7 @@ namespace TalviNix.UI.Begroting.Controls
                     //	Set/Reset Attentiecode
                     BTucBegrotingGrid navgrid = (BTucBegrotingGrid)_UcGrid;
 
-                    if (br._OnderbouwingType == EOnderbouwing.POST)
+                    if (br._OnderbouwingType == EOnderbouwing.Element)
                     {
                         if (chk.Key == navgrid._RijOnderbAfdKey)
                         {
@@ -1090,8 +1090,8 @@ namespace TalviNix.UI.Begroting.Controls
 
             switch (br._OnderbouwingType)
             {
-                case EOnderbouwing.ELEMENT:
-                case EOnderbouwing.POSTEN:
+                case EOnderbouwing.Opslagpost:
+                case EOnderbouwing.Kostenpost:
                 {
                     if (!br._Actief)
                         SetPassiefIndicatie(grid, rij, !br.HeeftStatus(ERegelStatus.ONDERLINING_TOTALEN));
@@ -1099,7 +1099,7 @@ namespace TalviNix.UI.Begroting.Controls
                         SetDefaultRijKopIndicatie(grid, rij);
                     break;
                 }
-                case EOnderbouwing.REGEL:
+                case EOnderbouwing.Commentaar:
                 {
                     if (br.HeeftStatus(ERegelStatus.ONDERLINING_TOTALEN))
                         SetNietAfdrukkenIndicatie(grid, rij);
@@ -1107,7 +1107,7 @@ namespace TalviNix.UI.Begroting.Controls
                         SetDefaultRijKopIndicatie(grid, rij);
                     break;
                 }
-                case EOnderbouwing.POST:
+                case EOnderbouwing.Element:
                 {
                     // Fold marking of elements is not shown in the filter grid.
                     if (!(grid is BucBegrotingFilterGrid))
@@ -1142,7 +1142,7 @@ namespace TalviNix.UI.Begroting.Controls
                 {
                     // On a plain line the flag is cleared directly. On other lines clearing is
                     // done by writing a space as the control code.
-                    if (br._OnderbouwingType == EOnderbouwing.REGEL)
+                    if (br._OnderbouwingType == EOnderbouwing.Commentaar)
                     {
                         br.ZetRegelStatus(regelStatus, false);
                     }
@@ -1159,7 +1159,7 @@ namespace TalviNix.UI.Begroting.Controls
                         case ERegelStatus.ONDERLINING_TOTALEN:
                             // A cost line gets this status through a control code. Other lines get
                             // it set directly.
-                            if (br._OnderbouwingType == EOnderbouwing.POSTEN)
+                            if (br._OnderbouwingType == EOnderbouwing.Kostenpost)
                                 stuurcode = "-";	
                             else
                                 br.WijzigRegelStatus(ERegelStatus.ONDERLINING_TOTALEN); 
@@ -1426,12 +1426,12 @@ namespace TalviNix.UI.Begroting.Controls
                     BMeting meting = null;
                     switch (regel._OnderbouwingType)
                     {
-                        case EOnderbouwing.POST:
+                        case EOnderbouwing.Element:
                         {
                             meting = ((BElement)regel)._Meting;
                             break;
                         }
-                        case EOnderbouwing.POSTEN:
+                        case EOnderbouwing.Kostenpost:
                         {
                             meting = ((BKostenpost)regel)._Meting;
                             break;
@@ -1623,10 +1623,10 @@ namespace TalviNix.UI.Begroting.Controls
             bool teVullen = br.HeeftStatus(ERegelStatus.TE_VULLEN);
             bool tenLaste = br.HeeftStatus(ERegelStatus.ONDERLINING_TOTALEN);
 
-            bool pst = br._OnderbouwingType == EOnderbouwing.POST;
-            bool elmt = br._OnderbouwingType == EOnderbouwing.POSTEN;
-            bool rgl = br._OnderbouwingType == EOnderbouwing.REGEL;
-            bool elt = br._OnderbouwingType == EOnderbouwing.ELEMENT;
+            bool pst = br._OnderbouwingType == EOnderbouwing.Element;
+            bool elmt = br._OnderbouwingType == EOnderbouwing.Kostenpost;
+            bool rgl = br._OnderbouwingType == EOnderbouwing.Commentaar;
+            bool elt = br._OnderbouwingType == EOnderbouwing.Opslagpost;
 
             if (br._Stt >= 2)
             {
@@ -1774,7 +1774,7 @@ namespace TalviNix.UI.Begroting.Controls
 
             // The production factor only marks the totals cell for lines other than elements.
             if (br._HeeftOpslag || br._HeeftTijdsduur
-                || (br._HeeftProductieFactor && br._OnderbouwingType != EOnderbouwing.POST))
+                || (br._HeeftProductieFactor && br._OnderbouwingType != EOnderbouwing.Element))
                 grid.ZetCellStyle(rij, gtolKol, "TotMetFaktoren");
             else
                 grid.ZetCellStyle(rij, gtolKol, string.Empty);
@@ -2048,7 +2048,7 @@ namespace TalviNix.UI.Begroting.Controls
             if (_BegrotingUi._Structuur._Aantal <= 1)
                 return;
 
-            if (tabel.GeefOnderbouwingstype(regelIndex) == EOnderbouwing.POST)
+            if (tabel.GeefOnderbouwingstype(regelIndex) == EOnderbouwing.Element)
             {
                 IStructuur structuur = GeefStuctuurLijst();
 
@@ -2063,7 +2063,7 @@ namespace TalviNix.UI.Begroting.Controls
                     if (structuur.GeefOnderbouwing(refEltId, ref stuIndex))
                     {
                         // Ga naar eerste onderbouwingsregel
-                        if (structuur[stuIndex]._Tpe == EOnderbouwing.POST)
+                        if (structuur[stuIndex]._Tpe == EOnderbouwing.Element)
                         {
                             regelIndex = m_BegrotingUi.RijIndex(stuIndex);
                         }
@@ -2177,8 +2177,8 @@ namespace TalviNix.UI.Begroting.Controls
                     {
                         return;
                     }
-                    else if (begroting._Stu[tabel.StuIndex(rij)]._Tpe != EOnderbouwing.POST
-                        && begroting._Stu[tabel.StuIndex(rij + 1)]._Tpe == EOnderbouwing.POST)
+                    else if (begroting._Stu[tabel.StuIndex(rij)]._Tpe != EOnderbouwing.Element
+                        && begroting._Stu[tabel.StuIndex(rij + 1)]._Tpe == EOnderbouwing.Element)
                     {
                         // Volgende regel is geen onderbouwing, dan niet verplaatsen.
                         if (begroting._Stu[tabel.StuIndex(rij)]._PrtId == begroting._Stu[tabel.StuIndex(rij + 1)]._PrtId)
@@ -2189,8 +2189,8 @@ namespace TalviNix.UI.Begroting.Controls
                 {
                     // A cost line directly below an element of the same parent stays in place on
                     // Alt+Up.
-                    if (begroting._Stu[tabel.StuIndex(rij)]._Tpe == EOnderbouwing.POST
-                        && begroting._Stu[tabel.StuIndex(rij - 1)]._Tpe != EOnderbouwing.POST)
+                    if (begroting._Stu[tabel.StuIndex(rij)]._Tpe == EOnderbouwing.Element
+                        && begroting._Stu[tabel.StuIndex(rij - 1)]._Tpe != EOnderbouwing.Element)
                     {
                         // Vorige regel is geen onderbouwing, dan niet verplaatsen.
                         if (begroting._Stu[tabel.StuIndex(rij - 1)]._PrtId == begroting._Stu[tabel.StuIndex(rij)]._PrtId)
@@ -2393,7 +2393,7 @@ namespace TalviNix.UI.Begroting.Controls
             // the next batch starts fresh.
             if (m_StatusRekenen)
             {
-                GeefBegroting().Rekenen(ERekendiepte.REKEN);
+                GeefBegroting().Rekenen(ERekendiepte.Alles);
                 _UcGrid.TekenGewijzigdeRijen();
                 m_StatusRekenen = false;
 
@@ -2468,7 +2468,7 @@ namespace TalviNix.UI.Begroting.Controls
                     rijNr = grid.BGetActiveRowIndex();
 
                 // Recalculate before redrawing, so the drawn rows show current totals.
-                begroting.Rekenen(ERekendiepte.REKEN);
+                begroting.Rekenen(ERekendiepte.Alles);
                 IStructuur struc = GeefStuctuurLijst();
 
                 // Ververs
@@ -2696,7 +2696,7 @@ namespace TalviNix.UI.Begroting.Controls
                             --bgr._Context._RegelNummer;
 
                         EOnderbouwing typeOnderbouwing = bgr._Stu[bgr._Context._RegelNummer]._Tpe;
-                        if (typeOnderbouwing == EOnderbouwing.POST)
+                        if (typeOnderbouwing == EOnderbouwing.Element)
                         {
                             _UcTree.TreeView.SelectedNode =
                                 ZoekTreeNode(_UcTree.TreeView, bgr._Stu, bgr._Context._RegelNummer);
@@ -2759,7 +2759,7 @@ namespace TalviNix.UI.Begroting.Controls
                 if (stuIndex >= 0 & isKostenpost)
                 {
                     int rijNr = m_BegrotingUi.RijIndex(stuIndex + 1);
-                    if (stuc[stuIndex]._Tpe == EOnderbouwing.POST
+                    if (stuc[stuIndex]._Tpe == EOnderbouwing.Element
                         && rijNr < grid.BGetRowCount())
                     {
                         if (HeeftElementStatusIngeklapt(stuIndex, stuc))
@@ -2779,7 +2779,7 @@ namespace TalviNix.UI.Begroting.Controls
             IStructuur stuc = m_BegrotingUi._Structuur;
             var laatstUitgeklapteRegelIndex = ((BTucBegrotingGrid)_UcGrid)._LaatstUitGeklapteRegelIndex;
             IBegrotingsRegel aanpassenRegel = stuc[laatstUitgeklapteRegelIndex]._Regel;
-            if (aanpassenRegel._OnderbouwingType != EOnderbouwing.POST)
+            if (aanpassenRegel._OnderbouwingType != EOnderbouwing.Element)
                 return;
             List<BElement> teVerwerkenElmenten = stuc.GeefOnderliggendeElementen(aanpassenRegel._Id).ToList();
             teVerwerkenElmenten.Insert(0, (BElement)aanpassenRegel);
@@ -2812,7 +2812,7 @@ namespace TalviNix.UI.Begroting.Controls
             if (stuIndexElement > 0 && stuIndexElement < structuur._Aantal)
             {
                 BStructuurRegel stuRegel = structuur[stuIndexElement];
-                if (stuRegel._Tpe == EOnderbouwing.POST)
+                if (stuRegel._Tpe == EOnderbouwing.Element)
                 {
                     if (stuRegel._Regel == null)
                         structuur.LeesBegrotingsRegel(stuIndexElement);
@@ -3182,7 +3182,7 @@ namespace TalviNix.UI.Begroting.Controls
             IBegroting bgr = m_TradRefChild._BegrotingUi._BegrotingDb._Begroting;
             BStructuurRegel doel = bgr._Stu[stuIndexDoel];
             // indien het stuindexdoel geen element is wordt de parent het doel-element
-            int bronEltIndex = (doel._Tpe == EOnderbouwing.POST ? doel._Id : doel._PrtId);
+            int bronEltIndex = (doel._Tpe == EOnderbouwing.Element ? doel._Id : doel._PrtId);
 
             bool MJOBActiefBerekenen = m_BegrotingUi._Begroting._SyratorKostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen;
             if (MJOBActiefBerekenen)
@@ -3330,7 +3330,7 @@ namespace TalviNix.UI.Begroting.Controls
                     opdrBronDoel = new BBegroting.BPlakBgrRegelsUMCRef(s);
                     // Totals and measurement units are recalculated before the UMC paste object is
                     // built.
-                    bgr.Rekenen(ERekendiepte.REKEN_TOTAAL_EN_MEETEENHEID);
+                    bgr.Rekenen(ERekendiepte.Alles);
                 }
                 else
                     opdrBronDoel = new BBegroting.BPlakBgrRegels(s);
@@ -3431,7 +3431,7 @@ namespace TalviNix.UI.Begroting.Controls
             if (index > 0)
             {
                 IStructuur struc = GeefStuctuurLijst();
-                int owItem = struc[index]._Tpe == EOnderbouwing.POST ? index : GeefStuctuurLijst().ZoekParent(index);
+                int owItem = struc[index]._Tpe == EOnderbouwing.Element ? index : GeefStuctuurLijst().ZoekParent(index);
                 TreeNode tn = ZoekTreeNode(_UcTree.TreeView, struc, owItem);
                 if (tn != null)
                 {
@@ -3702,7 +3702,7 @@ namespace TalviNix.UI.Begroting.Controls
                     // every ancestor up to just below the root.
                     for (; bevriesNode.Parent != null; bevriesNode = bevriesNode.Parent)
                     {
-                        if (nieuw._Tpe == EOnderbouwing.POST && nieuw._PrtId == ((BStructuurRegel)bevriesNode.Tag)._Id)
+                        if (nieuw._Tpe == EOnderbouwing.Element && nieuw._PrtId == ((BStructuurRegel)bevriesNode.Tag)._Id)
                         {
                             foreach (TreeNode oudNode in bevriesNode.Nodes)
                             {

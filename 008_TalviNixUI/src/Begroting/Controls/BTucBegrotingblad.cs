@@ -374,8 +374,8 @@ namespace TalviNix.UI.Begroting.Controls
 					// For total and general rows, "Regel afdrukken" shows checked when the status
 					// is Vet, and the bold item shows checked when the status is Weglaten. Markup
 					// rows always show the first item unchecked.
-					ribbonItemAfdrukken.InitializeChecked(status == ERegelStatus.Vet);
-					ribbonitemVetAfdrukken.InitializeChecked(status == ERegelStatus.Weglaten);
+					ribbonItemAfdrukken.InitializeChecked(status == ERegelStatus.NIET_AFDRUKKEN);
+					ribbonitemVetAfdrukken.InitializeChecked(status == ERegelStatus.ATTENTIE);
 					menuItemActief = true;
 					break;
 
@@ -384,7 +384,7 @@ namespace TalviNix.UI.Begroting.Controls
 				case '$':
 				case 'A':
 					ribbonItemAfdrukken.InitializeChecked(false);
-					ribbonitemVetAfdrukken.InitializeChecked(status == ERegelStatus.Weglaten);
+					ribbonitemVetAfdrukken.InitializeChecked(status == ERegelStatus.ATTENTIE);
 					break;
 			}
 			m_BucGrid.ZetNieuwePaginaStatus(rij);

@@ -197,13 +197,13 @@ public class BbdBucGrid : BucGrid
 			case '^':
 				if (toggleStatus != ERegelStatus.Nvt)
 				{
-					if (toggleStatus == ERegelStatus.Aktief ||
-						toggleStatus == ERegelStatus.Inaktief)
+					if (toggleStatus == ERegelStatus.STANDAARD ||
+						toggleStatus == ERegelStatus.ATTENTIE)
 					{
 						// Requesting the status the row already has gives the inverse, e.g. Aktief
 						// on an active row gives Inaktief.
-						var inverse = (int)(toggleStatus == ERegelStatus.Aktief ?
-							ERegelStatus.Inaktief : ERegelStatus.Aktief);
+						var inverse = (int)(toggleStatus == ERegelStatus.STANDAARD ?
+							ERegelStatus.ATTENTIE : ERegelStatus.STANDAARD);
 
 						nieuweStatus = (int)regelStatus == (int)toggleStatus ?
 							(ERegelStatus)inverse : toggleStatus;
@@ -213,11 +213,11 @@ public class BbdBucGrid : BucGrid
 				{
 					switch (regelStatus)
 					{
-						case ERegelStatus.Inaktief:
-							nieuweStatus = ERegelStatus.Aktief;
+						case ERegelStatus.ATTENTIE:
+							nieuweStatus = ERegelStatus.STANDAARD;
 							break;
-						case ERegelStatus.Aktief:
-							nieuweStatus = ERegelStatus.Inaktief;
+						case ERegelStatus.STANDAARD:
+							nieuweStatus = ERegelStatus.ATTENTIE;
 							break;
 					}
 				}
@@ -231,23 +231,23 @@ public class BbdBucGrid : BucGrid
 				if (toggleStatus != ERegelStatus.Nvt)
 				{
 					// Any other requested status leaves nieuweStatus equal to the current one.
-					if (toggleStatus != ERegelStatus.Aktief &&
-						toggleStatus != ERegelStatus.Inaktief &&
-						toggleStatus != ERegelStatus.StuklijstHead)
+					if (toggleStatus != ERegelStatus.STANDAARD &&
+						toggleStatus != ERegelStatus.ATTENTIE &&
+						toggleStatus != ERegelStatus.NIET_AFDRUKKEN)
 						break;
 
 					switch (regelStatus)
 					{
 						// From header, a request for Aktief goes to active and any other request
 						// goes to inactive, including a second request for header.
-						case ERegelStatus.StuklijstHead:
-							nieuweStatus = toggleStatus == ERegelStatus.Aktief ? toggleStatus : ERegelStatus.Inaktief;
+						case ERegelStatus.NIET_AFDRUKKEN:
+							nieuweStatus = toggleStatus == ERegelStatus.STANDAARD ? toggleStatus : ERegelStatus.ATTENTIE;
 							break;
-						case ERegelStatus.Aktief:
-							nieuweStatus = toggleStatus == ERegelStatus.StuklijstHead ?
-								toggleStatus : ERegelStatus.Inaktief;
+						case ERegelStatus.STANDAARD:
+							nieuweStatus = toggleStatus == ERegelStatus.NIET_AFDRUKKEN ?
+								toggleStatus : ERegelStatus.ATTENTIE;
 							break;
-						case ERegelStatus.Inaktief:
+						case ERegelStatus.ATTENTIE:
 							nieuweStatus = toggleStatus;
 							break;
 					}
@@ -258,14 +258,14 @@ public class BbdBucGrid : BucGrid
 					// Aktief, then back to Inaktief.
 					switch (regelStatus)
 					{
-						case ERegelStatus.Inaktief:
-							nieuweStatus = ERegelStatus.StuklijstHead;
+						case ERegelStatus.ATTENTIE:
+							nieuweStatus = ERegelStatus.NIET_AFDRUKKEN;
 							break;
-						case ERegelStatus.StuklijstHead:
-							nieuweStatus = ERegelStatus.Aktief;
+						case ERegelStatus.NIET_AFDRUKKEN:
+							nieuweStatus = ERegelStatus.STANDAARD;
 							break;
-						case ERegelStatus.Aktief:
-							nieuweStatus = ERegelStatus.Inaktief;
+						case ERegelStatus.STANDAARD:
+							nieuweStatus = ERegelStatus.ATTENTIE;
 							break;
 					}
 				}
@@ -288,7 +288,7 @@ public class BbdBucGrid : BucGrid
 			var tabel = (BBgrBladTabel)grid._Tabel;
 			// StuklijstHead rows get the NietAfdrukken header colour; every other row is reset to
 			// the default style so a reused row loses it.
-			if (tabel.VeldInteger((int)BBgrBladRegel.EBbdGegeven.RegelStatus, rij, out _) == (int)ERegelStatus.StuklijstHead)
+			if (tabel.VeldInteger((int)BBgrBladRegel.EBbdGegeven.RegelStatus, rij, out _) == (int)ERegelStatus.NIET_AFDRUKKEN)
 				ZetRijKopStyle((int)BBgrBladRegel.EBbdGegeven.RegelStatus, rij, "NietAfdrukken");
 			else
 				ZetRijKopStyle((int)BBgrBladRegel.EBbdGegeven.RegelStatus, rij, String.Empty);

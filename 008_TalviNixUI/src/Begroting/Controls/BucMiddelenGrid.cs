@@ -119,11 +119,11 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
             m_UurnormtypeCellType = new BComboBoxCellType();
             // The items appear in the order of the hour-norm types listed here.
             m_UurnormtypeCellType.Items = new string[]
-                            { BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Elke) ,
-                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Personeel),
-                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Machine),
-                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.DML),
-                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Installaties)};
+                            { BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_Vrij) ,
+                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_BB),
+                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_BL),
+                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_NE),
+                            BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_NR)};
         }
     }
 

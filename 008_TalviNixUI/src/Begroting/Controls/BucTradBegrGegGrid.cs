@@ -204,7 +204,7 @@ namespace TalviNix.UI.Begroting.Controls
                 IBegrotingsRegel ibgr = m_TradRefChild.GeefBegrotingTabel().GeefBegrotingsRegel(rIndex);
                 // Only Bedrag_Percmaal lines get the multi-step print marker. Every other line
                 // just toggles its regel status.
-                if (ibgr._OnderbouwingType == TalviNix.BL.EOnderbouwing.Bedrag_Percmaal)
+                if (ibgr._OnderbouwingType == TalviNix.BL.EOnderbouwing.Opslagpost)
                 {
                     BBegrotingTabel dum = m_TradRefChild.GeefBegrotingTabel();
                     int bkNr = m_TradRefChild.GeefActieveBegrotingsRegel();
@@ -227,7 +227,7 @@ namespace TalviNix.UI.Begroting.Controls
                         // Any other marker starts the cycle at ",", unless the print status is
                         // Niet. In that case the row status is toggled via SetRegelStatus first.
                         default:
-                            if (ibgr._AfdrukStatus == ERegelStatus.Niet)
+                            if (ibgr._AfdrukStatus == ERegelStatus.NIET_AFDRUKKEN)
                             {
                                 m_TradRefChild._UcBegroting.SetRegelStatus(null, rIndex, -1, true);
                                 break;

@@ -216,7 +216,7 @@ namespace TalviNix.UI.Begroting.Dialogs
         {
             switch (regel._OnderbouwingType)
             {
-                case EOnderbouwing.NotSet:
+                case EOnderbouwing.Element:
                     if (!isKopRegel && _InclParentElt && _InclChildElt)
                         selectie.Toevoegen(index);
                     if (isKopRegel || _InclChildElt)
@@ -233,7 +233,7 @@ namespace TalviNix.UI.Begroting.Dialogs
                     }
 
                     break;
-                case EOnderbouwing.Vrije_tekst:
+                case EOnderbouwing.Commentaar:
                 case EOnderbouwing.Kostenpost:
                     selectie.Toevoegen(index);
                     break;
@@ -263,7 +263,7 @@ namespace TalviNix.UI.Begroting.Dialogs
 
                         switch (regel._OnderbouwingType)
                         {
-                            case EOnderbouwing.NotSet:
+                            case EOnderbouwing.Element:
                                 AddOndbwRegels(regel, m_RefBegroting._Stu, selectie, stuIndex, true);
                                 break;
                             default:
@@ -300,7 +300,7 @@ namespace TalviNix.UI.Begroting.Dialogs
                         var niveau = m_RefBegroting._Stu.GeefNiveau(stuIndex);
                         structuurRegel._Niveau = niveau;
 
-                        if (regel._OnderbouwingType == EOnderbouwing.NotSet)
+                        if (regel._OnderbouwingType == EOnderbouwing.Element)
                         {
                             if (_InclParentElt)
                                 selectie.Toevoegen(stuIndex);
@@ -547,20 +547,20 @@ namespace TalviNix.UI.Begroting.Dialogs
         /// </summary>
         private EUurnrmtpe ActieveNormNaarUurnormType(int actieveNorm)
         {
-            var uurnormtype = EUurnrmtpe.NotSet;
+            var uurnormtype = EUurnrmtpe.Uneto_Vrij;
             switch (m_uosActieveNorm.ValueList.SelectedIndex)
             {
                 case 0:
-                    uurnormtype = EUurnrmtpe.Unetowerktijd;
+                    uurnormtype = EUurnrmtpe.Uneto_BB;
                     break;
                 case 1:
-                    uurnormtype = EUurnrmtpe.Ontwerpraming_werktijd;
+                    uurnormtype = EUurnrmtpe.Uneto_BL;
                     break;
                 case 2:
-                    uurnormtype = EUurnrmtpe.VNI_werktijd;
+                    uurnormtype = EUurnrmtpe.Uneto_NE;
                     break;
                 case 3:
-                    uurnormtype = EUurnrmtpe.Uitvoeringstijd;
+                    uurnormtype = EUurnrmtpe.Uneto_NR;
                     break;
             }
 
@@ -745,7 +745,7 @@ namespace TalviNix.UI.Begroting.Dialogs
                      structuur.GeefOnderbouwing(id, ref index);)
                 {
                     stuRegel = structuur.LeesBegrotingsRegel(index);
-                    if (stuRegel._Tpe is EOnderbouwing.Vrije_tekst or EOnderbouwing.Normuren_tekst)
+                    if (stuRegel._Tpe is EOnderbouwing.Commentaar or EOnderbouwing.Opslagpost)
                         continue;
 
                     if (stuRegel._Tpe != EOnderbouwing.Kostenpost)
@@ -794,7 +794,7 @@ namespace TalviNix.UI.Begroting.Dialogs
         {
             if (stuRegel._Regel == null)
                 return string.Empty;
-            if (stuRegel._Tpe != EOnderbouwing.NotSet)
+            if (stuRegel._Tpe != EOnderbouwing.Element)
                 return string.Empty;
             var builder = new StringBuilder(512);
             var element = (BElement)stuRegel._Regel;

@@ -326,7 +326,7 @@ namespace TalviNix.UI.Begroting.Grids
                 case EOnderbouwing.Opslagpost:
                     isOpslag = true;
                     break;
-                case EOnderbouwing.Commentaarregel:
+                case EOnderbouwing.Commentaar:
                     isComment = true;
                     break;
                 }
@@ -463,11 +463,11 @@ namespace TalviNix.UI.Begroting.Grids
                 {
                     // The menu shows "deactivate", so it is checked when the line is inactive.
                     cm_RijActief.InitializeChecked(!regel._Actief);
-                    cm_RijAfdrukken.InitializeChecked(regel.HeeftStatus(ERegelStatus.Afdrukken));
-                    cm_Attentie.InitializeChecked(regel.HeeftStatus(ERegelStatus.Accent));
+                    cm_RijAfdrukken.InitializeChecked(regel.HeeftStatus(ERegelStatus.NIET_AFDRUKKEN));
+                    cm_Attentie.InitializeChecked(regel.HeeftStatus(ERegelStatus.ATTENTIE));
                     cm_Onderbouwing.InitializeChecked(regel.HeeftStatus(ERegelStatus.OnderbAfdruk));
-                    cm_RijAOH.InitializeChecked(regel.HeeftStatus(ERegelStatus.GeenPrijs));
-                    cm_RijATP.InitializeChecked(regel.HeeftStatus(ERegelStatus.GeenHoeveelheid));
+                    cm_RijAOH.InitializeChecked(regel.HeeftStatus(ERegelStatus.AntwoordOpHoeveelheid));
+                    cm_RijATP.InitializeChecked(regel.HeeftStatus(ERegelStatus.AntwoordOpTekstPost));
                     cm_RijVastPrijs.InitializeChecked(regel.HeeftStatus(ERegelStatus.Vastprijs));
                     cm_RijPaginaEinde.InitializeChecked(regel._NieuwePagina);
                 }
@@ -708,7 +708,7 @@ namespace TalviNix.UI.Begroting.Grids
             {
                 if (m_TradRefChild is BTradBegrChild)
                 {
-                    ((BTradBegrChild)m_TradRefChild).OmzettenRijsoort(EOnderbouwing.Commentaarregel);
+                    ((BTradBegrChild)m_TradRefChild).OmzettenRijsoort(EOnderbouwing.Commentaar);
                 }
             }
         }
@@ -1226,11 +1226,11 @@ namespace TalviNix.UI.Begroting.Grids
 
                 m_UurnormtypeCellType.Items = new string[] 
                 {
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.nrm),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.tny),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.tnn),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.min),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.plu),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_Vrij),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_BB),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_BL),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_NE),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_NR),
                 };
             }
         }
@@ -1718,7 +1718,7 @@ namespace TalviNix.UI.Begroting.Grids
                 {
                     // The collapsed state is stored as the UitKlappen status flag, and the toggle
                     // inverts it.
-                    bool inKlappen = !e.HeeftStatus(ERegelStatus.UitKlappen);
+                    bool inKlappen = !e.HeeftStatus(ERegelStatus.INGEKLAPT);
                        
                     m_BegrotingUi._Begroting.WijzigInUitKlappen(stuIndex, inKlappen);
                     _VerversenDlgte(ETeVerversen.GridEnInEnUitKlappen);
@@ -1817,7 +1817,7 @@ namespace TalviNix.UI.Begroting.Grids
                     if (m_BegrotingUi._Begroting.GeefBegrotingsRegel(stuIndex) is BElement cbrElt)
                     {
                         int stuIndexEindeInterminalElement;
-                        if (cbrElt.HeeftStatus(ERegelStatus.UitKlappen))
+                        if (cbrElt.HeeftStatus(ERegelStatus.INGEKLAPT))
                         {
                             // When showing, nested elements keep their own collapsed state: a
                             // collapsed child hides its content, and the loop then skips to the
@@ -1920,10 +1920,10 @@ namespace TalviNix.UI.Begroting.Grids
 
             if (stuRegel._Regel != null)
             {
-                return stuRegel._Regel.HeeftStatus(ERegelStatus.UitKlappen);
+                return stuRegel._Regel.HeeftStatus(ERegelStatus.INGEKLAPT);
             }
 
-            if ((m_BegrotingUi._Begroting.GeefElementStatus(stuRegel._Id) & (int)ERegelStatus.UitKlappen) != 0)
+            if ((m_BegrotingUi._Begroting.GeefElementStatus(stuRegel._Id) & (int)ERegelStatus.INGEKLAPT) != 0)
             {
                 return true;
             }

@@ -147,7 +147,7 @@ namespace TalviNix.UI.Begroting.Middelen
                 continue;
               this.m_aElementen.Insert(~ix, info);
               break;
-            case EOnderbouwing.Middel:
+            case EOnderbouwing.Kostenpost:
               this.m_aMiddelen.Sort();
               ix = this.m_aMiddelen.BinarySearch(info);
               if (ix >= 0)
@@ -161,7 +161,7 @@ namespace TalviNix.UI.Begroting.Middelen
                 continue;
               this.m_aCommentaar.Insert(~ix, info);
               break;
-            case EOnderbouwing.Opslag:
+            case EOnderbouwing.Opslagpost:
               this.m_aOpslagpost.Sort();
               ix = this.m_aOpslagpost.BinarySearch(info);
               if (ix >= 0)
@@ -243,7 +243,7 @@ namespace TalviNix.UI.Begroting.Middelen
               adres.GewijzigdElement(buitenRegelId);
             }
             break;
-          case EOnderbouwing.Middel:
+          case EOnderbouwing.Kostenpost:
             info = ZoekCode(m_aMiddelen, codeVeld, startbijhuidige, richting);
             if (info != null)
             {
@@ -257,7 +257,7 @@ namespace TalviNix.UI.Begroting.Middelen
               this.KopieerMiddelenRegel(info.Id, id, stuRegel._Regel);
             }
             break;
-          case EOnderbouwing.Opslag:
+          case EOnderbouwing.Opslagpost:
             info = ZoekCode(m_aOpslagpost, codeVeld, startbijhuidige, richting);
             if (info != null)
             {

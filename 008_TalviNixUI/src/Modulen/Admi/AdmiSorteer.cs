@@ -94,7 +94,7 @@ namespace TalviNix.UI.Modulen.Admi
                 IBegrotingsRegel regel = strutuur[i]._Regel;
                 // Only empty cost items get the temporary code; filled codes keep their value, and
                 // the value is restored to empty in SetCalculatieCodeVanElementInAlternatieveCode.
-                if ((regel._OnderbouwingType == EOnderbouwing.KOSTENPOST) && string.IsNullOrEmpty(regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim()))
+                if ((regel._OnderbouwingType == EOnderbouwing.Kostenpost) && string.IsNullOrEmpty(regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim()))
                     //Kostenpost heeft geen alternatieve code
                     begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, c_StartAltCode, null, out bool gewijzigd);
             }
@@ -121,13 +121,13 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 strutuur.LeesBegrotingsRegel(i);
                 IBegrotingsRegel regel = strutuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.COMMENTAAR)
+                if (regel._OnderbouwingType == EOnderbouwing.Commentaar)
                     begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
-                else if (regel._OnderbouwingType != EOnderbouwing.KOSTENPOST)
+                else if (regel._OnderbouwingType != EOnderbouwing.Kostenpost)
                     continue;
                 // A cost item row with status RegelIndGehaald is deleted as well; a commentary row
                 // is deleted in the branch above and also checked here.
-                if (regel.HeeftStatus(ERegelStatus.RegelIndGehaald))
+                if (regel.HeeftStatus(ERegelStatus.TijdelijkDummy))
                     begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
             }
         }
@@ -162,7 +162,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 strutuur.LeesBegrotingsRegel(i);
                 regel = strutuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // A blank row is added only when the code changes from the previous cost item,
@@ -187,7 +187,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 strutuur.LeesBegrotingsRegel(i);
                 regel = strutuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     double refPreInANLD = regel.GeefDouble(BBegrotingsRegel.EGegeven.GCclMbdAantal, out bool isOntbrekendeNumeriekeWaarde);
@@ -209,7 +209,7 @@ namespace TalviNix.UI.Modulen.Admi
                         {
                             refstrutuur.LeesBegrotingsRegel(f);
                             IBegrotingsRegel _regel = refstrutuur[f]._Regel;
-                            if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                            if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                             {
                                 string key = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                                 if (refAlCde == key)
@@ -217,7 +217,7 @@ namespace TalviNix.UI.Modulen.Admi
                                     commentaar = _regel.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, true);
                                     break;
                                 } //if ( refAlCde == key)
-                            }//if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                            }//if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                         } //for (int i...
                         begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.AltCde, refAlCde, null, out bool gewijzigd);
                         begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.Omschrijving, commentaar, null, out gewijzigd);
@@ -258,7 +258,7 @@ namespace TalviNix.UI.Modulen.Admi
                 // later indices, so _Aantal is re-read on every pass instead of being cached.
                 structuur.LeesBegrotingsRegel(i);
                 regel = structuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     if (refAlCde.Length > 0)
@@ -272,7 +272,7 @@ namespace TalviNix.UI.Modulen.Admi
                                 refstrutuur.LeesBegrotingsRegel(f);
                                 prevRefNiv = refstrutuur.GeefNiveau(f);
                                 IBegrotingsRegel _regel = refstrutuur[f]._Regel; //First element for determine ElementlengthWater
-                                if (_regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                                if (_regel._OnderbouwingType == EOnderbouwing.Element)
                                 {
                                     BElement? el = _regel as BElement;
                                     x = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
@@ -360,7 +360,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 structuur.LeesBegrotingsRegel(i);
                 IBegrotingsRegel regel = structuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                if (regel._OnderbouwingType == EOnderbouwing.Element)
                 {
                     int toId = regel._Id;
                     string elementKey = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
@@ -370,7 +370,7 @@ namespace TalviNix.UI.Modulen.Admi
                     {
                         structuur.LeesBegrotingsRegel(f);
                         IBegrotingsRegel _regel = structuur[f]._Regel;
-                        if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                        if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                         {
                             string kpKey = _regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                             string problemLenghtKey = kpKey;
@@ -414,7 +414,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(kp);
                 IBegrotingsRegel _kpRegel = struc[kp]._Regel;
-                if (_kpRegel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (_kpRegel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     int niv = struc.GeefNiveau(kp);
                     string kpkey = _kpRegel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
@@ -442,7 +442,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(i);
                 IBegrotingsRegel _regel = struc[i]._Regel;
-                if (_regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                if (_regel._OnderbouwingType == EOnderbouwing.Element)
                 {
                     int toId = _regel._Id;
                     string elementKey = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
@@ -456,7 +456,7 @@ namespace TalviNix.UI.Modulen.Admi
                         {
                             struc.LeesBegrotingsRegel(f);
                             IBegrotingsRegel _regel2 = struc[f]._Regel;
-                            if (_regel2._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                            if (_regel2._OnderbouwingType == EOnderbouwing.Kostenpost)
                             {
                                 string kpKey = _regel2.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                                 // SubstringSafe is used here because the length of the cost item
@@ -493,7 +493,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 structuur.LeesBegrotingsRegel(i);
                 IBegrotingsRegel regel = structuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     string tempCclAltCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
@@ -531,7 +531,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(i);
                 IBegrotingsRegel _regel = struc[i]._Regel;
-                if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     string cclCode = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     string tempCclAltCde = _regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
@@ -558,7 +558,7 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(i);
                 regel = struc[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                if (regel._OnderbouwingType == EOnderbouwing.Element)
                 {
                     string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     // The element code moves to the alternative code and its calculation code is
@@ -567,7 +567,7 @@ namespace TalviNix.UI.Modulen.Admi
                     begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, cclCode, null, out bool gewijzigd);
                     begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.CclCde, string.Empty, null, out gewijzigd);
                 }
-                else if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                else if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                     if (regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim() == c_StartAltCode)
                         begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, string.Empty, null, out bool gewijzigd);
             }
@@ -587,7 +587,7 @@ namespace TalviNix.UI.Modulen.Admi
                 IBegrotingsRegel _regel = struc[i]._Regel;
                 // This returns the first row that is not a cost item, so elements and comments are
                 // both found. It returns -1 when only cost items and the row with Id 1 are left.
-                if (_regel._OnderbouwingType != EOnderbouwing.KOSTENPOST && _regel._Id != 1)
+                if (_regel._OnderbouwingType != EOnderbouwing.Kostenpost && _regel._Id != 1)
                     return i;
             }
             return -1;

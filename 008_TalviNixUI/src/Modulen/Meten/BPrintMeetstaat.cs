@@ -438,14 +438,14 @@ public class BPrintMeetstaat: BPrintDoc
 		int	i;
 		bool isLeeg;
 		i=m_BegrotingTabel.VeldInteger(3,m_RijNr,out isLeeg);
-		m_Attentie = (i == (int)ERegelStatus.Attentie);
+		m_Attentie = (i == (int)ERegelStatus.ATTENTIE);
 		i=m_BegrotingTabel.VeldInteger(2,m_RijNr,out isLeeg);
 		m_Passief = (i!= 0);
 	}
 
 	private	bool	MagBgrRegelAfdrukken(IBegrotingsRegel bgrRegel,bool magMeetstaat)
 	{
-		if(!bgrRegel.HeeftStatus(ERegelStatus.Dynamisch))
+		if(!bgrRegel.HeeftStatus(ERegelStatus.NIET_AFDRUKKEN))
 		{
 			if(m_MeetstaatAfdrukken != EMeetstaatAfdrukken.SelectieBgr || (m_BgrRegelSelectie != null && m_BgrRegelSelectie.Bevat(m_StuIndex)))
 			{
@@ -549,7 +549,7 @@ public class BPrintMeetstaat: BPrintDoc
 		{
 			m_Structuur.LeesBegrotingsRegel(m_GroepStuIndex);
 			IBegrotingsRegel	groepRegel=m_Structuur[m_GroepStuIndex]._Regel;
-			if(m_Begroting.GeefMeetstaatId(groepRegel) == m_Meetstaat._Id	&& !groepRegel.HeeftStatus(ERegelStatus.Dynamisch))
+			if(m_Begroting.GeefMeetstaatId(groepRegel) == m_Meetstaat._Id	&& !groepRegel.HeeftStatus(ERegelStatus.NIET_AFDRUKKEN))
 			{
 				return true;
 			}

@@ -1467,7 +1467,7 @@ namespace TalviNix.UI.Modulen.Project
 
                     // The total is recalculated after merging and sorting, so the amount shown and
                     // stored includes all merged rows.
-                    totaalBgrDb._Begroting.Rekenen(ERekendiepte.AlleenBgr);
+                    totaalBgrDb._Begroting.Rekenen(ERekendiepte.Alles);
                     string s = totaalBgrDb._Begroting._BgrBto.GeefAfgerondeBedragInLetters(2, totaalBgrDb._Begroting.BegrotingsValuta);
                     _bucStatusbar.StatusbarMsg(s, 10);
                     _bucStatusbar.StatusbarMsg(ProjectResources.TRD1619113); //Bezig met opslaan...
@@ -1550,7 +1550,7 @@ namespace TalviNix.UI.Modulen.Project
             {
                 _logboek.Toevoegen(m_Project._Code, bgr._Naam + c_DpSpatie + ProjectResources.TRE98 + BStatics.c_Spatie + bgrTpe);
             }
-            if (totaalBgrBl._Tpe != EBgrTpe.Aanbesteding && totaalBgrBl._Tpe != EBgrTpe.Calculatie)
+            if (totaalBgrBl._Tpe != EBgrTpe.Traditioneel && totaalBgrBl._Tpe != EBgrTpe.Element)
             {
                 _logboek.Toevoegen(m_Project._Code, ProjectResources.TRP0004);
             }
@@ -1574,7 +1574,7 @@ namespace TalviNix.UI.Modulen.Project
                 _logboek.Toevoegen(m_Project._Code, bgr._Naam + c_DpSpatie + ProjectResources.TRFrequentie + " = 0"); // waarschuwing
             }
             // Insert budgets may also be of the innovative type, unlike the total.
-            if (bgr._Tpe != EBgrTpe.Aanbesteding && EBgrTpe.Innovatief != bgr._Tpe && EBgrTpe.Calculatie != bgr._Tpe)
+            if (bgr._Tpe != EBgrTpe.Traditioneel && EBgrTpe.Raw != bgr._Tpe && EBgrTpe.Element != bgr._Tpe)
             {
                 _logboek.Toevoegen(m_Project._Code, ProjectResources.TRP0003);
             }
