@@ -1,0 +1,82 @@
+using TalviNix.BL;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+/// <summary>
+/// The estimate model: amounts calculated from its lines, and an undoable change of a line.
+/// </summary>
+public class BegrotingTests
+{
+    /// <summary>
+    /// An estimate with one element holding two cost items: the wage 40 an hour, item 1 is 10
+    /// units at 0,5 hour and material 3 per unit, item 2 is 4 units of material at 25. The tail
+    /// sheet adds 10% on labour.
+    /// </summary>
+    private static BBegroting MaakBegroting()
+    {
+        var begroting = new BBegroting("Test", BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler());
+        begroting.GeefUurloonBVzl().ToevoegenUurloon(new BUurloonB("A", new BBedrag(begroting._VltId, 40.0), 0.0));
+
+        var element = begroting.MaakElement(0, true);
+        int eltIndex = begroting._Stu.ZoekElement(element._Id);
+        begroting.MaakKostenpostRegel(eltIndex, true);
+        begroting.MaakKostenpostRegel(eltIndex + 1, false);
+
+        begroting.WijzigDoubleBgrRegel(eltIndex + 1, BBegrotingsRegel.EGegeven.Hoeveelheid, 10);
+        begroting.WijzigDoubleBgrRegel(eltIndex + 1, BBegrotingsRegel.EGegeven.Uurnorm, 0.5);
+        begroting.WijzigStringBgrRegel(true, eltIndex + 1, BBegrotingsRegel.EGegeven.Uurloon_Code, "A", null, out _);
+        begroting.WijzigDoubleBgrRegel(eltIndex + 1, BBegrotingsRegel.EGegeven.Prijs, 3);
+        begroting.WijzigDoubleBgrRegel(eltIndex + 2, BBegrotingsRegel.EGegeven.Hoeveelheid, 4);
+        begroting.WijzigDoubleBgrRegel(eltIndex + 2, BBegrotingsRegel.EGegeven.Prijs, 25);
+
+        var staart = new BBegrotingBladSectie(0);
+        staart.ToevoegenOpVolgnummer(0, new BBgrBldFieTop(new BDblKst { [EKst.Arbeid] = 10.0 }));
+        begroting._Bbd._Secties.Add(staart);
+
+        begroting.Rekenen(ERekendiepte.Alles);
+        return begroting;
+    }
+
+    [Fact]
+    public void BegrotingRekentTotalenUitHaarRegels()
+    {
+        var begroting = MaakBegroting();
+        var element = (BElement)begroting._Stu[1]._Regel!;
+
+        // Item 1: 5 hours at 40 = 200 labour, 30 material; item 2: 100 material.
+        Assert.Equal(200.0, element.GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde, 6);
+        Assert.Equal(130.0, element.GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde, 6);
+        Assert.Equal(330.0, element.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(5.0, element._TotUur, 6);
+
+        // The estimate: net as the top element, the tail 10% of labour, gross = net + tail.
+        Assert.Equal(330.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(20.0, begroting.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
+        Assert.Equal(220.0, begroting.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde, 6);
+        Assert.Equal(350.0, begroting._BgrBto.Waarde, 6);
+        Assert.Equal(5.0, begroting._TotUur, 6);
+
+        // The line's gross amount carries its share of the tail.
+        var kostenpost = (BKostenpost)begroting._Stu[2]._Regel!;
+        Assert.Equal(220.0, kostenpost.GeefXtoKst(EXto.Bruto, EKst.Arbeid).Waarde, 6);
+    }
+
+    [Fact]
+    public void WijzigingVanEenRegelWordtOngedaanEnOpnieuwUitgevoerd()
+    {
+        var begroting = MaakBegroting();
+
+        begroting.WijzigDoubleBgrRegel(3, BBegrotingsRegel.EGegeven.Hoeveelheid, 8);
+        Assert.Equal(8.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.Equal(430.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+
+        begroting._OpdrachtVzl.OngedaanMaken(1);
+        Assert.Equal(4.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.Equal(330.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+
+        begroting._OpdrachtVzl.OpnieuwUitvoeren(1);
+        Assert.Equal(8.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.Equal(430.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+    }
+}
