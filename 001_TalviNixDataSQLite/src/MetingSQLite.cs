@@ -121,11 +121,11 @@ namespace TalviNix.Data.SQLite
             // an unknown provider also becomes "DGT".
             dbMeting.Provider = meting._MetingProvider switch
             {
-                EMetingProvider.mepDGT => "DGT",
-                EMetingProvider.mepDGT_2007 => "DGT",
-                EMetingProvider.mepBIM => "BIM",
-                EMetingProvider.meM2D => "M2D",
-                EMetingProvider.meM3D => "M3D",
+                EMetingProvider.DGT => "DGT",
+                EMetingProvider.DGT_2007 => "DGT",
+                EMetingProvider.BIM => "BIM",
+                EMetingProvider.M2D => "M2D",
+                EMetingProvider.M3D => "M3D",
                 _ => "DGT",
             };
             dbMeting.MetingXml = meting.SchrijvenCpt();
@@ -153,11 +153,11 @@ namespace TalviNix.Data.SQLite
             dbMeting.SchaalY = meting._MetingSchaalY;
             dbMeting.Provider = meting._MetingProvider switch
             {
-                EMetingProvider.mepDGT => "DGT",
-                EMetingProvider.mepDGT_2007 => "DGT",
-                EMetingProvider.mepBIM => "BIM",
-                EMetingProvider.meM2D => "M2D",
-                EMetingProvider.meM3D => "M3D",
+                EMetingProvider.DGT => "DGT",
+                EMetingProvider.DGT_2007 => "DGT",
+                EMetingProvider.BIM => "BIM",
+                EMetingProvider.M2D => "M2D",
+                EMetingProvider.M3D => "M3D",
                 _ => "DGT",
             };
             dbMeting.MetingXml = meting.SchrijvenCpt();

@@ -98,8 +98,8 @@ namespace TalviNix.Data.SQLite.Extensions
         /// </summary>
         private static void UpdateMeetstaatModel(this MeetstaatModel meetstaatModel, IMeetstaatModel blMeetstaatModel, IList<BMeetstaat> blMeetstaten, ICollection<BMeetstaatKoppeling> blMeetstaatKoppelingen)
         {
-            meetstaatModel.MeetstaatOpmaken.UpdateMeetstaatOpmaken(blMeetstaatModel.OpmaakSjablonen?.ToArray());
-            meetstaatModel.MeetstaatModelVariabelen.UpdateMeetstaatModelVariabelen(blMeetstaatModel.Variabelen);
+            meetstaatModel.MeetstaatOpmaken.UpdateMeetstaatOpmaken(blMeetstaatModel._OpmaakSjablonen?.ToArray());
+            meetstaatModel.MeetstaatModelVariabelen.UpdateMeetstaatModelVariabelen(blMeetstaatModel._Variabelen);
             meetstaatModel.MeetstaatModelKolommen.UpdateMeetstaatModelKolommen(blMeetstaatModel._Kolommen);
 
             meetstaatModel.MeetstaatModelId = blMeetstaatModel._ModelId;
@@ -110,10 +110,10 @@ namespace TalviNix.Data.SQLite.Extensions
             meetstaatModel.Omschrijving = blMeetstaatModel.Omschrijving;
             meetstaatModel.Datum = blMeetstaatModel._WijzigDatum;
             meetstaatModel.Naam = blMeetstaatModel._Naam;
-            meetstaatModel.PrintOpmaak = blMeetstaatModel.PrintOpmaak;
-            meetstaatModel.StandaardGekoppeldeKolomId = blMeetstaatModel.StandaardGekoppeldeKolomId;
-            meetstaatModel.Toelichting = blMeetstaatModel.Toelichting;
-            meetstaatModel.Url = blMeetstaatModel.UrlLink;
+            meetstaatModel.PrintOpmaak = blMeetstaatModel._PrintOpmaak;
+            meetstaatModel.StandaardGekoppeldeKolomId = blMeetstaatModel._StandaardGekoppeldeKolomId;
+            meetstaatModel.Toelichting = blMeetstaatModel._Toelichting;
+            meetstaatModel.Url = blMeetstaatModel._UrlLink;
             // Measurement sheets are matched to this model by reference equality on _Model, not by
             // id.
             meetstaatModel.Meetstaten.UpdateMeetstaten(blMeetstaten.Where(ms => ms._Model == blMeetstaatModel).ToArray(), blMeetstaatKoppelingen);
@@ -125,17 +125,17 @@ namespace TalviNix.Data.SQLite.Extensions
         /// </summary>
         internal static void UpdateMeetstaatModel(this MeetstaatModel meetstaatModel, IMeetstaatModel blMeetstaatModel)
         {
-            meetstaatModel.MeetstaatOpmaken.UpdateMeetstaatOpmaken(blMeetstaatModel.OpmaakSjablonen?.ToArray());
-            meetstaatModel.MeetstaatModelVariabelen.UpdateMeetstaatModelVariabelen(blMeetstaatModel.Variabelen);
+            meetstaatModel.MeetstaatOpmaken.UpdateMeetstaatOpmaken(blMeetstaatModel._OpmaakSjablonen?.ToArray());
+            meetstaatModel.MeetstaatModelVariabelen.UpdateMeetstaatModelVariabelen(blMeetstaatModel._Variabelen);
             meetstaatModel.MeetstaatModelKolommen.UpdateMeetstaatModelKolommen(blMeetstaatModel._Kolommen);
 
             meetstaatModel.Omschrijving = blMeetstaatModel.Omschrijving;
             meetstaatModel.Datum = blMeetstaatModel._WijzigDatum;
             meetstaatModel.Naam = blMeetstaatModel._Naam;
-            meetstaatModel.PrintOpmaak = blMeetstaatModel.PrintOpmaak;
-            meetstaatModel.StandaardGekoppeldeKolomId = blMeetstaatModel.StandaardGekoppeldeKolomId;
-            meetstaatModel.Toelichting = blMeetstaatModel.Toelichting;
-            meetstaatModel.Url = blMeetstaatModel.UrlLink;
+            meetstaatModel.PrintOpmaak = blMeetstaatModel._PrintOpmaak;
+            meetstaatModel.StandaardGekoppeldeKolomId = blMeetstaatModel._StandaardGekoppeldeKolomId;
+            meetstaatModel.Toelichting = blMeetstaatModel._Toelichting;
+            meetstaatModel.Url = blMeetstaatModel._UrlLink;
         }
 
         private static void UpdateMeetstaatOpmaken(this MeetstaatModel.MeetstaatOpmaakCollection meetstaatOpmaken, ICollection<BOpmaakSjabloon> opmaakSjablonen)
@@ -215,7 +215,7 @@ namespace TalviNix.Data.SQLite.Extensions
                 // trips can therefore lose the digits a double cannot hold.
                 BMeetstaatModelVariabele bmmv = new(mmv.Naam, mmv.Omschrijving, Convert.ToDouble(mmv.StandaardWaarde))
                 { _Waarde = Convert.ToDouble(mmv.Waarde) };
-                newMeetstaatModel.Variabelen.Add(bmmv);
+                newMeetstaatModel._Variabelen.Add(bmmv);
             });
 
             meetstaatModel.MeetstaatModelKolommen.ConvertToMeetstaatModelKolommen().ToList().ForEach(msk =>
@@ -255,7 +255,7 @@ namespace TalviNix.Data.SQLite.Extensions
             {
                 BMeetstaatModelVariabele bmmv = new(mmv.Naam, mmv.Omschrijving, Convert.ToDouble(mmv.StandaardWaarde))
                 { _Waarde = Convert.ToDouble(mmv.Waarde) };
-                newMeetstaatModel.Variabelen.Add(bmmv);
+                newMeetstaatModel._Variabelen.Add(bmmv);
             });
 
             meetstaatModel.MeetstaatModelKolommen.ConvertToMeetstaatModelKolommen().ToList().ForEach(msk =>

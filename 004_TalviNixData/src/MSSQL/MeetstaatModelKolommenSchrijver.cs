@@ -90,7 +90,7 @@ internal class MeetstaatModelKolommenSchrijver
       // Only number and text columns get a format, formula or mask; other types send empty values.
       switch (kolom._Datatype)
       {
-        case EMeetstaatDatatype.Getal:
+        case EMeetstaatDatatype.DatatypeGetal:
           if (kolom is BMeetstaatGetalKolom getalKolom)
           {
             dla = MeetstaatModelDb.MaakDlaRekenen(getalKolom);
@@ -98,7 +98,7 @@ internal class MeetstaatModelKolommenSchrijver
           }
 
           break;
-        case EMeetstaatDatatype.Tekst:
+        case EMeetstaatDatatype.DatatypeTekst:
           if (kolom is BMeetstaatTekstKolom tekstKolom)
           {
             dla = MeetstaatModelDb.MaakDla(tekstKolom._MeetstaatTekstConversie);

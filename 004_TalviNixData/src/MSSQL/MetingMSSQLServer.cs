@@ -230,16 +230,16 @@ namespace TalviNix.Data.MSSQL
                 var providerString = "DGT";
                 switch (meting._MetingProvider)
                 {
-                    case EMetingProvider.Dgt:
+                    case EMetingProvider.DGT:
                         providerString = "DGT";
                         break;
-                    case EMetingProvider.BimCp:
+                    case EMetingProvider.BIM:
                         providerString = "BIM";
                         break;
-                    case EMetingProvider.Project2D:
+                    case EMetingProvider.M2D:
                         providerString = "M2D";
                         break;
-                    case EMetingProvider.Brink3D:
+                    case EMetingProvider.M3D:
                         providerString = "M3D";
                         break;
                 }
@@ -276,16 +276,16 @@ namespace TalviNix.Data.MSSQL
             var providerString = "DGT";
             switch (meting._MetingProvider)
             {
-                case EMetingProvider.Dgt:
+                case EMetingProvider.DGT:
                     providerString = "DGT";
                     break;
-                case EMetingProvider.BimCp:
+                case EMetingProvider.BIM:
                     providerString = "BIM";
                     break;
-                case EMetingProvider.Project2D:
+                case EMetingProvider.M2D:
                     providerString = "M2D";
                     break;
-                case EMetingProvider.Brink3D:
+                case EMetingProvider.M3D:
                     providerString = "M3D";
                     break;
             }

@@ -369,7 +369,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
                 BBegrotingUi? begrotingUi;
                 var cel = mstRglKop.GeefCel(kolmNr);
                 var actieveGel = GeefSelectieRijen(true);
-                var isTekst = cel._Datatype == EMeetstaatDatatype.tekst;
+                var isTekst = cel._Datatype == EMeetstaatDatatype.DatatypeTekst;
                 var zijnRijennogActief = actieveGel != null;
 
                 using (TradBegrSorteerDlg dlg = new (kolmNr, tabel, zijnRijennogActief, isTekst)) {
@@ -386,7 +386,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
                             mst.VeldString(kolmNr, 0, "zzzz"); // De titel naar achteren sorteren zodat bij omgekeerd sorteren de titel aan het eind komt
                             mst.VeldString(kolmNr, 0, s); // De titel boven aan de meetstaat plaatsen bij het sorteren
                         }
-                        else if (cel._Datatype == EMeetstaatDatatype.getal) {
+                        else if (cel._Datatype == EMeetstaatDatatype.DatatypeGetal) {
                             double v = cel._Getal;
                             mst.VeldDouble(kolmNr, 0, 999); // De titel naar achteren sorteren zodat bij omgekeerd sorteren de titel aan het eind komt
                             mst.VeldDouble(kolmNr, 0, v); // De titel boven aan de meetstaat plaatsen bij het sorteren

@@ -202,9 +202,9 @@ namespace TalviNix.UI.Begroting
 							// example, 12.5 with Plus 3 becomes 15.5.
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									hvl += dea._Waarde; break;
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									hvl -= dea._Waarde; break;
 								case ERekenActie.NieuweWaarde:
 									hvl = dea._Waarde; break;
@@ -218,9 +218,9 @@ namespace TalviNix.UI.Begroting
 							int hvl = meetstaat.VeldInteger(kolomId, rijIndexMeetstaat, out bool _);
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									hvl += (int)dea._Waarde; break;
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									hvl -= (int)dea._Waarde; break;
 								case ERekenActie.NieuweWaarde:
 									hvl = (int)dea._Waarde; break;
@@ -327,13 +327,13 @@ namespace TalviNix.UI.Begroting
 							}
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									bgrHvlVeld -= dea._Waarde;
 									break;
 								case ERekenActie.NieuweWaarde:
 									bgrHvlVeld = dea._Waarde;
 									break;
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									bgrHvlVeld += dea._Waarde;
 									break;
 							}

@@ -473,7 +473,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
 
             jz.LogTrace("{MetingProvider}", r._MetingProvider);
 
-            if (r._MetingProvider == EMetingProvider.Bim)
+            if (r._MetingProvider == EMetingProvider.BIM)
             {
                 StartBimReader();
                 return EOpenMeetstaat.Bim;

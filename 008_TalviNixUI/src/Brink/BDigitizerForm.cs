@@ -277,8 +277,8 @@ namespace TalviNix.UI.Brink
         case EDigitActie.REKENACTIE_WIJZIG:
           // The calculation action cycles through Opsomming, Totaal, Vegen and back to Opsomming.
           if (_RekenActie == ERekenActie.Opsomming)
-            _RekenActie = ERekenActie.Totaal;
-          else if (_RekenActie == ERekenActie.Totaal)
+            _RekenActie = ERekenActie.NieuweWaarde;
+          else if (_RekenActie == ERekenActie.NieuweWaarde)
             _RekenActie = ERekenActie.Vegen;
           else
             _RekenActie = ERekenActie.Opsomming;
@@ -400,7 +400,7 @@ namespace TalviNix.UI.Brink
     {
       return rekenActie switch
       {
-        ERekenActie.Totaal => Resources.BRB0120,
+        ERekenActie.NieuweWaarde => Resources.BRB0120,
         ERekenActie.Opsomming => Resources.BRB0121,
         ERekenActie.Vegen => Resources.BRB0122,
         _ => string.Empty

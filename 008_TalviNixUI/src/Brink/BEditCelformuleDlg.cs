@@ -165,7 +165,7 @@ namespace TalviNix.UI.Brink
             if (0 <= m_KolomNr && m_KolomNr < m_Model._Kolommen.Count)
             {
                 if (m_Model._Kolommen[m_KolomNr] is BMeetstaatGetalKolom  oldKolom &&
-                    oldKolom._MeetstaatRekenen  == EMeetstaatRekenen.Ja)
+                    oldKolom._MeetstaatRekenen  == EMeetstaatRekenen.meetstaatCummulatieveWaarde)
                 {
                     lstKolomnamen = m_Model.GeldigeKolomnamenInCelformule(oldKolom._Naam);
                     m_NumcbKolommen.Items.AddRange(lstKolomnamen.ToArray());

@@ -4300,13 +4300,13 @@ namespace TalviNix.UI.Brink
 
           switch (dea._RekenActie)
           {
-            case ERekenActie.Op:
+            case ERekenActie.Opsomming:
               v = v + dea._Waarde;
               break;
-            case ERekenActie.Neer:
+            case ERekenActie.Vegen:
               v = v - dea._Waarde;
               break;
-            case ERekenActie.Vervang:
+            case ERekenActie.NieuweWaarde:
               v = dea._Waarde;
               break;
           }
@@ -4321,14 +4321,14 @@ namespace TalviNix.UI.Brink
 
           switch (dea._RekenActie)
           {
-            case ERekenActie.Op:
+            case ERekenActie.Opsomming:
               // Digitizer values are cut toward zero for integer columns. Example: 2.7 adds 2.
               v = v + (int)dea._Waarde;
               break;
-            case ERekenActie.Neer:
+            case ERekenActie.Vegen:
               v = v - (int)dea._Waarde;
               break;
-            case ERekenActie.Vervang:
+            case ERekenActie.NieuweWaarde:
               v = (int)dea._Waarde;
               break;
           }

@@ -103,7 +103,7 @@ namespace TalviNix.UI.Brink
 				naam = ProjectResources.BRB0338 + i.ToString();
 			}
 
-			if (datatype == EMeetstaatDatatype.Getal) m_Kolom = new BMeetstaatGetalKolom(naam);
+			if (datatype == EMeetstaatDatatype.DatatypeGetal) m_Kolom = new BMeetstaatGetalKolom(naam);
 			else                                      m_Kolom = new BMeetstaatTekstKolom(naam);
 			// The new column is added to the model at once, before the user confirms anything, so
 			// ToonKolom can find it through IndexOf.
@@ -175,10 +175,10 @@ namespace TalviNix.UI.Brink
 			BMeetstaatGetalKolom getal = (BMeetstaatGetalKolom)m_Kolom;
 			switch (getal._MeetstaatRekenen)
 			{
-				case EMeetstaatRekenen.Invoer: m_NumrbInvoer.Checked = true; break;
-				case EMeetstaatRekenen.Formule: m_NumrbFormule.Checked = true; break;
-				case EMeetstaatRekenen.FormuleTelregel: m_NumrbFormuleTelregel.Checked = true; break;
-				case EMeetstaatRekenen.CelFormule: m_NumrbCelFormule.Checked = true; break;
+				case EMeetstaatRekenen.meetstaatRekenNiet: m_NumrbInvoer.Checked = true; break;
+				case EMeetstaatRekenen.meetstaatDirectRekenen: m_NumrbFormule.Checked = true; break;
+				case EMeetstaatRekenen.meetstaatTotaaldatatypeRekenen: m_NumrbFormuleTelregel.Checked = true; break;
+				case EMeetstaatRekenen.meetstaatCummulatieveWaarde: m_NumrbCelFormule.Checked = true; break;
 			}
 
 			if (getal._Optellen == BMeetstaatGetalKolom.EOptellen.NietOptellen)
@@ -230,8 +230,8 @@ namespace TalviNix.UI.Brink
 				m_TxtcbHoofdletters.Checked = m_TxtcbKleineLetters.Checked = false;
 				switch (tekst._MeetstaatTekstConversie)
 				{
-					case EMeetstaatTekstConversie.Hoofdletters: m_TxtcbHoofdletters.Checked = true; break;
-					case EMeetstaatTekstConversie.Kleineletters: m_TxtcbKleineLetters.Checked = true; break;
+					case EMeetstaatTekstConversie.ConversieAlleenHoofdletters: m_TxtcbHoofdletters.Checked = true; break;
+					case EMeetstaatTekstConversie.ConversieAlleenKleineLetters: m_TxtcbKleineLetters.Checked = true; break;
 				}
 			}
 		}
@@ -242,7 +242,7 @@ namespace TalviNix.UI.Brink
 			m_NumcbKolommen.Items.Clear();
 			m_NumcbKolommen.Items.Add(ProjectResources.BRB0123);
 			foreach (BMeetstaatKolom kolom in m_Model._Kolommen)
-				if (kolom._Datatype == EMeetstaatDatatype.Getal && kolom._Id != m_Kolom._Id) m_NumcbKolommen.Items.Add(kolom._Naam);
+				if (kolom._Datatype == EMeetstaatDatatype.DatatypeGetal && kolom._Id != m_Kolom._Id) m_NumcbKolommen.Items.Add(kolom._Naam);
 			// The placeholder item was just added, so the count is always at least 1 and index 0
 			// is selected.
 			if (0 < m_NumcbKolommen.Items.Count) m_NumcbKolommen.SelectedIndex = 0;
@@ -276,17 +276,17 @@ namespace TalviNix.UI.Brink
 		{
 			string melding = null;
 
-			if (m_Kolom._Datatype == EMeetstaatDatatype.Getal)
+			if (m_Kolom._Datatype == EMeetstaatDatatype.DatatypeGetal)
 			{
 				if (m_NumtbNaam.Modified)
 					melding = m_Kolom.WijzigNaam(m_NumtbNaam.Text, m_Model);
 
 				BMeetstaatGetalKolom getal = (BMeetstaatGetalKolom)m_Kolom;
 
-				EMeetstaatRekenen rekenen = EMeetstaatRekenen.Invoer;
-				if (m_NumrbFormule.Checked) rekenen = EMeetstaatRekenen.Formule;
-				else if (m_NumrbFormuleTelregel.Checked) rekenen = EMeetstaatRekenen.FormuleTelregel;
-				else if (m_NumrbCelFormule.Checked) rekenen = EMeetstaatRekenen.CelFormule;
+				EMeetstaatRekenen rekenen = EMeetstaatRekenen.meetstaatRekenNiet;
+				if (m_NumrbFormule.Checked) rekenen = EMeetstaatRekenen.meetstaatDirectRekenen;
+				else if (m_NumrbFormuleTelregel.Checked) rekenen = EMeetstaatRekenen.meetstaatTotaaldatatypeRekenen;
+				else if (m_NumrbCelFormule.Checked) rekenen = EMeetstaatRekenen.meetstaatCummulatieveWaarde;
 
 				// An empty formula is stored as it is, without translation; any other text is
 				// turned from local function names into standard names before it is stored.
@@ -335,13 +335,13 @@ namespace TalviNix.UI.Brink
 				// If neither box is checked, the existing conversion is kept and is not reset.
 				if (m_TxtcbHoofdletters.Checked)
 				{
-					if (tekst._MeetstaatTekstConversie != EMeetstaatTekstConversie.Hoofdletters)
-						tekst._MeetstaatTekstConversie = EMeetstaatTekstConversie.Hoofdletters;
+					if (tekst._MeetstaatTekstConversie != EMeetstaatTekstConversie.ConversieAlleenHoofdletters)
+						tekst._MeetstaatTekstConversie = EMeetstaatTekstConversie.ConversieAlleenHoofdletters;
 				}
 				else if (m_TxtcbKleineLetters.Checked)
 				{
-					if (tekst._MeetstaatTekstConversie != EMeetstaatTekstConversie.Kleineletters)
-						tekst._MeetstaatTekstConversie = EMeetstaatTekstConversie.Kleineletters;
+					if (tekst._MeetstaatTekstConversie != EMeetstaatTekstConversie.ConversieAlleenKleineLetters)
+						tekst._MeetstaatTekstConversie = EMeetstaatTekstConversie.ConversieAlleenKleineLetters;
 				}
 			}
 
@@ -386,7 +386,7 @@ namespace TalviNix.UI.Brink
 			}
 			if (m_Kolom != null)
 			{
-				if (m_Kolom._Datatype == EMeetstaatDatatype.Getal)
+				if (m_Kolom._Datatype == EMeetstaatDatatype.DatatypeGetal)
 					VerversenGetal();
 				else
 					VerversenTekst();

@@ -97,7 +97,7 @@ namespace TalviNix.UI.Brink
 
                     if (model != null && ok._TabelKolomNr < model._Kolommen.Count)
                     {
-                        if (model._Kolommen[ok._TabelKolomNr] is BMeetstaatGetalKolom kol && kol._MeetstaatRekenen == EMeetstaatRekenen.Gevuld)
+                        if (model._Kolommen[ok._TabelKolomNr] is BMeetstaatGetalKolom kol && kol._MeetstaatRekenen == EMeetstaatRekenen.meetstaatCummulatieveWaarde)
                         {
                             var edit = new BEditNumberCellType(this)
                             {
@@ -387,7 +387,7 @@ namespace TalviNix.UI.Brink
                 // result.
                 BMeetstaatGetalKolom mkol = this.BucBegrMeetstaat.MeetstaatModel._Kolommen[tabelkolindex] as BMeetstaatGetalKolom;
 
-                if (mkol != null && mkol._MeetstaatRekenen == EMeetstaatRekenen.Gevuld)
+                if (mkol != null && mkol._MeetstaatRekenen == EMeetstaatRekenen.meetstaatCummulatieveWaarde)
                 {
                     BMeetstaat mst = this.BucBegrMeetstaat.Meetstaat;
                     string formule = mst.VeldString(tabelkolindex, tabelvanrijindex);
@@ -630,7 +630,7 @@ namespace TalviNix.UI.Brink
             int kolsoort = ok._TabelKolomNr;
             int mstid = BucBegrMeetstaat.Meetstaat._Id;
             int regelid = mr._Id;
-            EMetingRegelSoort mrsoort = EMetingRegelSoort.Maatvoering;
+            EMetingRegelSoort mrsoort = EMetingRegelSoort.Meetstaat;
 
             // A measurement running for another column, table, row or row type is ended before
             // editing here.

@@ -45,13 +45,13 @@ internal static class MdlExtensions
     {
         switch (BMeetstaatKolom.GeefDatatype(kolomId))
         {
-            case EMeetstaatDatatype.Getal:
+            case EMeetstaatDatatype.DatatypeGetal:
             {
                 BMeetstaatGetalKolom bMeetstaatGetalKolom = new BMeetstaatGetalKolom(kolomId, naam, formule);
                 MaakMeetstaatRekenen(dla, bMeetstaatGetalKolom);
                 return bMeetstaatGetalKolom;
             }
-            case EMeetstaatDatatype.Tekst:
+            case EMeetstaatDatatype.DatatypeTekst:
             {
                 BMeetstaatTekstKolom bMeetstaatTekstKolom = new BMeetstaatTekstKolom(kolomId, naam, masker)
                 {
@@ -74,17 +74,17 @@ internal static class MdlExtensions
         if (mgk != null && dla.Length == 3)
         {
             // Starts from Never, so any first character other than F, T or C keeps that mode.
-            mgk._MeetstaatRekenen = EMeetstaatRekenen.Nooit;
+            mgk._MeetstaatRekenen = EMeetstaatRekenen.meetstaatRekenNiet;
             switch (dla[0])
             {
                 case 'F':
-                    mgk._MeetstaatRekenen = EMeetstaatRekenen.RegelFormule;
+                    mgk._MeetstaatRekenen = EMeetstaatRekenen.meetstaatDirectRekenen;
                     break;
                 case 'T':
-                    mgk._MeetstaatRekenen = EMeetstaatRekenen.TotalenWaarden;
+                    mgk._MeetstaatRekenen = EMeetstaatRekenen.meetstaatTotaaldatatypeRekenen;
                     break;
                 case 'C':
-                    mgk._MeetstaatRekenen = EMeetstaatRekenen.AantalRegels;
+                    mgk._MeetstaatRekenen = EMeetstaatRekenen.meetstaatCummulatieveWaarde;
                     break;
             }
             mgk._Optellen = BMeetstaatGetalKolom.MaakOptellen(dla, 1);
@@ -100,10 +100,10 @@ internal static class MdlExtensions
     {
         return dla switch
         {
-            "Abc" => EMeetstaatTekstConversie.EersteLetterToHoofdLetter, 
-            "ABC" => EMeetstaatTekstConversie.AlleLettersToHoofdLetters, 
-            "abc" => EMeetstaatTekstConversie.AlleLettersToKleineLetters, 
-            _ => EMeetstaatTekstConversie.EersteLetterToHoofdLetter, 
+            "Abc" => EMeetstaatTekstConversie.ConversieEersteLetterHoofdletter, 
+            "ABC" => EMeetstaatTekstConversie.ConversieAlleenHoofdletters, 
+            "abc" => EMeetstaatTekstConversie.ConversieAlleenKleineLetters, 
+            _ => EMeetstaatTekstConversie.ConversieEersteLetterHoofdletter, 
         };
     }
 

@@ -1437,7 +1437,7 @@ namespace TalviNix.UI.Begroting.Controls
                             break;
                         }
                     }
-                    if (meting != null && metingProvider == EMetingProvider.Digitizer)
+                    if (meting != null && metingProvider == EMetingProvider.DGT)
                     {
                         _client._DigitizerForm.ToonMeting(meting);
                     }

@@ -2348,7 +2348,7 @@ namespace TalviNix.UI.Begroting.Grids
                             // type.
                             if (!(cBR is BElement))
                             {
-                                regelSoort = EMetingRegelSoort.MetingSoort;
+                                regelSoort = EMetingRegelSoort.StandaardRegel;
                             }
 
                             if(koppeling._KolomId != kolomId ||

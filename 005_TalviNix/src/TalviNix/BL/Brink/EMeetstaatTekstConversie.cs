@@ -1,0 +1,12 @@
+namespace TalviNix.BL.Brink;
+
+/// <summary>
+/// How a text column of a measurement sheet converts what is typed.
+/// </summary>
+public enum EMeetstaatTekstConversie
+{
+    ConversiePlaatsTekst,
+    ConversieAlleenHoofdletters,
+    ConversieAlleenKleineLetters,
+    ConversieEersteLetterHoofdletter
+}

@@ -1,0 +1,28 @@
+namespace TalviNix.BL.Brink;
+
+/// <summary>
+/// The document (a budget) that holds measurement sheets: sheet changes go through its commands.
+/// </summary>
+public interface IMeetstaatDocument
+{
+    /// <summary>
+    /// The document kind with its article ("de begroting"), for messages.
+    /// </summary>
+    string _DocumentSoortLidwoord { get; }
+
+    bool GroepeerOpdrachten();
+
+    BOpdracht? GroepeerOpdrachten(string omschrijving);
+
+    bool OpdrachtUitvoeren(BOpdracht opdracht);
+
+    /// <summary>
+    /// Asks for and sets a new description of the sheet; false when nothing changed.
+    /// </summary>
+    bool MeetstaatOmschrijving(BMeetstaat meetstaat);
+
+    /// <summary>
+    /// Removes the sheet; returns a message when it cannot be removed, otherwise null.
+    /// </summary>
+    string MeetstaatVerwijderen(BMeetstaat meetstaat);
+}
