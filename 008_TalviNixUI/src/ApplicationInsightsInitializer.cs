@@ -72,7 +72,7 @@ namespace TalviNix.UI
 					case ELocatieType.FoxPro:
 						return "FoxPro";
 
-					case ELocatieType.MsSql:
+					case ELocatieType.MSSQLServer:
 						return "SQL Server";						
 
 					default:

@@ -1091,12 +1091,12 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         {
             if (cntr == 1)
             {
-                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er is {cntr} regel gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Hand);
+                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er is {cntr} regel gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Error);
             }
 
             if (cntr > 1)
             {
-                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er zijn {cntr} regels gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Hand);
+                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er zijn {cntr} regels gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Error);
             }
         }
     }

@@ -113,7 +113,7 @@ namespace TalviNix.Data.MSSQL
             return m_Lijst.Count;
         }
 
-        public bool _Details => true;
+        public bool Details => true;
 
         public string Naam(int index)
         {
@@ -216,7 +216,7 @@ namespace TalviNix.Data.MSSQL
         /// </summary>
         public EDLStatus Status(int index)
         {
-            return EDLStatus.None;
+            return EDLStatus.StatusOnbekend;
         }
     }
 }

@@ -569,7 +569,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		string locatie = m_BegrotingUi._BegrotingDb.GeefLocatie();
 		bool applyDefExt = true;
-		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.SqlServer)
+		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.MSSQLServer)
 		{
 			if (!BrinkDatabase.MagExtensie(Path.GetExtension(locatie)))
 			{

@@ -53,7 +53,7 @@ namespace TalviNix.UI.Begroting
             if (doelBegroting._BasisValuta._Aanduiding != bronBegroting._BasisValuta._Aanduiding)
             {
                 string wel = ProjectResources.TRA0037 + ". " + ProjectResources.TRA0038 + ".";
-                _client.ToonMelding(wel, EMessageBoxIcon.MtiError);
+                _client.ToonMelding(wel, EMessageBoxIcon.Error);
                 return;
             }
 

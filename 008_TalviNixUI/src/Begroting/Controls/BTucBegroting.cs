@@ -3260,7 +3260,7 @@ namespace TalviNix.UI.Begroting.Controls
                 if (new BBegroting.BPlakBgrRegels(bs).HeeftOntbrekendeValuta(bgr))
                 {
                     string melding = ProjectResources.TRA0039 + ". " + ProjectResources.TRA0038 + ".\r\n" + ProjectResources.TRA0040;
-                    _client.ToonMelding(melding, EMessageBoxIcon.Stop);
+                    _client.ToonMelding(melding, EMessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -3339,7 +3339,7 @@ namespace TalviNix.UI.Begroting.Controls
                 if (opdrBronDoel.HeeftOntbrekendeValuta(bgr))
                 {
                     string melding = ProjectResources.TRA0039 + ". " + ProjectResources.TRA0038 + ".\r\n" + ProjectResources.TRA0040;
-                    _client.ToonMelding(melding, EMessageBoxIcon.Stop);
+                    _client.ToonMelding(melding, EMessageBoxIcon.Error);
                     return false;
                 }
 

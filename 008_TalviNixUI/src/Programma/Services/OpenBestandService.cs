@@ -635,7 +635,7 @@ public partial class OpenBestandService : IOpenBestandService
         if (db == null)
         {
             string melding = string.Format(ProjectResources.TRA0135, bestand);
-            _client.ToonMelding(melding, EMessageBoxIcon.ExclamationRed);
+            _client.ToonMelding(melding, EMessageBoxIcon.Warning);
             return null;
         }
 
@@ -643,7 +643,7 @@ public partial class OpenBestandService : IOpenBestandService
         if (!bgrFox.Inlezen(true))
         {
             string melding = string.Format(ProjectResources.TRA0136, bestand);
-            _client.ToonMelding(melding, EMessageBoxIcon.ExclamationRed);
+            _client.ToonMelding(melding, EMessageBoxIcon.Warning);
             return null;
         }
 
@@ -660,7 +660,7 @@ public partial class OpenBestandService : IOpenBestandService
         if (bgrSql == null || !bgrSql.Inlezen(true))
         {
             string melding = string.Format(ProjectResources.TRA0136, bestand);
-            _client.ToonMelding(melding, EMessageBoxIcon.ExclamationRed);
+            _client.ToonMelding(melding, EMessageBoxIcon.Warning);
             return null;
         }
 
