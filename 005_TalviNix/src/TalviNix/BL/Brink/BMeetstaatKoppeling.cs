@@ -15,6 +15,27 @@ public class BMeetstaatKoppeling : BBewaarItem
 
     public int _KoppelingId { get; set; }
 
+    /// <summary>The link's id as the budget model reads it (the same value as <see cref="_KoppelingId"/>).</summary>
+    public int _Id
+    {
+        get => _KoppelingId;
+        set => _KoppelingId = value;
+    }
+
+    /// <summary>The sheet's id as the budget model reads it (the same value as <see cref="_MeetstaatId"/>).</summary>
+    public int _MstId
+    {
+        get => _MeetstaatId;
+        set => _MeetstaatId = value;
+    }
+
+    /// <summary>True when the link is removed.</summary>
+    public bool _Verwijderd
+    {
+        get => _MutatieStatus == BewaarItemMutatieStatus.Verwijderd;
+        set => ZetMutatieStatus(value ? BewaarItemMutatieStatus.Verwijderd : BewaarItemMutatieStatus.Origineel);
+    }
+
     public int _MeetstaatId { get; set; }
 
     public int _KolomId { get; set; }
