@@ -424,7 +424,7 @@ namespace TalviNix.UI.Programma
         {
             try
             {
-                _openBestandService.OpenTradBegroting(false, true, xBgrLoc: string.Empty);
+                _openBestandService.OpenTradBegroting(false, true, altdlgtitel: string.Empty);
             }
             catch (Data.Exceptions.DbException)
             {

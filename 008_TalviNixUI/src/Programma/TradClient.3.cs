@@ -444,7 +444,7 @@ namespace TalviNix.UI.Programma
           }
 
         case VervangenImporteren: ToonVervangenImporterenDialoog(); break;
-        case NaarErpImporteren: await NaarErpImporteren(); break;
+        case Defines.NaarErpImporteren: await NaarErpImporteren(); break;
 
         #endregion
 

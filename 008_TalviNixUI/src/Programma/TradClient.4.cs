@@ -77,12 +77,6 @@ namespace TalviNix.UI.Programma
 		{
 		}
 
-		private enum EApplicatieTitel
-		{
-			Standaard,
-			DocumentTabbedMdi,
-		}
-
 		private void ToonApplicatieTitel(bool achtermenu)
 		{
 			// The title defaults to the document variant. It drops to the standard variant when no

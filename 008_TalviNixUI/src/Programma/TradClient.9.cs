@@ -47,7 +47,8 @@ namespace TalviNix.UI.Programma
             TotaalOud, TotaalActueel, SubTotaal,
             Uren, Middelenbestand,
             Functietoetsen, RijInfo, Veldnaam, Positie, OpmaakNaam,
-            AlgemeneMeldingen
+            AlgemeneMeldingen,
+            ImgReken, imgNumlock, imgCapslock, imgVasthouden, imgGeselecteerd
         }
 
         /// <summary>
@@ -85,7 +86,7 @@ namespace TalviNix.UI.Programma
             /// <summary>
             /// Values are implicit and follow declaration order, with Nieuw as 0.
             /// </summary>
-            Nieuw, Openen, Importeren, Beheer, Instellingen, Help, Afsluiten
+            Nieuw, Openen, Importeren, Beheer, Instellingen, Help, Afsluiten, None, Nieuws, Geschiedenis
         }
         #endregion Enums
     }

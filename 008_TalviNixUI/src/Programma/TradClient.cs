@@ -354,7 +354,7 @@ namespace TalviNix.UI.Programma
             bgrNieuw.Inlezen(false);
             bgrNieuw.Sluiten();
             BGridChild.EBestandMode openMode = BGridChild.EBestandMode.Normaal | BGridChild.EBestandMode.Nieuw;
-            _openBestandService.OpenTradBegroting(ref bgrNieuw, openMode, allowDigitizer: true);
+            _openBestandService.OpenTradBegroting(ref bgrNieuw, openMode, laatZien: true);
         }
         
         //this would normally be an override of Onload, but the Main window is show from code after the constructor of the class
@@ -410,14 +410,14 @@ namespace TalviNix.UI.Programma
                 string lastRef = _lanraVan.DatabaseType.Value == BrinkDatabaseType.MicrosoftSqlServer ? _lanraVan.Sql.LastReferentieBegroting.Value : _lanraVan.LastReferentieBegroting.Value;
                 if (autoOpenBgr && !string.IsNullOrEmpty(lastBgr) && IsGebruikerGeautoriseerdVoorBegroting(lastBgr, EMapContext.Begroting, toonMelding: true))
                 {
-                    (bool BegrotingOpen, heeftBegrotingGeopend) = _openBestandService.OpenTradBegroting(lastBgr);
+                    (bool BegrotingOpen, heeftBegrotingGeopend) = _openBestandService.OpenTradBegroting(lastBgr, alleenLezen: false);
                     // A file only counts as opened automatically when both returned flags are
                     // true.
                     if (BegrotingOpen && heeftBegrotingGeopend) automatischGeopend = true;
                 }
                 if (autoOpenRef && !string.IsNullOrEmpty(lastRef) && IsGebruikerGeautoriseerdVoorBegroting(lastRef, EMapContext.Referentie, toonMelding: true))
                 {
-                    (bool ReferentieOpen, heeftReferentieGeopend) = _openBestandService.OpenTradBegroting(lastRef, isReferentie: true);
+                    (bool ReferentieOpen, heeftReferentieGeopend) = _openBestandService.OpenTradBegroting(lastRef, alleenLezen: true);
                     if (ReferentieOpen && heeftReferentieGeopend) automatischGeopend = true;
                 }
             }

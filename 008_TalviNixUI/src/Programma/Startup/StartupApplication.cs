@@ -105,7 +105,7 @@ internal sealed class LoadDbType : IStartupEventHandler
         // 66 is the character code of 'B'.
         BBrinkKostenbestandEigenschappen._sDefaultOnderhoudcodeKolom = 66; // Kolom B; voor compatibiliteit met IxtavoProject 3.
 
-        if (TradClient.s_ProjectModuleGebruiken == TradClient.EProjectModuleInstelling.Onbekend)
+        if (TradClient.s_ProjectModuleGebruiken == TradClient.EProjectModuleInstelling.Onbepaald)
         {
             // A null option falls back to 1; the value is only set when it is still Onbekend, so
             // an earlier assignment is kept.

@@ -50,6 +50,26 @@ public class BeforeApplicationMenu2010ClosedEventArgs : CancelEventArgs
 
 public delegate void BeforeApplicationMenu2010ClosedEventHandler(object sender, BeforeApplicationMenu2010ClosedEventArgs e);
 
+/// <summary>The application menu is about to be shown.</summary>
+public class BeforeApplicationMenu2010DisplayedEventArgs : CancelEventArgs
+{
+    public BeforeApplicationMenu2010DisplayedEventArgs(ApplicationMenu2010 applicationMenu) => ApplicationMenu = applicationMenu;
+    public ApplicationMenu2010 ApplicationMenu { get; }
+}
+
+public delegate void BeforeApplicationMenu2010DisplayedEventHandler(object sender, BeforeApplicationMenu2010DisplayedEventArgs e);
+
+/// <summary>The list of a toolbar (with its quick access toolbar items) is about to drop down for a tool.</summary>
+public class BeforeToolbarListDropdownEventArgs : CancelEventArgs
+{
+    public BeforeToolbarListDropdownEventArgs(ToolBase tool) => Tool = tool;
+    public ToolBase Tool { get; }
+    public bool ShowCustomizeQuickAccessToolbarMenuItem { get; set; } = true;
+    public bool ShowQuickAccessToolbarAddRemoveMenuItem { get; set; } = true;
+}
+
+public delegate void BeforeToolbarListDropdownEventHandler(object sender, BeforeToolbarListDropdownEventArgs e);
+
 /// <summary>Lets a program switch the manager's events off for a while.</summary>
 public class ToolbarsEventManager
 {

@@ -14,6 +14,12 @@ public partial class UltraToolbarsManager
     {
         if (m_Container == null || m_Container.IsDisposed) return;
         var wasOpen = Backstage?.IsOpen == true;
+        if (!wasOpen && EventManager.AllEventsEnabled)
+        {
+            var e = new BeforeApplicationMenu2010DisplayedEventArgs(Ribbon.ApplicationMenu2010);
+            BeforeApplicationMenu2010Displayed?.Invoke(this, e);
+            if (e.Cancel) return;
+        }
         if (Backstage == null || Backstage.IsDisposed)
         {
             Backstage = new BackstagePage(this);

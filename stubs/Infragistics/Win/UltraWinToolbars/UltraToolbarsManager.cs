@@ -41,7 +41,9 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
     public event ToolDropdownEventHandler AfterToolDropdown;
     public event ToolDropdownEventHandler AfterToolCloseup;
     public event ToolEventHandler ToolValueChanged;
+    public event BeforeApplicationMenu2010DisplayedEventHandler BeforeApplicationMenu2010Displayed;
     public event EventHandler AfterApplicationMenu2010Displayed;
+    public event BeforeToolbarListDropdownEventHandler BeforeToolbarListDropdown;
     public event BeforeApplicationMenu2010ClosedEventHandler BeforeApplicationMenu2010Closed;
     public event EventHandler AfterApplicationMenu2010Closed;
 
