@@ -70,7 +70,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
    public bool IsReferentieBegrotingVolgensLocatie()
    {
-      return GeefLocatie().StartsWith(_lanraVan.GetLocation(ApplicationLocation.Referenties) ?? string.Empty, StringComparison.OrdinalIgnoreCase);
+      return GeefLocatie().StartsWith(_lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty, StringComparison.OrdinalIgnoreCase);
    }
 
    public IBegroting? _Begroting { get; private set; }
@@ -389,7 +389,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
    private string GeefReserveKopieLocatie(string origineelBestand)
    {
       var lanraVan = IoC.Resolve<ILanraVan>();
-      var folder = lanraVan.GetLocation(ApplicationLocation.ReserveKopieen) ?? string.Empty;
+      var folder = lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty;
       if (!Directory.Exists(folder))
       {
          Directory.CreateDirectory(folder);
@@ -714,7 +714,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
    public void VerwijderReservekopie()
    {
-      var reservekopieLocatie = _lanraVan.GetLocation(ApplicationLocation.ReserveKopieen);
+      var reservekopieLocatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen);
       if (!Directory.Exists(reservekopieLocatie))
       {
          return;
@@ -895,7 +895,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
    public string GeefReservekopie()
    {
-      return Path.Combine(_lanraVan.GetLocation(ApplicationLocation.ReserveKopieen) ?? string.Empty, DatabaseSQLite.DatabaseName);
+      return Path.Combine(_lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty, DatabaseSQLite.DatabaseName);
    }
 
    /// <summary>

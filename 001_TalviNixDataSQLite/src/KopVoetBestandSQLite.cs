@@ -33,7 +33,7 @@ public sealed class KopVoetBestandSQLite : IKopVoetBestand
 
     public bool IsFileBased => false;
 
-    public string MaakBestandsNaam(string naam) => MaakBestand(_lanraVan.GetLocation(ApplicationLocation.Database) ?? string.Empty, naam);
+    public string MaakBestandsNaam(string naam) => MaakBestand(_lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty, naam);
 
     /// <summary>
     /// Both arguments are ignored; the location always comes from the "STD" database.

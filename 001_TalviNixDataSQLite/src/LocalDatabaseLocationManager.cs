@@ -30,7 +30,7 @@ public sealed class LocalDatabaseLocationManager : ILocalDatabaseLocationManager
     {
         // Read once from configuration and kept; setting it later does not clear a file path
         // already worked out.
-        get => _location ??= _lanraVan.GetLocation(ApplicationLocation.Database);
+        get => _location ??= _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
         set => _location = value;
     }
 

@@ -69,10 +69,10 @@ namespace TalviNix.UI
 				var db = Data.BrinkDatabaseFactory.LocatieType(true);
 				switch(db)
 				{
-					case ELocatieType.FoxPro:
+					case ELocatieType.File:
 						return "FoxPro";
 
-					case ELocatieType.MsSql:
+					case ELocatieType.MSSQLServer:
 						return "SQL Server";						
 
 					default:

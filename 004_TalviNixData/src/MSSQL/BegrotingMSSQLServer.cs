@@ -740,7 +740,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         try
         {
             // When no backup location is configured, an empty location is used.
-            string locatie = _lanraVan.GetLocation(ApplicationLocation.ReserveKopieen) ?? String.Empty;
+            string locatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? String.Empty;
             int nieuweMapId = _serverMap.GeefMapId(locatie);
 
             string msg = string.Empty;

@@ -45,7 +45,7 @@ public sealed class KopVoetBestandMSSQL : IKopVoetBestand
     {
         // A missing kvb directory falls back to an empty string, and MaakBestand ignores it
         // anyway.
-        return MaakBestand(_lanraVan.GetLocation(ApplicationLocation.kvb_dir) ?? string.Empty, naam);
+        return MaakBestand(_lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty, naam);
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ public sealed class KopVoetBestandMSSQL : IKopVoetBestand
     /// <returns>kvb bestandenlijst</returns>
     public IDirectoryLijst MaakDirectoryLijst()
     {
-        return MaakDirectoryLijst(_lanraVan.GetLocation(ApplicationLocation.kvb_dir) ?? string.Empty);
+        return MaakDirectoryLijst(_lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty);
     }
     /// <summary>
     /// Maak en vul Directory lijst object

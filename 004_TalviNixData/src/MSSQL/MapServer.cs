@@ -330,7 +330,7 @@ public class MapServer : IMap
   public string MaakTijdelijkBestand(string basisNaam)
   {
     // A missing temporary location gives an empty folder, so the result starts with the separator.
-    var tijdelijkeMap = _lanraVan.GetLocation(ApplicationLocation.Temporary) ?? string.Empty;
+    var tijdelijkeMap = _lanraVan.GetLocation(ApplicationLocation.Werkbestanden) ?? string.Empty;
     return
       tijdelijkeMap + MapSeparation +
       MaakUniekNaam(tijdelijkeMap, basisNaam, string.Empty);

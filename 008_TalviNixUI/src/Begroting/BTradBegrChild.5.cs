@@ -188,7 +188,7 @@ namespace TalviNix.UI.Begroting
                 using SaveFileDialog dlg = new SaveFileDialog();
                 // If no export location is configured, an empty directory is used, so the dialog
                 // falls back to its own default folder.
-                dlg.InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.OpslaanActueelExportKlantfunctie) ?? string.Empty;
+                dlg.InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.Export) ?? string.Empty;
                 dlg.DefaultExt = ".zsx";
                 dlg.Filter = string.Format(ProjectResources.TRD191713 + " (*{0})|*{0}", ".zsx");
                 dlg.Title = ProjectResources.TRD191712;

@@ -219,7 +219,7 @@ namespace TalviNix.UI.Begroting
 
                 const string regKeySQLitePad = "SQLitePad";
 
-                string startPad = _lanraVan.GetLocation(ApplicationLocation.Opslaan) ?? string.Empty;
+                string startPad = _lanraVan.GetLocation(ApplicationLocation.Export) ?? string.Empty;
                 int aantalFouten = 0;
 
                 using (FolderBrowserDialog dlg = new FolderBrowserDialog())

@@ -139,7 +139,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 
 			// An unconfigured location becomes an empty string before it is passed to
 			// Directory.CreateDirectory.
-			var locatie = _lanraVan.GetLocation(ApplicationLocation.Reserve) ?? string.Empty;
+			var locatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty;
 			Directory.CreateDirectory(locatie);
 			var mapGeautoriseerd =
 				IoC.Resolve<Business.Interfaces.IMap>(ConfiguratieHelper.DefaultDatabaseType)
@@ -569,7 +569,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		string locatie = m_BegrotingUi._BegrotingDb.GeefLocatie();
 		bool applyDefExt = true;
-		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.SqlServer)
+		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.MSSQLServer)
 		{
 			if (!BrinkDatabase.MagExtensie(Path.GetExtension(locatie)))
 			{

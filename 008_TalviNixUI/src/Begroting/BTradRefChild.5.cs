@@ -891,7 +891,7 @@ namespace TalviNix.UI.Begroting
                 // Both the budget's parent location and the user location are refreshed, so each
                 // management view shows the changed open status.
                 client.VerversBeheer(BClient.EBeheerVerversen.Status, begroting.GeefParentLocatie());
-                client.VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.User));
+                client.VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Begrotingen));
             }
         }
 

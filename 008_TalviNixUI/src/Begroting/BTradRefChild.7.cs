@@ -416,7 +416,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
     /// </summary>
     private string GetMiddelstaatReferentieBegrotingLocation(string referentieBestandNaam)
     {
-        var begrotingLocation = Path.Combine(_lanraVan.GetLocation(ApplicationLocation.MiddelstaatReferentieBegroting) ?? string.Empty, referentieBestandNaam);
+        var begrotingLocation = Path.Combine(_lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty, referentieBestandNaam);
         if (ConfiguratieHelper.IsSqlServerDatabase)
             return begrotingLocation;
 
@@ -586,9 +586,9 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
     /// </summary>
     private bool BestaatStaDirectory()
     {
-        if (!ConfiguratieHelper.IsSqlServerDatabase && !Directory.Exists(_lanraVan.GetLocation(ApplicationLocation.Meetstaatstap)))
+        if (!ConfiguratieHelper.IsSqlServerDatabase && !Directory.Exists(_lanraVan.GetLocation(ApplicationLocation.Standaardbestanden)))
         {
-            var melding = string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Meetstaatstap));
+            var melding = string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden));
             ToonMeldingStr(melding);
             return false;
         }

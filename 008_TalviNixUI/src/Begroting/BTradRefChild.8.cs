@@ -71,7 +71,7 @@ namespace TalviNix.UI.Begroting
                     CheckPathExists = true,
                     DefaultExt = xmlExt,
                     Filter = "CUF XML formaat (*" + xmlExt + ")|*" + xmlExt,
-                    InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.ExportOutput) ?? string.Empty,
+                    InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.Export) ?? string.Empty,
                     RestoreDirectory = true,
                     FileName = filename + xmlExt,
                     Title = ProjectResources.TRD121993

@@ -176,7 +176,7 @@ namespace TalviNix.UI.Begroting
                 case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
                         // A missing location becomes an empty string, which Directory.Exists
                         // reports as nonexistent, so the folder dialog is shown.
-                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.BEGROTING) ?? string.Empty;
+                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Begrotingen) ?? string.Empty;
                         // alleen als het pad nog niet bestaat. Dit kan wel voorkomen omdat er een default lokale berekening wordt getoond met een pad dat niet bestaat.
                         if (!Directory.Exists(location)) {
                             using (System.Windows.Forms.FolderBrowserDialog folderDlg = new FolderBrowserDialog()) {
@@ -282,7 +282,7 @@ namespace TalviNix.UI.Begroting
                 IBegrotingDb begrDB = null;
                 switch (ConfiguratieHelper.DefaultDatabaseType) {
                 case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
-                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.BEGROTING) ?? string.Empty;
+                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Begrotingen) ?? string.Empty;
                         // alleen als het pad nog niet bestaat. Dit kan wel voorkomen omdat er een default lokale berekening wordt getoond met een pad dat niet bestaat.
                         if (!Directory.Exists(location)) {
                             using (System.Windows.Forms.FolderBrowserDialog folderDlg = new FolderBrowserDialog()) {

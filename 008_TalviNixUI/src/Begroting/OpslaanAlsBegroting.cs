@@ -34,7 +34,7 @@ public class OpslaanAlsBegrotingFileBased : IOpslaanAlsBegroting {
 
    [SuppressMessage("Globalization", "CA1307:Voer een impliciete vergelijking voor stringopmaak uit", Justification = "Voor nu geen nationalisatie.")]
    public bool OpslaanAlsBegroting(String dlgOpschrift, BgrOpslaan bgrOpslaan, string voorgesteldeNaam) {
-      var location = _lanraVan.GetLocation(ApplicationLocation.RefBgrDir);
+      var location = _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen);
       if (_lanraVan.HistorieBegrotingReferentieDirSave.Value == true) {
          location = _client.GeefStartPad("BgrPad", location);
       }
@@ -129,7 +129,7 @@ public class OpslaanAlsBegrotingFileBased : IOpslaanAlsBegroting {
          if (vanLocatie != naarLocatie) {
             _client.VerversBeheer(Programma.BClient.EBeheerVerversen.Status, naarLocatie);
          }
-         _client.VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.HistorieBgr));
+         _client.VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.Begrotingen));
          _actieveContext.TradRefChild.ToevoegenAanHistorieLijst();
       }
 

@@ -159,10 +159,10 @@ public class BucBeheerWeergave : BucTitel
 
         _Status = status;
         Dock = DockStyle.Fill;
-        m_BegrotingDir = _lanraVan.GetLocation(ApplicationLocation.Begroting);
-        m_ReferentieDir = _lanraVan.GetLocation(ApplicationLocation.Reference);
-        m_BasisDir = _lanraVan.GetLocation(ApplicationLocation.Basis);
-        m_ReserveDir = _lanraVan.GetLocation(ApplicationLocation.ReserveCopy);
+        m_BegrotingDir = _lanraVan.GetLocation(ApplicationLocation.Begrotingen);
+        m_ReferentieDir = _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen);
+        m_BasisDir = _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen);
+        m_ReserveDir = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen);
         MaakEventHandler();
         if ((weergaveLijst & EWeergaveLijst.Reserve) != 0)
         {
@@ -287,7 +287,7 @@ public class BucBeheerWeergave : BucTitel
 
     public void MaakBeheerKopvoet()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.PreferrenceSettings);
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
         _Kopvoet = new BucBeheerKopvoet(locatie)
         {
             Visible = false,
@@ -302,7 +302,7 @@ public class BucBeheerWeergave : BucTitel
 
     public void MaakBeheerCodelijst()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.PreferrenceSettings);
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
         _Codelijst = new BucBeheerCodes(this, locatie)
         {
             Visible = false,
@@ -356,7 +356,7 @@ public class BucBeheerWeergave : BucTitel
 
     public void MaakBeheerProjecten()
     {
-        string dir = _lanraVan.GetLocation(ApplicationLocation.Project) ?? string.Empty;
+        string dir = _lanraVan.GetLocation(ApplicationLocation.Projecten) ?? string.Empty;
         string prjExt = _applicatie.ProjectExtension ?? string.Empty;
         var begrprjExt = _applicatie.BegrotingExtension + "|" + prjExt;
         _BucProjecten = new BTucBeheerProjecten(this, dir, true, prjExt, string.Empty, begrprjExt);
@@ -521,7 +521,7 @@ public class BucBeheerWeergave : BucTitel
     {
         try
         {
-            string locatie = _lanraVan.GetLocation(ApplicationLocation.Begroting);
+            string locatie = _lanraVan.GetLocation(ApplicationLocation.Begrotingen);
             if (!MapBestaat(locatie))
             {
                 locatie = null;
@@ -546,7 +546,7 @@ public class BucBeheerWeergave : BucTitel
 
             if (dbEx is DirectoryBestaatNietException)
             {
-                ToonMeldingStr(string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Begroting)));
+                ToonMeldingStr(string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Begrotingen)));
             }
 
             if(dbEx is RecordlockBijSchrijvenNaarSqlServerException or TimeoutVerlopenBijSchrijvenNaarSqlServerException)
@@ -567,7 +567,7 @@ public class BucBeheerWeergave : BucTitel
     {
         try
         {
-            var locatie = _lanraVan.GetLocation(ApplicationLocation.Reference) ?? string.Empty;
+            var locatie = _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty;
             if (!MapBestaat(locatie))
             {
                 return null;
@@ -597,7 +597,7 @@ public class BucBeheerWeergave : BucTitel
 
     public BBl_Brink.IBegrotingenLijst MaakBeheerBasisLijst()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.Basis) ?? string.Empty;
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen) ?? string.Empty;
         if (!MapBestaat(locatie))
         {
             return null;
@@ -619,7 +619,7 @@ public class BucBeheerWeergave : BucTitel
 
     public BBl_Brink.IBegrotingenLijst MaakBeheerReserveLijst()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.ReserveCopy) ?? string.Empty;
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty;
         if (!MapBestaat(locatie))
         {
             return null;
@@ -1188,10 +1188,10 @@ public class BucBeheerWeergave : BucTitel
                 case "Bestand Controleren": CmControlerenClick(sender); break;
                 case "Bestand Repareren": CmReparerenClick(sender); break;
                 case "Bestand Verplaatsen Map1": CmVerplaatsNaarClick(_BegrotingenLijst, _Begroting,
-                      _lanraVan.GetLocation(ApplicationLocation.Reference) ?? string.Empty);
+                      _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Verplaatsen Map2": CmVerplaatsNaarClick(_BegrotingenLijst, _Begroting,
-                      _lanraVan.GetLocation(ApplicationLocation.Basis) ?? string.Empty);
+                      _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Structuur Controleren": MapControle(_Begroting._TreeDir); break;
                 case "Bestand Converteren":
@@ -1218,11 +1218,11 @@ public class BucBeheerWeergave : BucTitel
                 case "Bestand Openen als referentie": CmOpenReferentieClick(sender, null); break;
                 case "Bestand Verplaatsen Map1":
                     CmVerplaatsNaarClick(m_ReferentiesLijst, _Referentie,
-                          _lanraVan.GetLocation(ApplicationLocation.Begroting) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Begrotingen) ?? string.Empty);
                     break;
                 case "Bestand Verplaatsen Map2":
                     CmVerplaatsNaarClick(m_ReferentiesLijst, _Referentie,
-                          _lanraVan.GetLocation(ApplicationLocation.Basis) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Structuur Controleren": MapControle(_Referentie._TreeDir); break;
                 case "Bestand Converteren":
@@ -1246,11 +1246,11 @@ public class BucBeheerWeergave : BucTitel
                 case "Bestand Openen als referentie": CmOpenBasisClick(); break;
                 case "Bestand Verplaatsen Map1":
                     CmVerplaatsNaarClick(m_BasisLijst, _Basis,
-                          _lanraVan.GetLocation(ApplicationLocation.Begroting) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Begrotingen) ?? string.Empty);
                     break;
                 case "Bestand Verplaatsen Map2":
                     CmVerplaatsNaarClick(m_BasisLijst, _Basis,
-                          _lanraVan.GetLocation(ApplicationLocation.Reference) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Structuur Controleren": MapControle(_Basis._TreeDir); break;
                 case "Bestand Converteren":

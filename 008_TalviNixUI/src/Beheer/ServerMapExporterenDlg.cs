@@ -444,7 +444,7 @@ namespace TalviNix.UI.Beheer
                 browser.Description = ProjectResources.ExportBegrotingenNaarMap;
                 browser.RootFolder = Environment.SpecialFolder.MyComputer;
                 // With no stored export location, the browser opens without a preselected path.
-                browser.SelectedPath = _locationConfiguration.GetLocation(ApplicationLocation.ServerLocationExport) ?? string.Empty;
+                browser.SelectedPath = _locationConfiguration.GetLocation(ApplicationLocation.Export) ?? string.Empty;
                 if (browser.ShowDialog(this) == DialogResult.OK)
                     this.TextEditorExportToMap.Text = browser.SelectedPath;
             }

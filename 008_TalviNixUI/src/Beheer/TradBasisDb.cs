@@ -39,7 +39,7 @@ namespace TalviNix.UI.Beheer
                 IDirectoryLijst lijst = null;
                 // A missing location becomes an empty string, so the list and authorisation checks
                 // still get a non-null path.
-                var locatie = _lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.DefaultModules) ?? string.Empty;
+                var locatie = _lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Basisbegrotingen) ?? string.Empty;
                 try
                 {
                     lijst = new BegrotingenLijst(locatie, EMapContext.Begroting, "*");

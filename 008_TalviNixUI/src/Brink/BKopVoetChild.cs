@@ -383,7 +383,7 @@ namespace TalviNix.UI.Brink
             bool retval = false;
 
             String defaultLocatie = _lanraVan
-                .GetLocation(ApplicationLocation.BootsData);
+                .GetLocation(ApplicationLocation.Standaardbestanden);
 
             var fileExtension = _brinkDatabaseFactoryProvider.CreateLocation(".xtk", true,
                 ConfiguratieHelper.DefaultDatabaseType);
@@ -412,7 +412,7 @@ namespace TalviNix.UI.Brink
                         // The name from the prompt is joined to the data location with no
                         // extension added.
                         kvbFullFileName = _lanraVan.GetLocation(
-                            ApplicationLocation.BootsData) + "\\" + dlg._Naam;
+                            ApplicationLocation.Standaardbestanden) + "\\" + dlg._Naam;
 
                         errmsg = m_BucBeheerKopvoet.ControleerNaamInDatabase(m_BucBeheerKopvoet.NewName);
                         if (!string.IsNullOrEmpty(errmsg))
@@ -1002,7 +1002,7 @@ namespace TalviNix.UI.Brink
 
                 BForm._client.VerversBeheer(
                     BClient.EBeheerVerversen.Status,
-                    _lanraVan.GetLocation(ApplicationLocation.BootsData));
+                    _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden));
 
                 // De UI opschonen
                 if (m_KopVoetUi != null)

@@ -61,7 +61,7 @@ public class BMeetstaatXml
         m_Owner = owner;
         // Without a configured scratch folder the path falls back to the bare file name, relative
         // to the working directory.
-        m_XmlBestand = Path.Combine(_lanraVan.GetLocation(ApplicationLocation.Kladblok) ?? String.Empty, c_KladXmlBestand);
+        m_XmlBestand = Path.Combine(_lanraVan.GetLocation(ApplicationLocation.Werkbestanden) ?? String.Empty, c_KladXmlBestand);
     }
 
 

@@ -30,7 +30,7 @@ namespace TalviNix.UI.Brink
         public BSelectieBestanden()
         {
             // Falls back to the temp path when no screen-output folder is configured.
-            m_Pad = _lanraVan.GetLocation(ApplicationLocation.WerkmapSchermuitvoer) ?? string.Empty;
+            m_Pad = _lanraVan.GetLocation(ApplicationLocation.Werkbestanden) ?? string.Empty;
 
             if (string.IsNullOrEmpty(m_Pad))
             {
@@ -49,7 +49,7 @@ namespace TalviNix.UI.Brink
                 // keeps whichever folder was chosen, and later refreshes use it.
                 if (!System.IO.Directory.Exists(m_Pad))
                 {
-                    m_Pad = _lanraVan.GetLocation(ApplicationLocation.WerkmapAlgemeen);
+                    m_Pad = _lanraVan.GetLocation(ApplicationLocation.Werkbestanden);
                     if (string.IsNullOrEmpty(m_Pad))
                     {
                         m_Pad = string.Empty;

@@ -230,7 +230,7 @@ namespace TalviNix.UI.Brink
             {
                // Falls back to an empty string when no backup root is configured, so the dialog
                // opens in its default folder.
-               var lFilePath = _lanraVan.GetLocation(ApplicationLocation.BackupRootDirectory) ?? string.Empty;
+               var lFilePath = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty;
 
                string lCode = _ListView.ActiveItem.Text;
 
@@ -279,7 +279,7 @@ namespace TalviNix.UI.Brink
 
             // Import asks for the new list name first, and only then for the file. Cancelling
             // either dialog imports nothing.
-            var lStaDir = _lanraVan.GetLocation(ApplicationLocation.BackupRootDirectory) ?? string.Empty;
+            var lStaDir = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty;
 
             using (GeefNaamDlg dlg = new GeefNaamDlg(ProjectResources.BRA0159215, _codeBeheer.GeefCodeSoorten()))
             {

@@ -371,7 +371,7 @@ namespace TalviNix.UI.Programma
                         // so its status is refreshed too. With SQL Server this is not needed.
                         if (!TalviNix.Configuratie.ConfiguratieHelper.IsSqlServerDatabase)
                         {
-                            VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Berekeningen));
+                            VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Begrotingen));
                         }
                     }
                 }

@@ -231,15 +231,15 @@ namespace TalviNix.UI.Programma
 
             // The parent location is compared case-insensitively with each configured location;
             // the first match picks the panel to refresh.
-            if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Calculatie), StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Begrotingen), StringComparison.OrdinalIgnoreCase))
             {
                 weergaveFrame = m_WeergaveBestanden._Begroting;
             }
-            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.ReferentieCalculatie), StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen), StringComparison.OrdinalIgnoreCase))
             {
                 weergaveFrame = m_WeergaveBestanden._Referentie;
             }
-            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.VasteKalculatie), StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen), StringComparison.OrdinalIgnoreCase))
             {
                 weergaveFrame = m_WeergaveBestanden._Basis;
             }

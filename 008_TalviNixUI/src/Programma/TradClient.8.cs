@@ -107,7 +107,7 @@ public partial class TradClient : BClient, ITradClient
                 case "Opslaan als TRAD-XTB":
                     // If the working-files folder is not configured, an empty string is used so
                     // the start-path lookup still gets a value instead of null.
-                    var xtbPad = _lanraVan.GetLocation(ApplicationLocation.WerkbestandenMap) ?? string.Empty;
+                    var xtbPad = _lanraVan.GetLocation(ApplicationLocation.Werkbestanden) ?? string.Empty;
                     m_ActiefTradRefChild?.CmOpaSqlServerBgrFoxproClick(
                         IsHetEenDemoVersie(ProjectResources.TRA0060), GeefStartPad(string.Empty, xtbPad));
                     break;
@@ -399,7 +399,7 @@ public partial class TradClient : BClient, ITradClient
                 case "Bestand Exporteren TRADXML":
                     if (m_ActiefTradRefChild == null)
                         break;
-                    var padXtbf = _lanraVan.GetLocation(ApplicationLocation.WerkbestandenMap) ?? string.Empty;
+                    var padXtbf = _lanraVan.GetLocation(ApplicationLocation.Werkbestanden) ?? string.Empty;
                     var startPadXtbf = GeefStartPad("XmlPadXtbf", padXtbf);
                     m_ActiefTradRefChild.TradXmlExportClick(sender, IsHetEenDemoVersie(ProjectResources.TRD121995), startPadXtbf);
                     break;

@@ -285,7 +285,7 @@ namespace TalviNix.UI.Programma
             listviewNieuw.Size = new Size(300, 300);
 
             IDirectoryLijst directorylijst = null;
-            var location = _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Basis) ?? string.Empty;
+            var location = _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Basisbegrotingen) ?? string.Empty;
             // Access is checked before the list is loaded; without access the user gets a message,
             // but the list object is still shown without Verversen having been called.
             var heeftToegang = IoC.Resolve<IMap>(ConfiguratieHelper.DefaultDatabaseType).IsGebruikerGeautoriseerdVoorMap(location, EMapContext.Basis);

@@ -40,7 +40,7 @@ internal class DownloadDestinations : IDownloadDestinations
     /// <summary>
     /// The remaining folders are always returned, whatever the storage type.
     /// </summary>
-    public string? StandardFilesLocation => _lanraVan.GetLocation(ApplicationLocation.StandardFiles);
+    public string? StandardFilesLocation => _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
 
     public string? ToolbarFilesLocation => BToolbarManagerBeheer.GetToolbarsFilesLocation(false);
 

@@ -1958,7 +1958,7 @@ namespace TalviNix.UI.Syrator
                   // standard-files location, using the default database type.
                   if (mdl._OpmaakSjablonen == null)
                   {
-                    var connectionString = _lanraVan.GetLocation(ApplicationLocation.StandaardBestanden) ?? throw new System.Configuration.ConfigurationErrorsException("Location StandaardBestanden is not configured");
+                    var connectionString = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? throw new System.Configuration.ConfigurationErrorsException("Location StandaardBestanden is not configured");
                     ISyratorDatabase localDb2 = IoC.Resolve<ISyratorDatabaseFactory>(ConfiguratieHelper.DefaultDatabaseType).CreateLocalDatabase(connectionString);
                     var meetstaatModelDbFrom = _meetstaatModelDbMaker.MaakMeetstaatModelDb(localDb2, new AlgemeneDocIdBepaler(), ConfiguratieHelper.DefaultDatabaseType);
                     meetstaatModelDbFrom.LeesOpmaakSjablonen(mdl, true, false);
@@ -2008,7 +2008,7 @@ namespace TalviNix.UI.Syrator
               ITabelOpmaakDb opmaakDbFrom = ((BTabelOpmaakUi)m_OpmaakUi).GeefOpmaakDb();
 
 
-              var location = _lanraVan.GetLocation(ApplicationLocation.StandaardBestanden) ?? string.Empty;
+              var location = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty;
               // The default type is Dbase only while the file-based layout store is created. After
               // that it is set to SqlServer, and finally sets SqlServer as well.
               ConfiguratieHelper.DefaultDatabaseType = SyratorDatabaseType.Dbase;

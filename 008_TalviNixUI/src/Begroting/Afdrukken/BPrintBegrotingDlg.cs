@@ -727,7 +727,7 @@ namespace TalviNix.UI.Begroting.Afdrukken {
 
             if (m_PrintBegroting.WatermerkInstelling == 1)
             {
-                      var location = _lanraVan.GetLocation(ApplicationLocation.Media);
+                      var location = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
                       // An image in the media folder in either jpg or png counts. A missing image
                       // only gives a warning; the choice is kept.
                       if (!File.Exists(location + @"\Watermerk.jpg") && !File.Exists(location + @"\Watermerk.png"))

@@ -197,7 +197,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
         {
             m_cbReferentie.Items.Add(ProjectResources.TRA0150113/*(Geen)*/);
             int select = 0;
-            BegrotingenLijst lijst = new BegrotingenLijst(_lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.BegrotingBestanden) ?? string.Empty, Business.Interfaces.EMapContext.Begroting, "*");
+            BegrotingenLijst lijst = new BegrotingenLijst(_lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Begrotingen) ?? string.Empty, Business.Interfaces.EMapContext.Begroting, "*");
 
             lijst.Verversen();
             int aantal = lijst.Aantal();

@@ -35,7 +35,7 @@ namespace TalviNix.UI.Begroting.Dialogs
 
             try
             {
-                var sUrls = _lanraVan.GetLocation(ApplicationLocation.OndLoc) ?? string.Empty;
+                var sUrls = _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen) ?? string.Empty;
 
                 // The list looks in the configured template folder with the "*" pattern, so every
                 // file there is offered as a base template.
@@ -47,7 +47,7 @@ namespace TalviNix.UI.Begroting.Dialogs
                 _logger.LogExceptionWithMessage(F);
                 if (F is Data.Exceptions.DirectoryBestaatNietException)
                 {
-                    _client.ToonMelding(F.Message + ": " + _lanraVan.GetLocation(ApplicationLocation.OndLoc));
+                    _client.ToonMelding(F.Message + ": " + _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen));
                 }
             }
         }

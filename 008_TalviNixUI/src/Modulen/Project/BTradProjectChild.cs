@@ -1128,7 +1128,7 @@ namespace TalviNix.UI.Modulen.Project
                 // Saving first makes the written XML match the stored state (see the note on the
                 // right).
                 Opslaan();  // omdat het xml bestand niet goed wordt gelezen als je hier eerst opent en dan afsluit zonder te slaan waarna file gesloten wordt.
-                string begrDir = _lanraVan.GetLocation(ApplicationLocation.Offerte) ?? string.Empty;
+                string begrDir = _lanraVan.GetLocation(ApplicationLocation.Projecten) ?? string.Empty;
                 string bestand = m_Project._Oms + ".xml";
 
                 var dialog = new SaveFileDialog();

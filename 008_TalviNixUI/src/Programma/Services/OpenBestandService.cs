@@ -500,7 +500,7 @@ public partial class OpenBestandService : IOpenBestandService
                 // database errors are only logged.
                 if (e is DirectoryBestaatNietException)
                 {
-                    _client.ToonMelding(e.Message + ": " + _lanraVan.GetLocation(ApplicationLocation.StandaardSjabloonOpslagBegroting));
+                    _client.ToonMelding(e.Message + ": " + _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen));
                 }
             }
 
@@ -1006,7 +1006,7 @@ public partial class OpenBestandService : IOpenBestandService
     private Tuple<string, string> GeefReferentieStartPad(bool isSqlServer)
     {
         string registry_dirkey = "RefPad";
-        string startmap = _lanraVan.GetLocation(ApplicationLocation.StandaardOpslagReferentieBegroting);
+        string startmap = _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen);
         if (isSqlServer)
         {
             registry_dirkey += "MSSQL";
@@ -1018,7 +1018,7 @@ public partial class OpenBestandService : IOpenBestandService
     private Tuple<string, string> GeefBegrotingStartPad(bool isSqlServer)
     {
         string registry_dirkey = "BgrPad";
-        string startmap = _lanraVan.GetLocation(ApplicationLocation.StandaardOpslagBegroting);
+        string startmap = _lanraVan.GetLocation(ApplicationLocation.Begrotingen);
         if (isSqlServer)
         {
             registry_dirkey += "MSSQL";
@@ -1030,7 +1030,7 @@ public partial class OpenBestandService : IOpenBestandService
     private Tuple<string, string> GeefReferentieStartPadNoException(bool isSqlServer)
     {
         string registry_dirkey = "RefPad";
-        string startmap = _lanraVan.GetLocation(ApplicationLocation.StandaardOpslagReferentieBegroting);
+        string startmap = _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen);
         if (isSqlServer)
         {
             registry_dirkey += "MSSQL";
@@ -1042,7 +1042,7 @@ public partial class OpenBestandService : IOpenBestandService
     private Tuple<string, string> GeefBegrotingStartPadNoException(bool isSqlServer)
     {
         string registry_dirkey = "BgrPad";
-        string startmap = _lanraVan.GetLocation(ApplicationLocation.StandaardOpslagBegroting);
+        string startmap = _lanraVan.GetLocation(ApplicationLocation.Begrotingen);
         if (isSqlServer)
         {
             registry_dirkey += "MSSQL";

@@ -125,7 +125,7 @@ namespace TalviNix.UI.Programma.Services
                     _client.ToonMenuExceptionMelding(ProjectResources.BRB081312, exception);
 
                     // Reset status balk
-                    _client.VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation((ApplicationLocation.BeheerScherm)));
+                    _client.VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation((ApplicationLocation.Reservekopieen)));
                     BEvenGeduld.Verbergen();
                 }
 
@@ -153,7 +153,7 @@ namespace TalviNix.UI.Programma.Services
             {
                 // Only done when a copy with the wait screen was made, because only then was the
                 // wait screen shown and the status changed.
-                _client.VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation((ApplicationLocation.BeheerScherm)));
+                _client.VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation((ApplicationLocation.Reservekopieen)));
                 // Het BeheerScherm heeft tijdens het maken van de reservekopie de Focus gepakt van het originele window.
                 // Om de focus weer te herstellen is dit maakt nu BEvenGeduld opgeheven.
                 BEvenGeduld.Verbergen();
@@ -177,7 +177,7 @@ namespace TalviNix.UI.Programma.Services
             var omschrijving = rk.GeefOnderwerp(); // omschrijving van de wizard bijvoorbeeld "begroting" of "boekstuk", gebruikt voor logging
             // In automatic mode no dialog is shown and no focus check is made; a copy is always
             // made.
-            if (dialogOpties != BackupMode.Automatic)
+            if (dialogOpties != BackupMode.JaMaManAfsluiting)
             {
                 // Without focus in the client or the grid, nothing happens; the age keeps growing,
                 // so the prompt returns on the next run.

@@ -54,7 +54,7 @@ namespace TalviNix.UI.Programma.Services
             {
                 DefaultExt = extensie[1..],
                 Filter = filter,
-                InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.WordSjabloon),
+                InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.WordSjablonen),
                 Title = ProjectResources.OpslaanAlsWordSjabloon,
             };
 
@@ -81,7 +81,7 @@ namespace TalviNix.UI.Programma.Services
             {
                 DefaultExt = extensie[1..],
                 Filter = filter,
-                InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.WordSjabloon),
+                InitialDirectory = _lanraVan.GetLocation(ApplicationLocation.WordSjablonen),
                 Title = ProjectResources.OpenenWordSjabloon,
             };
 

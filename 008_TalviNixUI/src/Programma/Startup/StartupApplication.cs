@@ -214,7 +214,7 @@ internal sealed class RegisterApplicationShutdown : IStartupEventHandler
     {
         // Throws when no budget location is configured; in the file-based branch a missing folder
         // simply records no metric.
-        var begrotingsmap = _configurationManager.LanraVan.GetLocation(ApplicationLocation.FileLocationBegrotingen)
+        var begrotingsmap = _configurationManager.LanraVan.GetLocation(ApplicationLocation.Begrotingen)
                             ?? throw new ConfigurationErrorsException("FileLocationBegrotingen = null");
 
         if (ConfiguratieHelper.IsSqlServerDatabase)
