@@ -38,7 +38,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
 
     private readonly IAsyncHelper _asyncHelper = IoC.Resolve<IAsyncHelper>();
     private readonly IFileLockProvider _fileLockProvider = IoC.Resolve<IDelegatingLockProvider>();
-    private readonly IFileAvailabilityCache _cachedFileAvailabilities = IoC.Resolve<IFileAvailabilityCache>(BrinkDatabaseType.Sqlite);
+    private readonly IFileAvailabilityCache _cachedFileAvailabilities = IoC.Resolve<IFileAvailabilityCache>(BrinkDatabaseType.FileBased);
     private readonly IFileUtilities _fileUtilities = IoC.Resolve<IFileUtilities>();
     private readonly ILanraVan _lanraVan = IoC.Resolve<ILanraVan>();
     private readonly ILogger<BrinkDatabaseBegroting> _logger = IoC.ResolveLogger<BrinkDatabaseBegroting>();
@@ -60,7 +60,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
         set => _name = value;
     }
 
-    public BrinkDatabaseType _DatabaseType => BrinkDatabaseType.Sqlite;
+    public BrinkDatabaseType _DatabaseType => BrinkDatabaseType.FileBased;
 
     public string? Location { get; set; }
 
@@ -796,7 +796,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
     private Begroting AddEmptyBegrotingToDatabaseFile(string name)
     {
         // The date is stored as text in the current culture's format.
-        var begroting = new Begroting { Naam = name, Type = EBgrTpe.Normaal, Datum = DateTime.Now.ToString() };
+        var begroting = new Begroting { Naam = name, Type = EBgrTpe.Traditioneel, Datum = DateTime.Now.ToString() };
         Context!.Begrotingen.Add(begroting);
         return begroting;
     }

@@ -60,7 +60,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
     private int m_DocId = 0;
     private int m_MapId = 0;
     private int m_DocIdResKopie;
-    private readonly IBegrotingDbFactory _begrotingDbFactory = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MsSql);
+    private readonly IBegrotingDbFactory _begrotingDbFactory = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
     private readonly ISqlHelper _sqlHelper = IoC.Resolve<ISqlHelper>();
     private readonly IMemoryCache _memoryCache = IoC.Resolve<IMemoryCache>();
     private bool m_AlleenLezen;
@@ -204,10 +204,10 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
     private void BegrotingDatabase()
     {
         m_TradDatabase = new BrinkDatabaseMSSQLServer();
-        m_MeetstaatModelDb = _meetstaatModelDbMaker.MaakMeetstaatModelDb(m_TradDatabase, this, BrinkDatabaseType.MsSql);
-        var meetstaatDbFactory = IoC.Resolve<IMeetstaatDbFactory>(BrinkDatabaseType.MsSql);
-        m_MeetstaatDb = meetstaatDbFactory.MaakMeetstaatDb(m_TradDatabase, this, BrinkDatabaseType.MsSql);
-        var metingDbFactory = IoC.Resolve<IMetingDbFactory>(BrinkDatabaseType.MsSql);
+        m_MeetstaatModelDb = _meetstaatModelDbMaker.MaakMeetstaatModelDb(m_TradDatabase, this, BrinkDatabaseType.MicrosoftSqlServer);
+        var meetstaatDbFactory = IoC.Resolve<IMeetstaatDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
+        m_MeetstaatDb = meetstaatDbFactory.MaakMeetstaatDb(m_TradDatabase, this, BrinkDatabaseType.MicrosoftSqlServer);
+        var metingDbFactory = IoC.Resolve<IMetingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
         m_MetingDb = metingDbFactory.MaakMetingDb(m_TradDatabase, this);
         
         // The bills-of-quantities factory can return null, so the measurement link is set only
@@ -256,7 +256,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         }
         // The database connection is opened here if it is not already open, before the folder path
         // is resolved.
-        var db = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MsSql).CreateBrinkDatabase(null);
+        var db = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MicrosoftSqlServer).CreateBrinkDatabase(null);
         if (!db.IsOpen())
         {
             db.Openen();
@@ -331,12 +331,12 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
             // When the estimate is held by the current Windows user, with case ignored, it can
             // still be opened. When another user holds it, it opens read-only.
             status = gebruiker.Equals(Environment.UserName, StringComparison.CurrentCultureIgnoreCase)
-                ? EOpenBegrotingStatus.EnOpenEnAlleenLezen
-                : EOpenBegrotingStatus.AlreadyOpenAlleenLezen;
+                ? EOpenBegrotingStatus.GeopendDoorAndereProcesHost
+                : EOpenBegrotingStatus.GealloceerdDoorIxtavoProces;
         }
         else
         {
-            status = EOpenBegrotingStatus.EnOpen;
+            status = EOpenBegrotingStatus.OpenVoorAlleGebruikers;
         }
 
         return status;
@@ -757,7 +757,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
             // If the user may not change the backup folder, only a log message is written and the
             // copy stays where it is.
-            if (mapBl.IsGebruikerGeautoriseerdVoorMap(locatie, EMapContext.Wijzigen))
+            if (mapBl.IsGebruikerGeautoriseerdVoorMap(locatie, EMapContext.Kopie))
             {
                 // Alleen als de reservekopie in de reservekopiebak gemaakt is.
                 VerplaatsBegroting(m_DocIdResKopie, nieuweMapId);
@@ -815,7 +815,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         }
     }
 
-    public void VerwijderenReservekopie()
+    public override void VerwijderReservekopie()
     {
         if (!ControleerGebruiker())
         {
@@ -1041,8 +1041,8 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
         if (m_Begroting._REl != null)
         {
-            //ALs m_Begroting._REl.GeefTotaalPrijs(EXto.Inclusief).Waarde. == 0 dan duurt het erg lang bij grote begrotingen dit nog een keer te rekenen
-            if (m_Begroting._REl.GeefTotaalPrijs(EXto.Inclusief).Waarde == 0 && m_Begroting._Stu._Aantal <= _SqlBlokGrootteLezen)
+            //ALs m_Begroting._REl.GeefTotaalPrijs(EXto.Bruto).Waarde. == 0 dan duurt het erg lang bij grote begrotingen dit nog een keer te rekenen
+            if (m_Begroting._REl.GeefTotaalPrijs(EXto.Bruto).Waarde == 0 && m_Begroting._Stu._Aantal <= _SqlBlokGrootteLezen)
             {
                 m_Begroting.Rekenen(ERekendiepte.Velden);
             }
@@ -1091,12 +1091,12 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         {
             if (cntr == 1)
             {
-                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er is {cntr} regel gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Hand);
+                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er is {cntr} regel gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Error);
             }
 
             if (cntr > 1)
             {
-                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er zijn {cntr} regels gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Hand);
+                _meldingVenster.ToonMelding($"De Trad begroting is inconsistent en er zijn {cntr} regels gerepareerd, Raadpleeg het logboek voor meer informatie", EMessageBoxIcon.Error);
             }
         }
     }
@@ -1555,7 +1555,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
         // A changed document is read from SQL Server when its saved file is missing. An unchanged
         // document is not read.
-        if (document.Status != BewaarItemMutatieStatus.Ongewijzigd && !File.Exists(document.BewaarLocatie))
+        if (document.Status != BewaarItemMutatieStatus.Origineel && !File.Exists(document.BewaarLocatie))
         {
             //Als bewaarlocatie niet bestaat, moet het document uit sqlserver gelezen worden.
             LeesDocument(document);
@@ -1568,7 +1568,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
     {
         // An unchanged document is only renamed on disk, if the file exists. A changed document is
         // marked for deletion and replaced by a new entry under the new name.
-        if (document.Status == BewaarItemMutatieStatus.Ongewijzigd)
+        if (document.Status == BewaarItemMutatieStatus.Origineel)
         {
             // Het document is nog niet in de bewerklocatie geschreven. Rename van het bestand is nog niet nodig.
             string nieuwePad = Path.Combine(Path.GetDirectoryName(document.BewaarLocatie), nieuweNaam);
@@ -1586,11 +1586,11 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         // Het document is al naar de bewerklocatie geschreven. Dus voor rename kopiëren kopie en verwijderen origineel.
         MaakBewerkLocatie(document); // Het bestand wordt naar de bewerklocatie geschreven.
 
-        document.Status = BewaarItemMutatieStatus.GemarkeerdVerwijderd;
+        document.Status = BewaarItemMutatieStatus.Verwijderd;
 
         var teVerwijderenNieuwedocument = new BegrotingDocument()
         {
-            Status          = BewaarItemMutatieStatus.Ongewijzigd,
+            Status          = BewaarItemMutatieStatus.Origineel,
             Naam            = nieuweNaam,
         };
         var pad = GeefDocumentBewaarLocatie();
@@ -1623,7 +1623,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
             var kopieErVanDatDocument = new BegrotingDocument();
             kopieErVanDatDocument.Naam = document.Naam;
-            kopieErVanDatDocument.Status = BewaarItemMutatieStatus.Ongewijzigd;
+            kopieErVanDatDocument.Status = BewaarItemMutatieStatus.Origineel;
 
             var pad = GeefDocumentBewaarLocatie();
             kopieErVanDatDocument.BewaarLocatie = kopieErVanDatDocument.BewerkLocatie = Path.Combine(pad, document.Naam);

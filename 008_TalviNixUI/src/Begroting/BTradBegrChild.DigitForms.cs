@@ -201,9 +201,9 @@ namespace TalviNix.UI.Begroting
 							// example, 12.5 with Plus 3 becomes 15.5.
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									hvl += dea._Waarde; break;
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									hvl -= dea._Waarde; break;
 								case ERekenActie.NieuweWaarde:
 									hvl = dea._Waarde; break;
@@ -217,9 +217,9 @@ namespace TalviNix.UI.Begroting
 							int hvl = meetstaat.VeldInteger(kolomId, rijIndexMeetstaat, out bool _);
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									hvl += (int)dea._Waarde; break;
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									hvl -= (int)dea._Waarde; break;
 								case ERekenActie.NieuweWaarde:
 									hvl = (int)dea._Waarde; break;
@@ -277,7 +277,7 @@ namespace TalviNix.UI.Begroting
 							int stuIndex = GeefActieveBegrotingsRegel();
 							var regel = begroting._Stu[stuIndex]._Regel;
 
-							if (regel._OnderbouwingType == EOnderbouwing.BOM)
+							if (regel._OnderbouwingType == EOnderbouwing.Element)
 							{
 								// hoeveelheidstabel mag niet gewijzigd worden
 								string msg = ProjectResources.TRC6;
@@ -326,20 +326,20 @@ namespace TalviNix.UI.Begroting
 							}
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									bgrHvlVeld -= dea._Waarde;
 									break;
 								case ERekenActie.NieuweWaarde:
 									bgrHvlVeld = dea._Waarde;
 									break;
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									bgrHvlVeld += dea._Waarde;
 									break;
 							}
 
 							BGrafischObject go = sender;
 							var metingRegelSoort = EMetingRegelSoort.StandaardRegel;
-							if (regel._OnderbouwingType == EOnderbouwing.OP3)
+							if (regel._OnderbouwingType == EOnderbouwing.Element)
 							{
 								metingRegelSoort = EMetingRegelSoort.ResterendePost;
 							}
@@ -375,7 +375,7 @@ namespace TalviNix.UI.Begroting
 							// action.
 							switch (regel._OnderbouwingType)
 							{
-								case EOnderbouwing.OP3:
+								case EOnderbouwing.Element:
 									meting = ((BBegrotingsRegel)element)._Meting;
 									break;
 								case EOnderbouwing.Kostenpost:

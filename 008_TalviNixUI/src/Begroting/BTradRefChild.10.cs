@@ -77,7 +77,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 				{
 					_bucStatusbar.UpdateValue(10);
 					begroting = m_BegrotingUi._BegrotingDb._Begroting;
-					if (begroting._Tpe == EBgrTpe.Document)
+					if (begroting._Tpe == EBgrTpe.Raw)
 					{
 						DoElement2Traditioneel();
 					}
@@ -658,7 +658,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		((IOpdrachtBeheerder)_BegrotingUi._Begroting).GroepeerOpdrachten();
 		BTucBegrotingGrid bTucBegrotingGrid = _ActieveGrid as BTucBegrotingGrid;
 		bTucBegrotingGrid?.AllesInOfUitKlappen(klapIn);
-		EViewKey sleutel = EViewKey.Traditioneel;
+		EViewKey sleutel = EViewKey.KlassiekGrid;
 		((IOpdrachtBeheerder)_BegrotingUi._Begroting).GroepeerOpdrachten(sleutel, klapIn ? ProjectResources.TRAlles_inklappen : ProjectResources.TRAlles_uitklappen);
 	}
 
@@ -776,7 +776,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 				{
 					if (flag)
 					{
-						begrotingDocument.Status = BewaarItemMutatieStatus.Aanwezig;
+						begrotingDocument.Status = BewaarItemMutatieStatus.Origineel;
 					}
 					else
 					{

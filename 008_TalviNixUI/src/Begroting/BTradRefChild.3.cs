@@ -143,10 +143,10 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 			Directory.CreateDirectory(locatie);
 			var mapGeautoriseerd =
 				IoC.Resolve<Business.Interfaces.IMap>(ConfiguratieHelper.DefaultDatabaseType)
-					.IsGebruikerGeautoriseerdVoorMap(locatie, Business.Interfaces.EMapContext.ResBegroting);
+					.IsGebruikerGeautoriseerdVoorMap(locatie, Business.Interfaces.EMapContext.Kopie);
 			if (!mapGeautoriseerd)
 			{
-				var mapContextAlsTitel = BrinkDirectory.MapContextAlsTitel(Business.Interfaces.EMapContext.ResBegroting);
+				var mapContextAlsTitel = BrinkDirectory.MapContextAlsTitel(Business.Interfaces.EMapContext.Kopie);
 				var vraag = string.Format(ProjectResources.TRA0032, mapContextAlsTitel, locatie);
 				vraag += Environment.NewLine + ProjectResources.TRA0034;
 				ToonMeldingStr(vraag);
@@ -507,7 +507,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 	/// </summary>
 	private void UpdateValutaInBegroting()
 	{
-		if (_UcInChild.GeefUc(EViewKey.ValutaBegroting) is BucValuta valuta && m_BegrotingUi is not null && m_BegrotingUi._Begroting._Versie > valuta._Versie)
+		if (_UcInChild.GeefUc(EViewKey.Valuta) is BucValuta valuta && m_BegrotingUi is not null && m_BegrotingUi._Begroting._Versie > valuta._Versie)
 		{
 			m_BegrotingUi._Begroting.BerekenValutaGebruik();
 			valuta._Versie = m_BegrotingUi._Begroting._Versie;

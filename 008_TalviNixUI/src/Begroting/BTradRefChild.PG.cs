@@ -80,8 +80,8 @@ namespace TalviNix.UI.Begroting
                 if (this.BtwBegrotingMetOpslagInStaart(false))
                     return;
                 var xto = this.m_BegrotingUi._Begroting._XtoKst;
-                double variabo = xto[EXto.INVOER_REEKS, EKst.VARIABO].Waarde;
-                double vasto = xto[EXto.INVOER_REEKS, EKst.VASTO].Waarde;
+                double variabo = xto[EXto.Netto, EKst.Arbeid].Waarde;
+                double vasto = xto[EXto.Netto, EKst.Totaal].Waarde;
                 // When both the variable and the fixed net wage inputs are exactly 0, there are no
                 // net wages to convert, so the save stops.
                 if (variabo == 0 && vasto == 0) {// geen netto lonen
@@ -173,7 +173,7 @@ namespace TalviNix.UI.Begroting
                 begr2.ValutaOpschonen();
                 IBegrotingDb begrDB = null;
                 switch (ConfiguratieHelper.DefaultDatabaseType) {
-                case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
+                case TalviNix.Interfaces.BrinkDatabaseType.FileBased: {
                         // A missing location becomes an empty string, which Directory.Exists
                         // reports as nonexistent, so the folder dialog is shown.
                         string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Begrotingen) ?? string.Empty;
@@ -215,9 +215,9 @@ namespace TalviNix.UI.Begroting
                         }
                         break;
                     }
-                case TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER: {
+                case TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer: {
                         string locatie;
-                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER;
+                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer;
                         // On the server, the name and the folder both come from the server map
                         // dialog, not from a file name.
                         using (BServerMapBgrDlgMetIcon serverMapBgrDlg = _client.GeefServerMapDlg(string.Empty)) {
@@ -281,7 +281,7 @@ namespace TalviNix.UI.Begroting
 
                 IBegrotingDb begrDB = null;
                 switch (ConfiguratieHelper.DefaultDatabaseType) {
-                case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
+                case TalviNix.Interfaces.BrinkDatabaseType.FileBased: {
                         string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Begrotingen) ?? string.Empty;
                         // alleen als het pad nog niet bestaat. Dit kan wel voorkomen omdat er een default lokale berekening wordt getoond met een pad dat niet bestaat.
                         if (!Directory.Exists(location)) {
@@ -314,9 +314,9 @@ namespace TalviNix.UI.Begroting
                         }
                         break;
                     }
-                case TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER: {
+                case TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer: {
                         string locatie;
-                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER;
+                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer;
                         using (BServerMapBgrDlgMetIcon serverMapBgrDlg = _client.GeefServerMapDlg(string.Empty)) {
                             serverMapBgrDlg._Title = ProjectResources.TRA0133;
                             if (serverMapBgrDlg.ShowDialog(this) != DialogResult.OK)
@@ -388,8 +388,8 @@ namespace TalviNix.UI.Begroting
                                     return false;
 
                                 // Inputmodel - alleen hoofdstuk 0
-                                if (_BegrotingUi._Begroting._Tpe == EBgrTpe.INPUTMODEL && _BegrotingUi._Begroting._ElementenOp0) {
-                                    dHvh = item.GeefDouble(BBegrotingsRegel.EGegeven.HVH_DZ, out bool dummy);
+                                if (_BegrotingUi._Begroting._Tpe == EBgrTpe.Element && _BegrotingUi._Begroting._ElementenOp0) {
+                                    dHvh = item.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out bool dummy);
                                     if (dummy || dHvh == 0)
                                         return false;
                                 }
@@ -405,7 +405,7 @@ namespace TalviNix.UI.Begroting
                             while (selectie.GeefVolgendeRange(out int iSel, out int iTo)) {
                                 while (iSel < iTo) {
                                     // Neem regels van niveau 1 in component-situaties altijd op (ook als er geen DZ materiaal is)
-                                    if (stuRegels[iSel]._Tpe == EOnderbouwing.GEEN && stuRegels[iSel]._Niveau == 1)
+                                    if (stuRegels[iSel]._Tpe == EOnderbouwing.Element && stuRegels[iSel]._Niveau == 1)
                                         lijstVanRegels.Add(stuRegels[iSel]);
                                     else if (HeeftOndCode(stuRegels[iSel]._Regel))
                                         lijstVanRegels.Add(stuRegels[iSel]);
@@ -416,7 +416,7 @@ namespace TalviNix.UI.Begroting
                             lijstVanRegels = this._BegrotingUi._Begroting._Stu.Lijst.Where(item => HeeftOndCode(item._Regel)).ToList();
 
                         if (lijstVanRegels == null || lijstVanRegels.Count == 0) {
-                            this._client.ToonMelding(ProjectResources.TRK0005, EMessageBoxIcon.INFORMATIE);
+                            this._client.ToonMelding(ProjectResources.TRK0005, EMessageBoxIcon.Information);
                             return;
                         }
 
@@ -430,9 +430,9 @@ namespace TalviNix.UI.Begroting
                                 writer.WriteStartElement("trad2main"); //Root element
 
                                 foreach (BStructuurRegel stuRegel in lijstVanRegels) {
-                                    string ondCode = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.CODE, false);
-                                    string ondOms = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.OMSCHRIJVING, false);
-                                    int regelId = stuRegel._Regel.GeefInteger(BBegrotingsRegel.EGegeven.REGEL_ID);
+                                    string ondCode = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, false);
+                                    string ondOms = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, false);
+                                    int regelId = stuRegel._Regel.GeefInteger(BBegrotingsRegel.EGegeven.RegelId);
 
                                     // Begin ond-element
                                     writer.WriteStartElement("ond");
@@ -442,8 +442,8 @@ namespace TalviNix.UI.Begroting
                                     // Inputmodel
                                     var ondCodeMaterieel = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.FASEDOELSTELLING_OND, false).Trim();
                                     if (!string.IsNullOrEmpty(ondCodeMaterieel)) {
-                                        double hvh = stuRegel._Regel.GeefDouble(BBegrotingsRegel.EGegeven.HVH_DZ, out bool dummy);
-                                        string enh = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.ENH, false);
+                                        double hvh = stuRegel._Regel.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out bool dummy);
+                                        string enh = stuRegel._Regel.GeefString(BBegrotingsRegel.EGegeven.Eenheid, false);
                                         writer.WriteAttributeString("ondcode", ondCodeMaterieel);
                                         // XmlConvert writes the value culture-invariant, for
                                         // example 12.5 and never "12,5", whatever the Windows
@@ -493,14 +493,14 @@ namespace TalviNix.UI.Begroting
                                     // A missing unit price counts as 0. The replacement value is
                                     // rounded to 2 decimals, for example 1234.567 becomes 1234.57
                                     // under the usual rounding.
-                                    double dVervang = begrotingsRegel.GeefDouble(BBegrotingsRegel.EGegeven.EENHEIDSPRIJS, out bool fGeenWaarde);
+                                    double dVervang = begrotingsRegel.GeefDouble(BBegrotingsRegel.EGegeven.Eenheidsprijs, out bool fGeenWaarde);
                                     if (fGeenWaarde)
                                         dVervang = 0;
                                     onderdeelVervangWaarde.Value = XmlConvert.ToString(_afronden.Bedrag(dVervang, 2));
                                     eigenschappen.Attributes.Append(onderdeelVervangWaarde);
 
                                     // Check of er xml wordt gedefinieerd voor aangepast cyclus voor de inputregels
-                                    string sScenarioXml = begrotingsRegel.GeefString(BBegrotingsRegel.EGegeven.SCENARIOORDEN, false);
+                                    string sScenarioXml = begrotingsRegel.GeefString(BBegrotingsRegel.EGegeven.OndKstScn, false);
                                     XmlNodeList lijstHandelingen = eigenschappen.ChildNodes;
                                     List<XmlNode> teVerwijderenNodes = new List<XmlNode>();
                                     // Result of the scenario lookup: -1 means no override, 0 means

@@ -607,7 +607,7 @@ namespace TalviNix.UI.Brink
       }
 
       ECellType ct = grid.BGetCellTypeE(kolomNr, -1);
-      if (ct != ECellType.InvoerString && ct != ECellType.Integer && ct != ECellType.DoubleHele && ct != ECellType.DoubleDecimaal)
+      if (ct != ECellType.Text && ct != ECellType.Number && ct != ECellType.Number && ct != ECellType.Number)
       {
         return false;
       }
@@ -4169,7 +4169,7 @@ namespace TalviNix.UI.Brink
           BEgsVzl bgevz = opmaak.GeefKolomEigenschappen(k);
           if (bgevz != null)
           {
-            BTGE_Integer gseigi522 = bgevz.GeefGridEigenschap(EgsID.Decimalen) as BTGE_Integer;
+            BTGE_Integer gseigi522 = bgevz.GeefGridEigenschap(EgsID.G_DOUBLE_AANTALDECIMALEN) as BTGE_Integer;
             if (gseigi522 != null)
             {
               // A decimals setting on the layout column overrides the locale default.
@@ -4300,13 +4300,13 @@ namespace TalviNix.UI.Brink
 
           switch (dea._RekenActie)
           {
-            case ERekenActie.Op:
+            case ERekenActie.Opsomming:
               v = v + dea._Waarde;
               break;
-            case ERekenActie.Neer:
+            case ERekenActie.Vegen:
               v = v - dea._Waarde;
               break;
-            case ERekenActie.Vervang:
+            case ERekenActie.NieuweWaarde:
               v = dea._Waarde;
               break;
           }
@@ -4321,14 +4321,14 @@ namespace TalviNix.UI.Brink
 
           switch (dea._RekenActie)
           {
-            case ERekenActie.Op:
+            case ERekenActie.Opsomming:
               // Digitizer values are cut toward zero for integer columns. Example: 2.7 adds 2.
               v = v + (int)dea._Waarde;
               break;
-            case ERekenActie.Neer:
+            case ERekenActie.Vegen:
               v = v - (int)dea._Waarde;
               break;
-            case ERekenActie.Vervang:
+            case ERekenActie.NieuweWaarde:
               v = (int)dea._Waarde;
               break;
           }

@@ -431,7 +431,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     // The currency overview starts from the first estimate currency and the net
                     // total in the base currency.
                     BDocValuta begroting_valuta = (BDocValuta)m_Begroting.BegrotingsValuta[0];
-                    m_ValutaTabel = begroting_valuta.GeefValutaTabel(true, null!, EViewKey.Inactief, m_Begroting._BasisValuta, bedrag_in_basisvaluta);
+                    m_ValutaTabel = begroting_valuta.GeefValutaTabel(true, null!, EViewKey.Geen, m_Begroting._BasisValuta, bedrag_in_basisvaluta);
                 }
 
                 return m_ValutaTabel;
@@ -757,7 +757,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
             // Als we niet met een bgrpost (uniek) werken, kan bgrpostHvhDoor op false worden gezet;
             // we hoeven wat dit betreft geen rekening te houden.
-            m_BgrPst = (begroting._Tpe == EBgrTpe.Post) || ((begroting._Tpe == EBgrTpe.Begroting)
+            m_BgrPst = (begroting._Tpe == EBgrTpe.Element) || ((begroting._Tpe == EBgrTpe.Traditioneel)
                 && begroting._Bbd_BgrPostToepassen);
 
             OpmaakBgrNaam = _lanraVan.Print.OpmaakBegroting.Value?.TrimEnd() ?? string.Empty;
@@ -902,7 +902,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 if (_Opmaak != null)
                 {
                     _AantalKolommen = _Opmaak.AantalKolommen();
-                    TalviNix.BL.Brink.BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.OpmaakOrientation508);
+                    TalviNix.BL.Brink.BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.PrinterPaginaStand);
                     if (gridEigenschapOpmaakOrientation != null)
                     {
                         opmaak_Orientation = ((BTGE_Integer)gridEigenschapOpmaakOrientation)._Waarde;
@@ -995,14 +995,14 @@ namespace TalviNix.UI.Begroting.Afdrukken
             {
                 return;
             }
-            BToegepasteGridEigenschap? gridEigenschapBackColor = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.OnderdruktijdenBackColor1008);
+            BToegepasteGridEigenschap? gridEigenschapBackColor = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom);
             if (gridEigenschapBackColor != null)
             {
                 // This one background colour for suppressed rows is removed from the hours layout.
                 // The comparison uses the colour's name.
                 if (((BTGE_Kleur)gridEigenschapBackColor)._Waarde.Name == "fffa8072")
                 {
-                    opmaak._Eigenschappen.Verwijderen(EgsID.OnderdruktijdenBackColor1008);
+                    opmaak._Eigenschappen.Verwijderen(EgsID.KleurRegelBackgroundKolom);
                 }
             }
 
@@ -1041,7 +1041,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
                 if (linkerKolKop != null)
                 {
-                    BToegepasteGridEigenschap? ks = linkerKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel504);
+                    BToegepasteGridEigenschap? ks = linkerKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel);
                     if (ks != null)
                     {
                         linkerKoptekst = ks.GeefStringWaarde();
@@ -1050,7 +1050,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
                 if (rechterKolKop != null)
                 {
-                    BToegepasteGridEigenschap? ks = rechterKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel504);
+                    BToegepasteGridEigenschap? ks = rechterKolKop.GeefGridEigenschap(EgsID.Kopregelschermtitel);
                     if (ks != null)
                     {
                         rechterKoptekst = ks.GeefStringWaarde();
@@ -1070,7 +1070,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     gevergroot._Eigenschappen.Toevoegen(linkerKolom._Eigenschappen);
                     gevergrootKolKop.Toevoegen(linkerKolom.GeefKopRegelEigenschappen(co, false));
                 }
-                gevergrootKolKop.Wijzigen(EgsID.Kopregelschermtitel504, $"{rechterKoptekst} * {linkerKoptekst}");
+                gevergrootKolKop.Wijzigen(EgsID.Kopregelschermtitel, $"{rechterKoptekst} * {linkerKoptekst}");
                 opmaak.KolomToevoegen(gevergroot);
             }
             catch (Exception exception)
@@ -1399,7 +1399,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                                 // For a standard quantity line, the gross quantity is not
                                 // multiplied. Every other column that allows it is multiplied by
                                 // the line's multiplicity.
-                                if ((regel._OnderbouwingType != EOnderbouwing.HoeveelheidStandaard)
+                                if ((regel._OnderbouwingType != EOnderbouwing.Element)
                                     || (tabelKolomNr != c_KolomBrutoHoeveelheid))
                                 {
                                     result = result * regel._Multipliciteit;
@@ -1608,13 +1608,13 @@ namespace TalviNix.UI.Begroting.Afdrukken
             for (int idx = 0; idx < m_AantalKolommen; idx++)
             {
                 BOpmaakKolom griddeel = _Opmaak.GeefKolom(idx);
-                if (griddeel._Naam == "Melding") griddeel._Eigenschappen.Wijzigen(EgsID.ExtraCelletjes1141, true);
+                if (griddeel._Naam == "Melding") griddeel._Eigenschappen.Wijzigen(EgsID.TypeEditMultiLine, true);
             }
 
             BEgsVzl eigenschappen = _Opmaak._Eigenschappen;
 
-            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken1035, false);
-            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter1036, false);
+            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken, false);
+            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter, false);
 
             if ((m_Init & 0x1) == 0)
             {
@@ -1634,7 +1634,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             BTabelOpmaak opmaak = ((BTabelOpmaakUi)BTabelOpmaakUi.MaakOpmaakUi()).Inlezen(uurlonenTabel, bgr._OpmUurl, false)!;
             OpmaakAanpassen(ref opmaak);
 
-            BToegepasteGridEigenschap? tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontName1188);
+            BToegepasteGridEigenschap? tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontNaam);
             if (tge != null)
             {
                 m_fontName = ((BTGE_Tekst)tge)._Waarde;
@@ -1644,7 +1644,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 m_fontName = "Arial";
             }
 
-            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontSize1189);
+            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontSize);
             if (tge != null)
             {
                 m_fontSize = ((BTGE_Double)tge)._Waarde;
@@ -1654,13 +1654,13 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 m_fontSize = 8;
             }
 
-            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontItalic1187);
+            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontItalic);
             if (tge != null)
             {
                 m_fontItalic = ((BTGE_Boolean)tge)._Waarde;
             }
 
-            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontBold1186);
+            tge = opmaak._Eigenschappen.GeefGridEigenschap(EgsID.FontBold);
             if (tge != null)
             {
                 m_fontBold = ((BTGE_Boolean)tge)._Waarde;
@@ -1672,7 +1672,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 BOpmaakKolom griddeel = _Opmaak.GeefKolom(idx);
                 if (griddeel._TabelKolomNr == 4)
                 {
-                    griddeel._Eigenschappen.Wijzigen(EgsID.ExtraCelletjes1141, true);
+                    griddeel._Eigenschappen.Wijzigen(EgsID.TypeEditMultiLine, true);
                 }
                 else if (griddeel._Datatype.IsNumeriek() && (idx == 4))
                 {
@@ -1682,8 +1682,8 @@ namespace TalviNix.UI.Begroting.Afdrukken
             }
             BEgsVzl eigenschappen = _Opmaak._Eigenschappen;
 
-            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken1035, false);
-            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter1036, false);
+            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken, false);
+            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter, false);
 
             if ((m_Init & 0x1) == 0)
             {
@@ -1719,7 +1719,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             for (int idx = 0; idx < m_AantalKolommen; idx++)
             {
                 BOpmaakKolom griddeel = _Opmaak.GeefKolom(idx);
-                if (griddeel._TabelKolomNr == 4) griddeel._Eigenschappen.Wijzigen(EgsID.ExtraCelletjes1141, true);
+                if (griddeel._TabelKolomNr == 4) griddeel._Eigenschappen.Wijzigen(EgsID.TypeEditMultiLine, true);
                 switch (griddeel._TabelKolomNr)
                 {
                     case 2: continue;
@@ -1735,8 +1735,8 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
             BEgsVzl eigenschappen = _Opmaak._Eigenschappen;
 
-            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken1035, false);
-            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter1036, false);
+            eigenschappen.Wijzigen(EgsID.Statusbalkafdrukken, false);
+            eigenschappen.Wijzigen(EgsID.WeergavevanhetFilter, false);
 
             InitPrintRegels();
         }
@@ -2476,7 +2476,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             {
                                 aanwezigeOnderbD = true;
                             }
-                            else if ((onderbouwingstype != EOnderbouwing.Eigenwerkzaamheden) && !markeerAlsRecapRegel && !IsRegelPassief(rijNr))
+                            else if ((onderbouwingstype != EOnderbouwing.Kostenpost) && !markeerAlsRecapRegel && !IsRegelPassief(rijNr))
                             {
                                 var oorspronkelijkeRegel = m_BegrotingTabelPrinten.GeefBegrotingsRegel(oorspRegelNr);
                                 string exra_Logboek_bericht = string.Format(ProjectResources.TRA0102, oorspronkelijkeRegel._CclCde,
@@ -2530,7 +2530,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             // New messages go before the last message, or at the top when the log is empty. Each
             // one also increases the count shown.
             int index = 0; // invoegen bovenaan
-            EViewKey viewKey = EViewKey.Begroting;
+            EViewKey viewKey = EViewKey.KlassiekGrid;
             if (_logboek.Regels.Count > 0)
             {
                 index = _logboek.Regels.Count - 1;
@@ -2665,7 +2665,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             }
 
             bool greyBlock = false;
-            if ((m_Begroting._Tpe == EBgrTpe.Begroting) && (m_PrintItem == EPrintItem.LosseRegel) &&
+            if ((m_Begroting._Tpe == EBgrTpe.Traditioneel) && (m_PrintItem == EPrintItem.LosseRegel) &&
                 (m_BegrotingTabelPrinten.VeldString(c_KolomStuurcode, rowNumber) == ">"))
             {
                 greyBlock = true;
@@ -3545,7 +3545,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 if ((_Opmaak != null) && (_PrintDialog.Document.PrinterSettings.LandscapeAngle != 0))
                 {
                     int opmaak_Orientation = -1;
-                    BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.OpmaakOrientation508);
+                    BToegepasteGridEigenschap? gridEigenschapOpmaakOrientation = _Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.PrinterPaginaStand);
                     if (gridEigenschapOpmaakOrientation != null)
                     {
                         opmaak_Orientation = ((BTGE_Integer)gridEigenschapOpmaakOrientation)._Waarde;
@@ -3710,7 +3710,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
                 // The selection must include all parent elements of each selected row. Otherwise a
                 // message is shown, and printing still goes ahead with the copy.
-                if ((dubbele_bgr._Tpe == EBgrTpe.Middelstaat) || dubbele_bgr._Bbd_BgrPostToepassen)
+                if ((dubbele_bgr._Tpe == EBgrTpe.Element) || dubbele_bgr._Bbd_BgrPostToepassen)
                 {
                     List<int> idLijst = [];
                     Selectie.Reset();
@@ -3777,14 +3777,14 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     // Messages from recalculating the selection are counted by comparing the log
                     // size before and after.
                     IndexLogboekMelding = _logboek.Aantal;
-                    bgrZonderDetails.Rekenen(ERekendiepte.Hoofdstuk);
+                    bgrZonderDetails.Rekenen(ERekendiepte.Alles);
                     AantalLogboekMeldingen = _logboek.Aantal - IndexLogboekMelding;
                     m_LogboekTabel = null!; // Tabel opnieuw genereren
                     _logboek.Toevoegen(naam, bgrZonderDetails._Stu._Aantal - 1, ProjectResources.TRD19179716);
                 }
                 else
                 {
-                    bgrZonderDetails.Rekenen(ERekendiepte.Asdictie);
+                    bgrZonderDetails.Rekenen(ERekendiepte.Alles);
                 }
             }
         }
@@ -4016,7 +4016,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             m_InspringNiveau = prntCount - 1;
                             // A separator line is drawn under a subchapter close only for
                             // estimates at stack depth 2, and only when the close is not short.
-                            m_AfsluitenSubHoofdstuk = ((prntCount == 2) && (m_Begroting._Tpe == EBgrTpe.Begroting) &&
+                            m_AfsluitenSubHoofdstuk = ((prntCount == 2) && (m_Begroting._Tpe == EBgrTpe.Traditioneel) &&
                                 (m_PrintItem != EPrintItem.ElementAfsluiting_Kort));
                         }
                     }
@@ -4039,7 +4039,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                         m_RijNr = m_VolgRijNr;
                         m_InspringNiveau = prntNiv - 1; // Huidige rij-niveau.
 
-                        ERegelStatus regelStatus = ERegelStatus.Geen;
+                        ERegelStatus regelStatus = ERegelStatus.STANDAARD;
                         IBegrotingsRegel? regel = m_BegrotingTabelPrinten.GeefBegrotingsRegel(m_VolgRijNr);
                         if (regel != null)
                         {
@@ -4103,28 +4103,28 @@ namespace TalviNix.UI.Begroting.Afdrukken
                                 }
                             }
                         }
-                        else if ((((m_PrintOpties & c_PrintBegrotingRecap) != 0) && prntNiv == 1 && onderbouwingstype == EOnderbouwing.EenheidsPrijs) ||
-                            (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype != EOnderbouwing.HoeveelheidStandaard) ||
+                        else if ((((m_PrintOpties & c_PrintBegrotingRecap) != 0) && prntNiv == 1 && onderbouwingstype == EOnderbouwing.Element) ||
+                            (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype != EOnderbouwing.Element) ||
                             ((m_PrintOpties & (c_PrintBegrotingRecap | c_PrintRawInschrijfstaat)) == 0))
                         {
                             // Suppressed rows are skipped. The exception is a row that falls on a
                             // page break, which is kept as a non-printing item so the break still
                             // happens.
-                            if ((regelStatus & ERegelStatus.Onderdruktijd) == 0)
+                            if ((regelStatus & ERegelStatus.NIET_AFDRUKKEN) == 0)
                             {
                                 m_Passief = IsRegelPassief(m_VolgRijNr);
-                                m_Attentie = (regelStatus & ERegelStatus.Wijziging) != 0;
+                                m_Attentie = (regelStatus & ERegelStatus.ATTENTIE) != 0;
                                 PrintItem = EPrintItem.LosseRegel;
                                 if ((m_PrintOpties & c_PrintRawInschrijfstaat) != 0)
                                 {
-                                    if (onderbouwingstype == EOnderbouwing.Eigenwerkzaamheden)
+                                    if (onderbouwingstype == EOnderbouwing.Kostenpost)
                                     {
                                         // In a tender statement, own-work rows and level-1
                                         // unit-price items marked as own work or as a remark are
                                         // not printed. The loop moves on to the next row.
                                         kijkNogmalsNaarVolgendeVanuitLookahead = true;
                                     }
-                                    else if (onderbouwingstype == EOnderbouwing.EenheidsPrijs && prntNiv == 1)
+                                    else if (onderbouwingstype == EOnderbouwing.Element && prntNiv == 1)
                                     {
                                         var kostenpost = regel as BKostenpost;
                                         if ((kostenpost!._AfdrukStatus & BKostenpost.EKostAS.EigenWerkzaamheden) != 0
@@ -4146,9 +4146,9 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             }
                         }
                         else if ((((m_PrintOpties & c_PrintBegrotingRecap) != 0) &&
-                                (prntNiv == 1 && onderbouwingstype == EOnderbouwing.Eigenwerkzaamheden
-                            || (regelStatus & ERegelStatus.Onderdruktijd) != 0))
-                            || (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype == EOnderbouwing.HoeveelheidStandaard))
+                                (prntNiv == 1 && onderbouwingstype == EOnderbouwing.Kostenpost
+                            || (regelStatus & ERegelStatus.NIET_AFDRUKKEN) != 0))
+                            || (((m_PrintOpties & c_PrintRawInschrijfstaat) != 0) && onderbouwingstype == EOnderbouwing.Element))
                         {
                             // These rows are never printed in this mode, so the loop reads the
                             // next row.
@@ -4183,7 +4183,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 }
                 // Column 0 of the summary sheet holds the row status. Suppressed rows are skipped.
                 statusRegel = (ERegelStatus)m_BgrBladTabel.VeldInteger(0, m_RijNr, out geenWaarde);
-                if (statusRegel != ERegelStatus.Onderdruktijd) { break; }
+                if (statusRegel != ERegelStatus.NIET_AFDRUKKEN) { break; }
             }
 
             PrintItem = BgrBladTabel.RijSoort(m_RijNr) switch
@@ -4193,7 +4193,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 '*' => EPrintItem.Totaal,
                 _ => EPrintItem.LosseRegel,
             };
-            m_Attentie = statusRegel == ERegelStatus.Wijziging;
+            m_Attentie = statusRegel == ERegelStatus.ATTENTIE;
             return true;
         }
 
@@ -4320,24 +4320,24 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     Pen? penHdft = null;
                     Pen? penElmt = null;
 
-                    BTGE_Integer? eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsHoofdstuk528) as BTGE_Integer;
+                    BTGE_Integer? eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsHoofdstuk) as BTGE_Integer;
                     if (eigenschap != null)
                     {
                         puntHdft = eigenschap._Waarde;
                     }
-                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsElement530) as BTGE_Integer;
+                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.UnderlineSubtotalsElement) as BTGE_Integer;
                     if (eigenschap != null)
                     {
                         puntElmt = eigenschap._Waarde;
                     }
-                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotHoofdstukkleur529) as BTGE_Integer;
+                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotHoofdstukkleur) as BTGE_Integer;
 
                     if (eigenschap != null)
                     {
                         penHdft = new Pen(Color.FromArgb(eigenschap._Waarde));
                     }
 
-                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotElementkleur531) as BTGE_Integer;
+                    eigenschap = kolm._Eigenschappen.GeefGridEigenschap(EgsID.StrepenSubtotElementkleur) as BTGE_Integer;
 
                     if (eigenschap != null)
                     {

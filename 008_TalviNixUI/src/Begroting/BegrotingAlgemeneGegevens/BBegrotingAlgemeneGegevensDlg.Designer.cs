@@ -119,7 +119,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
         private readonly TalviNix.Data.Interfaces.IBegrotingFactory _begrotingFactory = DependencyConfiguration.IoC.Resolve<TalviNix.Data.Interfaces.IBegrotingFactory>();
         private readonly TalviNix.UI.Programma.Services.IOpenBestandService _openBestandService = DependencyConfiguration.IoC.Resolve<TalviNix.UI.Programma.Services.IOpenBestandService>();
 
-        private readonly BL.EViewKey m_ViewNr = BL.EViewKey.VBegrotingAlgemeneGegevens;
+        private readonly BL.EViewKey m_ViewNr = BL.EViewKey.Algemeen;
         private System.Drawing.SizeF ScaleFactor = new System.Drawing.SizeF(1, 1);
         private readonly System.Collections.Generic.List<System.Windows.Forms.UserControl> m_UserControls = new System.Collections.Generic.List<System.Windows.Forms.UserControl>();
         private readonly System.Collections.Generic.List<System.Windows.Forms.Control> m_OnderhoudKostenbestandControls = new System.Collections.Generic.List<System.Windows.Forms.Control>();
@@ -233,7 +233,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                     MaakInvoer(uc, bgg._Nme, bgg._Oms, ref y, 400, c_StandaardControlHoogte, HorizontalAlignment.Left, bgg._Wde, true, true);
                     break;
 
-                case BL.EGgvTpe.String:
+                case BL.EGgvTpe.Tekst:
                     switch (bgg._Nme)
                     {
                         case "REFERENTIELEVPRIJZEN":
@@ -328,7 +328,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                             break;
                     }
                     break;
-                case BL.EGgvTpe.Num:
+                case BL.EGgvTpe.Getal:
                     switch (bgg._Nme)
                     {
                         case "RawPercentage":
@@ -352,7 +352,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                         MaakNumeriek(uc, bgg._Nme, bgg._Oms, ref y, 90, c_StandaardControlHoogte, HorizontalAlignment.Right, bgg._Wde, true);
                     }
                     break;
-                case BL.EGgvTpe.Bed:
+                case BL.EGgvTpe.Bedrag:
                     switch (bgg._Nme)
                     {
                         case "VSTTOT":
@@ -367,7 +367,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                     }
                     break;
 
-                case BL.EGgvTpe.Dat:
+                case BL.EGgvTpe.Datum:
                     MaakDatum(uc, bgg._Nme, bgg._Oms, ref y, 140, c_StandaardControlHoogte, bgg._Wde, true);
                     break;
             }

@@ -291,7 +291,7 @@ namespace TalviNix.UI.Begroting.Controls
         internal void KlassiekGrid_EnterActies()
         {
             if (IsFilterView())
-                ActiveerGrid(m_DetailOpmaakUi, EViewKey.Filter);
+                ActiveerGrid(m_DetailOpmaakUi, EViewKey.FilterGrid);
             else
                 ActiveerGrid(m_DetailOpmaakUi, EViewKey.Regeldetail);
             if ((_client._DigitizerForm != null))
@@ -418,7 +418,7 @@ namespace TalviNix.UI.Begroting.Controls
 
                 // The budget is recalculated before the filter, so the filter works on current
                 // totals.
-                GeefBegroting().Rekenen(ERekendiepte.REKEN);
+                GeefBegroting().Rekenen(ERekendiepte.Alles);
                 m_BegrFilterFilter.Rekenen();
 
                 m_TradRefChild.ToonTitel();
@@ -516,7 +516,7 @@ namespace TalviNix.UI.Begroting.Controls
             {
                 m_BegrotingUi.OpdrachtValidator = this;
                 WijzigMode(ETreeGridMode.Filter);
-                m_BegrotingUi._ViewNr = EViewKey.Filter;
+                m_BegrotingUi._ViewNr = EViewKey.FilterGrid;
             }
             else
             {
@@ -524,7 +524,7 @@ namespace TalviNix.UI.Begroting.Controls
                 WijzigMode(ETreeGridMode.Navigatie);
                 m_FilterGrid.Visible = false;
 
-                if (m_BegrotingUi._ViewNr == EViewKey.Filter) m_BegrotingUi._ViewNr = EViewKey.Regeldetail;
+                if (m_BegrotingUi._ViewNr == EViewKey.FilterGrid) m_BegrotingUi._ViewNr = EViewKey.Regeldetail;
             }
             m_TradRefChild.ToonTitel();
         }
@@ -556,7 +556,7 @@ namespace TalviNix.UI.Begroting.Controls
         /// </summary>
         void FilterGrid_Enter(object sender, EventArgs e)
         {
-            ActiveerGrid(m_DetailOpmaakUi, EViewKey.Filter);
+            ActiveerGrid(m_DetailOpmaakUi, EViewKey.FilterGrid);
         }
 
         /// <summary>
@@ -824,7 +824,7 @@ namespace TalviNix.UI.Begroting.Controls
             FarPoint.Win.Spread.CellType.ICellType celType = null;
             switch (ok._TabelKolomNr)
             {
-                case (int)BBegrotingsRegel.EGegeven.BLOKKEERVARIABLEN:
+                case (int)BBegrotingsRegel.EGegeven.IsBlokkade:
                     celType = _UcGrid.GeefPictureBoxCellType(m_TradRefChild._ilActModus);
                     break;
                 case (int)BTucBegrotingGrid.EBgrGridNavKolom.REGEL_NIET_ACTIEF:
@@ -884,7 +884,7 @@ namespace TalviNix.UI.Begroting.Controls
         public void ToggleBlokkeerStatus(int rij)
         {
             IBegrotingTabel tabel = GeefBegrotingTabel();
-            int oudStatus = ((BBegrotingsRegel)tabel.GeefBegrotingsRegel(rij)).GeefInteger(BBegrotingsRegel.EGegeven.BLOKKEERVARIABLEN);
+            int oudStatus = ((BBegrotingsRegel)tabel.GeefBegrotingsRegel(rij)).GeefInteger(BBegrotingsRegel.EGegeven.IsBlokkade);
             int nieuwStatus = oudStatus == 0 ? 1 : 0;
             BlokkeerStatusGewijzigd(tabel.StuIndex(rij), oudStatus, nieuwStatus);
             _UcGrid.TekenGewijzigdeRijen();
@@ -923,14 +923,14 @@ namespace TalviNix.UI.Begroting.Controls
             if (setmode == -1)
             {
                 // Toggle regelstatus
-                if (br._OnderbouwingType == EOnderbouwing.POST)
+                if (br._OnderbouwingType == EOnderbouwing.Element)
                 {
                     if (br._AfdrukStatus == ERegelStatus.STANDAARD)
                         br.WijzigRegelStatus(ERegelStatus.NIET_AFDRUKKEN);
                     else if (br.HeeftStatus(ERegelStatus.NIET_AFDRUKKEN))
                         br.WijzigRegelStatus(ERegelStatus.STANDAARD);
                 }
-                else if (br._OnderbouwingType == EOnderbouwing.REGEL || br._OnderbouwingType == EOnderbouwing.ELEMENT)
+                else if (br._OnderbouwingType == EOnderbouwing.Commentaar || br._OnderbouwingType == EOnderbouwing.Opslagpost)
                 {
                     if (br._AfdrukStatus == ERegelStatus.STANDAARD)
                         br.WijzigRegelStatus(ERegelStatus.ATTENTIE);
@@ -967,7 +967,7 @@ namespace TalviNix.UI.Begroting.Controls
                     //	Set/Reset Attentiecode
                     BTucBegrotingGrid navgrid = (BTucBegrotingGrid)_UcGrid;
 
-                    if (br._OnderbouwingType == EOnderbouwing.POST)
+                    if (br._OnderbouwingType == EOnderbouwing.Element)
                     {
                         if (chk.Key == navgrid._RijOnderbAfdKey)
                         {
@@ -1090,8 +1090,8 @@ namespace TalviNix.UI.Begroting.Controls
 
             switch (br._OnderbouwingType)
             {
-                case EOnderbouwing.ELEMENT:
-                case EOnderbouwing.POSTEN:
+                case EOnderbouwing.Opslagpost:
+                case EOnderbouwing.Kostenpost:
                 {
                     if (!br._Actief)
                         SetPassiefIndicatie(grid, rij, !br.HeeftStatus(ERegelStatus.ONDERLINING_TOTALEN));
@@ -1099,7 +1099,7 @@ namespace TalviNix.UI.Begroting.Controls
                         SetDefaultRijKopIndicatie(grid, rij);
                     break;
                 }
-                case EOnderbouwing.REGEL:
+                case EOnderbouwing.Commentaar:
                 {
                     if (br.HeeftStatus(ERegelStatus.ONDERLINING_TOTALEN))
                         SetNietAfdrukkenIndicatie(grid, rij);
@@ -1107,7 +1107,7 @@ namespace TalviNix.UI.Begroting.Controls
                         SetDefaultRijKopIndicatie(grid, rij);
                     break;
                 }
-                case EOnderbouwing.POST:
+                case EOnderbouwing.Element:
                 {
                     // Fold marking of elements is not shown in the filter grid.
                     if (!(grid is BucBegrotingFilterGrid))
@@ -1142,7 +1142,7 @@ namespace TalviNix.UI.Begroting.Controls
                 {
                     // On a plain line the flag is cleared directly. On other lines clearing is
                     // done by writing a space as the control code.
-                    if (br._OnderbouwingType == EOnderbouwing.REGEL)
+                    if (br._OnderbouwingType == EOnderbouwing.Commentaar)
                     {
                         br.ZetRegelStatus(regelStatus, false);
                     }
@@ -1159,7 +1159,7 @@ namespace TalviNix.UI.Begroting.Controls
                         case ERegelStatus.ONDERLINING_TOTALEN:
                             // A cost line gets this status through a control code. Other lines get
                             // it set directly.
-                            if (br._OnderbouwingType == EOnderbouwing.POSTEN)
+                            if (br._OnderbouwingType == EOnderbouwing.Kostenpost)
                                 stuurcode = "-";	
                             else
                                 br.WijzigRegelStatus(ERegelStatus.ONDERLINING_TOTALEN); 
@@ -1173,7 +1173,7 @@ namespace TalviNix.UI.Begroting.Controls
                 // Control codes are only written to the reference field in navigation mode. In
                 // filter mode only flags set directly take effect.
                 if (stuurcode != null && _Mode == BucTreeGrid.ETreeGridMode.Navigatie)
-                    tabel.VeldString((int)BBegrotingsRegel.EGegeven.REFERENTIENUMMER, rij, stuurcode);
+                    tabel.VeldString((int)BBegrotingsRegel.EGegeven.Stuurcode, rij, stuurcode);
             }
         }
         #endregion Statuswijzigen
@@ -1194,11 +1194,11 @@ namespace TalviNix.UI.Begroting.Controls
             {
                 BBegrotingsRegel.EGegeven actieveKolomTpe = (BBegrotingsRegel.EGegeven)tabelKolomNr;
 
-                if (BBegrotingsRegel.IsMiddelGegeven(actieveKolomTpe) || actieveKolomTpe == BBegrotingsRegel.EGegeven.TIJDSDUUR
-                    || actieveKolomTpe == BBegrotingsRegel.EGegeven.PRODUCTIEFACTOR)
+                if (BBegrotingsRegel.IsMiddelGegeven(actieveKolomTpe) || actieveKolomTpe == BBegrotingsRegel.EGegeven.Tijdsduur
+                    || actieveKolomTpe == BBegrotingsRegel.EGegeven.ProductieFactor)
                 {
                     // Changing the quantity never asks, even in a resource column.
-                    if (actieveKolomTpe == BBegrotingsRegel.EGegeven.AANTAL)
+                    if (actieveKolomTpe == BBegrotingsRegel.EGegeven.Hoeveelheid)
                         return true;
 
                     var kostenpost = GeefBegrotingTabel().GeefBegrotingsRegel(rijNr) as BKostenpost;
@@ -1332,7 +1332,7 @@ namespace TalviNix.UI.Begroting.Controls
             {
                 var eltgrid = _UcGrid as BTucBegrotingGrid;
                 BBegrotingsRegel.EGegeven kolomTpe = (BBegrotingsRegel.EGegeven)_UcGrid._ActieveKolom._TabelKolomNr;
-                if (kolomTpe == BBegrotingsRegel.EGegeven.AANTAL
+                if (kolomTpe == BBegrotingsRegel.EGegeven.Hoeveelheid
                     || kolomTpe == BBegrotingsRegel.EGegeven.KOSTENPOST_OPSLAG_VASTPRIJS
                     || kolomTpe == BBegrotingsRegel.EGegeven.KOSTENPOST_OPSLAG_ALGEHEEL
                     || kolomTpe == BBegrotingsRegel.EGegeven.KOSTENPOST_OPSLAG_GECORRIGEERD
@@ -1426,18 +1426,18 @@ namespace TalviNix.UI.Begroting.Controls
                     BMeting meting = null;
                     switch (regel._OnderbouwingType)
                     {
-                        case EOnderbouwing.POST:
+                        case EOnderbouwing.Element:
                         {
                             meting = ((BElement)regel)._Meting;
                             break;
                         }
-                        case EOnderbouwing.POSTEN:
+                        case EOnderbouwing.Kostenpost:
                         {
                             meting = ((BKostenpost)regel)._Meting;
                             break;
                         }
                     }
-                    if (meting != null && metingProvider == EMetingProvider.Digitizer)
+                    if (meting != null && metingProvider == EMetingProvider.DGT)
                     {
                         _client._DigitizerForm.ToonMeting(meting);
                     }
@@ -1517,7 +1517,7 @@ namespace TalviNix.UI.Begroting.Controls
             int regelIndex = stuIndex - 1;
             if (regelIndex >= 0)
             {
-                link = m_BegrotingUi.VeldString((int)BBegrotingsRegel.EGegeven.REFERENTIE_BUITEN_APPLICATIE, regelIndex);
+                link = m_BegrotingUi.VeldString((int)BBegrotingsRegel.EGegeven.Url, regelIndex);
             }
             return link;
         }
@@ -1623,10 +1623,10 @@ namespace TalviNix.UI.Begroting.Controls
             bool teVullen = br.HeeftStatus(ERegelStatus.TE_VULLEN);
             bool tenLaste = br.HeeftStatus(ERegelStatus.ONDERLINING_TOTALEN);
 
-            bool pst = br._OnderbouwingType == EOnderbouwing.POST;
-            bool elmt = br._OnderbouwingType == EOnderbouwing.POSTEN;
-            bool rgl = br._OnderbouwingType == EOnderbouwing.REGEL;
-            bool elt = br._OnderbouwingType == EOnderbouwing.ELEMENT;
+            bool pst = br._OnderbouwingType == EOnderbouwing.Element;
+            bool elmt = br._OnderbouwingType == EOnderbouwing.Kostenpost;
+            bool rgl = br._OnderbouwingType == EOnderbouwing.Commentaar;
+            bool elt = br._OnderbouwingType == EOnderbouwing.Opslagpost;
 
             if (br._Stt >= 2)
             {
@@ -1673,8 +1673,8 @@ namespace TalviNix.UI.Begroting.Controls
                         if (teVullen)
                         {
                             BBegrotingsRegel.EGegeven regelgegeven = (BBegrotingsRegel.EGegeven)ok._TabelKolomNr;
-                            if (regelgegeven == BBegrotingsRegel.EGegeven.HOEVEELHEID 
-                                || regelgegeven == BBegrotingsRegel.EGegeven.KOSTENPOST_PRODUCTIEFACTOR)
+                            if (regelgegeven == BBegrotingsRegel.EGegeven.Hoeveelheid 
+                                || regelgegeven == BBegrotingsRegel.EGegeven.ProductieFactor)
                                 passief = true;
                         }
                     }
@@ -1774,7 +1774,7 @@ namespace TalviNix.UI.Begroting.Controls
 
             // The production factor only marks the totals cell for lines other than elements.
             if (br._HeeftOpslag || br._HeeftTijdsduur
-                || (br._HeeftProductieFactor && br._OnderbouwingType != EOnderbouwing.POST))
+                || (br._HeeftProductieFactor && br._OnderbouwingType != EOnderbouwing.Element))
                 grid.ZetCellStyle(rij, gtolKol, "TotMetFaktoren");
             else
                 grid.ZetCellStyle(rij, gtolKol, string.Empty);
@@ -2048,7 +2048,7 @@ namespace TalviNix.UI.Begroting.Controls
             if (_BegrotingUi._Structuur._Aantal <= 1)
                 return;
 
-            if (tabel.GeefOnderbouwingstype(regelIndex) == EOnderbouwing.POST)
+            if (tabel.GeefOnderbouwingstype(regelIndex) == EOnderbouwing.Element)
             {
                 IStructuur structuur = GeefStuctuurLijst();
 
@@ -2063,7 +2063,7 @@ namespace TalviNix.UI.Begroting.Controls
                     if (structuur.GeefOnderbouwing(refEltId, ref stuIndex))
                     {
                         // Ga naar eerste onderbouwingsregel
-                        if (structuur[stuIndex]._Tpe == EOnderbouwing.POST)
+                        if (structuur[stuIndex]._Tpe == EOnderbouwing.Element)
                         {
                             regelIndex = m_BegrotingUi.RijIndex(stuIndex);
                         }
@@ -2177,8 +2177,8 @@ namespace TalviNix.UI.Begroting.Controls
                     {
                         return;
                     }
-                    else if (begroting._Stu[tabel.StuIndex(rij)]._Tpe != EOnderbouwing.POST
-                        && begroting._Stu[tabel.StuIndex(rij + 1)]._Tpe == EOnderbouwing.POST)
+                    else if (begroting._Stu[tabel.StuIndex(rij)]._Tpe != EOnderbouwing.Element
+                        && begroting._Stu[tabel.StuIndex(rij + 1)]._Tpe == EOnderbouwing.Element)
                     {
                         // Volgende regel is geen onderbouwing, dan niet verplaatsen.
                         if (begroting._Stu[tabel.StuIndex(rij)]._PrtId == begroting._Stu[tabel.StuIndex(rij + 1)]._PrtId)
@@ -2189,8 +2189,8 @@ namespace TalviNix.UI.Begroting.Controls
                 {
                     // A cost line directly below an element of the same parent stays in place on
                     // Alt+Up.
-                    if (begroting._Stu[tabel.StuIndex(rij)]._Tpe == EOnderbouwing.POST
-                        && begroting._Stu[tabel.StuIndex(rij - 1)]._Tpe != EOnderbouwing.POST)
+                    if (begroting._Stu[tabel.StuIndex(rij)]._Tpe == EOnderbouwing.Element
+                        && begroting._Stu[tabel.StuIndex(rij - 1)]._Tpe != EOnderbouwing.Element)
                     {
                         // Vorige regel is geen onderbouwing, dan niet verplaatsen.
                         if (begroting._Stu[tabel.StuIndex(rij - 1)]._PrtId == begroting._Stu[tabel.StuIndex(rij)]._PrtId)
@@ -2393,7 +2393,7 @@ namespace TalviNix.UI.Begroting.Controls
             // the next batch starts fresh.
             if (m_StatusRekenen)
             {
-                GeefBegroting().Rekenen(ERekendiepte.REKEN);
+                GeefBegroting().Rekenen(ERekendiepte.Alles);
                 _UcGrid.TekenGewijzigdeRijen();
                 m_StatusRekenen = false;
 
@@ -2468,7 +2468,7 @@ namespace TalviNix.UI.Begroting.Controls
                     rijNr = grid.BGetActiveRowIndex();
 
                 // Recalculate before redrawing, so the drawn rows show current totals.
-                begroting.Rekenen(ERekendiepte.REKEN);
+                begroting.Rekenen(ERekendiepte.Alles);
                 IStructuur struc = GeefStuctuurLijst();
 
                 // Ververs
@@ -2696,7 +2696,7 @@ namespace TalviNix.UI.Begroting.Controls
                             --bgr._Context._RegelNummer;
 
                         EOnderbouwing typeOnderbouwing = bgr._Stu[bgr._Context._RegelNummer]._Tpe;
-                        if (typeOnderbouwing == EOnderbouwing.POST)
+                        if (typeOnderbouwing == EOnderbouwing.Element)
                         {
                             _UcTree.TreeView.SelectedNode =
                                 ZoekTreeNode(_UcTree.TreeView, bgr._Stu, bgr._Context._RegelNummer);
@@ -2759,7 +2759,7 @@ namespace TalviNix.UI.Begroting.Controls
                 if (stuIndex >= 0 & isKostenpost)
                 {
                     int rijNr = m_BegrotingUi.RijIndex(stuIndex + 1);
-                    if (stuc[stuIndex]._Tpe == EOnderbouwing.POST
+                    if (stuc[stuIndex]._Tpe == EOnderbouwing.Element
                         && rijNr < grid.BGetRowCount())
                     {
                         if (HeeftElementStatusIngeklapt(stuIndex, stuc))
@@ -2779,7 +2779,7 @@ namespace TalviNix.UI.Begroting.Controls
             IStructuur stuc = m_BegrotingUi._Structuur;
             var laatstUitgeklapteRegelIndex = ((BTucBegrotingGrid)_UcGrid)._LaatstUitGeklapteRegelIndex;
             IBegrotingsRegel aanpassenRegel = stuc[laatstUitgeklapteRegelIndex]._Regel;
-            if (aanpassenRegel._OnderbouwingType != EOnderbouwing.POST)
+            if (aanpassenRegel._OnderbouwingType != EOnderbouwing.Element)
                 return;
             List<BElement> teVerwerkenElmenten = stuc.GeefOnderliggendeElementen(aanpassenRegel._Id).ToList();
             teVerwerkenElmenten.Insert(0, (BElement)aanpassenRegel);
@@ -2812,7 +2812,7 @@ namespace TalviNix.UI.Begroting.Controls
             if (stuIndexElement > 0 && stuIndexElement < structuur._Aantal)
             {
                 BStructuurRegel stuRegel = structuur[stuIndexElement];
-                if (stuRegel._Tpe == EOnderbouwing.POST)
+                if (stuRegel._Tpe == EOnderbouwing.Element)
                 {
                     if (stuRegel._Regel == null)
                         structuur.LeesBegrotingsRegel(stuIndexElement);
@@ -3182,7 +3182,7 @@ namespace TalviNix.UI.Begroting.Controls
             IBegroting bgr = m_TradRefChild._BegrotingUi._BegrotingDb._Begroting;
             BStructuurRegel doel = bgr._Stu[stuIndexDoel];
             // indien het stuindexdoel geen element is wordt de parent het doel-element
-            int bronEltIndex = (doel._Tpe == EOnderbouwing.POST ? doel._Id : doel._PrtId);
+            int bronEltIndex = (doel._Tpe == EOnderbouwing.Element ? doel._Id : doel._PrtId);
 
             bool MJOBActiefBerekenen = m_BegrotingUi._Begroting._SyratorKostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen;
             if (MJOBActiefBerekenen)
@@ -3260,7 +3260,7 @@ namespace TalviNix.UI.Begroting.Controls
                 if (new BBegroting.BPlakBgrRegels(bs).HeeftOntbrekendeValuta(bgr))
                 {
                     string melding = ProjectResources.TRA0039 + ". " + ProjectResources.TRA0038 + ".\r\n" + ProjectResources.TRA0040;
-                    _client.ToonMelding(melding, EMessageBoxIcon.Stop);
+                    _client.ToonMelding(melding, EMessageBoxIcon.Error);
                     return false;
                 }
             }
@@ -3330,7 +3330,7 @@ namespace TalviNix.UI.Begroting.Controls
                     opdrBronDoel = new BBegroting.BPlakBgrRegelsUMCRef(s);
                     // Totals and measurement units are recalculated before the UMC paste object is
                     // built.
-                    bgr.Rekenen(ERekendiepte.REKEN_TOTAAL_EN_MEETEENHEID);
+                    bgr.Rekenen(ERekendiepte.Alles);
                 }
                 else
                     opdrBronDoel = new BBegroting.BPlakBgrRegels(s);
@@ -3339,7 +3339,7 @@ namespace TalviNix.UI.Begroting.Controls
                 if (opdrBronDoel.HeeftOntbrekendeValuta(bgr))
                 {
                     string melding = ProjectResources.TRA0039 + ". " + ProjectResources.TRA0038 + ".\r\n" + ProjectResources.TRA0040;
-                    _client.ToonMelding(melding, EMessageBoxIcon.Stop);
+                    _client.ToonMelding(melding, EMessageBoxIcon.Error);
                     return false;
                 }
 
@@ -3431,7 +3431,7 @@ namespace TalviNix.UI.Begroting.Controls
             if (index > 0)
             {
                 IStructuur struc = GeefStuctuurLijst();
-                int owItem = struc[index]._Tpe == EOnderbouwing.POST ? index : GeefStuctuurLijst().ZoekParent(index);
+                int owItem = struc[index]._Tpe == EOnderbouwing.Element ? index : GeefStuctuurLijst().ZoekParent(index);
                 TreeNode tn = ZoekTreeNode(_UcTree.TreeView, struc, owItem);
                 if (tn != null)
                 {
@@ -3702,7 +3702,7 @@ namespace TalviNix.UI.Begroting.Controls
                     // every ancestor up to just below the root.
                     for (; bevriesNode.Parent != null; bevriesNode = bevriesNode.Parent)
                     {
-                        if (nieuw._Tpe == EOnderbouwing.POST && nieuw._PrtId == ((BStructuurRegel)bevriesNode.Tag)._Id)
+                        if (nieuw._Tpe == EOnderbouwing.Element && nieuw._PrtId == ((BStructuurRegel)bevriesNode.Tag)._Id)
                         {
                             foreach (TreeNode oudNode in bevriesNode.Nodes)
                             {
@@ -3907,13 +3907,13 @@ namespace TalviNix.UI.Begroting.Controls
             protected override void OnLeave(EventArgs e)
             {
                 base.OnLeave(e);
-                m_TradRefChild.SetMenuFuncties(EViewKey.Filter, false);
+                m_TradRefChild.SetMenuFuncties(EViewKey.FilterGrid, false);
             }
 
             protected override void OnEnter(EventArgs e)
             {
                 base.OnEnter(e);
-                m_TradRefChild.SetMenuFuncties(EViewKey.Filter, true);
+                m_TradRefChild.SetMenuFuncties(EViewKey.FilterGrid, true);
             }
         }
         #endregion Filter grid

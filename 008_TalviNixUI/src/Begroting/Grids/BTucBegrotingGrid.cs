@@ -94,7 +94,7 @@ namespace TalviNix.UI.Begroting.Grids
             }
         }
 
-        private bool _IsUurnormtypeKolom { get { return m_ActieveKolom == BBegrotingsRegel.EGegeven.UurNormTpe; } }
+        private bool _IsUurnormtypeKolom { get { return m_ActieveKolom == BBegrotingsRegel.EGegeven.Uurnormtype; } }
 
         public bool _FilterView
         {
@@ -326,7 +326,7 @@ namespace TalviNix.UI.Begroting.Grids
                 case EOnderbouwing.Opslagpost:
                     isOpslag = true;
                     break;
-                case EOnderbouwing.Commentaarregel:
+                case EOnderbouwing.Commentaar:
                     isComment = true;
                     break;
                 }
@@ -463,11 +463,11 @@ namespace TalviNix.UI.Begroting.Grids
                 {
                     // The menu shows "deactivate", so it is checked when the line is inactive.
                     cm_RijActief.InitializeChecked(!regel._Actief);
-                    cm_RijAfdrukken.InitializeChecked(regel.HeeftStatus(ERegelStatus.Afdrukken));
-                    cm_Attentie.InitializeChecked(regel.HeeftStatus(ERegelStatus.Accent));
+                    cm_RijAfdrukken.InitializeChecked(regel.HeeftStatus(ERegelStatus.NIET_AFDRUKKEN));
+                    cm_Attentie.InitializeChecked(regel.HeeftStatus(ERegelStatus.ATTENTIE));
                     cm_Onderbouwing.InitializeChecked(regel.HeeftStatus(ERegelStatus.OnderbAfdruk));
-                    cm_RijAOH.InitializeChecked(regel.HeeftStatus(ERegelStatus.GeenPrijs));
-                    cm_RijATP.InitializeChecked(regel.HeeftStatus(ERegelStatus.GeenHoeveelheid));
+                    cm_RijAOH.InitializeChecked(regel.HeeftStatus(ERegelStatus.AntwoordOpHoeveelheid));
+                    cm_RijATP.InitializeChecked(regel.HeeftStatus(ERegelStatus.AntwoordOpTekstPost));
                     cm_RijVastPrijs.InitializeChecked(regel.HeeftStatus(ERegelStatus.Vastprijs));
                     cm_RijPaginaEinde.InitializeChecked(regel._NieuwePagina);
                 }
@@ -708,7 +708,7 @@ namespace TalviNix.UI.Begroting.Grids
             {
                 if (m_TradRefChild is BTradBegrChild)
                 {
-                    ((BTradBegrChild)m_TradRefChild).OmzettenRijsoort(EOnderbouwing.Commentaarregel);
+                    ((BTradBegrChild)m_TradRefChild).OmzettenRijsoort(EOnderbouwing.Commentaar);
                 }
             }
         }
@@ -1226,11 +1226,11 @@ namespace TalviNix.UI.Begroting.Grids
 
                 m_UurnormtypeCellType.Items = new string[] 
                 {
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.nrm),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.tny),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.tnn),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.min),
-                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.plu),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_Vrij),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_BB),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_BL),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_NE),
+                    BMiddel.GeefUurnormtypeTekst(EUurnrmtpe.Uneto_NR),
                 };
             }
         }
@@ -1341,7 +1341,7 @@ namespace TalviNix.UI.Begroting.Grids
                         isCombo = true;
                     }
                 }
-                else if (opmKol._TabelKolomNr == (int)BBegrotingsRegel.EGegeven.UurNormTpe)
+                else if (opmKol._TabelKolomNr == (int)BBegrotingsRegel.EGegeven.Uurnormtype)
                 {
                     // Hour-norm types only apply to cost lines. Other rows keep their cell type,
                     // and the method still returns false.
@@ -1601,7 +1601,7 @@ namespace TalviNix.UI.Begroting.Grids
                 // base layout.
                 if (kIndex < 0 || rIndex < 0)
                 {
-                    if (m_VerschillenMode != EVerschilMode.ZonderVerschil)
+                    if (m_VerschillenMode != EVerschilMode.Geen)
                     {
                         int numberInTable = _Opmaak.GeefKolom(kIndex)._TabelKolomNr;
                         if(numberInTable >= 1000)
@@ -1629,7 +1629,7 @@ namespace TalviNix.UI.Begroting.Grids
                 {
                     case BBegrotingsRegel.EGegeven.Uurloon_Code:
                     case BBegrotingsRegel.EGegeven.Uurloon_Bedrag:
-                    case BBegrotingsRegel.EGegeven.UurNormTpe:
+                    case BBegrotingsRegel.EGegeven.Uurnormtype:
                         MaakComboBox(kIndex, rIndex);
                         break;
 
@@ -1718,7 +1718,7 @@ namespace TalviNix.UI.Begroting.Grids
                 {
                     // The collapsed state is stored as the UitKlappen status flag, and the toggle
                     // inverts it.
-                    bool inKlappen = !e.HeeftStatus(ERegelStatus.UitKlappen);
+                    bool inKlappen = !e.HeeftStatus(ERegelStatus.INGEKLAPT);
                        
                     m_BegrotingUi._Begroting.WijzigInUitKlappen(stuIndex, inKlappen);
                     _VerversenDlgte(ETeVerversen.GridEnInEnUitKlappen);
@@ -1817,7 +1817,7 @@ namespace TalviNix.UI.Begroting.Grids
                     if (m_BegrotingUi._Begroting.GeefBegrotingsRegel(stuIndex) is BElement cbrElt)
                     {
                         int stuIndexEindeInterminalElement;
-                        if (cbrElt.HeeftStatus(ERegelStatus.UitKlappen))
+                        if (cbrElt.HeeftStatus(ERegelStatus.INGEKLAPT))
                         {
                             // When showing, nested elements keep their own collapsed state: a
                             // collapsed child hides its content, and the loop then skips to the
@@ -1920,10 +1920,10 @@ namespace TalviNix.UI.Begroting.Grids
 
             if (stuRegel._Regel != null)
             {
-                return stuRegel._Regel.HeeftStatus(ERegelStatus.UitKlappen);
+                return stuRegel._Regel.HeeftStatus(ERegelStatus.INGEKLAPT);
             }
 
-            if ((m_BegrotingUi._Begroting.GeefElementStatus(stuRegel._Id) & (int)ERegelStatus.UitKlappen) != 0)
+            if ((m_BegrotingUi._Begroting.GeefElementStatus(stuRegel._Id) & (int)ERegelStatus.INGEKLAPT) != 0)
             {
                 return true;
             }
@@ -2234,7 +2234,7 @@ namespace TalviNix.UI.Begroting.Grids
                                     m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.MjobContanteWaarde, scenario.ContanteWaarde, false);
                                     // Comparison equals total plus present value, rounded to whole
                                     // units. For example, 1200.4 + 350.3 gives 1551.
-                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.Totaal, out _) + br.GeefDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, out _), 0), false);
+                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.BrutoTotaal, out _) + br.GeefDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, out _), 0), false);
                                     if (scenario.IsGewijzigd)
                                     {
                                         m_BegrotingUi._Begroting._MjobContanteWaardeIsActueel = false;
@@ -2254,7 +2254,7 @@ namespace TalviNix.UI.Begroting.Grids
                         // this branch.
                         br.WijzigDouble(BBegrotingsRegel.EGegeven.MJOB, 0);
                         br.WijzigDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, 0);
-                        br.WijzigDouble(BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.Totaal, out _), 0));
+                        br.WijzigDouble(BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.BrutoTotaal, out _), 0));
                         br.WijzigString(BBegrotingsRegel.EGegeven.OndKstScn, "", out _);
                         TekenRijen();
                     }
@@ -2348,7 +2348,7 @@ namespace TalviNix.UI.Begroting.Grids
                             // type.
                             if (!(cBR is BElement))
                             {
-                                regelSoort = EMetingRegelSoort.MetingSoort;
+                                regelSoort = EMetingRegelSoort.StandaardRegel;
                             }
 
                             if(koppeling._KolomId != kolomId ||
@@ -2463,7 +2463,7 @@ namespace TalviNix.UI.Begroting.Grids
             NieuweMeting();
 
             if (m_TradRefChild == null) return;
-            m_TradRefChild.cm_BldVerschil.InitializeChecked(m_VerschillenMode != EVerschilMode.ZonderVerschil);
+            m_TradRefChild.cm_BldVerschil.InitializeChecked(m_VerschillenMode != EVerschilMode.Geen);
 
             if (!BucZoek.TransportNaarNietMdi)
             {
@@ -2741,7 +2741,7 @@ namespace TalviNix.UI.Begroting.Grids
             if (!isVerschilOpmaak)
             {
                 m_BasisOpmaak = nieuweOpmaak;
-                if (m_VerschillenMode != EVerschilMode.ZonderVerschil)
+                if (m_VerschillenMode != EVerschilMode.Geen)
                 {
                     nieuweOpmaak = MaakVerschilOpmaak(nieuweOpmaak);
                 }

@@ -94,9 +94,9 @@ namespace TalviNix.UI.Modulen.Admi
                 IBegrotingsRegel regel = strutuur[i]._Regel;
                 // Only empty cost items get the temporary code; filled codes keep their value, and
                 // the value is restored to empty in SetCalculatieCodeVanElementInAlternatieveCode.
-                if ((regel._OnderbouwingType == EOnderbouwing.KOSTENPOST) && string.IsNullOrEmpty(regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim()))
+                if ((regel._OnderbouwingType == EOnderbouwing.Kostenpost) && string.IsNullOrEmpty(regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim()))
                     //Kostenpost heeft geen alternatieve code
-                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, c_StartAltCode, null, out bool gewijzigd);
+                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, c_StartAltCode, null, out bool gewijzigd);
             }
         }
 
@@ -121,13 +121,13 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 strutuur.LeesBegrotingsRegel(i);
                 IBegrotingsRegel regel = strutuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.COMMENTAAR)
+                if (regel._OnderbouwingType == EOnderbouwing.Commentaar)
                     begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
-                else if (regel._OnderbouwingType != EOnderbouwing.KOSTENPOST)
+                else if (regel._OnderbouwingType != EOnderbouwing.Kostenpost)
                     continue;
                 // A cost item row with status RegelIndGehaald is deleted as well; a commentary row
                 // is deleted in the branch above and also checked here.
-                if (regel.HeeftStatus(ERegelStatus.RegelIndGehaald))
+                if (regel.HeeftStatus(ERegelStatus.TijdelijkDummy))
                     begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
             }
         }
@@ -138,7 +138,7 @@ namespace TalviNix.UI.Modulen.Admi
         /// <param name="sender">Verzender van het event</param>
         private void SorteerBegrotingOpAlternatieveCode(object sender)
         {
-            string colKey = _begrChild._BegrotingUi.KolomNaam((int)BBegrotingsRegel.EGegeven.GCclAltvCde);
+            string colKey = _begrChild._BegrotingUi.KolomNaam((int)BBegrotingsRegel.EGegeven.AltCde);
             int kol_num = _begrChild._BegrotingUi.KolomIndex(colKey);
             _begrChild.CmExtSorteerClick(sender, false, kol_num, false, false);
         }
@@ -162,9 +162,9 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 strutuur.LeesBegrotingsRegel(i);
                 regel = strutuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // A blank row is added only when the code changes from the previous cost item,
                     // so each group of codes gets one row in front of it. After the insert, i is
                     // raised by one so the same cost item is not handled again.
@@ -187,9 +187,9 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 strutuur.LeesBegrotingsRegel(i);
                 regel = strutuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     double refPreInANLD = regel.GeefDouble(BBegrotingsRegel.EGegeven.GCclMbdAantal, out bool isOntbrekendeNumeriekeWaarde);
                     // A cost item with an empty code and a zero quantity is taken to be the row
                     // inserted above; its index is kept so the next real cost item can fill it
@@ -209,18 +209,18 @@ namespace TalviNix.UI.Modulen.Admi
                         {
                             refstrutuur.LeesBegrotingsRegel(f);
                             IBegrotingsRegel _regel = refstrutuur[f]._Regel;
-                            if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                            if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                             {
-                                string key = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                                string key = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                                 if (refAlCde == key)
                                 {
-                                    commentaar = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclOms, true);
+                                    commentaar = _regel.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, true);
                                     break;
                                 } //if ( refAlCde == key)
-                            }//if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                            }//if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                         } //for (int i...
-                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.GCclAltvCde, refAlCde, null, out bool gewijzigd);
-                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.GCclOms, commentaar, null, out gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.AltCde, refAlCde, null, out bool gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, offset, BBegrotingsRegel.EGegeven.Omschrijving, commentaar, null, out gewijzigd);
                         offset = -1;
                     }//else
                 } //if (KOSTENPOST)
@@ -258,9 +258,9 @@ namespace TalviNix.UI.Modulen.Admi
                 // later indices, so _Aantal is re-read on every pass instead of being cached.
                 structuur.LeesBegrotingsRegel(i);
                 regel = structuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    refAlCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     if (refAlCde.Length > 0)
                         if ((prevRefAlCde.Length == 0) || (refAlCde != prevRefAlCde))
                         {
@@ -272,10 +272,10 @@ namespace TalviNix.UI.Modulen.Admi
                                 refstrutuur.LeesBegrotingsRegel(f);
                                 prevRefNiv = refstrutuur.GeefNiveau(f);
                                 IBegrotingsRegel _regel = refstrutuur[f]._Regel; //First element for determine ElementlengthWater
-                                if (_regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                                if (_regel._OnderbouwingType == EOnderbouwing.Element)
                                 {
                                     BElement? el = _regel as BElement;
-                                    x = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                                    x = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                                     prevRefAlCdeLength = x.Length;
                                     if (prevRefNiv == 1)
                                     {
@@ -360,19 +360,19 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 structuur.LeesBegrotingsRegel(i);
                 IBegrotingsRegel regel = structuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                if (regel._OnderbouwingType == EOnderbouwing.Element)
                 {
                     int toId = regel._Id;
-                    string elementKey = regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                    string elementKey = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     int fromI = -1;
                     int toI = -1;
                     for (int f = 1; f < begroting._Stu._Aantal; f++) //Begin bij eerste element
                     {
                         structuur.LeesBegrotingsRegel(f);
                         IBegrotingsRegel _regel = structuur[f]._Regel;
-                        if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                        if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                         {
-                            string kpKey = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                            string kpKey = _regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                             string problemLenghtKey = kpKey;
                             // When the element code is longer than the cost item's code, the whole
                             // code is compared and the prefix match fails, because the lengths
@@ -414,17 +414,17 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(kp);
                 IBegrotingsRegel _kpRegel = struc[kp]._Regel;
-                if (_kpRegel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (_kpRegel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
                     int niv = struc.GeefNiveau(kp);
-                    string kpkey = _kpRegel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    string kpkey = _kpRegel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // Only cost items on level 0 or 1 that have a real code get a new element.
                     // Repeats of the same code right after each other share one element.
                     if ((kpkey != c_StartAltCode) && (niv < 2) && (kpkey != prevOpgeslagenKey))
                     {
                         BElement el = begroting.MaakElement(1, false);
                         el._CclCde = kpkey;
-                        el.WijzigString(BBegrotingsRegel.EGegeven.GCclOms, kpkey, out bool gewijzigd);
+                        el.WijzigString(BBegrotingsRegel.EGegeven.Omschrijving, kpkey, out bool gewijzigd);
                         prevOpgeslagenKey = kpkey;
                     } //if (niv<=1)
                 } //if (KOSTENPOST)
@@ -442,10 +442,10 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(i);
                 IBegrotingsRegel _regel = struc[i]._Regel;
-                if (_regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                if (_regel._OnderbouwingType == EOnderbouwing.Element)
                 {
                     int toId = _regel._Id;
-                    string elementKey = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                    string elementKey = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     int fromI = -1;
                     int toI = -1;
                     for (int f = 1; f < begroting._Stu._Aantal; f++)
@@ -456,9 +456,9 @@ namespace TalviNix.UI.Modulen.Admi
                         {
                             struc.LeesBegrotingsRegel(f);
                             IBegrotingsRegel _regel2 = struc[f]._Regel;
-                            if (_regel2._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                            if (_regel2._OnderbouwingType == EOnderbouwing.Kostenpost)
                             {
-                                string kpKey = _regel2.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                                string kpKey = _regel2.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                                 // SubstringSafe is used here because the length of the cost item
                                 // code is not checked before it is cut.
                                 string problemLenghtKey = kpKey.SubstringSafe(0, elementKey.Length);
@@ -493,17 +493,17 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 structuur.LeesBegrotingsRegel(i);
                 IBegrotingsRegel regel = structuur[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
-                    string tempCclAltCde = regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
+                    string tempCclAltCde = regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // The values are swapped so a cost item with the temporary code gets that code
                     // as its calculation code, and its own calculation code is kept in the
                     // alternative code until it is swapped back.
                     if (tempCclAltCde == c_StartAltCode)
                     {
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclCde, tempCclAltCde, null, out bool gewijzigd);
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, cclCode, null, out gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.CclCde, tempCclAltCde, null, out bool gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, cclCode, null, out gewijzigd);
                     }
                 }
             }
@@ -531,16 +531,16 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(i);
                 IBegrotingsRegel _regel = struc[i]._Regel;
-                if (_regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
+                if (_regel._OnderbouwingType == EOnderbouwing.Kostenpost)
                 {
-                    string cclCode = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
-                    string tempCclAltCde = _regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim();
+                    string cclCode = _regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
+                    string tempCclAltCde = _regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim();
                     // This undoes the earlier swap: the row is found by the temporary code in the
                     // calculation code, and the two codes are changed back to their places.
                     if (cclCode == c_StartAltCode)
                     {
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclCde, tempCclAltCde, null, out bool gewijzigd);
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, cclCode, null, out gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.CclCde, tempCclAltCde, null, out bool gewijzigd);
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, cclCode, null, out gewijzigd);
                     }
                 }
             }
@@ -558,18 +558,18 @@ namespace TalviNix.UI.Modulen.Admi
             {
                 struc.LeesBegrotingsRegel(i);
                 regel = struc[i]._Regel;
-                if (regel._OnderbouwingType == EOnderbouwing.ELEMENT)
+                if (regel._OnderbouwingType == EOnderbouwing.Element)
                 {
-                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.GCclCde, true).Trim();
+                    string cclCode = regel.GeefString(BBegrotingsRegel.EGegeven.CclCde, true).Trim();
                     // The element code moves to the alternative code and its calculation code is
                     // emptied, so the last sort on alternative code places elements and cost items
                     // together.
-                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, cclCode, null, out bool gewijzigd);
-                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclCde, string.Empty, null, out gewijzigd);
+                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, cclCode, null, out bool gewijzigd);
+                    begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.CclCde, string.Empty, null, out gewijzigd);
                 }
-                else if (regel._OnderbouwingType == EOnderbouwing.KOSTENPOST)
-                    if (regel.GeefString(BBegrotingsRegel.EGegeven.GCclAltvCde, true).Trim() == c_StartAltCode)
-                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.GCclAltvCde, string.Empty, null, out bool gewijzigd);
+                else if (regel._OnderbouwingType == EOnderbouwing.Kostenpost)
+                    if (regel.GeefString(BBegrotingsRegel.EGegeven.AltCde, true).Trim() == c_StartAltCode)
+                        begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, string.Empty, null, out bool gewijzigd);
             }
         }
 
@@ -587,7 +587,7 @@ namespace TalviNix.UI.Modulen.Admi
                 IBegrotingsRegel _regel = struc[i]._Regel;
                 // This returns the first row that is not a cost item, so elements and comments are
                 // both found. It returns -1 when only cost items and the row with Id 1 are left.
-                if (_regel._OnderbouwingType != EOnderbouwing.KOSTENPOST && _regel._Id != 1)
+                if (_regel._OnderbouwingType != EOnderbouwing.Kostenpost && _regel._Id != 1)
                     return i;
             }
             return -1;
