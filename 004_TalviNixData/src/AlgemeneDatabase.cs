@@ -20,7 +20,7 @@ internal static class AlgemeneDatabase
             return factory.CreateBrinkDatabase(null);
         }
 
-        string locatie = IoC.Resolve<ILanraVan>().GetLocation(ApplicationLocation.Database) ?? string.Empty;
+        string locatie = IoC.Resolve<ILanraVan>().GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty;
         return factory.CreateLocalDatabase(locatie) ?? factory.CreateBrinkDatabase(locatie);
     }
 }

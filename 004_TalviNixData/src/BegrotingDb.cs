@@ -495,7 +495,7 @@ public abstract class BegrotingDb : IBegrotingDb
 
     public bool IsReferentieBegrotingVolgensLocatie()
     {
-        string referenties = _lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Referenties) ?? string.Empty;
+        string referenties = _lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Referentiebegrotingen) ?? string.Empty;
         return referenties.Length > 0 && GeefLocatie().StartsWith(referenties, StringComparison.OrdinalIgnoreCase);
     }
 
@@ -542,7 +542,7 @@ public abstract class BegrotingDb : IBegrotingDb
     /// <summary>De plaats van de reservekopie: de reservekopie-map met de naam van de begroting.</summary>
     public string GeefReservekopie()
     {
-        return Path.Combine(_lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.ReserveKopieen) ?? string.Empty, m_Begroting?._Naam ?? string.Empty);
+        return Path.Combine(_lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Reservekopieen) ?? string.Empty, m_Begroting?._Naam ?? string.Empty);
     }
 
     public abstract string GeefReservekopieOrigIdentificatie();

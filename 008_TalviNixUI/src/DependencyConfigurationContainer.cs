@@ -39,7 +39,7 @@ namespace TalviNix.UI
 			services.AddSingleton<ILogbookHelper, LogbookHelper>();
 			// Two different IIdentityClient interfaces exist, hence the qualified names. Each
 			// resolves to its own implementation.
-			services.AddSingleton<Configuratie.IIdentityClient, IdentityClient>();
+			services.AddSingleton<Ixtavo.Core.Interfaces.IIdentityClient, IdentityClient>();
 			services.AddSingleton<IFeatureAccessChecker, FeatureAccessChecker>();
 			services.AddSingleton<IDownloadDataFilesConfiguration, DownloadsConfiguratie>();
 			services.AddSingleton<IDownloadDestinations, DownloadDestinations>();

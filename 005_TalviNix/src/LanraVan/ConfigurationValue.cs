@@ -19,5 +19,7 @@ public class ConfigurationValue<T> : ConfigurationValueBase, IConfigurationValue
 
     public void SetValue(T? user, string scope = ConfigurationScope.User) => WriteValue(scope, user);
 
+    public T? GetValue() => Value;
+
     public override string ToString() => Value?.ToString() ?? string.Empty;
 }

@@ -27,7 +27,6 @@ using TalviNix.BL.Repository;
 using System.Runtime.InteropServices;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.Configuratie;
-using Ixtavo.Listview;
 using TalviNix.Data;
 using UiExtensions = TalviNix.UI.Extensions.FunctionsConfigurationExtensions;
 

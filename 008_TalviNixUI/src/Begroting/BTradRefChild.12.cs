@@ -1,4 +1,3 @@
-using Ixtavo.ConfigurationManagement;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Exceptions;
@@ -22,8 +21,6 @@ using TalviNix.UI.Brink.Enums;
 using TalviNix.UI.Brink.UserControls;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.Services;
-using Ixtavo.Database;
-using TalviNix.Configuraties.Beheer;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinEditors;

@@ -9,7 +9,6 @@ using System.IO.Pipes;
 using Microsoft.Win32;
 
 using TalviNix.BL;
-using Ixtavo.BST;
 
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
@@ -27,23 +26,16 @@ using System.Data.Common;
 using Ixtavo.IBArtikelenService.Business.IBDomain;
 using Ixtavo.IBArtikelenService.Interfaces;
 using Ixtavo.IBArtikelenService.Business;
-using LanraVan.Calculeren;
 using LanraVan.Interfaces;
-using Ixtavo.UI.Brink.SWB;
 using MediatR;
 using static TalviNix.UI.Begroting.BTradRefChild;
 using TalviNix.BL.Brink.Onderhoud;
 
-using Ixtavo.Controls;
-using Ixtavo.IOC;
 using TalviNix.Service.Vergrendelingen;
-using static Ixtavo.BST.MeetstaatService;
 
 using Infragistics.Win.UltraWinEditors;
 using TalviNix.BL.Brink.Error;
 using TalviNix.Service.AdmiCodeBestand;
-using Ixtavo.Graphics.Drawers;
-using Ixtavo.Errors.Interfaces;
 using TalviNix.UI.Programma.Clients;
 using System.Security.Cryptography;
 #endregion

@@ -20,7 +20,6 @@ using TalviNix.UI.Extensions;
 using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.InRestApi;
-using LanraVan.UI.WinForms.Common;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Extensions.DependencyInjection;

@@ -35,17 +35,12 @@ using TalviNix.UI.Programma;
 using TalviNix.UI.RojoIntegration;
 using TalviNix.UI.Valuta;
 using TalviNix.BL.IxtavoWaC;
-using Ixtavo.Web.JsonApi;
-using Ixtavo.Web.JsonApi.Extensions;
 using TalviNix.BL.Serialisatie;
-using Ixtavo.Web.BimIntegration;
-using Ixtavo.Socket.IxtavoWaC;
 using TalviNix.BusinessUI;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.Interfaces.Interfaces;
 using TalviNix.Interfaces.Services.ERP;
-using Ixtavo.Web.BimIntegration.Features.Ixtavo.UI.Brink.BktGrit.Messages;
 using Microsoft.Extensions.DependencyInjection;
 
 

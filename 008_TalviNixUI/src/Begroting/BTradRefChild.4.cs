@@ -20,7 +20,6 @@ using TalviNix.Interfaces.Extensions;
 using Microsoft.Extensions.Logging;
 using MsgBox;
 using Programma;
-using Programma.Calculeren;
 using UI.Brink;
 using UI.Inschrijven;
 using Valuta;

@@ -6,7 +6,6 @@ using TalviNix.BL.Exceptions;
 using TalviNix.BL.ExportBims.BimData;
 using TalviNix.BL.MetenInBim;
 using TalviNix.Configuratie;
-using TalviNix.Configuratiebeheer.WinForms;
 using TalviNix.Data.Exceptions;
 using TalviNix.Data.Interfaces;
 using TalviNix.DataTypes;

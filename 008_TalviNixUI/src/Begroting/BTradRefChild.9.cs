@@ -13,13 +13,11 @@ using TalviNix.UI.Programma;
 using Ixtavo.ErpIntegration.Interfaces;
 using Ixtavo.IBArtikelenService.Business.IBActualisator;
 using Ixtavo.IBArtikelenService.Webviewer;
-using LanraVan.Configuratie;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Ixtavo.Core.Logging.Meldingen;
 using MediatR;
   
 namespace TalviNix.UI.Begroting

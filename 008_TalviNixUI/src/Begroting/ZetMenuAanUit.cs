@@ -15,7 +15,6 @@ using TalviNix.Interfaces;
 using TalviNix.UI.Brink;
 using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Modulen.Onderhoud;
-using LanraVan.Calculeren;
 using Ixtavo.IBArtikelenService.Business.IBDomain;
 using Ixtavo.IBArtikelenService.Interfaces;
 

@@ -3,7 +3,6 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using GrapeCity.Spreadsheet.Win;
 using TalviNix.BL.Brink;
-using TalviNix.Configuratie.Abstract;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI.Programma;

@@ -14,7 +14,6 @@ namespace TalviNix.UI.Brink
 
 	using Ixtavo.Configuratiebeheer;
 	using Ixtavo.Core; // BResourceHelper.
-	using Ixtavo.Core.Helpers; // BTitelCategoryAttribute.
 	using TalviNix.BL;
 	using TalviNix.Overig; // BInstellingHelper.
 

@@ -10,7 +10,6 @@ using Microsoft.Extensions.Logging;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.Interfaces.Configuratie;
 using TalviNix.UI.Extensions;
-using LanraVan.Extensions;
 using System.Text;
 using System.Linq;
 

@@ -11,7 +11,6 @@ using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Brink.Nieuws;
 using TalviNix.UI.Programma;
-using Ixtavo.Core.Extensions;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

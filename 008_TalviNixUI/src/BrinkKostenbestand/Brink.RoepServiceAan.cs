@@ -5,8 +5,6 @@ using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Primitieven;
-using TalviNix.Verbindingen.Brink;
-using Ixtavo.Verbindingen;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using Core = Ixtavo.Core;
 using Ixtavo.IBArtikelenService.Interfaces;
 
 namespace TalviNix.UI.IxtavoArtikelenService;

@@ -9,10 +9,7 @@ using TalviNix.Configuratie;
 using TalviNix.HulpEnStats;
 using TalviNix.TradBL;
 using TalviNix.UI.Brink;
-using Ixtavo.Configuratiebeheer.Projectbeheer;
-using Ixtavo.Configuratiebeheer.Onderdelen;
 using Ixtavo.Configuratiebeheer.UI;
-using Ixtavo.Configuratiebeheer.UI.Ixtavo;
 
 namespace TalviNix.UI.Programma
 {

@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinTree;
 using System;
 using System.Windows.Forms;
 using static TalviNix.UI.Programma.BTradInstellingenDlg;
-using Ixtavo.ErpIntegration.UI;
 using Ixtavo.IBArtikelenService;
 using TalviNix.UI.Begroting;
 using System.Collections.Generic;

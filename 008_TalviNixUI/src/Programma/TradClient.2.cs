@@ -1,5 +1,4 @@
 using IB = TalviNix.Business.Model;
-using CO = TalviNix.Configuratie.Objects;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Diagnostics.CodeAnalysis;
@@ -18,7 +17,6 @@ using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Beveiliging;
 using TalviNix.BL.Constructies;
 using TalviNix.Configuratie;
-using TalviNix.Configuratie.Objects;
 using TalviNix.Data;
 using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;

@@ -24,7 +24,6 @@ using TalviNix.Verbindingen.Verbindingstatus;
 using LanraVan;
 using LanraVan.Interfaces;
 using Ixtavo.ErpIntegration;
-using Ixtavo.Contracts.Configuratie;
 using Ixtavo.IBArtikelenService.Webviewer;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -34,7 +33,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Extensions.Logging;
 using AutorisatieManager;
 using TalviNix.UI.Brink.Swb;
-using TalviNix.Configuratie.Services;
 
 namespace TalviNix.UI.Programma
 {

@@ -23,7 +23,6 @@ using TalviNix.UI.LicenseModule;
 using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Extensions;
 using Microsoft.Extensions.Logging;
-using LanraVan.UI.WinForms.App;
 using TalviNix.UI.Brink.Aanbodposten;
 using TalviNix.UI.Brink.Calculaties;
 using TalviNix.UI.Brink.Kostenverdelingen;

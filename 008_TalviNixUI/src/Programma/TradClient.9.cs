@@ -1,6 +1,5 @@
 using System.Diagnostics.Tracing;
 using System.Windows.Forms;
-using Ixtavo.Base.Autorisatie.Abstractions;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Business.Calculaties.DomainServices;

@@ -13,4 +13,9 @@ public interface IConfigurationValue<T> : IConfigurationValueBase where T : stru
     T? DefaultValue { get; }
 
     void SetValue(T? user, string scope = ConfigurationScope.User);
+
+    /// <summary>
+    /// The value, as Value.
+    /// </summary>
+    T? GetValue();
 }

@@ -16,4 +16,6 @@ public class MeetstaatConfiguration : ConfigurationBase, IMeetstaatConfiguration
     public IConfigurationValueRef<string> StandaardModel => ValueRef<string>();
 
     public IConfigurationValue<bool> RelatieAltijdTonen => Value<bool>();
+
+    public IConfigurationValue<bool> VraagOpschonenMeetstaten => Value<bool>();
 }

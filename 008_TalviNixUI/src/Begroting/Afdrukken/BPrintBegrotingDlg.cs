@@ -24,7 +24,6 @@ using TalviNix.UI.Menu;
 using TalviNix.UI.Programma;
 using Infragistics.Win.Misc;
 using LanraVan;
-using LanraVan.Extensions;
 
 namespace TalviNix.UI.Begroting.Afdrukken {
     // klasse die het printproces regelt

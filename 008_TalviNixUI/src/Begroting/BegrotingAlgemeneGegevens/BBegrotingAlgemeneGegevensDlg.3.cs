@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using Ixtavo.Authorization;
-using Ixtavo.Authorization.ErpIntegration.ObjectLayer;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Compatibility;

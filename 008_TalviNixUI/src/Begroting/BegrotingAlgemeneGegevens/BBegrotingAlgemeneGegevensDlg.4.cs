@@ -21,8 +21,6 @@ using TalviNix.UI.Dialogen.Onderhoud;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.Factories;
 using TalviNix.UI.Windows;
-using Ixtavo.DataAdmin.Interfaces;
-using Ixtavo.MessageService.Interfaces;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSpellChecker;
-using Ixtavo.Configuratie;
 using TalviNix.Verbindingen;
 using TalviNix.Interfaces.Extensions;
 

@@ -19,8 +19,6 @@ using TalviNix.UI.Programma;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Interfaces.Extensions;
 using Microsoft.ApplicationInsights;
-using LanraVan.Extensions;
-using LanraVan.Functions;
 using TalviNix.Verbindingen;
 
 namespace TalviNix.UI.Begroting.Controls

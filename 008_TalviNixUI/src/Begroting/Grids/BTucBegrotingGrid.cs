@@ -11,7 +11,6 @@ using TalviNix.UI.Extensions;
 using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Modulen.Onderhoud;
 using TalviNix.UI.Programma;
-using TalviNix.Verbindingen.Kcl;
 using LanraVan;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

@@ -10,4 +10,6 @@ public interface IMeetstaatConfiguration : IConfigurationBase
     IConfigurationValueRef<string> StandaardModel { get; }
 
     IConfigurationValue<bool> RelatieAltijdTonen { get; }
+
+    IConfigurationValue<bool> VraagOpschonenMeetstaten { get; }
 }
