@@ -34,7 +34,7 @@ namespace TalviNix.UI
 			services.AddSingleton<IBrinkSwBeheerWrapper, BrinkSwBeheerWrapper>();
 			services.AddSingleton<ILicenseProvider, LicenseProvider>();
 			services.AddSingleton<ISessionContext, SessionContext>();
-			services.AddSingleton<IUrlService, UrlService>();
+			services.AddSingleton<Configuratie.Interfaces.IUrlService, UrlService>();
 			services.AddSingleton<IVerbindingsManager, VerbindingsManager>();
 			services.AddSingleton<ILogbookHelper, LogbookHelper>();
 			// Two different IIdentityClient interfaces exist, hence the qualified names. Each
