@@ -23,7 +23,6 @@ using TalviNix.UI.LicenseModule;
 using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Extensions;
 using Microsoft.Extensions.Logging;
-using LanraVan.UI.WinForms.App;
 using TalviNix.UI.Brink.Aanbodposten;
 using TalviNix.UI.Brink.Calculaties;
 using TalviNix.UI.Brink.Kostenverdelingen;
@@ -231,15 +230,15 @@ namespace TalviNix.UI.Programma
 
             // The parent location is compared case-insensitively with each configured location;
             // the first match picks the panel to refresh.
-            if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Calculatie), StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Begrotingen), StringComparison.OrdinalIgnoreCase))
             {
                 weergaveFrame = m_WeergaveBestanden._Begroting;
             }
-            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.ReferentieCalculatie), StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen), StringComparison.OrdinalIgnoreCase))
             {
                 weergaveFrame = m_WeergaveBestanden._Referentie;
             }
-            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.VasteKalculatie), StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(locatie, _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen), StringComparison.OrdinalIgnoreCase))
             {
                 weergaveFrame = m_WeergaveBestanden._Basis;
             }

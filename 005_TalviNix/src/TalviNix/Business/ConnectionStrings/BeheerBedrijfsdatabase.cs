@@ -48,7 +48,7 @@ public class BeheerBedrijfsdatabase : IBeheerBedrijfsdatabase
         var company = (ILanraVan)_lanraVanManager.ConfigurationManager.Configurations[ConfigurationScope.Company];
         company.ConnectionStrings.AddOrUpdate(naam, connectionString, ConfigurationScope.Company);
         company.DatabaseVerbindingsnaam.SetValue(naam, ConfigurationScope.Company);
-        company.DatabaseType.SetValue(BrinkDatabaseType.MSSQLServer, ConfigurationScope.Company);
+        company.DatabaseType.SetValue(BrinkDatabaseType.MicrosoftSqlServer, ConfigurationScope.Company);
         _lanraVanManager.SlaCentraleInstellingenOp();
         return true;
     }
