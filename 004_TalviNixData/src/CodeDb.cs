@@ -37,7 +37,10 @@ public abstract class CodeDb : ICodeLijstDb
         }
     }
 
-    protected abstract void Aanmaken();
+    /// <summary>Maakt de opslag van de codelijsten aan; een opslag die altijd bestaat doet niets.</summary>
+    protected virtual void Aanmaken()
+    {
+    }
 
     public abstract string[] LeesCodeSoorten();
 

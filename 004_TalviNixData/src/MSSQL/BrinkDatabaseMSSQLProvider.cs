@@ -1,4 +1,5 @@
 using TalviNix.Data.Interfaces;
+using TalviNix.Data.MSSQL.Interfaces;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;
