@@ -693,6 +693,9 @@ public abstract class BegrotingDb : IBegrotingDb
 
     protected abstract void Kopieer(string pad);
 
+    /// <summary>Kopieert de begroting naar een andere plaats (map en naam).</summary>
+    public void KopieerBgr(string pad) => Kopieer(pad);
+
     protected abstract void SchrijfBgr();
 
     protected abstract void HerSchrijfBgr();

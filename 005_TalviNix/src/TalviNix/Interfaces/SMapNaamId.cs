@@ -5,13 +5,13 @@ namespace TalviNix.Interfaces;
 /// </summary>
 public struct SMapNaamId
 {
-    public string naam;
+    public string mapNaam;
     public int mapIdParent;
     public int mapIdChild;
 
     public SMapNaamId(string naam, int mapIdParent, int mapIdChild)
     {
-        this.naam = naam;
+        this.mapNaam = naam;
         this.mapIdParent = mapIdParent;
         this.mapIdChild = mapIdChild;
     }
