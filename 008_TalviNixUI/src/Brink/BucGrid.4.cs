@@ -548,7 +548,7 @@ namespace TalviNix.UI.Brink
 							// configured height, or more if the content needs it. The continue
 							// then skips applying the configured height property, which would
 							// otherwise undo the enlarged height.
-							if (e._Id == EgsID.RijkopRijhoogte && inhoudMoetTruncated && BrinkIsRowUsed(rIndex, true))
+							if (e._Id == EgsID.Opmaak_RijHoogte && inhoudMoetTruncated && BrinkIsRowUsed(rIndex, true))
 							{
 								int natuurlijkeHoogte = ((BTGE_Integer)e)._Waarde;
 								m_SheetView.SetRowHeight(rIndex, natuurlijkeHoogte);
@@ -1356,7 +1356,7 @@ namespace TalviNix.UI.Brink
 		/// </summary>
 		public void BSetButtonDrawMode(EGridButtonDrawmode val)
 		{
-			m_FPSpread.ButtonDrawMode = val;
+			m_FPSpread.ButtonDrawMode = (ButtonDrawModes)val;
 		}
 		/// <summary>
 		/// Rand stijl van grid.
@@ -1367,7 +1367,7 @@ namespace TalviNix.UI.Brink
 		}
 		public void BSetSelectionBlockOptions(ESelectionBlockOptions options)
 		{
-			m_FPSpread.SelectionBlockOptions = options;
+			m_FPSpread.SelectionBlockOptions = (SelectionBlockOptions)options;
 		}
 		/// <summary>
 		/// Notitie bij cel plaatsen.
