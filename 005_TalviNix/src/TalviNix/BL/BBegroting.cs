@@ -363,6 +363,10 @@ public partial class BBegroting : IBegroting
 
     public BMiddel? GeefMiddel(int midId) => _Mid.GeefMiddel(midId);
 
+    /// <summary>The resource with the given code (or description), or null.</summary>
+    public BMiddel? GeefMiddel(string midCde) =>
+        _Mid.GeefMiddelMetCode(midCde) ?? _Mid._Lijst.FirstOrDefault(m => string.Equals(m._Oms, midCde, StringComparison.CurrentCultureIgnoreCase));
+
     /// <summary>The resource of a cost item; a resource that is missing is made empty for it.</summary>
     public BMiddel? GeefMiddel(int midId, int ktpId)
     {

@@ -235,6 +235,8 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 
     BMiddel? GeefMiddel(int midId, int ktpId);
 
+    BMiddel? GeefMiddel(string midCde);
+
     BElement MaakElement(int index, bool onderliggend);
 
     void MaakKostenpostRegel(int index, bool onderliggend);
