@@ -1,0 +1,606 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TalviNix.BL.Brink;
+using TalviNix.BL.EvenaarCommando.Interfaces;
+using TalviNix.Interfaces;
+
+namespace TalviNix.BL;
+
+/// <summary>
+/// Bulk edits of an estimate: sorting, compressing, merging another estimate into it, updating
+/// lines from a reference, generating elements, alternative codes, and making derived estimates
+/// (resource list, code estimate). Every edit is done through the estimate's commands inside one
+/// group, so it is undone as one step; the counters tell how much changed.
+/// </summary>
+public class BTradBewerk
+{
+    private readonly BBegroting m_Begroting;
+
+    public BTradBewerk(IBegroting begroting)
+    {
+        m_Begroting = (BBegroting)begroting;
+    }
+
+    /// <summary>The file or location of the estimate (for messages).</summary>
+    public string Document { get; set; } = string.Empty;
+
+    public int AantalGewijzigdeGegevens { get; private set; }
+
+    /// <summary>Changes made besides the asked ones (e.g. resources added while updating).</summary>
+    public int AantalExtraGewijzigdeGegevens { get; private set; }
+
+    private IStructuur Stu => m_Begroting._Stu;
+
+    private static string Code(IBegrotingsRegel? regel, int kolom) => regel?.GeefString((BBegrotingsRegel.EGegeven)kolom, false).Trim() ?? string.Empty;
+
+    /// <summary>Whether a code matches a mask: '?' stands for any character, '*' for any rest.</summary>
+    private static bool VoldoetAanMasker(string code, string masker)
+    {
+        if (string.IsNullOrEmpty(masker)) return true;
+        for (int i = 0; i < masker.Length; i++)
+        {
+            if (masker[i] == '*') return true;
+            if (i >= code.Length) return false;
+            if (masker[i] != '?' && char.ToUpperInvariant(masker[i]) != char.ToUpperInvariant(code[i])) return false;
+        }
+        return code.Length == masker.Length;
+    }
+
+    private BOpdracht? Afsluiten(string omschrijving)
+    {
+        var opdracht = m_Begroting.GroepeerOpdrachten(omschrijving);
+        m_Begroting.Rekenen(ERekendiepte.Alles);
+        return opdracht;
+    }
+
+    #region ordenen
+
+    /// <summary>Puts the structure in another order (undo puts the old order back).</summary>
+    private sealed class BHerordenen : BOpdracht
+    {
+        private readonly BBegroting m_Begroting;
+        private readonly List<BStructuurRegel> m_Nieuw;
+        private List<BStructuurRegel>? m_Oud;
+
+        public BHerordenen(BBegroting begroting, List<BStructuurRegel> nieuw, string omschrijving)
+        {
+            m_Begroting = begroting;
+            m_Nieuw = nieuw;
+            _Omschrijving = omschrijving;
+        }
+
+        protected override bool Doen()
+        {
+            var stu = (BStructuur)m_Begroting._Stu;
+            m_Oud ??= new List<BStructuurRegel>(stu.Lijst);
+            stu.Lijst.Clear();
+            stu.Lijst.AddRange(m_Nieuw);
+            stu.ResetNiveausBepaaldTenBehoeveVanControle();
+            stu._VolgordeOfHierarchieWijziging = true;
+            return true;
+        }
+
+        protected override void Herstellen()
+        {
+            var stu = (BStructuur)m_Begroting._Stu;
+            stu.Lijst.Clear();
+            stu.Lijst.AddRange(m_Oud!);
+            stu.ResetNiveausBepaaldTenBehoeveVanControle();
+        }
+    }
+
+    /// <summary>The lines under element prtId in tree order (each element followed by what is under it).</summary>
+    private List<BStructuurRegel> Boom(int prtId, Func<List<BStructuurRegel>, IEnumerable<BStructuurRegel>> ordening, Dictionary<int, List<BStructuurRegel>> kinderen)
+    {
+        var lijst = new List<BStructuurRegel>();
+        if (!kinderen.TryGetValue(prtId, out var eigen)) return lijst;
+        foreach (var r in ordening(eigen))
+        {
+            lijst.Add(r);
+            if (r._Tpe == EOnderbouwing.Element) lijst.AddRange(Boom(r._Id, ordening, kinderen));
+        }
+        return lijst;
+    }
+
+    /// <summary>
+    /// Sorts the lines on the code in column sorteerKolom: within each element of the selection the
+    /// lines directly under it, keeping each element together with everything under it. With the
+    /// first setting on, the order is descending. Lines whose code does not match the mask keep
+    /// their place at the end.
+    /// </summary>
+    public BOpdracht? Sorteren(BSelectie selectie, IFCTabel tabel, bool[] instellingen, string masker, int sorteerKolom)
+    {
+        Stu.LeesStructuurRegels();
+        bool aflopend = instellingen is { Length: > 0 } && instellingen[0];
+        var gekozen = new HashSet<int>(selectie.GeefIndexen().Where(i => i >= 0 && i < Stu._Aantal).Select(i => Stu[i]._Id));
+        var kinderen = new Dictionary<int, List<BStructuurRegel>>();
+        foreach (var r in Stu.Lijst.Skip(1))
+        {
+            if (!kinderen.TryGetValue(r._PrtId, out var l)) kinderen[r._PrtId] = l = new List<BStructuurRegel>();
+            l.Add(r);
+        }
+        IEnumerable<BStructuurRegel> Orden(List<BStructuurRegel> lijst)
+        {
+            if (!lijst.Any(r => gekozen.Contains(r._Id))) return lijst;
+            var passend = lijst.Where(r => VoldoetAanMasker(Code(r._Regel, sorteerKolom), masker)).ToList();
+            var gesorteerd = aflopend
+                ? passend.OrderByDescending(r => Code(r._Regel, sorteerKolom), StringComparer.CurrentCultureIgnoreCase)
+                : passend.OrderBy(r => Code(r._Regel, sorteerKolom), StringComparer.CurrentCultureIgnoreCase);
+            return gesorteerd.Concat(lijst.Except(passend)).ToList();
+        }
+        var nieuw = new List<BStructuurRegel> { Stu.Lijst[0] };
+        nieuw.AddRange(Boom(Stu.Lijst[0]._Id, Orden, kinderen));
+        AantalGewijzigdeGegevens = nieuw.Where((r, i) => !ReferenceEquals(r, Stu.Lijst[i])).Count();
+        if (AantalGewijzigdeGegevens == 0) return null;
+        var opdracht = new BHerordenen(m_Begroting, nieuw, "Sorteren");
+        m_Begroting.OpdrachtUitvoeren(opdracht);
+        m_Begroting.Rekenen(ERekendiepte.Alles);
+        return opdracht;
+    }
+
+    #endregion
+
+    #region comprimeren en samenvoegen
+
+    /// <summary>
+    /// Joins the cost items under one element that are equal in the given columns (EGegeven
+    /// numbers; the code column when none are given): the quantities of the others are added to
+    /// the first and the others are removed.
+    /// </summary>
+    public BOpdracht? Comprimeren(bool[] instellingen, int[] kolommen)
+    {
+        Stu.LeesStructuurRegels();
+        if (kolommen == null || kolommen.Length == 0) kolommen = new[] { (int)BBegrotingsRegel.EGegeven.CclCde };
+        AantalGewijzigdeGegevens = 0;
+        m_Begroting.GroepeerOpdrachten();
+        var eerste = new Dictionary<string, int>();
+        var teVerwijderen = new List<int>();
+        for (int i = 1; i < Stu._Aantal; i++)
+        {
+            if (Stu[i]._Regel is not BKostenpost kp) continue;
+            string sleutel = Stu[i]._PrtId + "|" + string.Join("|", kolommen.Select(k => Code(kp, k)));
+            if (eerste.TryGetValue(sleutel, out int doel))
+            {
+                var doelKp = (BKostenpost)Stu[doel]._Regel!;
+                m_Begroting.WijzigDoubleBgrRegel(doel, BBegrotingsRegel.EGegeven.Hoeveelheid, doelKp._Hvh + kp._Hvh);
+                teVerwijderen.Add(i);
+                AantalGewijzigdeGegevens++;
+            }
+            else
+            {
+                eerste[sleutel] = i;
+            }
+        }
+        for (int j = teVerwijderen.Count - 1; j >= 0; j--)
+            m_Begroting.VerwijderBegrotingsRegel(teVerwijderen[j], EBgrRegelVerwijderen.Normaal);
+        return Afsluiten("Comprimeren");
+    }
+
+    /// <summary>
+    /// Merges a reference estimate into this one: a line whose code (column sorteerKolom) is in
+    /// this estimate under an element with the same code gets the quantity of the reference added;
+    /// the other lines are copied in. gegevens[0], when given, is a factor on the merged quantities.
+    /// errLineNr, dcode and uurlooncode tell the first line with a code that was used twice.
+    /// </summary>
+    public BOpdracht? Samenvoegen(decimal[] gegevens, IBegroting referentie, int sorteerKolom, out int errLineNr, out string dcode, out string uurlooncode) =>
+        Samenvoegen(gegevens, referentie, sorteerKolom, out errLineNr, out dcode, out uurlooncode, true, true);
+
+    public BOpdracht? Samenvoegen(decimal[] gegevens, IBegroting referentie, int sorteerKolom, out int errLineNr, out string dcode, out string uurlooncode, bool hoeveelhedenOptellen, bool nieuweRegelsToevoegen)
+    {
+        errLineNr = -1;
+        dcode = string.Empty;
+        uurlooncode = string.Empty;
+        Stu.LeesStructuurRegels();
+        referentie._Stu.LeesStructuurRegels();
+        double factor = gegevens is { Length: > 0 } && gegevens[0] != 0 ? (double)gegevens[0] : 1.0;
+        AantalGewijzigdeGegevens = 0;
+
+        var hier = new Dictionary<string, int>();
+        for (int i = 1; i < Stu._Aantal; i++)
+        {
+            string sleutel = Code(Stu[i]._Regel, sorteerKolom);
+            if (sleutel.Length == 0) continue;
+            if (hier.ContainsKey(sleutel) && errLineNr < 0)
+            {
+                errLineNr = i;
+                dcode = sleutel;
+                uurlooncode = Stu[i]._Regel?.GeefString(BBegrotingsRegel.EGegeven.Uurloon_Code, false) ?? string.Empty;
+            }
+            hier[sleutel] = i;
+        }
+
+        m_Begroting.GroepeerOpdrachten();
+        var teKopieren = new BSelectie();
+        for (int i = 1; i < referentie._Stu._Aantal; i++)
+        {
+            var bron = referentie._Stu[i]._Regel;
+            string sleutel = Code(bron, sorteerKolom);
+            if (sleutel.Length > 0 && hier.TryGetValue(sleutel, out int doel))
+            {
+                if (!hoeveelhedenOptellen) continue;
+                double hvh = bron!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out bool geen);
+                if (geen || hvh == 0) continue;
+                double oud = Stu[doel]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _);
+                m_Begroting.WijzigDoubleBgrRegel(doel, BBegrotingsRegel.EGegeven.Hoeveelheid, oud + hvh * factor);
+                AantalGewijzigdeGegevens++;
+            }
+            else if (nieuweRegelsToevoegen && !teKopieren.Bevat(referentie._Stu.ZoekParent(i)))
+            {
+                teKopieren.Toevoegen(i);
+                AantalGewijzigdeGegevens++;
+            }
+        }
+        if (!teKopieren.IsLeeg()) m_Begroting.KopieerBegrotingsRegels(referentie, teKopieren, -1, 1, true);
+        return Afsluiten("Samenvoegen");
+    }
+
+    #endregion
+
+    #region actualiseren
+
+    /// <summary>
+    /// Updates lines from a reference estimate: each line of the selection whose values in the
+    /// compare columns (vergelijkKolommen; only codes matching the mask) equal those of a reference
+    /// line gets the values of the update columns (actualiseerKolommen) of that line. Returns the
+    /// command, or null when nothing changed.
+    /// </summary>
+    public BOpdracht? Actualiseren(BSelectie? selectie, bool[] instellingen, List<int> actualiseerKolommen, List<int> vergelijkKolommen,
+        string masker, IBegroting referentie, int sorteerKolom, bool alleenLeeg)
+    {
+        Stu.LeesStructuurRegels();
+        referentie._Stu.LeesStructuurRegels();
+        selectie ??= new BSelectie(0, Stu._Aantal);
+        if (vergelijkKolommen == null || vergelijkKolommen.Count == 0) vergelijkKolommen = new List<int> { sorteerKolom };
+        AantalGewijzigdeGegevens = 0;
+        AantalExtraGewijzigdeGegevens = 0;
+
+        string Sleutel(IBegrotingsRegel? r) => string.Join("|", vergelijkKolommen.Select(k => Code(r, k)));
+        var bronnen = new Dictionary<string, IBegrotingsRegel>();
+        for (int i = 1; i < referentie._Stu._Aantal; i++)
+        {
+            var r = referentie._Stu[i]._Regel;
+            if (r == null) continue;
+            string s = Sleutel(r);
+            if (s.Replace("|", string.Empty).Length > 0 && !bronnen.ContainsKey(s)) bronnen[s] = r;
+        }
+
+        m_Begroting.GroepeerOpdrachten();
+        foreach (int i in selectie.GeefIndexen().ToList())
+        {
+            if (i <= 0 || i >= Stu._Aantal) continue;
+            var regel = Stu[i]._Regel;
+            if (regel == null || !VoldoetAanMasker(Code(regel, sorteerKolom), masker)) continue;
+            if (!bronnen.TryGetValue(Sleutel(regel), out var bron) || bron._OnderbouwingType != regel._OnderbouwingType) continue;
+            foreach (int k in actualiseerKolommen ?? new List<int>())
+            {
+                var g = (BBegrotingsRegel.EGegeven)k;
+                if (alleenLeeg && regel.GeefString(g, false).Trim().Length > 0) continue;
+                double d = bron.GeefDouble(g, out bool geenGetal);
+                bool gewijzigd;
+                if (!geenGetal && !regel.GeefDouble(g, out bool geen2).Equals(d) && !geen2)
+                {
+                    m_Begroting.WijzigDoubleBgrRegel(i, g, d);
+                    gewijzigd = true;
+                }
+                else
+                {
+                    string nieuw = bron.GeefString(g, false);
+                    gewijzigd = nieuw != regel.GeefString(g, false);
+                    if (gewijzigd) m_Begroting.WijzigStringBgrRegel(true, i, g, nieuw, null, out _);
+                }
+                if (gewijzigd)
+                {
+                    AantalGewijzigdeGegevens++;
+                    if (BBegrotingsRegel.IsMiddelGegeven(g)) AantalExtraGewijzigdeGegevens++;
+                }
+            }
+        }
+        var opdracht = Afsluiten("Actualiseren");
+        return AantalGewijzigdeGegevens > 0 ? opdracht : null;
+    }
+
+    #endregion
+
+    #region genereren
+
+    /// <summary>The command made by Genereren; OpdrachtOnderbroken when nothing could be generated.</summary>
+    public class BGenererenNieuw : BOpdracht
+    {
+        private readonly BOpdracht? m_Groep;
+
+        public BGenererenNieuw(BOpdracht? groep, bool onderbroken)
+        {
+            m_Groep = groep;
+            OpdrachtOnderbroken = onderbroken;
+            _Omschrijving = "Genereren";
+        }
+
+        public bool OpdrachtOnderbroken { get; }
+
+        protected override bool Doen()
+        {
+            m_Groep?.OpnieuwUitvoeren();
+            return true;
+        }
+
+        protected override void Herstellen() => m_Groep?.OngedaanMaken();
+    }
+
+    /// <summary>
+    /// Generates elements from a reference estimate: every element of the reference on a level in
+    /// niveaus (all levels when empty) whose code matches the pattern and is not in this estimate
+    /// yet is copied in, with everything under it.
+    /// </summary>
+    public BOpdracht? Genereren(IBegroting referentie, bool[] instellingen, int[] niveaus, string zoekPatroon)
+    {
+        Stu.LeesStructuurRegels();
+        referentie._Stu.LeesStructuurRegels();
+        var aanwezig = new HashSet<string>(Enumerable.Range(1, Stu._Aantal - 1).Where(i => Stu[i]._Tpe == EOnderbouwing.Element).Select(i => Code(Stu[i]._Regel, 0)));
+        var selectie = new BSelectie();
+        AantalGewijzigdeGegevens = 0;
+        for (int i = 1; i < referentie._Stu._Aantal; i++)
+        {
+            var r = referentie._Stu[i];
+            if (r._Tpe != EOnderbouwing.Element) continue;
+            if (niveaus is { Length: > 0 } && !niveaus.Contains(r._Niveau)) continue;
+            string code = Code(r._Regel, 0);
+            if (code.Length == 0 || aanwezig.Contains(code) || !VoldoetAanMasker(code, zoekPatroon)) continue;
+            if (selectie.Bevat(referentie._Stu.ZoekParent(i))) continue;
+            selectie.Toevoegen(i);
+            aanwezig.Add(code);
+            AantalGewijzigdeGegevens++;
+        }
+        if (selectie.IsLeeg()) return new BGenererenNieuw(null, true);
+        m_Begroting.GroepeerOpdrachten();
+        m_Begroting.KopieerBegrotingsRegels(referentie, selectie, -1, 1, true);
+        var groep = Afsluiten("Genereren");
+        return new BGenererenNieuw(groep, false);
+    }
+
+    #endregion
+
+    #region alternatieven
+
+    /// <summary>Gives every line of the selection without an alternative code the code "A" + its number.</summary>
+    public BOpdracht? AltToevoegen(BSelectie selectie)
+    {
+        m_Begroting.GroepeerOpdrachten();
+        AantalGewijzigdeGegevens = 0;
+        int n = 1;
+        foreach (int i in selectie.GeefIndexen().ToList())
+        {
+            if (i <= 0 || i >= Stu._Aantal || Stu[i]._Regel is not IBegrotingsRegel r) continue;
+            if (r.GeefString(BBegrotingsRegel.EGegeven.AltCde, false).Trim().Length > 0) continue;
+            m_Begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, $"A{n++:0000}", null, out _);
+            AantalGewijzigdeGegevens++;
+        }
+        return Afsluiten("Alternatieven toevoegen");
+    }
+
+    /// <summary>
+    /// For the lines of the selection with an alternative code: count them, remove their codes, or
+    /// set their quantities to zero.
+    /// </summary>
+    public BOpdracht? AltVerwijderen(EAltVerw wijze, BSelectie selectie)
+    {
+        var regels = selectie.GeefIndexen().Where(i => i > 0 && i < Stu._Aantal && Stu[i]._Regel != null
+            && Stu[i]._Regel!.GeefString(BBegrotingsRegel.EGegeven.AltCde, false).Trim().Length > 0).ToList();
+        AantalGewijzigdeGegevens = regels.Count;
+        if (wijze == EAltVerw.Tellen || regels.Count == 0) return null;
+        m_Begroting.GroepeerOpdrachten();
+        foreach (int i in regels)
+        {
+            if (wijze == EAltVerw.Verwijderen) m_Begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.AltCde, string.Empty, null, out _);
+            else m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, 0);
+        }
+        return Afsluiten("Alternatieven");
+    }
+
+    #endregion
+
+    #region omzetten
+
+    /// <summary>
+    /// Makes a working estimate: with the first setting on the quantities of all lines are set to
+    /// zero, with the second the lines marked not to print are removed.
+    /// </summary>
+    public BOpdracht? Werkbegroting(bool[] instellingen)
+    {
+        bool nullen = instellingen is { Length: > 0 } && instellingen[0];
+        bool nietAfdrukkenWeg = instellingen is { Length: > 1 } && instellingen[1];
+        m_Begroting.GroepeerOpdrachten();
+        AantalGewijzigdeGegevens = 0;
+        for (int i = Stu._Aantal - 1; i > 0; i--)
+        {
+            var r = Stu.GeefBegrotingsRegel(i);
+            if (r == null) continue;
+            if (nietAfdrukkenWeg && r._AfdrukStatus == ERegelStatus.NIET_AFDRUKKEN)
+            {
+                m_Begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.Normaal);
+                AantalGewijzigdeGegevens++;
+            }
+            else if (nullen && r is BKostenpost kp && kp._Hvh != 0)
+            {
+                m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, 0);
+                AantalGewijzigdeGegevens++;
+            }
+        }
+        return Afsluiten("Werkbegroting");
+    }
+
+    public BOpdracht NaarElementen() => m_Begroting.WijzigBgrTpe(EBgrTpe.Element);
+
+    public BOpdracht NaarTraditioneel() => m_Begroting.WijzigBgrTpe(EBgrTpe.Traditioneel);
+
+    #endregion
+
+    #region afgeleide begrotingen
+
+    /// <summary>
+    /// A new estimate (a resource list) with one cost item per resource, each under an element
+    /// with the resource's code. With eltUitRef the elements take the description of the
+    /// reference element of that code; with eltAlsCmt a comment line is used instead of an
+    /// element; with eltMidNietOvernemen the resource is not taken over when the reference has it.
+    /// </summary>
+    public IBegroting MaakMiddelBgr(IBegroting? referentie, List<BMiddel> middelen, bool eltUitRef = false, bool eltAlsCmt = false, bool eltMidNietOvernemen = false)
+    {
+        var bgr = new BBegroting(m_Begroting._Naam, m_Begroting._BasisValuta, new BegrotingMaxIdBepaler());
+        foreach (var u in m_Begroting.GeefUurloonBVzl()._Vzl) bgr.GeefUurloonBVzl().ToevoegenUurloon(u);
+        bgr.RegistreerOpdrachten(false);
+        foreach (var middel in middelen ?? new List<BMiddel>())
+        {
+            if (eltMidNietOvernemen && referentie?.GeefMiddel(middel._MidCde) != null) continue;
+            int waar = bgr._Stu._Aantal - 1;
+            string oms = middel._Oms;
+            if (eltUitRef && referentie != null)
+            {
+                int r = Enumerable.Range(1, referentie._Stu._Aantal - 1).FirstOrDefault(i => Code(referentie._Stu[i]._Regel, 0) == middel._MidCde);
+                if (r > 0) oms = referentie._Stu[r]._Regel!._Omschrijving;
+            }
+            if (eltAlsCmt)
+            {
+                var cmt = new BCommentaar(bgr.GeefVolgendId(), middel._MidCde, oms, 0, string.Empty, string.Empty) { _BgrGezant = bgr._Gezant };
+                var cr = new BStructuurRegel(cmt._Id, EOnderbouwing.Commentaar, bgr._REl._Id);
+                cr.SetRegel(cmt);
+                bgr.OpdrachtUitvoeren(new BBegroting.BInvoegenRegels(bgr._Stu._Aantal, new[] { cr }, "Commentaar"), false);
+                int prt = bgr._REl._Id;
+                var m0 = middel.Kopie(bgr.GeefVolgendId());
+                m0.MiddelGewijzigdFunctie(bgr.MiddelGewijzigd);
+                bgr._Mid._Lijst.Add(m0);
+                var kp0 = new BKostenpost(bgr.GeefVolgendId(), m0, bgr.BegrotingsValuta) { _BgrGezant = bgr._Gezant };
+                var kr = new BStructuurRegel(kp0._Id, EOnderbouwing.Kostenpost, prt);
+                kr.SetRegel(kp0);
+                bgr.OpdrachtUitvoeren(new BBegroting.BInvoegenRegels(bgr._Stu._Aantal, new[] { kr }, "Kostenpost"), false);
+                continue;
+            }
+            var elt = bgr.MaakElement(waar, false);
+            elt._CclCde = middel._MidCde;
+            elt._Omschrijving = oms;
+            var m = middel.Kopie(bgr.GeefVolgendId());
+            m.MiddelGewijzigdFunctie(bgr.MiddelGewijzigd);
+            bgr._Mid._Lijst.Add(m);
+            var kp = new BKostenpost(bgr.GeefVolgendId(), m, bgr.BegrotingsValuta) { _BgrGezant = bgr._Gezant };
+            var regel = new BStructuurRegel(kp._Id, EOnderbouwing.Kostenpost, elt._Id);
+            regel.SetRegel(kp);
+            bgr.OpdrachtUitvoeren(new BBegroting.BInvoegenRegels(bgr._Stu.EindeElement(bgr._Stu.ZoekElement(elt._Id)), new[] { regel }, "Kostenpost"), false);
+        }
+        bgr.RegistreerOpdrachten(true);
+        bgr.Rekenen(ERekendiepte.Alles);
+        return bgr;
+    }
+
+    /// <summary>
+    /// Builds an estimate ordered by the codes of a reference: each cost item is put under a copy
+    /// of the reference element with the same code (by the resource code when volgensCode is
+    /// off, else by the item's code).
+    /// </summary>
+    public class BCodeBegroting
+    {
+        private readonly IList<BKostenpost> m_Kostenposten;
+        private readonly IBegroting m_Referentie;
+        private readonly IBegroting m_Doel;
+        private readonly bool m_VolgensCode;
+
+        public BCodeBegroting(IList<BKostenpost> kostenposten, IBegroting referentie, IBegroting doel, bool volgensCode)
+        {
+            m_Kostenposten = kostenposten;
+            m_Referentie = referentie;
+            m_Doel = doel;
+            m_VolgensCode = volgensCode;
+        }
+
+        /// <summary>
+        /// The new estimate. With middelenVanuitKostenpost the resource data come from the cost
+        /// item (else from the reference resource of the same code); with kostenpostZonderCodeOverslaan
+        /// items without a code are left out.
+        /// </summary>
+        public IBegroting MaakBegroting(bool middelenVanuitKostenpost, bool kostenpostZonderCodeOverslaan)
+        {
+            var bgr = new BBegroting(m_Doel._Naam, m_Doel._BasisValuta, new BegrotingMaxIdBepaler());
+            foreach (var u in m_Doel.GeefUurloonBVzl()._Vzl) bgr.GeefUurloonBVzl().ToevoegenUurloon(u);
+            bgr.RegistreerOpdrachten(false);
+            var elementen = new Dictionary<string, int>();
+            foreach (var kp in m_Kostenposten)
+            {
+                string code = (m_VolgensCode ? kp._CclCde : kp._Middel?._MidCde ?? string.Empty).Trim();
+                if (code.Length == 0 && kostenpostZonderCodeOverslaan) continue;
+                if (!elementen.TryGetValue(code, out int eltId))
+                {
+                    var elt = bgr.MaakElement(bgr._Stu._Aantal - 1, false);
+                    elt._CclCde = code;
+                    int r = Enumerable.Range(1, Math.Max(0, m_Referentie._Stu._Aantal - 1)).FirstOrDefault(i => m_Referentie._Stu[i]._Regel?._CclCde.Trim() == code);
+                    elt._Omschrijving = r > 0 ? m_Referentie._Stu[r]._Regel!._Omschrijving : code;
+                    eltId = elt._Id;
+                    elementen[code] = eltId;
+                }
+                var bron = middelenVanuitKostenpost ? kp._Middel : m_Referentie.GeefMiddel(kp._Middel?._MidCde ?? string.Empty) ?? kp._Middel;
+                var m = bron!.Kopie(bgr.GeefVolgendId());
+                m.MiddelGewijzigdFunctie(bgr.MiddelGewijzigd);
+                bgr._Mid._Lijst.Add(m);
+                var nieuw = kp.Kopie(bgr.GeefVolgendId(), m);
+                nieuw._BgrGezant = bgr._Gezant;
+                var regel = new BStructuurRegel(nieuw._Id, EOnderbouwing.Kostenpost, eltId);
+                regel.SetRegel(nieuw);
+                int waar = bgr._Stu.EindeElement(bgr._Stu.ZoekElement(eltId));
+                bgr.OpdrachtUitvoeren(new BBegroting.BInvoegenRegels(waar, new[] { regel }, "Kostenpost"), false);
+            }
+            bgr.RegistreerOpdrachten(true);
+            bgr.Rekenen(ERekendiepte.Alles);
+            return bgr;
+        }
+    }
+
+    #endregion
+
+    #region hoeveelheden doorrekenen
+
+    /// <summary>
+    /// Carries quantities through the structure: the quantity of each cost item with a variable
+    /// carry-through indicator becomes its own quantity times the quantities of the elements above
+    /// it (AlleenGeldig: only where that product is a valid, non-zero number), or (HoeveelheidZoAlsIngevoerd)
+    /// the estimate is only calculated with the quantities as entered.
+    /// </summary>
+    public class BHoeveelhedenDoorrekenen
+    {
+        public enum EMethode
+        {
+            AlleenGeldig,
+            HoeveelheidZoAlsIngevoerd
+        }
+
+        private readonly IBegroting m_Begroting;
+        private readonly EMethode m_Methode;
+
+        public BHoeveelhedenDoorrekenen(IBegroting begroting, EMethode methode)
+        {
+            m_Begroting = begroting;
+            m_Methode = methode;
+        }
+
+        public int AantalGewijzigd { get; private set; }
+
+        public void Uitvoeren(object? aanroeper)
+        {
+            AantalGewijzigd = 0;
+            if (m_Methode == EMethode.AlleenGeldig)
+            {
+                var stu = m_Begroting._Stu;
+                stu.LeesStructuurRegels();
+                for (int i = 1; i < stu._Aantal; i++)
+                {
+                    if (stu[i]._Regel is not BKostenpost kp || kp._Dri != EDri.Variabel) continue;
+                    double factor = 1.0;
+                    foreach (var p in stu.ZoekAlleParents(i))
+                        if (p._Regel is BElement e && e != m_Begroting._REl && e._Hvh != 0) factor *= e._Hvh;
+                    if (factor == 1.0 || double.IsNaN(factor) || double.IsInfinity(factor)) continue;
+                    kp._FacHvh = factor;
+                    AantalGewijzigd++;
+                }
+            }
+            m_Begroting.Rekenen(ERekendiepte.Alles);
+        }
+    }
+
+    #endregion
+}
