@@ -19,6 +19,14 @@ public class VerwijderCmtDataTable : DataTable
 
     public VerwijderCmtRow this[int index] => (VerwijderCmtRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(VerwijderCmtRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new VerwijderCmtRow(builder);

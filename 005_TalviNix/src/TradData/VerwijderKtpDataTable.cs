@@ -19,6 +19,14 @@ public class VerwijderKtpDataTable : DataTable
 
     public VerwijderKtpRow this[int index] => (VerwijderKtpRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(VerwijderKtpRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new VerwijderKtpRow(builder);

@@ -19,6 +19,14 @@ public class VerwijderMidDataTable : DataTable
 
     public VerwijderMidRow this[int index] => (VerwijderMidRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(VerwijderMidRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new VerwijderMidRow(builder);

@@ -24,6 +24,14 @@ public class cmtDataTable : DataTable
 
     public cmtRow this[int index] => (cmtRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(cmtRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new cmtRow(builder);

@@ -68,6 +68,14 @@ public class eltDataTable : DataTable
 
     public eltRow this[int index] => (eltRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(eltRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new eltRow(builder);

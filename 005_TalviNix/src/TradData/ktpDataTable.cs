@@ -61,6 +61,14 @@ public class ktpDataTable : DataTable
 
     public ktpRow this[int index] => (ktpRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(ktpRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ktpRow(builder);

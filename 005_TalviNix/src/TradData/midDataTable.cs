@@ -54,6 +54,14 @@ public class midDataTable : DataTable
 
     public midRow this[int index] => (midRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(midRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new midRow(builder);

@@ -23,6 +23,14 @@ public class stuDataTable : DataTable
 
     public stuRow this[int index] => (stuRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(stuRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new stuRow(builder);

@@ -23,6 +23,14 @@ public class ulbDataTable : DataTable
 
     public ulbRow this[int index] => (ulbRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(ulbRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ulbRow(builder);

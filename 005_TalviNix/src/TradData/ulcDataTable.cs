@@ -22,6 +22,14 @@ public class ulcDataTable : DataTable
 
     public ulcRow this[int index] => (ulcRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(ulcRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ulcRow(builder);

@@ -43,6 +43,14 @@ public class vzpDataTable : DataTable
 
     public vzpRow this[int index] => (vzpRow)Rows[index];
 
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
     protected override Type GetRowType() => typeof(vzpRow);
 
     protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new vzpRow(builder);

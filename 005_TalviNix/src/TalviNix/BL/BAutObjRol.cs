@@ -20,6 +20,8 @@ public class BAutObjRol : BBewaarItem
 
     public int _Id { get; set; }
 
+    public bool _Verwijderd => _MutatieStatus == BewaarItemMutatieStatus.Verwijderd;
+
     public int _AutObjId { get; }
 
     public int _RolId { get; set; }

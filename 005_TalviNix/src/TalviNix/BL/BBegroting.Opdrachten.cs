@@ -479,6 +479,12 @@ public partial class BBegroting
             _Omschrijving = "Regels verplaatsen";
         }
 
+        /// <summary>The lines that were moved.</summary>
+        public List<BStructuurRegel> _DoelStructuurRegels { get; } = new();
+
+        /// <summary>Id of the element the lines were moved under.</summary>
+        public int PrtIdDoel => m_DoelEltId;
+
         private BBegroting Begroting => (BBegroting)_Document!;
 
         protected override bool Doen()
@@ -502,6 +508,8 @@ public partial class BBegroting
             }
             int waar = doel == null ? stu._Aantal : stu.Lijst.IndexOf(doel) + 1;
             stu.Lijst.InsertRange(waar, te);
+            _DoelStructuurRegels.Clear();
+            _DoelStructuurRegels.AddRange(te);
             stu.ResetNiveausBepaaldTenBehoeveVanControle();
             stu._VolgordeOfHierarchieWijziging = true;
             Begroting.Rekenen(ERekendiepte.Alles);
@@ -563,6 +571,16 @@ public partial class BBegroting
         /// <summary>Where the lines go: after this structure index (-1: at the end).</summary>
         public int _DoelIndex { get; set; } = -1;
 
+        /// <summary>The same as _DoelIndex.</summary>
+        public int StuIndexDoel
+        {
+            get => _DoelIndex;
+            set => _DoelIndex = value;
+        }
+
+        /// <summary>Id of the element the lines go under (0: after the line at the target).</summary>
+        public int PrtIdDoel { get; set; }
+
         /// <summary>Level the copied lines get (1: under the top element).</summary>
         public int _DoelNiveau { get; set; } = 1;
 
@@ -583,6 +601,9 @@ public partial class BBegroting
             }
             var doel = Begroting;
             var regels = doel.KopieerRegels(_Bron, _Selectie, _DoelIndex, NaarHetzelfdeNiveau, _UurnormType, out int waar);
+            if (PrtIdDoel > 0)
+                foreach (var r in regels)
+                    if (!regels.Any(o => o._Id == r._PrtId)) r._PrtId = PrtIdDoel;
             if (regels.Count == 0) return false;
             m_Invoegen = new BInvoegenRegels(waar, regels, _Omschrijving);
             return m_Invoegen.Uitvoeren(doel);
@@ -856,6 +877,8 @@ public partial class BBegroting
             _Omschrijving = "Gegeven toevoegen";
         }
 
+        public BGebruikersGegeven _Gegeven => m_Gegeven;
+
         private BBegroting Begroting => (BBegroting)_Document!;
 
         protected override bool Doen()
@@ -877,6 +900,8 @@ public partial class BBegroting
             m_Gegeven = gegeven;
             _Omschrijving = "Gegeven verwijderen";
         }
+
+        public BGebruikersGegeven _Gegeven => m_Gegeven;
 
         private BBegroting Begroting => (BBegroting)_Document!;
 

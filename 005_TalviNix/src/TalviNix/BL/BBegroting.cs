@@ -56,6 +56,9 @@ public partial class BBegroting : IBegroting
         MiddelGewijzigd = m => { m_MoetRekenen = true; };
     }
 
+    /// <summary>Setting: a new line takes the code of the element it is made under.</summary>
+    public static bool _sVulCodeUitElement { get; set; }
+
     private double m_TotUurGelezen;
     private bool m_MoetRekenen;
 

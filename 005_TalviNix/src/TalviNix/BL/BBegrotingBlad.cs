@@ -48,6 +48,32 @@ public class BBegrotingBlad : IBegrotingBlad
         return staart;
     }
 
+    public bool HeeftVastBedragofOpslagNaBtw()
+    {
+        bool btwGezien = false;
+        foreach (var f in _Secties.OrderBy(s => s._SectieId).SelectMany(s => s._Functies))
+        {
+            if (f._FunctieSoort is BBegrotingBladFunctie.EFunctieSoort.OpslagBtwHoog or BBegrotingBladFunctie.EFunctieSoort.OpslagBtwLaag
+                or BBegrotingBladFunctie.EFunctieSoort.TotaalBtw)
+                btwGezien = true;
+            else if (btwGezien && f._FunctieSoort is BBegrotingBladFunctie.EFunctieSoort.Vbd or BBegrotingBladFunctie.EFunctieSoort.Top
+                     or BBegrotingBladFunctie.EFunctieSoort.Oop or BBegrotingBladFunctie.EFunctieSoort.TopRaw)
+                return true;
+        }
+        return false;
+    }
+
+    public bool TotaalBrutoBegrotingGelijkAanTotaalOorspronkelijkeBegroting(ref string melding)
+    {
+        var netto = m_Begroting._REl._XtoKst;
+        double staart = BerekenStaart(netto)[EKst.Totaal];
+        double verwacht = netto[EXto.Netto, EKst.Totaal].Waarde + staart;
+        double bruto = m_Begroting._BgrBto.Waarde;
+        if (System.Math.Abs(verwacht - bruto) < 0.005) return true;
+        melding = $"{bruto:N2} <> {verwacht:N2}";
+        return false;
+    }
+
     /// <summary>True when a section other than the total section is used (estimate items per section).</summary>
     public bool GebruiktBegrotingspostSecties() => _Secties.Any(s => !s._IsTotaalSectie && s._Aantal > 0);
 

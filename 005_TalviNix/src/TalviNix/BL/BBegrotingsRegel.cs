@@ -53,6 +53,10 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
         set => _Stt = value ? _Stt & ~c_BitPassief : _Stt | c_BitPassief;
     }
 
+    public bool _Nieuw { get; set; }
+
+    public bool _Verwijderd { get; set; }
+
     public bool _NieuwePagina
     {
         get => (_Stt & c_BitNieuwePagina) != 0;

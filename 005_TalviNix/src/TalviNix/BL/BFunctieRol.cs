@@ -18,6 +18,8 @@ public class BFunctieRol : BBewaarItem
 
     public int _Id { get; set; }
 
+    public bool _Verwijderd => _MutatieStatus == BewaarItemMutatieStatus.Verwijderd;
+
     public int _FunctieId { get; }
 
     public int _RolId { get; set; }

@@ -22,6 +22,8 @@ public class BGebruikerRol : BBewaarItem
 
     public int _Id { get; set; }
 
+    public bool _Verwijderd => _MutatieStatus == BewaarItemMutatieStatus.Verwijderd;
+
     public int _GebruikerId { get; }
 
     public int _RolId { get; set; }

@@ -12,6 +12,8 @@ public class BMiddelVzl
 
     public BMiddel? GeefMiddel(int id) => _Lijst.FirstOrDefault(m => m._Id == id);
 
+    public BMiddel? ZoekMiddel(int id) => GeefMiddel(id);
+
     public BMiddel? GeefMiddelMetCode(string code) => _Lijst.FirstOrDefault(m => m._MidCde == code);
 
     /// <summary>

@@ -57,6 +57,30 @@ public class BOnderdeel : BBewaarItem
 
     public ESpecificatieGelezen _SpecificatiesGelezen { get; set; }
 
+    /// <summary>The quotes received for this part.</summary>
+    public System.Collections.Generic.List<BOfferte> _Offertes { get; } = new();
+
+    /// <summary>The lines of this part.</summary>
+    public System.Collections.Generic.List<BOnderdeelSpec> _Specificaties { get; } = new();
+
+    /// <summary>A new, empty part.</summary>
+    public static BOnderdeel NieuwOnderdeel() => new(0, 0, string.Empty, string.Empty, string.Empty, string.Empty, 0.0, string.Empty, 0.0, false, 0.0);
+
+    /// <summary>Orders the quotes from the lowest total up and marks the lowest.</summary>
+    public void SorteerOffertes()
+    {
+        _Offertes.Sort((a, b) => a._Totaal.CompareTo(b._Totaal));
+        for (int i = 0; i < _Offertes.Count; i++) _Offertes[i]._Laagste = i == 0;
+        _LaagsteOfferteId = _Offertes.Count > 0 ? _Offertes[0]._Oftid : 0;
+    }
+
+    /// <summary>Forgets the lines read for this part (they are read again when needed).</summary>
+    public void VeegOnderdeelSpecificaties()
+    {
+        _Specificaties.Clear();
+        _SpecificatiesGelezen = ESpecificatieGelezen.Nee;
+    }
+
     public bool _Nieuw => _MutatieStatus == BewaarItemMutatieStatus.Nieuw;
 
     public bool _Verwijderd => _MutatieStatus == BewaarItemMutatieStatus.Verwijderd;

@@ -20,6 +20,10 @@ public class BRawInfo
         cDatum,
         cInGedaanTe,
         cNaam,
+        cNaam1,
+        cNaam2,
+        cNaam3,
+        cNaam4,
         codeLicentieHouder,
         contractDatum,
         contractDatumGewijzigd,
@@ -123,6 +127,17 @@ public class BRawInfo
         foreach (var vzp in begroting._REl._Vzp._Vzl)
             if (!vzp._Nto && begroting._Gezant.VerzamelpostHeeftBruto(vzp._Id)) return true;
         return false;
+    }
+
+    /// <summary>
+    /// Checks that an estimate can be used as RAW estimate: it is of type RAW and has a
+    /// specification number; the location is where it is stored (for the message).
+    /// </summary>
+    public static bool ValideerRaw(IBegroting begroting, string locatie)
+    {
+        bool geldig = begroting != null && begroting._Tpe == EBgrTpe.Raw && begroting._RawInfo._BestekNummer.Trim().Length > 0;
+        if (!geldig && begroting != null) begroting._Gezant.LogboekMelding($"{locatie}: geen geldige RAW-begroting");
+        return geldig;
     }
 
     /// <summary>RAW surcharge codes: O (opslag), R (risico), S (staart); anything else is none.</summary>

@@ -366,7 +366,7 @@ public class BStructuur : IStructuur
         Lijst.Insert(index, regel);
         m_NiveausBepaald = false;
         _VolgordeOfHierarchieWijziging = true;
-        _BlokWijzigingen.Toevoegen(index, index + 1);
+        _BlokWijzigingen.Toevoegen(index, 1, BewaarItemMutatieStatus.Nieuw);
     }
 
     /// <summary>Removes the lines van up to (not including) tot and returns them.</summary>
@@ -377,7 +377,7 @@ public class BStructuur : IStructuur
         _AantalVerwijderd += weg.Count;
         m_NiveausBepaald = false;
         _VolgordeOfHierarchieWijziging = true;
-        _BlokWijzigingen.Toevoegen(van, tot);
+        _BlokWijzigingen.Toevoegen(van, tot - van, BewaarItemMutatieStatus.Verwijderd);
         return weg;
     }
 
@@ -388,7 +388,7 @@ public class BStructuur : IStructuur
         _AantalVerwijderd -= regels.Count;
         m_NiveausBepaald = false;
         _VolgordeOfHierarchieWijziging = true;
-        _BlokWijzigingen.Toevoegen(index, index + regels.Count);
+        _BlokWijzigingen.Toevoegen(index, regels.Count, BewaarItemMutatieStatus.Nieuw);
     }
 
     #endregion

@@ -23,5 +23,14 @@ public interface IBegrotingBlad
 
     bool GebruiktBegrotingspostSecties();
 
+    /// <summary>True when a fixed amount or surcharge comes after the VAT lines of the sheet.</summary>
+    bool HeeftVastBedragofOpslagNaBtw();
+
+    /// <summary>
+    /// True when the gross total of the estimate equals the total of its original net amounts with
+    /// the tail; melding gets the difference when it does not.
+    /// </summary>
+    bool TotaalBrutoBegrotingGelijkAanTotaalOorspronkelijkeBegroting(ref string melding);
+
     bool OntbrekendeVerzamelPostenInDeStaartSectie(BElement element, bool toevoegen, bool melden);
 }

@@ -30,6 +30,12 @@ public interface IBegrotingsRegel
 
     bool _Actief { get; set; }
 
+    /// <summary>Made since the estimate was read (not stored yet).</summary>
+    bool _Nieuw { get; }
+
+    /// <summary>Removed since the estimate was read.</summary>
+    bool _Verwijderd { get; }
+
     bool _NieuwePagina { get; set; }
 
     int _MstKid { get; set; }

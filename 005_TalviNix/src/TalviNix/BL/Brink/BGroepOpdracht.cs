@@ -20,6 +20,24 @@ public class BGroepOpdracht : BOpdracht
 
     internal void Toevoegen(BOpdracht opdracht) => m_Opdrachten.Add(opdracht);
 
+    /// <summary>The line the group is about (undo and redo return there).</summary>
+    public int _RegelNummer
+    {
+        get => _Context?._RegelNummer ?? -1;
+        set
+        {
+            _Context ??= new BContext();
+            _Context._RegelNummer = value;
+        }
+    }
+
+    /// <summary>Moves a command of the group to another place in it (the order in which it is redone).</summary>
+    public void VerplaatsInGroepsLijst(BOpdracht opdracht, int index)
+    {
+        if (!m_Opdrachten.Remove(opdracht)) return;
+        m_Opdrachten.Insert(System.Math.Max(0, System.Math.Min(index, m_Opdrachten.Count)), opdracht);
+    }
+
     /// <summary>The commands are done already when the group is closed; it only redoes them.</summary>
     internal void ZetUitgevoerd() => Uitvoeren(null!);
 
