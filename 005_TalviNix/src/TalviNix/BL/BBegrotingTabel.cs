@@ -1,0 +1,184 @@
+using System;
+using System.Linq;
+using TalviNix.BL.Brink;
+
+namespace TalviNix.BL;
+
+/// <summary>
+/// An estimate as a table for the grids and prints: one row per line of the structure (the top
+/// element excluded, so row r is structure index r + 1) and one column per datum (EGegeven).
+/// Reading goes to the lines; writing goes through the estimate's commands, so it can be undone.
+/// </summary>
+public class BBegrotingTabel
+{
+    protected bool m_AlleenLezen;
+    protected int m_ReferentieRegelStuIndex = -1;
+
+    public BBegrotingTabel(IBegroting begroting, EViewKey viewNr)
+    {
+        _Begroting = begroting;
+        _ViewNr = viewNr;
+    }
+
+    public IBegroting _Begroting { get; }
+
+    public EViewKey _ViewNr { get; set; }
+
+    public IStructuur _Structuur => _Begroting._Stu;
+
+    public IStructuur _Stu => _Begroting._Stu;
+
+    public bool _AlleenLezen
+    {
+        get => AlleenLezen();
+        set => m_AlleenLezen = value;
+    }
+
+    /// <summary>How amounts are compared with the reference (set by the comparing views).</summary>
+    public EVerschilMode _VerschilMode { get; set; }
+
+    public virtual bool AlleenLezen() => m_AlleenLezen;
+
+    public string BegrotingNaam => _Begroting._Naam;
+
+    public bool IsGewijzigd() => _Begroting.IsGewijzigd();
+
+    public bool IsLeeg() => AantalRijen() == 0;
+
+    public void RegistreerOpdrachten(bool registreren) => _Begroting.RegistreerOpdrachten(registreren);
+
+    public BBegrotingsGegeven? GeefBegrotingsGegeven(string naam) => _Begroting._Bgv.GeefBegrotingsGegeven(naam);
+
+    #region tabel
+
+    public string TabelSoort() => "BGR";
+
+    public string TabelNaam() => _Begroting._Naam;
+
+    public int AantalKolommen() => Enum.GetValues(typeof(BBegrotingsRegel.EGegeven)).Cast<int>().Max() + 1;
+
+    public string KolomNaam(int kolomNr) => TekstSubstitueren(BBegrotingsRegel.GeefKolomNaam(kolomNr));
+
+    public int KolomIndex(string kolomNaam)
+    {
+        for (int k = 0; k < AantalKolommen(); k++)
+            if (string.Equals(KolomNaam(k), kolomNaam, StringComparison.CurrentCultureIgnoreCase)) return k;
+        return -1;
+    }
+
+    public bool KolomWijzigbaar(int kolomNr) => !AlleenLezen() && BBegrotingsRegel.GegevenWijzigbaar(kolomNr);
+
+    /// <summary>Fills the place holders of a column heading: {VLT} becomes the currency sign of the estimate.</summary>
+    public string TekstSubstitueren(string tekst) => (tekst ?? string.Empty).Replace("{VLT}", _Begroting._BasisValuta._Teken);
+
+    public int AantalRijen() => Math.Max(0, _Stu._Aantal - 1);
+
+    /// <summary>Structure index of a table row.</summary>
+    public int StuIndex(int rijNr) => rijNr + 1;
+
+    /// <summary>Table row of a structure index (-1 for the top element or an index outside the structure).</summary>
+    public int RijIndex(int stuIndex) => stuIndex <= 0 || stuIndex >= _Stu._Aantal ? -1 : stuIndex - 1;
+
+    public IBegrotingsRegel? GeefBegrotingsRegel(int rijNr) => _Stu.GeefBegrotingsRegel(StuIndex(rijNr));
+
+    public EOnderbouwing GeefOnderbouwingstype(int rijNr)
+    {
+        int i = StuIndex(rijNr);
+        return i >= 0 && i < _Stu._Aantal ? _Stu[i]._Tpe : EOnderbouwing.Geen;
+    }
+
+    /// <summary>Row kinds: element, cost item, surcharge, comment.</summary>
+    public char[] RijSoorten() => new[] { 'E', 'K', 'O', 'C' };
+
+    public char RijSoort(int rijNr) => GeefOnderbouwingstype(rijNr) switch
+    {
+        EOnderbouwing.Element => 'E',
+        EOnderbouwing.Kostenpost => 'K',
+        EOnderbouwing.Opslagpost => 'O',
+        EOnderbouwing.Commentaar => 'C',
+        _ => ' '
+    };
+
+    public string RijSoortNaam(char rijSoort) => rijSoort switch
+    {
+        'E' => "Element",
+        'K' => "Kostenpost",
+        'O' => "Opslagpost",
+        'C' => "Commentaar",
+        _ => string.Empty
+    };
+
+    #endregion
+
+    #region velden
+
+    public string VeldString(int kolomNr, int rijNr) =>
+        GeefBegrotingsRegel(rijNr)?.GeefString((BBegrotingsRegel.EGegeven)kolomNr, false) ?? string.Empty;
+
+    public double VeldDouble(int kolomNr, int rijNr, out bool geenWaarde)
+    {
+        var r = GeefBegrotingsRegel(rijNr);
+        if (r == null)
+        {
+            geenWaarde = true;
+            return 0.0;
+        }
+        return r.GeefDouble((BBegrotingsRegel.EGegeven)kolomNr, out geenWaarde);
+    }
+
+    public int VeldInteger(int kolomNr, int rijNr, out bool geenWaarde) => (int)Math.Round(VeldDouble(kolomNr, rijNr, out geenWaarde));
+
+    public bool VeldBoolean(int kolomNr, int rijNr) => VeldDouble(kolomNr, rijNr, out _) != 0;
+
+    /// <summary>Changes a datum of a row (through a command); false when the table is read-only or the text is no valid value.</summary>
+    public bool VeldString(int kolomNr, int rijNr, string waarde)
+    {
+        if (AlleenLezen() || GeefBegrotingsRegel(rijNr) == null) return false;
+        _Begroting.WijzigStringBgrRegel(true, StuIndex(rijNr), (BBegrotingsRegel.EGegeven)kolomNr, waarde ?? string.Empty,
+            new BContext { _View = _ViewNr, _RegelNummer = StuIndex(rijNr) }, out bool melding);
+        return !melding;
+    }
+
+    public bool VeldDouble(int kolomNr, int rijNr, double waarde)
+    {
+        if (AlleenLezen() || GeefBegrotingsRegel(rijNr) == null) return false;
+        var opdracht = _Begroting.WijzigDoubleBgrRegel(StuIndex(rijNr), (BBegrotingsRegel.EGegeven)kolomNr, waarde);
+        opdracht.SetView(_ViewNr);
+        return true;
+    }
+
+    public bool VeldInteger(int kolomNr, int rijNr, int waarde) => VeldDouble(kolomNr, rijNr, waarde);
+
+    public bool VeldBoolean(int kolomNr, int rijNr, bool waarde) => VeldDouble(kolomNr, rijNr, waarde ? 1 : 0);
+
+    public bool VeldDatum(int kolomNr, int rijNr, DateTime waarde)
+    {
+        if (AlleenLezen() || GeefBegrotingsRegel(rijNr) == null) return false;
+        _Begroting.WijzigDatumBgrRegel(StuIndex(rijNr), (BBegrotingsRegel.EGegeven)kolomNr, waarde);
+        return true;
+    }
+
+    #endregion
+
+    #region rijen
+
+    /// <summary>Adds a cost item after (or with ervoor, before) the row.</summary>
+    public bool RijToevoegen(int rijNr, bool ervoor)
+    {
+        if (AlleenLezen()) return false;
+        int stu = ervoor ? StuIndex(rijNr) - 1 : StuIndex(rijNr);
+        _Begroting.MaakKostenpostRegel(Math.Max(0, stu), stu <= 0);
+        return true;
+    }
+
+    public bool RijToevoegen(int rijNr) => RijToevoegen(rijNr, false);
+
+    public bool RijVerwijderen(int rijNr)
+    {
+        if (AlleenLezen() || GeefBegrotingsRegel(rijNr) == null) return false;
+        _Begroting.VerwijderBegrotingsRegel(StuIndex(rijNr), EBgrRegelVerwijderen.Normaal);
+        return true;
+    }
+
+    #endregion
+}
