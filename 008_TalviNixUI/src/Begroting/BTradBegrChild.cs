@@ -332,7 +332,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegrotingBlad.ZetKenmerkItemsAanUitChecked(!IsAlleenLezen());
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					_UcMeetstaat.ZetKenmerkItemsAanUitChecked(!IsAlleenLezen());
 					break;
 				default:
@@ -380,7 +380,7 @@ namespace TalviNix.UI.Begroting
 					GeefBegroting()._OpmUurl = opmaak;
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					((BucBegrMeetstaat)_ActieveUserControl).OpmaakWissel();
 					break;
 				default:
@@ -575,7 +575,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegroting.cm_RijActief_Click(this, new EventArgs());
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					((BucBegrMeetstaatGrid)_UcMeetstaat.GegGrid).ToggleActief();
 					break;
 				default:
@@ -634,7 +634,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.NIET_AFDRUKKEN);
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					((BucBegrMeetstaatGrid)_UcMeetstaat.GegGrid).ToggleAfdrukken();
 					break;
 				default:

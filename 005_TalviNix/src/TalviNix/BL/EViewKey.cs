@@ -32,6 +32,7 @@ public enum EViewKey
     Logboek,
     Meetstaat,
     MeetstaatBeheer,
+    Meetstaat_vo,
     Meetstaatinstellingen,
     Meetstaatmodellen,
     MeetstaatOpmaak,
