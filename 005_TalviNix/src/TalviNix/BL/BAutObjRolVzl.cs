@@ -3,6 +3,6 @@ namespace TalviNix.BL;
 /// <summary>
 /// The objects (folders) a role is authorised for.
 /// </summary>
-public class BAutObjRolVzl : BRolKoppelingVzl<BAutObjRol>
+public class BAutObjRolVzl : BBewaarItemLijst<BAutObjRol>
 {
 }

@@ -6,7 +6,7 @@ namespace TalviNix.BL;
 /// <summary>
 /// The functions a role may use.
 /// </summary>
-public class BFunctieRolVzl : BRolKoppelingVzl<BFunctieRol>
+public class BFunctieRolVzl : BBewaarItemLijst<BFunctieRol>
 {
     public BFunctieRol? GeefFunctieRol(int functieId, int rolId) =>
         this.FirstOrDefault(f => f._FunctieId == functieId && f._RolId == rolId);

@@ -38,11 +38,11 @@ public class BRol : BBewaarItem
     /// <summary>The role new users get.</summary>
     public bool _Standaard { get; private set; }
 
-    public BRolKoppelingVzl<BGebruikerRol> _GebruikerIds { get; } = new();
+    public BBewaarItemLijst<BGebruikerRol> _GebruikerIds { get; } = new();
 
     public BFunctieRolVzl _FunctieIds { get; } = new();
 
-    public BRolKoppelingVzl<BRapportRol> _RapportIds { get; } = new();
+    public BBewaarItemLijst<BRapportRol> _RapportIds { get; } = new();
 
     public BAutObjRolVzl _AutObjVzl { get; } = new();
 

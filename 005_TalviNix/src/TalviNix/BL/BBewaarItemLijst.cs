@@ -4,9 +4,9 @@ using TalviNix.BL.Brink;
 namespace TalviNix.BL;
 
 /// <summary>
-/// The links of a role (to users, functions, reports or objects), kept as stored items.
+/// Stored items (role links, parts and quotes of a quote comparison) with adding in bulk.
 /// </summary>
-public class BRolKoppelingVzl<T> : BBewaarItemVzl<T> where T : IBewaarItem
+public class BBewaarItemLijst<T> : BBewaarItemVzl<T> where T : IBewaarItem
 {
     public void Toevoegen(IEnumerable<T> items)
     {
