@@ -1,16 +1,18 @@
 namespace TalviNix.Business.ConnectionStrings;
 
 /// <summary>
-/// Chooses the company database the application works with, by connection string or by server
-/// and database name, and tells whether a database is the current one.
+/// The company database: the SQL Server database the company's settings connect to.
 /// </summary>
 public interface IBeheerBedrijfsdatabase
 {
-    bool InstellenHuidigeBedrijfsdatabase(string connectionString);
-
-    bool InstellenHuidigeBedrijfsdatabase(string serverNaam, string databaseNaam);
-
     bool IsHuidigeBedrijfsdatabase(string connectionString);
 
-    bool IsHuidigeBedrijfsdatabase(string serverNaam, string databaseNaam);
+    bool IsHuidigeBedrijfsdatabase(string server, string database);
+
+    /// <summary>
+    /// Makes this database the company database; true when it was stored.
+    /// </summary>
+    bool InstellenHuidigeBedrijfsdatabase(string connectionString);
+
+    bool InstellenHuidigeBedrijfsdatabase(string server, string database);
 }
