@@ -638,7 +638,7 @@ namespace TalviNix.UI.Begroting
                     // When setting 9 is on, nothing is copied along. Otherwise the alternative
                     // overviews and estimate lines are copied with the generated lines.
                     var koppelmodus = instellingen[9] ?
-                        BMeetstaat.EKopieerKoppeling.Geen : BMeetstaat.EKopieerKoppeling.AltoverzichtenEnBegrotingsRegelsKopieren;
+                        BMeetstaat.EKopieerKoppeling.MeetstaatAnders : BMeetstaat.EKopieerKoppeling.MeetstaatKopieeren;
 
                     BMeetstaat.WijzigKopieerKoppelingExtern((int)koppelmodus);
                     _OpdrachtVzl.Wissen(true);

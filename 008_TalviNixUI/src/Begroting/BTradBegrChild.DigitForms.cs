@@ -119,7 +119,7 @@ namespace TalviNix.UI.Begroting
 						{
 							// op optelkolom mag niet gedigitaliseerd worden
 							var bgk = _UcMeetstaat.Meetstaat._Model.GeefKolom(kolom._Naam) as BMeetstaatGetalKolom;
-							if (bgk != null && bgk._Optellen != BMeetstaatGetalKolom.EOptellen.Niet)
+							if (bgk != null && bgk._Optellen != BMeetstaatGetalKolom.EOptellen.NietOptellen)
 							{
 								// er kan in deze kolom niet digitaal gemeten worden
 								string msg = ProjectResources.TRC3;

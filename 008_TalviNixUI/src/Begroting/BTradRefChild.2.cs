@@ -692,7 +692,7 @@ namespace TalviNix.UI.Begroting
 		 /// </summary>
 		 private static BMeetstaat.EKopieerKoppeling ToonVraagKopieerKoppelingDlg(bool intern, BMeetstaat.EKopieerKoppeling verstekwaarde, bool magAnnuleren)
 		 {
-			  var optie = BMeetstaat.EKopieerKoppeling.Ontkoppelen;
+			  var optie = BMeetstaat.EKopieerKoppeling.MeetstaatAnders;
 
 			  using (BMeetstaatKopieerOptieDlg optieDlg = new(intern, verstekwaarde, magAnnuleren))
 			  {

@@ -374,12 +374,12 @@ public class Samenvoegen : ISamenvoegen
 
         using (new BZandloper())
         {
-            BMeetstaat.EKopieerKoppeling kop = BMeetstaat.EKopieerKoppeling.Geen; // let op! standaard geen eigenschappen-update uitvoeren
+            BMeetstaat.EKopieerKoppeling kop = BMeetstaat.EKopieerKoppeling.MeetstaatAnders; // let op! standaard geen eigenschappen-update uitvoeren
 
             if (dlg._MeetstatenKopieren)
             {
                 // let op! afhankelijk of de meetstaten moeten worden samengevoegd wordt de instelling voor het bestand wel o niet aangepast
-                kop = BMeetstaat.EKopieerKoppeling.Koppeling; // eigenschappen-update uitvoeren - ua toelichting opgenomen in de calls hiervan
+                kop = BMeetstaat.EKopieerKoppeling.MeetstaatKoppelen; // eigenschappen-update uitvoeren - ua toelichting opgenomen in de calls hiervan
             }
 
             // Overrides the copy-link setting for the duration of the merge; the caller restores

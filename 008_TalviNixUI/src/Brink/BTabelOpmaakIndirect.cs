@@ -89,7 +89,7 @@ namespace TalviNix.UI.Brink
 				{
 					foreach (BOpmaakSjabloon sjabloon in m_Sjablonen)
 					{
-						if (sjabloon._Id == m_Id)
+						if (sjabloon.Id == m_Id)
 						{
 							result = sjabloon;
 							break;
@@ -113,7 +113,7 @@ namespace TalviNix.UI.Brink
 			get
 			{
 				BOpmaakSjabloon sjabloon = GeefOpmaakSjabloon();
-				return sjabloon != null ? sjabloon._Opmaak : null;
+				return sjabloon != null ? sjabloon.Opmaak : null;
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace TalviNix.UI.Brink
 			get
 			{
 				BOpmaakSjabloon sjabloon = GeefOpmaakSjabloon();
-				return sjabloon != null ? sjabloon._Naam : string.Empty;
+				return sjabloon != null ? sjabloon.Naam : string.Empty;
 			}
 		}
 
@@ -216,10 +216,10 @@ namespace TalviNix.UI.Brink
 			{
 				foreach (BOpmaakSjabloon opmaak in m_Sjablonen)
 				{
-					if (opmaakNaam == opmaak._Naam)
+					if (opmaakNaam == opmaak.Naam)
 					{
-						m_Id = opmaak._Id;
-						return opmaak._Opmaak;
+						m_Id = opmaak.Id;
+						return opmaak.Opmaak;
 					}
 				}
 			}
@@ -247,14 +247,14 @@ namespace TalviNix.UI.Brink
 				// The default template is built once per table and reused until the table changes;
 				// m_Id then becomes its id.
 				m_StandaardSjabloon = new BOpmaakSjabloon(opmaakNaam, m_TabelSoort, m_TabelNaam, true);
-				m_StandaardSjabloon._Omschrijving = string.Empty;
+				m_StandaardSjabloon.Omschrijving = string.Empty;
 				BTabelOpmaak opmaak = new BTabelOpmaak(tabel, opmaakNaam);
-				m_StandaardSjabloon._Opmaak = opmaak;
+				m_StandaardSjabloon.Opmaak = opmaak;
 			}
 
-			m_Id = m_StandaardSjabloon._Id;
+			m_Id = m_StandaardSjabloon.Id;
 
-			return m_StandaardSjabloon._Opmaak;
+			return m_StandaardSjabloon.Opmaak;
 		}
 
 		/// <summary>
@@ -286,10 +286,10 @@ namespace TalviNix.UI.Brink
 				{
 					foreach (BOpmaakSjabloon opmaak in m_Sjablonen)
 					{
-						if (opmaak._Sneltoets == sneltoets)
+						if (opmaak.Sneltoets == sneltoets)
 						{
-							m_Id = opmaak._Id;
-							return opmaak._Opmaak;
+							m_Id = opmaak.Id;
+							return opmaak.Opmaak;
 						}
 					}
 				}
@@ -311,7 +311,7 @@ namespace TalviNix.UI.Brink
 		public bool HernoemOpmaak(BOpmaakSjabloon opmaakSjabloon, string naam)
 		{
 			// Only templates stored in the database (id > 0) can be renamed.
-			if (opmaakSjabloon._Id <= 0)
+			if (opmaakSjabloon.Id <= 0)
 			{
 				return false;
 			}
@@ -325,24 +325,24 @@ namespace TalviNix.UI.Brink
 				// template itself when the name is unchanged.
 				foreach (BOpmaakSjabloon sjabloon in m_Sjablonen)
 				{
-					if (sjabloon._Naam == naam)
+					if (sjabloon.Naam == naam)
 					{
 						return false;
 					}
 				}
 			}
 
-			oudenaam = opmaakSjabloon._Naam;
+			oudenaam = opmaakSjabloon.Naam;
 			// The new name is set before writing; if the write throws, the old name is put back so
 			// the object matches the database again.
-			opmaakSjabloon._Naam = naam;
+			opmaakSjabloon.Naam = naam;
 			try
 			{
 				m_OpmaakDatabase.SchrijfSjabloon(opmaakSjabloon, false, false);
 			}
 			catch (Exception)
 			{
-				opmaakSjabloon._Naam = oudenaam;
+				opmaakSjabloon.Naam = oudenaam;
 				return false;
 			}
 			opmaakSjabloon.MutatieVerwerkt();
@@ -383,14 +383,14 @@ namespace TalviNix.UI.Brink
 			{
 				// Templates that no longer validate against the bound table are refused with a
 				// message before any writing.
-				if (!wijzigSjabloon._IsModelSjabloon && wijzigSjabloon.BetreftTabel(m_Tabel))
+				if (!wijzigSjabloon.IsModelSjabloon && wijzigSjabloon.BetreftTabel(m_Tabel))
 				{
-					if (!wijzigSjabloon._Opmaak._ValideOpmaak)
+					if (!wijzigSjabloon.Opmaak._ValideOpmaak)
 					{
-						wijzigSjabloon._Opmaak.ValideerOpmaak(m_Tabel);
-						if (!wijzigSjabloon._Opmaak._ValideOpmaak)
+						wijzigSjabloon.Opmaak.ValideerOpmaak(m_Tabel);
+						if (!wijzigSjabloon.Opmaak._ValideOpmaak)
 						{
-							MessageBox.Show(null, ProjectResources.BRB0279, wijzigSjabloon._Naam);
+							MessageBox.Show(null, ProjectResources.BRB0279, wijzigSjabloon.Naam);
 							return false;
 						}
 					}
@@ -399,8 +399,8 @@ namespace TalviNix.UI.Brink
 
 			// A missing name or the default layout name (case-insensitive) forces the save dialog,
 			// so the default layout is never stored under its reserved name.
-			bool hernoemen = wijzigSjabloon._Naam == null || wijzigSjabloon._Naam.Length == 0
-				|| string.Compare(wijzigSjabloon._Naam, _StandaardOpmaakNaam, true) == 0;
+			bool hernoemen = wijzigSjabloon.Naam == null || wijzigSjabloon.Naam.Length == 0
+				|| string.Compare(wijzigSjabloon.Naam, _StandaardOpmaakNaam, true) == 0;
 
 			bool result = true;
 			using (new BZandloper())
@@ -412,8 +412,8 @@ namespace TalviNix.UI.Brink
 						using (BOpmaakOpslaanDlg opslaanDlg = new BOpmaakOpslaanDlg())
 						{
 							// Laad eerst het settingvenster t.b.v. de gebruiker
-							opslaanDlg._Omschrijving = wijzigSjabloon._Omschrijving;
-							opslaanDlg._Naam = wijzigSjabloon._Naam;
+							opslaanDlg._Omschrijving = wijzigSjabloon.Omschrijving;
+							opslaanDlg._Naam = wijzigSjabloon.Naam;
 							opslaanDlg.OpmaakVzl(m_Sjablonen);
 
 							bool settingsOk = false;
@@ -439,15 +439,15 @@ namespace TalviNix.UI.Brink
 									}
 									else
 									{
-										wijzigSjabloon._Omschrijving = opslaanDlg._Omschrijving;
+										wijzigSjabloon.Omschrijving = opslaanDlg._Omschrijving;
 
-										if (wijzigSjabloon._Naam == opslaanDlg._Naam)
+										if (wijzigSjabloon.Naam == opslaanDlg._Naam)
 										{
 											m_Id = m_OpmaakDatabase.SchrijfSjabloon(wijzigSjabloon, false, false);
 										}
 										else
 										{
-											wijzigSjabloon._Naam = opslaanDlg._Naam;
+											wijzigSjabloon.Naam = opslaanDlg._Naam;
 											m_Id = m_OpmaakDatabase.SchrijfSjabloon(wijzigSjabloon, opslaanAls, opslaanDlg._Overschrijven);
 										}
 										opgeslagen = true;
@@ -471,16 +471,16 @@ namespace TalviNix.UI.Brink
 						m_OpmaakDatabase.SchrijfSjabloon(wijzigSjabloon, false, overschrijven);
 						// m_Id is only updated when the write left the template with a database
 						// id.
-						if (wijzigSjabloon._Id > 0)
+						if (wijzigSjabloon.Id > 0)
 						{
-							m_Id = wijzigSjabloon._Id;
+							m_Id = wijzigSjabloon.Id;
 							opgeslagen = true;
 						}
 					}
 				}
 				catch (BApplicationException e)
 				{
-					string melding = string.Format(opslaanAls ? ProjectResources.BRB0714 : ProjectResources.BRB0715, wijzigSjabloon._Naam);
+					string melding = string.Format(opslaanAls ? ProjectResources.BRB0714 : ProjectResources.BRB0715, wijzigSjabloon.Naam);
 					BoodschapVenster.GeefInstance().ToonMeldingStrLog(e.Message, System.Diagnostics.TraceLevel.Error);
 					result = false;
 				}
@@ -534,9 +534,9 @@ namespace TalviNix.UI.Brink
 				for (int i = m_Sjablonen.Count - 1; i >= 0; i--)
 				{
 					BOpmaakSjabloon sjabloon = m_Sjablonen[i];
-					if (sjabloon != null && !sjabloon._IsModelSjabloon)
+					if (sjabloon != null && !sjabloon.IsModelSjabloon)
 					{
-						BTabelOpmaak opmaak = sjabloon._Opmaak;
+						BTabelOpmaak opmaak = sjabloon.Opmaak;
 						if (!opmaak._ValideOpmaak)
 						{
 							opmaak.ValideerOpmaak(m_Tabel);

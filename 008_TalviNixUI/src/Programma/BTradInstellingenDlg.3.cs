@@ -804,17 +804,17 @@ namespace TalviNix.UI.Programma
             foreach (BOpmaakSjabloon oSjabloon in oOpmaak.GeefTabelOpmaken("bgr", "", true))
             {
                 // mogelijke model-sjablonen niet meenemen
-                if (!oSjabloon._IsModelSjabloon)
+                if (!oSjabloon.IsModelSjabloon)
                 {
                     // opmaak inlezen
                     oTabelOpmaakDb.LeesTabelOpmaak(oSjabloon);
 
                     // categorie verwerken
-                    if (oSjabloon._Opmaak != null)
+                    if (oSjabloon.Opmaak != null)
                     {
                         // The category is read only after LeesTabelOpmaak has loaded the layout. A
                         // template whose layout stays null is skipped.
-                        sCategorie                      = oSjabloon._Opmaak._Categorie;
+                        sCategorie                      = oSjabloon.Opmaak._Categorie;
 
                         // toevoegen als unieke waarde
                         if (!string.IsNullOrEmpty(sCategorie) && !oCategorieen.Contains(sCategorie))
@@ -827,15 +827,15 @@ namespace TalviNix.UI.Programma
             foreach (BOpmaakSjabloon oSjabloon in oOpmaak.GeefTabelOpmaken("bbd", "", true))
             {
                 // mogelijke model-sjablonen niet meenemen
-                if (!oSjabloon._IsModelSjabloon)
+                if (!oSjabloon.IsModelSjabloon)
                 {
                     // opmaak inlezen
                     oTabelOpmaakDb.LeesTabelOpmaak(oSjabloon);
 
                     // categorie verwerken
-                    if (oSjabloon._Opmaak != null)
+                    if (oSjabloon.Opmaak != null)
                     {
-                        sCategorie                      = oSjabloon._Opmaak._Categorie;
+                        sCategorie                      = oSjabloon.Opmaak._Categorie;
 
                         // toevoegen als unieke waarde
                         if (!string.IsNullOrEmpty(sCategorie) && !oCategorieen.Contains(sCategorie))
@@ -848,15 +848,15 @@ namespace TalviNix.UI.Programma
             foreach (BOpmaakSjabloon oSjabloon in oOpmaak.GeefTabelOpmaken("mid", "", true))
             {
                 // mogelijke model-sjablonen niet meenemen
-                if (!oSjabloon._IsModelSjabloon)
+                if (!oSjabloon.IsModelSjabloon)
                 {
                     // opmaak inlezen
                     oTabelOpmaakDb.LeesTabelOpmaak(oSjabloon);
 
                     // categorie verwerken
-                    if (oSjabloon._Opmaak != null)
+                    if (oSjabloon.Opmaak != null)
                     {
-                        sCategorie                      = oSjabloon._Opmaak._Categorie;
+                        sCategorie                      = oSjabloon.Opmaak._Categorie;
 
                         // toevoegen als unieke waarde
                         if (!string.IsNullOrEmpty(sCategorie) && !oCategorieen.Contains(sCategorie))

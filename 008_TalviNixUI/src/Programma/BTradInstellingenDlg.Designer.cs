@@ -398,17 +398,17 @@ namespace TalviNix.UI.Programma
                 Data.Interfaces.ITabelOpmaakDb tabelOpmaakDb = tabelOpmaakUi.GeefOpmaakDb();
                 //Construeer lijst met opmaakdefinities tbv de juiste tabel.
                 IEnumerable<BL.Brink.BOpmaakSjabloon> opmaken = tabelOpmaakUi.GeefTabelOpmaken(opmParameters.m_TabelSoort, "", true)
-                                .Where(o => !o._IsModelSjabloon);
+                                .Where(o => !o.IsModelSjabloon);
                 ValueListItem[] allOpmaken = new ValueListItem[opmaken.Count()];
                 int i = 0;
                 foreach (BL.Brink.BOpmaakSjabloon opmaak in opmaken)
                 {
-                    if (opmaak._IsModelSjabloon) { continue; }
+                    if (opmaak.IsModelSjabloon) { continue; }
                     //Lees de geleverde opmaak (ivm evt verplichte cq default-onderdelen).
                     tabelOpmaakDb.LeesTabelOpmaak(opmaak);
-                    if (opmaak._Opmaak != null)
+                    if (opmaak.Opmaak != null)
                     {
-                        allOpmaken[i] = new ValueListItem(opmaak, opmaak._Naam);
+                        allOpmaken[i] = new ValueListItem(opmaak, opmaak.Naam);
                         ++i;
                     }
                 }

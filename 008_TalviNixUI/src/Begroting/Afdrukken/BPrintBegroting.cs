@@ -4265,7 +4265,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
         public static BMeetstaat.EKopieerKoppeling VraagKopieerKoppeling(bool intern, BMeetstaat.EKopieerKoppeling verstekwaarde)
         {
             // Linked data is always copied when printing a selection.
-            return BMeetstaat.EKopieerKoppeling.Kopieren;
+            return BMeetstaat.EKopieerKoppeling.MeetstaatKopieeren;
         }
 
         public override void HerstelToestand(BPrintDocToestand printDocToestand)

@@ -47,7 +47,7 @@ public class BMiddelOptieDlg : BOkCancelDialog
 			case BMeetstaat.EKopieerKoppeling.GlobaleHoeveelheden:
 				m_rbMiddelBehouden.Checked = true;
 				break;
-			case BMeetstaat.EKopieerKoppeling.MeetstaatKoppeling:
+			case BMeetstaat.EKopieerKoppeling.MeetstaatKoppelen:
 				m_rbMiddelVervangen.Checked = true;
 				break;
 			}

@@ -1407,7 +1407,7 @@ namespace TalviNix.UI.Modulen.Project
                     BMeetstaat.EKopieerKoppeling aKopie = BMeetstaat.EKopieerKoppeling.Null;
                     if (dlgInst._MeetstatenKopieren)
                     {
-                        aKopie = BMeetstaat.EKopieerKoppeling.InVulMetVuilnis;//Meetstaten worden gekopiëerd
+                        aKopie = BMeetstaat.EKopieerKoppeling.MeetstaatKopieeren;//Meetstaten worden gekopiëerd
                     }
 
                     BMeetstaat.WijzigKopieerKoppelingExtern((int)aKopie);

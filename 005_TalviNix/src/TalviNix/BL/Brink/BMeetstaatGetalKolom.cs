@@ -42,12 +42,12 @@ public class BMeetstaatGetalKolom : BMeetstaatKolom
     /// </summary>
     public char _RekenVolgorde { get; set; } = '0';
 
-    public override BMeetstaatKolom Kopie() => new BMeetstaatGetalKolom(_Id, _Naam, _Formule)
+    public override BMeetstaatKolom Kopie() => MetVerplicht(new BMeetstaatGetalKolom(_Id, _Naam, _Formule)
     {
         _MeetstaatRekenen = _MeetstaatRekenen,
         _Optellen = _Optellen,
         _RekenVolgorde = _RekenVolgorde
-    };
+    });
 
     public override string GeldigeKolom(IMeetstaatModel model)
     {

@@ -18,9 +18,21 @@ public abstract class BMeetstaatKolom
 
     public string _Naam { get; private set; }
 
+    /// <summary>
+    /// True for the columns every sheet has (control code, print, crossed out); they are not
+    /// stored with the model's own columns.
+    /// </summary>
+    public bool _Verplicht { get; internal set; }
+
     public abstract EMeetstaatDatatype _Datatype { get; }
 
     public abstract BMeetstaatKolom Kopie();
+
+    protected T MetVerplicht<T>(T kopie) where T : BMeetstaatKolom
+    {
+        kopie._Verplicht = _Verplicht;
+        return kopie;
+    }
 
     public static EMeetstaatDatatype GeefDatatype(int kolomId)
     {

@@ -31,7 +31,30 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
         SluitOpSl = 64
     }
 
-    private readonly List<BMeetstaatKolom> m_Kolommen = new();
+    private readonly KolomLijst m_Kolommen = new();
+
+    /// <summary>
+    /// The model's columns. The fixed columns are there from the start; a stored copy of one of
+    /// them (same id) that is added replaces it, so stores that keep them and stores that do not
+    /// both give the same columns.
+    /// </summary>
+    private sealed class KolomLijst : System.Collections.ObjectModel.Collection<BMeetstaatKolom>
+    {
+        protected override void InsertItem(int index, BMeetstaatKolom item)
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                if (this[i]._Verplicht && this[i]._Id == item._Id)
+                {
+                    item._Verplicht = true;
+                    SetItem(i, item);
+                    return;
+                }
+            }
+
+            base.InsertItem(index, item);
+        }
+    }
     private readonly List<BMeetstaatModelVariabele> m_Variabelen = new();
     private List<BOpmaakSjabloon>? m_OpmaakSjablonen;
     private int m_ModelId;
@@ -43,6 +66,7 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
     /// </summary>
     public BMeetstaatModel() : base(BewaarItemMutatieStatus.Nieuw)
     {
+        VasteKolommenToevoegen();
         m_ModelId = -1;
         _Naam = string.Empty;
         Omschrijving = string.Empty;
@@ -50,9 +74,13 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
         _UrlLink = string.Empty;
         _PrintOpmaak = string.Empty;
         m_WijzigDatum = NuAlsTekst();
-        KolomToevoegen(new BMeetstaatTekstKolom(BMeetstaatKolom.c_EersteTekstKolomId, "Stuurcode", string.Empty));
-        KolomToevoegen(new BMeetstaatGetalKolom(1, "Afdrukken", string.Empty) { _Optellen = BMeetstaatGetalKolom.EOptellen.NietOptellen });
-        KolomToevoegen(new BMeetstaatGetalKolom(2, "Actief", string.Empty) { _Optellen = BMeetstaatGetalKolom.EOptellen.NietOptellen });
+    }
+
+    private void VasteKolommenToevoegen()
+    {
+        m_Kolommen.Add(new BMeetstaatTekstKolom(BMeetstaatKolom.c_EersteTekstKolomId, "Stuurcode", string.Empty) { _Verplicht = true });
+        m_Kolommen.Add(new BMeetstaatGetalKolom(1, "Afdrukken", string.Empty) { _Optellen = BMeetstaatGetalKolom.EOptellen.NietOptellen, _Verplicht = true });
+        m_Kolommen.Add(new BMeetstaatGetalKolom(2, "Actief", string.Empty) { _Optellen = BMeetstaatGetalKolom.EOptellen.NietOptellen, _Verplicht = true });
     }
 
     /// <summary>
@@ -61,7 +89,10 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
     public BMeetstaatModel(int modelId, IMeetstaatModel bron, BewaarItemMutatieStatus status, string? wijzigDatum)
         : this(modelId, bron._Naam, bron.Omschrijving, bron._Toelichting, bron._UrlLink, bron._StandaardGekoppeldeKolomId, bron._PrintOpmaak, wijzigDatum ?? bron._WijzigDatum)
     {
-        m_Kolommen.AddRange(bron._Kolommen.Select(k => k.Kopie()));
+        foreach (BMeetstaatKolom kolom in bron._Kolommen)
+        {
+            m_Kolommen.Add(kolom.Kopie());
+        }
         m_Variabelen.AddRange(bron._Variabelen.Select(v => v.Kopie()));
         if (bron._OpmaakSjablonen != null)
         {
@@ -86,6 +117,7 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
         m_StandaardGekoppeldeKolomId = standaardGekoppeldeKolomId;
         _PrintOpmaak = printOpmaak ?? string.Empty;
         m_WijzigDatum = wijzigDatum ?? string.Empty;
+        VasteKolommenToevoegen();
     }
 
     private static string NuAlsTekst() => DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
@@ -295,6 +327,13 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
 
         return m_OpmaakSjablonen?.FirstOrDefault(s => !s.IsModelSjabloon)?.Naam ?? string.Empty;
     }
+
+    public BOpmaakSjabloon? GeefOpmaakSjabloon(string naam) => BOpmaakSjabloon.ZoekOpmaakNaam(m_OpmaakSjablonen, naam);
+
+    /// <summary>
+    /// The print layout (or the default layout when it has none or it is not read).
+    /// </summary>
+    public BTabelOpmaak GeefPrintOpmaak() => GeefOpmaakSjabloon(GeefDefaultOpmaakNaam(true))?.Opmaak ?? GeefStandaardModelOpmaak();
 
     /// <summary>
     /// The default layout of the model's sheets, with the model's table properties.

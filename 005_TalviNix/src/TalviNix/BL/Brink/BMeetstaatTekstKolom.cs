@@ -25,12 +25,12 @@ public class BMeetstaatTekstKolom : BMeetstaatKolom
 
     public EMeetstaatTekstConversie _MeetstaatTekstConversie { get; set; } = EMeetstaatTekstConversie.ConversiePlaatsTekst;
 
-    public override BMeetstaatKolom Kopie() => new BMeetstaatTekstKolom(_Id, _Naam, _Masker)
+    public override BMeetstaatKolom Kopie() => MetVerplicht(new BMeetstaatTekstKolom(_Id, _Naam, _Masker)
     {
         _Insluiten = _Insluiten,
         _Uitsluiten = _Uitsluiten,
         _MeetstaatTekstConversie = _MeetstaatTekstConversie
-    };
+    });
 
     /// <summary>
     /// The text as this column keeps it: converted to the column's case and without the

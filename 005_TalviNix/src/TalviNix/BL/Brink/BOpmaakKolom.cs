@@ -122,6 +122,8 @@ public class BOpmaakKolom
         _Eigenschappen.GeefGridEigenschap(EgsID.NulAlsSpatie) is BTGE_Boolean { _Waarde: true }
         || _Eigenschappen.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace) is BTGE_Boolean { _Waarde: true };
 
+    public bool HeeftToonPositie() => _Eigenschappen.GeefGridEigenschap(EgsID.BrinkToonPositie) is BTGE_Boolean { _Waarde: true };
+
     public bool HeeftTeruglooptekst() => _Eigenschappen.GeefGridEigenschap(EgsID.TypeTextWordWrap) is BTGE_Boolean { _Waarde: true };
 
     public bool ToonValutateken() => _Eigenschappen.GeefGridEigenschap(EgsID.EgsCurrencyTypeUseCurrSymbol) is BTGE_Boolean { _Waarde: true };

@@ -23,7 +23,20 @@ public class BTabelOpmaak
     /// <summary>Column numbers from this offset are the difference columns of a difference layout.</summary>
     public const int c_VerschilKolom = 1000;
 
+    /// <summary>
+    /// The versions of the layout export format; several can be asked for at once.
+    /// </summary>
+    [Flags]
+    public enum EOpmaakXmlVersie
+    {
+        Versie1_0 = 1,
+        Versie1_1 = 2,
+        VERSIE_V2_13 = 4,
+        Major8 = 8
+    }
+
     private readonly List<BOpmaakKolom> m_Kolommen = new();
+    private readonly List<(BEgsVzl Vzl, EgsID Id)> m_ModelEigenschappen = new();
     private readonly List<BOpmaakRij> m_Rijen = new();
     private readonly List<BOpmaakRijSoort> m_RijSoorten = new();
     private string m_Naam;
@@ -427,15 +440,29 @@ public class BTabelOpmaak
         }
     }
 
-    private static void VoegToe(BEgsVzl doel, BEgsVzl bron, bool overschrijven)
+    private void VoegToe(BEgsVzl doel, BEgsVzl bron, bool overschrijven)
     {
         foreach (BToegepasteGridEigenschap tge in bron)
         {
             if (overschrijven || doel.GeefGridEigenschap(tge._Id) == null)
             {
                 doel.Toevoegen(tge.Kopie());
+                m_ModelEigenschappen.Add((doel, tge._Id));
             }
         }
+    }
+
+    /// <summary>
+    /// Removes the properties <see cref="ModelEigenschappenToevoegen"/> added.
+    /// </summary>
+    public void ModelEigenschappenVerwijderen()
+    {
+        foreach ((BEgsVzl vzl, EgsID id) in m_ModelEigenschappen)
+        {
+            vzl.Verwijderen(id);
+        }
+
+        m_ModelEigenschappen.Clear();
     }
 
     /// <summary>

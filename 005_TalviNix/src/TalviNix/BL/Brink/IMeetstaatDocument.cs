@@ -25,4 +25,17 @@ public interface IMeetstaatDocument
     /// Removes the sheet; returns a message when it cannot be removed, otherwise null.
     /// </summary>
     string MeetstaatVerwijderen(BMeetstaat meetstaat);
+
+    /// <summary>
+    /// The number of lines the sheet is linked to through its model's default column, and (out)
+    /// the number linked otherwise.
+    /// </summary>
+    int GeefAantalKoppelingen(BMeetstaat meetstaat, out int overige);
+
+    bool IsMeetstaatGekoppeld(BMeetstaat meetstaat);
+
+    /// <summary>
+    /// Tells the document a model changed, so the sheets shown with it are refreshed.
+    /// </summary>
+    void GewijzigdModel(IMeetstaatModel model);
 }

@@ -45,6 +45,15 @@ public interface IMeetstaatModel : IBewaarItem
 
     BTabelOpmaak GeefStandaardModelOpmaak();
 
+    string GeefDefaultOpmaakNaam(bool afdrukken);
+
+    BOpmaakSjabloon? GeefOpmaakSjabloon(string naam);
+
+    /// <summary>
+    /// The layout sheets are printed in.
+    /// </summary>
+    BTabelOpmaak GeefPrintOpmaak();
+
     BMeetstaat GeefVoorbeeldMeetstaat(bool metRegels);
 
     List<string> GeldigeKolomnamenInCelformule(string kolomNaam);

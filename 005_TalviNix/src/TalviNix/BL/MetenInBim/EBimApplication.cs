@@ -8,5 +8,6 @@ public enum EBimApplication
     BIBimMet,
     IxtavoMeten,
     IxtavoDelen,
-    Meetstaten
+    Meetstaten,
+    TradXml
 }

@@ -1,0 +1,95 @@
+using TalviNix.BL.Brink;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+public class MeetstaatTests
+{
+    private static BMeetstaatModel MaakVloerModel()
+    {
+        var model = new BMeetstaatModel(1, "Vloeren", "Vloeroppervlak", string.Empty, string.Empty, 0, string.Empty, "2024-01-01 00:00:00");
+        model.KolomToevoegen(new BMeetstaatTekstKolom("Omschrijving"));
+        model.KolomToevoegen(new BMeetstaatGetalKolom("Lengte"));
+        model.KolomToevoegen(new BMeetstaatGetalKolom("Breedte"));
+        var oppervlakte = new BMeetstaatGetalKolom(0, "Oppervlakte", "Lengte*Breedte*Factor")
+        {
+            _MeetstaatRekenen = EMeetstaatRekenen.meetstaatDirectRekenen
+        };
+        model.KolomToevoegen(oppervlakte);
+        model.StandaardGekoppeldeKolom(oppervlakte);
+        Assert.Null(model.VariabeleToevoegen(new BMeetstaatModelVariabele("Factor", "Correctie", 1.0)));
+        return model;
+    }
+
+    [Fact]
+    public void MeetstaatTeltDeBerekendeRegelsOp()
+    {
+        BMeetstaatModel model = MaakVloerModel();
+        var meetstaat = new BMeetstaat(model, true);
+        int lengte = meetstaat.KolomIndex("Lengte");
+        int breedte = meetstaat.KolomIndex("Breedte");
+        int oppervlakte = meetstaat.KolomIndex("Oppervlakte");
+
+        int rij1 = meetstaat.RijToevoegen(0);
+        meetstaat.VeldDouble(lengte, rij1, 4.0);
+        meetstaat.VeldDouble(breedte, rij1, 2.5);
+
+        int rij2 = meetstaat.RijToevoegen(rij1);
+        meetstaat.VeldString(lengte, rij2, "3");
+        meetstaat.VeldDouble(breedte, rij2, 2.0);
+
+        // A comment row and a crossed-out row do not count.
+        int commentaar = meetstaat.RijToevoegen(rij2);
+        meetstaat.VeldString(BMeetstaat.COLNR_STUURCODE, commentaar, "*");
+        meetstaat.VeldDouble(lengte, commentaar, 100.0);
+        meetstaat.VeldDouble(breedte, commentaar, 100.0);
+        int doorgestreept = meetstaat.RijToevoegen(commentaar);
+        meetstaat.VeldDouble(lengte, doorgestreept, 10.0);
+        meetstaat.VeldDouble(breedte, doorgestreept, 10.0);
+        meetstaat.VeldInteger(BMeetstaat.COLNR_ACTIEF, doorgestreept, 1);
+
+        Assert.Equal(10.0, meetstaat.VeldDouble(oppervlakte, rij1, out _), 6);
+        Assert.Equal(6.0, meetstaat.VeldDouble(oppervlakte, rij2, out _), 6);
+        Assert.Equal(16.0, meetstaat.GeefTotaal(oppervlakte), 6);
+        Assert.Equal(16.0, meetstaat._Hoeveelheid, 6);
+
+        // A changed variable changes every computed row.
+        model._Variabelen[0]._Waarde = 2.0;
+        meetstaat.Rekenen();
+        Assert.Equal(32.0, meetstaat._Hoeveelheid, 6);
+
+        // What is stored reads back to the same sheet.
+        var gelezen = new BMeetstaat(model, false);
+        gelezen.LezenCpt(meetstaat.SchrijvenCpt());
+        Assert.Equal(string.Empty, gelezen._LeesResultaat);
+        Assert.Equal(meetstaat.AantalRijen(), gelezen.AantalRijen());
+        Assert.Equal(32.0, gelezen._Hoeveelheid, 6);
+    }
+
+    [Fact]
+    public void OpmaakLeestTerugWatZeSchrijft()
+    {
+        var opmaak = new BTabelOpmaak("Standaard");
+        opmaak._Eigenschappen.Wijzigen(EgsID.KleurRegelBackgroundKolom, System.Drawing.Color.FromArgb(unchecked((int)0xfffa8072)));
+        opmaak._Categorie = "Calculatie";
+        BOpmaakKolom kolom = opmaak.MaakOpmaakKolom(3, -1, default, "Hoeveelheid", 120);
+        kolom._Eigenschappen.Wijzigen(EgsID.G_DOUBLE_AANTALDECIMALEN, 2);
+        kolom.GeefKopRegelEigenschappen(-1000, true).Wijzigen(EgsID.Kopregelschermtitel, "Hvh");
+        opmaak.GeefRijSoort('K')._Eigenschappen.Wijzigen(EgsID.FontBold, true);
+
+        var gelezen = new BTabelOpmaak("Standaard");
+        foreach ((EgsID id, int rij, int kol, string waarde) in opmaak.GeefEigenschappen(false))
+        {
+            gelezen.VerwerkEigenschap(BToegepasteGridEigenschap.MaakTGE(id, waarde), kol, rij);
+        }
+
+        Assert.False(opmaak.IsGewijzigd(gelezen));
+        Assert.Equal("fffa8072", ((BTGE_Kleur)gelezen._Eigenschappen.GeefGridEigenschap(EgsID.KleurRegelBackgroundKolom)!)._Waarde.Name);
+        Assert.Equal("Calculatie", gelezen._Categorie);
+        BOpmaakKolom gelezenKolom = gelezen.FindKolom(3)!;
+        Assert.Equal(120, gelezenKolom._Breedte);
+        Assert.Equal(2, gelezenKolom._Eigenschappen.AantalDecimalen(0));
+        Assert.Equal("Hvh", gelezenKolom.GeefKopRegelEigenschappen(-1000).GeefGridEigenschap(EgsID.Kopregelschermtitel)!.GeefStringWaarde());
+        Assert.True(((BTGE_Boolean)gelezen.GeefRijSoort('K')._Eigenschappen.GeefGridEigenschap(EgsID.FontBold)!)._Waarde);
+    }
+}
