@@ -373,7 +373,7 @@ namespace TalviNix.UI.Brink
 		public bool Opslaan(BOpmaakSjabloon wijzigSjabloon, bool opslaanAls, ref bool opgeslagen, bool overschrijven)
 		{
 			// A plain save of an unchanged template does nothing and counts as success.
-			if (!opslaanAls && wijzigSjabloon._MutatieStatus == EMutatieStatus.ongewijzigd)
+			if (!opslaanAls && wijzigSjabloon._MutatieStatus == BewaarItemMutatieStatus.Origineel)
 			{
 				return true;
 			}

@@ -1,0 +1,8 @@
+namespace TalviNix.BL.MetenInBim;
+
+/// <summary>
+/// A window that can link budget lines to a BIM measuring session.
+/// </summary>
+public interface IBimKoppelingProvider
+{
+}
