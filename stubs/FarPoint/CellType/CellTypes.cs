@@ -27,7 +27,7 @@ namespace FarPoint.Win.Spread.CellType
     /// editing with this type (committing or dropping the editor's value).
     /// </summary>
     [Serializable]
-    public abstract class BaseCellType : ICellType
+    public abstract class BaseCellType : ICellType, ICloneable
     {
         /// <summary>The spread that is editing with this type, while it does.</summary>
         [NonSerialized]
@@ -45,7 +45,18 @@ namespace FarPoint.Win.Spread.CellType
         public virtual void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
         {
             if (value == null) return;
-            DrawText(g, r, appearance, Format(value), DefaultAlignment(value), WrapsText, TextColor(value, appearance));
+            DrawText(g, r, appearance, Format(value), DefaultAlignment(value), WrapsText, TextColor(value, appearance), StringTrim, Orientation);
+        }
+
+        /// <summary>How text that does not fit is cut off.</summary>
+        public StringTrimming StringTrim { get; set; } = StringTrimming.None;
+
+        /// <summary>A copy with the same settings, not tied to a spread that is editing.</summary>
+        public virtual object Clone()
+        {
+            var copy = (BaseCellType)MemberwiseClone();
+            copy.Host = null;
+            return copy;
         }
 
         public virtual Control GetEditorControl(Control parent, Appearance appearance, float zoomFactor)
@@ -109,6 +120,8 @@ namespace FarPoint.Win.Spread.CellType
 
         internal virtual bool WrapsText => false;
 
+        internal virtual TextOrientation Orientation => TextOrientation.TextHorizontal;
+
         internal virtual Color TextColor(object value, Appearance appearance) => appearance?.ForeColor ?? SystemColors.WindowText;
 
         internal virtual CellHorizontalAlignment DefaultAlignment(object value) =>
@@ -116,7 +129,9 @@ namespace FarPoint.Win.Spread.CellType
 
         /// <summary>Draws text in the cell with the appearance's font and alignment.</summary>
         internal static void DrawText(Graphics g, Rectangle r, Appearance appearance, string text,
-                                      CellHorizontalAlignment general, bool wrap, Color color)
+                                      CellHorizontalAlignment general, bool wrap, Color color,
+                                      StringTrimming trimming = StringTrimming.Character,
+                                      TextOrientation orientation = TextOrientation.TextHorizontal)
         {
             if (string.IsNullOrEmpty(text) || r.Width <= 0 || r.Height <= 0) return;
             var align = appearance?.HorizontalAlignment ?? CellHorizontalAlignment.General;
@@ -129,10 +144,44 @@ namespace FarPoint.Win.Spread.CellType
                              : align == CellHorizontalAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
                 sf.LineAlignment = valign == CellVerticalAlignment.Top ? StringAlignment.Near
                                  : valign == CellVerticalAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
-                sf.Trimming = StringTrimming.Character;
+                sf.Trimming = trimming;
+                if (orientation == TextOrientation.TextVertical || orientation == TextOrientation.TextVerticalFlipped)
+                {
+                    // Letters stacked from top to bottom.
+                    text = string.Join("\n", text.ToCharArray());
+                    wrap = true;
+                }
                 if (!wrap) sf.FormatFlags |= StringFormatFlags.NoWrap;
                 var inner = new RectangleF(r.X + 2, r.Y + 1, Math.Max(1, r.Width - 4), Math.Max(1, r.Height - 2));
-                g.DrawString(text, appearance?.Font ?? Control.DefaultFont, brush, inner, sf);
+                var state = g.Save();
+                try
+                {
+                    switch (orientation)
+                    {
+                        case TextOrientation.TextRotateUp:
+                            // Read from bottom to top: the cell is turned a quarter to the left.
+                            g.TranslateTransform(inner.Left, inner.Bottom);
+                            g.RotateTransform(-90);
+                            inner = new RectangleF(0, 0, inner.Height, inner.Width);
+                            break;
+                        case TextOrientation.TextRotateDown:
+                            g.TranslateTransform(inner.Right, inner.Top);
+                            g.RotateTransform(90);
+                            inner = new RectangleF(0, 0, inner.Height, inner.Width);
+                            break;
+                        case TextOrientation.TextHorizontalFlipped:
+                        case TextOrientation.TextVerticalFlipped:
+                            g.TranslateTransform(inner.Right, inner.Bottom);
+                            g.RotateTransform(180);
+                            inner = new RectangleF(0, 0, inner.Width, inner.Height);
+                            break;
+                    }
+                    g.DrawString(text, appearance?.Font ?? Control.DefaultFont, brush, inner, sf);
+                }
+                finally
+                {
+                    g.Restore(state);
+                }
             }
         }
 
@@ -171,6 +220,7 @@ namespace FarPoint.Win.Spread.CellType
         {
             BackgroundImage = other.BackgroundImage;
             AcceptsArrowKeys = other.AcceptsArrowKeys;
+            StringTrim = other.StringTrim;
         }
 
         public Picture BackgroundImage { get; set; }
@@ -265,7 +315,12 @@ namespace FarPoint.Win.Spread.CellType
         public bool WordWrap { get; set; }
         public CharacterCasing CharacterCasing { get; set; } = CharacterCasing.Normal;
 
+        /// <summary>The direction the text is written in.</summary>
+        public TextOrientation TextOrientation { get; set; }
+
         internal override bool WrapsText => WordWrap || Multiline;
+
+        internal override TextOrientation Orientation => TextOrientation;
 
         internal override CellHorizontalAlignment DefaultAlignment(object value) => CellHorizontalAlignment.Left;
 
@@ -578,4 +633,7 @@ namespace FarPoint.Win.Spread.CellType
 
     /// <summary>How dates are shown.</summary>
     public enum DateTimeFormat { ShortDate, LongDate, ShortDateWithTime, TimeOnly, UserDefined }
+
+    /// <summary>The direction text is written in: left to right, letters stacked, turned up, turned down, upside down, stacked upside down.</summary>
+    public enum TextOrientation { TextHorizontal, TextVertical, TextRotateUp, TextRotateDown, TextHorizontalFlipped, TextVerticalFlipped }
 }

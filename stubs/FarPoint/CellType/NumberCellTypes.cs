@@ -8,6 +8,9 @@ using System.Runtime.Serialization;
 
 namespace FarPoint.Win.Spread.CellType
 {
+    /// <summary>Whether numbers below one show the zero before the decimal separator.</summary>
+    public enum LeadingZero { UseRegional, Yes, No }
+
     /// <summary>Negative numbers; same order as NumberFormatInfo.NumberNegativePattern, -1 keeps the regional one.</summary>
     public enum NegativeFormat
     {
@@ -70,6 +73,8 @@ namespace FarPoint.Win.Spread.CellType
             NegativeRed = other.NegativeRed;
             MaximumValue = other.MaximumValue;
             MinimumValue = other.MinimumValue;
+            LeadingZero = other.LeadingZero;
+            SpinButton = other.SpinButton;
         }
 
         public int DecimalPlaces { get; set; } = 2;
@@ -80,6 +85,12 @@ namespace FarPoint.Win.Spread.CellType
         public bool NegativeRed { get; set; }
         public double MaximumValue { get; set; } = double.MaxValue;
         public double MinimumValue { get; set; } = double.MinValue;
+
+        /// <summary>Whether a number below one is shown with its zero before the separator (0,5 or ,5).</summary>
+        public LeadingZero LeadingZero { get; set; }
+
+        /// <summary>Whether the editor offers up and down buttons.</summary>
+        public bool SpinButton { get; set; }
 
         /// <summary>The .NET format letter (N, C or P) and the number format to use.</summary>
         internal abstract string FormatLetter { get; }
@@ -132,7 +143,16 @@ namespace FarPoint.Win.Spread.CellType
                 while (needed < places && Math.Abs(Math.Round(rounded, needed) - rounded) > 1e-9 * Math.Max(1, Math.Abs(rounded))) needed++;
                 places = needed;
             }
-            return number.Value.ToString(FormatLetter + places, MakeFormat(forEdit)).Trim();
+            var format = MakeFormat(forEdit);
+            string text = number.Value.ToString(FormatLetter + places, format).Trim();
+            if (LeadingZero == LeadingZero.No && Math.Abs(shown) < 1)
+            {
+                // "0,5" becomes ",5"; the zero is the one just before the decimal separator.
+                string dec = FormatLetter == "C" ? format.CurrencyDecimalSeparator : FormatLetter == "P" ? format.PercentDecimalSeparator : format.NumberDecimalSeparator;
+                int at = text.IndexOf("0" + dec, StringComparison.Ordinal);
+                if (at >= 0 && (at == 0 || !char.IsDigit(text[at - 1]))) text = text.Remove(at, 1);
+            }
+            return text;
         }
 
         /// <summary>Reads typed text: separators, symbols and spaces are skipped, parentheses or a minus make it negative.</summary>
@@ -227,6 +247,22 @@ namespace FarPoint.Win.Spread.CellType
             NegativeFormat = other.NegativeFormat;
             PositiveFormat = other.PositiveFormat;
         }
+
+        /// <summary>The largest and smallest amount that can be entered, as decimals.</summary>
+        public new decimal MaximumValue
+        {
+            get { return ToDecimal(base.MaximumValue); }
+            set { base.MaximumValue = (double)value; }
+        }
+
+        public new decimal MinimumValue
+        {
+            get { return ToDecimal(base.MinimumValue); }
+            set { base.MinimumValue = (double)value; }
+        }
+
+        private static decimal ToDecimal(double d) =>
+            d >= (double)decimal.MaxValue ? decimal.MaxValue : d <= (double)decimal.MinValue ? decimal.MinValue : (decimal)d;
 
         public string CurrencySymbol { get; set; }
         public bool ShowCurrencySymbol { get; set; } = true;

@@ -422,6 +422,29 @@ namespace FarPoint.Win.Spread
 
         public int GetColumnViewportIndexFromX(int x) => 0;
 
+        /// <summary>
+        /// The cell under a point of the client area: in the column header the row is -1, in the
+        /// row header the column is -1, elsewhere outside the cells both are -1.
+        /// </summary>
+        public void GetCellFromPoint(int x, int y, out int row, out int column)
+        {
+            var area = HitTest(new Point(x, y), out row, out column);
+            switch (area)
+            {
+                case SheetArea.Cells:
+                    break;
+                case SheetArea.ColumnHeader:
+                    row = -1;
+                    break;
+                case SheetArea.RowHeader:
+                    column = -1;
+                    break;
+                default:
+                    row = column = -1;
+                    break;
+            }
+        }
+
         /// <summary>Where the column header of the viewport is drawn.</summary>
         public Rectangle GetColumnHeaderRectangle(int columnViewportIndex)
         {
@@ -570,7 +593,7 @@ namespace FarPoint.Win.Spread
             var drawnSpans = new HashSet<long>();
             var contents = new List<(Rectangle rect, int row, int column, Appearance appearance, bool selected, bool locked, StyleInfo style)>();
             using (var grid = new Pen(skin.GridLineColor))
-            using (var selection = new SolidBrush(skin.SelectionBackColor))
+            using (var selection = new SolidBrush(sheet.SelectionBackColor.IsEmpty ? skin.SelectionBackColor : sheet.SelectionBackColor))
             {
                 foreach (var rb in m_RowBands)
                 {
@@ -590,10 +613,16 @@ namespace FarPoint.Win.Spread
                         var style = sheet.GetComposite(SheetArea.Cells, row, column);
                         var appearance = ScaledAppearance(sheet.GetAppearance(SheetArea.Cells, row, column));
                         bool selected = showSelection && (sheet.IsSelected(row, column) || (rowMode && row == sheet.ActiveRowIndex));
+                        if (style.Locked && sheet.Protect)
+                        {
+                            if (!sheet.LockBackColor.IsEmpty) appearance.BackColor = sheet.LockBackColor;
+                            if (!sheet.LockForeColor.IsEmpty) appearance.ForeColor = sheet.LockForeColor;
+                        }
+                        if (selected && !sheet.SelectionForeColor.IsEmpty) appearance.ForeColor = sheet.SelectionForeColor;
                         using (var back = new SolidBrush(appearance.BackColor)) g.FillRectangle(back, rect);
                         if (selected) g.FillRectangle(selection, rect);
-                        g.DrawLine(grid, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
-                        g.DrawLine(grid, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
+                        if (sheet.HorizontalGridLineVisible) g.DrawLine(grid, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
+                        if (sheet.VerticalGridLineVisible) g.DrawLine(grid, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
                         contents.Add((rect, row, column, appearance, selected, style.Locked, style));
                     }
                 }

@@ -113,6 +113,12 @@ namespace FarPoint.Win.Spread
             Info(false)?.Style?.ResetBorder();
         }
 
+        /// <summary>Drops the cell's own lock setting, so the row, column or sheet decides again.</summary>
+        public void ResetLocked()
+        {
+            Info(false)?.Style?.ResetLocked();
+        }
+
         public string Note
         {
             get { return Info(false)?.Note; }
@@ -266,6 +272,25 @@ namespace FarPoint.Win.Spread
         {
             get { return Info(false)?.Style?.Border; }
             set { OwnStyle().Border = value; }
+        }
+
+        public CellHorizontalAlignment HorizontalAlignment
+        {
+            get { return Index < 0 ? m_Sheet.AxisDefaultStyle(m_Axis).HorizontalAlignment : Info(false)?.Style?.HorizontalAlignment ?? CellHorizontalAlignment.General; }
+            set { OwnStyle().HorizontalAlignment = value; }
+        }
+
+        public CellVerticalAlignment VerticalAlignment
+        {
+            get { return Index < 0 ? m_Sheet.AxisDefaultStyle(m_Axis).VerticalAlignment : Info(false)?.Style?.VerticalAlignment ?? CellVerticalAlignment.General; }
+            set { OwnStyle().VerticalAlignment = value; }
+        }
+
+        /// <summary>Drops the own lock setting, so the level underneath decides again.</summary>
+        public void ResetLocked()
+        {
+            if (Index < 0) m_Sheet.AxisDefaultStyle(m_Axis).ResetLocked();
+            else Info(false)?.Style?.ResetLocked();
         }
     }
 

@@ -70,6 +70,58 @@ namespace FarPoint.Win.Spread
         public Color GrayAreaBackColor { get; set; } = SystemColors.ControlDark;
         public SheetSkin ActiveSkin { get; set; } = new SheetSkin();
 
+        /// <summary>Colours of locked cells while the sheet is protected; empty keeps the cell's own.</summary>
+        public Color LockBackColor
+        {
+            get { return m_LockBackColor; }
+            set { m_LockBackColor = value; Repaint(); }
+        }
+        private Color m_LockBackColor = Color.Empty;
+
+        public Color LockForeColor
+        {
+            get { return m_LockForeColor; }
+            set { m_LockForeColor = value; Repaint(); }
+        }
+        private Color m_LockForeColor = Color.Empty;
+
+        /// <summary>Colours of selected cells; an empty back colour keeps the skin's, an empty fore colour the cell's.</summary>
+        public Color SelectionBackColor
+        {
+            get { return m_SelectionBackColor; }
+            set { m_SelectionBackColor = value; Repaint(); }
+        }
+        private Color m_SelectionBackColor = Color.Empty;
+
+        public Color SelectionForeColor
+        {
+            get { return m_SelectionForeColor; }
+            set { m_SelectionForeColor = value; Repaint(); }
+        }
+        private Color m_SelectionForeColor = Color.Empty;
+
+        /// <summary>Whether the lines between rows (horizontal) and between columns (vertical) are drawn.</summary>
+        public bool HorizontalGridLineVisible
+        {
+            get { return m_HorizontalGridLineVisible; }
+            set { m_HorizontalGridLineVisible = value; Repaint(); }
+        }
+        private bool m_HorizontalGridLineVisible = true;
+
+        public bool VerticalGridLineVisible
+        {
+            get { return m_VerticalGridLineVisible; }
+            set { m_VerticalGridLineVisible = value; Repaint(); }
+        }
+        private bool m_VerticalGridLineVisible = true;
+
+        /// <summary>The colour of the grid lines (the active skin's).</summary>
+        public Color GridLineColor
+        {
+            get { return (ActiveSkin ??= new SheetSkin()).GridLineColor; }
+            set { (ActiveSkin ??= new SheetSkin()).GridLineColor = value; Repaint(); }
+        }
+
         public OperationMode OperationMode
         {
             get { return m_OperationMode; }
@@ -330,9 +382,14 @@ namespace FarPoint.Win.Spread
             return s >= 0 ? s : m_DefaultSizes[(int)axis];
         }
 
-        /// <summary>Sets a size; -1 goes back to the default. Raises nothing: user resizing raises the events.</summary>
+        /// <summary>Sets a size; -1 goes back to the default; index -1 sets the default. Raises nothing: user resizing raises the events.</summary>
         internal void SetSize(SheetAxis axis, int index, float size)
         {
+            if (index == -1)
+            {
+                if (size >= 0) SetDefaultSize(axis, size);
+                return;
+            }
             CheckIndex(axis, index);
             Axis(axis).Get(index, true).Size = size < 0 ? -1 : size;
             Repaint();

@@ -18,4 +18,16 @@ public class FunctionsConfiguration : ConfigurationBase, IFunctionsConfiguration
     public IConfigurationValue<bool> UMCBegrotingAskOnCopy => Value<bool>();
 
     public IConfigurationValue<bool> KeepMiddelInUMCBegroting => Value<bool>();
+
+    public IConfigurationValue<bool> FntKopieRubriekNext => Value<bool>();
+
+    public IConfigurationValue<bool> FntAutRegelAan => Value<bool>();
+
+    public IConfigurationValue<bool> FntRegelBijBoven => Value<bool>();
+
+    public IConfigurationValue<bool> FntRegelBijHome => Value<bool>();
+
+    public IConfigurationValue<bool> FntVeldEnterHome => Value<bool>();
+
+    public IConfigurationValue<bool> FntF11VerwijderdSelectie => Value<bool>();
 }

@@ -28,4 +28,6 @@ public class OptionConfiguration : ConfigurationBase, IOptionConfiguration
     public IConfigurationValue<int> BegrotingControlSteps => Value<int>();
 
     public IConfigurationValue<DateTime> IxtavoMeldingenDatum => Value<DateTime>();
+
+    public IConfigurationValue<bool> EditModePermanent => Value<bool>();
 }

@@ -83,6 +83,18 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
 
     public IConfigurationValue<bool> GridComboboxEditable => Value<bool>();
 
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveRegel => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurNietAfdrukkenRegel => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelAchtergrond => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelVoorgrond => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveKoppeling => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveKoppeling => Value<System.Drawing.Color>();
+
     public IConfigurationValueRef<string> LastBegroting => ValueRef<string>();
 
     public IConfigurationValueRef<string> LastReferentieBegroting => ValueRef<string>();

@@ -68,6 +68,22 @@ public interface ILanraVan : IConfigurationBase
 
     IConfigurationValue<bool> GridComboboxEditable { get; }
 
+    /// <summary>
+    /// The special colours of the grids: lines that are not active, lines that are not printed,
+    /// the background and text of the active line, and active and inactive links (measuring).
+    /// </summary>
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveRegel { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurNietAfdrukkenRegel { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelAchtergrond { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelVoorgrond { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveKoppeling { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveKoppeling { get; }
+
     IConfigurationValueRef<string> LastBegroting { get; }
 
     IConfigurationValueRef<string> LastReferentieBegroting { get; }

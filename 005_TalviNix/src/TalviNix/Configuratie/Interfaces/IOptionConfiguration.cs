@@ -22,4 +22,9 @@ public interface IOptionConfiguration : IConfigurationBase
     IConfigurationValue<int> BegrotingControlSteps { get; }
 
     IConfigurationValue<DateTime> IxtavoMeldingenDatum { get; }
+
+    /// <summary>
+    /// Grid cells stay in edit mode while the cursor moves.
+    /// </summary>
+    IConfigurationValue<bool> EditModePermanent { get; }
 }
