@@ -465,7 +465,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
             if (r == null)
                 return EOpenMeetstaat.Geen;
 
-            if (r._OnderbouwingType == EOnderbouwing.Museum)
+            if (r._OnderbouwingType == EOnderbouwing.Commentaar)
             {
                 ToonMeldingStr(ProjectResources.TRD161911);
                 return EOpenMeetstaat.Geen;
@@ -473,7 +473,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
 
             jz.LogTrace("{MetingProvider}", r._MetingProvider);
 
-            if (r._MetingProvider == EMetingProvider.Bim)
+            if (r._MetingProvider == EMetingProvider.BIM)
             {
                 StartBimReader();
                 return EOpenMeetstaat.Bim;
