@@ -7,8 +7,8 @@ using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;
 using TalviNix.UI.Brink;
 
-using static TalviNix.DependencyConfiguration;
-using static TalviNix.UI.Brink.PermissionsUI;
+using TalviNix.DependencyConfiguration;
+using TalviNix.UI.Begroting.BegrotingAlgemeneGegevens;
 
 namespace TalviNix.UI.Begroting;
 

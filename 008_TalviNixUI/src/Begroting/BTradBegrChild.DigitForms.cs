@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
+using TalviNix.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Brink;
@@ -105,7 +106,7 @@ namespace TalviNix.UI.Begroting
 							MessageBox.Show(msg, caption, buttons, MessageBoxIcon.Warning);
 							return;
 						}
-						else if (kolom._Datatype._Datatype != EDatatype.DoubleMetEenheid )
+						else if (kolom._Datatype._Datatype != EDatatype.Double )
 						{
 							// er kan in deze kolom niet digitaal gemeten worden
 							string cap = ProjectResources.TRD0001;
@@ -193,7 +194,7 @@ namespace TalviNix.UI.Begroting
 
 						//alleen het eerste object wordt op de hoeveelheid velden geschreven.
 						var datatype = kolom._Datatype._Datatype;
-						if (datatype == EDatatype.DoubleMetEenheid)
+						if (datatype == EDatatype.Double)
 						{
 							double hvl = meetstaat.VeldDouble(kolomId, rijIndexMeetstaat, out var _);
 							// Plus adds to the current field, Min subtracts and NieuweWaarde

@@ -416,7 +416,7 @@ namespace TalviNix.UI.Begroting
         /// Each window resolves its own clipboard manager reference but owns a fresh pane list.
         /// </summary>
         private readonly TalviNix.UI.Programma.IClipboardManager _clipboardManager = IoC.Resolve<TalviNix.UI.Programma.IClipboardManager>();
-        private readonly TalviNix.UI.Programma.BPaneLijst m_PaneLijst = new TalviNix.UI.Programma.BPaneLijst();
+        private readonly TalviNix.UI.BPaneLijst m_PaneLijst = new TalviNix.UI.BPaneLijst();
 
         #region Tradedit-tabellen events
 

@@ -180,7 +180,7 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
                }
 
                break;
-            case EDatatype.String:
+            case EDatatype.Tekst:
                if (_middelInBegrotingBehouden == false) {
                   // On an existing row the description is left alone, so that only other fields
                   // change.
@@ -192,7 +192,7 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
                }
 
                break;
-            case EDatatype.DateTime:
+            case EDatatype.Datum:
                if (_middelInBegrotingBehouden == false) {
                   var gegevenDatum = (IxtavoExternDatumGegeven)gegeven;
                   _begroting.WijzigDatumBgrRegel(_stuIndex, gegevenDatum.Gegeven, gegevenDatum.Waarde);

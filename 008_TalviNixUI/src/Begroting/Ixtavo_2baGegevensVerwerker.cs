@@ -156,16 +156,16 @@ namespace TalviNix.UI.Begroting
          {
             switch(BL.BBegrotingsRegel.GeefDatatype((int) gegeven._Gegeven)._Datatype)
             {
-            case Interfaces.EDatatype.DAT_INTEGER:
+            case Interfaces.EDatatype.Integer:
                Begroting.WijzigIntegerBgrRegel(StuIndex, gegeven._Gegeven, (int) gegeven._GetalWaarde);
                break;
-            case Interfaces.EDatatype.DAT_DOUBLE:
+            case Interfaces.EDatatype.Double:
                // When the existing resource is kept, only Aantal among the double fields is
                // overwritten. Prices and norms stay as they are in the estimate.
                if (!MiddelInBegrotingBehouden || gegeven._Gegeven == BL.BBegrotingsRegel.EGegeven.Hoeveelheid)
                   Begroting.WijzigDoubleBgrRegel(StuIndex, gegeven._Gegeven, gegeven._GetalWaarde, false);
                break;
-            case Interfaces.EDatatype.DAT_STRING:
+            case Interfaces.EDatatype.Tekst:
                if (!MiddelInBegrotingBehouden)
                {
                   // When filling the current row, Midde is never written, so the row keeps its own

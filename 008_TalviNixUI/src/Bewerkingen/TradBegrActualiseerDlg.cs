@@ -221,7 +221,7 @@ public class TradBegrActualiseerDlg : BDialog
         {
             // Column 17 is left out of the code-column choices; its name is kept in
             // m_UurloonCodeKolomNaam and drives the enabled state of ChkUurloon instead.
-            if (m_Tabel.KolomDatatype(i)._Datatype == EDatatype.String && !i.Equals(17))
+            if (m_Tabel.KolomDatatype(i)._Datatype == EDatatype.Tekst && !i.Equals(17))
             {
                 var item = m_Tabel.KolomNaam(i);
                 m_cbxVergelijkingscode.Items.Add(item);

@@ -106,11 +106,11 @@ public class TradBegrGenereerDlg : BDialog
         for (int i = 0; i < m_Tabel.AantalKolommen(); i++)
         {
             // alleen tekst toevoegen
-            if (m_Tabel.KolomDatatype(i)._Datatype == EDatatype.Txt)
+            if (m_Tabel.KolomDatatype(i)._Datatype == EDatatype.Tekst)
             {
                 // Text columns with these fixed indexes are never offered as code column; the
                 // outer check already tested the datatype, so repeating it here changes nothing.
-                if (m_Tabel.KolomDatatype(i)._Datatype == EDatatype.Txt
+                if (m_Tabel.KolomDatatype(i)._Datatype == EDatatype.Tekst
                     && i != 7 && i != 6 && i != 13
                     && i != 1 && i != 44 && i != 17
                     && i != 47)

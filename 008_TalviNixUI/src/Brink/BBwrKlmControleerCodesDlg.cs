@@ -79,7 +79,7 @@ namespace TalviNix.UI.Brink
             // Alleen stringkolommen
             for (int f = 0; f < m_Tabel.AantalKolommen(); f++)
                 if (m_Tabel.KolomWijzigbaar(f) == true)
-                    if (m_Tabel.KolomDatatype(f)._Datatype == EDatatype.String)
+                    if (m_Tabel.KolomDatatype(f)._Datatype == EDatatype.Tekst)
                         if (bt == null || bt.BijzondereKolom("controlecode", f) != f)
                             ComCodekolom.Items.Add(m_Tabel.KolomNaam(f));
 

@@ -63,12 +63,12 @@ namespace TalviNix.UI.Brink
         private void VulCombobox()
         {
             foreach (var k in m_Kolindextabel)
-                if (m_Tabel.KolomDatatype(k)._Datatype == EDatatype.Float && m_Tabel.KolomWijzigbaar(k) == true)
+                if (m_Tabel.KolomDatatype(k)._Datatype == EDatatype.Double && m_Tabel.KolomWijzigbaar(k) == true)
                     m_cbKolom.Items.Add(m_Tabel.KolomNaam(k));
 
             // The start column is checked on its own, not as a member of the candidate array; if
             // it is not in the array, FindStringExact gives -1 and nothing is selected.
-            if (m_Tabel.KolomDatatype(m_KmlIndex)._Datatype == EDatatype.Float && m_Tabel.KolomWijzigbaar(m_KmlIndex) == true)
+            if (m_Tabel.KolomDatatype(m_KmlIndex)._Datatype == EDatatype.Double && m_Tabel.KolomWijzigbaar(m_KmlIndex) == true)
                 m_cbKolom.SelectedIndex = m_cbKolom.FindStringExact(m_Tabel.KolomNaam(m_KmlIndex));
             else if (m_cbKolom.Items.Count > 0)
                 m_cbKolom.SelectedIndex = 0;

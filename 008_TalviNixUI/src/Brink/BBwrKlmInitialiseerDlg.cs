@@ -137,17 +137,17 @@ namespace TalviNix.UI.Brink
         {
             if (RbGetal.Checked)
             {
-                return EDatatype.Real;
+                return EDatatype.Double;
             }
 
             if (RbTekst.Checked)
             {
-                return EDatatype.Text;
+                return EDatatype.Tekst;
             }
 
             if (RbDatum.Checked)
             {
-                return EDatatype.Date;
+                return EDatatype.Datum;
             }
 
             return null;
@@ -279,12 +279,12 @@ namespace TalviNix.UI.Brink
 
         private void RbGetal_Click(object sender, System.EventArgs e)
 		{
-            controlState.UserChangedSelection(EDatatype.Real);
+            controlState.UserChangedSelection(EDatatype.Double);
         }
 
         private void RbTekst_Click(object sender, System.EventArgs e)
 		{
-            controlState.UserChangedSelection(EDatatype.Text);
+            controlState.UserChangedSelection(EDatatype.Tekst);
         }
 
         private void ChkUitsluitendGeselecteerdeRegelsInitialiseren_CheckedChanged(object sender, System.EventArgs e)
@@ -502,7 +502,7 @@ namespace TalviNix.UI.Brink
         {
             private readonly BBwrKlmInitialiseerDlg control;
             private bool userLastInitForTextColumnWasNumeric;
-            private EDatatype currentDataType = EDatatype.Undefined;
+            private EDatatype currentDataType = EDatatype.Onbekend;
 
             private ControlState(BBwrKlmInitialiseerDlg control, bool hasHierarchy, bool allowSelectionOnly)
             {
@@ -550,7 +550,7 @@ namespace TalviNix.UI.Brink
                 this.HideControls();
                 switch (datatype)
                 {
-                    case EDatatype.Text:
+                    case EDatatype.Tekst:
                         control.RbTekst.Visible = true;
                         // A text column can be filled either with numbers or with a text mask. The
                         // remembered choice decides which radio button is checked and which group
@@ -562,12 +562,12 @@ namespace TalviNix.UI.Brink
                         control.GrbInitStap.Visible = this.userLastInitForTextColumnWasNumeric;
                         break;
                     case EDatatype.Integer:
-                    case EDatatype.Real:
+                    case EDatatype.Double:
                         control.RbGetal.Visible = true;
                         control.RbGetal.Checked = true;
                         control.GrbInitStap.Visible = true;
                         break;
-                    case EDatatype.Date:
+                    case EDatatype.Datum:
                         control.RbDatum.Visible = true;
                         control.RbDatum.Checked = true;
                         control.GrbInitDatum.Visible = true;

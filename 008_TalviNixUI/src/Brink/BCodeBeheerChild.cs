@@ -360,18 +360,18 @@ public class BCodeBeheerChild : BGridChild
             int kolm = tabel.AantalKolommen();
             for (int j = 0; j < kolm; j++)
             {
-                if (tabel.KolomDatatype(j)._Datatype == EDatatype.Datatype_String)
+                if (tabel.KolomDatatype(j)._Datatype == EDatatype.Tekst)
                 {
                     string waarde = tabel.VeldString(j, i);
                     cs.SchrijfTekst(waarde);
                 }
-                if (tabel.KolomDatatype(j)._Datatype == EDatatype.Datatype_Double)
+                if (tabel.KolomDatatype(j)._Datatype == EDatatype.Double)
                 {
                     bool nul;
                     double waarde = tabel.VeldDouble(j, i, out nul);
                     cs.SchrijfDouble(waarde);
                 }
-                if (tabel.KolomDatatype(j)._Datatype == EDatatype.Datatype_Integer)
+                if (tabel.KolomDatatype(j)._Datatype == EDatatype.Integer)
                 {
                     bool nul;
                     int waarde = tabel.VeldInteger(j, i, out nul);

@@ -685,7 +685,7 @@ namespace TalviNix.UI.Brink
 
         BOpmaakKolom opmkol = bucgrid._Opmaak.GeefKolom(col);
         SDatatype kolomDatatype = opmkol._Datatype;
-        if (kolomDatatype._Datatype == EDatatype.String || kolomDatatype._Datatype == EDatatype.InvoerString)
+        if (kolomDatatype._Datatype == EDatatype.Tekst || kolomDatatype._Datatype == EDatatype.Memo)
         {
           IFCTabel tabel = bucgrid._Tabel as IFCTabel;
           if (tabel != null)
@@ -1924,7 +1924,7 @@ namespace TalviNix.UI.Brink
               case EDatatype.Double:
                 fcTabel.VeldDouble(k, rk, fcTabel.VeldDouble(k, r, out status));
                 break;
-              case EDatatype.String:
+              case EDatatype.Tekst:
                 fcTabel.VeldString(k, rk, fcTabel.VeldString(k, r));
                 break;
               case EDatatype.Integer:
@@ -2026,7 +2026,7 @@ namespace TalviNix.UI.Brink
                 case EDatatype.Double:
                   fcTabel.VeldDouble(k, rk, fcTabel.VeldDouble(k, r, out status));
                   break;
-                case EDatatype.String:
+                case EDatatype.Tekst:
                   fcTabel.VeldString(k, rk, fcTabel.VeldString(k, r));
                   break;
                 case EDatatype.Integer:

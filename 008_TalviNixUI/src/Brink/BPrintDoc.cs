@@ -1280,7 +1280,7 @@ namespace TalviNix.UI.Brink
                 int kolomTabelKolomNr = kolom._TabelKolomNr;
                 switch (kolom._Datatype._Datatype)
                 {
-                    case EDatatype.BasisDouble:
+                    case EDatatype.Double:
                         // Numbers and booleans are drawn only on printed pages and never on a
                         // continuation of rest text. That way a value appears once, even when the
                         // row's text runs over more pages.
@@ -1302,7 +1302,7 @@ namespace TalviNix.UI.Brink
                             }
                         }
                         break;
-                    case EDatatype.BasisInteger:
+                    case EDatatype.Integer:
                         if (this.m_PrintPagina && !this.m_RestTeksten)
                         {
                             bool mag;
@@ -1319,14 +1319,14 @@ namespace TalviNix.UI.Brink
                             }
                         }
                         break;
-                    case EDatatype.BasisBoolean:
+                    case EDatatype.Boolean:
                         if (this.m_PrintPagina && !this.m_RestTeksten && this.m_Tabel.VeldBoolean(kolomTabelKolomNr, rowNumber))
                         {
                             waarde = ProjectResources.BRB0748;
                             this.MarkeerWaarde(kolomTabelKolomNr, rowNumber, ref waarde);
                         }
                         break;
-                    case EDatatype.BasisString:
+                    case EDatatype.Tekst:
                         if (this.m_RestTeksten)
                         {
                             waarde = printKolom._RestTekst;
@@ -1683,7 +1683,7 @@ namespace TalviNix.UI.Brink
             {
                 BOpmaakKolom kolom = this.m_Opmaak.GeefKolom(kolomIndex);
 
-                if (kolom._Datatype._Datatype != EDatatype.BasisString)
+                if (kolom._Datatype._Datatype != EDatatype.Tekst)
                     continue;
 
                 BPrintKolom printKolom = this.m_PrintKolom[kolomIndex];
@@ -2159,7 +2159,7 @@ namespace TalviNix.UI.Brink
                     {
                         this.NegRood = ((BTGE_Boolean)eigenschap)._Waarde;
                     }
-                    if(datatype._Datatype == EDatatype.BasisDouble)
+                    if(datatype._Datatype == EDatatype.Double)
                     {
                         this.AantalDecimalen = kolomEgsVzl.AantalDecimalen(defaultAantalDecimalen);
                     }

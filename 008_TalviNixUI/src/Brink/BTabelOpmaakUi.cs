@@ -614,7 +614,7 @@ namespace TalviNix.UI.Brink
                   break;
                 }
 
-                case EDatatype.Text:
+                case EDatatype.Tekst:
                 {
                   string tekst = item;
                   int lengte = opKolom._Datatype._Lengte;

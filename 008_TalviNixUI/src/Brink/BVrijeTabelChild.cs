@@ -373,17 +373,17 @@ public partial class BVrijeTabelChild : BGridChild
             for (int j = 0; j < aantalKolommen; j++)
             {
                 EDatatype dat = tabel.KolomDatatype(j)._Datatype;
-                if (dat == EDatatype.ENumeriek)
+                if (dat == EDatatype.Tekst)
                 {
                     string s = tabel.VeldString(j, i);
                     cs.SchrijfTekst(s);
                 }
-                if (dat == EDatatype.ECurrency)
+                if (dat == EDatatype.Double)
                 {
                     double d = tabel.VeldDouble(j, i, out bool bleeg);
                     cs.SchrijfDouble(d);
                 }
-                if (dat == EDatatype.EInteger)
+                if (dat == EDatatype.Integer)
                 {
                     int iget = tabel.VeldInteger(j, i, out bool bleeg);
                     cs.SchrijfInt(iget);

@@ -591,13 +591,13 @@ namespace TalviNix.UI.Brink
                 switch (m_KolomVolgorde[kolomNr])
                 {
                     case 0:
-                        return new SDatatype(EDatatype.String, m_NaamLen);
+                        return new SDatatype(EDatatype.Tekst, m_NaamLen);
 
                     case 1:
-                        return new SDatatype(EDatatype.String, m_OmsLen);
+                        return new SDatatype(EDatatype.Tekst, m_OmsLen);
 
                     case 2:
-                        return new SDatatype(EDatatype.String, m_DatumLen);
+                        return new SDatatype(EDatatype.Tekst, m_DatumLen);
                 }
 
                 // Boolean is the fallback for a position that is not mapped to a field.

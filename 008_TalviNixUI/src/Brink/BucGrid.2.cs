@@ -1129,10 +1129,10 @@ public partial class BucGrid : BUserControl
    {
       switch (datatype._Datatype)
       {
-         case EDatatype.Alfa:
-         case EDatatype.Browsecode:
-         case EDatatype.Selectiekode:
-         case EDatatype.Vink:
+         case EDatatype.Tekst:
+         case EDatatype.Code:
+         case EDatatype.Stuurcode:
+         case EDatatype.Memo:
             return ETypeHAlign.Left;
          default:
             return ETypeHAlign.Right;

@@ -59,7 +59,7 @@ namespace TalviNix.UI.Brink
 				SDatatype	_dt = oKol._Datatype;
 				switch (_dt._Datatype)
 				{
-					case EDatatype.dtBedrag:
+					case EDatatype.Double:
 						{
 							double TabVwrd = 0.0;
 							// The cell state is coded as 1 = empty, 2 or 3 = zero (2 when the
@@ -155,7 +155,7 @@ namespace TalviNix.UI.Brink
 						}
 						break;
 
-					case EDatatype.dtAantal:
+					case EDatatype.Integer:
 						{
 							bool gevNul;
 							int gvw = m_Tabel.VeldInteger(oKol._TabelKolomNr, rIndex, out gevNul);
@@ -214,7 +214,7 @@ namespace TalviNix.UI.Brink
 						}
 						break;
 
-					case EDatatype.dtDatumJJJJMMDD:
+					case EDatatype.Datum:
 						{
 							bool gevNul;
 							DateTime gvw = m_Tabel.VeldDatum(oKol._TabelKolomNr, rIndex, out gevNul);
@@ -257,7 +257,7 @@ namespace TalviNix.UI.Brink
 						}
 						break;
 
-					case EDatatype.dtAlfaNum:
+					case EDatatype.Tekst:
 						{
 							// compenseer niet-wissen
 							// Lengte kolom < opname has onherstelbaar verlies van tekst tot gevolg
@@ -712,9 +712,9 @@ namespace TalviNix.UI.Brink
 
 			// velden met alleen het Dirty vlag default op 'te selecteren'
 			// altijd alle tekst selecteren waar de tekst in het veld moet verschijnen, hoe het ook ontstaan mag zijn.
-			if (this._ActieveKolom._Datatype._Datatype != EDatatype.dtBedrag &&
-				this._ActieveKolom._Datatype._Datatype != EDatatype.dtAantal &&
-				this._ActieveKolom._Datatype._Datatype != EDatatype.dtDatumJJJJMMDD &&
+			if (this._ActieveKolom._Datatype._Datatype != EDatatype.Double &&
+				this._ActieveKolom._Datatype._Datatype != EDatatype.Integer &&
+				this._ActieveKolom._Datatype._Datatype != EDatatype.Datum &&
 				this._ActieveKolom.HeeftSelecteren() == false)
 				b2BeeingSelected = false;
 
@@ -807,7 +807,7 @@ namespace TalviNix.UI.Brink
             EDatatype soort = pCol._Datatype._Datatype;
             switch (soort)
             {
-                case EDatatype.dtAantal:
+                case EDatatype.Integer:
                     // Editing is ended first so the editor does not write its own value over the
                     // copied one.
                     if (BGetEditMode() == true)
@@ -821,7 +821,7 @@ namespace TalviNix.UI.Brink
                         tbl.VeldInteger(tabelkolindex, tabelcurrijindex, aanth);
                     }
                     break;
-                case EDatatype.dtDatumJJJJMMDD:
+                case EDatatype.Datum:
                     if (BGetEditMode() == true)
                     {
                         BSetEditMode(false);
@@ -832,7 +832,7 @@ namespace TalviNix.UI.Brink
                         tbl.VeldDatum(tabelkolindex, tabelcurrijindex, datu);
                     }
                     break;
-                case EDatatype.dtBedrag:
+                case EDatatype.Double:
                     if (BGetEditMode() == true)
                     {
                         BSetEditMode(false);
@@ -843,9 +843,9 @@ namespace TalviNix.UI.Brink
                         tbl.VeldDouble(tabelkolindex, tabelcurrijindex, dval);
                     }
                     break;
-                case EDatatype.dtAlfaNum:
-                case EDatatype.dtMilieu:
-                case EDatatype.dtAfval:
+                case EDatatype.Tekst:
+                case EDatatype.Memo:
+                case EDatatype.Code:
                     string st = tbl.VeldString(tabelkolindex, tabelvanrijindex);
                     // The typed text before the cursor is kept and the rest is taken from the
                     // source row. With cursor 3, typed "abcX" and source "123456", the result is

@@ -421,7 +421,7 @@ namespace TalviNix.UI.Brink
 						ICellType ct = BGetCellType(-1, kIndex);
 						switch (kol._Datatype._Datatype)
 						{
-							case EDatatype.Decimaal:
+							case EDatatype.Double:
 								{
                                     double value = m_Tabel.VeldDouble(kol._TabelKolomNr, rIndex, out cellAlFormatted);
 									   // When the table reports that the cell is already
@@ -439,7 +439,7 @@ namespace TalviNix.UI.Brink
 									   BSetCellEmpty(kIndex, rIndex);
 									   continue;
 								}
-							case EDatatype.Geheel:
+							case EDatatype.Integer:
 								{
 									int value = m_Tabel.VeldInteger(kol._TabelKolomNr, rIndex, out cellAlFormatted);
 									if (!cellAlFormatted)
@@ -472,7 +472,7 @@ namespace TalviNix.UI.Brink
 									}
 									continue;
 								}
-							case EDatatype.Waar:
+							case EDatatype.Boolean:
 								{
 									bool value = m_Tabel.VeldBoolean(kol._TabelKolomNr, rIndex);
 									m_SheetView.Cells[rIndex, kIndex].Value = value;
@@ -480,7 +480,7 @@ namespace TalviNix.UI.Brink
 								}
 							// Only String columns fall through to the text handling below. Data
 							// types not handled above are skipped entirely.
-							case EDatatype.String:
+							case EDatatype.Tekst:
 								break;
 							default:
 								continue;
@@ -952,21 +952,21 @@ namespace TalviNix.UI.Brink
 					BOpmaakKolom kol = m_Opmaak.GeefKolom(k);
 					switch (kol._Datatype._Datatype)
 					{
-						case EDatatype.String:
-						case EDatatype.Selectievak:
-						case EDatatype.Opmaaktonen:
+						case EDatatype.Tekst:
+						case EDatatype.Memo:
+						case EDatatype.Code:
 							ft.VeldString(kol._TabelKolomNr, rij1, string.Empty);
 							break;
-						case EDatatype.Decimaal:
+						case EDatatype.Double:
 							ft.VeldDouble(kol._TabelKolomNr, rij1, 0);
 							break;
-						case EDatatype.Waar:
+						case EDatatype.Boolean:
 							ft.VeldBoolean(kol._TabelKolomNr, rij1, false);
 							break;
 						case EDatatype.Datum:
 							ft.VeldDatum(kol._TabelKolomNr, rij1, DateTime.MinValue);
 							break;
-						case EDatatype.Geheel:
+						case EDatatype.Integer:
 							ft.VeldInteger(kol._TabelKolomNr, rij1, 0);
 							break;
 						default:
@@ -1127,7 +1127,7 @@ namespace TalviNix.UI.Brink
 					// into a cell that is not locked.
 					if (tabel != null && !tabel.AlleenLezen() && tabel.KolomWijzigbaar(ok._TabelKolomNr) && !m_SheetView.Models.Style.GetCompositeInfo(rijIndex, kolIndex, 0, null).Locked)
 					{
-						if (ok._Datatype._Datatype == EDatatype.Decimaal && double.TryParse(s, out double dWaarde))
+						if (ok._Datatype._Datatype == EDatatype.Double && double.TryParse(s, out double dWaarde))
 						{
 							double origValue = BGetDouble(kolIndex, rijIndex, out bool origIsNull);
 							// When setting the number fails, the original value is put back,

@@ -858,7 +858,7 @@ namespace TalviNix.UI.Brink
                             gewijzigd = true;
                         }
                         break;
-                    case Interfaces.EDatatype.Datumtijd:
+                    case Interfaces.EDatatype.Datum:
                         object? dv = m_SheetView.Cells.Get(row, col).Value;
 
                         if (dv is DateTime)
@@ -904,7 +904,7 @@ namespace TalviNix.UI.Brink
                             gewijzigd = ((IFCTabel)m_Tabel!).VeldString(kol._TabelKolomNr, row, svlvl);
                         }
                         break;
-                    case Interfaces.EDatatype.String:
+                    case Interfaces.EDatatype.Tekst:
                         string sv = m_SheetView.Cells.Get(row, col).Value as string;
 
                         // A null or non-string value is written as an empty string.

@@ -843,7 +843,7 @@ public partial class BucGrid : BUserControl
 		// Double column is neither converted nor written, and the call returns silently.
 		switch (dt._Datatype)
 		{
-			case EDatatype.Bool:
+			case EDatatype.Boolean:
 				{
 					if (waarde is Boolean b)
 					{
@@ -878,7 +878,7 @@ public partial class BucGrid : BUserControl
 					}
 					break;
 				}
-			case EDatatype.String:
+			case EDatatype.Tekst:
 			case EDatatype.Memo:
 				{
 					if (waarde is String s)
@@ -906,7 +906,7 @@ public partial class BucGrid : BUserControl
 
 		switch (_ActieveKolom!._Datatype._Datatype)
 		{
-			case EDatatype.Bool:
+			case EDatatype.Boolean:
 				tBestand.VeldBoolean(kol, rij, false);
 				break;
 
@@ -922,7 +922,7 @@ public partial class BucGrid : BUserControl
 				tBestand.VeldDatum(kol, rij, DateTime.MinValue);
 				break;
 
-			case EDatatype.String:
+			case EDatatype.Tekst:
 			case EDatatype.Memo:
 				tBestand.VeldString(kol, rij, String.Empty);
 				break;

@@ -138,7 +138,7 @@ namespace TalviNix.UI.Brink
 
             switch (ok._Datatype._Datatype)
             {
-                case EDatatype.Float:
+                case EDatatype.Double:
                     if (ok._Datatype._DoubleType == EDoubleType.Currency)
                     {
                         BSetCellTypeE(kIndex, -1, ECellType.Currency, true);
@@ -160,7 +160,7 @@ namespace TalviNix.UI.Brink
                         BSetCellTypeE(kIndex, -1, ECellType.Number, true);
                     }
                     break;
-                case EDatatype.Long:
+                case EDatatype.Integer:
                     // A Long column gets the special cell type from the delegate when one is set
                     // and it returns true; otherwise it is shown as a Double with 0 decimals.
                     if (_MaakSpeciaalCelTypeDlgte != null && _MaakSpeciaalCelTypeDlgte(this, ok, kIndex, -1))
@@ -172,10 +172,10 @@ namespace TalviNix.UI.Brink
                         BSetDecimals(kIndex, -1, 0);
                     }
                     break;
-                case EDatatype.String:
+                case EDatatype.Tekst:
                     BSetCellTypeE(kIndex, -1, ECellType.Text, true);
                     break;
-                case EDatatype.Date:
+                case EDatatype.Datum:
                     BSetCellTypeE(kIndex, -1, ECellType.DateTime, true);
                     break;
                 default:
@@ -506,7 +506,7 @@ namespace TalviNix.UI.Brink
                         {
                             switch (ok._Datatype._Datatype)
                             {
-                                case EDatatype.Float:
+                                case EDatatype.Double:
                                     double d = m_VoorbeeldTabel.VeldDouble(ok._TabelKolomNr, j, out vanTabel);
                                     // NaN or infinite sample values are replaced by 5.0 before
                                     // display.
@@ -522,7 +522,7 @@ namespace TalviNix.UI.Brink
                                     }
                                     BSetFloat(i, row, d);
                                     break;
-                                case EDatatype.Date:
+                                case EDatatype.Datum:
                                     DateTime date = m_VoorbeeldTabel.VeldDatum(ok._TabelKolomNr, j, out vanTabel);
                                     if (vanTabel)
                                     {
@@ -532,13 +532,13 @@ namespace TalviNix.UI.Brink
                                     BSetValue(i, row, date);
                                     break;
 
-                                case EDatatype.String:
-                                case EDatatype.Bitstring:
+                                case EDatatype.Tekst:
+                                case EDatatype.Memo:
                                     String s = m_VoorbeeldTabel.VeldString(ok._TabelKolomNr,j);
                                     BSetText(i, row, s);
                                     break;
 
-                                case EDatatype.Long:
+                                case EDatatype.Integer:
                                     int x = m_VoorbeeldTabel.VeldInteger(ok._TabelKolomNr, j, out vanTabel);
                                     if (vanTabel)
                                     {
@@ -553,15 +553,15 @@ namespace TalviNix.UI.Brink
                         {
                             // Without a sample table, fixed sample values are shown; Long cells
                             // alternate 1 and 0 on even and odd grid rows.
-                            if (ok._Datatype._Datatype == EDatatype.Float)
+                            if (ok._Datatype._Datatype == EDatatype.Double)
                             {
                                 BSetFloat(i, row, -8.125);
                             }
-                            else if (ok._Datatype._Datatype == EDatatype.Long)
+                            else if (ok._Datatype._Datatype == EDatatype.Integer)
                             {
                                 BSetValue(i, row, (row % 2) == 0 ? 1 : 0);
                             }
-                            else if (ok._Datatype._Datatype == EDatatype.Date)
+                            else if (ok._Datatype._Datatype == EDatatype.Datum)
                             {
                                 BSetValue(i, row, DateTime.Today);
                             }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
+using TalviNix.Interfaces;
 using TalviNix.BL.HB;
 using TalviNix.UI.Brink;
 using TalviNix.UI.HB;
@@ -66,8 +67,8 @@ namespace TalviNix.UI.Programma
                 BTabelOpmaak            oTabelOpmaak        = new BTabelOpmaak("Codering");
                 // Column 0 shows the budget code (text, 15 characters) and column 1 the linked
                 // code list (text, 20 characters).
-                oTabelOpmaak.MaakOpmaakKolom(0, -1, new SDatatype(EDatatype.tekst, 15), ProjectResources.TRCode_in_begroting,  260);
-                oTabelOpmaak.MaakOpmaakKolom(1, -1, new SDatatype(EDatatype.tekst, 20), ProjectResources.TRCodelijst,         140);
+                oTabelOpmaak.MaakOpmaakKolom(0, -1, new SDatatype(EDatatype.Tekst, 15), ProjectResources.TRCode_in_begroting,  260);
+                oTabelOpmaak.MaakOpmaakKolom(1, -1, new SDatatype(EDatatype.Tekst, 20), ProjectResources.TRCodelijst,         140);
 
                 // Each row kind in the link table gets its own layout row kind, named by the
                 // table.

@@ -6,15 +6,6 @@ using System.Text;
 
 namespace TalviNix.UI.Programma
 {
-    public enum Installation
-    {
-        //https://learn.microsoft.com/en-us/windows/msix/desktop/desktop-to-uwp-enhance#identifying-if-your-app-is-a-packaged-or-an-unpackaged-app
-        MSI,                      // Installation as MSI
-        MSIX,                     // Installation as MSIX with appinstaller file
-        MSIX_WITHOUT_APPINSTALLER, // Installation as MSIX without appinstaller file
-        AVD                       // Running inn Azure Virtual Desktop
-    }
-
     internal class InstallMode : IInstallMode
     {
         private readonly ILanraVan _lanraVan;

@@ -1,4 +1,4 @@
-namespace TalviNix.UI.Syrator
+namespace TalviNix.UI.Brink
 {
   using System;
   using System.Collections.Generic;
@@ -17,7 +17,7 @@ namespace TalviNix.UI.Syrator
   using TalviNix.Interfaces;
   using TalviNix.Interfaces.Extensions;
   using TalviNix.BL;
-  using TalviNix.BL.Syrator;
+  using TalviNix.BL.Brink;
   using TalviNix.DependencyConfiguration;
   using TalviNix.UI.Extensions;
   using TalviNix.UI.LicenseModule;
@@ -1231,7 +1231,7 @@ namespace TalviNix.UI.Syrator
         var defaultDbType = ConfiguratieHelper.DefaultDatabaseType;
         switch (defaultDbType)
         {
-          case SyratorDatabaseType.Xml:
+          case BrinkDatabaseType.Xtbf:
             // The option to save to SQL Server gets its product caption only for pro licences that
             // include the SQL module. The option to save file-based gets its caption only in the
             // pocket variant.
@@ -1241,14 +1241,14 @@ namespace TalviNix.UI.Syrator
               m_ToolbarsManager.Tools[CMNU_OPSLAAN_ALS_SQL_MODEL].SharedProps.Caption = optieTitel;
             }
             break;
-          case SyratorDatabaseType.Dbase:
+          case BrinkDatabaseType.FileBased:
             if (isProCalculatie && _licenseProvider.HeeftModuleSQL()) // actie kan niet worden uitgevoerd in Pocket-Calculatie of als er geen module SQL-server ze ondersteunt is
             {
               var optieTitel = string.Format(ProjectResources.BRB0537, productnaam);
               m_ToolbarsManager.Tools[CMNU_OPSLAAN_ALS_SQL_MODEL].SharedProps.Caption = optieTitel;
             }
             break;
-          case SyratorDatabaseType.SqlServer:
+          case BrinkDatabaseType.MicrosoftSqlServer:
             if (isPocketCalculatie)
             {
               var optieTitel = string.Format(ProjectResources.BRB0538, productnaam);
@@ -1267,13 +1267,13 @@ namespace TalviNix.UI.Syrator
         {
           switch (defaultDbType)
           {
-            case SyratorDatabaseType.Xml:
+            case BrinkDatabaseType.Xtbf:
               actieInterpretatie.Add(CMNU_OPSLAAN_ALS_SQL_MODEL);
               break;
-            case SyratorDatabaseType.Dbase:
+            case BrinkDatabaseType.FileBased:
               actieInterpretatie.Add(CMNU_OPSLAAN_ALS_SQL_MODEL);
               break;
-            case SyratorDatabaseType.SqlServer:
+            case BrinkDatabaseType.MicrosoftSqlServer:
               actieInterpretatie.Add(CMNU_OPSLAAN_ALS_DBASE_MODEL);
               break;
             default:
@@ -1293,21 +1293,21 @@ namespace TalviNix.UI.Syrator
       {
         switch (ConfiguratieHelper.DefaultDatabaseType)
         {
-          case SyratorDatabaseType.Xml:
+          case BrinkDatabaseType.Xtbf:
             if (isProCalculatie && _licenseProvider.HeeftModuleSQL()) // actie kan niet worden uitgevoerd in Pocket-Calculatie of als er geen module SQL-server ze ondersteunt is
             {
               var optieTitel = string.Format(ProjectResources.BRB0537, productnaam);
               m_ToolbarsManager.Tools[CMNU_OPSLAAN_ALS_SQL_MODEL].SharedProps.Caption = optieTitel;
             }
             break;
-          case SyratorDatabaseType.Dbase:
+          case BrinkDatabaseType.FileBased:
             if (isProCalculatie && _licenseProvider.HeeftModuleSQL()) // actie kan niet worden uitgevoerd in Pocket-Calculatie of als er geen module SQL-server ze ondersteunt is
             {
               var optieTitel = string.Format(ProjectResources.BRB0537, productnaam);
               m_ToolbarsManager.Tools[CMNU_OPSLAAN_ALS_SQL_MODEL].SharedProps.Caption = optieTitel;
             }
             break;
-          case SyratorDatabaseType.SqlServer:
+          case BrinkDatabaseType.MicrosoftSqlServer:
             if (isPocketCalculatie)
             {
               var optieTitel = string.Format(ProjectResources.BRB0538, productnaam);
@@ -1908,21 +1908,21 @@ namespace TalviNix.UI.Syrator
 
 
       var defaultDbType = ConfiguratieHelper.DefaultDatabaseType;
-      var toDatabaseType = SyratorDatabaseType.SqlServer;
+      var toDatabaseType = BrinkDatabaseType.MicrosoftSqlServer;
       OpaSqlServerMdl(defaultDbType, toDatabaseType);
     }
 
-    private void OpaSqlServerMdl(SyratorDatabaseType defaultDbType, SyratorDatabaseType toSyratorDatabaseType)
+    private void OpaSqlServerMdl(BrinkDatabaseType defaultDbType, BrinkDatabaseType toSyratorDatabaseType)
     {
       try
       {
         using (new BZandloper())
         {
-          ISyratorDatabase localDb = IoC.Resolve<ISyratorDatabaseFactory>(SyratorDatabaseType.SqlServer).CreateSyratorDatabase(null, false);
+          IBrinkDatabase localDb = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MicrosoftSqlServer).CreateBrinkDatabase(null, false);
 
           if (_ListView.FocusedItem != null)
           {
-            IMeetstaatModelDb meetstaatModelDbTo = _meetstaatModelDbMaker.MaakMeetstaatModelDb(localDb, new AlgemeneDocIdBepaler(), SyratorDatabaseType.SqlServer);
+            IMeetstaatModelDb meetstaatModelDbTo = _meetstaatModelDbMaker.MaakMeetstaatModelDb(localDb, new AlgemeneDocIdBepaler(), BrinkDatabaseType.MicrosoftSqlServer);
             foreach (ListViewItem li in _ListView.SelectedItems)
             {
               if (this.SjabloonBeheer == ESjabloonBeheer.ProgrammaModel)
@@ -1933,7 +1933,7 @@ namespace TalviNix.UI.Syrator
                   ITabelOpmaakDb opmaakDbFrom = ((BTabelOpmaakUi)m_OpmaakUi).GeefOpmaakDb();
 
 
-                  TabelOpmaakMSSQLServer tabelOpmaakDbTo = _tabelOpmaakDbMaker.MaakTabelOpmaakDb("STD", false, SyratorDatabaseType.SqlServer) as TabelOpmaakMSSQLServer;
+                  TabelOpmaakMSSQLServer tabelOpmaakDbTo = _tabelOpmaakDbMaker.MaakTabelOpmaakDb("STD", false, BrinkDatabaseType.MicrosoftSqlServer) as TabelOpmaakMSSQLServer;
                   if (tabelOpmaakDbTo != null)
                   {
                     tabelOpmaakDbTo.TabelNaam = mdlInfo._ModelNaam;
@@ -1959,7 +1959,7 @@ namespace TalviNix.UI.Syrator
                   if (mdl._OpmaakSjablonen == null)
                   {
                     var connectionString = _lanraVan.GetLocation(ApplicationLocation.StandaardBestanden) ?? throw new System.Configuration.ConfigurationErrorsException("Location StandaardBestanden is not configured");
-                    ISyratorDatabase localDb2 = IoC.Resolve<ISyratorDatabaseFactory>(ConfiguratieHelper.DefaultDatabaseType).CreateLocalDatabase(connectionString);
+                    IBrinkDatabase localDb2 = IoC.Resolve<IBrinkDatabaseFactory>(ConfiguratieHelper.DefaultDatabaseType).CreateLocalDatabase(connectionString);
                     var meetstaatModelDbFrom = _meetstaatModelDbMaker.MaakMeetstaatModelDb(localDb2, new AlgemeneDocIdBepaler(), ConfiguratieHelper.DefaultDatabaseType);
                     meetstaatModelDbFrom.LeesOpmaakSjablonen(mdl, true, false);
                   }
@@ -2011,9 +2011,9 @@ namespace TalviNix.UI.Syrator
               var location = _lanraVan.GetLocation(ApplicationLocation.StandaardBestanden) ?? string.Empty;
               // The default type is Dbase only while the file-based layout store is created. After
               // that it is set to SqlServer, and finally sets SqlServer as well.
-              ConfiguratieHelper.DefaultDatabaseType = SyratorDatabaseType.Dbase;
-              ITabelOpmaakDb tabelOpmaakDb = _tabelOpmaakDbMaker.MaakTabelOpmaakDb(location, false, SyratorDatabaseType.Dbase);
-              ConfiguratieHelper.DefaultDatabaseType = SyratorDatabaseType.SqlServer;
+              ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.FileBased;
+              ITabelOpmaakDb tabelOpmaakDb = _tabelOpmaakDbMaker.MaakTabelOpmaakDb(location, false, BrinkDatabaseType.FileBased);
+              ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.MicrosoftSqlServer;
               TabelOpmaakFoxPro tabelOpmaakDbFt = tabelOpmaakDb as TabelOpmaakFoxPro;
               if (tabelOpmaakDbFt != null)
               {
@@ -2039,7 +2039,7 @@ namespace TalviNix.UI.Syrator
           }
           using (new BZandloper())
           {
-            var meetstaatModelDbTo = _meetstaatModelDbMaker.MaakMeetstaatModelDb(SyratorDatabaseType.Dbase);
+            var meetstaatModelDbTo = _meetstaatModelDbMaker.MaakMeetstaatModelDb(BrinkDatabaseType.FileBased);
             if (meetstaatModelDbTo != null)
             {
               foreach (ListViewItem li in _ListView.SelectedItems)
@@ -2059,7 +2059,7 @@ namespace TalviNix.UI.Syrator
       }
       finally
       {
-        ConfiguratieHelper.DefaultDatabaseType = SyratorDatabaseType.SqlServer;
+        ConfiguratieHelper.DefaultDatabaseType = BrinkDatabaseType.MicrosoftSqlServer;
         BZandloper.Einde();
       }
     }

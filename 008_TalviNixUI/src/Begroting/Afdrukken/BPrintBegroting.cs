@@ -1775,14 +1775,14 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 bool berekendeInfo = datatype == EDatatype.Double &&
                     ((tabelKolomNr >= 8 && tabelKolomNr <= 11) || (tabelKolomNr >= 77 && tabelKolomNr <= 80));
 
-                if ((datatype == EDatatype.String) && (m_ATP))
+                if ((datatype == EDatatype.Tekst) && (m_ATP))
                 {
                     if ((tabelKolomNr == c_KolomEenheid) || (tabelKolomNr == c_KolomAfdrukStatus))
                     {
                         koloomAfdrukken = false;
                     }
                 }
-                if ((datatype == EDatatype.String) && (m_AOH))
+                if ((datatype == EDatatype.Tekst) && (m_AOH))
                 {
                     if (tabelKolomNr == c_KolomAfdrukStatus)
                     {
@@ -2587,11 +2587,11 @@ namespace TalviNix.UI.Begroting.Afdrukken
                         if (hoofdstukkleur.ToArgb() != Color.White.ToArgb())
                         {
                             float hoofdstukContrast = hoofdstukkleur.GetBrightness();
-                            float parentStap = BOpmaakNaarStyles.BepaalVariantStap(hoofdstukkleur);
+                            float parentStap = BucGrid.BOpmaakNaarStyles.BepaalVariantStap(hoofdstukkleur);
                             // Each deeper level moves the brightness one step further from the
                             // chapter colour.
                             hoofdstukContrast += (idx + 1) * parentStap;
-                            Color nieuweKleur = BOpmaakNaarStyles.BepaalVariantKleur(hoofdstukkleur, hoofdstukContrast);
+                            Color nieuweKleur = BucGrid.BOpmaakNaarStyles.BepaalVariantKleur(hoofdstukkleur, hoofdstukContrast);
                             brush = new SolidBrush(nieuweKleur);
                             m_VariantBrushes[idx] = brush;
                         }
@@ -2773,7 +2773,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             }
 
                             break;
-                        case EDatatype.String:
+                        case EDatatype.Tekst:
                             if (m_RestTeksten)
                             {
                                 if (printKolom._RestTekst == null) { break; }
@@ -2886,7 +2886,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     }
                 }
 
-                if (kolom._Datatype._Datatype == EDatatype.DateTime)
+                if (kolom._Datatype._Datatype == EDatatype.Datum)
                 {
                     DateTime kolomWaarde = _Tabel.VeldDatum(tabelKolomNr, rowNumber, out bool isLeeg);
                     TimeSpan tijdsduurSindsTransactieinvoer = DateTime.Now - kolomWaarde;

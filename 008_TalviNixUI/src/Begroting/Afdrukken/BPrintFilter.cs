@@ -235,7 +235,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 default:
                     // On a passive line, calculated columns and all number columns except
                     // c_idKstSom are left blank. The tolerance column is never printed.
-                    if (m_Passief && (berekend || (datatype == EDatatype.datD && tabelKolomNr != BBegrotingsRegel.c_idKstSom)))
+                    if (m_Passief && (berekend || (datatype == EDatatype.Double && tabelKolomNr != BBegrotingsRegel.c_idKstSom)))
                     {
                         resultaat = false;
                     }
@@ -391,7 +391,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 {
                     switch (kolom._Datatype._Datatype)
                     {
-                        case EDatatype.datD:
+                        case EDatatype.Double:
                             if (m_PrintPagina && !m_RestTeksten)
                             {
                                 var d = GeefDouble(tabelKolomNr, ref calculatie, out var geenWaarde);
@@ -404,7 +404,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             }
                             break;
 
-                        case EDatatype.datI:
+                        case EDatatype.Integer:
                             // Whole numbers are left out on rest-text rows and on the totals line.
                             if (m_PrintPagina && !m_RestTeksten && !m_TotaalRegel)
                             {
@@ -449,7 +449,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             }
                             break;
 
-                        case EDatatype.datS:
+                        case EDatatype.Tekst:
                             if (m_RestTeksten)
                             {
                                 strText = prtKolom._RestTekst;

@@ -63,7 +63,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             BMiddelen middelen = new BMiddelen();
             for (int i = 0; i < middelen.AantalKolommen(); i++)
             {
-                if (middelen.KolomDatatype(i)._Datatype == EDatatype.Text)
+                if (middelen.KolomDatatype(i)._Datatype == EDatatype.Tekst)
                 {
                     // Only these text columns may be used for sorting; the combobox index
                     // therefore differs from the column index i.

@@ -6,7 +6,6 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.UI.Brink;
 
-using static TalviNix.UI.Brink.PermissionsUI;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens;
 

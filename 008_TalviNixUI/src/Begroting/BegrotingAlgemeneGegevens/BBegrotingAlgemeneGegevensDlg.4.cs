@@ -13,7 +13,7 @@ using TalviNix.License;
 using TalviNix.Statics;
 using TalviNix.Statics.WinForms;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Brink.BGridChild;
+using static TalviNix.UI.Brink.BGridChild;
 using TalviNix.UI.Brink.BRapportageWeergaven;
 using TalviNix.UI.Dialogen;
 using TalviNix.UI.Dialogen.BrinkSelect;

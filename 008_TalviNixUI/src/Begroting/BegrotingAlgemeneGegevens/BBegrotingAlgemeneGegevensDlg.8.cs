@@ -316,9 +316,9 @@ public partial class BBegrotingAlgemeneGegevensDlg:BDialog
         public SDatatype KolomDatatype(int kolomNr)
         {
             return
-                kolomNr == c_Stctk ? new SDatatype(EDatatype.Text,8)
-              : kolomNr == c_Omschrijving ? new SDatatype(EDatatype.Text,25)
-              : kolomNr == c_Gebruikt     ? new SDatatype(EDatatype.Ja_nee,8)
+                kolomNr == c_Stctk ? new SDatatype(EDatatype.Tekst,8)
+              : kolomNr == c_Omschrijving ? new SDatatype(EDatatype.Tekst,25)
+              : kolomNr == c_Gebruikt     ? new SDatatype(EDatatype.Boolean,8)
               :                             new SDatatype(EDatatype.Onbekend);
         }
 

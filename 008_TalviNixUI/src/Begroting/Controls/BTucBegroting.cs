@@ -10,10 +10,9 @@ using Infragistics.Win.UltraWinToolbars;
 
 using TalviNix.Interfaces;
 using TalviNix.BL;
-using TalviNix.BL.Syrator;
+using TalviNix.BL.Brink;
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Begroting.Grids;
-using TalviNix.UI.Syrator;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.Programma;
 using TalviNix.Configuratie.Extensions;
@@ -1636,7 +1635,7 @@ namespace TalviNix.UI.Begroting.Controls
                     BOpmaakKolom ok = grid._Opmaak.GeefKolom(col);
                     // Amount columns are greyed for to-fill, not-printed, inactive and some
                     // element statuses. Under no-edit the line's own amount columns stay normal.
-                    if (ok._Datatype._Datatype == EDatatype.Bedrag)
+                    if (ok._Datatype._Datatype == EDatatype.Double)
                     {
                         // Iedere kolom met bedrag.
                         if (nietBewerken)

@@ -238,7 +238,7 @@ public class BTucRegelVensterGrid : BucGrid
 
             switch (opmaakKolom._Datatype._Datatype)
             {
-                case EDatatype.DecimaalGetal:
+                case EDatatype.Double:
                 {
                     // With floating comma on, five decimals and no fixed point; otherwise two
                     // fixed decimals. For example, 12.3456 shows as 12.35 by default and as
@@ -271,7 +271,7 @@ public class BTucRegelVensterGrid : BucGrid
                     break;
                 }
 
-                case EDatatype.Geheel:
+                case EDatatype.Integer:
                     switch (ct)
                     {
                         // Whole-number fields drawn as a picture cell keep their own settings;
@@ -311,7 +311,7 @@ public class BTucRegelVensterGrid : BucGrid
                     break;
                 }
 
-                case EDatatype.Nee:
+                case EDatatype.Boolean:
                 case EDatatype.Datum:
                     break;
             }
@@ -350,7 +350,7 @@ public class BTucRegelVensterGrid : BucGrid
         var tkntype = (int)BGetRowTag(rij);
         var actRijnr = stamGrid.BGetActiveRowIndex();
 
-        if (m_RegelVensterOpmaakUi._Opmaak.GeefKolom(tkntype)._Datatype._Datatype == EDatatype.DecimaalGetal)
+        if (m_RegelVensterOpmaakUi._Opmaak.GeefKolom(tkntype)._Datatype._Datatype == EDatatype.Double)
         {
             // Decimal fields are cleared to 0, which shows as an empty cell. All other fields
             // become an empty string.
@@ -445,7 +445,7 @@ public class BTucRegelVensterGrid : BucGrid
 
             switch (opmaakKol._Datatype._Datatype)
             {
-                case EDatatype.DecimaalGetal:
+                case EDatatype.Double:
                     // Values are always read from row 0 of the filtered table, which holds only
                     // the selected budget line.
                     var dble = tabel.VeldDouble(tabelkolomNr, 0, out isAppel);
@@ -455,7 +455,7 @@ public class BTucRegelVensterGrid : BucGrid
                     else
                         BSetFloat(1, rowIndex, dble);
                     break;
-                case EDatatype.Geheel:
+                case EDatatype.Integer:
                     BSetValue(1, rowIndex, tabel.VeldInteger(tabelkolomNr, 0, out _));
                     break;
                 case EDatatype.Tekst:
@@ -678,7 +678,7 @@ public class BTucRegelVensterGrid : BucGrid
         {
             switch (dtype)
             {
-                case EDatatype.DecimaalGetal:
+                case EDatatype.Double:
                     // Values are read from m_DataKolom, which defaults to 1, the value column.
                     // Boolean fields read from the column that was left.
                     var geval = BGetValue(m_DataKolom, row);
@@ -709,7 +709,7 @@ public class BTucRegelVensterGrid : BucGrid
                     }
 
                     break;
-                case EDatatype.Geheel:
+                case EDatatype.Integer:
                 {
                     var intValue = 0;
                     var isGeheelType = false;
@@ -753,7 +753,7 @@ public class BTucRegelVensterGrid : BucGrid
                     veranderingOpgeslagen = true;
                     break;
                 }
-                case EDatatype.Nee:
+                case EDatatype.Boolean:
                 {
                     var objBool = BGetValue(col, row);
                     var boolValue = false;

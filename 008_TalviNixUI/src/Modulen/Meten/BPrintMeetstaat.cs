@@ -814,7 +814,7 @@ public class BPrintMeetstaat: BPrintDoc
 					}
 					break;
 						
-				case EDatatype.String:
+				case EDatatype.Tekst:
 					if(m_RestTeksten)
 					{
 						kolomElement=presentatie._RestTekst;
