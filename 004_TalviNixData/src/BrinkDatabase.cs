@@ -1,4 +1,6 @@
+using System.Data;
 using System.IO;
+using System.Transactions;
 using TalviNix.Data.Interfaces;
 using TalviNix.Interfaces;
 
@@ -201,6 +203,50 @@ public abstract class BrinkDatabase : IBrinkDatabase
 
         return Directory.GetFiles(_Locatie, string.IsNullOrEmpty(filter) ? "*" : filter);
     }
+
+    #region Locale transacties
+
+    private readonly Stack<TransactionScope> m_LocaleTransacties = new();
+
+    /// <summary>Het aantal geneste locale transacties dat nu open staat.</summary>
+    public int _AantalLocaleTransacties => m_LocaleTransacties.Count;
+
+    /// <summary>
+    /// Opent een (geneste) transactie; wat erin gebeurt wordt alleen bewaard als ze compleet is
+    /// gemeld voordat ze wordt opgeruimd.
+    /// </summary>
+    public void MaakLocaleTransactie(bool alleenLezen)
+    {
+        var opties = new TransactionOptions
+        {
+            IsolationLevel = alleenLezen ? System.Transactions.IsolationLevel.ReadCommitted : System.Transactions.IsolationLevel.Serializable,
+        };
+        m_LocaleTransacties.Push(new TransactionScope(TransactionScopeOption.Required, opties));
+    }
+
+    public void TransactieCompleet()
+    {
+        if (m_LocaleTransacties.Count > 0)
+        {
+            m_LocaleTransacties.Peek().Complete();
+        }
+    }
+
+    public void TransactieOpruimen()
+    {
+        if (m_LocaleTransacties.Count > 0)
+        {
+            m_LocaleTransacties.Pop().Dispose();
+        }
+    }
+
+    /// <summary>De waarde van een (uitvoer)parameter als geheel getal; geen waarde geeft 0.</summary>
+    public static int GeefInt(IDataParameter parameter)
+    {
+        return parameter.Value is null or DBNull ? 0 : Convert.ToInt32(parameter.Value);
+    }
+
+    #endregion
 
     #region Extensies
 

@@ -1,3 +1,4 @@
+using System.IO;
 using TalviNix.BL.Brink;
 
 namespace TalviNix.Data.Interfaces;
@@ -30,5 +31,20 @@ public static class BegrotingDbExtensions
     public static BMetingKoppeling MaakMetingKoppeling(this IBegrotingDb begrotingDb, EMetingRegelSoort rglSoort, int mstId, int goId, int rglId, int klmId)
     {
         return begrotingDb._MetingDb.MaakMetingKoppeling(rglSoort, mstId, goId, rglId, klmId);
+    }
+
+    /// <summary>
+    /// Kopieert de begroting naar het doelbestand: een begroting in tabellen kopieert zich in de
+    /// opslag, een begroting als bestand wordt als bestand gekopieerd.
+    /// </summary>
+    public static void KopieerBgr(this IBegrotingDb begrotingDb, string doelBestand)
+    {
+        if (begrotingDb is BegrotingDb tabelBegroting)
+        {
+            tabelBegroting.KopieerBgr(doelBestand);
+            return;
+        }
+
+        File.Copy(begrotingDb.GeefLocatie(), doelBestand, false);
     }
 }

@@ -35,17 +35,12 @@ using TalviNix.UI.Programma;
 using TalviNix.UI.RojoIntegration;
 using TalviNix.UI.Valuta;
 using TalviNix.BL.IxtavoWaC;
-using Ixtavo.Web.JsonApi;
-using Ixtavo.Web.JsonApi.Extensions;
 using TalviNix.BL.Serialisatie;
-using Ixtavo.Web.BimIntegration;
-using Ixtavo.Socket.IxtavoWaC;
 using TalviNix.BusinessUI;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.Interfaces.Interfaces;
 using TalviNix.Interfaces.Services.ERP;
-using Ixtavo.Web.BimIntegration.Features.Ixtavo.UI.Brink.BktGrit.Messages;
 using Microsoft.Extensions.DependencyInjection;
 
 
@@ -139,7 +134,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 
 			// An unconfigured location becomes an empty string before it is passed to
 			// Directory.CreateDirectory.
-			var locatie = _lanraVan.GetLocation(ApplicationLocation.Reserve) ?? string.Empty;
+			var locatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty;
 			Directory.CreateDirectory(locatie);
 			var mapGeautoriseerd =
 				IoC.Resolve<Business.Interfaces.IMap>(ConfiguratieHelper.DefaultDatabaseType)

@@ -1,5 +1,4 @@
 using IB = TalviNix.Business.Model;
-using CO = TalviNix.Configuratie.Objects;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Diagnostics.CodeAnalysis;
@@ -18,7 +17,6 @@ using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Beveiliging;
 using TalviNix.BL.Constructies;
 using TalviNix.Configuratie;
-using TalviNix.Configuratie.Objects;
 using TalviNix.Data;
 using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;
@@ -371,7 +369,7 @@ namespace TalviNix.UI.Programma
                         // so its status is refreshed too. With SQL Server this is not needed.
                         if (!TalviNix.Configuratie.ConfiguratieHelper.IsSqlServerDatabase)
                         {
-                            VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Berekeningen));
+                            VerversBeheer(BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(TalviNix.Configuratie.Enums.ApplicationLocation.Begrotingen));
                         }
                     }
                 }
