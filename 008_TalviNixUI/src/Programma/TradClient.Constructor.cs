@@ -26,6 +26,7 @@ using TalviNix.UI.MsixUpdate;
 using TalviNix.UI.Programma.Info;
 using TalviNix.UI.Programma.Services;
 using TalviNix.Verbindingen.Verbindingstatus;
+using Ixtavo.ErpIntegration.Interfaces;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.ApplicationInsights;
@@ -65,6 +66,7 @@ namespace TalviNix.UI.Programma
         private readonly IBTradBijzonderheden _bijzonderheden = IoC.Resolve<IBTradBijzonderheden>();
         private readonly IInfoPresenter _infoPresenter = IoC.Resolve<IInfoPresenter>();
         private readonly IMsixUpdateProcessController _msixUpdateProcessController = IoC.Resolve<IMsixUpdateProcessController>();
+        private readonly IErpVendorConnectionService _erpVendorConnectionService = IoC.Resolve<IErpVendorConnectionService>();
 
         #endregion Services
 
@@ -96,6 +98,13 @@ namespace TalviNix.UI.Programma
         private readonly BTucRegeltypes m_ucRegeltypes = new BTucRegeltypes(false);
         private readonly BTucStaartRegeltypes m_ucStaartRegeltypes = new BTucStaartRegeltypes(false);
         private readonly BTucMetenRegeltypes m_ucMetenRegeltypes = new BTucMetenRegeltypes(false);
+        private readonly BucKiesOpmaak m_ucKiesOpmaak = new BucKiesOpmaak();
+        private readonly Modulen.Offertespiegel.BTucSpiegelRegeltypes m_ucSpiegelRegeltypes = new Modulen.Offertespiegel.BTucSpiegelRegeltypes(false);
+
+        /// <summary>
+        /// Maakt de regels met de verbindingen in het account-menu.
+        /// </summary>
+        private readonly BVerbindingsUiToolManager m_VerbindingsUiToolManager = new BVerbindingsUiToolManager();
 
         #endregion Fields
 
