@@ -506,7 +506,7 @@ public partial class TradClient : BClient, ITradClient
                     ActiefGridChild?.CmBwrRglNieuwervoorClick(sender);
                     break;
                 case "Nieuwe regel speciaal":
-                    m_ActiefTradBegrChild?.CmBwrRglNieuwSpeciaalClick(sender);
+                    m_ActiefTradBegrChild?.CmBwrRglNieuwSpeciaalClick(sender, false);
                     break;
                 case "Regel verwijderen":
                     ActiefGridChild?.CmBwrRglVerwijderClick(sender);
@@ -652,7 +652,7 @@ public partial class TradClient : BClient, ITradClient
                     m_ActiefTradBegrChild?.CmExtSamenvoegenClick(sender);
                     break;
                 case "Begroting sorteren":
-                    m_ActiefTradBegrChild?.CmExtSorteerClick(sender);
+                    m_ActiefTradBegrChild?.CmExtSorteerClick(sender, true, 0, false, false);
                     break;
                 case "Traditioneel naar element":
                     m_ActiefTradBegrChild?.CmExtTraditioneel2ElementClick(sender);

@@ -430,7 +430,7 @@ namespace TalviNix.UI.Programma
             {
                 // The Beheer tab is the default when the setting is unset.
                 var autoTab = autoOpenBeheer ? EBackStageTab.Beheer : EBackStageTab.Geschiedenis;
-                ToonBackStageView(autoTab, visible: true);
+                ToonBackStageView(autoTab, bijOpstarten: true);
             }
 
             MeldEventueleReservekopieen();
