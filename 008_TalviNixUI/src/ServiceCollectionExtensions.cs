@@ -30,10 +30,10 @@ using TalviNix.UI.Spelling;
 using TalviNix.Verbindingen.Verbindingstatus;
 using LanraVan.Interfaces;
 using LanraVan.UI.WinForms.Interfaces;
-using Ixtavo.Core.Identity;
 using Ixtavo.Core.Interfaces;
 using Ixtavo.DownloadDataFiles;
 using Ixtavo.IBArtikelenService;
+using IBArtikelenService = Ixtavo.IBArtikelenService;
 using LazyProxy.ServiceProvider;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.IdentityModel.Tokens;
@@ -135,7 +135,7 @@ public static class ServiceCollectionExtensions
         // The save-as implementation is chosen by the database type key, one per BrinkDatabaseType
         // value.
         serviceCollection.AddKeyedSingleton<IOpslaanAlsBegroting, OpslaanAlsBegrotingFileBased>(BrinkDatabaseType.FileBased);
-        serviceCollection.AddKeyedSingleton<IOpslaanAlsBegroting, OpslaanAlsBegrotingMSSQLServer>(BrinkDatabaseType.MSSQLServer);
+        serviceCollection.AddKeyedSingleton<IOpslaanAlsBegroting, OpslaanAlsBegrotingMSSQLServer>(BrinkDatabaseType.MicrosoftSqlServer);
         // Scans this assembly for IPublisher implementations; the Unique variant is meant to
         // register each implementation only once.
         serviceCollection.AddUniqueFromAssembly<IPublisher>(Assembly.GetExecutingAssembly());

@@ -26,7 +26,6 @@ using TalviNix.Configuratie;
 using TalviNix.UI.Begroting.LocalMenu;
 using TalviNix.UI.ImportEnExport;
 using TalviNix.UI.Programma.Interfaces;
-using Ixtavo.Core.Services;
 using Newtonsoft.Json.Linq;
 using static TalviNix.BL.GebruiksData.GebruiksdataConstanten;
 using static TalviNix.UI.Begroting.BCursorenKleuren;
@@ -37,7 +36,6 @@ using static TalviNix.UI.Programma.BTibisStatics;
 using static TalviNix.UI.Brink.BMeldwngStatics;
 using StringBuilder = System.Text.StringBuilder;
 using TalviNix.Verbindingen;
-using AVLGrid = TalviNix.Verbindingen.Avlgrid;
 using TalviNix.Business.Controle;
 using TalviNix.Data.FoxPro;
 using TalviNix.Data.Kostenbestand;
@@ -88,7 +86,7 @@ namespace TalviNix.UI.Begroting
             structuurRegel = (GeefBegrotingTabel() as BBegrotingTabel)?._Structuur.LeesBegrotingsRegel(index);
             // Only a detail-hour row can have its resources replaced; every other row type pastes
             // without asking.
-            if (structuurRegel._Tpe != EOnderbouwing.DetailUur) return false;
+            if (structuurRegel._Tpe != EOnderbouwing.Kostenpost) return false;
             detailPost = (BKostenpost)structuurRegel._Regel;
 
             int colIndex = grid.BGetActiveColumnIndex();

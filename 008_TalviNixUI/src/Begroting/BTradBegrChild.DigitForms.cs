@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
+using TalviNix.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Brink;
@@ -105,7 +106,7 @@ namespace TalviNix.UI.Begroting
 							MessageBox.Show(msg, caption, buttons, MessageBoxIcon.Warning);
 							return;
 						}
-						else if (kolom._Datatype._Datatype != EDatatype.DoubleMetEenheid )
+						else if (kolom._Datatype._Datatype != EDatatype.Double )
 						{
 							// er kan in deze kolom niet digitaal gemeten worden
 							string cap = ProjectResources.TRD0001;
@@ -119,7 +120,7 @@ namespace TalviNix.UI.Begroting
 						{
 							// op optelkolom mag niet gedigitaliseerd worden
 							var bgk = _UcMeetstaat.Meetstaat._Model.GeefKolom(kolom._Naam) as BMeetstaatGetalKolom;
-							if (bgk != null && bgk._Optellen != BMeetstaatGetalKolom.EOptellen.Niet)
+							if (bgk != null && bgk._Optellen != BMeetstaatGetalKolom.EOptellen.NietOptellen)
 							{
 								// er kan in deze kolom niet digitaal gemeten worden
 								string msg = ProjectResources.TRC3;
@@ -193,7 +194,7 @@ namespace TalviNix.UI.Begroting
 
 						//alleen het eerste object wordt op de hoeveelheid velden geschreven.
 						var datatype = kolom._Datatype._Datatype;
-						if (datatype == EDatatype.DoubleMetEenheid)
+						if (datatype == EDatatype.Double)
 						{
 							double hvl = meetstaat.VeldDouble(kolomId, rijIndexMeetstaat, out var _);
 							// Plus adds to the current field, Min subtracts and NieuweWaarde
@@ -201,9 +202,9 @@ namespace TalviNix.UI.Begroting
 							// example, 12.5 with Plus 3 becomes 15.5.
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									hvl += dea._Waarde; break;
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									hvl -= dea._Waarde; break;
 								case ERekenActie.NieuweWaarde:
 									hvl = dea._Waarde; break;
@@ -217,9 +218,9 @@ namespace TalviNix.UI.Begroting
 							int hvl = meetstaat.VeldInteger(kolomId, rijIndexMeetstaat, out bool _);
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									hvl += (int)dea._Waarde; break;
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									hvl -= (int)dea._Waarde; break;
 								case ERekenActie.NieuweWaarde:
 									hvl = (int)dea._Waarde; break;
@@ -277,7 +278,7 @@ namespace TalviNix.UI.Begroting
 							int stuIndex = GeefActieveBegrotingsRegel();
 							var regel = begroting._Stu[stuIndex]._Regel;
 
-							if (regel._OnderbouwingType == EOnderbouwing.BOM)
+							if (regel._OnderbouwingType == EOnderbouwing.Element)
 							{
 								// hoeveelheidstabel mag niet gewijzigd worden
 								string msg = ProjectResources.TRC6;
@@ -326,20 +327,20 @@ namespace TalviNix.UI.Begroting
 							}
 							switch (dea._RekenActie)
 							{
-								case ERekenActie.Min:
+								case ERekenActie.Vegen:
 									bgrHvlVeld -= dea._Waarde;
 									break;
 								case ERekenActie.NieuweWaarde:
 									bgrHvlVeld = dea._Waarde;
 									break;
-								case ERekenActie.Plus:
+								case ERekenActie.Opsomming:
 									bgrHvlVeld += dea._Waarde;
 									break;
 							}
 
 							BGrafischObject go = sender;
 							var metingRegelSoort = EMetingRegelSoort.StandaardRegel;
-							if (regel._OnderbouwingType == EOnderbouwing.OP3)
+							if (regel._OnderbouwingType == EOnderbouwing.Element)
 							{
 								metingRegelSoort = EMetingRegelSoort.ResterendePost;
 							}
@@ -375,7 +376,7 @@ namespace TalviNix.UI.Begroting
 							// action.
 							switch (regel._OnderbouwingType)
 							{
-								case EOnderbouwing.OP3:
+								case EOnderbouwing.Element:
 									meting = ((BBegrotingsRegel)element)._Meting;
 									break;
 								case EOnderbouwing.Kostenpost:

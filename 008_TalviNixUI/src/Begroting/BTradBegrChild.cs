@@ -233,7 +233,7 @@ namespace TalviNix.UI.Begroting
 
 			var sleutel = "_VENSTERSTATUS";
 			var trnBgr = GeefBegroting();
-			var gb = trnBgr._Bgv.MaakBegrotingsGegeven(sleutel, EGgvTpe._Tekst, "Status begrotingsvenster");
+			var gb = trnBgr._Bgv.MaakBegrotingsGegeven(sleutel, EGgvTpe.Tekst, "Status begrotingsvenster");
 
 			// The estimate is only marked changed when the value really differs.
 			// GewijzigdGeenOpdracht adds no undo step for a layout change.
@@ -332,7 +332,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegrotingBlad.ZetKenmerkItemsAanUitChecked(!IsAlleenLezen());
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					_UcMeetstaat.ZetKenmerkItemsAanUitChecked(!IsAlleenLezen());
 					break;
 				default:
@@ -380,7 +380,7 @@ namespace TalviNix.UI.Begroting
 					GeefBegroting()._OpmUurl = opmaak;
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					((BucBegrMeetstaat)_ActieveUserControl).OpmaakWissel();
 					break;
 				default:
@@ -554,7 +554,7 @@ namespace TalviNix.UI.Begroting
 			{
 				for (; from < to; from++)
 				{
-					if (begroting._Stu.LeesBegrotingsRegel(from)._Tpe == EOnderbouwing.Onderbouwing)
+					if (begroting._Stu.LeesBegrotingsRegel(from)._Tpe == EOnderbouwing.Kostenpost)
 					{
 						break;
 					}
@@ -575,7 +575,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegroting.cm_RijActief_Click(this, new EventArgs());
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					((BucBegrMeetstaatGrid)_UcMeetstaat.GegGrid).ToggleActief();
 					break;
 				default:
@@ -631,10 +631,10 @@ namespace TalviNix.UI.Begroting
 					_UcBegroting.cm_RijAfdrukken_Click(this, new EventArgs());
 					break;
 				case EViewKey.Begrotingblad:
-					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.Geselecteerd);
+					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.NIET_AFDRUKKEN);
 					break;
 				case EViewKey.Meetstaat:
-				case EViewKey.Meetstaat:
+				case EViewKey.Meetstaat_vo:
 					((BucBegrMeetstaatGrid)_UcMeetstaat.GegGrid).ToggleAfdrukken();
 					break;
 				default:
@@ -651,7 +651,7 @@ namespace TalviNix.UI.Begroting
 					_UcBegroting.cm_BgrClcGrdAttentie_Click(sender, e);
 					break;
 				case EViewKey.Begrotingblad:
-					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.Gepland);
+					_UcBegrotingBlad.ZetRegelStatus(ERegelStatus.ATTENTIE);
 					break;
 			}
 		}

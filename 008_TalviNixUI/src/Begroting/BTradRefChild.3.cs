@@ -35,17 +35,12 @@ using TalviNix.UI.Programma;
 using TalviNix.UI.RojoIntegration;
 using TalviNix.UI.Valuta;
 using TalviNix.BL.IxtavoWaC;
-using Ixtavo.Web.JsonApi;
-using Ixtavo.Web.JsonApi.Extensions;
 using TalviNix.BL.Serialisatie;
-using Ixtavo.Web.BimIntegration;
-using Ixtavo.Socket.IxtavoWaC;
 using TalviNix.BusinessUI;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.Interfaces.Interfaces;
 using TalviNix.Interfaces.Services.ERP;
-using Ixtavo.Web.BimIntegration.Features.Ixtavo.UI.Brink.BktGrit.Messages;
 using Microsoft.Extensions.DependencyInjection;
 
 
@@ -139,14 +134,14 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 
 			// An unconfigured location becomes an empty string before it is passed to
 			// Directory.CreateDirectory.
-			var locatie = _lanraVan.GetLocation(ApplicationLocation.Reserve) ?? string.Empty;
+			var locatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty;
 			Directory.CreateDirectory(locatie);
 			var mapGeautoriseerd =
 				IoC.Resolve<Business.Interfaces.IMap>(ConfiguratieHelper.DefaultDatabaseType)
-					.IsGebruikerGeautoriseerdVoorMap(locatie, Business.Interfaces.EMapContext.ResBegroting);
+					.IsGebruikerGeautoriseerdVoorMap(locatie, Business.Interfaces.EMapContext.Kopie);
 			if (!mapGeautoriseerd)
 			{
-				var mapContextAlsTitel = BrinkDirectory.MapContextAlsTitel(Business.Interfaces.EMapContext.ResBegroting);
+				var mapContextAlsTitel = BrinkDirectory.MapContextAlsTitel(Business.Interfaces.EMapContext.Kopie);
 				var vraag = string.Format(ProjectResources.TRA0032, mapContextAlsTitel, locatie);
 				vraag += Environment.NewLine + ProjectResources.TRA0034;
 				ToonMeldingStr(vraag);
@@ -569,7 +564,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		string locatie = m_BegrotingUi._BegrotingDb.GeefLocatie();
 		bool applyDefExt = true;
-		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.SqlServer)
+		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.MSSQLServer)
 		{
 			if (!BrinkDatabase.MagExtensie(Path.GetExtension(locatie)))
 			{

@@ -416,7 +416,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
     /// </summary>
     private string GetMiddelstaatReferentieBegrotingLocation(string referentieBestandNaam)
     {
-        var begrotingLocation = Path.Combine(_lanraVan.GetLocation(ApplicationLocation.MiddelstaatReferentieBegroting) ?? string.Empty, referentieBestandNaam);
+        var begrotingLocation = Path.Combine(_lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty, referentieBestandNaam);
         if (ConfiguratieHelper.IsSqlServerDatabase)
             return begrotingLocation;
 
@@ -465,7 +465,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
             if (r == null)
                 return EOpenMeetstaat.Geen;
 
-            if (r._OnderbouwingType == EOnderbouwing.Museum)
+            if (r._OnderbouwingType == EOnderbouwing.Commentaar)
             {
                 ToonMeldingStr(ProjectResources.TRD161911);
                 return EOpenMeetstaat.Geen;
@@ -473,7 +473,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
 
             jz.LogTrace("{MetingProvider}", r._MetingProvider);
 
-            if (r._MetingProvider == EMetingProvider.Bim)
+            if (r._MetingProvider == EMetingProvider.BIM)
             {
                 StartBimReader();
                 return EOpenMeetstaat.Bim;
@@ -586,9 +586,9 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
     /// </summary>
     private bool BestaatStaDirectory()
     {
-        if (!ConfiguratieHelper.IsSqlServerDatabase && !Directory.Exists(_lanraVan.GetLocation(ApplicationLocation.Meetstaatstap)))
+        if (!ConfiguratieHelper.IsSqlServerDatabase && !Directory.Exists(_lanraVan.GetLocation(ApplicationLocation.Standaardbestanden)))
         {
-            var melding = string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Meetstaatstap));
+            var melding = string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden));
             ToonMeldingStr(melding);
             return false;
         }

@@ -173,10 +173,10 @@ namespace TalviNix.UI.Begroting
                 begr2.ValutaOpschonen();
                 IBegrotingDb begrDB = null;
                 switch (ConfiguratieHelper.DefaultDatabaseType) {
-                case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
+                case TalviNix.Interfaces.BrinkDatabaseType.FileBased: {
                         // A missing location becomes an empty string, which Directory.Exists
                         // reports as nonexistent, so the folder dialog is shown.
-                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.BEGROTING) ?? string.Empty;
+                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Begrotingen) ?? string.Empty;
                         // alleen als het pad nog niet bestaat. Dit kan wel voorkomen omdat er een default lokale berekening wordt getoond met een pad dat niet bestaat.
                         if (!Directory.Exists(location)) {
                             using (System.Windows.Forms.FolderBrowserDialog folderDlg = new FolderBrowserDialog()) {
@@ -215,9 +215,9 @@ namespace TalviNix.UI.Begroting
                         }
                         break;
                     }
-                case TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER: {
+                case TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer: {
                         string locatie;
-                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER;
+                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer;
                         // On the server, the name and the folder both come from the server map
                         // dialog, not from a file name.
                         using (BServerMapBgrDlgMetIcon serverMapBgrDlg = _client.GeefServerMapDlg(string.Empty)) {
@@ -281,8 +281,8 @@ namespace TalviNix.UI.Begroting
 
                 IBegrotingDb begrDB = null;
                 switch (ConfiguratieHelper.DefaultDatabaseType) {
-                case TalviNix.Interfaces.BrinkDatabaseType.FOXPRO: {
-                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.BEGROTING) ?? string.Empty;
+                case TalviNix.Interfaces.BrinkDatabaseType.FileBased: {
+                        string location = this._lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Begrotingen) ?? string.Empty;
                         // alleen als het pad nog niet bestaat. Dit kan wel voorkomen omdat er een default lokale berekening wordt getoond met een pad dat niet bestaat.
                         if (!Directory.Exists(location)) {
                             using (System.Windows.Forms.FolderBrowserDialog folderDlg = new FolderBrowserDialog()) {
@@ -314,9 +314,9 @@ namespace TalviNix.UI.Begroting
                         }
                         break;
                     }
-                case TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER: {
+                case TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer: {
                         string locatie;
-                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MSSQLSERVER;
+                        ConfiguratieHelper.DefaultDatabaseType = TalviNix.Interfaces.BrinkDatabaseType.MicrosoftSqlServer;
                         using (BServerMapBgrDlgMetIcon serverMapBgrDlg = _client.GeefServerMapDlg(string.Empty)) {
                             serverMapBgrDlg._Title = ProjectResources.TRA0133;
                             if (serverMapBgrDlg.ShowDialog(this) != DialogResult.OK)
@@ -388,7 +388,7 @@ namespace TalviNix.UI.Begroting
                                     return false;
 
                                 // Inputmodel - alleen hoofdstuk 0
-                                if (_BegrotingUi._Begroting._Tpe == EBgrTpe.INPUTMODEL && _BegrotingUi._Begroting._ElementenOp0) {
+                                if (_BegrotingUi._Begroting._Tpe == EBgrTpe.Element && _BegrotingUi._Begroting._ElementenOp0) {
                                     dHvh = item.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out bool dummy);
                                     if (dummy || dHvh == 0)
                                         return false;
@@ -405,7 +405,7 @@ namespace TalviNix.UI.Begroting
                             while (selectie.GeefVolgendeRange(out int iSel, out int iTo)) {
                                 while (iSel < iTo) {
                                     // Neem regels van niveau 1 in component-situaties altijd op (ook als er geen DZ materiaal is)
-                                    if (stuRegels[iSel]._Tpe == EOnderbouwing.GEEN && stuRegels[iSel]._Niveau == 1)
+                                    if (stuRegels[iSel]._Tpe == EOnderbouwing.Element && stuRegels[iSel]._Niveau == 1)
                                         lijstVanRegels.Add(stuRegels[iSel]);
                                     else if (HeeftOndCode(stuRegels[iSel]._Regel))
                                         lijstVanRegels.Add(stuRegels[iSel]);
@@ -416,7 +416,7 @@ namespace TalviNix.UI.Begroting
                             lijstVanRegels = this._BegrotingUi._Begroting._Stu.Lijst.Where(item => HeeftOndCode(item._Regel)).ToList();
 
                         if (lijstVanRegels == null || lijstVanRegels.Count == 0) {
-                            this._client.ToonMelding(ProjectResources.TRK0005, EMessageBoxIcon.INFORMATIE);
+                            this._client.ToonMelding(ProjectResources.TRK0005, EMessageBoxIcon.Information);
                             return;
                         }
 

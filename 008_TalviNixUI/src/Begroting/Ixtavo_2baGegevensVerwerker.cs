@@ -120,7 +120,7 @@ namespace TalviNix.UI.Begroting
             Double aantal = 1;
             // For a Totaalprijs row the new row takes over the current row's Aantal. An empty
             // field gives 1.
-            if (Tabel.GeefOnderbouwingstype(RijNr) == BL.EOnderbouwing.Totaalprijs)
+            if (Tabel.GeefOnderbouwingstype(RijNr) == BL.EOnderbouwing.Kostenpost)
             {
                aantal = Tabel.VeldDouble((int) BBegrotingsRegel.EGegeven.Hoeveelheid, RijNr, out Boolean isLeeg);
                if (isLeeg)
@@ -148,7 +148,7 @@ namespace TalviNix.UI.Begroting
             // If UmcMiddelVraag returns false, the row is treated as keeping its resource. Only
             // Aantal and the integer fields are then written.
             if(UcBegroting.UmcMiddelVraag(Grid, RijNr, 81))
-               Tabel.VeldString(81, RijNr, BL.BMiddel.GeefUurnormtypeTekst(BL.EUurnrmtpe.Totaal));
+               Tabel.VeldString(81, RijNr, BL.BMiddel.GeefUurnormtypeTekst(BL.EUurnrmtpe.Uneto_Vrij));
             else
                MiddelInBegrotingBehouden = true;
          }
@@ -156,16 +156,16 @@ namespace TalviNix.UI.Begroting
          {
             switch(BL.BBegrotingsRegel.GeefDatatype((int) gegeven._Gegeven)._Datatype)
             {
-            case Interfaces.EDatatype.DAT_INTEGER:
+            case Interfaces.EDatatype.Integer:
                Begroting.WijzigIntegerBgrRegel(StuIndex, gegeven._Gegeven, (int) gegeven._GetalWaarde);
                break;
-            case Interfaces.EDatatype.DAT_DOUBLE:
+            case Interfaces.EDatatype.Double:
                // When the existing resource is kept, only Aantal among the double fields is
                // overwritten. Prices and norms stay as they are in the estimate.
                if (!MiddelInBegrotingBehouden || gegeven._Gegeven == BL.BBegrotingsRegel.EGegeven.Hoeveelheid)
                   Begroting.WijzigDoubleBgrRegel(StuIndex, gegeven._Gegeven, gegeven._GetalWaarde, false);
                break;
-            case Interfaces.EDatatype.DAT_STRING:
+            case Interfaces.EDatatype.Tekst:
                if (!MiddelInBegrotingBehouden)
                {
                   // When filling the current row, Midde is never written, so the row keeps its own

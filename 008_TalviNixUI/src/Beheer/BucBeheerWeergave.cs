@@ -159,10 +159,10 @@ public class BucBeheerWeergave : BucTitel
 
         _Status = status;
         Dock = DockStyle.Fill;
-        m_BegrotingDir = _lanraVan.GetLocation(ApplicationLocation.Begroting);
-        m_ReferentieDir = _lanraVan.GetLocation(ApplicationLocation.Reference);
-        m_BasisDir = _lanraVan.GetLocation(ApplicationLocation.Basis);
-        m_ReserveDir = _lanraVan.GetLocation(ApplicationLocation.ReserveCopy);
+        m_BegrotingDir = _lanraVan.GetLocation(ApplicationLocation.Begrotingen);
+        m_ReferentieDir = _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen);
+        m_BasisDir = _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen);
+        m_ReserveDir = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen);
         MaakEventHandler();
         if ((weergaveLijst & EWeergaveLijst.Reserve) != 0)
         {
@@ -231,7 +231,7 @@ public class BucBeheerWeergave : BucTitel
                                               m_BegrotingDir ?? string.Empty,
                                               true, begrExt, string.Empty, prjBegrExt);
         _Begroting.Visible = false;
-        _Begroting.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.BrinkPro);
+        _Begroting.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased);
         _Begroting.MaakDefaultMenu(_Evhandler);
     }
 
@@ -245,7 +245,7 @@ public class BucBeheerWeergave : BucTitel
                                                m_ReferentieDir ?? string.Empty,
                                                true, begrExt, string.Empty, prjBegrExt);
         _Referentie.Visible = false;
-        _Referentie.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.BrinkPro);
+        _Referentie.HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased);
         _Referentie.MaakDefaultMenu(_Evhandler);
     }
 
@@ -259,7 +259,7 @@ public class BucBeheerWeergave : BucTitel
                                     true, begrExt, string.Empty, prjBegrExt)
         {
             Visible = false,
-            HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.BrinkPro)
+            HeeftBestandConverteren = (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased)
         };
         _Basis.MaakDefaultMenu(_Evhandler);
     }
@@ -287,7 +287,7 @@ public class BucBeheerWeergave : BucTitel
 
     public void MaakBeheerKopvoet()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.PreferrenceSettings);
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
         _Kopvoet = new BucBeheerKopvoet(locatie)
         {
             Visible = false,
@@ -302,7 +302,7 @@ public class BucBeheerWeergave : BucTitel
 
     public void MaakBeheerCodelijst()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.PreferrenceSettings);
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
         _Codelijst = new BucBeheerCodes(this, locatie)
         {
             Visible = false,
@@ -356,7 +356,7 @@ public class BucBeheerWeergave : BucTitel
 
     public void MaakBeheerProjecten()
     {
-        string dir = _lanraVan.GetLocation(ApplicationLocation.Project) ?? string.Empty;
+        string dir = _lanraVan.GetLocation(ApplicationLocation.Projecten) ?? string.Empty;
         string prjExt = _applicatie.ProjectExtension ?? string.Empty;
         var begrprjExt = _applicatie.BegrotingExtension + "|" + prjExt;
         _BucProjecten = new BTucBeheerProjecten(this, dir, true, prjExt, string.Empty, begrprjExt);
@@ -521,7 +521,7 @@ public class BucBeheerWeergave : BucTitel
     {
         try
         {
-            string locatie = _lanraVan.GetLocation(ApplicationLocation.Begroting);
+            string locatie = _lanraVan.GetLocation(ApplicationLocation.Begrotingen);
             if (!MapBestaat(locatie))
             {
                 locatie = null;
@@ -546,7 +546,7 @@ public class BucBeheerWeergave : BucTitel
 
             if (dbEx is DirectoryBestaatNietException)
             {
-                ToonMeldingStr(string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Begroting)));
+                ToonMeldingStr(string.Format(ProjectResources.TRA015133, _lanraVan.GetLocation(ApplicationLocation.Begrotingen)));
             }
 
             if(dbEx is RecordlockBijSchrijvenNaarSqlServerException or TimeoutVerlopenBijSchrijvenNaarSqlServerException)
@@ -567,7 +567,7 @@ public class BucBeheerWeergave : BucTitel
     {
         try
         {
-            var locatie = _lanraVan.GetLocation(ApplicationLocation.Reference) ?? string.Empty;
+            var locatie = _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty;
             if (!MapBestaat(locatie))
             {
                 return null;
@@ -597,7 +597,7 @@ public class BucBeheerWeergave : BucTitel
 
     public BBl_Brink.IBegrotingenLijst MaakBeheerBasisLijst()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.Basis) ?? string.Empty;
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen) ?? string.Empty;
         if (!MapBestaat(locatie))
         {
             return null;
@@ -619,7 +619,7 @@ public class BucBeheerWeergave : BucTitel
 
     public BBl_Brink.IBegrotingenLijst MaakBeheerReserveLijst()
     {
-        var locatie = _lanraVan.GetLocation(ApplicationLocation.ReserveCopy) ?? string.Empty;
+        var locatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty;
         if (!MapBestaat(locatie))
         {
             return null;
@@ -920,7 +920,7 @@ public class BucBeheerWeergave : BucTitel
                                 begrotingsRegel = structuurModel[itel]._Regel;
                                 switch (begrotingsRegel._OnderbouwingType)
                                 {
-                                    case BBl.EOnderbouwing.geen:
+                                    case BBl.EOnderbouwing.Element:
                                         if (structuurModel[itel]._Niveau == 1)
                                         {
                                             var vzp = ((BBl.BElement)begrotingsRegel)._Vzp;
@@ -954,7 +954,7 @@ public class BucBeheerWeergave : BucTitel
                                             }
                                         }
                                         break;
-                                    case BBl.EOnderbouwing.transpositie_verzamelpost:
+                                    case BBl.EOnderbouwing.Kostenpost:
                                         var transpositie = (BBl.BKostenpost)begrotingsRegel;
                                         vzpId = transpositie._VzpId;
                                         if (!string.IsNullOrEmpty(vzpId))
@@ -975,15 +975,15 @@ public class BucBeheerWeergave : BucTitel
                                 {
                                     _logboek.Toevoegen(indeling, ProjectResources.TRE5);
                                 }
-                                begrotingDb._Begroting.Rekenen(BBl.ERekendiepte.Nul);
+                                begrotingDb._Begroting.Rekenen(BBl.ERekendiepte.Alles);
                                 aantalVerbeterd++;
                             }
                         } // if (!fileHeaderFailed)
 
                         opslagMethode = fileHeaderFailed
-                                    ? BDb.EOpslagMethode.backup
-                                    : BDb.EOpslagMethode.normaal;
-                        begrotingDb.Opslaan(true, updatelaatstGewijzigd: true, opslagMethode: opslagMethode);
+                                    ? BDb.EOpslagMethode.Reservekopie
+                                    : BDb.EOpslagMethode.Normaal;
+                        begrotingDb.Opslaan(true, sluiten: true, opslagMethode: opslagMethode);
                     } // if (... == BBl.EControleerBegrotingStatus.ControlerenEnAutomatischCorrigeren)
 
                     begrotingDb.Sluiten();
@@ -1188,10 +1188,10 @@ public class BucBeheerWeergave : BucTitel
                 case "Bestand Controleren": CmControlerenClick(sender); break;
                 case "Bestand Repareren": CmReparerenClick(sender); break;
                 case "Bestand Verplaatsen Map1": CmVerplaatsNaarClick(_BegrotingenLijst, _Begroting,
-                      _lanraVan.GetLocation(ApplicationLocation.Reference) ?? string.Empty);
+                      _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Verplaatsen Map2": CmVerplaatsNaarClick(_BegrotingenLijst, _Begroting,
-                      _lanraVan.GetLocation(ApplicationLocation.Basis) ?? string.Empty);
+                      _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Structuur Controleren": MapControle(_Begroting._TreeDir); break;
                 case "Bestand Converteren":
@@ -1218,11 +1218,11 @@ public class BucBeheerWeergave : BucTitel
                 case "Bestand Openen als referentie": CmOpenReferentieClick(sender, null); break;
                 case "Bestand Verplaatsen Map1":
                     CmVerplaatsNaarClick(m_ReferentiesLijst, _Referentie,
-                          _lanraVan.GetLocation(ApplicationLocation.Begroting) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Begrotingen) ?? string.Empty);
                     break;
                 case "Bestand Verplaatsen Map2":
                     CmVerplaatsNaarClick(m_ReferentiesLijst, _Referentie,
-                          _lanraVan.GetLocation(ApplicationLocation.Basis) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Basisbegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Structuur Controleren": MapControle(_Referentie._TreeDir); break;
                 case "Bestand Converteren":
@@ -1246,11 +1246,11 @@ public class BucBeheerWeergave : BucTitel
                 case "Bestand Openen als referentie": CmOpenBasisClick(); break;
                 case "Bestand Verplaatsen Map1":
                     CmVerplaatsNaarClick(m_BasisLijst, _Basis,
-                          _lanraVan.GetLocation(ApplicationLocation.Begroting) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Begrotingen) ?? string.Empty);
                     break;
                 case "Bestand Verplaatsen Map2":
                     CmVerplaatsNaarClick(m_BasisLijst, _Basis,
-                          _lanraVan.GetLocation(ApplicationLocation.Reference) ?? string.Empty);
+                          _lanraVan.GetLocation(ApplicationLocation.Referentiebegrotingen) ?? string.Empty);
                     break;
                 case "Bestand Structuur Controleren": MapControle(_Basis._TreeDir); break;
                 case "Bestand Converteren":
@@ -1289,7 +1289,7 @@ public class BucBeheerWeergave : BucTitel
             // Openen Progressbardialog (MDI-child vormend)
             pbDialog.ShowProgressBar(ProjectResources.ConversionHeader);
 
-            var databaseFactory = DependencyConfiguration.IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Ixtavo);
+            var databaseFactory = DependencyConfiguration.IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Xtbf);
             int stap = 0;
             foreach (var file in files)
             {
@@ -1299,7 +1299,7 @@ public class BucBeheerWeergave : BucTitel
                 {
                     pbDialog.UpdateStep(++stap);
                     BDb begroting = new BegrotingFoxPro((IBrinkDatabaseFoxPro)databaseFactory.CreateBrinkDatabase(file, true));
-                    begroting.ConvertToDatabaseType(BrinkDatabaseType.BrinkPro);
+                    begroting.ConvertToDatabaseType(BrinkDatabaseType.FileBased);
                     System.Windows.Forms.Application.DoEvents();
                 }
                 catch (UnauthorizedAccessException)

@@ -685,7 +685,7 @@ namespace TalviNix.UI.Brink
 
         BOpmaakKolom opmkol = bucgrid._Opmaak.GeefKolom(col);
         SDatatype kolomDatatype = opmkol._Datatype;
-        if (kolomDatatype._Datatype == EDatatype.String || kolomDatatype._Datatype == EDatatype.InvoerString)
+        if (kolomDatatype._Datatype == EDatatype.Tekst || kolomDatatype._Datatype == EDatatype.Memo)
         {
           IFCTabel tabel = bucgrid._Tabel as IFCTabel;
           if (tabel != null)
@@ -1466,7 +1466,7 @@ namespace TalviNix.UI.Brink
         if (this is Programma.IReserveKopie reservekp)
         {
           reservekp.MaakReserveKopie(false);
-          ((Programma.IClient)BForm._client).VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.Beheer));
+          ((Programma.IClient)BForm._client).VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.Reservekopieen));
         }
       }
       catch (Exception ex)
@@ -1924,7 +1924,7 @@ namespace TalviNix.UI.Brink
               case EDatatype.Double:
                 fcTabel.VeldDouble(k, rk, fcTabel.VeldDouble(k, r, out status));
                 break;
-              case EDatatype.String:
+              case EDatatype.Tekst:
                 fcTabel.VeldString(k, rk, fcTabel.VeldString(k, r));
                 break;
               case EDatatype.Integer:
@@ -2026,7 +2026,7 @@ namespace TalviNix.UI.Brink
                 case EDatatype.Double:
                   fcTabel.VeldDouble(k, rk, fcTabel.VeldDouble(k, r, out status));
                   break;
-                case EDatatype.String:
+                case EDatatype.Tekst:
                   fcTabel.VeldString(k, rk, fcTabel.VeldString(k, r));
                   break;
                 case EDatatype.Integer:
@@ -4300,13 +4300,13 @@ namespace TalviNix.UI.Brink
 
           switch (dea._RekenActie)
           {
-            case ERekenActie.Op:
+            case ERekenActie.Opsomming:
               v = v + dea._Waarde;
               break;
-            case ERekenActie.Neer:
+            case ERekenActie.Vegen:
               v = v - dea._Waarde;
               break;
-            case ERekenActie.Vervang:
+            case ERekenActie.NieuweWaarde:
               v = dea._Waarde;
               break;
           }
@@ -4321,14 +4321,14 @@ namespace TalviNix.UI.Brink
 
           switch (dea._RekenActie)
           {
-            case ERekenActie.Op:
+            case ERekenActie.Opsomming:
               // Digitizer values are cut toward zero for integer columns. Example: 2.7 adds 2.
               v = v + (int)dea._Waarde;
               break;
-            case ERekenActie.Neer:
+            case ERekenActie.Vegen:
               v = v - (int)dea._Waarde;
               break;
-            case ERekenActie.Vervang:
+            case ERekenActie.NieuweWaarde:
               v = (int)dea._Waarde;
               break;
           }

@@ -591,13 +591,13 @@ namespace TalviNix.UI.Brink
                 switch (m_KolomVolgorde[kolomNr])
                 {
                     case 0:
-                        return new SDatatype(EDatatype.String, m_NaamLen);
+                        return new SDatatype(EDatatype.Tekst, m_NaamLen);
 
                     case 1:
-                        return new SDatatype(EDatatype.String, m_OmsLen);
+                        return new SDatatype(EDatatype.Tekst, m_OmsLen);
 
                     case 2:
-                        return new SDatatype(EDatatype.String, m_DatumLen);
+                        return new SDatatype(EDatatype.Tekst, m_DatumLen);
                 }
 
                 // Boolean is the fallback for a position that is not mapped to a field.
@@ -1852,7 +1852,7 @@ namespace TalviNix.UI.Brink
             string newFile;
             // SQL Server names have no extension; other storage keeps the old file's extension on
             // the new name.
-            if (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.SqlServer)
+            if (ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.MicrosoftSqlServer)
                 newFile = Path.Combine(this.m_Directory, nieuweText);
             else
                 newFile = Path.Combine(this.m_Directory, $"{nieuweText}{Path.GetExtension(locatie)}");
@@ -2335,7 +2335,7 @@ namespace TalviNix.UI.Brink
         private void UpdateContextMenuFolder()
         {
             // Folder conversion is only available on FoxPro storage.
-            HeeftFolderConverteren = ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FoxPro;
+            HeeftFolderConverteren = ConfiguratieHelper.DefaultDatabaseType == BrinkDatabaseType.FileBased;
         }
 
         #region Component Designer generated code

@@ -50,6 +50,8 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
 
     public IConfigurationValueRef<string> CentraleInstellingenMap => ValueRef<string>();
 
+    public IConfigurationValueRef<string> Encryptiesleutel => ValueRef<string>();
+
     public IConfigurationValueRef<string> Language => ValueRef<string>();
 
     public IConfigurationValue<BrinkDatabaseType> DatabaseType => Value<BrinkDatabaseType>();
@@ -82,6 +84,18 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
     public IConfigurationValue<BackupMode> BackupMode => Value<BackupMode>();
 
     public IConfigurationValue<bool> GridComboboxEditable => Value<bool>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveRegel => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurNietAfdrukkenRegel => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelAchtergrond => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelVoorgrond => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveKoppeling => Value<System.Drawing.Color>();
+
+    public IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveKoppeling => Value<System.Drawing.Color>();
 
     public IConfigurationValueRef<string> LastBegroting => ValueRef<string>();
 
@@ -132,6 +146,8 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
     public IApplicationInsightsConfiguration ApplicationInsights => Section<ApplicationInsightsConfiguration>();
 
     public IDownLoadServiceConfiguration DownloadService => Section<DownloadServiceConfiguration>();
+
+    public IIdentityProviderConfiguration IdentityProvider => Section<IdentityProviderConfiguration>();
 
     public BeheerConfiguration Beheer => Section<BeheerConfiguration>();
 

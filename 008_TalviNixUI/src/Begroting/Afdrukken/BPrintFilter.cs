@@ -235,7 +235,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 default:
                     // On a passive line, calculated columns and all number columns except
                     // c_idKstSom are left blank. The tolerance column is never printed.
-                    if (m_Passief && (berekend || (datatype == EDatatype.datD && tabelKolomNr != BBegrotingsRegel.c_idKstSom)))
+                    if (m_Passief && (berekend || (datatype == EDatatype.Double && tabelKolomNr != BBegrotingsRegel.c_idKstSom)))
                     {
                         resultaat = false;
                     }
@@ -391,7 +391,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 {
                     switch (kolom._Datatype._Datatype)
                     {
-                        case EDatatype.datD:
+                        case EDatatype.Double:
                             if (m_PrintPagina && !m_RestTeksten)
                             {
                                 var d = GeefDouble(tabelKolomNr, ref calculatie, out var geenWaarde);
@@ -404,7 +404,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             }
                             break;
 
-                        case EDatatype.datI:
+                        case EDatatype.Integer:
                             // Whole numbers are left out on rest-text rows and on the totals line.
                             if (m_PrintPagina && !m_RestTeksten && !m_TotaalRegel)
                             {
@@ -449,7 +449,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             }
                             break;
 
-                        case EDatatype.datS:
+                        case EDatatype.Tekst:
                             if (m_RestTeksten)
                             {
                                 strText = prtKolom._RestTekst;
@@ -634,19 +634,19 @@ namespace TalviNix.UI.Begroting.Afdrukken
             while (++m_RijNr < m_AantalRijen)
             {
                 var onderbouwing = m_FilterTabel.GeefOnderbouwingstype(m_RijNr);
-                if (onderbouwing != EOnderbouwing.GeenRegelTotaalbalk)
+                if (onderbouwing != EOnderbouwing.Geen)
                 {
                     var status = (ERegelStatus)_Tabel.VeldInteger(BBegrotingsRegel.c_idRegelstatus, m_RijNr, out var fout);
-                    if (status != ERegelStatus.None)
+                    if (status != ERegelStatus.STANDAARD)
                     {
                         if (m_Selectie == null || m_Selectie.Bevat(m_RijNr))
                         {
                             m_Passief = IsRegelPassief(m_RijNr);
-                            m_Attentie = status == ERegelStatus.Attentie;
+                            m_Attentie = status == ERegelStatus.ATTENTIE;
                             // Only budgeted, non-passive lines add to the filter total. The sums
                             // grow as lines are reached, so the totals line is only complete after
                             // the last line has been visited.
-                            if (onderbouwing == EOnderbouwing.Begroot && !m_Passief)
+                            if (onderbouwing == EOnderbouwing.Kostenpost && !m_Passief)
                             {
                                 Optellen();
                             }

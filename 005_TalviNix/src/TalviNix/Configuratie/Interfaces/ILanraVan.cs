@@ -33,6 +33,11 @@ public interface ILanraVan : IConfigurationBase
     /// </summary>
     IConfigurationValueRef<string> CentraleInstellingenMap { get; }
 
+    /// <summary>
+    /// The installation's encryption key (base64), kept in the Global scope.
+    /// </summary>
+    IConfigurationValueRef<string> Encryptiesleutel { get; }
+
     IConfigurationValueRef<string> Language { get; }
 
     IConfigurationValue<BrinkDatabaseType> DatabaseType { get; }
@@ -67,6 +72,22 @@ public interface ILanraVan : IConfigurationBase
     IConfigurationValue<BackupMode> BackupMode { get; }
 
     IConfigurationValue<bool> GridComboboxEditable { get; }
+
+    /// <summary>
+    /// The special colours of the grids: lines that are not active, lines that are not printed,
+    /// the background and text of the active line, and active and inactive links (measuring).
+    /// </summary>
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveRegel { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurNietAfdrukkenRegel { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelAchtergrond { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveRegelVoorgrond { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurActieveKoppeling { get; }
+
+    IConfigurationValue<System.Drawing.Color> SpecialeKleurNietActieveKoppeling { get; }
 
     IConfigurationValueRef<string> LastBegroting { get; }
 
@@ -123,6 +144,8 @@ public interface ILanraVan : IConfigurationBase
     IApplicationInsightsConfiguration ApplicationInsights { get; }
 
     IDownLoadServiceConfiguration DownloadService { get; }
+
+    IIdentityProviderConfiguration IdentityProvider { get; }
 
     BeheerConfiguration Beheer { get; }
 

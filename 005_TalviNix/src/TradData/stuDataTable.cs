@@ -1,0 +1,37 @@
+using System;
+using System.Data;
+
+namespace TradData;
+
+/// <summary>
+/// Typed table "stu" of the estimate data written to SQL Server in bulk (one row per item).
+/// </summary>
+public class stuDataTable : DataTable
+{
+    public stuDataTable() : base("stu")
+    {
+        Columns.Add("prtid", typeof(int));
+        Columns.Add("rglid", typeof(int));
+        Columns.Add("rglnr", typeof(int));
+        Columns.Add("docid", typeof(int));
+        Columns.Add("tpe", typeof(string));
+    }
+
+    public stuRow NewstuRow() => (stuRow)NewRow();
+
+    public void AddstuRow(stuRow row) => Rows.Add(row);
+
+    public stuRow this[int index] => (stuRow)Rows[index];
+
+    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
+    public void ZetKolomMapping(MappingType mapping)
+    {
+        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
+    }
+
+    public int Count => Rows.Count;
+
+    protected override Type GetRowType() => typeof(stuRow);
+
+    protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new stuRow(builder);
+}
