@@ -28,18 +28,11 @@ using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
-using TalviNix.UI.IBArtikelenService;
 using TalviNix.UI.Licentie;
 using TalviNix.UI.Modulen.Project;
-using TalviNix.UI.Overige;
-using TalviNix.UI.Programma.Constructies;
-using TalviNix.UI.Programma.Encryptie;
 using TalviNix.UI.Programma.Info;
 using TalviNix.UI.Programma.Info.Model;
 using TalviNix.UI.Programma.Services;
-using TalviNix.UI.Registratie;
-using TalviNix.UI.Synchroniseren;
-using TalviNix.UI.Overige.Zoekopdrachten;
 
 namespace TalviNix.UI.Programma
 {

@@ -32,11 +32,7 @@ using TalviNix.Interfaces.Model;
 using Newtonsoft.Json;
 
 using TalviNix.Interfaces;
-using TalviNix.UI.Begroting.Interfaces;
-using TalviNix.UI.Brink.Interfaces;
-using TalviNix.UI.Helpers;
 using TalviNix.UI.Programma.Services;
-using TalviNix.UI.Utilities;
 
 namespace TalviNix.UI.Programma
 {

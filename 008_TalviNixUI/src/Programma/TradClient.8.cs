@@ -1,4 +1,3 @@
-using TalviNix.UI.Basis;
 using TalviNix.UI.Begroting;
 using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Extensions;

@@ -14,8 +14,6 @@ using TalviNix.Interfaces.Autorisatie;
 using TalviNix.Interfaces.BElementRegels;
 using TalviNix.Interfaces.Rapport;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Controls.Calculatie;
-using TalviNix.UI.Formulieren.Calculatie;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDock;
