@@ -62,5 +62,13 @@ public class StartupTests
             Foutmeldingen.Add(text);
             return DialogResult.OK;
         }
+
+        public void Invoke(Action method) => method();
+
+        public bool Disposing => false;
+
+        public bool IsDisposed { get; private set; }
+
+        public void Close() => IsDisposed = true;
     }
 }

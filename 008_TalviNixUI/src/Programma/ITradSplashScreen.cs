@@ -10,4 +10,15 @@ public interface ITradSplashScreen
     DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon);
 
     DialogResult ShowMessageBox(string text, string caption);
+
+    /// <summary>
+    /// Voert de handeling uit op de thread van het startscherm.
+    /// </summary>
+    void Invoke(Action method);
+
+    bool Disposing { get; }
+
+    bool IsDisposed { get; }
+
+    void Close();
 }
