@@ -136,8 +136,8 @@ public class UltraCurrencyEditor : NumberEditorBase
 {
     public UltraCurrencyEditor() => NumericType = NumericType.Decimal;
 
-    public decimal Value { get => NumberValue is decimal d ? d : 0m; set => NumberValue = value; }
+    public decimal Value { get => NumberValue == null ? 0m : System.Convert.ToDecimal(NumberValue, Culture); set => NumberValue = value; }
 
     protected override string Format(object value) =>
-        value == null || !string.IsNullOrEmpty(FormatString) ? base.Format(value) : ((decimal)value).ToString("C", Culture);
+        value == null || !string.IsNullOrEmpty(FormatString) ? base.Format(value) : System.Convert.ToDecimal(value, Culture).ToString("C", Culture);
 }
