@@ -12,7 +12,7 @@ namespace TalviNix.BL.Brink;
 /// columns over the rows that count; the total of the model's default linked column is the
 /// sheet's quantity.
 /// </summary>
-public class BMeetstaat : BBewaarItem, IFCTabel
+public partial class BMeetstaat : BBewaarItem, IFCTabel
 {
     public const int COLNR_STUURCODE = 0;
     public const int COLNR_AFDRUKKEN = 1;
