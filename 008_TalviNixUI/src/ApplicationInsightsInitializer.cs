@@ -69,7 +69,7 @@ namespace TalviNix.UI
 				var db = Data.BrinkDatabaseFactory.LocatieType(true);
 				switch(db)
 				{
-					case ELocatieType.FoxPro:
+					case ELocatieType.File:
 						return "FoxPro";
 
 					case ELocatieType.MSSQLServer:

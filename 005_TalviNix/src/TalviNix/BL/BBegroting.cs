@@ -56,6 +56,9 @@ public partial class BBegroting : IBegroting
         MiddelGewijzigd = m => { m_MoetRekenen = true; };
     }
 
+    /// <summary>Setting: a new line takes the code of the element it is made under.</summary>
+    public static bool _sVulCodeUitElement { get; set; }
+
     private double m_TotUurGelezen;
     private bool m_MoetRekenen;
 
@@ -362,6 +365,10 @@ public partial class BBegroting : IBegroting
     }
 
     public BMiddel? GeefMiddel(int midId) => _Mid.GeefMiddel(midId);
+
+    /// <summary>The resource with the given code (or description), or null.</summary>
+    public BMiddel? GeefMiddel(string midCde) =>
+        _Mid.GeefMiddelMetCode(midCde) ?? _Mid._Lijst.FirstOrDefault(m => string.Equals(m._Oms, midCde, StringComparison.CurrentCultureIgnoreCase));
 
     /// <summary>The resource of a cost item; a resource that is missing is made empty for it.</summary>
     public BMiddel? GeefMiddel(int midId, int ktpId)

@@ -24,7 +24,6 @@ using TalviNix.UI.Menu;
 using TalviNix.UI.Programma;
 using Infragistics.Win.Misc;
 using LanraVan;
-using LanraVan.Extensions;
 
 namespace TalviNix.UI.Begroting.Afdrukken {
     // klasse die het printproces regelt
@@ -727,7 +726,7 @@ namespace TalviNix.UI.Begroting.Afdrukken {
 
             if (m_PrintBegroting.WatermerkInstelling == 1)
             {
-                      var location = _lanraVan.GetLocation(ApplicationLocation.Media);
+                      var location = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden);
                       // An image in the media folder in either jpg or png counts. A missing image
                       // only gives a warning; the choice is kept.
                       if (!File.Exists(location + @"\Watermerk.jpg") && !File.Exists(location + @"\Watermerk.png"))

@@ -1,16 +1,15 @@
 namespace TalviNix.BL.Brink;
 
 /// <summary>
-/// Where a document or list lives: a file, a (file-based) folder, a SQL Server database, a table
-/// or a document.
+/// What a location is: where a budget is stored (a file, or SQL Server), or what a file list
+/// shows (documents, a folder, a table).
 /// </summary>
 public enum ELocatieType
 {
     Onbekend,
-    File,
+    Document,
     Map,
-    FoxPro,
-    MSSQLServer,
     Tabel,
-    Document
+    File,
+    MSSQLServer,
 }
