@@ -18,6 +18,8 @@ public partial class BBegroting
     /// </summary>
     public void Rekenen(ERekendiepte diepte)
     {
+        // Every calculation may change shown values: views compare this version with theirs.
+        _Versie++;
         if (m_Stu._Aantal == 0) return;
         m_Stu.LeesStructuurRegels();
         var lijst = m_Stu.Lijst;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using TalviNix.BL.Brink;
+using TalviNix.Interfaces;
 
 namespace TalviNix.BL;
 
@@ -130,6 +131,17 @@ public class BBegrotingTabel
 
     public bool VeldBoolean(int kolomNr, int rijNr) => VeldDouble(kolomNr, rijNr, out _) != 0;
 
+    public DateTime VeldDatum(int kolomNr, int rijNr, out bool geenWaarde)
+    {
+        var r = GeefBegrotingsRegel(rijNr) as BBegrotingsRegel;
+        if (r == null)
+        {
+            geenWaarde = true;
+            return DateTime.MinValue;
+        }
+        return r.GeefDatum((BBegrotingsRegel.EGegeven)kolomNr, out geenWaarde);
+    }
+
     /// <summary>Changes a datum of a row (through a command); false when the table is read-only or the text is no valid value.</summary>
     public bool VeldString(int kolomNr, int rijNr, string waarde)
     {
@@ -178,6 +190,24 @@ public class BBegrotingTabel
         if (AlleenLezen() || GeefBegrotingsRegel(rijNr) == null) return false;
         _Begroting.VerwijderBegrotingsRegel(StuIndex(rijNr), EBgrRegelVerwijderen.Normaal);
         return true;
+    }
+
+    #endregion
+
+    #region wijzigingen
+
+    /// <summary>Whether the column takes part when two estimates are compared: all stored values do.</summary>
+    public bool KolomVergelijkbaar(int kolomNr) => kolomNr >= 0 && kolomNr < AantalKolommen();
+
+    /// <summary>
+    /// Reports the rows changed since viewVersie (every calculation can change totals anywhere in
+    /// the structure, so all rows of a newer version) and brings viewVersie up to date.
+    /// </summary>
+    public void GewijzigdeRijen(GewijzigdeRijDlgte dlgte, ref int viewVersie)
+    {
+        if (viewVersie == _Begroting._Versie) return;
+        for (int rij = 0; rij < AantalRijen(); rij++) dlgte(rij);
+        viewVersie = _Begroting._Versie;
     }
 
     #endregion

@@ -240,6 +240,19 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
 
     public int GeefInteger(EGegeven gegeven) => (int)Math.Round(GeefDouble(gegeven, out _));
 
+    /// <summary>A datum as date; geenWaarde tells that the line has no date for it.</summary>
+    public DateTime GeefDatum(EGegeven gegeven, out bool geenWaarde)
+    {
+        if (!GeefEigenWaarde(gegeven, out object? waarde) && !m_Overig.TryGetValue(gegeven, out waarde))
+            waarde = null;
+        switch (waarde)
+        {
+            case DateTime dt: geenWaarde = false; return dt;
+            case string s when DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime ds): geenWaarde = false; return ds;
+            default: geenWaarde = true; return DateTime.MinValue;
+        }
+    }
+
     /// <summary>Changes a datum from text; melding tells that the text was not a valid value.</summary>
     public bool WijzigString(EGegeven gegeven, string waarde, out bool melding)
     {
