@@ -17,6 +17,7 @@ namespace TalviNix.UI.Syrator
   using TalviNix.Interfaces;
   using TalviNix.Interfaces.Extensions;
   using TalviNix.BL;
+  using TalviNix.BL.Brink;
   using TalviNix.BL.Syrator;
   using TalviNix.DependencyConfiguration;
   using TalviNix.UI.Extensions;

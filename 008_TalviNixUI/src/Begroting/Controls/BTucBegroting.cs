@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 using TalviNix.Interfaces;
 using TalviNix.BL;
+using TalviNix.BL.Brink;
 using TalviNix.BL.Syrator;
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Begroting.Grids;
