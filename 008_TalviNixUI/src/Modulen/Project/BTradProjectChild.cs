@@ -2346,7 +2346,7 @@ namespace TalviNix.UI.Modulen.Project
 				// Only functions whose authorisation is 'hide' change their ribbon items here.
 				if (functieAutorisatie._Autorisatie == EFunctieAutorisatie.Verbergen)
 				{
-					switch (functieAutorisatie._FunctieId)
+					switch ((ETradFunctie)functieAutorisatie._FunctieId)
 					{
 						case ETradFunctie.ExtraActualiseren:
 							ToolBase item = _client.ToolbarsManager.GeefTool<ToolBase>(MNU_PROJECT_ACTUALISEREN);
