@@ -416,9 +416,9 @@ namespace TalviNix.UI.Begroting.Afdrukken
             get { return m_LogboekTabel ?? (m_LogboekTabel = new BLogboekTabel(IndexLogboekMelding, AantalLogboekMeldingen)); }
         }
 
-        private BUurloonTabel UurloonTabel
+        private BUurlonenTabel UurloonTabel
         {
-            get { return m_UurloonTabel ?? (m_UurloonTabel = new BUurloonTabel(m_BegrotingTabelPrinten._Begroting.GeefUurloonBVzl())); }
+            get { return m_UurloonTabel ?? (m_UurloonTabel = new BUurlonenTabel(m_BegrotingTabelPrinten._Begroting.GeefUurloonBVzl())); }
         }
 
         private BValutaTabel ValutaTabel
@@ -4410,7 +4410,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
         private BBegrotingTabelPrinten m_BegrotingTabelPrinten;
         private BBgrBladTabel m_BgrBladTabel;
         private BLogboekTabel m_LogboekTabel;
-        private BUurloonTabel m_UurloonTabel;
+        private BUurlonenTabel m_UurloonTabel;
         private BValutaTabel m_ValutaTabel;
         private double m_SubtotaalRaw;
         private ERawSubtotTransportFase m_RawSubtotTransportFase;

@@ -13,6 +13,7 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Begroting.Grids;
+using TalviNix.UI.Brink;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.Programma;
 using TalviNix.Configuratie.Extensions;
