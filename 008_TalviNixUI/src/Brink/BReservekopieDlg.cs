@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinToolbars;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 namespace TalviNix.UI.Brink
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using TalviNix.UI.MsixUpdate.Lib;
 using TalviNix.UI.Programma;
 using Microsoft.Extensions.Logging;

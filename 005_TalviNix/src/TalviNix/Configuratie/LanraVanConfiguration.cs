@@ -77,6 +77,8 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
 
     public IConfigurationValueRef<Uri> Webviewer2Url => ValueRef<Uri>();
 
+    public IConfigurationValueRef<Uri> HelpUrl => ValueRef<Uri>();
+
     public IConfigurationValue<bool> AutoControle => Value<bool>();
 
     public IConfigurationValue<int> BackupInterval => Value<int>();

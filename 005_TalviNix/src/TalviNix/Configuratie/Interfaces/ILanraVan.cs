@@ -65,6 +65,12 @@ public interface ILanraVan : IConfigurationBase
 
     IConfigurationValueRef<Uri> Webviewer2Url { get; }
 
+    /// <summary>
+    /// The address of the help pages (opened from the help buttons; the release notes are pages
+    /// under it).
+    /// </summary>
+    IConfigurationValueRef<Uri> HelpUrl { get; }
+
     IConfigurationValue<bool> AutoControle { get; }
 
     IConfigurationValue<int> BackupInterval { get; }
