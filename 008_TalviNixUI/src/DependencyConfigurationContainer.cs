@@ -34,12 +34,12 @@ namespace TalviNix.UI
 			services.AddSingleton<IBrinkSwBeheerWrapper, BrinkSwBeheerWrapper>();
 			services.AddSingleton<ILicenseProvider, LicenseProvider>();
 			services.AddSingleton<ISessionContext, SessionContext>();
-			services.AddSingleton<IUrlService, UrlService>();
+			services.AddSingleton<Configuratie.Interfaces.IUrlService, UrlService>();
 			services.AddSingleton<IVerbindingsManager, VerbindingsManager>();
 			services.AddSingleton<ILogbookHelper, LogbookHelper>();
 			// Two different IIdentityClient interfaces exist, hence the qualified names. Each
 			// resolves to its own implementation.
-			services.AddSingleton<Configuratie.IIdentityClient, IdentityClient>();
+			services.AddSingleton<Ixtavo.Core.Interfaces.IIdentityClient, IdentityClient>();
 			services.AddSingleton<IFeatureAccessChecker, FeatureAccessChecker>();
 			services.AddSingleton<IDownloadDataFilesConfiguration, DownloadsConfiguratie>();
 			services.AddSingleton<IDownloadDestinations, DownloadDestinations>();

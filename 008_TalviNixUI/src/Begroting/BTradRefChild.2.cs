@@ -20,7 +20,6 @@ using TalviNix.UI.Extensions;
 using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.InRestApi;
-using LanraVan.UI.WinForms.Common;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Extensions.DependencyInjection;
@@ -692,7 +691,7 @@ namespace TalviNix.UI.Begroting
 		 /// </summary>
 		 private static BMeetstaat.EKopieerKoppeling ToonVraagKopieerKoppelingDlg(bool intern, BMeetstaat.EKopieerKoppeling verstekwaarde, bool magAnnuleren)
 		 {
-			  var optie = BMeetstaat.EKopieerKoppeling.Ontkoppelen;
+			  var optie = BMeetstaat.EKopieerKoppeling.MeetstaatAnders;
 
 			  using (BMeetstaatKopieerOptieDlg optieDlg = new(intern, verstekwaarde, magAnnuleren))
 			  {
