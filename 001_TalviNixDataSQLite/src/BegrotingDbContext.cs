@@ -1,6 +1,7 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.SQLite.Models;
+using BegrotingDocument = TalviNix.Data.SQLite.Models.BegrotingDocument;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -36,6 +37,8 @@ public class BegrotingDbContext(DbContextOptions<BegrotingDbContext> options) : 
     public virtual DbSet<Meting> Metingen { get; set; } = null!;
     public virtual DbSet<MeetstaatGrafischObject> MeetstaatGrafischeObjecten { get; set; } = null!;
     public virtual DbSet<Codes> Codes { get; set; } = null!;
+
+    protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder) => optionsBuilder.UseSqliteCompatibility();
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {

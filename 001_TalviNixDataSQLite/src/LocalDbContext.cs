@@ -21,6 +21,8 @@ namespace TalviNix.Data.SQLite
 
 		public virtual DbSet<Opmaak>? Opmaken { get; set; }
 
+		protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder) => optionsBuilder.UseSqliteCompatibility();
+
 		protected override void OnModelCreating(ModelBuilder modelBuilder)
 		{
 			//// Configure Afbeeldingen

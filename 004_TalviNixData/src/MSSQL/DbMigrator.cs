@@ -94,8 +94,7 @@ namespace TalviNix.Data.MSSQL
             return context;
         }
 
-        [GeneratedRegex(".*(server|data source)=.*\\.database\\.windows\\.net.*", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant)]
-        private static partial Regex AzureDatabaseValidator();
+        private static Regex AzureDatabaseValidator() => new(".*(server|data source)=.*\\.database\\.windows\\.net.*", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
 
         private static bool IsConnectingToAzureDatabaseServer(TalviNixContext context)
         {
@@ -104,8 +103,7 @@ namespace TalviNix.Data.MSSQL
             return AzureDatabaseValidator().IsMatch(context.Database.GetConnectionString() ?? string.Empty);
         }
 
-        [GeneratedRegex(".*data source=.*\\.public\\..*\\.database\\.windows\\.net.*", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant)]
-        private static partial Regex AzureManagedDatabaseValidator();
+        private static Regex AzureManagedDatabaseValidator() => new(".*data source=.*\\.public\\..*\\.database\\.windows\\.net.*", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
 
         private static bool IsConnectionToAzureManagedDatabaseServer(TalviNixContext context)
         {
