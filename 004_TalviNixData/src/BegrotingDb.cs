@@ -136,7 +136,7 @@ public abstract class BegrotingDb : IBegrotingDb
 
     public int _Versie => m_Versie;
 
-    public ELocatieType _LocatieType => m_TradDatabase._OnServer ? ELocatieType.SqlServer : ELocatieType.File;
+    public ELocatieType _LocatieType => m_TradDatabase._OnServer ? ELocatieType.MSSQLServer : ELocatieType.File;
 
     public IBegrotingDb? _PrijzenBoekDb => m_PrijzenBoekDb;
 
@@ -775,10 +775,10 @@ public abstract class BegrotingDb : IBegrotingDb
             return;
         }
 
-        var gebruikt = new HashSet<int>(begroting._Meetstaten.Select(m => m._ModelId));
+        var gebruikt = new HashSet<int>(begroting._Meetstaten.Select(m => m._Model._ModelId));
         foreach (var model in modellen._Modellen.Where(m => !gebruikt.Contains(m._ModelId)).ToList())
         {
-            modellen.VerwijderModel(model);
+            modellen.VerwijderMeetstaatModel(model);
         }
     }
 

@@ -236,8 +236,8 @@ namespace TalviNix.UI.Brink
 					if (m_Sjablonen != null && m_Sjablonen.Count > 0)
 					{
 						BOpmaakSjabloon opmaak0 = m_Sjablonen[0];
-						m_Id = opmaak0._Id;
-						return opmaak0._Opmaak;
+						m_Id = opmaak0.Id;
+						return opmaak0.Opmaak;
 					}
 				}
 			}
@@ -510,7 +510,7 @@ namespace TalviNix.UI.Brink
 					// it.
 					for (int i = m_Sjablonen.Count - 1; i >= 0; i--)
 					{
-						if (m_Sjablonen[i]._Id == id)
+						if (m_Sjablonen[i].Id == id)
 						{
 							m_OpmaakDatabase.VerwijderSjabloon(id);
 							break;

@@ -32,6 +32,26 @@ public class BCodeLijst : BBewaarItemVzl<BCode>
     public bool HeefWijzigingen() => _TotaalAantal > _Aantal || this.Any(c => c._MutatieStatus != BewaarItemMutatieStatus.Origineel);
 
     /// <summary>
+    /// Writes the codes as an XML export (one element per code, with code, oms and cat), the
+    /// form <see cref="LeesXml"/> reads.
+    /// </summary>
+    public void SchrijfXml(XmlWriter schrijver)
+    {
+        schrijver.WriteStartElement("codes");
+        schrijver.WriteAttributeString("soort", _Soort);
+        foreach (BCode code in this)
+        {
+            schrijver.WriteStartElement("code");
+            schrijver.WriteAttributeString("code", code._Code);
+            schrijver.WriteAttributeString("oms", code._Omschrijving);
+            schrijver.WriteAttributeString("cat", code._Categorie);
+            schrijver.WriteEndElement();
+        }
+
+        schrijver.WriteEndElement();
+    }
+
+    /// <summary>
     /// Reads codes from an XML export (elements with the attributes code, oms and cat): a known
     /// code is changed, a new one added. Returns the messages about what could not be read.
     /// </summary>
@@ -40,7 +60,7 @@ public class BCodeLijst : BBewaarItemVzl<BCode>
         var meldingen = new List<string>();
         while (lezer.Read())
         {
-            if (lezer.NodeType != XmlNodeType.Element || !lezer.HasAttributes)
+            if (lezer.NodeType != XmlNodeType.Element || lezer.Name == "codes" || !lezer.HasAttributes)
             {
                 continue;
             }
