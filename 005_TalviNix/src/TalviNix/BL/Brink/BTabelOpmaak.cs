@@ -57,7 +57,7 @@ public class BTabelOpmaak
             m_Kolommen.Add(MaakKolom(i, tabel.KolomDatatype(i), tabel.KolomNaam(i)));
         }
 
-        foreach (char rijSoort in tabel.RijSoorten() ?? string.Empty)
+        foreach (char rijSoort in tabel.RijSoorten() ?? Array.Empty<char>())
         {
             m_RijSoorten.Add(new BOpmaakRijSoort(rijSoort) { _Naam = tabel.RijSoortNaam(rijSoort) });
         }
@@ -361,7 +361,7 @@ public class BTabelOpmaak
     /// </summary>
     public void RijsoortenSorteren(IROTabel tabel)
     {
-        string volgorde = tabel.RijSoorten() ?? string.Empty;
+        char[] volgorde = tabel.RijSoorten() ?? Array.Empty<char>();
         var gesorteerd = new List<BOpmaakRijSoort>();
         foreach (char rijSoort in volgorde)
         {
@@ -374,7 +374,7 @@ public class BTabelOpmaak
             gesorteerd.Add(opmaakRijSoort);
         }
 
-        gesorteerd.AddRange(m_RijSoorten.Where(r => volgorde.IndexOf(r._RijSoort) < 0));
+        gesorteerd.AddRange(m_RijSoorten.Where(r => Array.IndexOf(volgorde, r._RijSoort) < 0));
         m_RijSoorten.Clear();
         m_RijSoorten.AddRange(gesorteerd);
     }
