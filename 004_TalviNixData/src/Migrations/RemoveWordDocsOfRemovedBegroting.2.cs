@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace TalviNix.Data.Migrations;
 
-[DbContext(typeof(TalviNixContext))]
-[Migration("20240308140657_RemoveWordDocsOfRemovedBegroting")]
 public partial class RemoveWordDocsOfRemovedBegroting : Migration
 {
     /// <summary>
