@@ -8,9 +8,7 @@ namespace TalviNix.Data.SQLite;
 /// Adjusts the SQLite contexts' models, which were written for EF Core 8, to EF Core 3.1.
 /// <para>
 /// A string of the models that the context does not mark required may be empty in the file, as
-/// their migrations record; compiled with nullable annotations, EF Core would take the models'
-/// plain <c>string</c> for required and fail to read such a row. Those properties are optional
-/// again.
+/// the migrations record (MakeUnannotatedReferencesOptional).
 /// </para>
 /// <para>
 /// An estimate file keeps its lines table per type: the columns every line has in BegrotingsRegels,
@@ -37,14 +35,7 @@ public class SqliteModelCustomizer : RelationalModelCustomizer
     {
         base.Customize(modelBuilder, context);
 
-        foreach (var property in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetDeclaredProperties()).ToList())
-        {
-            if (!property.ClrType.IsValueType && !property.IsNullable && !property.IsShadowProperty() && !property.IsKey() && !property.IsForeignKey()
-                && ((IConventionProperty)property).GetIsNullableConfigurationSource() == ConfigurationSource.Convention)
-            {
-                property.IsNullable = true;
-            }
-        }
+        modelBuilder.MakeUnannotatedReferencesOptional();
 
         foreach (var entityType in modelBuilder.Model.GetEntityTypes()
                      .Where(e => e.BaseType != null && e[RelationalAnnotationNames.TableName] is string).ToList())

@@ -1,6 +1,7 @@
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace TalviNix.Data;
@@ -38,6 +39,24 @@ public static class EfCoreCompatibilityExtensions
     /// <summary>The connection string of the context's connection.</summary>
     public static string? GetConnectionString(this DatabaseFacade database) =>
         database.GetDbConnection().ConnectionString;
+
+    /// <summary>
+    /// The data models were compiled without nullable annotations: their migrations record a string
+    /// as optional unless it is marked required. With the annotations this build has, EF Core would
+    /// take each plain <c>string</c> for required and fail on a row where it is empty. The
+    /// properties that only that convention made required are optional again.
+    /// </summary>
+    public static void MakeUnannotatedReferencesOptional(this ModelBuilder modelBuilder)
+    {
+        foreach (var property in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetDeclaredProperties()).ToList())
+        {
+            if (!property.ClrType.IsValueType && !property.IsNullable && !property.IsShadowProperty() && !property.IsKey() && !property.IsForeignKey()
+                && ((IConventionProperty)property).GetIsNullableConfigurationSource() == ConfigurationSource.Convention)
+            {
+                property.IsNullable = true;
+            }
+        }
+    }
 
     extension(SqliteConnectionStringBuilder builder)
     {

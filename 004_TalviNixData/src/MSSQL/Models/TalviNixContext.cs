@@ -77,6 +77,7 @@ public class TalviNixContext : DbContext
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
         new SnapshotModel().BuildInto(modelBuilder);
+        modelBuilder.MakeUnannotatedReferencesOptional();
     }
 
     /// <summary>
