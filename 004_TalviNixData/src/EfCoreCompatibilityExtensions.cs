@@ -41,10 +41,11 @@ public static class EfCoreCompatibilityExtensions
         database.GetDbConnection().ConnectionString;
 
     /// <summary>
-    /// The data models were compiled without nullable annotations: their migrations record a string
-    /// as optional unless it is marked required. With the annotations this build has, EF Core would
-    /// take each plain <c>string</c> for required and fail on a row where it is empty. The
-    /// properties that only that convention made required are optional again.
+    /// The data models' migrations record most of their plain <c>string</c> properties as optional:
+    /// the models were not compiled with nullable annotations. With the annotations of this build,
+    /// EF Core would take each for required and fail to read a row where it is empty. Properties that
+    /// only that convention made required are optional again; a column the database holds as NOT
+    /// NULL still refuses an empty value.
     /// </summary>
     public static void MakeUnannotatedReferencesOptional(this ModelBuilder modelBuilder)
     {
