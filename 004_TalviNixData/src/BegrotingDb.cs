@@ -778,10 +778,10 @@ public abstract class BegrotingDb : IBegrotingDb
             return;
         }
 
-        var gebruikt = new HashSet<int>(begroting._Meetstaten.Select(m => m._ModelId));
+        var gebruikt = new HashSet<int>(begroting._Meetstaten.Select(m => m._Model._ModelId));
         foreach (var model in modellen._Modellen.Where(m => !gebruikt.Contains(m._ModelId)).ToList())
         {
-            modellen.VerwijderModel(model);
+            modellen.VerwijderMeetstaatModel(model);
         }
     }
 

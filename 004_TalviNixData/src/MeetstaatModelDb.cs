@@ -471,9 +471,9 @@ public abstract class MeetstaatModelDb : IMeetstaatModelDb
     /// <summary>De tekstconversie van een tekstkolom: "Abc", "ABC" of "abc".</summary>
     public static string MaakDla(EMeetstaatTekstConversie conversie) => conversie switch
     {
-        EMeetstaatTekstConversie.EersteLetterToHoofdLetter => "Abc",
-        EMeetstaatTekstConversie.AlleLettersToHoofdLetters => "ABC",
-        EMeetstaatTekstConversie.AlleLettersToKleineLetters => "abc",
+        EMeetstaatTekstConversie.ConversieEersteLetterHoofdletter => "Abc",
+        EMeetstaatTekstConversie.ConversieAlleenHoofdletters => "ABC",
+        EMeetstaatTekstConversie.ConversieAlleenKleineLetters => "abc",
         _ => string.Empty,
     };
 
@@ -485,9 +485,9 @@ public abstract class MeetstaatModelDb : IMeetstaatModelDb
     {
         char rekenen = kolom._MeetstaatRekenen switch
         {
-            EMeetstaatRekenen.RegelFormule => 'F',
-            EMeetstaatRekenen.TotalenWaarden => 'T',
-            EMeetstaatRekenen.AantalRegels => 'C',
+            EMeetstaatRekenen.meetstaatDirectRekenen => 'F',
+            EMeetstaatRekenen.meetstaatTotaaldatatypeRekenen => 'T',
+            EMeetstaatRekenen.meetstaatCummulatieveWaarde => 'C',
             _ => 'I',
         };
         return rekenen + BMeetstaatGetalKolom.OptellenAlsTekst(kolom._Optellen) + kolom._RekenVolgorde;

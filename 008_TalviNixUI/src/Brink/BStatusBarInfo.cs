@@ -1,4 +1,3 @@
-using TalviNix.UI.Certificaten;
 
 namespace TalviNix.UI.Brink
 {

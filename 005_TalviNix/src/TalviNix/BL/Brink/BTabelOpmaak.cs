@@ -57,7 +57,7 @@ public class BTabelOpmaak
             m_Kolommen.Add(MaakKolom(i, tabel.KolomDatatype(i), tabel.KolomNaam(i)));
         }
 
-        foreach (char rijSoort in tabel.RijSoorten() ?? string.Empty)
+        foreach (char rijSoort in tabel.RijSoorten() ?? Array.Empty<char>())
         {
             m_RijSoorten.Add(new BOpmaakRijSoort(rijSoort) { _Naam = tabel.RijSoortNaam(rijSoort) });
         }
@@ -361,7 +361,7 @@ public class BTabelOpmaak
     /// </summary>
     public void RijsoortenSorteren(IROTabel tabel)
     {
-        string volgorde = tabel.RijSoorten() ?? string.Empty;
+        string volgorde = new string(tabel.RijSoorten() ?? Array.Empty<char>());
         var gesorteerd = new List<BOpmaakRijSoort>();
         foreach (char rijSoort in volgorde)
         {
