@@ -14,8 +14,6 @@ using TalviNix.Interfaces.Autorisatie;
 using TalviNix.Interfaces.BElementRegels;
 using TalviNix.Interfaces.Rapport;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Controls.Calculatie;
-using TalviNix.UI.Formulieren.Calculatie;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDock;
@@ -46,7 +44,8 @@ namespace TalviNix.UI.Programma
             TotaalOud, TotaalActueel, SubTotaal,
             Uren, Middelenbestand,
             Functietoetsen, RijInfo, Veldnaam, Positie, OpmaakNaam,
-            AlgemeneMeldingen
+            AlgemeneMeldingen,
+            ImgReken, imgNumlock, imgCapslock, imgVasthouden, imgGeselecteerd
         }
 
         /// <summary>
@@ -84,7 +83,7 @@ namespace TalviNix.UI.Programma
             /// <summary>
             /// Values are implicit and follow declaration order, with Nieuw as 0.
             /// </summary>
-            Nieuw, Openen, Importeren, Beheer, Instellingen, Help, Afsluiten
+            Nieuw, Openen, Importeren, Beheer, Instellingen, Help, Afsluiten, None, Nieuws, Geschiedenis
         }
         #endregion Enums
     }

@@ -361,7 +361,7 @@ public class BTabelOpmaak
     /// </summary>
     public void RijsoortenSorteren(IROTabel tabel)
     {
-        string volgorde = new string(tabel.RijSoorten() ?? Array.Empty<char>());
+        char[] volgorde = tabel.RijSoorten() ?? Array.Empty<char>();
         var gesorteerd = new List<BOpmaakRijSoort>();
         foreach (char rijSoort in volgorde)
         {
@@ -374,7 +374,7 @@ public class BTabelOpmaak
             gesorteerd.Add(opmaakRijSoort);
         }
 
-        gesorteerd.AddRange(m_RijSoorten.Where(r => volgorde.IndexOf(r._RijSoort) < 0));
+        gesorteerd.AddRange(m_RijSoorten.Where(r => Array.IndexOf(volgorde, r._RijSoort) < 0));
         m_RijSoorten.Clear();
         m_RijSoorten.AddRange(gesorteerd);
     }
