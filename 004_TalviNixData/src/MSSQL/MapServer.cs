@@ -22,7 +22,7 @@ namespace TalviNix.Data.MSSQL;
 /// <summary>
 /// Verzorgt de toegang tot de projecten op de server, d.w.z. mappen, meetstaten en begrotingen
 /// </summary>
-public class MapServer : IMap
+public class MapServer : IMapMSSQL
 {
   /// <summary>
   /// Bit flags for the documentSoorten argument of AantalDocumentenInMap; 3 counts both estimates

@@ -194,7 +194,7 @@ namespace TalviNix.UI.Brink
 
                     // For authorised users the header rows stay unlocked even when the column is
                     // locked, so header texts can still be edited.
-                    if (this._Autorisatie != EGebruikerAutorisatie.Geen)
+                    if (this._Autorisatie != EAutorisatie.Geen)
                     {
                         if (tge._Id == EgsID.EGS_Cel_Alleen_Lezen || tge._Id == EgsID.Opmaak_SloteOpmaakFormules)
                         {
@@ -580,7 +580,7 @@ namespace TalviNix.UI.Brink
 
             BSetColWidth(-1000, 104);
 
-            if (this._Autorisatie == EGebruikerAutorisatie.Geen)
+            if (this._Autorisatie == EAutorisatie.Geen)
             {
                 BSetLock(-1, 0, true);
             }
@@ -889,7 +889,7 @@ namespace TalviNix.UI.Brink
 
                 // Lock states are restored only for users with some authorisation; with Geen the
                 // locks set elsewhere stay as they are.
-                if (this._Autorisatie != EGebruikerAutorisatie.Geen && BGetLock(col, -1) != EigenschappenCell.Lock)
+                if (this._Autorisatie != EAutorisatie.Geen && BGetLock(col, -1) != EigenschappenCell.Lock)
                 {
                     BSetLock(col, i, EigenschappenCell.Lock);
                 }
@@ -949,7 +949,7 @@ namespace TalviNix.UI.Brink
                 // Delete first tries column removal; inside the header rows it clears the cell and
                 // writes the change back at once.
                 case Keys.Delete:
-                    if (this._Autorisatie == EGebruikerAutorisatie.Geen)
+                    if (this._Autorisatie == EAutorisatie.Geen)
                     {
                         return;
                     }
@@ -966,7 +966,7 @@ namespace TalviNix.UI.Brink
                     break; // delete key
                 case Keys.Back:
                     {
-                        if (this._Autorisatie == EGebruikerAutorisatie.Geen)
+                        if (this._Autorisatie == EAutorisatie.Geen)
                         {
                             return;
                         }
@@ -978,7 +978,7 @@ namespace TalviNix.UI.Brink
                     }
                     break; // back key
                 case Keys.V:
-                    if (this._Autorisatie == EGebruikerAutorisatie.Geen)
+                    if (this._Autorisatie == EAutorisatie.Geen)
                     {
                         return;
                     }
@@ -1091,7 +1091,7 @@ namespace TalviNix.UI.Brink
 
             SetToetsenInDialog();
 
-            if (this._Autorisatie == EGebruikerAutorisatie.Geen)
+            if (this._Autorisatie == EAutorisatie.Geen)
             {
                 BSetColumnSizeable(-1, false);
                 BSetRowSizeable(-1, false);
