@@ -1,6 +1,7 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.SQLite.Models;
+using BegrotingDocument = TalviNix.Data.SQLite.Models.BegrotingDocument;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 

@@ -7,6 +7,7 @@ using TalviNix.Data.Interfaces;
 using TalviNix.Data.SQLite.Extensions;
 using TalviNix.Data.SQLite.Interfaces;
 using TalviNix.Data.SQLite.Models;
+using BegrotingDocument = TalviNix.BL.BegrotingDocument;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;

@@ -30,7 +30,7 @@ public class BegrotingTests
         begroting.WijzigDoubleBgrRegel(eltIndex + 2, BBegrotingsRegel.EGegeven.Hoeveelheid, 4);
         begroting.WijzigDoubleBgrRegel(eltIndex + 2, BBegrotingsRegel.EGegeven.Prijs, 25);
 
-        var staart = new BBegrotingBladSectie(0);
+        var staart = new BBegrotingBladSectie(BBegrotingBladSectie.c_TotaalSectieId);
         staart.ToevoegenOpVolgnummer(0, new BBgrBldFieTop(new BDblKst { [EKst.Arbeid] = 10.0 }));
         begroting._Bbd._Secties.Add(staart);
 

@@ -269,6 +269,7 @@ namespace TalviNix.Data.SQLite.Extensions
                 // Only the low two bits hold the line status. Bit value 4 marks a new page, as
                 // written by CommonBegrotingsBladFunctie. For example, 6 gives status 2.
                 begrotingsBladFunctie._Regelstatus = (ERegelStatus)(begrotingBlad.Afdrukken & 0x03);
+                begrotingsBladFunctie._NieuwePagina = (begrotingBlad.Afdrukken & 0x04) != 0;
                 begrotingsBladFunctie._MstKid = begrotingBlad.MeetstaatKoppelingId;
 
                 return begrotingsBladFunctie;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using TalviNix.BL;
-using TalviNix.BL.BTradBewerk;
+using static TalviNix.BL.BTradBewerk;
 using TalviNix.BL.Brink;
 using TalviNix.BL.MJOBRapportage;
 using TalviNix.BL.Onderhoud;

@@ -222,6 +222,16 @@ public partial class BBegroting
         m_XtoKst[EXto.Bruto, EKst.Staart].Waarde = staart[EKst.Totaal];
     }
 
+    public BBgrBladTabel MaakBgrBladTabel()
+    {
+        var tabel = _Bbd._Tabel;
+        tabel.Opbouwen();
+        tabel.Doorrekenen(_REl._XtoKst);
+        return tabel;
+    }
+
+    public BBgrBladTabel GeefBgrBladTabel() => _Bbd._Tabel;
+
     public void RekenenMjobContanteWaardeInvestering() => RekenenMjobContanteWaardeInvestering(false);
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using TalviNix.BL.Brink;
@@ -5,8 +6,9 @@ using TalviNix.BL.Brink;
 namespace TalviNix.BL;
 
 /// <summary>
-/// The tail sheet of an estimate. BerekenStaart walks the lines of all sections in order: each
-/// surcharge or fixed amount adds to the tail of its cost kind.
+/// The tail sheet of an estimate: sections of lines (the total section and, when estimate items
+/// apply, a section per item). BerekenStaart calculates it through its table (BBgrBladTabel):
+/// each surcharge or fixed amount adds to the tail of its cost kind.
 /// </summary>
 public class BBegrotingBlad : IBegrotingBlad
 {
@@ -19,33 +21,87 @@ public class BBegrotingBlad : IBegrotingBlad
 
     public List<BBegrotingBladSectie> _Secties { get; } = new();
 
+    private BBgrBladTabel? m_Tabel;
+
+    /// <summary>The sheet as a table; its rows follow the sections at every calculation.</summary>
+    public BBgrBladTabel _Tabel => m_Tabel ??= new BBgrBladTabel(m_Begroting, this);
+
     public bool _IsGewijzigd { get; private set; }
 
     public void BgrBladGewijzigd() => _IsGewijzigd = true;
 
-    public bool OpdrachtUitvoeren(BOpdracht opdracht)
+    public bool OpdrachtUitvoeren(BOpdracht opdracht) => OpdrachtUitvoeren(opdracht, true);
+
+    /// <summary>Runs a command on the sheet; with registreren it is kept for undo.</summary>
+    public bool OpdrachtUitvoeren(BOpdracht opdracht, bool registreren)
     {
-        bool ok = m_Begroting._OpdrachtVzl.Uitvoeren(opdracht, this);
-        if (ok)
+        bool ok;
+        if (registreren) ok = m_Begroting._OpdrachtVzl.Uitvoeren(opdracht, this);
+        else
         {
-            BgrBladGewijzigd();
-            m_Begroting.Rekenen(ERekendiepte.Alles);
+            ok = opdracht.Uitvoeren(this);
+            if (ok) m_Begroting._OpdrachtVzl.Gewijzigd();
         }
+        if (ok) Verwerken();
         return ok;
     }
 
+    /// <summary>After a change: the sheet is changed and the estimate (with the table) calculated again.</summary>
+    public void Verwerken()
+    {
+        BgrBladGewijzigd();
+        m_Begroting.Rekenen(ERekendiepte.Alles);
+    }
+
+    /// <summary>The tail per cost kind over the given net amounts; the table is built and calculated with it.</summary>
     public BDblKst BerekenStaart(BXtoKst netto)
     {
-        var staart = new BDblKst();
-        foreach (var functie in _Secties.OrderBy(s => s._SectieId).SelectMany(s => s._Functies))
+        _Tabel.Opbouwen();
+        return _Tabel.Doorrekenen(netto);
+    }
+
+    public BBegrotingBladSectie? GeefSectie(int sectieId) => _Secties.FirstOrDefault(s => s._SectieId == sectieId);
+
+    /// <summary>The section with the id; a missing one is added (the total section first, like the sheet is read).</summary>
+    public BBegrotingBladSectie GeefOfMaakSectie(int sectieId)
+    {
+        var sectie = GeefSectie(sectieId);
+        if (sectie != null) return sectie;
+        sectie = new BBegrotingBladSectie(sectieId);
+        if (sectie._IsTotaalSectie) _Secties.Insert(0, sectie);
+        else _Secties.Add(sectie);
+        return sectie;
+    }
+
+    /// <summary>Section and position of a line; (0, -1) when the sheet does not hold it.</summary>
+    public (int sectieId, int positie) ZoekFunctie(BBegrotingBladFunctie functie)
+    {
+        foreach (var s in _Secties)
         {
-            if (functie._Regelstatus == ERegelStatus.NIET_AFDRUKKEN && functie._FunctieSoort == BBegrotingBladFunctie.EFunctieSoort.Commentaar)
-                continue;
-            for (EKst k = EKst.Arbeid; k <= EKst.Onderaanneming; k++)
-                staart[k] += functie.GeefStaartBijdrage(k, netto, staart[k]);
+            int i = s.IndexVan(functie);
+            if (i >= 0) return (s._SectieId, i);
         }
-        staart[EKst.Totaal] = staart[EKst.Arbeid] + staart[EKst.Materiaal] + staart[EKst.Materieel] + staart[EKst.Onderaanneming];
-        return staart;
+        return (0, -1);
+    }
+
+    /// <summary>Copies of the sections with copies of their lines (for undo).</summary>
+    public List<BBegrotingBladSectie> KopieSecties() => _Secties.Select(s => s.Kopie()).ToList();
+
+    /// <summary>Puts (copies of) sections back and calculates the estimate again.</summary>
+    public void ZetSecties(List<BBegrotingBladSectie> secties)
+    {
+        _Secties.Clear();
+        _Secties.AddRange(secties.Select(s => s.Kopie()));
+        Verwerken();
+    }
+
+    /// <summary>The measurement sheet a tail line is linked with (by the line's link id), or null.</summary>
+    public BMeetstaat? GeefMeetstaat(BBgrBladRegel regel)
+    {
+        int kid = Math.Abs(regel._Functie?._MstKid ?? 0);
+        if (kid == 0) return null;
+        var koppeling = m_Begroting._MeetstaatKoppelingen.FirstOrDefault(k => k._DocumentId == 0 && Math.Abs(k._KoppelingId) == kid);
+        return koppeling == null ? null : m_Begroting._Meetstaten.FirstOrDefault(m => m._Id == koppeling._MeetstaatId);
     }
 
     public bool HeeftVastBedragofOpslagNaBtw()
@@ -91,10 +147,10 @@ public class BBegrotingBlad : IBegrotingBlad
             var sectie = _Secties.FirstOrDefault(s => s._IsTotaalSectie);
             if (sectie == null)
             {
-                sectie = new BBegrotingBladSectie(0);
+                sectie = new BBegrotingBladSectie(BBegrotingBladSectie.c_TotaalSectieId);
                 _Secties.Insert(0, sectie);
             }
-            foreach (var vzp in ontbrekend) sectie.ToevoegenOpVolgnummer(sectie._Aantal, new BBgrBldFieVzp(vzp._Id));
+            foreach (var vzp in ontbrekend) sectie.Invoegen(sectie._Aantal, new BBgrBldFieVzp(vzp._Id));
             BgrBladGewijzigd();
         }
         if (melden) m_Begroting._Gezant.LogboekMelding($"Verzamelposten zonder regel in de staart: {string.Join(", ", ontbrekend.Select(v => v._Id))}");

@@ -47,6 +47,18 @@ public abstract class BBegrotingBladFunctie
 
     public double _UrenOpslag { get; set; }
 
+    /// <summary>Quantity of the line (unit-price lines: the quantity the total is divided by).</summary>
+    public double _Hvh { get; set; }
+
+    /// <summary>Unit of the quantity.</summary>
+    public string _Enh { get; set; } = string.Empty;
+
+    /// <summary>The quantity as text with its unit.</summary>
+    public string _Stk => _Enh.Length == 0 ? _Hvh.ToString("0.##") : _Hvh.ToString("0.##") + " " + _Enh;
+
+    /// <summary>A copy of the line (for undo); kinds with value sets copy those as well.</summary>
+    public virtual BBegrotingBladFunctie Kopie() => (BBegrotingBladFunctie)MemberwiseClone();
+
     /// <summary>Value of a cost kind; nul tells that it is zero (and need not be stored).</summary>
     public virtual double GeefKst(EKst kst, out bool nul)
     {

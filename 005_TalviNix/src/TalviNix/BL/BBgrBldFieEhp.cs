@@ -11,6 +11,4 @@ public class BBgrBldFieEhp : BBegrotingBladFunctie
     }
 
     public override EFunctieSoort _FunctieSoort => EFunctieSoort.Ehp;
-
-    public double _Hvh { get; set; }
 }

@@ -6,7 +6,7 @@ namespace TalviNix.BL;
 /// </summary>
 public class BBgrBldFieTop : BBegrotingBladFunctie
 {
-    protected readonly BDblKst m_Pct;
+    protected BDblKst m_Pct;
 
     public BBgrBldFieTop(BDblKst pct)
     {
@@ -28,4 +28,11 @@ public class BBgrBldFieTop : BBegrotingBladFunctie
 
     public override double GeefStaartBijdrage(EKst kst, BXtoKst netto, double staartTotNuToe) =>
         netto[EXto.Netto, kst].Waarde * m_Pct[kst] / 100.0;
+
+    public override BBegrotingBladFunctie Kopie()
+    {
+        var kopie = (BBgrBldFieTop)base.Kopie();
+        kopie.m_Pct = new BDblKst(m_Pct);
+        return kopie;
+    }
 }

@@ -6,7 +6,7 @@ namespace TalviNix.BL;
 /// </summary>
 public class BBgrBldFieVbd : BBegrotingBladFunctie
 {
-    private readonly BBdrKst m_Bdr;
+    private BBdrKst m_Bdr;
 
     public BBgrBldFieVbd(BBdrKst bdr, string soort)
     {
@@ -35,5 +35,12 @@ public class BBgrBldFieVbd : BBegrotingBladFunctie
         string s = (soort ?? string.Empty).Trim().ToUpperInvariant();
         if (s.Length != 0 && s != "G" && s != "H" && s != "L" && s != "VBD")
             throw new System.ArgumentException($"Onbekende btw-soort '{soort}' bij {omschrijving}");
+    }
+
+    public override BBegrotingBladFunctie Kopie()
+    {
+        var kopie = (BBgrBldFieVbd)base.Kopie();
+        kopie.m_Bdr = new BBdrKst(m_Bdr);
+        return kopie;
     }
 }

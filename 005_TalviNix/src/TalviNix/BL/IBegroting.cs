@@ -199,6 +199,12 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 
     void BerekenStaart(int startElementId);
 
+    /// <summary>The tail sheet as table for a grid (the sheet's own table, built).</summary>
+    BBgrBladTabel MaakBgrBladTabel();
+
+    /// <summary>The tail sheet's table as last calculated.</summary>
+    BBgrBladTabel GeefBgrBladTabel();
+
     void RekenenMjobContanteWaardeInvestering();
 
     void RekenenMjobContanteWaardeInvestering(bool alleenActueel);

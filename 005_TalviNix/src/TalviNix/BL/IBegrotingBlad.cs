@@ -11,12 +11,21 @@ public interface IBegrotingBlad
 {
     List<BBegrotingBladSectie> _Secties { get; }
 
+    /// <summary>The sheet as a table (rows follow the sections at every calculation).</summary>
+    BBgrBladTabel _Tabel { get; }
+
     /// <summary>Set when the sheet changed and its table must be built again.</summary>
     bool _IsGewijzigd { get; }
 
     void BgrBladGewijzigd();
 
     bool OpdrachtUitvoeren(BOpdracht opdracht);
+
+    /// <summary>Runs a command on the sheet; with registreren it is kept for undo.</summary>
+    bool OpdrachtUitvoeren(BOpdracht opdracht, bool registreren);
+
+    /// <summary>The measurement sheet a tail line is linked with, or null.</summary>
+    BMeetstaat? GeefMeetstaat(BBgrBladRegel regel);
 
     /// <summary>The tail per cost kind over the given net amounts.</summary>
     BDblKst BerekenStaart(BXtoKst netto);

@@ -196,7 +196,7 @@ namespace TalviNix.UI.Begroting.Controls
 				else
 				{
 					int rij = m_BucGrid.BGetActiveRowIndex();
-					bbdTabel.VeldString((int)BBgrBladTabel.EGgType.RijSoort, rij, stuurcode);
+					bbdTabel.VeldString((int)BBgrBladRegel.EBbdGegeven.RijSoort, rij, stuurcode);
 					Verversen(ETeVerversen.Alles);
 				}
 
@@ -355,7 +355,7 @@ namespace TalviNix.UI.Begroting.Controls
 		/// </summary>
 		internal void ZetKenmerkItemsAanUitChecked(bool wijzigbaar)
 		{
-			int kol = (int)BBgrBladTabel.EGgType.Prktkn;
+			int kol = (int)BBgrBladRegel.EBbdGegeven.RegelStatus;
 			int rij = m_BucGrid.BGetActiveRowIndex();
 			BBgrBladTabel tabel = (BBgrBladTabel)m_BucGrid._Tabel;
 			ERegelStatus status = (ERegelStatus)tabel.VeldInteger(kol, rij, out bool isLeeg);
@@ -604,7 +604,7 @@ namespace TalviNix.UI.Begroting.Controls
 		public void BeschermCellen(int kol, int rij)
 		{
 			// The result of the comparison is discarded, so this method changes nothing.
-			_ = m_BucGrid._Tabel.VeldString((int)BBgrBladTabel.EGgType.RijSoort, rij) == '@'.ToString();
+			_ = m_BucGrid._Tabel.VeldString((int)BBgrBladRegel.EBbdGegeven.RijSoort, rij) == '@'.ToString();
 		}
 
 		/// <summary>
