@@ -393,17 +393,15 @@ public abstract class BegrotingDb : IBegrotingDb
         m_MidTabel!.SchrijfMiddelen(middelen._Lijst.Where(m => !m._Verwijderd), alleenWijzigingen);
         m_MidTabel.VerwijderMiddelen(middelen._Lijst.Where(m => m._Verwijderd).ToList());
 
-        // Verzamelposten en uurlonen staan per element.
+        // Verzamelposten en uurlonen staan per element (een element kan er meer hebben).
         m_VzpTabel!.ResetSchrijfId();
         m_VzpTabel.SchrijfVerzamelposten(elementen
-            .Where(e => e._Verzamelpost != null)
-            .Select(e => new KeyValuePair<int, BVerzamelpost>(e._Id, e._Verzamelpost!))
+            .SelectMany(e => e._Vzp._Vzl.Select(v => new KeyValuePair<int, BVerzamelpost>(e._Id, v)))
             .ToList());
 
         m_UlcTabel!.ResetSchrijfId();
         m_UlcTabel.SchrijfUurlonenC(verwerken, elementen
-            .Where(e => e._UurloonC != null)
-            .Select(e => new KeyValuePair<int, BUurloonC>(e._Id, e._UurloonC!))
+            .SelectMany(e => e._Uln._Vzl.Select(u => new KeyValuePair<int, BUurloonC>(e._Id, u)))
             .ToList());
 
         IUlbTabel ulbTabel = MaakUlbTabel();

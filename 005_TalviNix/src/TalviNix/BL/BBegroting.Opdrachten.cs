@@ -11,7 +11,13 @@ public partial class BBegroting
 
     public bool IsGewijzigd() => _OpdrachtVzl._IsGewijzigd;
 
-    public void ZetMutatiestatusOngewijzigd() => _OpdrachtVzl.Wissen(true);
+    /// <summary>After reading or saving: no unsaved changes, every line and resource as stored.</summary>
+    public void ZetMutatiestatusOngewijzigd()
+    {
+        _OpdrachtVzl.Wissen(true);
+        foreach (var r in m_Stu.Lijst) (r._Regel as BBegrotingsRegel)?.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
+        foreach (var m in _Mid._Lijst) m.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
+    }
 
     public void RegistreerOpdrachten(bool registreren) => _OpdrachtVzl._Registreren = registreren;
 

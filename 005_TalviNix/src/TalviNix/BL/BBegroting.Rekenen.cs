@@ -32,8 +32,15 @@ public partial class BBegroting
             l.Add(i);
         }
 
+        var gebruikt = new HashSet<BMiddel>();
         foreach (var r in lijst)
-            if (r._Regel is BKostenpost k) k.Herberekenen();
+            if (r._Regel is BKostenpost k)
+            {
+                k.Herberekenen();
+                if (k._Middel != null) gebruikt.Add(k._Middel);
+            }
+        // A resource no cost item uses any more is removed from the store when the estimate is saved.
+        foreach (var m in _Mid._Lijst) m._Verwijderd = !gebruikt.Contains(m);
         if (diepte == ERekendiepte.Velden) return;
 
         RekenElement(0, kinderen);

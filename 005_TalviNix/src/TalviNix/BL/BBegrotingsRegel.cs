@@ -93,8 +93,31 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
 
     public bool IsRegelVanBegroting(IBegroting begroting) => _BgrGezant != null && ReferenceEquals(_BgrGezant._Begroting, begroting);
 
-    public virtual BewaarItemMutatieStatus GeefMutatieStatus(bool alleenWijzigingen) =>
-        alleenWijzigingen ? BewaarItemMutatieStatus.Origineel : BewaarItemMutatieStatus.Gewijzigd;
+    private BewaarItemMutatieStatus m_MutatieStatus = BewaarItemMutatieStatus.Origineel;
+
+    /// <summary>
+    /// What saving must do with the line: a removed or new line says so; otherwise Gewijzigd when
+    /// a datum changed since the last save, or always when not only changes are written.
+    /// </summary>
+    public virtual BewaarItemMutatieStatus GeefMutatieStatus(bool alleenWijzigingen)
+    {
+        if (_Verwijderd) return BewaarItemMutatieStatus.Verwijderd;
+        if (_Nieuw && m_MutatieStatus == BewaarItemMutatieStatus.Origineel) return BewaarItemMutatieStatus.Nieuw;
+        return !alleenWijzigingen && m_MutatieStatus == BewaarItemMutatieStatus.Origineel ? BewaarItemMutatieStatus.Gewijzigd : m_MutatieStatus;
+    }
+
+    /// <summary>Sets the save status (Origineel after saving or reading, Nieuw to write everything again).</summary>
+    public void ZetMutatieStatus(BewaarItemMutatieStatus status)
+    {
+        m_MutatieStatus = status;
+        if (status == BewaarItemMutatieStatus.Origineel) _Nieuw = false;
+    }
+
+    /// <summary>Marks a datum changed for saving (a new line stays new).</summary>
+    protected void MarkeerGewijzigd()
+    {
+        if (m_MutatieStatus == BewaarItemMutatieStatus.Origineel && !_Nieuw) m_MutatieStatus = BewaarItemMutatieStatus.Gewijzigd;
+    }
 
     #region status
 
@@ -273,6 +296,7 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
         }
         if (oud is string so && so == waarde) return false;
         if (!ZetEigenWaarde(gegeven, waarde)) m_Overig[gegeven] = waarde;
+        MarkeerGewijzigd();
         WaardeGewijzigd(gegeven);
         return true;
     }
@@ -282,6 +306,7 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
         bool heeft = GeefEigenWaarde(gegeven, out object? oud) || m_Overig.TryGetValue(gegeven, out oud);
         if (heeft && oud is double d && d == waarde) return false;
         if (!ZetEigenWaarde(gegeven, waarde)) m_Overig[gegeven] = waarde;
+        MarkeerGewijzigd();
         WaardeGewijzigd(gegeven);
         return true;
     }
@@ -289,6 +314,7 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
     public bool WijzigDatum(EGegeven gegeven, DateTime waarde)
     {
         if (!ZetEigenWaarde(gegeven, waarde)) m_Overig[gegeven] = waarde;
+        MarkeerGewijzigd();
         WaardeGewijzigd(gegeven);
         return true;
     }
@@ -308,6 +334,7 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
         {
             m_Overig[gegeven] = waarde;
         }
+        MarkeerGewijzigd();
         WaardeGewijzigd(gegeven);
     }
 
