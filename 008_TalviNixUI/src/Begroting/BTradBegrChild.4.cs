@@ -894,7 +894,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 				// The levels are reset first so the check determines them again instead of reusing
 				// earlier results.
 				m_BegrotingUi._Begroting._Stu.ResetNiveausBepaaldTenBehoeveVanControle();
-				m_BegrotingUi._Begroting.ControleerStructuur(EBegrotingControleStap.AlleAandachtspunten);
+				m_BegrotingUi._Begroting.ControleerStructuur(EBegrotingControleStap.Allemaal);
 				EStructuurStatusFout statusFout = _structuurStatusFout.Status;
 				// The log document is cleared after the check, so later messages are not attached
 				// to this estimate.

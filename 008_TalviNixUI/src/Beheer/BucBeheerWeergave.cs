@@ -871,7 +871,7 @@ public class BucBeheerWeergave : BucTitel
                         }
                         else
                         {
-                            begrotingDb.ControleerStructuur(BBl.EBegrotingControleStap.alle);
+                            begrotingDb.ControleerStructuur(BBl.EBegrotingControleStap.Allemaal);
 
                             begrotingDb.ControleerLosseKostenpostenMiddelen(
                                 _structuurStatusFout.ControleerBegrotingStatus == BBl.EControleerBegrotingStatus.ControlerenEnAutomatischCorrigeren);

@@ -15,7 +15,7 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
 {
     // Bits of _Stt above the ERegelStatus flags: passive line and new page before the line.
     private const int c_BitPassief = 0x40000;
-    private const int c_BitNieuwePagina = 0x80000;
+    internal const int c_BitNieuwePagina = 0x80000;
 
     private readonly Dictionary<EGegeven, object> m_Overig = new();
 

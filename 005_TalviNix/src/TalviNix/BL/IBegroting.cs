@@ -396,4 +396,69 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
     BMeting? GeefMeting(Guid metingGuid);
 
     #endregion
+
+    #region structure check, measurement sheets, fixed total and services (BBegroting.Diversen)
+
+    IList<BMeetstaat> _VerwijderdeMeetstaten { get; }
+
+    string _OpgeslagenDoorVersie { get; set; }
+
+    /// <summary>The id of the fixed-total line, 0 when there is none.</summary>
+    int _VttId { get; }
+
+    bool _KanBgrPostDoorrekenen { get; }
+
+    /// <summary>The net and gross amounts of the estimate per cost kind.</summary>
+    BXtoKst _XtoKst { get; }
+
+    void UserInterface(object? gebruikersInterface);
+
+    void VraagKopieerKoppelingFunctie(VraagKopieerKoppelingDlgte? functie);
+
+    void LeesMetingFunctie(Func<int, BMeting?>? leesFunctie);
+
+    void InstellenDocumentenLijst(IEnumerable<BegrotingDocument>? documenten);
+
+    void Opgeslagen();
+
+    int GeefToestand();
+
+    BBedrag GeefStdUurloon();
+
+    bool GebruiktUurloon(string uurlooncode);
+
+    int GeefElementStatus(int elementId);
+
+    bool BgrHeeftVasteHoeveelheden();
+
+    int WijzigLinks(string zoektekst, string vervangtekst, bool controlevraag);
+
+    BOpdracht? WijzigVttId(int regelId);
+
+    BOpdracht? VerwijderNieuwePagina();
+
+    BOpdracht? WijzigGebruikersGegevenCategorie(string categorieNaam, string nieuweCategorieNaam);
+
+    BMeetstaat MeetstaatToevoegen(IMeetstaatModel model, int stuIndex);
+
+    void MeetstaatKoppelen(BMeetstaat meetstaat, int stuIndex);
+
+    bool MeetstaatOntkoppelen(BSelectie selectie, bool toonMelding, bool isMeetstaat);
+
+    void MeetstaatHerstellen(BSelectie selectie);
+
+    void MeetstaatHerstellen(BMeetstaat meetstaat);
+
+    void MeetstaatVasteHoeveelheidIndicatieToepassen(IBegrotingsRegel regel);
+
+    BKostenpost MaakOntbrekendeKostenpostZonderMiddel(int id);
+
+    BMiddel MaakOntbrekendeMiddelAanDeHandVanDeKostenPost(BKostenpost kostenpost);
+
+    void ControleerStructuur(EBegrotingControleStap stappen);
+
+    /// <summary>Runs a paste command (lines from a selection) on this estimate; true when it did something.</summary>
+    bool PlakBegrotingsRegels(BOpdracht opdracht);
+
+    #endregion
 }

@@ -13,6 +13,7 @@ public static class ServiceCollectionExtensions
     {
         services.AddSingleton<IBStatics, BStatics>();
         services.AddSingleton<IBAfronden, BAfronden>();
+        services.AddSingleton<IStructuurStatusFout, StructuurStatusFout>();
         return services;
     }
 }
