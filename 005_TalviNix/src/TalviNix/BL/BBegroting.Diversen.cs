@@ -94,6 +94,19 @@ public partial class BBegroting
         return aantal;
     }
 
+    private BMiddelen? m_Middelen;
+
+    /// <summary>
+    /// The resources with their use, calculated again; the same table every time, so a grid that
+    /// holds it sees the new figures (all cost items count, whatever the view).
+    /// </summary>
+    public BMiddelen BerekenMiddelenGebruik(BBegrotingTabel tabel)
+    {
+        if (m_Middelen == null) m_Middelen = new BMiddelen(this);
+        else m_Middelen.Berekenen();
+        return m_Middelen;
+    }
+
     public bool PlakBegrotingsRegels(BOpdracht opdracht) => opdracht != null && OpdrachtUitvoeren(opdracht, true);
 
     #region fixed total

@@ -30,6 +30,7 @@ public partial class BBegroting : IBegroting
         var regel = new BStructuurRegel(rel._Id, EOnderbouwing.Element, 0);
         rel._BgrGezant = _Gezant;
         rel._Uln = new BUurloonBVzl { Begroting = this };
+        _Mid.Begroting = this;
         regel.SetRegel(rel);
         bStu.Lijst.Add(regel);
     }
@@ -364,7 +365,7 @@ public partial class BBegroting : IBegroting
                 yield return r;
     }
 
-    public BMiddel? GeefMiddel(int midId) => _Mid.GeefMiddel(midId);
+    public BMiddel? GeefMiddel(int midId) => _Mid.ZoekMiddel(midId);
 
     /// <summary>The resource with the given code (or description), or null.</summary>
     public BMiddel? GeefMiddel(string midCde) =>
@@ -373,7 +374,7 @@ public partial class BBegroting : IBegroting
     /// <summary>The resource of a cost item; a resource that is missing is made empty for it.</summary>
     public BMiddel? GeefMiddel(int midId, int ktpId)
     {
-        var middel = _Mid.GeefMiddel(midId);
+        var middel = _Mid.ZoekMiddel(midId);
         if (middel == null)
         {
             middel = new BMiddel(midId, _VltId);

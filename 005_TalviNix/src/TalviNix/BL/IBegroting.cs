@@ -460,5 +460,8 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
     /// <summary>Runs a paste command (lines from a selection) on this estimate; true when it did something.</summary>
     bool PlakBegrotingsRegels(BOpdracht opdracht);
 
+    /// <summary>The resources with what the cost items use of them, calculated now (for the resource grid).</summary>
+    BMiddelen BerekenMiddelenGebruik(BBegrotingTabel tabel);
+
     #endregion
 }

@@ -42,6 +42,9 @@ public static class BValuta
         return valuta;
     }
 
+    /// <summary>The currency with the given id, or null (bSignRecht is there for the callers that pass it; ids are unique).</summary>
+    public static BValutaDeco? GeefValuta(int vltId, bool bSignRecht) => s_Valuta.FirstOrDefault(v => v._VltId == vltId);
+
     /// <summary>Forgets the loaded currencies, so the next read starts from the database again.</summary>
     public static void WisDatumValuta()
     {
