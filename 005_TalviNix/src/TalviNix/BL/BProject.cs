@@ -61,4 +61,13 @@ public class BProject
         m_Gewijzigd = false;
         _BgrPadIngelezen = _BgrPad;
     }
+
+    /// <summary>The estimates of the project as a table (set when the project's estimates are read).</summary>
+    public BProjectBegrotingTabel _ProjectBegrotingTabel { get; set; } = BProjectBegrotingTabel.VoorbeeldTabel();
+
+    /// <summary>The gross total of the project's total building estimate (0 when it has none).</summary>
+    public double GeefTotaalBegrotingTotaal() => _ProjectBegrotingTabel.GeefTotaal(b => b._TotaalIndicatie == 1);
+
+    /// <summary>The gross total of all estimates of the project.</summary>
+    public double GeefProjectBegrotingenTotaal() => _ProjectBegrotingTabel.GeefTotaal(_ => true);
 }
