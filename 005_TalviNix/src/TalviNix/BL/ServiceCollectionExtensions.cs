@@ -14,6 +14,7 @@ public static class ServiceCollectionExtensions
         services.AddSingleton<IBStatics, BStatics>();
         services.AddSingleton<IBAfronden, BAfronden>();
         services.AddSingleton<IStructuurStatusFout, StructuurStatusFout>();
+        services.AddSingleton<IOfferteOverzicht, BOfferteOverzicht>();
         return services;
     }
 }
