@@ -1,16 +1,17 @@
 namespace TalviNix.BL;
 
 /// <summary>
-/// De stappen van de structuurcontrole van een begroting; Allemaal zijn ze alle.
+/// The steps of the structure check of an estimate (ControleerStructuur), as flags. Allemaal is
+/// every step (also spelled "alle" and "AlleAandachtspunten" by callers; joined here).
 /// </summary>
-[Flags]
+[System.Flags]
 public enum EBegrotingControleStap
 {
-    Elementen = 1,
-    Kostenposten = 2,
-    Middelen = 4,
-    Meetstaten = 8,
-    HierarchieElementen = 16,
-    MaximaleNauwkeurigheid = 32,
-    Allemaal = Elementen | Kostenposten | Middelen | Meetstaten | HierarchieElementen | MaximaleNauwkeurigheid,
+    HierarchieElementen = 0x01,
+    Elementen = 0x02,
+    Kostenposten = 0x04,
+    Middelen = 0x08,
+    Meetstaten = 0x10,
+    MaximaleNauwkeurigheid = 0x20,
+    Allemaal = HierarchieElementen | Elementen | Kostenposten | Middelen | Meetstaten | MaximaleNauwkeurigheid
 }

@@ -13,6 +13,8 @@ public static class ServiceCollectionExtensions
     {
         services.AddSingleton<IBStatics, BStatics>();
         services.AddSingleton<IBAfronden, BAfronden>();
+        services.AddSingleton<IStructuurStatusFout, StructuurStatusFout>();
+        services.AddSingleton<IOfferteOverzicht, BOfferteOverzicht>();
         return services;
     }
 }
