@@ -486,6 +486,24 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		Controls.SetChildIndex(bTucBegrUurloon, 0);
 	}
 
+	private void MaakBucValuta()
+	{
+		BTabelOpmaakUi opmaakUi = BTabelOpmaakUi.MaakOpmaakUi() as BTabelOpmaakUi;
+		if (opmaakUi == null)
+		{
+			return;
+		}
+
+		BucValuta bucValuta = new BucValuta(m_BegrotingUi, opmaakUi, m_BegrotingUi.AlleenLezen(), ValutaGewijzigInTabel);
+		bucValuta.Visible = false;
+		bucValuta.Dock = DockStyle.Fill;
+		bucValuta._ShowTitel = false;
+		bucValuta._ValutaGrid._KolKopDubbelKlikDlgte = OnOpmaakWijzigen;
+		bucValuta.VisibleChanged += Valuta_VisibleChanged;
+		Toevoegen(bucValuta._ValutaGrid, opmaakUi, bucValuta, EViewKey.Valuta);
+		Controls.SetChildIndex(bucValuta, 0);
+	}
+
 	private void Valuta_VisibleChanged(object sender, EventArgs e)
 	{
 		UpdateValutaInBegroting();

@@ -22,4 +22,6 @@ public class OpmakenConfiguration : ConfigurationBase, IOpmakenConfiguration
     public IConfigurationValueRef<string> Uren => ValueRef<string>();
 
     public IConfigurationValueRef<string> Valuta => ValueRef<string>();
+
+    public IConfigurationValueRef<string> ValutaStamgegevens => ValueRef<string>("Valuta Stamgegevens");
 }

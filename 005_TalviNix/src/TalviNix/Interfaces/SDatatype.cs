@@ -6,8 +6,19 @@ namespace TalviNix.Interfaces;
 /// </summary>
 public struct SDatatype
 {
+    public SDatatype(EDatatype datatype, int lengte = 0)
+    {
+        _Datatype = datatype;
+        _Lengte = lengte;
+    }
+
+    public EDatatype _Datatype { get; }
+
+    /// <summary>The text length of the column; 0 when it has none.</summary>
+    public int _Lengte { get; }
+
     /// <summary>
     /// True for numbers, amounts and percentages.
     /// </summary>
-    public bool IsNumeriek() => throw new NotImplementedException("SDatatype belongs to the contracts area");
+    public bool IsNumeriek() => _Datatype is EDatatype.Integer or EDatatype.Double;
 }

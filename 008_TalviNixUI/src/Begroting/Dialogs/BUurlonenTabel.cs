@@ -19,7 +19,7 @@ namespace TalviNix.UI.Begroting.Dialogs
         private const int c_Uren = 3;
         private const int c_UrenMaalUurloon = 4;
 
-        private const string c_TabelSoort = "ulb";
+        private const string c_TabelSoort = "url";
 
         private readonly BUurloonBVzl m_Uurlonen;
         private readonly bool m_AlleenLezen;

@@ -42,4 +42,10 @@ public class BDocValuta : BValutaDeco
     }
 
     public BValutaDeco? GeefValutaMetId(int vltId) => _ValutaVzl.FirstOrDefault(v => v._VltId == vltId);
+
+    /// <summary>
+    /// De valuta van de lijst als tabel, met het bedrag (in basisValuta) per valuta omgerekend.
+    /// </summary>
+    public BValutaTabel GeefValutaTabel(bool alleenLezen, IBegroting? begroting, EViewKey viewNr, BValutaDeco basisValuta, double bedragInBasisvaluta) =>
+        new(_ValutaVzl, alleenLezen, begroting, viewNr, basisValuta, bedragInBasisvaluta);
 }

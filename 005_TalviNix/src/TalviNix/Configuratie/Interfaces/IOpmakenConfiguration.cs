@@ -16,4 +16,7 @@ public interface IOpmakenConfiguration : IConfigurationBase
     IConfigurationValueRef<string> Uren { get; }
 
     IConfigurationValueRef<string> Valuta { get; }
+
+    /// <summary>The layout of the currency master data.</summary>
+    IConfigurationValueRef<string> ValutaStamgegevens { get; }
 }
