@@ -59,7 +59,7 @@ namespace TalviNix.UI.Brink
 
             // Index 0 on a brink cell means the default alignment, which is taken from the data
             // type of the column instead of the enum value at index 0.
-            if (m_Uitcb_TypeHAllign.SelectedIndex == 0 && _Kenmerken == EBucGridCellFlags.brinkCell)
+            if (m_Uitcb_TypeHAllign.SelectedIndex == 0 && _Kenmerken == EgsKen.Cel)
             {
                 typeHAlign = BucGrid.DefaultAlignment(_Grid._Opmaak.GeefKolom((int)SKol)._Datatype);
             }
@@ -68,7 +68,7 @@ namespace TalviNix.UI.Brink
 
             // Trimming with an ellipsis only applies to text alignment and to the default at index
             // 0, so the checkbox is disabled for the other choices.
-            bool enableEllipses = m_Uitcb_TypeHAllign.SelectedIndex == (int)ETypeHAlign.tekst
+            bool enableEllipses = m_Uitcb_TypeHAllign.SelectedIndex == (int)ETypeHAlign.Left
                                || m_Uitcb_TypeHAllign.SelectedIndex == 0;
             m_Uitck_TypeEllipses.Enabled = enableEllipses;
 
@@ -82,7 +82,7 @@ namespace TalviNix.UI.Brink
             ETypeVAlign typeVAlign = (ETypeVAlign)m_Uitcb_TypeVAllign.SelectedIndex;
             // Index 2 on a brink cell is set as centred on the grid, while the stored property
             // keeps the index itself.
-            if (m_Uitcb_TypeVAllign.SelectedIndex == 2 && _Kenmerken == EBucGridCellFlags.brinkCell)
+            if (m_Uitcb_TypeVAllign.SelectedIndex == 2 && _Kenmerken == EgsKen.Cel)
             {
                 typeVAlign = ETypeVAlign.Center;
             }
@@ -215,7 +215,7 @@ namespace TalviNix.UI.Brink
             m_Besck_Lock.Checked = Lock;
 
             // Total fields do not have the not-accessible option, so the box is hidden for them.
-            if (_Kenmerken != EBucGridCellFlags.brinkTotaalVeld)
+            if (_Kenmerken != EgsKen.TotaalVeld)
             {
                 BL.Brink.BTGE_Boolean nietToegankelijk = _EigenschapSet.GeefGridEigenschap(EgsID.cLink520) as BTGE_Boolean;
                 bool b = nietToegankelijk != null && nietToegankelijk._Waarde;
@@ -543,7 +543,7 @@ namespace TalviNix.UI.Brink
                 _LayoutInit = true;
                 BOpmaakKolom opmaakKolom = _WijzigOpmaak.GeefKolom(idx);
 
-                m_Kolud_ColWidth.Value = _Grid.BGetColWidth(idx);
+                m_Kolud_ColWidth.Value = (decimal)_Grid.BGetColWidth(idx);
 
                 m_Kollb_InfoKolomTitels.Items.Clear();
                 for (int i = 1; i <= _SjbColHeaderRows; ++i)

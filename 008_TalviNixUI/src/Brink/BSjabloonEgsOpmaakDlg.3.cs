@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Extensions.Logging;
 
 using TalviNix.BL.Brink;
-using TalviNix.BL.Brink.DataAccess;
 using TalviNix.Data;
-using TalviNix.Data.Brink.DataAccess;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Programma;

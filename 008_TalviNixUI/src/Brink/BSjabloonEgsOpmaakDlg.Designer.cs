@@ -8,8 +8,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
-using TalviNix.Interfaces.Brink;
-using TalviNix.Interfaces.Generiek;
 using Infragistics.Win.UltraWinListView;
 
 namespace TalviNix.UI.Brink

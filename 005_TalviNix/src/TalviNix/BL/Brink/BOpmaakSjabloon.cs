@@ -15,7 +15,7 @@ public class BOpmaakSjabloon : BBewaarItem
     /// A template for a table; <paramref name="nieuw"/> when it is not stored yet.
     /// </summary>
     public BOpmaakSjabloon(string naam, string tabelSoort, string tabelNaam, bool nieuw)
-        : this(0, naam, string.Empty, string.Empty, tabelSoort, tabelNaam)
+        : this(0, naam, string.Empty, -1, tabelSoort, tabelNaam)
     {
         ZetMutatieStatus(nieuw ? BewaarItemMutatieStatus.Nieuw : BewaarItemMutatieStatus.Origineel);
     }
@@ -23,13 +23,13 @@ public class BOpmaakSjabloon : BBewaarItem
     /// <summary>
     /// A template as read from the database.
     /// </summary>
-    public BOpmaakSjabloon(int id, string naam, string omschrijving, string sneltoets, string tabelSoort, string tabelNaam)
+    public BOpmaakSjabloon(int id, string naam, string omschrijving, int sneltoets, string tabelSoort, string tabelNaam)
         : base(BewaarItemMutatieStatus.Origineel)
     {
         Id = id;
         Naam = naam ?? string.Empty;
         Omschrijving = omschrijving ?? string.Empty;
-        Sneltoets = sneltoets ?? string.Empty;
+        Sneltoets = sneltoets;
         TabelSoort = tabelSoort ?? string.Empty;
         TabelNaam = tabelNaam ?? string.Empty;
         IsModelSjabloon = string.IsNullOrEmpty(Naam);
@@ -55,7 +55,7 @@ public class BOpmaakSjabloon : BBewaarItem
 
     public string Omschrijving { get; set; }
 
-    public string Sneltoets { get; set; }
+    public int Sneltoets { get; set; }
 
     public string TabelSoort { get; private set; }
 

@@ -16,5 +16,6 @@ public enum EgsKen
     Instellingen,
     TabelOpmaak,
     EigenschapKanOverervenEnGebruiken,
-    EigenschapKanOverervenEnOpOnderliggendNiveauGebruiktWorden
+    EigenschapKanOverervenEnOpOnderliggendNiveauGebruiktWorden,
+    TotaalVeld
 }
