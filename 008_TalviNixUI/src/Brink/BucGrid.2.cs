@@ -83,7 +83,7 @@ public partial class BucGrid : BUserControl
          BOpmaakKolom ok = m_Opmaak.GeefKolom(opmaakcol + i);
          ETypeHAlign typeHAlign = DefaultAlignment(ok._Datatype);
 
-         foreach (var rsi in ok._Kop.Keys)
+         foreach (int rsi in ok._Kop.Keys)
          {
             // Header row keys are stored with a 1000 offset: 1000 is the first header row. Keys at
             // or past the current header row count are skipped.
@@ -106,7 +106,7 @@ public partial class BucGrid : BUserControl
       {
          // Read-only users cannot reorder columns. The return also skips the OpmaakGewijzigd
          // notification below.
-         if (_Autorisatie == EAutorisatie.Lezen) return;
+         if (_Autorisatie == EAutorisatie.Geen) return;
          Hertekenen(false);
          /*---beschrijving----------------------------------------------------------
               * De gemarkeerde selectie is gebaseerd op het aantal kolommen
@@ -782,7 +782,7 @@ public partial class BucGrid : BUserControl
          ZetRijStyle(rIndex, string.Empty);
          GridEigenschappenIntrekken(ors._Eigenschappen, -1, rIndex);
          // kolomeigenschappen
-         foreach (var i in ors._Kolommen.Keys)
+         foreach (int i in ors._Kolommen.Keys)
          {
             int kIndex = m_Opmaak.GeefKolomIndex(i);
             // Layout columns that are not shown give a negative index and are skipped.
@@ -800,7 +800,7 @@ public partial class BucGrid : BUserControl
          // rij eigenschappen
          GridEigenschappenIntrekken(rij._Eigenschappen, -1, rIndex);
          // kolomeigenschappen
-         foreach (var i in rij._Kolommen.Keys)
+         foreach (int i in rij._Kolommen.Keys)
          {
             int kIndex = m_Opmaak.GeefKolomIndex(i);
             if (kIndex < 0) continue;
@@ -909,7 +909,7 @@ public partial class BucGrid : BUserControl
       }
       var lreeds = m_SheetView.ColumnHeaderRowCount;
       // Loop alle opmaakkolommen met rk < ColumnHeader.Rows.Count
-      foreach (var rk in m_Opmaak._Kop.Keys)
+      foreach (int rk in m_Opmaak._Kop.Keys)
       {
          // Only header rows that exist are styled. Keys are offset by 1000, the same as at line
          // 74.
@@ -974,7 +974,7 @@ public partial class BucGrid : BUserControl
          var typeHAlign = DefaultAlignment(opKol._Datatype);
          var typeVAlign = ETypeVAlign.Center;
 
-         foreach (var rsi in opKol._Kop.Keys)
+         foreach (int rsi in opKol._Kop.Keys)
          {
             if (rsi + 1000 >= lreeds) continue;
             var egsVzl =
@@ -1083,7 +1083,7 @@ public partial class BucGrid : BUserControl
             BToegepasteGridEigenschap tge = opRijSoort._Eigenschappen._Vzl[knt];
             GridEigenschapToepassen(tge, -1, rIndex);
          }
-         foreach (var kol in opRijSoort._Kolommen.Keys)
+         foreach (int kol in opRijSoort._Kolommen.Keys)
          {
             int kIndex = m_Opmaak.GeefKolomIndex(kol);
             if (kIndex < 0) continue;
@@ -1106,7 +1106,7 @@ public partial class BucGrid : BUserControl
             GridEigenschapToepassen(tge, -1, rIndex);
          }
          // kolomeigenschappen
-         foreach (var kol in rij._Kolommen.Keys)
+         foreach (int kol in rij._Kolommen.Keys)
          {
             int kIndex = m_Opmaak.GeefKolomIndex(kol);
             if (kIndex < 0) continue;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using TalviNix.BL.Brink;
 using TalviNix.Interfaces;
-using TalviNix.Data.Brink;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
@@ -315,7 +314,7 @@ namespace TalviNix.UI.Brink
 				{
 					BToegepasteGridEigenschap oEgs = pSoort._Eigenschappen._Vzl[ix];
 					// de hoogte bij tel_lpt
-					if ((int)oEgs._Id == (int)EGridEigenschap.CP_T_Hoogte && validerenNaSelectie)
+					if ((int)oEgs._Id == (int)EgsID.Opmaak_RijHoogte && validerenNaSelectie)
 					{
 						int confHoogte = ((BTGE_Integer)oEgs)._Waarde;
 						FarPoint.Win.Spread.Row row = m_SheetView.Rows[rIndex];
@@ -559,7 +558,7 @@ namespace TalviNix.UI.Brink
 			// Styles are then used unless they are switched off.
 			if (_Tabel as IFCTabel == null || ((IFCTabel)_Tabel).AlleenLezen() == true)
 			{
-				if (_GebruikStyle != EGebruikStyles.Niet)
+				if (_GebruikStyle != EGebruikStyles.Nooit)
 				{
 					_GebruikStyle = EGebruikStyles.Gebruiken;
 				}

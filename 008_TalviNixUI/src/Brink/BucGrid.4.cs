@@ -37,9 +37,9 @@ namespace TalviNix.UI.Brink
 		{
 			// The function indicator is only shown once the grid has got past the Geactiveerd
 			// status.
-			if (m_GridStatus > EGridStatus.Geactiveerd)
+			if (m_GridStatus > EGridStatus.InitDone)
 			{
-				int paneel = (int)EBStatusBarPaneel.traverseerwijzen;
+				int paneel = BGridChild.c_StbIndexFunctietoetsen;
 				string txt = GeefFunctieIndicatie();
 				if (_BStatusBarMeldingDlgte != null)
 				{

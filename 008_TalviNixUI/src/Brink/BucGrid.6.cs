@@ -5,6 +5,7 @@ using FarPoint.Win.Spread.Model;
 using TalviNix.BL;
 using TalviNix.UI.Extensions;
 using Keys = System.Windows.Forms.Keys;
+using ColumnWidthChangedEventArgs = FarPoint.Win.Spread.ColumnWidthChangedEventArgs;
 
 namespace TalviNix.UI.Brink;
 

@@ -18,7 +18,6 @@ using static TalviNix.Interfaces.Extensions.LoggerExtensions;
 namespace TalviNix.UI.Brink
 {
     /// <summary>Grid-control</summary>
-    [ToolboxItem(false)]
     public partial class BucGrid : BUserControl
     {
         protected static readonly IBStatics _statics = IoC.Resolve<IBStatics>();

@@ -15,7 +15,6 @@ namespace TalviNix.UI.Brink
 	using Ixtavo.Configuratiebeheer;
 	using Ixtavo.Core; // BResourceHelper.
 	using TalviNix.BL;
-	using TalviNix.Overig; // BInstellingHelper.
 
 	/// <summary>
 	/// Class met functionaliteit voor het tonen en beheren van een Brink grid.

@@ -721,9 +721,9 @@ namespace FarPoint.Win.Spread
 
         #region Sizes and visibility
 
-        public float GetColumnWidth(int column) => SizeOf(SheetAxis.Columns, column);
+        public int GetColumnWidth(int column) => (int)Math.Round(SizeOf(SheetAxis.Columns, column));
         public void SetColumnWidth(int column, float width) => SetSize(SheetAxis.Columns, column, width);
-        public float GetRowHeight(int row) => SizeOf(SheetAxis.Rows, row);
+        public int GetRowHeight(int row) => (int)Math.Round(SizeOf(SheetAxis.Rows, row));
         public void SetRowHeight(int row, float height) => SetSize(SheetAxis.Rows, row, height);
 
         public bool GetColumnVisible(int column) => m_Columns.Get(column, false)?.Visible ?? true;

@@ -196,6 +196,27 @@ namespace FarPoint.Win.Spread
             return m_Styles.Find(s => s.Name == name);
         }
 
+        /// <summary>Removes the style; cells that named it fall back to their parent styles.</summary>
+        public void Remove(NamedStyle style)
+        {
+            if (m_Styles.Remove(style))
+            {
+                style.Owner = null;
+                m_Owner?.Repaint();
+            }
+        }
+
+        /// <summary>Removes all styles.</summary>
+        public void Clear()
+        {
+            foreach (var s in m_Styles)
+            {
+                s.Owner = null;
+            }
+            m_Styles.Clear();
+            m_Owner?.Repaint();
+        }
+
         public IEnumerator<NamedStyle> GetEnumerator() => m_Styles.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => m_Styles.GetEnumerator();

@@ -137,4 +137,46 @@ public class BStatics : IBStatics
     /// <summary>The characters of the name that a folder name may not hold.</summary>
     public string MapNaamOngeldigTeken(string naam) =>
         new(string.Concat((naam ?? string.Empty).Where(c => Path.GetInvalidFileNameChars().Contains(c))).Distinct().ToArray());
+
+    /// <summary>A colour as its red, green and blue parts (0-255).</summary>
+    public struct RGB
+    {
+        public RGB(int red, int green, int blue)
+        {
+            Red = red;
+            Green = green;
+            Blue = blue;
+        }
+
+        public int Red { get; }
+
+        public int Green { get; }
+
+        public int Blue { get; }
+    }
+
+    public RGB HSLtoRGB(float hue, float saturation, float lightness)
+    {
+        if (saturation <= 0f)
+        {
+            int grijs = (int)Math.Round(lightness * 255f);
+            return new RGB(grijs, grijs, grijs);
+        }
+
+        float q = lightness < 0.5f ? lightness * (1f + saturation) : lightness + saturation - lightness * saturation;
+        float p = 2f * lightness - q;
+        float h = (hue % 360f) / 360f;
+        return new RGB(Kanaal(p, q, h + 1f / 3f), Kanaal(p, q, h), Kanaal(p, q, h - 1f / 3f));
+    }
+
+    private static int Kanaal(float p, float q, float t)
+    {
+        if (t < 0f) t += 1f;
+        if (t > 1f) t -= 1f;
+        float waarde = t < 1f / 6f ? p + (q - p) * 6f * t
+            : t < 0.5f ? q
+            : t < 2f / 3f ? p + (q - p) * (2f / 3f - t) * 6f
+            : p;
+        return Math.Max(0, Math.Min(255, (int)Math.Round(waarde * 255f)));
+    }
 }

@@ -172,6 +172,12 @@ public class BTabelOpmaak
         return m_Kolommen.FindIndex(k => k._TabelKolomNr == tabelKolomNr);
     }
 
+    /// <summary>The index of the column with this name, -1 when there is none.</summary>
+    public int GeefKolomIndex(string naam)
+    {
+        return m_Kolommen.FindIndex(k => string.Equals(k._Naam, naam, StringComparison.OrdinalIgnoreCase));
+    }
+
     public BEgsVzl? GeefKolomEigenschappen(int index) => GeefKolom(index)?._Eigenschappen;
 
     public void KolomToevoegen(BOpmaakKolom kolom)

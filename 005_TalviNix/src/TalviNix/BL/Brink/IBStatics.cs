@@ -66,4 +66,7 @@ public interface IBStatics
     bool MapNaamOngeldig(string naam);
 
     string MapNaamOngeldigTeken(string naam);
+
+    /// <summary>The colour of a hue (0-360), saturation and lightness (0-1).</summary>
+    BStatics.RGB HSLtoRGB(float hue, float saturation, float lightness);
 }
