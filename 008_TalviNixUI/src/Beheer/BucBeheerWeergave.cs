@@ -458,7 +458,7 @@ public class BucBeheerWeergave : BucTitel
             functieGroepen.Add(autorisatieBeeld);
             int modelAutorisatie = _lanraVan.Beheer.AutorizationModels.Value ?? (int) BBl_Brink.BTabelOpmaak.ModelAutorisatie;
             m_ucFuncties.FunctieGroepen(functieGroepen);
-            if ((modelAutorisatie & (int)ModelAutorisatie.AlgWinst) != 0)
+            if ((modelAutorisatie & (int)ModelAutorisatie.Programmamodellen) != 0)
             {
                 m_ucFuncties._lstFuncties.Items[1].Checked = true;
             }
@@ -467,7 +467,7 @@ public class BucBeheerWeergave : BucTitel
             {
                 m_ucFuncties._lstFuncties.Items[2].Checked = true;
             }
-            if ((modelAutorisatie & (int)ModelAutorisatie.Meetstaten) != 0)
+            if ((modelAutorisatie & (int)ModelAutorisatie.Meetstaatmodellen) != 0)
             {
                 m_ucFuncties._lstFuncties.Items[3].Checked = true;
             }
@@ -489,9 +489,9 @@ public class BucBeheerWeergave : BucTitel
                         ModelAutorisatie modelAutorisatie = 0;
                         switch (itemGegevens.Id)
                         {
-                            case 1: modelAutorisatie = TalviNix.Configuratie.Enums.ModelAutorisatie.AlgWinst; break;
+                            case 1: modelAutorisatie = TalviNix.Configuratie.Enums.ModelAutorisatie.Programmamodellen; break;
                             case 2: modelAutorisatie = TalviNix.Configuratie.Enums.ModelAutorisatie.AlgDerden; break;
-                            case 3: modelAutorisatie = TalviNix.Configuratie.Enums.ModelAutorisatie.Meetstaten; break;
+                            case 3: modelAutorisatie = TalviNix.Configuratie.Enums.ModelAutorisatie.Meetstaatmodellen; break;
                         }
 
                         if (modelAutorisatie != 0)

@@ -3920,7 +3920,7 @@ namespace TalviNix.UI.Brink
               // Double columns keep that value.
               vdglobaal = Math.Min(System.Globalization.NumberFormatInfo.CurrentInfo.CurrencyDecimalDigits, maxdec);
               break;
-            case EDoubleType.Percent:
+            case EDoubleType.Percentage:
               vdglobaal = Math.Min(System.Globalization.NumberFormatInfo.CurrentInfo.PercentDecimalDigits, maxdec);
               break;
           }
@@ -4066,7 +4066,7 @@ namespace TalviNix.UI.Brink
           {
             v = bgevz.GeefGridEigenschap(EgsID.DuizendTekenCurrency) != null;
           }
-          if (kolomDatatype._DoubleType == EDoubleType.Normal)
+          if (kolomDatatype._DoubleType == EDoubleType.Normaal)
           {
             v = bgevz.GeefGridEigenschap(EgsID.DuizendTeken) != null;
           }

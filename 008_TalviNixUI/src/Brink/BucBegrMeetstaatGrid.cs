@@ -184,7 +184,7 @@ namespace TalviNix.UI.Brink
                         // Double columns get 5 decimals and fixed minimum and maximum limits; the
                         // review setting is only added when the column does not already have one,
                         // keeping an existing value.
-                        if (ok._Datatype._DoubleType == EDoubleType.dtDouble)
+                        if (ok._Datatype._DoubleType == EDoubleType.Normaal)
                         {
                             BTGE_Integer dec = new BTGE_Integer(new SGridEigenschap(EgsID.G_DOUBLE_AANTALDECIMALEN), 5);
                             BTGE_Double max = new BTGE_Double(new SGridEigenschap(EgsID.GetalMaximum), 99999999999.99998);

@@ -148,21 +148,21 @@ namespace TalviNix.UI.Brink
 		{
 			bool raar = true;
 			if (m_Mode == BucBeheerModellen.ESjabloonBeheer.AlgMeetstaatModel && 
-				(BTabelOpmaak.ModelAutorisatie & BTabelOpmaak.EModelAutorisaties.GebruiktMetAlgemenOpmaak) == 0)
+				(BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.AlgDerden) == 0)
 			{
 				raar = false;
 			}
 			else
 			{
 				if (m_Mode == BucBeheerModellen.ESjabloonBeheer.DocMeetstaatModel && 
-					(BTabelOpmaak.ModelAutorisatie & BTabelOpmaak.EModelAutorisaties.GebruiktMetDocumentOpmaak) == 0)
+					(BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.Meetstaatmodellen) == 0)
 				{
 					raar = false;
 				}
 				else
 				{
 					if (m_Mode == BucBeheerModellen.ESjabloonBeheer.ProgrammaModel && 
-						(BTabelOpmaak.ModelAutorisatie & BTabelOpmaak.EModelAutorisaties.GebruiktMetProgrammaModel) == 0)
+						(BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.Programmamodellen) == 0)
 					{
 						raar = false;
 					}
@@ -268,12 +268,12 @@ namespace TalviNix.UI.Brink
 			{
 				case BucBeheerModellen.ESjabloonBeheer.ProgrammaModel:
 					ontgrendelToegestaan =
-						(BTabelOpmaak.ModelAutorisatie & BTabelOpmaak.EModelAutorisaties.GebruiktMetProgrammaModel) != 0;
+						(BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.Programmamodellen) != 0;
 					break;
 
 				case BucBeheerModellen.ESjabloonBeheer.AlgMeetstaatModel:
 					ontgrendelToegestaan =
-						(BTabelOpmaak.ModelAutorisatie & BTabelOpmaak.EModelAutorisaties.GebruiktMetAlgemenOpmaak) != 0;
+						(BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.AlgDerden) != 0;
 					break;
 			}
 

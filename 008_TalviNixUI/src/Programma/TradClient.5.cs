@@ -541,7 +541,7 @@ namespace TalviNix.UI.Programma
         public void ZetOpmaakAutorisatie(EViewKey gridtype, bool mode)
         {
             // Without layout rights the menu item is disabled regardless of mode.
-            if ((BTabelOpmaak.ModelAutorisatie & BTabelOpmaak.EOpmaakAutorisatie.opmaak) != BTabelOpmaak.EOpmaakAutorisatie.opmaak)
+            if ((BTabelOpmaak.ModelAutorisatie & Configuratie.Enums.ModelAutorisatie.opmaak) != Configuratie.Enums.ModelAutorisatie.opmaak)
             {
                 SetMenuStatus("Opmaak wijzigen", false);
             }
@@ -550,8 +550,8 @@ namespace TalviNix.UI.Programma
             // cost amount rights; the item is enabled only along that path.
             if (mode)
                 if (gridtype == EViewKey.TKostenbestanden)
-                    if ((BTabelOpmaak.ModelAutorisatie & BTabelOpmaak.EOpmaakAutorisatie.kostenbedrgn) !=
-                        BTabelOpmaak.EOpmaakAutorisatie.kostenbedrgn)
+                    if ((BTabelOpmaak.ModelAutorisatie & Configuratie.Enums.ModelAutorisatie.kostenbedrgn) !=
+                        Configuratie.Enums.ModelAutorisatie.kostenbedrgn)
                     {
                         SetMenuStatus("Opmaak wijzigen", false);
                     }

@@ -805,21 +805,21 @@ namespace TalviNix.UI.Brink
         // ModelAutorisatie is a bit set: 1 allows program models, 2 allows general models and 4
         // allows document models. A missing bit blocks the action, and a message is shown only
         // when melding is true.
-        if ((BTabelOpmaak.ModelAutorisatie & 2) == 0)
+        if ((BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.AlgDerden) == 0)
         {
           aktieToegestaan = false;
         }
       }
       else if (SjabloonBeheer == ESjabloonBeheer.DocMeetstaatModel)
       {
-        if ((BTabelOpmaak.ModelAutorisatie & 4) == 0)
+        if ((BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.Meetstaatmodellen) == 0)
         {
           aktieToegestaan = false;
         }
       }
       else if (SjabloonBeheer == ESjabloonBeheer.ProgrammaModel)
       {
-        if ((BTabelOpmaak.ModelAutorisatie & 1) == 0)
+        if ((BTabelOpmaak.ModelAutorisatie & ModelAutorisatie.Programmamodellen) == 0)
         {
           aktieToegestaan = false;
         }

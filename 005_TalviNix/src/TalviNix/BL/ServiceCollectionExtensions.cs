@@ -11,6 +11,8 @@ public static class ServiceCollectionExtensions
 {
     public static IServiceCollection RegisterModelDependencies(this IServiceCollection services)
     {
+        // The code lists are kept by the one BCodeBeheer the business layer itself also uses.
+        services.AddSingleton<ICodeBeheer>(_ => BCodeBeheer.GeefInstance());
         services.AddSingleton<IBStatics, BStatics>();
         return services;
     }

@@ -1106,7 +1106,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                         ((tabelKolomNr == 11) && (rijSoort == '^' || rijSoort == '%')))
                     {
                         percFixedDecimalen = true;
-                        return EDoubleType.PercNormaal;
+                        return EDoubleType.Percentage;
                     }
                 }
             }

@@ -731,7 +731,25 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
         return -1;
     }
 
-    public SDatatype KolomDatatype(int kolomNr) => default;
+    /// <summary>
+    /// Text columns hold text (the control code one character), number columns doubles.
+    /// </summary>
+    public SDatatype KolomDatatype(int kolomNr)
+    {
+        if (kolomNr < 0 || kolomNr >= _Model._Kolommen.Count)
+        {
+            return new SDatatype(EDatatype.Onbekend);
+        }
+
+        if (kolomNr == COLNR_STUURCODE)
+        {
+            return new SDatatype(EDatatype.Tekst, 1);
+        }
+
+        return _Model._Kolommen[kolomNr]._Datatype == EMeetstaatDatatype.DatatypeTekst
+            ? new SDatatype(EDatatype.Tekst)
+            : new SDatatype(EDatatype.Double);
+    }
 
     /// <summary>
     /// The row types of a sheet: plain rows, comment rows and totals rows.

@@ -1,4 +1,7 @@
 using System.Collections.Specialized;
+using TalviNix.Configuratie.Enums;
+using TalviNix.Configuratie.Interfaces;
+using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 
 namespace TalviNix.BL.Brink;
@@ -35,12 +38,24 @@ public class BTabelOpmaak
         Major8 = 8
     }
 
+    private static ModelAutorisatie? s_ModelAutorisatie;
+
     private readonly List<BOpmaakKolom> m_Kolommen = new();
     private readonly List<(BEgsVzl Vzl, EgsID Id)> m_ModelEigenschappen = new();
     private readonly List<BOpmaakRij> m_Rijen = new();
     private readonly List<BOpmaakRijSoort> m_RijSoorten = new();
     private string m_Naam;
     private bool m_ValideOpmaak = true;
+
+    /// <summary>
+    /// What the user may change in models and layouts: the setting AutorizationModels until it is
+    /// set here (for the rest of the session); all rights when there is no setting.
+    /// </summary>
+    public static ModelAutorisatie ModelAutorisatie
+    {
+        get => s_ModelAutorisatie ?? (ModelAutorisatie?)IoC.Resolve<ILanraVan>()?.Beheer.AutorizationModels.Value ?? ModelAutorisatie.AlleRechten;
+        set => s_ModelAutorisatie = value;
+    }
 
     public BTabelOpmaak(string naam)
     {
