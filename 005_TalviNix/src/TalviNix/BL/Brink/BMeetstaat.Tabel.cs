@@ -44,15 +44,30 @@ public partial class BMeetstaat
         return true;
     }
 
+    /// <summary>A sheet of a document removes its row through the document's (undoable) commands.</summary>
     bool IFCTabel.RijVerwijderen(int rijNr)
     {
+        if (_MeetstaatDocument != null)
+        {
+            var selectie = new BSelectie(rijNr, rijNr + 1);
+            return BMeetstaatOpdracht_RijenVerwijderen.KanMeetstaatregelsVerwijderen(this, selectie) == null
+                   && _MeetstaatDocument.OpdrachtUitvoeren(new BMeetstaatOpdracht_RijenVerwijderen(this, selectie));
+        }
+
         int aantal = AantalRijen();
         RijVerwijderen(rijNr);
         return AantalRijen() < aantal;
     }
 
+    /// <summary>A sheet of a document changes its cell through the document's (undoable) commands.</summary>
     bool IFCTabel.VeldString(int kolomNr, int rijNr, string waarde)
     {
+        if (_MeetstaatDocument != null)
+        {
+            _MeetstaatDocument.OpdrachtUitvoeren(new BMeetstaatOpdracht_WijzigTekst(this, kolomNr, rijNr, waarde));
+            return true;
+        }
+
         VeldString(kolomNr, rijNr, waarde);
         return true;
     }

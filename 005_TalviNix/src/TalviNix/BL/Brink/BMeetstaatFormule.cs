@@ -5,8 +5,8 @@ namespace TalviNix.BL.Brink;
 /// <summary>
 /// Evaluates a measurement sheet formula in its standard form: numbers, names (columns and
 /// variables), + - * / ^, comparisons (= &lt;&gt; &lt; &gt; &lt;= &gt;=), parentheses and the functions of the
-/// formula editor (max, min, pi, e, wortel, cos, sin, tan, abs, int, log, ln, als, afronden1,
-/// afronden2, omhoog, omlaag, nietnul); arguments are separated by ';'.
+/// formula editor (max, min, pi, e, wortel, cos, sin, tan, abs, int, log, ln, als, afronden with one
+/// or two arguments (also as afronden1, afronden2), omhoog, omlaag, nietnul); arguments are separated by ';'.
 /// </summary>
 internal sealed class BMeetstaatFormule
 {
@@ -233,6 +233,7 @@ internal sealed class BMeetstaatFormule
             "log" => Math.Log10(Arg(0)),
             "ln" => Math.Log(Arg(0)),
             "als" => Arg(0) != 0 ? Arg(1) : Arg(2),
+            "afronden" => args.Count > 1 ? Math.Round(Arg(0), (int)Arg(1), MidpointRounding.AwayFromZero) : Math.Round(Arg(0), MidpointRounding.AwayFromZero),
             "afronden1" => Math.Round(Arg(0), MidpointRounding.AwayFromZero),
             "afronden2" => Math.Round(Arg(0), (int)Arg(1), MidpointRounding.AwayFromZero),
             "omhoog" => Stap(Arg(0), args.Count > 1 ? Arg(1) : 1, Math.Ceiling),
