@@ -5,7 +5,7 @@ namespace TalviNix.BL;
 
 /// <summary>
 /// Registers the services of the estimate model: the conversion helpers every layer resolves
-/// (IBStatics) and the collector of level-change messages.
+/// (IBStatics, IBAfronden) and the collector of level-change messages.
 /// </summary>
 public static class ServiceCollectionExtensions
 {
@@ -14,6 +14,7 @@ public static class ServiceCollectionExtensions
         // The code lists are kept by the one BCodeBeheer the business layer itself also uses.
         services.AddSingleton<ICodeBeheer>(_ => BCodeBeheer.GeefInstance());
         services.AddSingleton<IBStatics, BStatics>();
+        services.AddSingleton<IBAfronden, BAfronden>();
         return services;
     }
 }
