@@ -4064,11 +4064,11 @@ namespace TalviNix.UI.Brink
         {
           if (kolomDatatype._DoubleType == EDoubleType.Currency)
           {
-            v = bgevz.GeefGridEigenschap(EgsID.DuizendTekenCurrency) != null;
+            v = bgevz.GeefGridEigenschap(EgsID.EgsCurrencyTypeUseGroupeSep) != null;
           }
           if (kolomDatatype._DoubleType == EDoubleType.Normaal)
           {
-            v = bgevz.GeefGridEigenschap(EgsID.DuizendTeken) != null;
+            v = bgevz.GeefGridEigenschap(EgsID.EgsNrUseGroupeSep) != null;
           }
         }
         vDuizTek[k] = v;
@@ -4090,7 +4090,7 @@ namespace TalviNix.UI.Brink
         BEgsVzl bgevz = opmaak.GeefKolomEigenschappen(k);
         if (bgevz != null)
         {
-          v = bgevz.GeefGridEigenschap(EgsID.MaakNulSpatie) != null;
+          v = bgevz.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace) != null;
         }
         vNulSpat[k] = v;
       }
@@ -4136,7 +4136,7 @@ namespace TalviNix.UI.Brink
         BEgsVzl bgevz = opmaak.GeefKolomEigenschappen(k);
         if (bgevz != null)
         {
-          v = (bgevz.GeefGridEigenschap(EgsID.DrijvendeKomma) != null);
+          v = (bgevz.GeefGridEigenschap(EgsID.EgsPercentTypeBrinkDriftKomma) != null);
         }
         vDrijvK[k] = v;
       }

@@ -921,7 +921,7 @@ namespace TalviNix.UI.Brink
                 this.m_Brush_BG = null;
 
             bool nulAlsSpatie = false;
-            eigenschap = this.m_Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.NulAlsSpatie);
+            eigenschap = this.m_Opmaak._Eigenschappen.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace);
             if (eigenschap != null)
             {
                 nulAlsSpatie = ((BTGE_Boolean)eigenschap)._Waarde;
@@ -2152,7 +2152,7 @@ namespace TalviNix.UI.Brink
                 if (datatype.IsNumeriek())
                 {
                     this.Alignment = StringAlignment.Far;
-                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.NulAlsSpatie);
+                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace);
                     this.NulAlsSpatie = (eigenschap != null) ? ((BTGE_Boolean)eigenschap)._Waarde : kolomNulAlsSpatie;
                     eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.KleurNegatiefRood);
                     if (eigenschap != null)
@@ -2186,7 +2186,7 @@ namespace TalviNix.UI.Brink
                             this.BdrNegPatroon = -1;
                         }
                     }
-                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.DrijvendeKomma);
+                    eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.EgsPercentTypeBrinkDriftKomma);
                     this.DrijvendeKomma = (eigenschap != null) ? ((BTGE_Boolean)eigenschap)._Waarde : false;
 
                     eigenschap = kolomEgsVzl.GeefGridEigenschap(EgsID.GeenPuntTussenDuizendtallen);

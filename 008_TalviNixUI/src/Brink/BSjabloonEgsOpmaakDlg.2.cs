@@ -123,14 +123,14 @@ namespace TalviNix.UI.Brink
             if (_LayoutInit) return;
 
             bool b = ((CheckBox)sender).Checked;
-            _EigenschapSet.Wijzigen(EgsID.cLink518, b);
+            _EigenschapSet.Wijzigen(EgsID.PagTextNivoInspringen, b);
 
             // With indentation off, the pixel value is reset to 5 and stored, so a later switch
             // back on starts from that value.
             if (b == false)
             {
                 m_Uitud_InspringPixels.Value = 5;
-                _EigenschapSet.Wijzigen(EgsID.cLink519, 5);
+                _EigenschapSet.Wijzigen(EgsID.PagTextInspringPixels, 5);
             }
             m_Uitud_InspringPixels.Enabled = b;
             m_Uitst_InspringPixels.Enabled = b;
@@ -150,7 +150,7 @@ namespace TalviNix.UI.Brink
             // A value of -1 is not stored; the same check guards column width and row height.
             if (uitud.Value != -1)
             {
-                _EigenschapSet.Wijzigen(EgsID.cLink519, (int)uitud.Value);
+                _EigenschapSet.Wijzigen(EgsID.PagTextInspringPixels, (int)uitud.Value);
             }
         }
         private void tb_Patronen_Layout(object sender, LayoutEventArgs e)
@@ -695,7 +695,7 @@ namespace TalviNix.UI.Brink
             m_lblRijsoortBereikTem.Visible = bereikNodig;
             m_lblRijsoortBereikVan.Visible = bereikNodig;
 
-            BL.Brink.BTGE_Integer BTInteger = _EigenschapSet.GeefGridEigenschap(EgsID.cLink515) as BL.Brink.BTGE_Integer;
+            BL.Brink.BTGE_Integer BTInteger = _EigenschapSet.GeefGridEigenschap(EgsID.TGE_Brink_Cel_Span) as BL.Brink.BTGE_Integer;
             if (BTInteger != null)
             {
                 m_Rijud_BrinkCellSpan.Value = BTInteger._Waarde;
@@ -703,7 +703,7 @@ namespace TalviNix.UI.Brink
 
             if (bereikBasis > 0)
             {
-                BTInteger = _EigenschapSet.GeefGridEigenschap(EgsID.cLink525) as BL.Brink.BTGE_Integer;
+                BTInteger = _EigenschapSet.GeefGridEigenschap(EgsID.TGE_Brink_Rijsoort_Bereik) as BL.Brink.BTGE_Integer;
                 if (BTInteger != null)
                 {
                     int nw = BTInteger._Waarde;

@@ -333,11 +333,11 @@ namespace TalviNix.UI.Brink
             // name. Any combo box whose name lacks "Hoofdstuk" sets the sub-paragraph property.
             if (cb.Name.Contains("Hoofdstuk"))
             {
-                _EigenschapSet.Wijzigen(EgsID.Brink_Hoofdstuktekst_Streepje, (int)cb.SelectedIndex);
+                _EigenschapSet.Wijzigen(EgsID.UnderlineSubtotalsHoofdstuk, (int)cb.SelectedIndex);
             }
             else
             {
-                _EigenschapSet.Wijzigen(EgsID.Brink_Subparagraaftekst_Streepje, (int)cb.SelectedIndex);
+                _EigenschapSet.Wijzigen(EgsID.UnderlineSubtotalsElement, (int)cb.SelectedIndex);
             }
         }
 
@@ -359,13 +359,13 @@ namespace TalviNix.UI.Brink
                     if (ucp.Name.Contains("Hoofdstuk"))
                     {
                         _EigenschapSet.Wijzigen(
-                            EgsID.Brink_Hoofdstuktekst_Kleur_Tekens,
+                            EgsID.StrepenSubtotHoofdstukkleur,
                             w.ToArgb());
                     }
                     else
                     {
                         _EigenschapSet.Wijzigen(
-                            EgsID.Brink_Subparagraaftekst_Kleur,
+                            EgsID.StrepenSubtotElementkleur,
                             w.ToArgb());
                     }
                 }

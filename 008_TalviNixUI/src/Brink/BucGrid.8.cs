@@ -486,18 +486,18 @@ namespace TalviNix.UI.Brink
                             // Indentation requires both the special table column and the
                             // RegelInspring property.
                             if ((bijzondereKolom != -1) &&  // kolom moet aanwezig zijn en...
-                                (ok._Eigenschappen.GeefGridEigenschap(EgsID.RegelInspring) != null))
+                                (ok._Eigenschappen.GeefGridEigenschap(EgsID.PagTextNivoInspringen) != null))
                             {
                                 // The default is 5 when no explicit amount is set.
                                 bijzondereInspringing = 5; // default.
-                                BTGE_Integer? rii = ok._Eigenschappen.GeefGridEigenschap(EgsID.RegelInspringInspringing) as BTGE_Integer;
+                                BTGE_Integer? rii = ok._Eigenschappen.GeefGridEigenschap(EgsID.PagTextInspringPixels) as BTGE_Integer;
                                 if (rii != null)
                                 {
                                     bijzondereInspringing = rii._Waarde;
                                 }
                             }
 
-                            var maskEg = ok._Eigenschappen.GeefGridEigenschap(EgsID.G_TEXT_EDITMASK) as BTGE_Tekst;
+                            var maskEg = ok._Eigenschappen.GeefGridEigenschap(EgsID.TypePicMask) as BTGE_Tekst;
 
                             // An edit mask takes precedence over indentation. The indentation is
                             // carried into the masked cell type instead.

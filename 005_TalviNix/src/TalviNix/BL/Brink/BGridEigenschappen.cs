@@ -10,7 +10,7 @@ public static class BGridEigenschappen
 {
     private static readonly EgsID[] s_Boolean =
     {
-        EgsID.ModelCelSloten, EgsID.BrinkToonPositie, EgsID.cLink518, EgsID.cLink520,
+        EgsID.ModelCelSloten, EgsID.BrinkToonPositie, EgsID.cLink520,
         EgsID.VergelijkKolom, EgsID.Statusbalkafdrukken, EgsID.WeergavevanhetFilter,
         EgsID.EGS_Cel_Alleen_Lezen, EgsID.EgsCurrencyTypeUseGroupeSep,
         EgsID.EgsCurrencyTypeUseCurrSymbol, EgsID.TypeEditMultiLine, EgsID.EgsNrUseGroupeSep,
@@ -18,18 +18,17 @@ public static class BGridEigenschappen
         EgsID.FontStrikeout, EgsID.FontUnderline, EgsID.RijkoppenTonen, EgsID.KleurNegatiefRood,
         EgsID.BrinkSelecteren, EgsID.BGS_CELL_FIXED_POINT, EgsID.BGS_CELL_MULTILINE,
         EgsID.BGS_CELL_NEG_RED, EgsID.BGS_CELL_SHOW_SEPERATOR, EgsID.BGS_CELL_THOUS_SEP,
-        EgsID.BGS_CELL_WRAP, EgsID.Currency, EgsID.DrijvendeKomma, EgsID.DuizendTeken,
-        EgsID.DuizendTekenCurrency, EgsID.EGS_Cel_ReadOnlyTekstVet,
+        EgsID.BGS_CELL_WRAP, EgsID.Currency, EgsID.EGS_Cel_ReadOnlyTekstVet,
         EgsID.EGS_Odata_VenstersoortArray, EgsID.EgsCurrencyTypeBrinkSpecSpaceEnd,
         EgsID.EgsCurrencyTypeSpecFixedPoint, EgsID.EgsPercentTypeBrinkDriftKomma,
         EgsID.EgsPercentTypeBrinkSpecSpaceEnd, EgsID.EgsTextTypeAutoHarAlign,
         EgsID.EgsTextTypeBrinkSelect, EgsID.EgsTextTypeEditAllowTab, EgsID.EgsTextTypeFont,
         EgsID.EgsCellTypeSpecShowZeroAsSpace, EgsID.GeenPuntTussenDuizendtallen,
         EgsID.Grid_AllowCellOverflow, EgsID.Grid_AllowEditOverflow, EgsID.GridHorizontaal,
-        EgsID.GridVerticaal, EgsID.IntSpel, EgsID.MaakNulSpatie, EgsID.MergeKolommen,
-        EgsID.Misc_Verbergen, EgsID.NietGetal_GeenPuntTussenDuizendtallen, EgsID.NulAlsSpatie,
-        EgsID.Opmaak_SloteOpmaakFormules, EgsID.PagTextNivoInspringen, EgsID.RegelInspring,
-        EgsID.RuimteRechts, EgsID.Totaliseren_Gebruik
+        EgsID.GridVerticaal, EgsID.IntSpel, EgsID.MergeKolommen,
+        EgsID.Misc_Verbergen, EgsID.NietGetal_GeenPuntTussenDuizendtallen,
+        EgsID.Opmaak_SloteOpmaakFormules, EgsID.PagTextNivoInspringen, EgsID.RuimteRechts,
+        EgsID.Totaliseren_Gebruik
     };
 
     private static readonly EgsID[] s_Double =
@@ -42,7 +41,6 @@ public static class BGridEigenschappen
     private static readonly EgsID[] s_Kleur =
     {
         EgsID.KleurRegelBackgroundKolom, EgsID.KleurRegelForegroundKolom, EgsID._IsActief,
-        EgsID.Brink_Hoofdstuktekst_Kleur_Tekens, EgsID.Brink_Subparagraaftekst_Kleur,
         EgsID.Grid_SelBackColor, EgsID.Grid_SelForeColor, EgsID.GridColor, EgsID.LockBackColor,
         EgsID.LockForeColor
     };
@@ -58,7 +56,7 @@ public static class BGridEigenschappen
         EgsID.bsoKolomDatatype, EgsID.EgsContTypeNullChar, EgsID.EgsCurrencyTypeDecChar,
         EgsID.EgsCurrencyTypeGroupeSep, EgsID.EgsMaskTypeBrinkMask, EgsID.EgsMaskTypeBrinkMaskRes,
         EgsID.EgsNrDecSep, EgsID.EgsNrGroupeSep, EgsID.EgsPercentTypeDecChar,
-        EgsID.EgsTextTypeEditTextCrCh, EgsID.Eindbedrag, EgsID.G_TEXT_EDITMASK, EgsID.Kolom_ID,
+        EgsID.EgsTextTypeEditTextCrCh, EgsID.Eindbedrag, EgsID.Kolom_ID,
         EgsID.TypePicDefaultText, EgsID.TypePicMask
     };
 

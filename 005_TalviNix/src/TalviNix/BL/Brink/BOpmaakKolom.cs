@@ -119,8 +119,7 @@ public class BOpmaakKolom
     public bool HeeftSelecteren() => _Eigenschappen.GeefGridEigenschap(EgsID.BrinkSelecteren) is BTGE_Boolean { _Waarde: true };
 
     public bool Heeft0AlsSpatie() =>
-        _Eigenschappen.GeefGridEigenschap(EgsID.NulAlsSpatie) is BTGE_Boolean { _Waarde: true }
-        || _Eigenschappen.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace) is BTGE_Boolean { _Waarde: true };
+        _Eigenschappen.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace) is BTGE_Boolean { _Waarde: true };
 
     public bool HeeftToonPositie() => _Eigenschappen.GeefGridEigenschap(EgsID.BrinkToonPositie) is BTGE_Boolean { _Waarde: true };
 
