@@ -1,6 +1,7 @@
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace TalviNix.Data;
@@ -38,6 +39,25 @@ public static class EfCoreCompatibilityExtensions
     /// <summary>The connection string of the context's connection.</summary>
     public static string? GetConnectionString(this DatabaseFacade database) =>
         database.GetDbConnection().ConnectionString;
+
+    /// <summary>
+    /// The data models' migrations record most of their plain <c>string</c> properties as optional:
+    /// the models were not compiled with nullable annotations. With the annotations of this build,
+    /// EF Core would take each for required and fail to read a row where it is empty. Properties that
+    /// only that convention made required are optional again; a column the database holds as NOT
+    /// NULL still refuses an empty value.
+    /// </summary>
+    public static void MakeUnannotatedReferencesOptional(this ModelBuilder modelBuilder)
+    {
+        foreach (var property in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetDeclaredProperties()).ToList())
+        {
+            if (!property.ClrType.IsValueType && !property.IsNullable && !property.IsShadowProperty() && !property.IsKey() && !property.IsForeignKey()
+                && ((IConventionProperty)property).GetIsNullableConfigurationSource() == ConfigurationSource.Convention)
+            {
+                property.IsNullable = true;
+            }
+        }
+    }
 
     extension(SqliteConnectionStringBuilder builder)
     {
