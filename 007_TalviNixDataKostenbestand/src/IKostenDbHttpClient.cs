@@ -8,7 +8,7 @@ namespace TalviNix.Data.Kostenbestand
         /// <summary>
         /// Returns a message and the body text as a pair.
         /// </summary>
-        Task<(string melding, string inhoud)> Get(string query);
-        Task<(string melding, string inhoud)> Post(string query, string body);
+        Task<(string? content, string statusCode)> Get(string query);
+        Task<(string? content, string statusCode)> Post(string query, string? body);
     }
 }

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using KostenDatabase;
 
 namespace KostenDatabaseInterface
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
-using KostenDatabase;
 
 namespace KostenDatabaseInterface
 {
@@ -19,7 +18,7 @@ namespace KostenDatabaseInterface
             // Van starts at -1 rather than 0, so an offset that was never set is distinguishable
             // from the first row.
             this.Van = -1;
-            this.FilterCode = KostenDatabase.EFilterCode.Code;
+            this.FilterCode = EFilterCode.Code;
             this.OpmaakType = EOpmaakType.Bouw;
         }
 
@@ -42,7 +41,7 @@ namespace KostenDatabaseInterface
         [DataMember]
         public EQueryType QueryType { get; set; }
         [DataMember]
-        public KostenDatabase.EFilterCode FilterCode { get; set; }
+        public EFilterCode FilterCode { get; set; }
         [DataMember]
         public EOpmaakType OpmaakType { get; set; }
     }

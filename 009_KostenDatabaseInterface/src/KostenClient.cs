@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ServiceModel;
-using KostenDatabase;
 
 namespace KostenDatabaseInterface 
 {

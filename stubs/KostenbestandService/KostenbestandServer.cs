@@ -1,0 +1,169 @@
+// Stand-in for the cost database web API (a host these machines lack): a small HTTP server on the
+// loopback address that answers the routes KostenDbHttpClient calls, computed from Kostengegevens.
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace KostenbestandService;
+
+/// <summary>
+/// Serves /api/ on localhost at the given port. Every answer is a BTerugKoppeling envelope (Fout,
+/// Melding, EMelding, Waarde); a request without a bearer token gets 401, an unknown route 404.
+/// </summary>
+public sealed class KostenbestandServer : IDisposable
+{
+    private const int c_Succes = 1;
+    private const int c_Error = 2;
+    private const int c_KostendatabaseBestaatNiet = 10;
+
+    private readonly Kostengegevens m_Gegevens;
+    private readonly HttpListener m_Listener = new();
+    private readonly Thread m_Thread;
+
+    public KostenbestandServer(int poort, string gegevensBestand)
+    {
+        m_Gegevens = new Kostengegevens(gegevensBestand);
+        Adres = $"http://localhost:{poort}/api/";
+        m_Listener.Prefixes.Add(Adres);
+        m_Thread = new Thread(Luister) { IsBackground = true, Name = "KostenbestandServer" };
+    }
+
+    /// <summary>The base address the client's setting Kostenbestand.ApiUrl points at.</summary>
+    public string Adres { get; }
+
+    public void Start()
+    {
+        m_Listener.Start();
+        m_Thread.Start();
+    }
+
+    public void Dispose()
+    {
+        m_Listener.Close();
+    }
+
+    private void Luister()
+    {
+        while (m_Listener.IsListening)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = m_Listener.GetContext();
+            }
+            catch (Exception) when (!m_Listener.IsListening)
+            {
+                return;
+            }
+            catch (HttpListenerException)
+            {
+                continue;
+            }
+
+            try
+            {
+                Beantwoord(context);
+            }
+            catch (Exception ex)
+            {
+                Schrijf(context.Response, HttpStatusCode.InternalServerError, Envelop(c_Error, true, ex.Message, null));
+            }
+        }
+    }
+
+    private void Beantwoord(HttpListenerContext context)
+    {
+        var request = context.Request;
+        string autorisatie = request.Headers["Authorization"];
+        if (autorisatie == null || !autorisatie.StartsWith("Bearer ", StringComparison.Ordinal) || autorisatie.Length == "Bearer ".Length)
+        {
+            Schrijf(context.Response, HttpStatusCode.Unauthorized, null);
+            return;
+        }
+
+        string route = request.Url.AbsolutePath.Substring(new Uri(Adres).AbsolutePath.Length).Trim('/').ToLowerInvariant();
+        var q = request.QueryString;
+        JToken waarde;
+
+        if (request.HttpMethod == "GET" && route == "kosten")
+        {
+            waarde = m_Gegevens.Kostenbestanden();
+        }
+        else if (request.HttpMethod == "GET" && (route is "zoekboom" or "klassen" or "elementen" or "handelingen" or "activiteiten"))
+        {
+            Guid kbId = Guid.Parse(q["kostendatabaseId"]);
+            if (!m_Gegevens.BestaatKostenbestand(kbId))
+            {
+                Schrijf(context.Response, HttpStatusCode.OK, Envelop(c_KostendatabaseBestaatNiet, true, "Kostendatabase bestaat niet", null));
+                return;
+            }
+
+            waarde = route switch
+            {
+                // Zonder id de zoekbomen van het type, met id de bovenste klassen van die zoekboom.
+                "zoekboom" when q["id"] == null => m_Gegevens.Zoekbomen(kbId, Kostengegevens.EntiteitType(q["type"])),
+                "zoekboom" => m_Gegevens.Klassen(kbId, Kostengegevens.EntiteitType(q["type"]), Guid.Parse(q["id"]), null),
+                "klassen" => m_Gegevens.Klassen(kbId, Kostengegevens.EntiteitType(q["type"]), Guid.Parse(q["zoekboomId"]), Guid.Parse(q["prtId"])),
+                // Onderbouwing: activiteiten of handelingen van een element, activiteiten van een
+                // handeling, middelen van een activiteit.
+                "elementen" => m_Gegevens.Onderbouwing(kbId, Guid.Parse(q["parentid"]), Kostengegevens.EntiteitType(q["type"])),
+                "handelingen" => m_Gegevens.Onderbouwing(kbId, Guid.Parse(q["parentid"]), "Activiteit"),
+                _ => m_Gegevens.Onderbouwing(kbId, Guid.Parse(q["parentid"]), "Middel"),
+            };
+        }
+        else if (request.HttpMethod == "POST" && (route is "elementen" or "handelingen" or "activiteiten" or "middel"))
+        {
+            string inhoud;
+            using (var lezer = new StreamReader(request.InputStream, Encoding.UTF8))
+            {
+                inhoud = lezer.ReadToEnd();
+            }
+            var query = JObject.Parse(inhoud);
+            if (!m_Gegevens.BestaatKostenbestand((Guid)query["KostendatabaseId"]))
+            {
+                Schrijf(context.Response, HttpStatusCode.OK, Envelop(c_KostendatabaseBestaatNiet, true, "Kostendatabase bestaat niet", null));
+                return;
+            }
+
+            string type = route switch
+            {
+                "elementen" => "Element",
+                "handelingen" => "Handeling",
+                "activiteiten" => "Activiteit",
+                _ => "Middel",
+            };
+            waarde = m_Gegevens.Verzameling(type, query);
+        }
+        else
+        {
+            Schrijf(context.Response, HttpStatusCode.NotFound, null);
+            return;
+        }
+
+        Schrijf(context.Response, HttpStatusCode.OK, Envelop(c_Succes, false, null, waarde));
+    }
+
+    private static JObject Envelop(int melding, bool fout, string tekst, JToken waarde) => new()
+    {
+        ["Fout"] = fout,
+        ["Melding"] = tekst,
+        ["EMelding"] = melding,
+        ["Waarde"] = waarde,
+    };
+
+    private static void Schrijf(HttpListenerResponse response, HttpStatusCode status, JObject inhoud)
+    {
+        response.StatusCode = (int)status;
+        if (inhoud != null)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(inhoud.ToString(Formatting.None));
+            response.ContentType = "application/json; charset=utf-8";
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+        response.Close();
+    }
+}
