@@ -15,17 +15,11 @@ using TalviNix.UI.Programma;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using TalviNix.UI.Brink.DlgEditors;
 using TalviNix.Data;
 using System.Text.Json;
 using TalviNix.Data.Interfaces;
-using TalviNix.BL.Controle;
 using TalviNix.UI.Begroting.Dialogs;
-using TalviNix.Business.FormatControls;
 using TalviNix.Configuratie;
-using TalviNix.UI.Begroting.LocalMenu;
-using TalviNix.UI.ImportEnExport;
-using TalviNix.UI.Programma.Interfaces;
 using Newtonsoft.Json.Linq;
 using static TalviNix.BL.GebruiksData.GebruiksdataConstanten;
 using static TalviNix.UI.Begroting.BCursorenKleuren;
@@ -36,18 +30,14 @@ using static TalviNix.UI.Programma.BTibisStatics;
 using static TalviNix.UI.Brink.BMeldwngStatics;
 using StringBuilder = System.Text.StringBuilder;
 using TalviNix.Verbindingen;
-using TalviNix.Business.Controle;
 using TalviNix.Data.FoxPro;
 using TalviNix.Data.Kostenbestand;
 using TalviNix.Data.MSSQL;
-using TalviNix.Interfaces.Services;
-using TalviNix.UI.Programma.Exceptions;
 using Ixtavo.IBArtikelenService.Models;
 using Infragistics.Win.UltraWinTabControl;
 using BBegrotingDlg = TalviNix.UI.Begroting.Dialogs.BBegrotingDlg;
 using static TalviNix.UI.Begroting.Dialogs.BBedrijfsgegevensDlg;
 using Environment = System.Environment;
-using TalviNix.Business.ExtraOpties.ZoekEnVervang;
 
 #pragma warning disable IDE0028
 

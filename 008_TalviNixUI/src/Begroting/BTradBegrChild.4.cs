@@ -13,9 +13,7 @@ using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Calculator;
 using TalviNix.UI.Modulen.Admi;
-using TalviNix.UI.Modulen.Calcupedia;
 using TalviNix.UI.Programma;
 
 namespace TalviNix.UI.Begroting;

@@ -6,7 +6,6 @@ using TalviNix.Configuratie.Extensions;
 using TalviNix.Data.Exceptions;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Interfaces.Projecteigenschappen;
 using TalviNix.UI.Begroting.Middelen;
 using TalviNix.UI.Bewerkingen;
 using TalviNix.UI.Brink;

@@ -14,7 +14,6 @@ namespace TalviNix.UI.Begroting
     using TalviNix.UI.Brink;
     using TalviNix.BL;
     using TalviNix.BL.Brink;
-    using TalviNix.BL.BrinkKostenbestand;
     using TalviNix.Data.Kostenbestand;
     using TalviNix.Interfaces;
     using TalviNix.Interfaces.Extensions;

@@ -18,10 +18,8 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.Data.FxP;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.Kostenbestand;
-using TalviNix.Data.MSSql;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
@@ -29,17 +27,13 @@ using TalviNix.UI.BrinkKostenbestand;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Brink.BUserControl;
 using TalviNix.UI.Brink.BChild.BUcInChild;
-using TalviNix.UI.Network;
 using TalviNix.UI.Programma;
 using TalviNix.BL.Brink.Beveiliging;
 using TalviNix.UI.Modulen.Onderhoud;
 using TalviNix.BL.MetenInBim;
-using TalviNix.BL.MJOBRapportage;
 using TalviNix.UI.MJOBRapportage;
 using System.IO;
-using TalviNix.Data.Interfaces.BestekkingenRaw;
 using TalviNix.Data;
-using TalviNix.Data.Interfaces.ErpIntegratie.ExactOnline;
 
 namespace TalviNix.UI.Begroting
 {
@@ -48,14 +42,6 @@ namespace TalviNix.UI.Begroting
     /// </summary>
     public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface, IMetingenContainer, IBimKoppelingProvider, ITradModule, IDockableForm, IOpdrachtGewijzigdHandler, IBegrotingBerekendHandler
     {
-        #region ENUM
-        protected enum EWeergave
-        {
-            Klassiek,
-            Hoofdstukken
-        }
-        #endregion
-
         #region METHODEN        
         #region STATUSBAR
         protected void StatusBarToonSubTotaal()

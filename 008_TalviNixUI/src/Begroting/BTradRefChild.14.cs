@@ -17,11 +17,7 @@ using TalviNix.UI.LicenseModule;
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Modulen.Onderhoud;
 using TalviNix.Data.MSSQL;
-using TalviNix.BL.Brink.Connectie;
 using TalviNix.Interfaces;
-using TalviNix.BL.Brink.Parameters;
-using TalviNix.BL.Brink.SWB;
-using TalviNix.UI.Brink.TekstToevoegenAanBegroting;
 using System.Data.Common;
 using Ixtavo.IBArtikelenService.Business.IBDomain;
 using Ixtavo.IBArtikelenService.Interfaces;
@@ -29,14 +25,9 @@ using Ixtavo.IBArtikelenService.Business;
 using LanraVan.Interfaces;
 using MediatR;
 using static TalviNix.UI.Begroting.BTradRefChild;
-using TalviNix.BL.Brink.Onderhoud;
 
-using TalviNix.Service.Vergrendelingen;
 
 using Infragistics.Win.UltraWinEditors;
-using TalviNix.BL.Brink.Error;
-using TalviNix.Service.AdmiCodeBestand;
-using TalviNix.UI.Programma.Clients;
 using System.Security.Cryptography;
 #endregion
 namespace TalviNix.UI.Begroting

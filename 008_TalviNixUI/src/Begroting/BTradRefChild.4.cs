@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Configuratie;
 using Data;
-using Data.Brink;
 using FarPoint.Win.Spread.CellType;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTabbedMdi;
@@ -18,10 +17,8 @@ using Interfaces;
 using TalviNix.Data.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using Microsoft.Extensions.Logging;
-using MsgBox;
 using Programma;
 using UI.Brink;
-using UI.Inschrijven;
 using Valuta;
 
 /// <summary>

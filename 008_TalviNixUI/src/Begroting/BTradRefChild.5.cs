@@ -16,35 +16,21 @@ using Infragistics.Win.UltraWinDock;
 using LanraVan;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.BL.CVO;
-using TalviNix.BL.DataBestanden.PrijzenBoekSettings;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Data;
 using TalviNix.Data.Interfaces;
-using TalviNix.BL.DataBestanden.ElementenBoekSettings;
-using TalviNix.BL.DataBestanden.KostenBestandSettings;
-using TalviNix.BL.KostenBestand;
 using TalviNix.BL.MetenInBim;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Brink;
-using TalviNix.UI.KostenBestand;
 using TalviNix.UI.Programma;
-using TalviNix.UI.UnetoVNI;
-using TalviNix.UI.Verbindingen;
 using TalviNix.UI.Extensions;
 using FarPoint.Win.Spread.CellType;
-using TalviNix.BL.DataBestanden.MaterialenKostenBestandSettings;
-using TalviNix.BL.DataBestanden.Abstracties;
-using TalviNix.UI.IBArtikelen;
 using static TalviNix.UI.Programma.TradClient;
-using TalviNix.BL.UnetoVNI;
-using TalviNix.BL.DataBestanden.UnetoVNISettings;
 using TalviNix.Interfaces.Extensions;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
-using TalviNix.BL.IBArtikelen;
 
 namespace TalviNix.UI.Begroting
 {

@@ -3,8 +3,6 @@ using TalviNix.Interfaces.Extensions;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.MetenInBim;
-using TalviNix.BL.MetenInIxtavo;
-using TalviNix.BL.SystemIntegration;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Extensions;

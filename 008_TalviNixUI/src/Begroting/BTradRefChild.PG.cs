@@ -11,8 +11,6 @@ using System.Xml;
 using TalviNix.BL;
 using static TalviNix.BL.BTradBewerk;
 using TalviNix.BL.Brink;
-using TalviNix.BL.MJOBRapportage;
-using TalviNix.BL.Onderhoud;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Data.Interfaces;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TalviNix.BL;
 using static TalviNix.BL.BBegroting;
 using TalviNix.BL.Brink;
-using TalviNix.BL.Extensions;
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Brink;

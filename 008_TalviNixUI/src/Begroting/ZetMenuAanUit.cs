@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using TalviNix.Business;
 using TalviNix.BL;
 using TalviNix.BL.Brink.Beveiliging;
-using TalviNix.BL.Brink.SWB;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.MSSQL;
 using TalviNix.DependencyConfiguration;

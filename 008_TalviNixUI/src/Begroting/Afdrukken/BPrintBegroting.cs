@@ -1,8 +1,6 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;
-using TalviNix.BL.Brink.Raw;
-using TalviNix.Business.Extensions;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;

@@ -5,7 +5,6 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;
 using TalviNix.Interfaces;
-using TalviNix.Interfaces.Configuration.WinForms;
 using TalviNix.UI.Brink;
 
 namespace TalviNix.UI.Begroting.Afdrukken

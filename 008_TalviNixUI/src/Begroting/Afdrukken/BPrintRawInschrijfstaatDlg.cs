@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using TalviNix.Business;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Brink.Tools;
 using TalviNix.UI.Extensions;
 
 namespace TalviNix.UI.Begroting.Afdrukken

@@ -1,6 +1,5 @@
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Configuratie.Interfaces;
-using TalviNix.DependencyConfiguration.Interfaces;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;

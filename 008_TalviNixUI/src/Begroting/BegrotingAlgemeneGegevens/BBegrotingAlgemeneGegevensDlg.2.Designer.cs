@@ -10,17 +10,8 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
 using TalviNix.Data;
-using TalviNix.Data.ConfiguratieBeheren;
-using TalviNix.Data.Documenten;
-using TalviNix.Data.Documenten.Calculate;
-using TalviNix.Data.Validaties;
-using TalviNix.UI.Begroting.BegrotingBeheren;
-using TalviNix.UI.Begroting.BegrotingExporteren;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Documenten.Rapport;
-using TalviNix.UI.Documenten.Rapport.ConfiguratieInstellen;
 using BoolPropEditorControl = TalviNix.UI.Brink.BoolPropEditorControl;
-using TalviNix.Data.Verbindingen;
 using LanraVan;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens

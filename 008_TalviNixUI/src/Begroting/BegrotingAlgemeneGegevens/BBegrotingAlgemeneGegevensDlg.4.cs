@@ -2,25 +2,13 @@
 
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.BL.Onderhoud;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Data.Interfaces;
-using TalviNix.DocumentInterface.Brink;
-using TalviNix.Factories;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.License;
-using TalviNix.Statics;
-using TalviNix.Statics.WinForms;
 using TalviNix.UI.Brink;
 using static TalviNix.UI.Brink.BGridChild;
-using TalviNix.UI.Brink.BRapportageWeergaven;
-using TalviNix.UI.Dialogen;
-using TalviNix.UI.Dialogen.BrinkSelect;
-using TalviNix.UI.Dialogen.Onderhoud;
 using TalviNix.UI.Extensions;
-using TalviNix.UI.Factories;
-using TalviNix.UI.Windows;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -32,7 +20,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CMtd = TalviNix.Factories.BegrotingRegelFactory;
 using LanraVan.Interfaces;
-using TalviNix.BL.Extensions;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 {

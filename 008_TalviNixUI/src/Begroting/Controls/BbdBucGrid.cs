@@ -16,17 +16,13 @@ using TalviNix.Configuratie;
 using TalviNix.Data.Kostenbestand;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Programma;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Controls;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.Programma;
-using TalviNix.UI.Programma.MsgBoxen;
 using GrapeCity.Spreadsheet.Win;
 using FarPoint.Win;
 using TalviNix.UI.Begroting.Dialogs;
 using TypeCurrency = TalviNix.UI.Brink.TypeCurrency;
-using TalviNix.UI.Factories;
 using System.Runtime.Versioning;
 
 #endregion NameSpaces

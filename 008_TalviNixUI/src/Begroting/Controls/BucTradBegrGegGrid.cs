@@ -4,8 +4,6 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.UI.Brink;
 using FarPoint.Win.Spread.CellType;
-using TalviNix.UI.BegrotingsOpdrachten;
-using TalviNix.UI.Dossier;
 
 namespace TalviNix.UI.Begroting.Controls
 {
