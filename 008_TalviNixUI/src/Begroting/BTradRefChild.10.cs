@@ -127,7 +127,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 		finally
@@ -160,7 +160,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -187,7 +187,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 		base.CmBwrSlcAllesSelecterenClick(sender);
@@ -296,7 +296,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -440,7 +440,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(this, ex);
 		}
 	}
@@ -457,7 +457,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -471,7 +471,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -489,7 +489,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -584,7 +584,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -613,7 +613,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -627,7 +627,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -688,7 +688,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(this, ex);
 		}
 	}

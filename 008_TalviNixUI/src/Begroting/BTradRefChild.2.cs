@@ -428,7 +428,7 @@ namespace TalviNix.UI.Begroting
 									catch (Exception ex)
 									{
 										 // In de huidige versie slaan we Treedock en zichtbaarheid en treewidth op. Dit om te onthouden op welke plek de tree stond.
-										 jz.LogExceptionWithMessage(ex);
+										 _logger.LogExceptionWithMessage(ex);
 										 // On any parse failure all three tree fields fall back to
 										 // these values together, so the tree is docked left,
 										 // shown and 150 pixels wide.
@@ -542,7 +542,7 @@ namespace TalviNix.UI.Begroting
 					}
 					catch (Exception ex)
 					{
-						 this.jz.LogError(ex, "Blokwijzigen reset na volledig tekenen fout");
+						 this._logger.LogError(ex, "Blokwijzigen reset na volledig tekenen fout");
 					}
 			  }
 			  else

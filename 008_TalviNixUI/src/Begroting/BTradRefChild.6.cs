@@ -415,7 +415,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         }
         catch (BlException ex)
         {
-            _microsoftLogger.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             foutmelding = ex.Message;
         }
         finally
@@ -496,7 +496,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         }
         catch (Exception ex)
         {
-            _microsoftLogger.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             ToonMeldingStr(ProjectResources.TRD16191);
         }
     }
@@ -549,7 +549,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         }
         catch (Exception ex)
         {
-            _microsoftLogger.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             // Lock, timeout and number-too-large errors are shown to the user as a plain error
             // message. All other errors use the general menu error report.
             if (ex is RecordlockBijSchrijvenNaarSqlServerException || ex is TimeoutVerlopenBijSchrijvenNaarSqlServerException || ex is GetalTeGrootException)

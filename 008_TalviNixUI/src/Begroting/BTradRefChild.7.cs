@@ -254,7 +254,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         }
         catch (Exception ex)
         {   
-            jz.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             _client.ToonMenuExceptionMelding(ProjectResources.TRFilter_afdrukken, ex);
         }
     }
@@ -469,7 +469,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
                 return EOpenMeetstaat.Geen;
             }
 
-            jz.LogTrace("{MetingProvider}", r._MetingProvider);
+            _logger.LogTrace("{MetingProvider}", r._MetingProvider);
 
             if (r._MetingProvider == EMetingProvider.BIM)
             {
@@ -553,7 +553,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         }
         catch (Exception ex)
         {
-            jz.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             ToonMeldingStr(ProjectResources.TRD001);
             return EOpenMeetstaat.Geen;
         }

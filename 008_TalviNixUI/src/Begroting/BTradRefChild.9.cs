@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;

@@ -40,7 +40,7 @@ public class BBegrotingTabel
 
     public virtual bool AlleenLezen() => m_AlleenLezen;
 
-    public string BegrotingNaam => _Begroting._Naam;
+    public string BegrotingNaam() => _Begroting._Naam;
 
     public bool IsGewijzigd() => _Begroting.IsGewijzigd();
 

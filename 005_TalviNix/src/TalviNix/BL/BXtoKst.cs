@@ -48,6 +48,13 @@ public class BXtoKst
         }
     }
 
+    /// <summary>The amount of a cell by position (xto row, kst column), as the print totals keep it.</summary>
+    public double this[int xto, int kst]
+    {
+        get => m_Bedragen[xto, kst].Waarde;
+        set => m_Bedragen[xto, kst].Waarde = value;
+    }
+
     /// <summary>Sets every cell to the given value.</summary>
     public void ZetWaarde(double waarde)
     {

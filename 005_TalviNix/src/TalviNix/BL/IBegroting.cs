@@ -11,6 +11,9 @@ namespace TalviNix.BL;
 /// </summary>
 public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 {
+    /// <summary>Starts a group of commands (both base interfaces declare it).</summary>
+    new bool GroepeerOpdrachten();
+
     #region kopgegevens
 
     string _Naam { get; set; }

@@ -15,6 +15,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
     public class BPrintFilter : BPrintDoc
     {
         private const float c_StreepHoogte = 3f;
+        private const int c_PrintRegels = 1;
         private const int c_PrintFilter = 8;
         private const int c_PrintAndereOpmaak = 16;
         private readonly BBegrotingTabel m_BegrotingTabel;
