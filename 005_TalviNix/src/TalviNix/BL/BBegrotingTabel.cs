@@ -10,7 +10,7 @@ namespace TalviNix.BL;
 /// element excluded, so row r is structure index r + 1) and one column per datum (EGegeven).
 /// Reading goes to the lines; writing goes through the estimate's commands, so it can be undone.
 /// </summary>
-public class BBegrotingTabel
+public class BBegrotingTabel : IFCTabel
 {
     protected bool m_AlleenLezen;
     protected int m_ReferentieRegelStuIndex = -1;
@@ -57,6 +57,8 @@ public class BBegrotingTabel
     public string TabelNaam() => _Begroting._Naam;
 
     public int AantalKolommen() => Enum.GetValues(typeof(BBegrotingsRegel.EGegeven)).Cast<int>().Max() + 1;
+
+    public SDatatype KolomDatatype(int kolomNr) => BBegrotingsRegel.GeefDatatype(kolomNr);
 
     public string KolomNaam(int kolomNr) => TekstSubstitueren(BBegrotingsRegel.GeefKolomNaam(kolomNr));
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TalviNix.Interfaces;
 
 namespace TalviNix.BL;
 
@@ -131,6 +132,49 @@ public abstract partial class BBegrotingsRegel
         EGegeven.Middel, EGegeven.Eenheid, EGegeven.Uurnorm, EGegeven.Uurloon_Code, EGegeven.Uurnormtype,
         EGegeven.Prijs, EGegeven.Faktor, EGegeven.Valuta, EGegeven.EanCde, EGegeven.Url,
     };
+
+    /// <summary>Data held as text (codes, names, descriptions); Memo for the long text.</summary>
+    private static readonly HashSet<EGegeven> s_Tekst = new()
+    {
+        EGegeven.CclCde, EGegeven.Omschrijving, EGegeven.AltCde, EGegeven.BSTCde, EGegeven.EAPCde,
+        EGegeven.BwcArb, EGegeven.BwcMta, EGegeven.BwcMte, EGegeven.BwcOda, EGegeven.PlnCde, EGegeven.LocCde,
+        EGegeven.OndCde, EGegeven.NevenOhdCde, EGegeven.EanCde, EGegeven.Eenheid, EGegeven.Uurloon_Code,
+        EGegeven.Valuta, EGegeven.Regelstatus_omschrijving, EGegeven.Taaktype, EGegeven.Url, EGegeven.Calcreferentie,
+        EGegeven.Middel, EGegeven.Postaard, EGegeven.Scenario, EGegeven.OfferteNaam, EGegeven.Positie, EGegeven.TEC,
+        EGegeven.Dimensie, EGegeven.Advertentie, EGegeven.FASEDOELSTELLING_OND, EGegeven.OVGCommissie,
+        EGegeven.Hoofdbewerking, EGegeven.GroepMateriaal, EGegeven.GroepMaterieel, EGegeven.GroepOnderaannemen,
+        EGegeven.SoortWerk, EGegeven.ArbeidOmschrijving, EGegeven.MateriaalOmschrijving, EGegeven.MaterieelOmschrijving,
+        EGegeven.OnderaanNotitie, EGegeven.Leverancier, EGegeven.LeverancierCode, EGegeven.LeverancierGLN,
+        EGegeven.LeverancierArtikelcode, EGegeven.KortingsGroep, EGegeven.ProductStatus, EGegeven.ExternId,
+        EGegeven.ELEMENT_MEETEENHEID, EGegeven.Berekenstring, EGegeven.artCode, EGegeven.artCodeAl, EGegeven.artCodeAl1,
+        EGegeven.artCodeEenheid, EGegeven.artCodeGrootheid, EGegeven.artCodeOmschrijving, EGegeven.artCodeOpmerking,
+    };
+
+    /// <summary>Data held as whole number (kinds, states, ids).</summary>
+    private static readonly HashSet<EGegeven> s_Geheel = new()
+    {
+        EGegeven.AfdrukStatus, EGegeven.Uurnormtype, EGegeven.RegelId, EGegeven.MatrixId,
+        EGegeven.Beschikbaarheidsstatus, EGegeven.GCclMbdAantal,
+    };
+
+    /// <summary>Data that are on or off.</summary>
+    private static readonly HashSet<EGegeven> s_JaNee = new()
+    {
+        EGegeven.Actief, EGegeven.IsBlokkade, EGegeven.MJOB,
+    };
+
+    /// <summary>The data type of a datum (column): text, memo, control code, date, yes/no, whole number or number.</summary>
+    public static SDatatype GeefDatatype(int gegeven)
+    {
+        var g = (EGegeven)gegeven;
+        if (g == EGegeven.LangeTekst) return new SDatatype(EDatatype.Memo);
+        if (g == EGegeven.Stuurcode) return new SDatatype(EDatatype.Stuurcode);
+        if (g == EGegeven.PrijswijzigingsDatum) return new SDatatype(EDatatype.Datum);
+        if (s_Tekst.Contains(g)) return new SDatatype(EDatatype.Tekst);
+        if (s_JaNee.Contains(g)) return new SDatatype(EDatatype.Boolean);
+        if (s_Geheel.Contains(g)) return new SDatatype(EDatatype.Integer);
+        return new SDatatype(EDatatype.Double);
+    }
 
     public static string GeefKolomNaam(int gegeven)
     {

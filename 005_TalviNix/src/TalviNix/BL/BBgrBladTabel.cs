@@ -16,7 +16,7 @@ namespace TalviNix.BL;
 /// total section; the columns are EBbdGegeven. Doorrekenen gives every row its amounts and running
 /// totals. Changes go through commands on the tail sheet (BBgrBladOpdracht), so they can be undone.
 /// </summary>
-public class BBgrBladTabel
+public class BBgrBladTabel : IFCTabel
 {
     private const string c_Klembordkop = "BBD";
 
@@ -232,6 +232,15 @@ public class BBgrBladTabel
     public string TabelNaam() => m_Begroting?._Naam ?? "Staart";
 
     public int AantalKolommen() => c_AantalGegevens;
+
+    public SDatatype KolomDatatype(int kolomNr) => (EBbdGegeven)kolomNr switch
+    {
+        _ when kolomNr < 0 || kolomNr >= c_AantalGegevens => new SDatatype(EDatatype.Onbekend),
+        EBbdGegeven.RijSoort or EBbdGegeven.BestekKoppeling or EBbdGegeven.Omschrijving or EBbdGegeven.BbdRamingscode
+            or EBbdGegeven.Eenheid or EBbdGegeven.OmschCumulatief => new SDatatype(EDatatype.Tekst),
+        EBbdGegeven.RegelStatus or EBbdGegeven.BbdRegelNr => new SDatatype(EDatatype.Integer),
+        _ => new SDatatype(EDatatype.Double)
+    };
 
     public string KolomNaam(int kolomNr) =>
         kolomNr >= 0 && kolomNr < c_AantalGegevens ? ((EBbdGegeven)kolomNr).ToString() : string.Empty;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using TalviNix.Interfaces;
 
 namespace TalviNix.BL;
 
@@ -11,7 +12,7 @@ namespace TalviNix.BL;
 /// cost items together. The rows can be sorted on a column; GeefMiddelenGebruik gives the cost
 /// items of a row.
 /// </summary>
-public class BMiddelen
+public class BMiddelen : IROTabel
 {
     private readonly IBegroting? m_Begroting;
     private readonly List<Rij> m_Rijen = new();
@@ -112,6 +113,9 @@ public class BMiddelen
     public string TabelNaam() => m_Begroting?._Naam ?? "Middelen";
 
     public int AantalKolommen() => (int)Tabel_Middelen.AantalKostenposten + 1;
+
+    public SDatatype KolomDatatype(int kolomNr) =>
+        new(IsTekst((Tabel_Middelen)kolomNr) && kolomNr != (int)Tabel_Middelen.UurnormType ? EDatatype.Tekst : EDatatype.Double);
 
     public string KolomNaam(int kolomNr) => ((Tabel_Middelen)kolomNr).ToString();
 

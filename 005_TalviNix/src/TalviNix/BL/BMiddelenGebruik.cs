@@ -9,7 +9,7 @@ namespace TalviNix.BL;
 /// The cost items that use one resource, as a read-only table: one row per cost item, the columns
 /// are the data of an estimate line (BBegrotingsRegel.EGegeven).
 /// </summary>
-public class BMiddelenGebruik
+public class BMiddelenGebruik : IROTabel
 {
     private readonly List<BMiddelGebruik> m_Gebruik;
 
@@ -32,6 +32,8 @@ public class BMiddelenGebruik
     public string TabelNaam() => _Middel?._MidCde ?? string.Empty;
 
     public int AantalKolommen() => Enum.GetValues(typeof(BBegrotingsRegel.EGegeven)).Cast<int>().Max() + 1;
+
+    public SDatatype KolomDatatype(int kolomNr) => BBegrotingsRegel.GeefDatatype(kolomNr);
 
     public string KolomNaam(int kolomNr) => BBegrotingsRegel.GeefKolomNaam(kolomNr);
 
