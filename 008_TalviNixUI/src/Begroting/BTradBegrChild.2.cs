@@ -88,20 +88,20 @@ namespace TalviNix.UI.Begroting
       EModule modType = EModule.Geen;
       // With both modules available the active column chooses: the replacement year column opens
       // MOVH, any other column MJOB. A single available module always wins.
-      if ((moduleId & EModule.MJOB) != 0 && (moduleId & EModule.MOVH) != 0)
+      if ((moduleId & EModule.Onderhoud) != 0 && (moduleId & EModule.Nieuwbouw) != 0)
       {
-        modType = EModule.MJOB;
+        modType = EModule.Onderhoud;
         if (_ActieveGrid._ActieveKolom._TabelKolomNr == (int)BMJOBRegel.EGegeven.Vervangingsjaar)
         {
-          modType = EModule.MOVH;
+          modType = EModule.Nieuwbouw;
         }
       }
 
-      if (moduleId == EModule.MJOB)
-        modType = EModule.MJOB;
+      if (moduleId == EModule.Onderhoud)
+        modType = EModule.Onderhoud;
 
-      if (moduleId == EModule.MOVH)
-        modType = EModule.MOVH;
+      if (moduleId == EModule.Nieuwbouw)
+        modType = EModule.Nieuwbouw;
 
       var settings = GeefEigenschappenKostenBestanden(moduleId);
       ToonKostenDatabase(settings, moduleId, modType);

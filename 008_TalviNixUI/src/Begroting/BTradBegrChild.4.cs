@@ -750,7 +750,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 		{
 			BewaarCel();
 			string question = ProjectResources.TRD11618;
-			VerwijderElement(question, EBgrRegelVerwijderen.TussenUit);
+			VerwijderElement(question, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
 			_ActieveGrid.StatusBarToonAantalRijen(this);
 		}
 		catch (Exception ex)

@@ -542,7 +542,7 @@ namespace TalviNix.UI.Begroting
         /// </summary>
         private EModule GeefBeschikbareModulen()
         {
-            EModule lResult = EModule.None;
+            EModule lResult = EModule.Geen;
 
             if (_licenseProvider.HeeftModuleBrinkKb())
             {

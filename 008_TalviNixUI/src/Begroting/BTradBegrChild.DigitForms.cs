@@ -407,7 +407,7 @@ namespace TalviNix.UI.Begroting
 					}
 				}
 				// sluit de digitdialog wanneer er kolommen afgesloten moeten worden
-				if (sender._MetingType != EMetingType.Onbekend && dea._PostActie != EPostActie.None || sender._AantalClosed)
+				if (sender._MetingType != EMetingType.Onbekend && dea._PostActie != EPostActie.Geen || sender._AantalClosed)
 				{
 					// bij punten en cirkels een waarde ingeven
 
@@ -430,7 +430,7 @@ namespace TalviNix.UI.Begroting
 							case EPostActie.Rechts: SendKeys.SendWait("{RIGHT}"); break;
 							case EPostActie.RegelBij: SendKeys.SendWait("{F9}"); break;
 						}
-						if (dea._PostActie != EPostActie.None)
+						if (dea._PostActie != EPostActie.Geen)
 						{
 							// The digitizer point is only ended when a post action was given.
 							BForm._client._DigitizerForm.Reset(ResetSoort.BeeindigPunt);

@@ -97,7 +97,7 @@ namespace TalviNix.UI.Begroting
                     return;
                 // Sluiten=false keeps this window open after the save. The only other option taken
                 // from the dialog is whether prices are adjusted.
-                var bgrOpslaan = new BgrOpslaan { Mode = EBgrOpslaan.ALS_BRUTOBEGROTING, Sluiten = false };
+                var bgrOpslaan = new BgrOpslaan { Mode = EBgrOpslaan.Bruto, Sluiten = false };
                 using (var dialog = new BOpslaanalsBrutobegrotingDlg()) {
                     if (dialog.ShowDialog(this) == DialogResult.Cancel)
                         return;

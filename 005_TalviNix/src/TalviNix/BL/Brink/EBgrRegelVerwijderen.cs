@@ -7,5 +7,8 @@ namespace TalviNix.BL.Brink;
 public enum EBgrRegelVerwijderen
 {
     Normaal,
-    AlleenGeselecteerdeRegels
+    AlleenGeselecteerdeRegels,
+
+    /// <summary>A line removed by a conversion pass over the estimate (a line with what is under it, as Normaal).</summary>
+    Proef
 }
