@@ -98,7 +98,7 @@ public class OpslaanAlsBegrotingFileBased : IOpslaanAlsBegroting {
             ok = true;
          }
       } catch (BlException ex) when (ex is OnbekendGegevenstypeException or UurloonReedsAanwezigException or UurloonNietGevondenException or HandelingAfgebrokenException or TotaalOorspronkelijkeBegrotingEnBrutobegrotingVerschiltException) {
-         mldTitel = ex.TryLocalizeMessage();
+         mldTitel = TalviNix.UI.Exceptions.ExceptionLocalizer.TryLocalizeMessage(ex);
          var bedragTotaalBegroting = begroting?._Begroting._BgrBto.Waarde ?? 0;
          dlgOpschrift = MeldVerschilTotaalBedragBrutoBegrotingEnOorspronkelijkeBegroting(db, bedragTotaalBegroting, mldTitel);
       } catch (System.IO.IOException ex) {

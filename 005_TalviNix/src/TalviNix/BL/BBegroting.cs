@@ -160,7 +160,7 @@ public partial class BBegroting : IBegroting
 
     public string _ElementenBoekNaam { get; set; } = string.Empty;
 
-    public string _PrijzenBoekNaam { get; private set; } = string.Empty;
+    public string _PrijzenBoekNaam { get; set; } = string.Empty;
 
     public string _LevPrijzenBoekNaam { get; private set; } = string.Empty;
 

@@ -10,7 +10,7 @@ namespace TalviNix.BL;
 /// element excluded, so row r is structure index r + 1) and one column per datum (EGegeven).
 /// Reading goes to the lines; writing goes through the estimate's commands, so it can be undone.
 /// </summary>
-public class BBegrotingTabel : IFCTabel
+public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 {
     protected bool m_AlleenLezen;
     protected int m_ReferentieRegelStuIndex = -1;
@@ -47,6 +47,12 @@ public class BBegrotingTabel : IFCTabel
     public bool IsLeeg() => AantalRijen() == 0;
 
     public void RegistreerOpdrachten(bool registreren) => _Begroting.RegistreerOpdrachten(registreren);
+
+    public BOpdrachtVzl _OpdrachtVzl => _Begroting._OpdrachtVzl;
+
+    public bool GroepeerOpdrachten() => _Begroting.GroepeerOpdrachten();
+
+    public BOpdracht? GroepeerOpdrachten(string omschrijving) => _Begroting.GroepeerOpdrachten(omschrijving);
 
     public BBegrotingsGegeven? GeefBegrotingsGegeven(string naam) => _Begroting._Bgv.GeefBegrotingsGegeven(naam);
 

@@ -6,11 +6,15 @@ namespace TalviNix.BL;
 /// <summary>
 /// Hours per wage code, one entry per code.
 /// </summary>
-public class BUurloonCVzl
+public class BUurloonCVzl : IEnumerable<BUurloonC>
 {
     private readonly List<BUurloonC> m_Vzl = new();
 
-    public IList<BUurloonC> _Vzl => m_Vzl;
+    public List<BUurloonC> _Vzl => m_Vzl;
+
+    public IEnumerator<BUurloonC> GetEnumerator() => m_Vzl.GetEnumerator();
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
     public bool HeeftUurloon(string ulnCde) => m_Vzl.Any(u => u._UlnCde == ulnCde);
 

@@ -82,7 +82,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 
     string _ElementenBoekNaam { get; set; }
 
-    string _PrijzenBoekNaam { get; }
+    string _PrijzenBoekNaam { get; set; }
 
     string _LevPrijzenBoekNaam { get; }
 

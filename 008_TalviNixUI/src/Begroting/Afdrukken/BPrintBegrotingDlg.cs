@@ -778,7 +778,7 @@ namespace TalviNix.UI.Begroting.Afdrukken {
         }
 
         private void printerKiesPrinter_Click(object sender, EventArgs e) {
-            if (m_AfdrukType == BPrintDoc.AfdrukType.Begroting) {
+            if (m_AfdrukType == BPrintDoc.AfdrukType.Printer) {
                 // A page range of 1–9999 is only offered for the estimate printout. Other
                 // printouts turn the page range off.
                 if (!BChild._PrintDialog.AllowSomePages) {

@@ -25,7 +25,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
         private readonly IOpmaakUi OpmaakUi;
         private readonly bool HeefSelectie = false;
-        private readonly BPrintDoc.AfdrukType AfdrukType = BPrintDoc.AfdrukType.Interactive;
+        private readonly BPrintDoc.AfdrukType AfdrukType = BPrintDoc.AfdrukType.Printer;
         #endregion
 
         internal BMiddelstaatOpties MiddelstaatOpties { get; private set; }
@@ -259,7 +259,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
         {
             // Interactive printing allows a page range of 1 to 9999; the range is set only on the
             // first switch so a range chosen earlier is kept.
-            if (AfdrukType == BPrintDoc.AfdrukType.Interactive)
+            if (AfdrukType == BPrintDoc.AfdrukType.Printer)
             {
                 if (!BChild._PrintDialog.AllowSomePages)
                 {

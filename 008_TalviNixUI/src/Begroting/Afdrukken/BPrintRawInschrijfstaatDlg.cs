@@ -104,7 +104,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
         {
             // PrintDialog aanroepen.
             // Indien nodig pagina-nummering aanzetten.
-            if (m_AfdrukType == BPrintDoc.AfdrukType.Print)
+            if (m_AfdrukType == BPrintDoc.AfdrukType.Printer)
             {
                 if (BChild._PrintDialog.AllowSomePages == false)
                 {

@@ -5,7 +5,7 @@ using Infragistics.Win.UltraWinToolbars;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.BL.Constanten;
+using static TalviNix.BL.Constanten;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Begroting.Dialogs;
 using Microsoft.ApplicationInsights;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace TalviNix.BL.Brink;
@@ -125,6 +126,20 @@ public class BSelectie
         m_Positie = -1;
         van = tot = -1;
         return false;
+    }
+
+    /// <summary>The n-th selected row (counting from 0, in ascending order).</summary>
+    public int this[int n]
+    {
+        get
+        {
+            foreach (var r in m_Ranges)
+            {
+                if (n < r.Tot - r.Van) return r.Van + n;
+                n -= r.Tot - r.Van;
+            }
+            throw new ArgumentOutOfRangeException(nameof(n));
+        }
     }
 
     /// <summary>All selected rows, in ascending order.</summary>
