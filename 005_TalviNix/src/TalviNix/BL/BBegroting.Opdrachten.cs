@@ -679,10 +679,10 @@ public partial class BBegroting
     public BOpdracht? KopieerBegrotingsRegels(BKopieerBgrRegels opdracht) => OpdrachtUitvoeren(opdracht, true) ? opdracht : null;
 
     /// <summary>Copies the data of one cost item (its resource data and quantity) onto another.</summary>
-    public BOpdracht KopieerRefRegelData(int stuIndex, BKostenpost bron, BKostenpost doel)
+    public BOpdracht KopieerRefRegelData(int stuIndex, IBegrotingsRegel bron, IBegrotingsRegel doel)
     {
         GroepeerOpdrachten();
-        WijzigDoubleBgrRegel(stuIndex, BBegrotingsRegel.EGegeven.Hoeveelheid, bron._Hvh);
+        WijzigDoubleBgrRegel(stuIndex, BBegrotingsRegel.EGegeven.Hoeveelheid, bron.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _));
         foreach (var g in new[] { BBegrotingsRegel.EGegeven.Omschrijving, BBegrotingsRegel.EGegeven.Eenheid, BBegrotingsRegel.EGegeven.Uurloon_Code })
             WijzigStringBgrRegel(true, stuIndex, g, bron.GeefString(g, false), null, out _);
         WijzigDoubleBgrRegel(stuIndex, BBegrotingsRegel.EGegeven.Uurnorm, bron.GeefDouble(BBegrotingsRegel.EGegeven.Uurnorm, out _));

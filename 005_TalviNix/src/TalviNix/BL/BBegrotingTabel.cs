@@ -80,6 +80,9 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
     /// <summary>Fills the place holders of a column heading: {VLT} becomes the currency sign of the estimate.</summary>
     public string TekstSubstitueren(string tekst) => (tekst ?? string.Empty).Replace("{VLT}", _Begroting._BasisValuta._Teken);
 
+    /// <summary>Replaces the placeholders of a column header in place (as the grids and prints adjust their headers).</summary>
+    public void TekstSubstitueren(ref string tekst) => tekst = TekstSubstitueren(tekst);
+
     public int AantalRijen() => Math.Max(0, _Stu._Aantal - 1);
 
     /// <summary>Structure index of a table row.</summary>

@@ -302,7 +302,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 
     BOpdracht? KopieerBegrotingsRegels(BBegroting.BKopieerBgrRegels opdracht);
 
-    BOpdracht KopieerRefRegelData(int stuIndex, BKostenpost bron, BKostenpost doel);
+    BOpdracht KopieerRefRegelData(int stuIndex, IBegrotingsRegel bron, IBegrotingsRegel doel);
 
     bool VervangMiddel(BBegroting.BVervangMiddel opdracht);
 

@@ -118,7 +118,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 		{
 			if (m_ucRawVoorblad == null)
 			{
-				UltraTreeNode projectRoot = ZoekNode((int)ECategorie.UC_RAWPROJECT);
+				UltraTreeNode projectRoot = ZoekNode((int)ECategorie.RAW);
 				if (projectRoot == null)
 				{
 					return;
@@ -149,7 +149,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 		{
 			if (m_ucRawInschrijfbiljet == null)
 			{
-				UltraTreeNode projectRoot = ZoekNode((int)ECategorie.UC_RAWPROJECT);
+				UltraTreeNode projectRoot = ZoekNode((int)ECategorie.RAW);
 				if (projectRoot == null)
 				{
 					return;

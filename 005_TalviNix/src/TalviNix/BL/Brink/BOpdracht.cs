@@ -19,6 +19,24 @@ public abstract class BOpdracht
 
     public bool _IsUitgevoerd => m_Uitgevoerd;
 
+    /// <summary>The view the command was given in (kept in its context).</summary>
+    public EViewKey _ViewNr
+    {
+        get => _Context?._View ?? EViewKey.Geen;
+        set => SetView(value);
+    }
+
+    /// <summary>The line the command was given on (kept in its context).</summary>
+    public int _RegelNummer
+    {
+        get => _Context?._RegelNummer ?? -1;
+        set
+        {
+            _Context ??= new BContext();
+            _Context._RegelNummer = value;
+        }
+    }
+
     /// <summary>Remembers the view the command was given in.</summary>
     public void SetView(EViewKey view)
     {

@@ -361,6 +361,12 @@ public class BTabelOpmaak
         return opmaakRijSoort;
     }
 
+    /// <summary>
+    /// The layout of a row type; with aanmaken false null when the layout has none for it yet.
+    /// </summary>
+    public BOpmaakRijSoort GeefRijSoort(char rijSoort, bool aanmaken) =>
+        aanmaken ? GeefRijSoort(rijSoort) : m_RijSoorten.FirstOrDefault(r => r._RijSoort == rijSoort);
+
     public int GeefRijSoortIndex(char rijSoort) => m_RijSoorten.FindIndex(r => r._RijSoort == rijSoort);
 
     public void RijSoortToevoegen(BOpmaakRijSoort rijSoort)
