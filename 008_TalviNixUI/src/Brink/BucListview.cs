@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Interfaces.Configuratie;
 using TalviNix.UI.Extensions;
 using System.Text;
 using System.Linq;

@@ -1,9 +1,6 @@
 using TalviNix.BL.Brink;
-using TalviNix.Data.MSSQL.Brink;
-using TalviNix.UI.Entitylayer;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
-using TalviNix.BL.BrinkKostenbestand;
 using FarPoint.Win;
 using Infragistics.Win.UltraWinToolbars;
 using TalviNix.BL;

@@ -10,7 +10,7 @@ namespace TalviNix.UI.Programma
     /// <summary>
     /// Writes several formats in one go, each as a format name and data pair.
     /// </summary>
-    void Schrijven (params (string, object)[] items);
+    void Schrijven (params (string format, object data)[] items);
     void Schrijven<T, U> (object data1, object data2);
 
     /// <summary>

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using BSpellChecker;
+using static TalviNix.UI.Spelling.BSpellChecker;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 

@@ -1,4 +1,4 @@
-using BSpellChecker;
+using static TalviNix.UI.Spelling.BSpellChecker;
 using Infragistics.Win.UltraWinSpellChecker;
 
 namespace TalviNix.UI.Spelling;

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace TalviNix.BL.Brink.Extensions;
 
 /// <summary>
@@ -24,5 +26,40 @@ public static class StringExtensions
         }
 
         return lengte <= 0 ? string.Empty : tekst.Substring(start, (int)Math.Min((long)lengte, tekst.Length - start));
+    }
+
+    /// <summary>
+    /// How often the text occurs in <paramref name="tekst"/> (without overlap).
+    /// </summary>
+    public static int Occurs(this string zoek, string tekst)
+    {
+        if (string.IsNullOrEmpty(zoek) || string.IsNullOrEmpty(tekst))
+        {
+            return 0;
+        }
+
+        int aantal = 0;
+        for (int i = tekst.IndexOf(zoek, StringComparison.Ordinal); i >= 0; i = tekst.IndexOf(zoek, i + zoek.Length, StringComparison.Ordinal))
+        {
+            aantal++;
+        }
+
+        return aantal;
+    }
+
+    /// <summary>
+    /// The number the text gives in the current culture; throws FormatException when it is none.
+    /// </summary>
+    public static double ToDouble(this string tekst)
+    {
+        return double.Parse(tekst, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);
+    }
+
+    /// <summary>
+    /// Whether the text is a number in the current culture, and which.
+    /// </summary>
+    public static bool TryToDouble(this string tekst, out double waarde)
+    {
+        return double.TryParse(tekst, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out waarde);
     }
 }
