@@ -249,7 +249,7 @@ namespace TalviNix.UI.Brink
 				m_DigiService	= (int) BNativeMethods.DdeCreateStringHandle(m_DigiId, "DIGIServer", 0);
 				m_DigiTopic		= (int) BNativeMethods.DdeCreateStringHandle(m_DigiId, "Brink", 0);
 				m_DigiItem		= (int) BNativeMethods.DdeCreateStringHandle(m_DigiId, "BAProgram", 0);
-				m_HDigiConv		= (int) BNativeMethods.DdeConnect(m_DigiId, m_DigiService, m_DigiTopic, 0);
+				m_HDigiConv		= (int) BNativeMethods.DdeConnect(m_DigiId, (IntPtr)m_DigiService, (IntPtr)m_DigiTopic, IntPtr.Zero);
 
 				if(m_HDigiConv != 0)
 				{
@@ -272,16 +272,16 @@ namespace TalviNix.UI.Brink
 			{
 				// The flag is only set when the server accepts the advise start within 1000 ms;
 				// otherwise it stays false and the next call tries starting again.
-				if(BNativeMethods.DdeClientTransaction(0, 0, m_HDigiConv, m_DigiItem, 1 /*CF_TEXT*/, (uint) (EDdeTransType.XTYP_ADVSTART | EDdeTransType.XTYPF_ACKREQ),
-					1000, null) != 0)
+				if(BNativeMethods.DdeClientTransaction(IntPtr.Zero, 0, (IntPtr)m_HDigiConv, (IntPtr)m_DigiItem, 1 /*CF_TEXT*/, (uint) (EDdeTransType.XTYP_ADVSTART | EDdeTransType.XTYPF_ACKREQ),
+					1000, null) != IntPtr.Zero)
 					m_Loop = true;
 			}
 			else
 			{
 				// When the loop is already running, the same call stops it, so each call switches
 				// between starting and stopping the loop.
-				if(BNativeMethods.DdeClientTransaction(0, 0, m_HDigiConv, m_DigiItem, 1 /*CF_TEXT*/, (uint) EDdeTransType.XTYP_ADVSTOP,
-					1000, null) != 0)
+				if(BNativeMethods.DdeClientTransaction(IntPtr.Zero, 0, (IntPtr)m_HDigiConv, (IntPtr)m_DigiItem, 1 /*CF_TEXT*/, (uint) EDdeTransType.XTYP_ADVSTOP,
+					1000, null) != IntPtr.Zero)
 					m_Loop = false;
 			}
 		}
