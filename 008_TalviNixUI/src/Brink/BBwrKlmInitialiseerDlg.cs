@@ -5,17 +5,13 @@ using System.Globalization;
 using System.Windows.Forms;
 using Microsoft.Extensions.Logging;
 
-using GemeenschappelijkeObjecten;
-using GemeenschappelijkeProcedures;
 using Infragistics.Win.UltraWinEditors;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
-using MagazijnDialogen;
 using TalviNix.Data.MSSQL;
 using TalviNix.DependencyConfiguration;
-using TalviNix.Interfaces.Dialogen;
 using TalviNix.UI;
 using LanraVan;
 

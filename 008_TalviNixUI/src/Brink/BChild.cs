@@ -12,7 +12,6 @@ using TalviNix.Interfaces.Extensions;
 using TalviNix.Configuratie.Interfaces;
 using Infragistics.Win.UltraWinToolbars;
 using TalviNix.UI.Extensions;
-using TalviNix.BL.Extensions;
 using TalviNix.Interfaces;
 using TalviNix.DependencyConfiguration;
 using LanraVan.Interfaces;

@@ -7,7 +7,6 @@ using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.DependencyConfiguration;
-using TalviNix.UI.Forms;
 using LanraVan;
 
 namespace TalviNix.UI.Brink

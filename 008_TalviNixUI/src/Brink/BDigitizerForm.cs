@@ -18,7 +18,6 @@ using Microsoft.Extensions.Logging;
 using static TalviNix.Interfaces.Extensions.LoggerExtensions;
 using static TalviNix.Interfaces.Extensions.TelemetryClientExtensions;
 using static TalviNix.UI.Extensions.WinformsExtensions;
-using TalviNix.UI.Templates.Extensions;
 
 namespace TalviNix.UI.Brink
 {

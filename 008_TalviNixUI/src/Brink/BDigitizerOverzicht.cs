@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;
 using TalviNix.DependencyConfiguration;
-using TalviNix.UI.Forms;
 
 namespace TalviNix.UI.Brink
 {

@@ -1,6 +1,5 @@
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Interfaces.Utilities;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;

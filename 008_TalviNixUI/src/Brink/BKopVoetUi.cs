@@ -8,7 +8,6 @@ using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Programma;
-using TalviNix.UI.Programma.Entities;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;

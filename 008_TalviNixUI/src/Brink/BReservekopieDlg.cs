@@ -1,6 +1,5 @@
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Enums;
-using TalviNix.UI.Controls;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.Programma;
 using Infragistics.Win;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using TalviNix.UI.Properties;
-using TalviNix.Extensions;
 using TalviNix.Business.Interfaces;
 using TalviNix.Interfaces;
 

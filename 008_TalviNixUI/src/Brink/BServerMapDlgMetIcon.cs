@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
 using TalviNix.UI.Properties;
-using TalviNix.Extensions;
 using TalviNix.Business.Interfaces;
 using TalviNix.Interfaces;
 

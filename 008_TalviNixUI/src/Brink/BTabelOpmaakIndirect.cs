@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TalviNix.BL.Brink;
+using TalviNix.Interfaces;
 namespace TalviNix.UI.Brink
 {
 	/// <summary>

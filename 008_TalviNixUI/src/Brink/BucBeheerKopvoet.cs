@@ -1,5 +1,4 @@
 using TalviNix.BL.Brink;
-using TalviNix.BL.Versie;
 using TalviNix.Business.Interfaces;
 using TalviNix.Configuratie;
 using TalviNix.Data;

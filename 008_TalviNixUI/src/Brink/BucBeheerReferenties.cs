@@ -3,11 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TalviNix.BL.Brink;
 using TalviNix.UI.Beheer;
-using TalviNix.UI.Menu;
-using TalviNix.Settings;
-using TalviNix.Services.Http;
 using TalviNix.Business.Interfaces;
-using TalviNix.UI.Services;
 
 namespace TalviNix.UI.Brink
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
-using TalviNix.Business.AgnBibliotheek;
 using TalviNix.BL.Brink.Extensions;
 using TalviNix.Business;
 using TalviNix.Business.Interfaces;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using TalviNix.Business.Nieuws;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.UI.Brink.Nieuws;
 using TalviNix.UI.Programma;
 
 using Infragistics.Win;

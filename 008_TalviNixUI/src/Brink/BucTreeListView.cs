@@ -13,7 +13,6 @@ using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.Interfaces;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.UI.Common;
 using TalviNix.UI.Programma;
 using LanraVan;
 using Infragistics.Win;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using TalviNix.UI.Brink.Extensions;
-using TalviNix.UI.Brink.Interfaces;
 using Appearance = FarPoint.Win.Spread.Appearance;
 
 #endregion

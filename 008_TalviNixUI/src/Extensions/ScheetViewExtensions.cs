@@ -1,6 +1,5 @@
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Brink;
-using TalviNix.UI.ProjectResourceStringFiles;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 

@@ -1,0 +1,44 @@
+using TalviNix.BL.Brink;
+using TalviNix.Interfaces;
+
+namespace TalviNix.UI.Misc;
+
+/// <summary>
+/// What the search window searches and finds: the table with its layout, the search term and
+/// parameters, how a cell's text is got, and the rows found.
+/// </summary>
+public class BZoekVensterContainer
+{
+    /// <summary>The text of a cell as the search compares it (row, grid column, layout column).</summary>
+    public delegate string GeefCelTekstFunctie(int rijNr, int kolomNr, BOpmaakKolom opmaakKolom);
+
+    /// <summary>Table column of the code shown with a found row (the first column of the tables).</summary>
+    public const int c_CodeKolomNr = 0;
+
+    /// <summary>Table column of the description shown with a found row (the second column).</summary>
+    public const int c_OmsKolomNr = 1;
+
+    public BZoekVensterContainer(IROTabel tabel)
+    {
+        Tabel = tabel;
+    }
+
+    public IROTabel Tabel { get; set; }
+
+    public BTabelOpmaak? Opmaak { get; set; }
+
+    public GeefCelTekstFunctie? GeefCelTekst { get; set; }
+
+    public string Zoekgegeven { get; set; } = string.Empty;
+
+    /// <summary>True when the search term is no number, so number columns cannot hold it.</summary>
+    public bool GeenCijfers { get; set; }
+
+    public BZoekParameters ZoekParameters { get; } = new BZoekParameters();
+
+    public List<GevondenItem> GevondenItems { get; } = new List<GevondenItem>();
+
+    public int CodeKolomNr => c_CodeKolomNr;
+
+    public int OmsKolomNr => c_OmsKolomNr;
+}
