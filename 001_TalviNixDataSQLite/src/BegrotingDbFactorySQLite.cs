@@ -5,7 +5,6 @@ using System.Linq;
 using TalviNix.BL;
 using TalviNix.Configuratie;
 using TalviNix.Data.Exceptions;
-using TalviNix.Data.Extensions;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.SQLite.Extensions;
 using TalviNix.Data.SQLite.Interfaces;

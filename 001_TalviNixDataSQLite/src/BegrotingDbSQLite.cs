@@ -176,9 +176,9 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       if (allesLezen)
       {
          var begroting = DatabaseSQLite.Context.Begrotingen
-                             .Include(b => b.BegrotingsRegels).ThenInclude(e => e.Verzamelposten)
-                             .Include(b => b.BegrotingsRegels).ThenInclude(e => e.UurloonCumulatieven)
-                             .Include(b => b.BegrotingsRegels).ThenInclude(e => e.Middel)
+                             .Include(b => b.BegrotingsRegels).ThenInclude(e => ((Element)e).Verzamelposten)
+                             .Include(b => b.BegrotingsRegels).ThenInclude(e => ((Element)e).UurloonCumulatieven)
+                             .Include(b => b.BegrotingsRegels).ThenInclude(e => ((Kostenpost)e).Middel)
                              .Include(b => b.BegrotingsRegels).ThenInclude(e => e.MeetstaatKoppeling)
                              .ThenInclude(mk => mk.Meetstaat)
                              .FirstOrDefault() ?? AddEmptyBegrotingToDatabaseFile(DatabaseSQLite.Context, TradDatabase);

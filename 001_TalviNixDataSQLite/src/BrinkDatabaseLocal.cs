@@ -13,7 +13,6 @@ using TalviNix.Data.Interfaces;
 using TalviNix.Data.SQLite.Extensions;
 using TalviNix.Data.SQLite.Interfaces;
 using TalviNix.Data.SQLite.Models;
-using TalviNix.Data.SQLite.Models.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using Microsoft.Data.Sqlite;

@@ -1,7 +1,7 @@
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
-using TalviNix.Data.SQLite.Models.Extensions;
+using TalviNix.Data.SQLite.Extensions;
 using System;
 using TalviNix.Data.SQLite.Interfaces;
 using Microsoft.Extensions.Logging;

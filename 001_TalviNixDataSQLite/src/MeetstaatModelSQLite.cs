@@ -706,6 +706,13 @@ public class MeetstaatModelSQLite : IMeetstaatModelDb, IMeetstaatModelVzl, ILijs
         return id;
     }
 
+    public void SchrijfTabelModel(IMeetstaatModel model, BTabelModel tabelModel)
+    {
+        _OpmaakDb.GeefTabelOpmaken("mst", model._TabelNaam, false);
+        model._TabelModel = tabelModel;
+        _OpmaakDb.SchrijfTabelModel(tabelModel, model.GeefVoorbeeldMeetstaat(false));
+    }
+
     public bool HernoemTabelOpmaak(BOpmaakSjabloon opmaakSjabloon, string naam)
     {
         _OpmaakDb.GeefTabelOpmaken(opmaakSjabloon.TabelSoort, opmaakSjabloon.TabelNaam, false);
@@ -745,7 +752,7 @@ public class MeetstaatModelSQLite : IMeetstaatModelDb, IMeetstaatModelVzl, ILijs
                 // on the next call instead of being treated as current.
                 _dbChangedOn = dbChangedOn;
             }
-            catch (Exceptions.DbException dbe)
+            catch (Data.Exceptions.DbException dbe)
             {
                 _logger.LogExceptionWithMessage(dbe);
             }

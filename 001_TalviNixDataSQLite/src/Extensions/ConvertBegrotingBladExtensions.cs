@@ -2,7 +2,7 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.SQLite.Models;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 using TalviNix.DependencyConfiguration;
 
 namespace TalviNix.Data.SQLite.Extensions

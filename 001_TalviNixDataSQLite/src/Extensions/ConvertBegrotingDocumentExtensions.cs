@@ -1,7 +1,8 @@
 using TalviNix.BL;
 using TalviNix.Data.SQLite.Models;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 using BegrotingDocument = TalviNix.BL.BegrotingDocument;
+using Brink = TalviNix.BL.Brink;
 
 namespace TalviNix.Data.SQLite.Extensions;
 

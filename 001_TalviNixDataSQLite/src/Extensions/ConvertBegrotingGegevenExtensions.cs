@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TalviNix.BL;
 using TalviNix.Data.SQLite.Models;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 
 namespace TalviNix.Data.SQLite.Extensions;
 

@@ -1,6 +1,6 @@
 using TalviNix.BL.Brink;
 using TalviNix.Data.SQLite.Models;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 
 namespace TalviNix.Data.SQLite.Extensions;
 

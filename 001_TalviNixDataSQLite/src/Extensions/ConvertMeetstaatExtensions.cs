@@ -1,6 +1,6 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.Data.SQLite.Models.MeetstaatModel;
+using static TalviNix.Data.SQLite.Models.MeetstaatModel;
 
 namespace TalviNix.Data.SQLite.Extensions;
 using Meetstaat = Models.Meetstaat;
@@ -56,9 +56,9 @@ internal static class ConvertMeetstaatExtensions
     blMeetstaat.LezenCpt(meetstaat.MeetstaatXml);
     // The sheet's stored links are added to the estimate's link collection, not to the sheet
     // itself.
-    meetstaat.ConvertToMeetstaatKoppelingen()
+    meetstaat.MeetstaatKoppelingen.ConvertToMeetstaatKoppelingen()
       .ToList()
-      .ForEach(mk => begroting._MeetstaatKoppelingen.Toevoegen(mk));
+      .ForEach(mk => begroting._MeetstaatKoppelingen.Add(mk));
     
     blMeetstaat._Regels.ForEach(r =>
     {

@@ -1,5 +1,5 @@
 using TalviNix.BL.Brink;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 using TalviNix.Data.SQLite.Models;
 
 namespace TalviNix.Data.SQLite.Extensions;

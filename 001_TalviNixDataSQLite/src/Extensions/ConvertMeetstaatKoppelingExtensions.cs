@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TalviNix.BL.Brink;
 using TalviNix.Data.SQLite.Models;
-using TalviNix.Data.SQLite.Models.Meetstaat;
+using static TalviNix.Data.SQLite.Models.Meetstaat;
 
 namespace TalviNix.Data.SQLite.Extensions
 {

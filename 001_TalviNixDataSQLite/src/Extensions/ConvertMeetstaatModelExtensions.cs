@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.SQLite.Extensions;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 using static TalviNix.BL.Brink.BMeetstaat;
 using GridEigenschap = TalviNix.Data.SQLite.Models.GridEigenschap;
 using MeetstaatModel = TalviNix.Data.SQLite.Models.MeetstaatModel;

@@ -1,5 +1,5 @@
 using TalviNix.BL;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 using TalviNix.Data.SQLite.Extensions;
 using Mid = TalviNix.Data.SQLite.Models.Middel;
 using System;

@@ -1,7 +1,7 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.SQLite.Models;
-using TalviNix.Data.SQLite.Models.Begroting;
+using static TalviNix.Data.SQLite.Models.Begroting;
 using static TalviNix.Data.SQLite.Models.Element;
 using System;
 using System.Collections.Generic;

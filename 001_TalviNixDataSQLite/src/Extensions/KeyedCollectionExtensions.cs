@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 
 namespace TalviNix.Data.SQLite.Extensions;
@@ -24,5 +25,17 @@ internal static class KeyedCollectionExtensions
         {
             action(item);
         }
+    }
+
+    public static bool TryGetValue<TKey, TEf>(this KeyedCollection<TKey, TEf> collection, TKey key, [MaybeNullWhen(false)] out TEf item)
+    {
+        if (collection.Contains(key))
+        {
+            item = collection[key];
+            return true;
+        }
+
+        item = default;
+        return false;
     }
 }

@@ -17,7 +17,7 @@ public interface IMeetstaatDocument
     bool OpdrachtUitvoeren(BOpdracht opdracht);
 
     /// <summary>
-    /// Asks for and sets a new description of the sheet; false when nothing changed.
+    /// Takes over the description of the line the sheet is linked with; false when nothing changed.
     /// </summary>
     bool MeetstaatOmschrijving(BMeetstaat meetstaat);
 

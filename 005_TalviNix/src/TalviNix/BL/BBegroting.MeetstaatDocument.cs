@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using TalviNix.BL.Brink;
+
+namespace TalviNix.BL;
+
+/// <summary>
+/// Estimate as the document of its measurement sheets (IMeetstaatDocument): links, description,
+/// removal and model changes of its sheets.
+/// </summary>
+public partial class BBegroting
+{
+    public string _DocumentSoortLidwoord => "de begroting";
+
+    /// <summary>Links of the sheet that are not removed.</summary>
+    private IEnumerable<BMeetstaatKoppeling> GeefKoppelingen(BMeetstaat meetstaat) =>
+        _MeetstaatKoppelingen.Where(k => k._MeetstaatId == meetstaat._Id && !k._Verwijderd);
+
+    /// <summary>
+    /// The number of links of the sheet through its model's default column (column 0), and (out)
+    /// the number of its other links.
+    /// </summary>
+    public int GeefAantalKoppelingen(BMeetstaat meetstaat, out int overige)
+    {
+        var koppelingen = GeefKoppelingen(meetstaat).ToList();
+        overige = koppelingen.Count(k => k._KolomId != 0);
+        return koppelingen.Count(k => k._KolomId == 0);
+    }
+
+    public bool IsMeetstaatGekoppeld(BMeetstaat meetstaat) => GeefKoppelingen(meetstaat).Any();
+
+    /// <summary>
+    /// Takes over the description of the line the sheet is linked with as the sheet's description
+    /// (undoable); false when the sheet has no linked line with a description or it is the same.
+    /// </summary>
+    public bool MeetstaatOmschrijving(BMeetstaat meetstaat)
+    {
+        var koppeling = GeefKoppelingen(meetstaat).FirstOrDefault(k => k._DocumentId != 0);
+        int stuIndex = koppeling == null ? -1 : m_Stu.ZoekId(koppeling._DocumentId);
+        string? omschrijving = stuIndex >= 0 ? m_Stu[stuIndex]._Regel?._Omschrijving : null;
+        return !string.IsNullOrEmpty(omschrijving) && OpdrachtUitvoeren(new BMeetstaatOpdracht_Hernoemen(meetstaat, omschrijving!));
+    }
+
+    /// <summary>
+    /// Removes a sheet that no line is linked with; returns why it cannot be removed, otherwise
+    /// null.
+    /// </summary>
+    public string MeetstaatVerwijderen(BMeetstaat meetstaat)
+    {
+        if (IsMeetstaatGekoppeld(meetstaat))
+        {
+            return $"De meetstaat '{meetstaat._Omschrijving}' is gekoppeld en kan niet worden verwijderd.";
+        }
+
+        if (!_Meetstaten.Remove(meetstaat))
+        {
+            return $"De meetstaat '{meetstaat._Omschrijving}' hoort niet bij {_DocumentSoortLidwoord}.";
+        }
+
+        foreach (var koppeling in _MeetstaatKoppelingen.Where(k => k._MeetstaatId == meetstaat._Id).ToList())
+        {
+            _MeetstaatKoppelingen.Remove(koppeling);
+        }
+
+        _VerwijderdeMeetstaten.Add(meetstaat);
+        VerhoogMeetstaatVersie();
+        _OpdrachtVzl.Gewijzigd();
+        return null!;
+    }
+
+    /// <summary>
+    /// A model changed: its sheets are computed again and the lines linked with them recalculated.
+    /// </summary>
+    public void GewijzigdModel(IMeetstaatModel model)
+    {
+        var meetstaten = _Meetstaten.Where(m => m._Model == model || m._Model._ModelId == model._ModelId).ToList();
+        if (meetstaten.Count == 0) return;
+
+        foreach (var meetstaat in meetstaten)
+        {
+            meetstaat.Rekenen();
+            foreach (var koppeling in GeefKoppelingen(meetstaat))
+            {
+                int stuIndex = m_Stu.ZoekId(koppeling._DocumentId);
+                if (stuIndex >= 0) m_Stu[stuIndex]._Herberekenen = true;
+            }
+        }
+
+        VerhoogMeetstaatVersie();
+        _OpdrachtVzl.Gewijzigd();
+    }
+}
