@@ -226,7 +226,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
         if (Context is not null)
         {
             // Context is reset to null because IsOpen and Open test for null.
-            await Context.DisposeAsync();
+            Context.Dispose();
             Context = null;
         }
     }
@@ -518,7 +518,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
             if (isReadonly == false) // i.e. can write
                                      // mode is create
             {
-                await Context.Database.MigrateAsync();
+                Context.Database.Migrate();
 
                 if (isNewDatabase)
                 {
@@ -630,16 +630,16 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
                      the MEMORY journaling mode is set, then the database file will very likely go corrupt.
 
                      */
-                    _ = await Context.Database.ExecuteSqlRawAsync($"PRAGMA journal_mode={JournalMode}");
+                    _ = Context.Database.ExecuteSqlRaw($"PRAGMA journal_mode={JournalMode}");
                 }
 
                 // Guarantees one estimate record, which HernoemBegroting relies on through
                 // First().
-                if (await Context.Begrotingen.FirstOrDefaultAsync() is null)
+                if (Context.Begrotingen.FirstOrDefault() is null)
                 {
                     AddEmptyBegrotingToDatabaseFile(_name!).Gebruiker = string.Empty;
 
-                    await Context.SaveChangesAsync();
+                    Context.SaveChanges();
                 }
             }
         }

@@ -145,7 +145,7 @@ public class BrinkDatabaseLocal : IBrinkDatabaseLocal, IBrinkDatabaseSQLite
     {
         if (Context is not null)
         {
-            await Context.DisposeAsync();
+            Context.Dispose();
             Context = null;
             // The lock is released only after the context is disposed, so it is never dropped
             // while a connection may still be open.
@@ -214,7 +214,7 @@ public class BrinkDatabaseLocal : IBrinkDatabaseLocal, IBrinkDatabaseSQLite
             {
                 // Journal mode is set only when the file is new. Existing files keep whatever mode
                 // they already have.
-                await Context.Database.ExecuteSqlRawAsync("PRAGMA journal_mode=" + JournalMode);
+                Context.Database.ExecuteSqlRaw("PRAGMA journal_mode=" + JournalMode);
             }
 
             return;
@@ -260,14 +260,14 @@ public class BrinkDatabaseLocal : IBrinkDatabaseLocal, IBrinkDatabaseSQLite
 
                 var migrateContext = new LocalDbContext(optionsBuilder.Options);
 
-                if ((await migrateContext.Database.GetPendingMigrationsAsync()).Any())
+                if (migrateContext.Database.GetPendingMigrations().Any())
                 {
-                    await migrateContext.Database.MigrateAsync();
+                    migrateContext.Database.Migrate();
                     // Signals a file update only when a migration actually changed the schema.
                     _localDatabaseLocationManager.StartUpdateFile();
                 }
 
-                await migrateContext.DisposeAsync();
+                migrateContext.Dispose();
                 // Set only on success; if migration throws, the next open tries again.
                 _isMigrated = true;
             }

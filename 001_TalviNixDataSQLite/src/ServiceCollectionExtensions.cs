@@ -6,6 +6,7 @@ using TalviNix.Interfaces;
 using LazyProxy.ServiceProvider;
 
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace TalviNix.Data.SQLite
 {
@@ -42,6 +43,14 @@ namespace TalviNix.Data.SQLite
             serviceCollection.AddLazySingleton<IValutaDbSQLite, ValutaDbSQLite>();
             
             serviceCollection.AddSingleton< ILocalDatabaseLocationManager, LocalDatabaseLocationManager >();
+
+            // The data layer's own services this layer resolves (opening estimates by location, the
+            // layout store of a database, tail-sheet line kinds, file names); TryAdd, because the
+            // other stores resolve the same ones.
+            serviceCollection.TryAddSingleton<IBegrotingFactory, BegrotingFactory>();
+            serviceCollection.TryAddSingleton<ITabelOpmaakDbMaker, TabelOpmaakDbMaker>();
+            serviceCollection.TryAddSingleton<ITradDatabase, TradDatabase>();
+            serviceCollection.TryAddSingleton<IFileUtilities, FileUtilities>();
 
             return serviceCollection;
         }

@@ -13,7 +13,7 @@ public class BegrotingTests
     /// units at 0,5 hour and material 3 per unit, item 2 is 4 units of material at 25. The tail
     /// sheet adds 10% on labour.
     /// </summary>
-    private static BBegroting MaakBegroting()
+    internal static BBegroting MaakBegroting()
     {
         var begroting = new BBegroting("Test", BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler());
         begroting.GeefUurloonBVzl().ToevoegenUurloon(new BUurloonB("A", new BBedrag(begroting._VltId, 40.0), 0.0));

@@ -49,6 +49,8 @@ public partial class BBegroting : IBegroting
         _Gezant = new BGezant(this);
         m_Stu = new BStructuur(this);
         _Bbd = new BBegrotingBlad(this);
+        // The estimate is the document of its own measurement sheet models (none yet).
+        _MeetstaatModelVzl = new BMeetstaatModelVzl(this);
         _RawInfo = new BRawInfo(this);
         _VstTot = new BBedrag(_VltId);
         _TotaalMjob = new BBedrag(_VltId);

@@ -1,0 +1,90 @@
+using Microsoft.Extensions.DependencyInjection;
+using TalviNix.BL;
+using TalviNix.BL.Brink;
+using TalviNix.Configuratie;
+using TalviNix.Data.Interfaces;
+using TalviNix.Data.SQLite;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI;
+using TalviNix.UI.FileLocking;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+/// <summary>
+/// The SQLite estimate file (.xtb) and the local database through the program's registrations
+/// (RegisterSQLiteDependencies) and the SQLite layer's own classes.
+/// </summary>
+public class BegrotingsbestandTests : IDisposable
+{
+    private readonly string m_Map = Path.Combine(Path.GetTempPath(), "TalviNixXtb_" + Guid.NewGuid().ToString("N"));
+
+    public BegrotingsbestandTests()
+    {
+        Directory.CreateDirectory(m_Map);
+        var manager = new LanraVanManager(Path.Combine(m_Map, "instellingen"));
+        var services = new ServiceCollection().AddLogging();
+        services.RegisterConfiguratieDependencies(manager)
+            .RegisterModelDependencies()
+            .RegisterSQLiteDependencies()
+            .RegisterFileLockingDependencies();
+        // What the user interface registers (RegisterUiDependencies); the message window is the
+        // main window there.
+        services.AddSingleton<IAsyncHelper, AsyncHelperWrapper>();
+        services.AddSingleton<ILogboek, BLogboek>();
+        services.AddSingleton<IApplicatie, BApplicatie>();
+        services.AddSingleton<IMeldingVenster, Meldingen>();
+        IoC.Init(services);
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(m_Map, true); } catch (IOException) { }
+    }
+
+    /// <summary>
+    /// A new estimate (an element with two cost items of different wages/prices, a comment line, a
+    /// tail sheet with 10% on labour) is written to a new .xtb as the program's "save as" does, and
+    /// opened again as the program opens a file: the same lines and totals come back.
+    /// </summary>
+    [Fact]
+    public void NieuweBegrotingInXtbOpslaanEnTeruglezen()
+    {
+        var begroting = BegrotingTests.MaakBegroting();
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, m_Map);
+        db.OpslaanAls(true);
+        db.Sluiten();
+        string bestand = Path.Combine(m_Map, "Test.xtb");
+        Assert.True(File.Exists(bestand));
+
+        var terug = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out string? melding);
+        Assert.True(terug != null, melding);
+        Assert.True(terug!.Inlezen(true));
+        var gelezen = terug._Begroting!;
+        terug.Sluiten();
+
+        Assert.Equal(begroting._Stu._Aantal, gelezen._Stu._Aantal);
+        for (int i = 0; i < begroting._Stu._Aantal; i++)
+        {
+            Assert.Equal(begroting._Stu[i]._Tpe, gelezen._Stu[i]._Tpe);
+            Assert.Equal(begroting._Stu[i]._Regel?._Omschrijving, gelezen._Stu[i]._Regel?._Omschrijving);
+        }
+
+        Assert.Equal(330.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(20.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
+        Assert.Equal(350.0, gelezen._BgrBto.Waarde, 6);
+        Assert.Equal(5.0, gelezen._TotUur, 6);
+    }
+
+    private sealed class Meldingen : IMeldingVenster
+    {
+        public List<string> Getoond { get; } = new();
+
+        public void ToonMelding(string melding) => Getoond.Add(melding);
+
+        public void ToonMelding(string melding, EMessageBoxIcon icoon) => Getoond.Add(melding);
+
+        public int ToonOptie(string titel, IList<string> opties) => -1;
+    }
+}
