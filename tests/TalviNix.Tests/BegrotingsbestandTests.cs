@@ -52,10 +52,7 @@ public class BegrotingsbestandTests : IDisposable
     public void NieuweBegrotingInXtbOpslaanEnTeruglezen()
     {
         var begroting = BegrotingTests.MaakBegroting();
-        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, m_Map);
-        db.OpslaanAls(true);
-        db.Sluiten();
-        string bestand = Path.Combine(m_Map, "Test.xtb");
+        string bestand = SlaOpInNieuwBestand(begroting);
         Assert.True(File.Exists(bestand));
 
         var terug = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out string? melding);
@@ -75,6 +72,38 @@ public class BegrotingsbestandTests : IDisposable
         Assert.Equal(20.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
         Assert.Equal(350.0, gelezen._BgrBto.Waarde, 6);
         Assert.Equal(5.0, gelezen._TotUur, 6);
+    }
+
+    /// <summary>
+    /// An estimate opened for editing holds the file's lock: a second opening of the file (the
+    /// check the program makes before opening) may only read it, until the first one is closed.
+    /// </summary>
+    [Fact]
+    public void TweedeOpeningVanEenGeopendBestandIsAlleenLezen()
+    {
+        string bestand = SlaOpInNieuwBestand(BegrotingTests.MaakBegroting());
+        var begrotingFactory = IoC.Resolve<IBegrotingFactory>();
+
+        var eerste = begrotingFactory.GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(eerste.Inlezen(true));
+        Assert.False(eerste._AlleenLezen);
+
+        var tweede = begrotingFactory.GeefBegrotingNoException(bestand, false, out _)!;
+        var mogelijk = tweede.KanOpenen(false);
+        Assert.True(mogelijk.KanOpenen);
+        Assert.True(mogelijk.AlleenLezen);
+
+        eerste.Sluiten();
+        Assert.False(tweede.KanOpenen(false).AlleenLezen);
+    }
+
+    /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
+    private string SlaOpInNieuwBestand(IBegroting begroting)
+    {
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, m_Map);
+        db.OpslaanAls(true);
+        db.Sluiten();
+        return db.GeefLocatie();
     }
 
     private sealed class Meldingen : IMeldingVenster
