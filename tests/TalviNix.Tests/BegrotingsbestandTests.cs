@@ -24,6 +24,9 @@ public class BegrotingsbestandTests : IDisposable
     {
         Directory.CreateDirectory(m_Map);
         var manager = new LanraVanManager(Path.Combine(m_Map, "instellingen"));
+        // The standard files folder (of the local database), as the startup steps make it.
+        string standaardbestanden = Directory.CreateDirectory(Path.Combine(m_Map, "Standaardbestanden")).FullName;
+        manager.LanraVan.Location.LocationStandaardbestanden.SetValue(standaardbestanden, "User");
         var services = new ServiceCollection().AddLogging();
         services.RegisterConfiguratieDependencies(manager)
             .RegisterModelDependencies()
@@ -95,6 +98,31 @@ public class BegrotingsbestandTests : IDisposable
 
         eerste.Sluiten();
         Assert.False(tweede.KanOpenen(false).AlleenLezen);
+    }
+
+    /// <summary>
+    /// The local database (TalviNix.db in the standard files folder): a code added through the
+    /// program's code management and a currency written through the file-based currency store are
+    /// read back from it.
+    /// </summary>
+    [Fact]
+    public void CodesEnValutaInDeLokaleDatabase()
+    {
+        var codeBeheer = IoC.Resolve<ICodeBeheer>();
+        Assert.True(codeBeheer.ToevoegenCode("Eenheid", "Lengte", "strekkende meter", "m1") > 0);
+        var codes = codeBeheer.GeefCodeLijst("Eenheid", true);
+        Assert.Equal("strekkende meter", codes.Zoek("m1")!._Omschrijving);
+        Assert.Contains("Eenheid", codeBeheer.GeefCodeSoorten());
+
+        var valutaDb = IoC.Resolve<IValutaDbFactory>(BrinkDatabaseType.FileBased).ValutaDb;
+        BValuta.MaakValuta("USD", 1.25, "Amerikaanse dollar", "$", "20240101");
+        valutaDb.SchrijfValuta();
+        BValuta.WisDatumValuta();
+        Assert.Null(BValuta.GeefValuta("USD", false));
+        valutaDb.LeesValuta(true);
+        var dollar = BValuta.GeefValuta("USD", false)!;
+        Assert.Equal(1.25, dollar._Koers, 6);
+        Assert.Equal("$", dollar._Teken);
     }
 
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
