@@ -1,6 +1,7 @@
 using TalviNix.BL;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
 
 namespace TalviNix.Data;
 
@@ -15,6 +16,11 @@ public abstract class ProjectDb : IProjectDb
     }
 
     public BProject _Project { get; }
+
+    private IServerMap? m_ServerMap;
+
+    /// <summary>De mappen op de server, waarin het project en zijn begrotingen staan.</summary>
+    protected IServerMap _serverMap => m_ServerMap ??= IoC.Resolve<IServerMap>();
 
     /// <returns>Het id van het project; een nieuw project krijgt het van de opslag.</returns>
     public abstract int Opslaan(BProject project, bool prjGewijzigd, bool prjBgrTabelGewijzigd);

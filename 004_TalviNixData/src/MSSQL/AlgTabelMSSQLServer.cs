@@ -3,6 +3,7 @@ using TalviNix.Data.Interfaces;
 using TalviNix.Data.MSSQL.Extensions;
 using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Data.MSSQL.Models;
+using Microsoft.EntityFrameworkCore;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

@@ -1,5 +1,6 @@
 using TalviNix.BL;
 using TalviNix.Data.Interfaces;
+using TalviNix.Data.MSSQL.Extensions;
 using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.DependencyConfiguration;
 using System;

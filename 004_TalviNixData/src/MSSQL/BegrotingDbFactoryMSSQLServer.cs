@@ -1,9 +1,6 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.Data.BL;
-using TalviNix.Data.Caching;
 using TalviNix.Data.Interfaces;
-using TalviNix.Data.MSSQL.Equality;
 using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Data.MSSQL.Models;
 using TalviNix.Data.Properties;

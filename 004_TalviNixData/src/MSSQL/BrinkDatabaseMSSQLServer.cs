@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using Microsoft.Data.SqlClient;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.Interfaces;
@@ -11,7 +14,7 @@ namespace TalviNix.Data.MSSQL
     /// SQL Server backend for the database abstraction: existence, open and close checks always
     /// succeed, because the connection is handled per call through the context and ISqlHelper.
     /// </summary>
-    public sealed class BrinkDatabaseMSSQLServer : BrinkDatabase, IBrinkDatabase
+    public sealed class BrinkDatabaseMSSQLServer : BrinkDatabase, IBrinkDatabase, Interfaces.IBrinkDatabaseMSSQLServer
     {
         #region Properties (1) 
 
@@ -23,6 +26,7 @@ namespace TalviNix.Data.MSSQL
 
         private readonly ILanraVan _lanraVan = IoC.Resolve<ILanraVan>();
         private readonly IApplicatie _applicatie = IoC.Resolve<IApplicatie>();
+        private readonly List<SqlParameter> m_Parameters = new();
 
         #endregion Fields 
 
@@ -141,5 +145,99 @@ namespace TalviNix.Data.MSSQL
         }
 
         #endregion Public Methods 
+            #region Stored procedures
+
+        public string _ConnectionString => _lanraVan.GeefConnectionString();
+
+        /// <summary>
+        /// The name under which <see cref="BrinkDatabaseMSSQLProvider"/> keeps this instance.
+        /// </summary>
+        public void SetNaam(string naam)
+        {
+            DatabaseName = naam;
+        }
+
+        public void ParametersWissen()
+        {
+            m_Parameters.Clear();
+        }
+
+        public SqlParameter ParameterToevoegen(string parameterName, SqlDbType sqlDbType, int length, object value)
+        {
+            var parameter = new SqlParameter(parameterName, sqlDbType, length) { Value = value ?? DBNull.Value };
+            m_Parameters.Add(parameter);
+            return parameter;
+        }
+
+        public void ParameterToevoegen(bool eerstWissen, SqlParameter sqlParameter)
+        {
+            if (eerstWissen)
+            {
+                ParametersWissen();
+            }
+            m_Parameters.Add(sqlParameter);
+        }
+
+        /// <summary>
+        /// A null or empty value is passed as a database NULL.
+        /// </summary>
+        public SqlParameter NullParameterToevoegen(string naam, SqlDbType dbType, int size, string waarde)
+        {
+            return ParameterToevoegen(naam, dbType, size, string.IsNullOrEmpty(waarde) ? DBNull.Value : waarde);
+        }
+
+        public int UitvoerenSP(string storedProcedureName, string databaseName)
+        {
+            return UitvoerenSP(storedProcedureName, 0, databaseName);
+        }
+
+        public void UitvoerenSP(string storedProcedureName, out int atlRecords, string databaseName)
+        {
+            using SqlConnection connection = new(_ConnectionString);
+            connection.Open();
+            using SqlCommand command = MaakCommand(storedProcedureName, connection, 0);
+            atlRecords = command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Runs the procedure on a connection of its own and gives its return value; the
+        /// database is the one the connection string names.
+        /// </summary>
+        public int UitvoerenSP(string text, int timeout, string database)
+        {
+            using SqlConnection connection = new(_ConnectionString);
+            connection.Open();
+            using SqlCommand command = MaakCommand(text, connection, timeout);
+            SqlParameter retValue = command.Parameters.Add(new SqlParameter("@RETURN_VALUE", SqlDbType.Int) { Direction = ParameterDirection.ReturnValue });
+            command.ExecuteNonQuery();
+            return retValue.Value is int waarde ? waarde : 0;
+        }
+
+        /// <summary>
+        /// The reader closes its connection when it is closed.
+        /// </summary>
+        public SqlDataReader LezenSP(string storedProcedureName, string databaseName)
+        {
+            SqlConnection connection = new(_ConnectionString);
+            connection.Open();
+            SqlCommand command = MaakCommand(storedProcedureName, connection, 0);
+            return command.ExecuteReader(CommandBehavior.CloseConnection);
+        }
+
+        private SqlCommand MaakCommand(string storedProcedureName, SqlConnection connection, int timeout)
+        {
+            var command = new SqlCommand(storedProcedureName, connection) { CommandType = CommandType.StoredProcedure };
+            if (timeout > 0)
+            {
+                command.CommandTimeout = timeout;
+            }
+            foreach (SqlParameter parameter in m_Parameters)
+            {
+                command.Parameters.Add(parameter);
+            }
+            return command;
+        }
+
+        #endregion Stored procedures
     }
 }

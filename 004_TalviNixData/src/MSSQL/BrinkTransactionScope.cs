@@ -30,10 +30,16 @@ namespace TalviNix.Data.MSSQL
         /// <summary>
         /// min is the transaction timeout in minutes.
         /// </summary>
-        public BrinkTransactionScope(int min)
+        public BrinkTransactionScope(int commandTimeout)
         {
             m_TransactionOptions.IsolationLevel = IsolationLevel.ReadCommitted;
-            m_TransactionScope = new TransactionScope(TransactionScopeOption.Required, TimeSpan.FromMinutes(min));
+            m_TransactionScope = new TransactionScope(TransactionScopeOption.Required, TimeSpan.FromMinutes(commandTimeout));
+        }
+
+        public BrinkTransactionScope(TransactionScopeOption scopeOption)
+        {
+            m_TransactionOptions.IsolationLevel = IsolationLevel.ReadCommitted;
+            m_TransactionScope = new TransactionScope(scopeOption);
         }
 
         #endregion Constructors 

@@ -1,5 +1,4 @@
 using TalviNix.BL.Brink;
-using TalviNix.BL.Brink.Interfaces;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Data.MSSQL.Models;

@@ -115,7 +115,7 @@ namespace TalviNix.Data.MSSQL
         public void SchrijfCommentaar(BCommentaar commentaar, bool alleenWijzigingen)
         {
             string storedProcedureNaam;
-            if (commentaar.GeefMutatieStatus(alleenWijzigingen) == Brink.BewaarItemMutatieStatus.Nieuw)
+            if (commentaar.GeefMutatieStatus(alleenWijzigingen) == BewaarItemMutatieStatus.Nieuw)
             {
                 storedProcedureNaam = "schrijfCmt";
                 // If nothing was loaded yet, a new list is started here, and LeesCommentaar will

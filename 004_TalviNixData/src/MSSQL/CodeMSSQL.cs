@@ -1,5 +1,6 @@
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
+using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Interfaces;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Logging;

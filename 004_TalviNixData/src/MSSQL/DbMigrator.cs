@@ -131,7 +131,7 @@ namespace TalviNix.Data.MSSQL
         private static bool IsCalculerenVoorBouw()
         {
             var configuration = IoC.Resolve<ILanraVan>();
-            var result = configuration.ApplicatieIsCalculerenVoorBouw.GetValue<bool>();
+            var result = configuration.ApplicatieIsCalculerenVoorBouw.GetValue();
             // An unset setting counts as the construction edition.
             return result.GetValueOrDefault(true);
         }

@@ -1,6 +1,8 @@
 using TalviNix.BL;
 using TalviNix.Business.Interfaces;
 using TalviNix.Data.Interfaces;
+using TalviNix.Data.MSSQL.Interfaces;
+using TalviNix.Interfaces;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace TalviNix.Data.MSSQL

@@ -1,5 +1,6 @@
 using TalviNix.Data.Exceptions;
 using TalviNix.Data.Interfaces;
+using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Interfaces;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -20,7 +21,7 @@ namespace TalviNix.Data.MSSQL
             {
                 throw new BrinkDbException($"Unable to create kopvoetdb for type {Type}");
             }
-            return new KopVoetBestandMSSQL(database, factory);
+            return new KopVoetBestandMSSQL();
         }
     }
 }

@@ -3,7 +3,6 @@ using TalviNix.Business.Interfaces;
 using TalviNix.BL;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Configuratie.Interfaces;
-using TalviNix.Data.Autorisatie;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Data.MSSQL.Models;

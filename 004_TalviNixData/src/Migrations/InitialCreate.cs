@@ -10,8 +10,6 @@ using LanraVan;
 
 namespace TalviNix.Data.Migrations
 {
-    [DbContext(typeof(TalviNixContext))]
-    [Migration("20000000000000_InitialCreate")]
     public partial class InitialCreate : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

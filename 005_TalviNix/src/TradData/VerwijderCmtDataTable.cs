@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "VerwijderCmt" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class VerwijderCmtDataTable : DataTable
+public class VerwijderCmtDataTable : TypedTableBase<VerwijderCmtRow>
 {
-    public VerwijderCmtDataTable() : base("VerwijderCmt")
+    public VerwijderCmtDataTable()
     {
+        TableName = "VerwijderCmt";
         Columns.Add("cmtid", typeof(int));
     }
 
@@ -18,12 +19,6 @@ public class VerwijderCmtDataTable : DataTable
     public void AddVerwijderCmtRow(VerwijderCmtRow row) => Rows.Add(row);
 
     public VerwijderCmtRow this[int index] => (VerwijderCmtRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

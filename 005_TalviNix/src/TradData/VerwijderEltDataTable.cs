@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "VerwijderElt" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class VerwijderEltDataTable : DataTable
+public class VerwijderEltDataTable : TypedTableBase<VerwijderEltRow>
 {
-    public VerwijderEltDataTable() : base("VerwijderElt")
+    public VerwijderEltDataTable()
     {
+        TableName = "VerwijderElt";
         Columns.Add("eltid", typeof(int));
     }
 
@@ -18,12 +19,6 @@ public class VerwijderEltDataTable : DataTable
     public void AddVerwijderEltRow(VerwijderEltRow row) => Rows.Add(row);
 
     public VerwijderEltRow this[int index] => (VerwijderEltRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "VerwijderKtp" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class VerwijderKtpDataTable : DataTable
+public class VerwijderKtpDataTable : TypedTableBase<VerwijderKtpRow>
 {
-    public VerwijderKtpDataTable() : base("VerwijderKtp")
+    public VerwijderKtpDataTable()
     {
+        TableName = "VerwijderKtp";
         Columns.Add("ktpid", typeof(int));
     }
 
@@ -18,12 +19,6 @@ public class VerwijderKtpDataTable : DataTable
     public void AddVerwijderKtpRow(VerwijderKtpRow row) => Rows.Add(row);
 
     public VerwijderKtpRow this[int index] => (VerwijderKtpRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

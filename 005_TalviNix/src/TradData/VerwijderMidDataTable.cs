@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "VerwijderMid" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class VerwijderMidDataTable : DataTable
+public class VerwijderMidDataTable : TypedTableBase<VerwijderMidRow>
 {
-    public VerwijderMidDataTable() : base("VerwijderMid")
+    public VerwijderMidDataTable()
     {
+        TableName = "VerwijderMid";
         Columns.Add("midid", typeof(int));
     }
 
@@ -18,12 +19,6 @@ public class VerwijderMidDataTable : DataTable
     public void AddVerwijderMidRow(VerwijderMidRow row) => Rows.Add(row);
 
     public VerwijderMidRow this[int index] => (VerwijderMidRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "VerwijderMst" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class VerwijderMstDataTable : DataTable
+public class VerwijderMstDataTable : TypedTableBase<VerwijderMstRow>
 {
-    public VerwijderMstDataTable() : base("VerwijderMst")
+    public VerwijderMstDataTable()
     {
+        TableName = "VerwijderMst";
         Columns.Add("mstid", typeof(int));
     }
 
@@ -18,12 +19,6 @@ public class VerwijderMstDataTable : DataTable
     public void AddVerwijderMstRow(VerwijderMstRow row) => Rows.Add(row);
 
     public VerwijderMstRow this[int index] => (VerwijderMstRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

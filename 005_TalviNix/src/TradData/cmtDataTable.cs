@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "cmt" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class cmtDataTable : DataTable
+public class cmtDataTable : TypedTableBase<cmtRow>
 {
-    public cmtDataTable() : base("cmt")
+    public cmtDataTable()
     {
+        TableName = "cmt";
         Columns.Add("docid", typeof(int));
         Columns.Add("cmtid", typeof(int));
         Columns.Add("loccde", typeof(string));
@@ -23,12 +24,6 @@ public class cmtDataTable : DataTable
     public void AddcmtRow(cmtRow row) => Rows.Add(row);
 
     public cmtRow this[int index] => (cmtRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "elt" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class eltDataTable : DataTable
+public class eltDataTable : TypedTableBase<eltRow>
 {
-    public eltDataTable() : base("elt")
+    public eltDataTable()
     {
+        TableName = "elt";
         Columns.Add("altcde", typeof(string));
         Columns.Add("bstcde", typeof(string));
         Columns.Add("btoarb", typeof(decimal));
@@ -67,12 +68,6 @@ public class eltDataTable : DataTable
     public void AddeltRow(eltRow row) => Rows.Add(row);
 
     public eltRow this[int index] => (eltRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

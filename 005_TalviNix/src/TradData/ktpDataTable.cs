@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "ktp" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class ktpDataTable : DataTable
+public class ktpDataTable : TypedTableBase<ktpRow>
 {
-    public ktpDataTable() : base("ktp")
+    public ktpDataTable()
     {
+        TableName = "ktp";
         Columns.Add("altcde", typeof(string));
         Columns.Add("bstcde", typeof(string));
         Columns.Add("btoarb", typeof(decimal));
@@ -60,12 +61,6 @@ public class ktpDataTable : DataTable
     public void AddktpRow(ktpRow row) => Rows.Add(row);
 
     public ktpRow this[int index] => (ktpRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "mid" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class midDataTable : DataTable
+public class midDataTable : TypedTableBase<midRow>
 {
-    public midDataTable() : base("mid")
+    public midDataTable()
     {
+        TableName = "mid";
         Columns.Add("midid", typeof(int));
         Columns.Add("bgrvltid", typeof(int));
         Columns.Add("docid", typeof(int));
@@ -53,12 +54,6 @@ public class midDataTable : DataTable
     public void AddmidRow(midRow row) => Rows.Add(row);
 
     public midRow this[int index] => (midRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

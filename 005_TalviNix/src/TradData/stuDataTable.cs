@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "stu" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class stuDataTable : DataTable
+public class stuDataTable : TypedTableBase<stuRow>
 {
-    public stuDataTable() : base("stu")
+    public stuDataTable()
     {
+        TableName = "stu";
         Columns.Add("prtid", typeof(int));
         Columns.Add("rglid", typeof(int));
         Columns.Add("rglnr", typeof(int));
@@ -22,12 +23,6 @@ public class stuDataTable : DataTable
     public void AddstuRow(stuRow row) => Rows.Add(row);
 
     public stuRow this[int index] => (stuRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

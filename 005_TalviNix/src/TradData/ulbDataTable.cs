@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "ulb" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class ulbDataTable : DataTable
+public class ulbDataTable : TypedTableBase<ulbRow>
 {
-    public ulbDataTable() : base("ulb")
+    public ulbDataTable()
     {
+        TableName = "ulb";
         Columns.Add("docid", typeof(int));
         Columns.Add("ulncde", typeof(string));
         Columns.Add("oms", typeof(string));
@@ -22,12 +23,6 @@ public class ulbDataTable : DataTable
     public void AddulbRow(ulbRow row) => Rows.Add(row);
 
     public ulbRow this[int index] => (ulbRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

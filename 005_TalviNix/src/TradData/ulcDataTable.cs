@@ -6,10 +6,11 @@ namespace TradData;
 /// <summary>
 /// Typed table "ulc" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class ulcDataTable : DataTable
+public class ulcDataTable : TypedTableBase<ulcRow>
 {
-    public ulcDataTable() : base("ulc")
+    public ulcDataTable()
     {
+        TableName = "ulc";
         Columns.Add("docid", typeof(int));
         Columns.Add("eltid", typeof(int));
         Columns.Add("ulncde", typeof(string));
@@ -21,12 +22,6 @@ public class ulcDataTable : DataTable
     public void AddulcRow(ulcRow row) => Rows.Add(row);
 
     public ulcRow this[int index] => (ulcRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

@@ -6,13 +6,14 @@ namespace TradData;
 /// <summary>
 /// Typed table "vzp" of the estimate data written to SQL Server in bulk (one row per item).
 /// </summary>
-public class vzpDataTable : DataTable
+public class vzpDataTable : TypedTableBase<vzpRow>
 {
-    public vzpDataTable() : base("vzp")
+    public vzpDataTable()
     {
+        TableName = "vzp";
         Columns.Add("docid", typeof(int));
         Columns.Add("eltid", typeof(int));
-        Columns.Add("vzpid", typeof(int));
+        Columns.Add("vzpid", typeof(string));
         Columns.Add("ntobto", typeof(string));
         Columns.Add("totuur", typeof(decimal));
         Columns.Add("ntoarb", typeof(decimal));
@@ -42,12 +43,6 @@ public class vzpDataTable : DataTable
     public void AddvzpRow(vzpRow row) => Rows.Add(row);
 
     public vzpRow this[int index] => (vzpRow)Rows[index];
-
-    /// <summary>How every column is written to XML (the bulk procedures read the rows as attributes).</summary>
-    public void ZetKolomMapping(MappingType mapping)
-    {
-        foreach (DataColumn c in Columns) c.ColumnMapping = mapping;
-    }
 
     public int Count => Rows.Count;
 

@@ -25,9 +25,9 @@ public class vzpRow : DataRow
         set => this["eltid"] = value;
     }
 
-    public int vzpid
+    public string vzpid
     {
-        get => (int)this["vzpid"];
+        get => (string)this["vzpid"];
         set => this["vzpid"] = value;
     }
 

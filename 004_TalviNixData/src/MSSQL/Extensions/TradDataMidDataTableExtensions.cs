@@ -2,8 +2,6 @@ using System.Data;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.DependencyConfiguration;
-using TalviNix.Interfaces.Factories;
-using TalviNix.Interfaces.Singleton;
 
 namespace TalviNix.Data.MSSQL.Extensions;
 

@@ -133,5 +133,10 @@ namespace TalviNix.Data.MSSQL.Interfaces
         /// De toegevoegde parameter.
         /// </returns>
         SqlParameter NullParameterToevoegen(string naam, SqlDbType dbType, int size, string waarde);
+
+        /// <summary>
+        /// Geef de database de naam waaronder de provider haar bewaart.
+        /// </summary>
+        void SetNaam(string naam);
     }
 }

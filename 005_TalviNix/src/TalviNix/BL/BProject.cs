@@ -33,7 +33,7 @@ public class BProject
     /// <summary>Id of the estimate that carries the project total; null when there is none.</summary>
     public int? _TotaalBegrotingId { get; set; }
 
-    public int _MapId { get; set; }
+    public int? _MapId { get; set; }
 
     public int _BgrMapId { get; set; }
 

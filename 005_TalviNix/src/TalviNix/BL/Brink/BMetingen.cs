@@ -8,7 +8,7 @@ namespace TalviNix.BL.Brink;
 /// </summary>
 public class BMetingen
 {
-    public ArrayList Koppelingen { get; } = new();
+    public List<BMetingKoppeling> Koppelingen { get; } = new();
 
     public List<BMetingKoppeling> VerwijderdeKoppelingen { get; } = new();
 
