@@ -89,51 +89,10 @@ public class BegrotingFoxPro : BegrotingDb
             return false;
         }
 
-        var valuta = new List<BValutaDeco>();
-        foreach (Bva bva in LeesRecords<Bva>(c_Bva))
-        {
-            BDocValuta.MaakValuta(valuta, bva.Bvaid, bva.Vlt, (double)bva.Koers, bva.Oms ?? string.Empty, bva.Teken ?? string.Empty, bva.Datum ?? string.Empty);
-        }
-
-        m_Begroting = MaakBegroting(bgr[0], valuta);
+        List<BValutaDeco> valuta = BegrotingRecords.MaakValuta(LeesRecords<Bva>(c_Bva));
+        m_Begroting = BegrotingRecords.MaakBegroting(_Naam, bgr[0], valuta, new BegrotingMaxIdBepaler());
         m_Versie = bgr[0].Vrs;
         return true;
-    }
-
-    private IBegroting MaakBegroting(Bgr bgr, List<BValutaDeco> valuta)
-    {
-        BDocValuta basis = valuta.OfType<BDocValuta>().FirstOrDefault(v => v._Aanduiding == bgr.Vlt)
-                           ?? throw new OnbekendeValutaException();
-
-        var bedragen = new BXtoKst(basis._VltId, valuta);
-        void Zet(EXto xto, EKst kst, decimal waarde) => bedragen[xto, kst] = new BBedrag { Valuta = basis._VltId, Waarde = (double)waarde };
-        Zet(EXto.Netto, EKst.Arbeid, bgr.Ntoarb);
-        Zet(EXto.Netto, EKst.Materiaal, bgr.Ntomta);
-        Zet(EXto.Netto, EKst.Materieel, bgr.Ntomte);
-        Zet(EXto.Netto, EKst.Onderaanneming, bgr.Ntooda);
-        Zet(EXto.Netto, EKst.Staart, bgr.Ntostr);
-        Zet(EXto.Netto, EKst.Totaal, bgr.Ntotot);
-        Zet(EXto.Bruto, EKst.Arbeid, bgr.Btoarb);
-        Zet(EXto.Bruto, EKst.Materiaal, bgr.Btomta);
-        Zet(EXto.Bruto, EKst.Materieel, bgr.Btomte);
-        Zet(EXto.Bruto, EKst.Onderaanneming, bgr.Btooda);
-        Zet(EXto.Bruto, EKst.Staart, bgr.Btostr);
-        Zet(EXto.Bruto, EKst.Totaal, bgr.Btotot);
-
-        var begroting = new BBegroting(_Naam, MaakEBgrTpe(bgr.Tpe), (double)bgr.Totuur, bgr.Dtm, bedragen, basis, new BegrotingMaxIdBepaler())
-        {
-            _Oms = bgr.Oms,
-            _RKOrg = string.IsNullOrEmpty(bgr.Rko) ? null : bgr.Rko,
-            _Gebruiker = bgr.Usr,
-            _RawVoorblad = bgr.Vbld,
-            _RawInschrijfBiljet = bgr.Inbjt,
-            _ProjectId = bgr.Prjid ?? 0,
-            _Frequentie = bgr.Freq ?? 0,
-            _InvoegIndicatie = bgr.Invind ?? 0,
-            _ActualisatieIndicatie = bgr.Aclind ?? 0
-        };
-        begroting._BasisValuta.BerekenKoersFactoren();
-        return begroting;
     }
 
     /// <summary>
@@ -142,77 +101,10 @@ public class BegrotingFoxPro : BegrotingDb
     /// </summary>
     private void LeesRegels(IBegroting begroting)
     {
-        foreach (Mid mid in LeesRecords<Mid>(c_Mid))
-        {
-            BMiddel middel = mid.AsBMiddel();
-            middel.MiddelGewijzigdFunctie(begroting.MiddelGewijzigd);
-            begroting._Mid._Lijst.Add(middel);
-        }
-
-        var verzamelposten = LeesRecords<Vzp>(c_Vzp).ToLookup(v => v.Eltid);
-        var regels = new Dictionary<(EOnderbouwing, int), BBegrotingsRegel>();
-        foreach (Elt elt in LeesRecords<Elt>(c_Elt))
-        {
-            BElement element = elt.AsBElement(begroting, new BBedrag { Valuta = begroting._VltId });
-            foreach (Vzp vzp in verzamelposten[elt.Eltid])
-            {
-                element._Vzp.ToevoegenVerzamelpost(vzp.AsBVerzamelpost(begroting.BegrotingsValuta, begroting._VltId));
-            }
-
-            regels[(EOnderbouwing.Element, elt.Eltid)] = element;
-        }
-
-        foreach (Ktp ktp in LeesRecords<Ktp>(c_Ktp))
-        {
-            BKostenpost kostenpost = ktp.AsBKostenpost(begroting);
-            kostenpost._Middel = begroting._Mid.GeefMiddel(ktp.Midid) ?? kostenpost._Middel;
-            regels[(EOnderbouwing.Kostenpost, ktp.Ktpid)] = kostenpost;
-        }
-
-        foreach (Osp osp in LeesRecords<Osp>(c_Osp))
-        {
-            regels[(EOnderbouwing.Opslagpost, osp.Ospid)] = osp.AsBOpslagPost(osp.Ospid, begroting);
-        }
-
-        foreach (Cmt cmt in LeesRecords<Cmt>(c_Cmt))
-        {
-            regels[(EOnderbouwing.Commentaar, cmt.Cmtid)] = new BCommentaar(cmt.Cmtid, cmt.Cclcde, cmt.Txt, cmt.Stt, cmt.Plncde, cmt.Loccde);
-        }
-
-        var structuur = new BStructuur(begroting);
-        foreach (Stu stu in LeesRecords<Stu>(c_Stu).OrderBy(s => s.Rglnr))
-        {
-            var structuurRegel = new BStructuurRegel(stu.Rglid, MaakEOnderbouwing(stu.Tpe), stu.Prtid);
-            if (regels.TryGetValue((structuurRegel._Tpe, stu.Rglid), out BBegrotingsRegel? regel))
-            {
-                regel._BgrGezant = begroting._Gezant;
-                structuurRegel.SetRegel(regel);
-            }
-
-            structuur.Lijst.Add(structuurRegel);
-        }
-
-        structuur.ResetBlokWijzigingen();
-        begroting._Stu = structuur;
-
-        foreach (Ulb ulb in LeesRecords<Ulb>(c_Ulb))
-        {
-            var uurloon = new BUurloonB(ulb.Ulncde, new BBedrag(begroting._VltId, (double)ulb.Bdr), (double)ulb.Totuur) { _Oms = ulb.Oms };
-            begroting._REl?._Uln.ToevoegenUurloon(uurloon);
-        }
-
-        foreach (Alg alg in LeesRecords<Alg>(c_Alg))
-        {
-            BBegrotingsGegeven gegeven = alg.AsBegrotingsGegeven();
-            if (gegeven is BGebruikersGegeven gebruikersGegeven)
-            {
-                begroting._Ggv.ToevoegenGebruikersGegeven(gebruikersGegeven, false);
-            }
-            else
-            {
-                begroting._Bgv.ToevoegenBegrotingsGegeven(gegeven, false);
-            }
-        }
+        var regels = BegrotingRecords.MaakRegels(begroting, LeesRecords<Mid>(c_Mid), LeesRecords<Vzp>(c_Vzp), LeesRecords<Elt>(c_Elt),
+            LeesRecords<Ktp>(c_Ktp), LeesRecords<Osp>(c_Osp), LeesRecords<Cmt>(c_Cmt));
+        BegrotingRecords.ZetStructuur(begroting, LeesRecords<Stu>(c_Stu), regels);
+        BegrotingRecords.LeesGegevens(begroting, LeesRecords<Ulb>(c_Ulb), LeesRecords<Alg>(c_Alg));
     }
 
     private List<T> LeesRecords<T>(string tabelNaam) where T : new()

@@ -136,7 +136,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
             var bva = LeesBegrotingsValutaTabelGegevens();
             // This assumes the currency table returns at least one row; an empty result throws
             // here.
-            m_Begroting = new BBegroting(nme, bva[0], new SqlMaxIdBepaler(this));
+            m_Begroting = new BBegroting(nme, (BDocValuta)bva[0], new SqlMaxIdBepaler(this));
         }
     }
 

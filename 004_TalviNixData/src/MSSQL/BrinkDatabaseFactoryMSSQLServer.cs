@@ -8,7 +8,7 @@ namespace TalviNix.Data.MSSQL
     /// <summary>
     /// Only single SQL Server databases are supported; the location and zip arguments are ignored.
     /// </summary>
-    public sealed class BrinkDatabaseFactoryMSSQLServer : IBrinkDatabaseFactory
+    public sealed class BrinkDatabaseFactoryMSSQLServer : IBrinkDatabaseFactory, IBrinkDatabaseFactoryMSSQLServer
     {
         #region Public Methods (3) 
 
