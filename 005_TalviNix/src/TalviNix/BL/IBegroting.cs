@@ -9,7 +9,7 @@ namespace TalviNix.BL;
 /// general and user data, tail sheet, documents and measurement sheets; the calculation of its
 /// amounts (Rekenen) and the undoable changes made to it.
 /// </summary>
-public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
+public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatDocument
 {
     #region kopgegevens
 

@@ -24,7 +24,7 @@ public interface IMeetstaatDocument
     /// <summary>
     /// Removes the sheet; returns a message when it cannot be removed, otherwise null.
     /// </summary>
-    string MeetstaatVerwijderen(BMeetstaat meetstaat);
+    string? MeetstaatVerwijderen(BMeetstaat meetstaat);
 
     /// <summary>
     /// The number of lines the sheet is linked to through its model's default column, and (out)
