@@ -73,7 +73,7 @@ internal static class BegrotingRecords
     {
         foreach (Mid mid in middelen)
         {
-            if (begroting._Mid.GeefMiddel(mid.Midid) != null)
+            if (begroting._Mid.ZoekMiddel(mid.Midid) != null)
             {
                 continue;
             }
@@ -99,7 +99,7 @@ internal static class BegrotingRecords
         foreach (Ktp ktp in kostenposten)
         {
             BKostenpost kostenpost = ktp.AsBKostenpost(begroting);
-            kostenpost._Middel = begroting._Mid.GeefMiddel(ktp.Midid) ?? kostenpost._Middel;
+            kostenpost._Middel = begroting._Mid.ZoekMiddel(ktp.Midid) ?? kostenpost._Middel;
             regels[(EOnderbouwing.Kostenpost, ktp.Ktpid)] = kostenpost;
         }
 

@@ -10,7 +10,7 @@ namespace TalviNix.Data.MSSQL.Extensions;
 /// and each next block of lines (leesTradXmlBlok). The server cuts the blocks; the block size is
 /// the one it was asked for.
 /// </summary>
-internal static class BegrotingXmlExtensions
+public static class BegrotingXmlExtensions
 {
     extension(BBegroting)
     {

@@ -1,0 +1,63 @@
+using System.IO;
+using System.Xml;
+using Microsoft.Extensions.DependencyInjection;
+using TalviNix.BL;
+using TalviNix.BL.Brink;
+using TalviNix.Data.MSSQL.Extensions;
+using TalviNix.DependencyConfiguration;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+/// <summary>
+/// The SQL Server mode reads an estimate from the XML the server gives: first the header, the
+/// currencies, the whole structure and the lines of the first block, then each next block.
+/// </summary>
+public class MSSQLTests
+{
+    private static XmlReader Xml(string records) =>
+        XmlReader.Create(new StringReader("<Tradbegroting>" + records + "</Tradbegroting>"));
+
+    [Fact]
+    public void BegrotingUitDeXmlVanDeServerMetHaarRegelsPerBlok()
+    {
+        const string start =
+            "<bgr><docid>7</docid><nme>Kantoor</nme><tpe>TRD</tpe><vlt>EUR</vlt><oms>Nieuw kantoor</oms><totuur>12.5</totuur><ntotot>1234.50000</ntotot></bgr>" +
+            "<bva><bvaid>1</bvaid><vlt>EUR</vlt><koers>1.00000</koers><oms>Euro</oms></bva>" +
+            "<stu><rglid>1</rglid><tpe>ELT</tpe><prtid>0</prtid><rglnr>0</rglnr></stu>" +
+            "<stu><rglid>2</rglid><tpe>ELT</tpe><prtid>1</prtid><rglnr>1</rglnr></stu>" +
+            "<stu><rglid>1</rglid><tpe>KTP</tpe><prtid>2</prtid><rglnr>2</rglnr></stu>" +
+            "<stu><rglid>2</rglid><tpe>KTP</tpe><prtid>2</prtid><rglnr>3</rglnr></stu>" +
+            "<elt><eltid>1</eltid><oms>Kantoor</oms><dri>VAR</dri><hvh>1</hvh></elt>" +
+            "<elt><eltid>2</eltid><oms>Metselwerk</oms><dri>VAR</dri><hvh>1</hvh></elt>" +
+            "<mid><midid>1</midid><midcde>STEEN</midcde><oms>Baksteen</oms><enhprsmta>0.45000</enhprsmta></mid>" +
+            "<ktp><ktpid>1</ktpid><midid>1</midid><dri>VAR</dri><hvh>1200.00000</hvh></ktp>";
+        const string blok =
+            "<mid><midid>2</midid><midcde>MORTEL</midcde><oms>Metselmortel</oms></mid>" +
+            "<ktp><ktpid>2</ktpid><midid>2</midid><dri>VAR</dri><hvh>0.75000</hvh></ktp>";
+
+        // The resources' change dates are read through the program's statics.
+        var services = new ServiceCollection();
+        services.AddSingleton<IBStatics, BStatics>();
+        IoC.Init(services);
+
+        IBegroting? begroting = BBegroting.LeesXml(Xml(start), EBgrXmlMode.VerwerkTotaal, new BegrotingMaxIdBepaler(), 100);
+
+        Assert.NotNull(begroting);
+        Assert.Equal("Kantoor", begroting!._Naam);
+        Assert.Equal("Nieuw kantoor", begroting._Oms);
+        Assert.Equal(4, begroting._Stu._Aantal);
+        Assert.Equal("Metselwerk", ((BElement)begroting._Stu[1]._Regel!)._Omschrijving);
+        var eerste = (BKostenpost)begroting._Stu[2]._Regel!;
+        Assert.Equal(1200.0, eerste._Hvh, 6);
+        Assert.Equal("STEEN", eerste._Middel._MidCde);
+        Assert.Null(begroting._Stu[3]._Regel);
+
+        begroting.VerwerkXml(Xml(blok), EBgrXmlMode.VerwerkTotaal, 100);
+
+        var tweede = (BKostenpost)begroting._Stu[3]._Regel!;
+        Assert.Equal(0.75, tweede._Hvh, 6);
+        Assert.Equal("MORTEL", tweede._Middel._MidCde);
+        Assert.Same(eerste, begroting._Stu[2]._Regel);
+    }
+}
