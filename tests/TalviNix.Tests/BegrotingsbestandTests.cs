@@ -125,6 +125,31 @@ public class BegrotingsbestandTests : IDisposable
         Assert.Equal("$", dollar._Teken);
     }
 
+    /// <summary>
+    /// A layout of a table (the log as table) made from its table model and stored under a name
+    /// through the program's layout store of the local database is found again by name by a new
+    /// store, with its columns.
+    /// </summary>
+    [Fact]
+    public void OpmaakInDeLokaleDatabaseOpslaanEnTeruglezen()
+    {
+        var tabel = new BLogboekTabel();
+        // As the layout window does: the table's standard layout, stored under a name ("save as").
+        var opmaakDb = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb();
+        var sjabloon = opmaakDb.StandaardOpmaak(tabel, "Testopmaak", false);
+        sjabloon.Opmaak.OpmaakKolommen.Last()._Breedte = 240;
+        Assert.True(opmaakDb.SchrijfTabelOpmaakAls(sjabloon, false) > 0);
+
+        var gelezen = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb().LeesTabelOpmaak(tabel, "Testopmaak");
+        Assert.NotNull(gelezen);
+        Assert.Equal(sjabloon.Id, gelezen!.Id);
+        // As the layout window does after reading: the columns get their names from the table.
+        gelezen.Opmaak.ValideerOpmaak(tabel);
+        Assert.True(gelezen.Opmaak._ValideOpmaak);
+        Assert.Equal(sjabloon.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)),
+            gelezen.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)));
+    }
+
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
     private string SlaOpInNieuwBestand(IBegroting begroting)
     {
