@@ -45,10 +45,11 @@ namespace TalviNix.Data.SQLite
             serviceCollection.AddSingleton< ILocalDatabaseLocationManager, LocalDatabaseLocationManager >();
 
             // The data layer's own services this layer resolves (opening estimates by location, the
-            // layout store of a database, tail-sheet line kinds, file names); TryAdd, because the
-            // other stores resolve the same ones.
+            // layout and measurement-sheet model stores of a database, tail-sheet line kinds, file
+            // names); TryAdd, because the other stores resolve the same ones.
             serviceCollection.TryAddSingleton<IBegrotingFactory, BegrotingFactory>();
             serviceCollection.TryAddSingleton<ITabelOpmaakDbMaker, TabelOpmaakDbMaker>();
+            serviceCollection.TryAddSingleton<IMeetstaatModelDbMaker, MeetstaatModelDbMaker>();
             serviceCollection.TryAddSingleton<ITradDatabase, TradDatabase>();
             serviceCollection.TryAddSingleton<IFileUtilities, FileUtilities>();
 

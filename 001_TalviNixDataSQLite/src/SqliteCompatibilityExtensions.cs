@@ -18,7 +18,8 @@ public static class SqliteCompatibilityExtensions
     /// <summary>
     /// Called from the contexts' OnConfiguring, after UseSqlite: foreign keys are enforced, as
     /// e_sqlite3 does by default; migrations rebuild the tables EF Core 3.1 cannot alter; the
-    /// estimate lines' table-per-type tables are mapped through a view.
+    /// estimate lines' table-per-type tables are mapped through a view; new rows are written in the
+    /// order they were added.
     /// </summary>
     public static DbContextOptionsBuilder UseSqliteCompatibility(this DbContextOptionsBuilder optionsBuilder)
     {
@@ -34,6 +35,7 @@ public static class SqliteCompatibilityExtensions
             .ReplaceService<IMigrationsSqlGenerator, SqliteRebuildingMigrationsSqlGenerator>()
             .ReplaceService<IModelCustomizer, SqliteModelCustomizer>()
             .ReplaceService<IUpdateSqlGenerator, TablePerTypeUpdateSqlGenerator>()
+            .ReplaceService<IComparer<ModificationCommand>, InsertOrderModificationCommandComparer>()
             .AddInterceptors(TablePerTypeViewInterceptor.Instance);
     }
 }

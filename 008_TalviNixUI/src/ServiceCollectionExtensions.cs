@@ -129,6 +129,7 @@ public static class ServiceCollectionExtensions
         // Registered without the lazy proxy, unlike its neighbours, so consumers get the concrete
         // status bar instance directly.
         serviceCollection.AddSingleton<Brink.IBucStatusbar, BucStatusbar>();
+        serviceCollection.AddSingleton<Data.Interfaces.IVoortgangsBalk, BVoortgangsBalk>();
         // Keyed registrations are only found by resolving with the same key; a plain resolve of
         // the interface will not return them.
         serviceCollection.AddKeyedSingleton<IEditableConfigurationValuesDialogProvider, ConnectionStringDialogProvider>("ConnectionStringDialogProvider");

@@ -7,6 +7,7 @@ using TalviNix.Data.SQLite;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI;
+using TalviNix.UI.Brink;
 using TalviNix.UI.FileLocking;
 using Xunit;
 
@@ -38,6 +39,8 @@ public class BegrotingsbestandTests : IDisposable
         services.AddSingleton<ILogboek, BLogboek>();
         services.AddSingleton<IApplicatie, BApplicatie>();
         services.AddSingleton<IMeldingVenster, Meldingen>();
+        services.AddSingleton<IBucStatusbar, BucStatusbar>();
+        services.AddSingleton<IVoortgangsBalk, BVoortgangsBalk>();
         IoC.Init(services);
     }
 
@@ -148,6 +151,25 @@ public class BegrotingsbestandTests : IDisposable
         Assert.True(gelezen.Opmaak._ValideOpmaak);
         Assert.Equal(sjabloon.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)),
             gelezen.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)));
+    }
+
+    /// <summary>
+    /// A general measurement-sheet model (columns with a formula, a variable) written as new to
+    /// the local database through the program's model store is read back by a new store.
+    /// </summary>
+    [Fact]
+    public void MeetstaatModelInDeLokaleDatabaseOpslaanEnTeruglezen()
+    {
+        var model = MeetstaatTests.MaakVloerModel();
+        var modelDb = (IMeetstaatModelVzl)IoC.Resolve<IMeetstaatModelDbMaker>().MaakMeetstaatModelDb();
+        Assert.Null(modelDb.SchrijfMeetstaatModel(model, EnumConverter.VanBooleans(true, false, true), -1, false));
+
+        var opnieuw = (IMeetstaatModelVzl)IoC.Resolve<IMeetstaatModelDbMaker>().MaakMeetstaatModelDb();
+        opnieuw.Verversen();
+        var gelezen = Assert.Single(opnieuw._Modellen, m => m._Naam == "Vloeren");
+        Assert.Equal("Vloeroppervlak", gelezen.Omschrijving);
+        Assert.Equal(model._Kolommen.Select(k => k._Naam), gelezen._Kolommen.Select(k => k._Naam));
+        Assert.Equal("Lengte*Breedte*Factor", ((BMeetstaatGetalKolom)gelezen._Kolommen.Single(k => k._Naam == "Oppervlakte"))._Formule);
     }
 
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>

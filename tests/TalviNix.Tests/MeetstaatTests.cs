@@ -5,7 +5,7 @@ namespace TalviNix.Tests;
 
 public class MeetstaatTests
 {
-    private static BMeetstaatModel MaakVloerModel()
+    internal static BMeetstaatModel MaakVloerModel()
     {
         var model = new BMeetstaatModel(1, "Vloeren", "Vloeroppervlak", string.Empty, string.Empty, 0, string.Empty, "2024-01-01 00:00:00");
         model.KolomToevoegen(new BMeetstaatTekstKolom("Omschrijving"));
