@@ -50,9 +50,11 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
-    /// A new estimate (an element with two cost items of different wages/prices, a comment line, a
-    /// tail sheet with 10% on labour) is written to a new .xtb as the program's "save as" does, and
-    /// opened again as the program opens a file: the same lines and totals come back.
+    /// A new estimate (under its top element an element with two cost items, one with hours at a
+    /// wage and material, one material only; a tail sheet with 10% on labour) is written to a new
+    /// .xtb as the program's "save as" does, and
+    /// opened again as the program opens a file: the same lines and totals come back; a change
+    /// saved into the open file (Save) is there on the next opening.
     /// </summary>
     [Fact]
     public void NieuweBegrotingInXtbOpslaanEnTeruglezen()
@@ -65,7 +67,6 @@ public class BegrotingsbestandTests : IDisposable
         Assert.True(terug != null, melding);
         Assert.True(terug!.Inlezen(true));
         var gelezen = terug._Begroting!;
-        terug.Sluiten();
 
         Assert.Equal(begroting._Stu._Aantal, gelezen._Stu._Aantal);
         for (int i = 0; i < begroting._Stu._Aantal; i++)
@@ -78,6 +79,17 @@ public class BegrotingsbestandTests : IDisposable
         Assert.Equal(20.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
         Assert.Equal(350.0, gelezen._BgrBto.Waarde, 6);
         Assert.Equal(5.0, gelezen._TotUur, 6);
+
+        // A change saved into the open file (the program's Save): item 2 now 8 units at 25.
+        gelezen.WijzigDoubleBgrRegel(3, BBegrotingsRegel.EGegeven.Hoeveelheid, 8);
+        gelezen.Rekenen(ERekendiepte.Alles);
+        Assert.True(terug.Opslaan(true));
+
+        var opnieuw = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(opnieuw.Inlezen(true));
+        opnieuw.Sluiten();
+        Assert.Equal(430.0, opnieuw._Begroting!.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(450.0, opnieuw._Begroting._BgrBto.Waarde, 6);
     }
 
     /// <summary>
