@@ -10,7 +10,7 @@ namespace TalviNix.BL;
 /// element excluded, so row r is structure index r + 1) and one column per datum (EGegeven).
 /// Reading goes to the lines; writing goes through the estimate's commands, so it can be undone.
 /// </summary>
-public class BBegrotingTabel
+public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 {
     protected bool m_AlleenLezen;
     protected int m_ReferentieRegelStuIndex = -1;
@@ -40,13 +40,19 @@ public class BBegrotingTabel
 
     public virtual bool AlleenLezen() => m_AlleenLezen;
 
-    public string BegrotingNaam => _Begroting._Naam;
+    public string BegrotingNaam() => _Begroting._Naam;
 
     public bool IsGewijzigd() => _Begroting.IsGewijzigd();
 
     public bool IsLeeg() => AantalRijen() == 0;
 
     public void RegistreerOpdrachten(bool registreren) => _Begroting.RegistreerOpdrachten(registreren);
+
+    public BOpdrachtVzl _OpdrachtVzl => _Begroting._OpdrachtVzl;
+
+    public bool GroepeerOpdrachten() => _Begroting.GroepeerOpdrachten();
+
+    public BOpdracht? GroepeerOpdrachten(string omschrijving) => _Begroting.GroepeerOpdrachten(omschrijving);
 
     public BBegrotingsGegeven? GeefBegrotingsGegeven(string naam) => _Begroting._Bgv.GeefBegrotingsGegeven(naam);
 
@@ -57,6 +63,8 @@ public class BBegrotingTabel
     public string TabelNaam() => _Begroting._Naam;
 
     public int AantalKolommen() => Enum.GetValues(typeof(BBegrotingsRegel.EGegeven)).Cast<int>().Max() + 1;
+
+    public SDatatype KolomDatatype(int kolomNr) => BBegrotingsRegel.GeefDatatype(kolomNr);
 
     public string KolomNaam(int kolomNr) => TekstSubstitueren(BBegrotingsRegel.GeefKolomNaam(kolomNr));
 
@@ -71,6 +79,9 @@ public class BBegrotingTabel
 
     /// <summary>Fills the place holders of a column heading: {VLT} becomes the currency sign of the estimate.</summary>
     public string TekstSubstitueren(string tekst) => (tekst ?? string.Empty).Replace("{VLT}", _Begroting._BasisValuta._Teken);
+
+    /// <summary>Replaces the placeholders of a column header in place (as the grids and prints adjust their headers).</summary>
+    public void TekstSubstitueren(ref string tekst) => tekst = TekstSubstitueren(tekst);
 
     public int AantalRijen() => Math.Max(0, _Stu._Aantal - 1);
 

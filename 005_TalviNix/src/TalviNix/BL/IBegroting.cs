@@ -11,6 +11,9 @@ namespace TalviNix.BL;
 /// </summary>
 public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatDocument
 {
+    /// <summary>Starts a group of commands (both base interfaces declare it).</summary>
+    new bool GroepeerOpdrachten();
+
     #region kopgegevens
 
     string _Naam { get; set; }
@@ -79,7 +82,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     string _ElementenBoekNaam { get; set; }
 
-    string _PrijzenBoekNaam { get; }
+    string _PrijzenBoekNaam { get; set; }
 
     string _LevPrijzenBoekNaam { get; }
 
@@ -299,7 +302,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BOpdracht? KopieerBegrotingsRegels(BBegroting.BKopieerBgrRegels opdracht);
 
-    BOpdracht KopieerRefRegelData(int stuIndex, BKostenpost bron, BKostenpost doel);
+    BOpdracht KopieerRefRegelData(int stuIndex, IBegrotingsRegel bron, IBegrotingsRegel doel);
 
     bool VervangMiddel(BBegroting.BVervangMiddel opdracht);
 
