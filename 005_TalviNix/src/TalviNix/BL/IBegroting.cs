@@ -11,8 +11,11 @@ namespace TalviNix.BL;
 /// </summary>
 public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatDocument
 {
-    /// <summary>Starts a group of commands (both base interfaces declare it).</summary>
+    /// <summary>Starts a group of commands (the base interfaces declare it).</summary>
     new bool GroepeerOpdrachten();
+
+    /// <summary>Ends a group of commands under a description (IHeeftOpdrachtVzl and IMeetstaatDocument declare it).</summary>
+    new BOpdracht? GroepeerOpdrachten(string omschrijving);
 
     #region kopgegevens
 
