@@ -46,12 +46,13 @@ namespace TalviNix.Data.SQLite
 
             // The data layer's own services this layer resolves (opening estimates by location, the
             // layout and measurement-sheet model stores of a database, tail-sheet line kinds, file
-            // names); TryAdd, because the other stores resolve the same ones.
+            // names, locations of new databases); TryAdd, because the other stores resolve the same ones.
             serviceCollection.TryAddSingleton<IBegrotingFactory, BegrotingFactory>();
             serviceCollection.TryAddSingleton<ITabelOpmaakDbMaker, TabelOpmaakDbMaker>();
             serviceCollection.TryAddSingleton<IMeetstaatModelDbMaker, MeetstaatModelDbMaker>();
             serviceCollection.TryAddSingleton<ITradDatabase, TradDatabase>();
             serviceCollection.TryAddSingleton<IFileUtilities, FileUtilities>();
+            serviceCollection.TryAddSingleton<IBrinkDatabaseFactoryProvider, BrinkDatabaseFactoryProvider>();
 
             return serviceCollection;
         }

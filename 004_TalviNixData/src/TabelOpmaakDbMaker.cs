@@ -1,3 +1,4 @@
+using System.IO;
 using TalviNix.Configuratie;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
@@ -23,7 +24,11 @@ public class TabelOpmaakDbMaker : ITabelOpmaakDbMaker
 
     public ITabelOpmaakDb MaakTabelOpmaakDb(string locatie, bool zipFormaat, BrinkDatabaseType databaseType)
     {
-        IBrinkDatabase database = IoC.Resolve<IBrinkDatabaseFactory>(databaseType).CreateBrinkDatabase(locatie, zipFormaat);
+        var factory = IoC.Resolve<IBrinkDatabaseFactory>(databaseType);
+        // Een map (de locatie van de standaarddatabase, "STD") houdt de algemene opmaken in haar
+        // lokale database; een bestand is zelf de database.
+        IBrinkDatabase database = (databaseType != BrinkDatabaseType.MicrosoftSqlServer && Directory.Exists(locatie) ? factory.CreateLocalDatabase(locatie) : null)
+            ?? factory.CreateBrinkDatabase(locatie, zipFormaat);
         return IoC.Resolve<ITabelOpmaakDbFactory>(databaseType).MaakTabelOpmaakDb(database, new AlgemeneDocIdBepaler());
     }
 }

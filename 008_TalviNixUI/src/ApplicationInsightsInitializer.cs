@@ -66,7 +66,7 @@ namespace TalviNix.UI
 
 			private static string GetDatabaseType()
 			{
-				var db = Data.BrinkDatabaseFactory.LocatieType(true);
+				var db = Data.BrinkDatabaseFactoryProvider.LocatieType(true);
 				switch(db)
 				{
 					case ELocatieType.File:

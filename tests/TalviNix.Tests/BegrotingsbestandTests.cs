@@ -2,6 +2,7 @@ using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
+using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.SQLite;
 using TalviNix.DependencyConfiguration;
@@ -182,6 +183,73 @@ public class BegrotingsbestandTests : IDisposable
         Assert.Equal("Vloeroppervlak", gelezen.Omschrijving);
         Assert.Equal(model._Kolommen.Select(k => k._Naam), gelezen._Kolommen.Select(k => k._Naam));
         Assert.Equal("Lengte*Breedte*Factor", ((BMeetstaatGetalKolom)gelezen._Kolommen.Single(k => k._Naam == "Oppervlakte"))._Formule);
+    }
+
+    /// <summary>
+    /// A new header/footer text (.xtk) of the local database: the store gives it a free name with
+    /// the header/footer extension; its page header (a "kvb" layout under the text's name, stored
+    /// through the layout store at the text's location) is renamed and listed by the store and
+    /// read back from the location of the new name.
+    /// </summary>
+    [Fact]
+    public void KopVoetTekstAanmakenOpslaanEnTeruglezen()
+    {
+        var kopVoetBestand = IoC.Resolve<IKopVoetBestand>(BrinkDatabaseType.FileBased);
+        string nieuw = kopVoetBestand.MaakNieuwBestand(m_Map);
+        Assert.Equal(".xtk", Path.GetExtension(nieuw));
+        string naam = Path.GetFileNameWithoutExtension(nieuw);
+
+        var opmaakMaker = IoC.Resolve<ITabelOpmaakDbMaker>();
+        var opmaakDb = opmaakMaker.MaakTabelOpmaakDb(kopVoetBestand.MaakBestandsNaam(naam), true, BrinkDatabaseType.FileBased);
+        var tabel = new BKopVoetTabel(naam);
+        var sjabloon = opmaakDb.StandaardOpmaak(tabel, "KAP", false);
+        tabel.VeldString(1, 0, "Project [Naam]");
+        tabel.SchrijfTeksten(sjabloon.Opmaak);
+        Assert.True(opmaakDb.SchrijfTabelOpmaakAls(sjabloon, false) > 0);
+
+        kopVoetBestand.Hernoemen(naam, "Offerte");
+        Assert.True(kopVoetBestand.MaakDirectoryLijst().ZoekIdent("Offerte") >= 0);
+
+        var gelezen = opmaakMaker.MaakTabelOpmaakDb(kopVoetBestand.MaakBestandsNaam("Offerte"), true, BrinkDatabaseType.FileBased)
+            .LeesTabelOpmaak(new BKopVoetTabel("Offerte"), "KAP");
+        var terug = new BKopVoetTabel("Offerte");
+        terug.InstellenAantalRijen(1);
+        terug.LeesTeksten(gelezen!.Opmaak);
+        Assert.Equal("Project [Naam]", terug.VeldString(1, 0));
+    }
+
+    /// <summary>
+    /// A backup copy of an open estimate (as the estimate window makes one): written in the
+    /// backups folder under the estimate's name, in the background, with the estimate's totals
+    /// and the path of its original.
+    /// </summary>
+    [Fact]
+    public void ReservekopieVanEenGeopendeBegroting()
+    {
+        string reservekopieen = Path.Combine(m_Map, "Reservekopieen");
+        IoC.Resolve<ILanraVan>().Location.LocationReservekopieen.SetValue(reservekopieen, "User");
+        string bestand = SlaOpInNieuwBestand(BegrotingTests.MaakBegroting());
+        var factory = IoC.Resolve<IBegrotingFactory>();
+        var db = factory.GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(db.Inlezen(true));
+
+        db.MaakReservekopie(bestand);
+        string kopie = Path.Combine(reservekopieen, db._Begroting!._Naam + ".xtb");
+        db.Sluiten();
+        // The copy holds its file (for writing) until the background save has closed it.
+        var wachten = System.Diagnostics.Stopwatch.StartNew();
+        var kopieDb = IoC.Resolve<IBrinkDatabaseFactoryProvider>().CreateBrinkDatabase(kopie, modusWrite: false, regardNonBrinkDatabaseAsOpen: true);
+        while (wachten.Elapsed.TotalSeconds < 30 && kopieDb.KanOpenen(false) is not { KanOpenen: true, AlleenLezen: false })
+        {
+            Thread.Sleep(200);
+        }
+
+        var terug = factory.GeefBegrotingNoException(kopie, false, out string? melding);
+        Assert.True(terug != null, melding);
+        Assert.True(terug!.Inlezen(true));
+        terug.Sluiten();
+        Assert.Equal(bestand, terug._Begroting!._RKOrg);
+        Assert.Equal(350.0, terug._Begroting._BgrBto.Waarde, 6);
     }
 
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>

@@ -11,6 +11,7 @@ using TalviNix.Interfaces;
 using LazyProxy.ServiceProvider;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace TalviNix.Data.MSSQL;
 
@@ -67,6 +68,8 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IAutorisatieDB, AutorisatieDb>();
         serviceCollection.AddLazySingleton<IOfferteVergelijkDbMSSQLServer, OfferteVergelijkDbMSSQLServer>();
         serviceCollection.AddLazySingleton<IBrinkDatabase, BrinkDatabaseMSSQLServer>();
+        // Resolved by the header/footer store and the quote comparison as by the file-based layer.
+        serviceCollection.TryAddSingleton<IBrinkDatabaseFactoryProvider, BrinkDatabaseFactoryProvider>();
         return serviceCollection;
     }
 }

@@ -1,0 +1,81 @@
+using System.IO;
+using TalviNix.BL.Brink;
+using TalviNix.Configuratie;
+using TalviNix.Configuratie.Enums;
+using TalviNix.Configuratie.Interfaces;
+using TalviNix.Data.Exceptions;
+using TalviNix.Data.FoxPro;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+
+namespace TalviNix.Data;
+
+/// <summary>
+/// Kiest bij een bestand de database-factory die bij de extensie hoort en bepaalt de locatie van
+/// een database per databasetype: in SQL Server heet een database naar haar naam, bij bestanden is
+/// het een pad; de standaarddatabase ("STD") staat in de map van de standaardbestanden.
+/// </summary>
+public class BrinkDatabaseFactoryProvider : IBrinkDatabaseFactoryProvider
+{
+    public IBrinkDatabase CreateBrinkDatabase(string bestand, bool modusWrite, bool regardNonBrinkDatabaseAsOpen)
+    {
+        string extensie = Path.GetExtension(bestand);
+        var databaseType = string.Equals(extensie, BrinkDatabaseFoxPro.c_Extensie, StringComparison.OrdinalIgnoreCase)
+            ? BrinkDatabaseType.Xtbf
+            : BrinkDatabaseType.FileBased;
+
+        // Een bestand met een extensie die niet als database geopend mag worden is geen database
+        // van het programma; alleen wie dat vraagt krijgt het als (bestands)database.
+        if (databaseType == BrinkDatabaseType.FileBased && !BrinkDatabase.MagExtensie(extensie) && !regardNonBrinkDatabaseAsOpen)
+        {
+            throw new OnbekendDatabaseTypeException(bestand);
+        }
+
+        var database = IoC.Resolve<IBrinkDatabaseFactory>(databaseType).CreateBrinkDatabase(bestand, true);
+        database.ZetAlleenLezen(!modusWrite);
+        return database;
+    }
+
+    public string CreateLocation(string naam, bool createEmpty, BrinkDatabaseType databaseType)
+    {
+        // Een extensie (".xtk") is de extensie die nieuwe bestanden van die soort krijgen; in SQL
+        // Server heet een database naar haar naam.
+        if (IsExtensie(naam) || GeefLocatieType(databaseType) == ELocatieType.MSSQLServer)
+        {
+            return naam;
+        }
+
+        bool standaard = string.Equals(naam, BrinkDatabase.s_StdDatabase, StringComparison.OrdinalIgnoreCase);
+        string locatie = standaard
+            ? IoC.Resolve<ILanraVan>().GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty
+            : naam;
+
+        // De map waarin de database komt wordt (leeg) aangemaakt als ze er nog niet is.
+        string map = standaard ? locatie : Path.GetDirectoryName(locatie) ?? string.Empty;
+        if (createEmpty && map.Length > 0 && !Directory.Exists(map))
+        {
+            Directory.CreateDirectory(map);
+        }
+
+        return locatie;
+    }
+
+    ELocatieType IBrinkDatabaseFactoryProvider.LocatieType(bool begroting) => LocatieType(begroting);
+
+    /// <summary>
+    /// Waar de begrotingen (en de algemene gegevens, die bij hetzelfde databasetype staan) zijn
+    /// opgeslagen bij het ingestelde databasetype.
+    /// </summary>
+    public static ELocatieType LocatieType(bool begroting) => GeefLocatieType(ConfiguratieHelper.DefaultDatabaseType);
+
+    private static ELocatieType GeefLocatieType(BrinkDatabaseType databaseType) => databaseType switch
+    {
+        BrinkDatabaseType.None => ELocatieType.Onbekend,
+        BrinkDatabaseType.MicrosoftSqlServer or BrinkDatabaseType.MSSQLViaIbDatabase => ELocatieType.MSSQLServer,
+        _ => ELocatieType.File,
+    };
+
+    private static bool IsExtensie(string naam) =>
+        !string.IsNullOrEmpty(naam) && Path.GetFileNameWithoutExtension(naam).Length == 0 && Path.GetExtension(naam) == naam;
+}
