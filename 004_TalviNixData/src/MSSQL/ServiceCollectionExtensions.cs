@@ -38,6 +38,8 @@ public static class ServiceCollectionExtensions
         // SqlHelper is a singleton and opens a new connection per call, so it keeps no connection
         // state between callers.
         serviceCollection.AddSingleton<ISqlHelper, SqlHelper>();
+        // BegrotingMSSQLServer keeps the users of the documents it read in the memory cache.
+        serviceCollection.AddMemoryCache();
         // Lazy registration defers building DbMigrator until a member is first used.
         serviceCollection.AddLazySingleton<IDbMigrator, DbMigrator>();
 
