@@ -11,6 +11,12 @@ namespace TalviNix.BL;
 /// </summary>
 public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatDocument
 {
+    /// <summary>Starts a group of commands (both base interfaces declare it).</summary>
+    new bool GroepeerOpdrachten();
+
+    /// <summary>Closes a group of commands under a description (IHeeftOpdrachtVzl and IMeetstaatDocument both declare it).</summary>
+    new BOpdracht? GroepeerOpdrachten(string omschrijving);
+
     #region kopgegevens
 
     string _Naam { get; set; }
@@ -79,7 +85,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     string _ElementenBoekNaam { get; set; }
 
-    string _PrijzenBoekNaam { get; }
+    string _PrijzenBoekNaam { get; set; }
 
     string _LevPrijzenBoekNaam { get; }
 
@@ -299,7 +305,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BOpdracht? KopieerBegrotingsRegels(BBegroting.BKopieerBgrRegels opdracht);
 
-    BOpdracht KopieerRefRegelData(int stuIndex, BKostenpost bron, BKostenpost doel);
+    BOpdracht KopieerRefRegelData(int stuIndex, IBegrotingsRegel bron, IBegrotingsRegel doel);
 
     bool VervangMiddel(BBegroting.BVervangMiddel opdracht);
 

@@ -17,14 +17,14 @@ public interface IMeetstaatDocument
     bool OpdrachtUitvoeren(BOpdracht opdracht);
 
     /// <summary>
-    /// Asks for and sets a new description of the sheet; false when nothing changed.
+    /// Takes over the description of the line the sheet is linked with; false when nothing changed.
     /// </summary>
     bool MeetstaatOmschrijving(BMeetstaat meetstaat);
 
     /// <summary>
     /// Removes the sheet; returns a message when it cannot be removed, otherwise null.
     /// </summary>
-    string? MeetstaatVerwijderen(BMeetstaat meetstaat);
+    string MeetstaatVerwijderen(BMeetstaat meetstaat);
 
     /// <summary>
     /// The number of lines the sheet is linked to through its model's default column, and (out)
