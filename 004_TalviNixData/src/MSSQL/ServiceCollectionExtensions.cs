@@ -11,6 +11,7 @@ using TalviNix.Interfaces;
 using LazyProxy.ServiceProvider;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace TalviNix.Data.MSSQL;
 
@@ -69,6 +70,14 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IAutorisatieDB, AutorisatieDb>();
         serviceCollection.AddLazySingleton<IOfferteVergelijkDbMSSQLServer, OfferteVergelijkDbMSSQLServer>();
         serviceCollection.AddLazySingleton<IBrinkDatabase, BrinkDatabaseMSSQLServer>();
+
+        // The data layer's own services this layer resolves (opening estimates, tail-sheet line
+        // kinds, measurement-sheet models, file names); TryAdd, because the other stores resolve
+        // the same ones.
+        serviceCollection.TryAddSingleton<IBegrotingFactory, BegrotingFactory>();
+        serviceCollection.TryAddSingleton<ITradDatabase, TradDatabase>();
+        serviceCollection.TryAddSingleton<IMeetstaatModelDbMaker, MeetstaatModelDbMaker>();
+        serviceCollection.TryAddSingleton<IFileUtilities, FileUtilities>();
         return serviceCollection;
     }
 }
