@@ -7,6 +7,7 @@ using TalviNix.Data.SQLite;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI;
+using TalviNix.UI.Brink;
 using TalviNix.UI.FileLocking;
 using Xunit;
 
@@ -38,6 +39,8 @@ public class BegrotingsbestandTests : IDisposable
         services.AddSingleton<ILogboek, BLogboek>();
         services.AddSingleton<IApplicatie, BApplicatie>();
         services.AddSingleton<IMeldingVenster, Meldingen>();
+        services.AddSingleton<IBucStatusbar, BucStatusbar>();
+        services.AddSingleton<IVoortgangsBalk, BVoortgangsBalk>();
         IoC.Init(services);
     }
 
@@ -47,9 +50,11 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
-    /// A new estimate (an element with two cost items of different wages/prices, a comment line, a
-    /// tail sheet with 10% on labour) is written to a new .xtb as the program's "save as" does, and
-    /// opened again as the program opens a file: the same lines and totals come back.
+    /// A new estimate (under its top element an element with two cost items, one with hours at a
+    /// wage and material, one material only; a tail sheet with 10% on labour) is written to a new
+    /// .xtb as the program's "save as" does, and
+    /// opened again as the program opens a file: the same lines and totals come back; a change
+    /// saved into the open file (Save) is there on the next opening.
     /// </summary>
     [Fact]
     public void NieuweBegrotingInXtbOpslaanEnTeruglezen()
@@ -62,7 +67,6 @@ public class BegrotingsbestandTests : IDisposable
         Assert.True(terug != null, melding);
         Assert.True(terug!.Inlezen(true));
         var gelezen = terug._Begroting!;
-        terug.Sluiten();
 
         Assert.Equal(begroting._Stu._Aantal, gelezen._Stu._Aantal);
         for (int i = 0; i < begroting._Stu._Aantal; i++)
@@ -75,6 +79,17 @@ public class BegrotingsbestandTests : IDisposable
         Assert.Equal(20.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
         Assert.Equal(350.0, gelezen._BgrBto.Waarde, 6);
         Assert.Equal(5.0, gelezen._TotUur, 6);
+
+        // A change saved into the open file (the program's Save): item 2 now 8 units at 25.
+        gelezen.WijzigDoubleBgrRegel(3, BBegrotingsRegel.EGegeven.Hoeveelheid, 8);
+        gelezen.Rekenen(ERekendiepte.Alles);
+        Assert.True(terug.Opslaan(true));
+
+        var opnieuw = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(opnieuw.Inlezen(true));
+        opnieuw.Sluiten();
+        Assert.Equal(430.0, opnieuw._Begroting!.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(450.0, opnieuw._Begroting._BgrBto.Waarde, 6);
     }
 
     /// <summary>
@@ -123,6 +138,50 @@ public class BegrotingsbestandTests : IDisposable
         var dollar = BValuta.GeefValuta("USD", false)!;
         Assert.Equal(1.25, dollar._Koers, 6);
         Assert.Equal("$", dollar._Teken);
+    }
+
+    /// <summary>
+    /// A layout of a table (the log as table) made from its table model and stored under a name
+    /// through the program's layout store of the local database is found again by name by a new
+    /// store, with its columns.
+    /// </summary>
+    [Fact]
+    public void OpmaakInDeLokaleDatabaseOpslaanEnTeruglezen()
+    {
+        var tabel = new BLogboekTabel();
+        // As the layout window does: the table's standard layout, stored under a name ("save as").
+        var opmaakDb = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb();
+        var sjabloon = opmaakDb.StandaardOpmaak(tabel, "Testopmaak", false);
+        sjabloon.Opmaak.OpmaakKolommen.Last()._Breedte = 240;
+        Assert.True(opmaakDb.SchrijfTabelOpmaakAls(sjabloon, false) > 0);
+
+        var gelezen = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb().LeesTabelOpmaak(tabel, "Testopmaak");
+        Assert.NotNull(gelezen);
+        Assert.Equal(sjabloon.Id, gelezen!.Id);
+        // As the layout window does after reading: the columns get their names from the table.
+        gelezen.Opmaak.ValideerOpmaak(tabel);
+        Assert.True(gelezen.Opmaak._ValideOpmaak);
+        Assert.Equal(sjabloon.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)),
+            gelezen.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)));
+    }
+
+    /// <summary>
+    /// A general measurement-sheet model (columns with a formula, a variable) written as new to
+    /// the local database through the program's model store is read back by a new store.
+    /// </summary>
+    [Fact]
+    public void MeetstaatModelInDeLokaleDatabaseOpslaanEnTeruglezen()
+    {
+        var model = MeetstaatTests.MaakVloerModel();
+        var modelDb = (IMeetstaatModelVzl)IoC.Resolve<IMeetstaatModelDbMaker>().MaakMeetstaatModelDb();
+        Assert.Null(modelDb.SchrijfMeetstaatModel(model, EnumConverter.VanBooleans(true, false, true), -1, false));
+
+        var opnieuw = (IMeetstaatModelVzl)IoC.Resolve<IMeetstaatModelDbMaker>().MaakMeetstaatModelDb();
+        opnieuw.Verversen();
+        var gelezen = Assert.Single(opnieuw._Modellen, m => m._Naam == "Vloeren");
+        Assert.Equal("Vloeroppervlak", gelezen.Omschrijving);
+        Assert.Equal(model._Kolommen.Select(k => k._Naam), gelezen._Kolommen.Select(k => k._Naam));
+        Assert.Equal("Lengte*Breedte*Factor", ((BMeetstaatGetalKolom)gelezen._Kolommen.Single(k => k._Naam == "Oppervlakte"))._Formule);
     }
 
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
