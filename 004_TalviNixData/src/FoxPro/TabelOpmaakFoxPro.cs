@@ -89,7 +89,7 @@ public class TabelOpmaakFoxPro : TabelOpmaakDb
 
             sjb.ZetWaarde(rij, sjb.VeldIndex("nme"), sjabloon.Naam);
             sjb.ZetWaarde(rij, sjb.VeldIndex("oms"), sjabloon.Omschrijving ?? string.Empty);
-            sjb.ZetWaarde(rij, sjb.VeldIndex("snt"), sjabloon.Sneltoets ?? string.Empty);
+            sjb.ZetWaarde(rij, sjb.VeldIndex("snt"), sjabloon.Sneltoets.ToString(CultureInfo.InvariantCulture));
             sjb.ZetWaarde(rij, sjb.VeldIndex("tblsrt"), sjabloon.TabelSoort);
             sjb.ZetWaarde(rij, sjb.VeldIndex("tblnme"), sjabloon.TabelNaam);
             m_Database.SchrijfTabel(c_Sjb, sjb);
@@ -125,7 +125,8 @@ public class TabelOpmaakFoxPro : TabelOpmaakDb
                 string tabel = Tekst(sjb.Waarde(rij, "tblnme"));
                 if (filter((naam, soort, tabel)))
                 {
-                    var sjabloon = new BOpmaakSjabloon(GeefInt(sjb.Waarde(rij, "id")), naam, Tekst(sjb.Waarde(rij, "oms")), Tekst(sjb.Waarde(rij, "snt")), soort, tabel);
+                    var sjabloon = new BOpmaakSjabloon(GeefInt(sjb.Waarde(rij, "id")), naam, Tekst(sjb.Waarde(rij, "oms")),
+                        int.TryParse(Tekst(sjb.Waarde(rij, "snt")), NumberStyles.Integer, CultureInfo.InvariantCulture, out int sneltoets) ? sneltoets : 0, soort, tabel);
                     sjabloon.ZetMutatieStatus(BewaarItemMutatieStatus.Origineel);
                     sjablonen.Add(sjabloon);
                 }
