@@ -1,6 +1,7 @@
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinToolbars;
 using TalviNix.BL;
+using static TalviNix.BL.BBegroting;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.Kostenbestand;
@@ -650,7 +651,7 @@ namespace TalviNix.UI.Begroting
             {
               bool kiesTw = false;
               int doelniveau = doelBgr._Stu[eltIndex]._Niveau;
-              BClipboardStructuurRegel clipRij = opdrInvoegen.BegrotingSelectie._Structuur[0];
+              BStructuurRegel clipRij = opdrInvoegen.BegrotingSelectie._Structuur[0];
               if (clipRij._Tpe == EOnderbouwing.Element)
               {
                 if (clipRij._Niveau > doelniveau)

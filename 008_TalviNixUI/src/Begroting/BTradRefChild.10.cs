@@ -264,11 +264,11 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 							{
 								if (!isfilterview)
 								{
-									KopieerRijenNaarClipboard(normaal: false, bSelectie, null);
+									KopieerRijenNaarClipboard(bdelete: false, bSelectie, null);
 								}
 								else
 								{
-									KopieerRijenNaarClipboard(normaal: false, bSelectie, regels);
+									KopieerRijenNaarClipboard(bdelete: false, bSelectie, regels);
 								}
 							}
 							else

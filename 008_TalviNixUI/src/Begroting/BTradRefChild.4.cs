@@ -910,7 +910,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
     /// <summary>
     /// Kopieert de geselecteerde regels naar het clipboard/>
     /// </summary>
-    protected void KopieerRijenNaarClipboard(bool bdelete, BSelectie selectie, IList<int> lijst)
+    protected void KopieerRijenNaarClipboard(bool bdelete, BSelectie selectie, IList<int> lijst = null)
     {
         IBegroting bgr = _BegrotingUi._Begroting;
         try

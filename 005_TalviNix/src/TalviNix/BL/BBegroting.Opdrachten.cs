@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TalviNix.BL.Brink;
+using TalviNix.UI.Begroting;
 
 namespace TalviNix.BL;
 
@@ -596,6 +597,12 @@ public partial class BBegroting
         /// <summary>Hour norm kind the copied resources take (null: as in the source).</summary>
         public EUurnrmtpe? _UurnormType { get; set; }
 
+        /// <summary>
+        /// Copied cost items take the resource of the target with the same code where it has one
+        /// (the UMC resource rules); otherwise each copied resource is added to the target.
+        /// </summary>
+        protected virtual bool MiddelenVanDoel => false;
+
         private BBegroting Begroting => (BBegroting)_Document!;
 
         protected override bool Doen()
@@ -606,7 +613,7 @@ public partial class BBegroting
                 return true;
             }
             var doel = Begroting;
-            var regels = doel.KopieerRegels(_Bron, _Selectie, _DoelIndex, NaarHetzelfdeNiveau, _UurnormType, out int waar);
+            var regels = doel.KopieerRegels(_Bron, _Selectie, _DoelIndex, NaarHetzelfdeNiveau, _UurnormType, MiddelenVanDoel, out int waar);
             if (PrtIdDoel > 0)
                 foreach (var r in regels)
                     if (!regels.Any(o => o._Id == r._PrtId)) r._PrtId = PrtIdDoel;
@@ -618,8 +625,60 @@ public partial class BBegroting
         protected override void Herstellen() => m_Invoegen?.OngedaanMaken();
     }
 
+    /// <summary>A copy of lines under the UMC resource rules: cost items keep the resources of the target estimate.</summary>
+    public class BKopieerBgrRegelsUMCRefAltF : BKopieerBgrRegels
+    {
+        public BKopieerBgrRegelsUMCRefAltF(IBegroting bron, BSelectie selectie) : base(bron, selectie)
+        {
+        }
+
+        protected override bool MiddelenVanDoel => true;
+    }
+
+    /// <summary>
+    /// Pastes a kept selection (clipboard, drag and drop) into this estimate: a copy of its lines,
+    /// placed at StuIndexDoel.
+    /// </summary>
+    public class BPlakBgrRegels : BKopieerBgrRegels
+    {
+        public BPlakBgrRegels(BBegrotingSelectie begrotingSelectie) : base(begrotingSelectie._Begroting, begrotingSelectie._Selectie)
+        {
+            BegrotingSelectie = begrotingSelectie;
+            _Omschrijving = "Regels plakken";
+        }
+
+        public BBegrotingSelectie BegrotingSelectie { get; }
+
+        /// <summary>Designation of the base currency of the estimate the lines come from.</summary>
+        public string Valuta => _Bron._BasisValuta._Aanduiding;
+
+        /// <summary>True when a currency the pasted cost items use has no currency of the same designation in doel.</summary>
+        public bool HeeftOntbrekendeValuta(IBegroting doel)
+        {
+            foreach (var regel in BegrotingSelectie._Structuur)
+            {
+                if (regel._Regel is not BKostenpost k || k._Middel == null) continue;
+                var valuta = _Bron.GeefValutaMetId(k._Middel._VltId);
+                if (valuta == null) continue;
+                if (!doel.BegrotingsValuta.Any(v => string.Equals(v._Aanduiding, valuta._Aanduiding, StringComparison.OrdinalIgnoreCase)))
+                    return true;
+            }
+            return false;
+        }
+    }
+
+    /// <summary>A paste under the UMC resource rules: cost items keep the resources of the target estimate.</summary>
+    public class BPlakBgrRegelsUMCRef : BPlakBgrRegels
+    {
+        public BPlakBgrRegelsUMCRef(BBegrotingSelectie begrotingSelectie) : base(begrotingSelectie)
+        {
+        }
+
+        protected override bool MiddelenVanDoel => true;
+    }
+
     /// <summary>Copies of the selected lines of bron (with the lines under selected elements), new ids, hung under the target.</summary>
-    internal List<BStructuurRegel> KopieerRegels(IBegroting bron, BSelectie selectie, int doelIndex, bool naarHetzelfdeNiveau, EUurnrmtpe? uurnormType, out int waar)
+    internal List<BStructuurRegel> KopieerRegels(IBegroting bron, BSelectie selectie, int doelIndex, bool naarHetzelfdeNiveau, EUurnrmtpe? uurnormType, bool middelenVanDoel, out int waar)
     {
         var stuBron = bron._Stu;
         stuBron.LeesStructuurRegels();
@@ -644,7 +703,7 @@ public partial class BBegroting
             IBegrotingsRegel? kopie = bronRegel._Regel switch
             {
                 BElement e => e.Kopie(id),
-                BKostenpost k => k.Kopie(id, GeefKopieMiddel(k._Middel, middelen, uurnormType)),
+                BKostenpost k => k.Kopie(id, (middelenVanDoel ? ZoekMiddelMetCode(k._Middel._MidCde) : null) ?? GeefKopieMiddel(k._Middel, middelen, uurnormType)),
                 BOpslagpost o => o.Kopie(id),
                 BCommentaar c => c.Kopie(id),
                 _ => null
@@ -657,6 +716,10 @@ public partial class BBegroting
         }
         return resultaat;
     }
+
+    /// <summary>The resource of this estimate with the code (null when it has none).</summary>
+    private BMiddel? ZoekMiddelMetCode(string midCde) =>
+        string.IsNullOrEmpty(midCde) ? null : _Mid._Lijst.FirstOrDefault(m => string.Equals(m._MidCde, midCde, StringComparison.OrdinalIgnoreCase));
 
     private BMiddel GeefKopieMiddel(BMiddel bron, Dictionary<int, BMiddel> middelen, EUurnrmtpe? uurnormType)
     {

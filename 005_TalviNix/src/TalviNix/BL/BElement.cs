@@ -227,6 +227,35 @@ public class BElement : BBegrotingsRegel
     protected override void WaardeGewijzigd(EGegeven gegeven) => _MoetRekenen = true;
 
     /// <summary>A copy of this element with another id (amounts, codes and texts included).</summary>
+    /// <summary>The element and the lines under it, as selection of its estimate (empty when it is in none).</summary>
+    private BSelectie GeefSelectieVanElement(out IBegroting? begroting)
+    {
+        begroting = _BgrGezant?._Begroting;
+        int index = begroting?._Stu.ZoekElement(_Id) ?? -1;
+        return index > 0 ? new BSelectie(index, index + 1) : new BSelectie();
+    }
+
+    /// <summary>The command that copies this element with the lines under it (from its own estimate).</summary>
+    public BBegroting.BKopieerBgrRegels MaakKopieerBegrotingsRegelsOpdracht()
+    {
+        var selectie = GeefSelectieVanElement(out var begroting);
+        return new BBegroting.BKopieerBgrRegels(begroting!, selectie);
+    }
+
+    /// <summary>As MaakKopieerBegrotingsRegelsOpdracht, under the UMC resource rules.</summary>
+    public BBegroting.BKopieerBgrRegelsUMCRefAltF MaakKopieerBegrotingsRegelsOpdrachtRefUmcAltF()
+    {
+        var selectie = GeefSelectieVanElement(out var begroting);
+        return new BBegroting.BKopieerBgrRegelsUMCRefAltF(begroting!, selectie);
+    }
+
+    /// <summary>This element with the lines under it as a kept selection (for paste and drag and drop).</summary>
+    public TalviNix.UI.Begroting.BBegrotingSelectie MaakBegrotingSelectie()
+    {
+        var selectie = GeefSelectieVanElement(out var begroting);
+        return new TalviNix.UI.Begroting.BBegrotingSelectie(begroting!, selectie);
+    }
+
     public BElement Kopie(int nieuwId)
     {
         var bwc = new BStrKst { [EKst.Arbeid] = _BwcArb, [EKst.Materiaal] = _BwcMta, [EKst.Materieel] = _BwcMte, [EKst.Onderaanneming] = _BwcOda };

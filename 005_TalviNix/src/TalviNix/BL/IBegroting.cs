@@ -298,7 +298,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 
     bool VerplaatsOnderbouwing(int stuIndex, bool omhoog, EViewKey view, bool registreren);
 
-    BOpdracht? KopieerBegrotingsRegels(IBegroting bron, BSelectie selectie, int doelIndex, int doelNiveau, bool registreren);
+    BOpdracht? KopieerBegrotingsRegels(IBegroting bron, BSelectie selectie, int doelIndex, int doelNiveau, bool registreren = true);
 
     BOpdracht? KopieerBegrotingsRegels(BBegroting.BKopieerBgrRegels opdracht);
 
