@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TalviNix.BL;
+using TalviNix.BL.Brink;
 using TalviNix.Interfaces;
 
 namespace TalviNix.UI.Begroting;

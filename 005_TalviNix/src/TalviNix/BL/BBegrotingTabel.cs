@@ -54,7 +54,8 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 
     public BOpdracht? GroepeerOpdrachten(string omschrijving) => _Begroting.GroepeerOpdrachten(omschrijving);
 
-    public BBegrotingsGegeven? GeefBegrotingsGegeven(string naam) => _Begroting._Bgv.GeefBegrotingsGegeven(naam);
+    /// <summary>The value of a general datum of the estimate (empty when it has none), as headers and footers show it.</summary>
+    public string GeefBegrotingsGegeven(string naam) => _Begroting._Bgv.GeefBegrotingsGegeven(naam)?._Wde ?? string.Empty;
 
     #region tabel
 
@@ -152,6 +153,9 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
         }
         return r.GeefDatum((BBegrotingsRegel.EGegeven)kolomNr, out geenWaarde);
     }
+
+    /// <summary>Changes a datum of the line at a structure index, as VeldString of its row.</summary>
+    public bool VeldString(string waarde, BBegrotingsRegel.EGegeven gegeven, int stuIndex) => VeldString((int)gegeven, RijIndex(stuIndex), waarde);
 
     /// <summary>Changes a datum of a row (through a command); false when the table is read-only or the text is no valid value.</summary>
     public bool VeldString(int kolomNr, int rijNr, string waarde)
