@@ -6,7 +6,7 @@ using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Brink.BucGrid;
+using static TalviNix.UI.Brink.BucGrid;
 using TalviNix.UI.Programma;
 using LanraVan;
 using Microsoft.Extensions.Logging;

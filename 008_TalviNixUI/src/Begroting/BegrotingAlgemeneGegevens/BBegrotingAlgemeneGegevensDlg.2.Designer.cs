@@ -11,7 +11,6 @@ using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
 using TalviNix.Data;
 using TalviNix.UI.Brink;
-using BoolPropEditorControl = TalviNix.UI.Brink.BoolPropEditorControl;
 using LanraVan;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens

@@ -17,7 +17,6 @@ using TalviNix.Verbindingen;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using Microsoft.Extensions.Logging;
-using GemeenschappelijkeBL = TalviNix.UI.Controls.Common.BL.Gemeenschappelijk;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 {

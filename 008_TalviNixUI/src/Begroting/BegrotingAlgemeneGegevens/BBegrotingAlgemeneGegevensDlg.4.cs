@@ -18,7 +18,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using CMtd = TalviNix.Factories.BegrotingRegelFactory;
 using LanraVan.Interfaces;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
@@ -465,9 +464,10 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 
                             if (MessageBox.Show(this, msg, _lanraVan.GeefApplicatieNaam(), button, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
+                                IList<string> lijst;
                                 using (new BZandloper())
                                 {
-                                    rOpdr = m_Begroting.WijzigBgrUmc(cb.Checked, out IList<string> lijst);
+                                    rOpdr = m_Begroting.WijzigBgrUmc(cb.Checked, out lijst);
                                 }
                                 // A null result means the UMC switch was refused. When it was
                                 // being switched on, each estimate line whose TEC code is in the

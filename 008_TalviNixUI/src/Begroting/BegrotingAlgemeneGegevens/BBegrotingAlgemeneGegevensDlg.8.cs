@@ -7,7 +7,6 @@ using TalviNix.Interfaces;
 using TalviNix.UI.Brink;
 using Ixtavo.Core;
 
-using static TalviNix.UI.Brink.PermissionsUI;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens;
 

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 namespace TalviNix.BL.Brink;
@@ -10,9 +11,14 @@ public class BestandBestaat
 {
     public string _Bestand { get; private set; } = string.Empty;
 
-    public BestandBestaat Initialize(string bestand, string? map = null)
+    /// <summary>
+    /// Remembers the file; gecontroleerd, where given, is told whether the file is there (and for
+    /// which file), as a window colours the name it shows.
+    /// </summary>
+    public BestandBestaat Initialize(string bestand, Action<bool, string>? gecontroleerd = null)
     {
-        _Bestand = string.IsNullOrEmpty(map) || Path.IsPathRooted(bestand ?? string.Empty) ? bestand ?? string.Empty : Path.Combine(map, bestand ?? string.Empty);
+        _Bestand = bestand ?? string.Empty;
+        gecontroleerd?.Invoke(BestandAanwezig(), _Bestand);
         return this;
     }
 
