@@ -58,7 +58,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         // amounts and needs a full recalculation.
         if ((optie & EBgrOptieGewijzigd.BgrKlantkortingToepassen) != 0)
         {
-            m_BegrotingUi._Begroting.Rekenen();
+            m_BegrotingUi._Begroting.Rekenen(ERekendiepte.Alles);
             Verversen(ETeVerversen.Grid);
             ZetContextMenufuncties(m_Onderwerp, aanWeer: true, forceren: true);
         }
