@@ -93,6 +93,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazyTransient<IBSpellCheckerDlg, BSpellCheckerDlg>();
         serviceCollection.AddLazySingleton<IDigitInstellingen, BDigitInstellingen>();
         serviceCollection.AddLazySingleton<IIxtavoScaling, BIxtavoScaling>();
+        serviceCollection.AddLazySingleton<IIxtavoEncoding, BIxtavoEncoding>();
         serviceCollection.AddLazySingleton<Brink.IBNieuwsItems, Brink.BNieuwsItems>();
         serviceCollection.AddLazySingleton<BL.Brink.Beveiliging.IBrinkSwbBeheer, BL.Brink.Beveiliging.BrinkSwbBeheer>();
         serviceCollection.AddLazySingleton<ICrmService, CrmService>();
@@ -129,6 +130,7 @@ public static class ServiceCollectionExtensions
         // Registered without the lazy proxy, unlike its neighbours, so consumers get the concrete
         // status bar instance directly.
         serviceCollection.AddSingleton<Brink.IBucStatusbar, BucStatusbar>();
+        serviceCollection.AddSingleton<Data.Interfaces.IVoortgangsBalk, BVoortgangsBalk>();
         // Keyed registrations are only found by resolving with the same key; a plain resolve of
         // the interface will not return them.
         serviceCollection.AddKeyedSingleton<IEditableConfigurationValuesDialogProvider, ConnectionStringDialogProvider>("ConnectionStringDialogProvider");

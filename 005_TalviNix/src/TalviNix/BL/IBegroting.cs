@@ -9,10 +9,13 @@ namespace TalviNix.BL;
 /// general and user data, tail sheet, documents and measurement sheets; the calculation of its
 /// amounts (Rekenen) and the undoable changes made to it.
 /// </summary>
-public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
+public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatDocument
 {
-    /// <summary>Starts a group of commands (both base interfaces declare it).</summary>
+    /// <summary>Starts a group of commands (the base interfaces declare it).</summary>
     new bool GroepeerOpdrachten();
+
+    /// <summary>Ends a group of commands under a description (IHeeftOpdrachtVzl and IMeetstaatDocument declare it).</summary>
+    new BOpdracht? GroepeerOpdrachten(string omschrijving);
 
     #region kopgegevens
 

@@ -1,0 +1,206 @@
+using Microsoft.Extensions.DependencyInjection;
+using TalviNix.BL;
+using TalviNix.BL.Brink;
+using TalviNix.Configuratie;
+using TalviNix.Data.Interfaces;
+using TalviNix.Data.SQLite;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI;
+using TalviNix.UI.Brink;
+using TalviNix.UI.FileLocking;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+/// <summary>
+/// The SQLite estimate file (.xtb) and the local database through the program's registrations
+/// (RegisterSQLiteDependencies) and the SQLite layer's own classes.
+/// </summary>
+public class BegrotingsbestandTests : IDisposable
+{
+    private readonly string m_Map = Path.Combine(Path.GetTempPath(), "TalviNixXtb_" + Guid.NewGuid().ToString("N"));
+
+    public BegrotingsbestandTests()
+    {
+        Directory.CreateDirectory(m_Map);
+        var manager = new LanraVanManager(Path.Combine(m_Map, "instellingen"));
+        // The standard files folder (of the local database), as the startup steps make it.
+        string standaardbestanden = Directory.CreateDirectory(Path.Combine(m_Map, "Standaardbestanden")).FullName;
+        manager.LanraVan.Location.LocationStandaardbestanden.SetValue(standaardbestanden, "User");
+        var services = new ServiceCollection().AddLogging();
+        services.RegisterConfiguratieDependencies(manager)
+            .RegisterModelDependencies()
+            .RegisterSQLiteDependencies()
+            .RegisterFileLockingDependencies();
+        // What the user interface registers (RegisterUiDependencies); the message window is the
+        // main window there.
+        services.AddSingleton<IAsyncHelper, AsyncHelperWrapper>();
+        services.AddSingleton<ILogboek, BLogboek>();
+        services.AddSingleton<IApplicatie, BApplicatie>();
+        services.AddSingleton<IMeldingVenster, Meldingen>();
+        services.AddSingleton<IBucStatusbar, BucStatusbar>();
+        services.AddSingleton<IVoortgangsBalk, BVoortgangsBalk>();
+        IoC.Init(services);
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(m_Map, true); } catch (IOException) { }
+    }
+
+    /// <summary>
+    /// A new estimate (under its top element an element with two cost items, one with hours at a
+    /// wage and material, one material only; a tail sheet with 10% on labour) is written to a new
+    /// .xtb as the program's "save as" does, and
+    /// opened again as the program opens a file: the same lines and totals come back; a change
+    /// saved into the open file (Save) is there on the next opening.
+    /// </summary>
+    [Fact]
+    public void NieuweBegrotingInXtbOpslaanEnTeruglezen()
+    {
+        var begroting = BegrotingTests.MaakBegroting();
+        string bestand = SlaOpInNieuwBestand(begroting);
+        Assert.True(File.Exists(bestand));
+
+        var terug = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out string? melding);
+        Assert.True(terug != null, melding);
+        Assert.True(terug!.Inlezen(true));
+        var gelezen = terug._Begroting!;
+
+        Assert.Equal(begroting._Stu._Aantal, gelezen._Stu._Aantal);
+        for (int i = 0; i < begroting._Stu._Aantal; i++)
+        {
+            Assert.Equal(begroting._Stu[i]._Tpe, gelezen._Stu[i]._Tpe);
+            Assert.Equal(begroting._Stu[i]._Regel?._Omschrijving, gelezen._Stu[i]._Regel?._Omschrijving);
+        }
+
+        Assert.Equal(330.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(20.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
+        Assert.Equal(350.0, gelezen._BgrBto.Waarde, 6);
+        Assert.Equal(5.0, gelezen._TotUur, 6);
+
+        // A change saved into the open file (the program's Save): item 2 now 8 units at 25.
+        gelezen.WijzigDoubleBgrRegel(3, BBegrotingsRegel.EGegeven.Hoeveelheid, 8);
+        gelezen.Rekenen(ERekendiepte.Alles);
+        Assert.True(terug.Opslaan(true));
+
+        var opnieuw = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(opnieuw.Inlezen(true));
+        opnieuw.Sluiten();
+        Assert.Equal(430.0, opnieuw._Begroting!.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(450.0, opnieuw._Begroting._BgrBto.Waarde, 6);
+    }
+
+    /// <summary>
+    /// An estimate opened for editing holds the file's lock: a second opening of the file (the
+    /// check the program makes before opening) may only read it, until the first one is closed.
+    /// </summary>
+    [Fact]
+    public void TweedeOpeningVanEenGeopendBestandIsAlleenLezen()
+    {
+        string bestand = SlaOpInNieuwBestand(BegrotingTests.MaakBegroting());
+        var begrotingFactory = IoC.Resolve<IBegrotingFactory>();
+
+        var eerste = begrotingFactory.GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(eerste.Inlezen(true));
+        Assert.False(eerste._AlleenLezen);
+
+        var tweede = begrotingFactory.GeefBegrotingNoException(bestand, false, out _)!;
+        var mogelijk = tweede.KanOpenen(false);
+        Assert.True(mogelijk.KanOpenen);
+        Assert.True(mogelijk.AlleenLezen);
+
+        eerste.Sluiten();
+        Assert.False(tweede.KanOpenen(false).AlleenLezen);
+    }
+
+    /// <summary>
+    /// The local database (TalviNix.db in the standard files folder): a code added through the
+    /// program's code management and a currency written through the file-based currency store are
+    /// read back from it.
+    /// </summary>
+    [Fact]
+    public void CodesEnValutaInDeLokaleDatabase()
+    {
+        var codeBeheer = IoC.Resolve<ICodeBeheer>();
+        Assert.True(codeBeheer.ToevoegenCode("Eenheid", "Lengte", "strekkende meter", "m1") > 0);
+        var codes = codeBeheer.GeefCodeLijst("Eenheid", true);
+        Assert.Equal("strekkende meter", codes.Zoek("m1")!._Omschrijving);
+        Assert.Contains("Eenheid", codeBeheer.GeefCodeSoorten());
+
+        var valutaDb = IoC.Resolve<IValutaDbFactory>(BrinkDatabaseType.FileBased).ValutaDb;
+        BValuta.MaakValuta("USD", 1.25, "Amerikaanse dollar", "$", "20240101");
+        valutaDb.SchrijfValuta();
+        BValuta.WisDatumValuta();
+        Assert.Null(BValuta.GeefValuta("USD", false));
+        valutaDb.LeesValuta(true);
+        var dollar = BValuta.GeefValuta("USD", false)!;
+        Assert.Equal(1.25, dollar._Koers, 6);
+        Assert.Equal("$", dollar._Teken);
+    }
+
+    /// <summary>
+    /// A layout of a table (the log as table) made from its table model and stored under a name
+    /// through the program's layout store of the local database is found again by name by a new
+    /// store, with its columns.
+    /// </summary>
+    [Fact]
+    public void OpmaakInDeLokaleDatabaseOpslaanEnTeruglezen()
+    {
+        var tabel = new BLogboekTabel();
+        // As the layout window does: the table's standard layout, stored under a name ("save as").
+        var opmaakDb = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb();
+        var sjabloon = opmaakDb.StandaardOpmaak(tabel, "Testopmaak", false);
+        sjabloon.Opmaak.OpmaakKolommen.Last()._Breedte = 240;
+        Assert.True(opmaakDb.SchrijfTabelOpmaakAls(sjabloon, false) > 0);
+
+        var gelezen = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb().LeesTabelOpmaak(tabel, "Testopmaak");
+        Assert.NotNull(gelezen);
+        Assert.Equal(sjabloon.Id, gelezen!.Id);
+        // As the layout window does after reading: the columns get their names from the table.
+        gelezen.Opmaak.ValideerOpmaak(tabel);
+        Assert.True(gelezen.Opmaak._ValideOpmaak);
+        Assert.Equal(sjabloon.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)),
+            gelezen.Opmaak.OpmaakKolommen.Select(k => (k._Naam, k._Breedte)));
+    }
+
+    /// <summary>
+    /// A general measurement-sheet model (columns with a formula, a variable) written as new to
+    /// the local database through the program's model store is read back by a new store.
+    /// </summary>
+    [Fact]
+    public void MeetstaatModelInDeLokaleDatabaseOpslaanEnTeruglezen()
+    {
+        var model = MeetstaatTests.MaakVloerModel();
+        var modelDb = (IMeetstaatModelVzl)IoC.Resolve<IMeetstaatModelDbMaker>().MaakMeetstaatModelDb();
+        Assert.Null(modelDb.SchrijfMeetstaatModel(model, EnumConverter.VanBooleans(true, false, true), -1, false));
+
+        var opnieuw = (IMeetstaatModelVzl)IoC.Resolve<IMeetstaatModelDbMaker>().MaakMeetstaatModelDb();
+        opnieuw.Verversen();
+        var gelezen = Assert.Single(opnieuw._Modellen, m => m._Naam == "Vloeren");
+        Assert.Equal("Vloeroppervlak", gelezen.Omschrijving);
+        Assert.Equal(model._Kolommen.Select(k => k._Naam), gelezen._Kolommen.Select(k => k._Naam));
+        Assert.Equal("Lengte*Breedte*Factor", ((BMeetstaatGetalKolom)gelezen._Kolommen.Single(k => k._Naam == "Oppervlakte"))._Formule);
+    }
+
+    /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
+    private string SlaOpInNieuwBestand(IBegroting begroting)
+    {
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, m_Map);
+        db.OpslaanAls(true);
+        db.Sluiten();
+        return db.GeefLocatie();
+    }
+
+    private sealed class Meldingen : IMeldingVenster
+    {
+        public List<string> Getoond { get; } = new();
+
+        public void ToonMelding(string melding) => Getoond.Add(melding);
+
+        public void ToonMelding(string melding, EMessageBoxIcon icoon) => Getoond.Add(melding);
+
+        public int ToonOptie(string titel, IList<string> opties) => -1;
+    }
+}
