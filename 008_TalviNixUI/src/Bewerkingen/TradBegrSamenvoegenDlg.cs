@@ -206,7 +206,7 @@ namespace TalviNix.UI.Bewerkingen
 		/// </summary>
 		private bool IsSamenvoegCode(int kolomindex)
 		{
-			BKolom kolom = m_Tabel.KolomDatatype(kolomindex);
+			SDatatype kolom = m_Tabel.KolomDatatype(kolomindex);
 			return (kolom._Datatype == EDatatype.Code)
 				&& ((kolomindex != BBegrotingsRegel.ID0_Jaar)					// is at 7
 				&& (kolomindex != BBegrotingsRegel.ID0_Dimensie1)               // is at 6

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
@@ -346,7 +347,7 @@ namespace TalviNix.UI.Brink
                 var dlg = new OpenFileDialog
                 {
                     AddExtension = true,
-                    DefaultExt = StringExtensions.SubstringSafe(".bmp", 1),
+                    DefaultExt = BL.Brink.Extensions.StringExtensions.SubstringSafe(".bmp", 1),
                     Filter = ProjectResources.BRB0223
                         + "|*.bmp;*.ico;*.gif;*.png;*.jpeg;*.jpg"
                         + "|Windows Bitmap (*.bmp)|*.bmp"
@@ -434,7 +435,7 @@ namespace TalviNix.UI.Brink
                 {
                     AddExtension = true,
                     CheckPathExists = true,
-                    DefaultExt = StringExtensions.SubstringSafe(fileExtension, 1),
+                    DefaultExt = BL.Brink.Extensions.StringExtensions.SubstringSafe(fileExtension, 1),
                     // Access de speciale filter extensie: ?
                     Filter =
                         (ProjectResources.BRB0231 + " (*" + ".xtk" + "?)")

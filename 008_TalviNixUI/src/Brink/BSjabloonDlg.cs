@@ -165,7 +165,7 @@ namespace TalviNix.UI.Brink
             // For the main file the preview table comes from the factory and takes the special
             // cell types and currency symbol of the calling grid, if one was given. Otherwise a
             // BMeetstaat uses its model's preview, and any other table previews itself.
-            if (_opmaakUi._SjbMode == BTabelOpmaakUi.SjabloonModus.HoofdBestand)
+            if (_opmaakUi._SjbMode == BucBeheerModellen.ESjabloonBeheer.ProgrammaModel)
             {
                 IFCTabel voorbeeldTabel = this._voorbeeldTabelFactory.MaakVoorbeeldTabel(tabel.TabelSoort());
 

@@ -12,6 +12,7 @@ using TalviNix.UI.Brink;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.Programma;
 using System.ComponentModel;
+using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;

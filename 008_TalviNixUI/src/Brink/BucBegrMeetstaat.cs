@@ -11,6 +11,7 @@ using TalviNix.BL.Brink;
 using TalviNix.Interfaces;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Begroting.Controls;
+using TalviNix.UI.Extensions;
 
 namespace TalviNix.UI.Brink;
 

@@ -58,7 +58,7 @@ namespace TalviNix.UI.Brink
             _GebruikStyle = EGebruikStyles.Nooit;
 
             m_SjabloonDlgParent = parentSjabloonDlg;
-            if ((m_SjabloonDlgParent.SjabloonMode & BSjabloonDlg.ESjabloonMode.Model) != 0)
+            if (m_SjabloonDlgParent.SjabloonMode == EgsKen.Instellingen)
             {
                 m_Sjabloon = ESjabloon.Model;
             }

@@ -19,7 +19,7 @@ namespace TalviNix.UI.Brink
         /// individually; the dashes keep it apart from real column names.
         /// </summary>
         internal static string _StdKolomNaam
-        { get { return "-" + BRB0227.ToUpper() + "-"; } }
+        { get { return "-" + ProjectResources.BRB0227.ToUpper() + "-"; } }
 
         public BucSjabloonPassief(BSjabloonDlg parent)
         {

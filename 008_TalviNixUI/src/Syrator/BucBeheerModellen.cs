@@ -26,6 +26,7 @@ namespace TalviNix.UI.Brink
   using Microsoft.ApplicationInsights;
   using Microsoft.Extensions.Logging;
   using ListViewItem = System.Windows.Forms.ListViewItem;
+  using EnumConverter = TalviNix.BL.Brink.EnumConverter;
 
   /// <summary>
   /// The buc beheer modellen.
