@@ -16,5 +16,5 @@ public class CopyColumnDialogConfiguration : ConfigurationBase
 
     public IConfigurationValue<int> ToColumnIndex => Value<int>();
 
-    public IConfigurationValueRef<string> ReplaceAction => ValueRef<string>();
+    public IConfigurationValue<int> ReplaceAction => Value<int>();
 }
