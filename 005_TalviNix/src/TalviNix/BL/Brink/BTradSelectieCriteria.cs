@@ -1,13 +1,16 @@
 namespace TalviNix.BL.Brink;
 
+using TalviNix.Interfaces;
+
 /// <summary>
 /// The selection criteria of the budget: besides the conditions on the columns, whether the
 /// selection takes in the levels (elements) above the lines found and the underlying lines
 /// (cost items) below them.
 /// </summary>
-public class BTradSelectieCriteria
+public class BTradSelectieCriteria : BSelectieCriteria
 {
     public BTradSelectieCriteria(BBegrotingTabel begrotingTabel)
+        : base(begrotingTabel as IROTabel)
     {
         _BegrotingTabel = begrotingTabel;
     }
@@ -20,4 +23,55 @@ public class BTradSelectieCriteria
 
     /// <summary>True when the lines under a selected element are selected too.</summary>
     public bool _InclOnderbouwing { get; set; }
+
+    /// <summary>
+    /// The rows found, with the elements above them (_InclNiveau) and the lines under the elements
+    /// found (_InclOnderbouwing), combined with the rows selected before.
+    /// </summary>
+    public override BSelectie Toepassen(Func<bool>? moetAfbreken = null, Action<int>? voortgang = null)
+    {
+        var gevonden = new BSelectie();
+        int aantal = _Tabel?.AantalRijen() ?? 0;
+        for (int rij = 0; rij < aantal; rij++)
+        {
+            if (moetAfbreken != null && moetAfbreken())
+            {
+                break;
+            }
+
+            if (Voldoet(rij))
+            {
+                gevonden.Toevoegen(rij);
+            }
+
+            voortgang?.Invoke(aantal == 0 ? 100 : (rij + 1) * 100 / aantal);
+        }
+
+        if (_BegrotingTabel != null && (_InclNiveau || _InclOnderbouwing))
+        {
+            IStructuur stu = _BegrotingTabel._Stu;
+            foreach (int rij in gevonden.GeefIndexen().ToList())
+            {
+                int stuIndex = _BegrotingTabel.StuIndex(rij);
+                if (_InclNiveau)
+                {
+                    for (int ouder = stu.ZoekParent(stuIndex); ouder > 0; ouder = stu.ZoekParent(ouder))
+                    {
+                        gevonden.Toevoegen(_BegrotingTabel.RijIndex(ouder));
+                    }
+                }
+
+                if (_InclOnderbouwing && _BegrotingTabel.RijSoort(rij) == 'E')
+                {
+                    int einde = stu.EindeElement(stuIndex);
+                    for (int onder = stuIndex + 1; onder < einde; onder++)
+                    {
+                        gevonden.Toevoegen(_BegrotingTabel.RijIndex(onder));
+                    }
+                }
+            }
+        }
+
+        return Combineer(gevonden);
+    }
 }
