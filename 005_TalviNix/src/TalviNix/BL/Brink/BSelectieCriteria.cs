@@ -34,6 +34,12 @@ public class BSelectieCriteria
     /// <summary>The rows selected when the wizard was started (null for none).</summary>
     public BSelectie? _SelectieOud { get; set; }
 
+    /// <summary>
+    /// Takes an item of a saved selection that is not a condition or option of these criteria;
+    /// false when the item is unknown.
+    /// </summary>
+    public virtual bool LeesItem(string naam, string waarde) => false;
+
     /// <summary>Whether the row meets the conditions (a row meets an empty list).</summary>
     public virtual bool Voldoet(int rijNr)
     {

@@ -24,6 +24,22 @@ public class BTradSelectieCriteria : BSelectieCriteria
     /// <summary>True when the lines under a selected element are selected too.</summary>
     public bool _InclOnderbouwing { get; set; }
 
+    /// <summary>The options as a saved selection holds them (InclNiv, InclOnderb: "true" or "false").</summary>
+    public override bool LeesItem(string naam, string waarde)
+    {
+        switch (naam)
+        {
+            case "InclNiv":
+                _InclNiveau = waarde == "true";
+                return true;
+            case "InclOnderb":
+                _InclOnderbouwing = waarde == "true";
+                return true;
+            default:
+                return base.LeesItem(naam, waarde);
+        }
+    }
+
     /// <summary>
     /// The rows found, with the elements above them (_InclNiveau) and the lines under the elements
     /// found (_InclOnderbouwing), combined with the rows selected before.
