@@ -179,4 +179,6 @@ public class BStatics : IBStatics
             : p;
         return Math.Max(0, Math.Min(255, (int)Math.Round(waarde * 255f)));
     }
+
+    public BCoordinaat Point2Coor(System.Drawing.Point punt) => new BCoordinaat(punt.X, punt.Y);
 }

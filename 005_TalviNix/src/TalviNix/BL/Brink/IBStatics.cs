@@ -69,4 +69,7 @@ public interface IBStatics
 
     /// <summary>The colour of a hue (0-360), saturation and lightness (0-1).</summary>
     BStatics.RGB HSLtoRGB(float hue, float saturation, float lightness);
+
+    /// <summary>A point (of a panel in pixels) as a coordinate.</summary>
+    BCoordinaat Point2Coor(System.Drawing.Point punt);
 }
