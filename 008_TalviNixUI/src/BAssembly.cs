@@ -3,6 +3,7 @@ using System.Resources;
 using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Interfaces;
 using TalviNix.BL.MetenInBim;
 using TalviNix.Data;
 using TalviNix.UI.Asynchroon;

@@ -92,6 +92,7 @@ public static class ServiceCollectionExtensions
         // Transient because each spell check opens its own dialog instance.
         serviceCollection.AddLazyTransient<IBSpellCheckerDlg, BSpellCheckerDlg>();
         serviceCollection.AddLazySingleton<IDigitInstellingen, BDigitInstellingen>();
+        serviceCollection.AddLazySingleton<IFeatureFlagProvider, FeatureFlagProvider>();
         serviceCollection.AddLazySingleton<IIxtavoScaling, BIxtavoScaling>();
         serviceCollection.AddLazySingleton<Brink.IBNieuwsItems, Brink.BNieuwsItems>();
         serviceCollection.AddLazySingleton<BL.Brink.Beveiliging.IBrinkSwbBeheer, BL.Brink.Beveiliging.BrinkSwbBeheer>();

@@ -102,7 +102,15 @@ namespace TalviNix.UI.Brink
                     m_UserControl = userControl;
                     m_Sleutel = sleutel;
                 }
+
+                /// <summary>
+                /// Het bestand waaruit de weergave haar regels toont: het begrotingsblad is de
+                /// begroting zelf (BGR); de andere weergaven hebben geen eigen bestandsbron.
+                /// </summary>
+                public EBestandsType? _Bron => m_Sleutel == EViewKey.Begrotingblad ? EBestandsType.BGR : null;
             }
+
+            private bool m_NaastElkaar;
 
             private int m_ActiefUc = -1;
             private readonly System.Collections.Generic.IList<BUcIdent> m_Vzl;
@@ -165,6 +173,62 @@ namespace TalviNix.UI.Brink
                         return;
                     }
                 }
+            }
+
+            /// <summary>
+            /// Zet de zichtbare weergaven naast elkaar en bij de volgende keer weer onder elkaar.
+            /// </summary>
+            public void HorizontaalVerticaalSchikken()
+            {
+                m_NaastElkaar = !m_NaastElkaar;
+                Schikken(m_NaastElkaar ? DockStyle.Left : DockStyle.Top);
+            }
+
+            /// <summary>
+            /// Zet de zichtbare weergaven onder elkaar.
+            /// </summary>
+            public void SchikkenOebo()
+            {
+                m_NaastElkaar = false;
+                Schikken(DockStyle.Top);
+            }
+
+            /// <summary>
+            /// Verdeelt de ruimte gelijk over de zichtbare weergaven; de laatste vult de rest.
+            /// </summary>
+            private void Schikken(DockStyle dock)
+            {
+                var zichtbaar = new System.Collections.Generic.List<UserControl>();
+                foreach (BUcIdent uc in m_Vzl)
+                {
+                    if (uc._UserControl != null && uc._UserControl.Visible)
+                    {
+                        zichtbaar.Add(uc._UserControl);
+                    }
+                }
+
+                if (zichtbaar.Count < 2 || zichtbaar[0].Parent == null)
+                {
+                    return;
+                }
+
+                var ruimte = zichtbaar[0].Parent.ClientSize;
+                int deel = (dock == DockStyle.Left ? ruimte.Width : ruimte.Height) / zichtbaar.Count;
+                for (int i = 0; i < zichtbaar.Count - 1; i++)
+                {
+                    zichtbaar[i].Dock = dock;
+                    if (dock == DockStyle.Left)
+                    {
+                        zichtbaar[i].Width = deel;
+                    }
+                    else
+                    {
+                        zichtbaar[i].Height = deel;
+                    }
+                }
+
+                zichtbaar[zichtbaar.Count - 1].Dock = DockStyle.Fill;
+                zichtbaar[zichtbaar.Count - 1].BringToFront();
             }
 
             #region IEnumerable Members

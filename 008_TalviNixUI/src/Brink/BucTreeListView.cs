@@ -935,6 +935,23 @@ namespace TalviNix.UI.Brink
         }
 
 
+        /// <summary>
+        /// De locatie van de geselecteerde begroting; null zonder selectie of op de standaardregel.
+        /// </summary>
+        public string _GeselecteerdeBegroting
+        {
+            get
+            {
+                if (ulvBestanden.SelectedItems.Count == 0)
+                {
+                    return null;
+                }
+
+                int begrotingIndex = (int)ulvBestanden.SelectedItems[0].Tag;
+                return begrotingIndex > -1 ? _BestandenLijst.Locatie(begrotingIndex) : null;
+            }
+        }
+
         public UltraListViewItem _GeselecteerdItem
         {
             get

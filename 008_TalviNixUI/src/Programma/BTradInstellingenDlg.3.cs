@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.Interfaces;
-using TalviNix.BL.HB;
 using TalviNix.UI.Brink;
-using TalviNix.UI.HB;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;

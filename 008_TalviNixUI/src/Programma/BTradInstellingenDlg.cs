@@ -6,8 +6,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
 using TalviNix.Configuratie;
-using TalviNix.HulpEnStats;
-using TalviNix.TradBL;
 using TalviNix.UI.Brink;
 using Ixtavo.Configuratiebeheer.UI;
 

@@ -1,6 +1,7 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data;
+using TalviNix.Business.Interfaces;
 using TalviNix.UI.Brink;
 using Infragistics.Win.UltraWinTree;
 using System;
@@ -11,7 +12,6 @@ using TalviNix.UI.Begroting;
 using System.Collections.Generic;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using TalviNix.Data.BrinkDirectory;
 using System.IO;
 using System.Drawing;
 using TalviNix.UI.Properties;

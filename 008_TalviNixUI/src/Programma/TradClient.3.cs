@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Beveiliging;
-using TalviNix.BL.Brink.Dialogen;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
@@ -413,8 +412,8 @@ namespace TalviNix.UI.Programma
 
         case BegrotingOpenen:
           {
-            var begroting = (BTradBegrChild)m_ActiefTradRefChild?._ActiefTradBegrChild;
-            begroting?.ToonZoekFunctiePanelOpenen();
+            var begroting = m_ActiefTradBegrChild;
+            begroting?.CmBwrWerkbalkZoekClick(true);
             break;
           }
 
@@ -471,11 +470,11 @@ namespace TalviNix.UI.Programma
           }
 
         case BegrotingspostActiveren:
-          m_ActiefTradBegrChild?.InActiefTemplate();
+          m_ActiefTradBegrChild?.ToggleActief();
           break;
 
         case BegrotingspostInActiveren:
-          m_ActiefTradBegrChild?.ActiefTemplate();
+          m_ActiefTradBegrChild?.ToggleActief();
           break;
 
         case DigitSwitchActiveer:
@@ -488,7 +487,7 @@ namespace TalviNix.UI.Programma
 
         case BegrotingspostNietAfdrukken:
         case BegrotingspostWelAfdrukken:
-          m_ActiefTradBegrChild?.Afdrukbaar();
+          m_ActiefTradBegrChild?.ToggleAfdrukken();
           break;
 
         case Omrekenen:
@@ -550,7 +549,7 @@ namespace TalviNix.UI.Programma
           }
         case SchikkenOebo:
           {
-            m_ActiefTradRefChild?._Menustatus.SchikkenOebo();
+            m_ActiefTradRefChild?._UcInChild.SchikkenOebo();
             break;
           }
         case NieuwVenster:

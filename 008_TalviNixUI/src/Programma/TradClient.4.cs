@@ -23,11 +23,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Ixtavo.Configuratiebeheer;
-using TalviNix.Data.Logboek;
-using TalviNix.Interfaces.Services;
-using TalviNix.BL.Brink.ViewModel;
-using TalviNix.Interfaces.Enumerations;
-using TalviNix.Interfaces.Model;
 
 using Newtonsoft.Json;
 

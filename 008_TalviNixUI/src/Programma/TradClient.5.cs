@@ -31,8 +31,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Extensions.Logging;
-using AutorisatieManager;
-using TalviNix.UI.Brink.Swb;
 
 namespace TalviNix.UI.Programma
 {

@@ -6,10 +6,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Microsoft.ApplicationInsights;
 using System.Diagnostics;
 using System.Linq;
-using static TalviNix.BL.EventLoggers;
 using Application = System.Windows.Forms.Application;
 using MenuTool = Infragistics.Win.UltraWinToolbars.MenuTool;
-using ProgressBarMarquee = TalviNix.BL.ProgressBarMarquee;
 using TalviNix.Verbindingen;
 using TalviNix.Interfaces.Extensions;
 

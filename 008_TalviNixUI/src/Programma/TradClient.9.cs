@@ -2,17 +2,11 @@ using System.Diagnostics.Tracing;
 using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.Business.Calculaties.DomainServices;
-using TalviNix.Business.Calculaties.Models;
 using TalviNix.Configuratie.Interfaces;
-using TalviNix.Data.Events;
 using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
-using TalviNix.Interfaces.Autorisatie;
-using TalviNix.Interfaces.BElementRegels;
-using TalviNix.Interfaces.Rapport;
 using TalviNix.UI.Brink;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -22,7 +16,6 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
-using AppErrorMessages = TalviNix.BL.Brink.AppErrorMessages;
 
 
 namespace TalviNix.UI.Programma

@@ -25,7 +25,6 @@ using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Beheer;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Digitizer;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Programma.Services;

@@ -9,7 +9,6 @@ using TalviNix.UI.ErpIntegration;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Modulen.Project;
-using TalviNix.UI.Utils;
 using Infragistics.Win.UltraWinToolbars;
 
 namespace TalviNix.UI.Programma.Services;

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 
-using BeheerDbNs;
 
 using TalviNix.BL;
-using TalviNix.BL.Calculatie;
 using TalviNix.Data;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.SQLite;
@@ -35,7 +33,7 @@ namespace TalviNix.UI.Programma.Services
     bool OpenTradBegroting (ref IBegrotingDb bgrDb, BGridChild.EBestandMode mode, bool laatZien);
     BegrotingDb OpenTradXmlBegroting ();
     void OpenCufXmlBegrotingen ();
-    (bool opgeslagen, bool gedeeltelijk) OpenTradBegroting (string naam, bool alleenLezen);
+    (bool succes, bool geopend) OpenTradBegroting (string naam, bool alleenLezen);
     IBegrotingDb OpenReferentieBegroting (bool laatBgrZien);
     IBegrotingDb OpenReferentieBegroting (bool laatBgrZien, bool refer);
     IBegroting OpenFoxProBegroting (string bestand);

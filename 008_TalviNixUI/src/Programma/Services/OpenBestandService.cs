@@ -25,7 +25,6 @@ using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Exceptions;
-using TalviNix.UI.ImportEnExport;
 using Microsoft.Extensions.Logging;
 using EBestandMode = TalviNix.UI.Brink.BGridChild.EBestandMode;
 
@@ -53,6 +52,78 @@ public partial class OpenBestandService : IOpenBestandService
     public IBegrotingDb OpenTradBegrotingNoException(bool referentieBgr, bool laatZien, string altdlgtitel)
     {
         return OpenTradBegrotingNoException(referentieBgr, laatZien, altdlgtitel, true);
+    }
+
+    /// <summary>
+    /// Laat de gebruiker een begroting kiezen (een bestand, of op SQL Server een begroting in een
+    /// map op de server) en opent die. Een referentiebegroting opent alleen-lezen als refer waar
+    /// is. Geeft null als de gebruiker afbreekt of de begroting niet geopend kan worden.
+    /// </summary>
+    public IBegrotingDb? OpenTradBegroting(bool referentieBgr, bool laatZien, string altdlgtitel, bool refer)
+    {
+        bool isSqlServer = ConfiguratieHelper.IsSqlServerDatabase;
+        var startPad = referentieBgr ? GeefReferentieStartPadNoException(isSqlServer) : GeefBegrotingStartPadNoException(isSqlServer);
+        string titel = !string.IsNullOrEmpty(altdlgtitel)
+            ? altdlgtitel
+            : referentieBgr ? ProjectResources.TRreferentiebegroting_openen : ProjectResources.TRbegroting_openen;
+
+        string locatie;
+        if (isSqlServer)
+        {
+            using BServerMapBgrDlgMetIcon serverMapDlg = _client.GeefServerMapDlg(string.Empty);
+            serverMapDlg._Title = titel;
+            if (serverMapDlg.ShowDialog(_client.Form) != DialogResult.OK)
+            {
+                return null;
+            }
+
+            locatie = Path.Combine(serverMapDlg._Locatie, serverMapDlg._Naam);
+        }
+        else
+        {
+            using var ofDlg = new OpenFileDialog();
+            ofDlg.Title = titel;
+            ofDlg.DefaultExt = "xtb";
+            ofDlg.Filter = $"{ProjectResources.XTB_bestanden} (*.xtb)|*.xtb|{ProjectResources.TRXTBF_bestanden} (*.xtbf)|*.xtbf";
+            ofDlg.InitialDirectory = _client.GeefStartPad(startPad.Item1, startPad.Item2 ?? string.Empty);
+            ofDlg.RestoreDirectory = true;
+            if (ofDlg.ShowDialog(_client.Form) != DialogResult.OK)
+            {
+                return null;
+            }
+
+            _client.RegistreerStartPad(startPad.Item1, Path.GetDirectoryName(ofDlg.FileName)!);
+            locatie = ofDlg.FileName;
+        }
+
+        bool alleenLezen = referentieBgr && refer;
+        var bgrDb = _begrotingFactory.GeefBegrotingNoException(locatie, alleenLezen, out string? melding);
+        if (bgrDb == null)
+        {
+            _client.ToonMelding(melding ?? ProjectResources.TRA0108, EMessageBoxIcon.Warning);
+            return null;
+        }
+
+        EBestandMode mode = alleenLezen ? EBestandMode.Normaal | EBestandMode.AlleenLezen : EBestandMode.Normaal;
+        return OpenTradBegroting(ref bgrDb, mode, laatZien) ? bgrDb : null;
+    }
+
+    /// <summary>
+    /// Als <see cref="OpenTradBegroting(bool, bool, string, bool)"/>; een fout wordt gelogd en
+    /// gemeld in plaats van doorgegeven.
+    /// </summary>
+    public IBegrotingDb? OpenTradBegrotingNoException(bool referentieBgr, bool laatZien, string altdlgtitel, bool refer)
+    {
+        try
+        {
+            return OpenTradBegroting(referentieBgr, laatZien, altdlgtitel, refer);
+        }
+        catch (Exception e)
+        {
+            _logger.LogExceptionWithMessage(e);
+            _client.ToonMenuExceptionMelding(this, e);
+            return null;
+        }
     }
 
     public static IBegrotingDb? ConvertToDatabaseTypeDefault(IBegrotingDb begrotingDb, ILogger logger)

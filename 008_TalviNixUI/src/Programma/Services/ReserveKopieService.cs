@@ -10,7 +10,6 @@ using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Brink;
-using TalviNix.UI.MDI;
 using LanraVan;
 using Microsoft.Extensions.Logging;
 using System;
