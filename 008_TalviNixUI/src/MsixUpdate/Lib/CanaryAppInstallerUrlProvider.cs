@@ -47,7 +47,7 @@ public sealed class CanaryAppInstallerUrlProvider : ICanaryAppInstallerUriProvid
         }
 
         string appInstallerName = appInstallerUri.AbsolutePath[(appInstallerUri.AbsolutePath.LastIndexOf('/') + 1)..];
-        string baseUri = string.Concat(appInstallerUri.GetLeftPart(UriPartial.Authority), appInstallerUri.AbsolutePath.AsSpan(0, lastSlashIndex));
+        string baseUri = string.Concat(appInstallerUri.GetLeftPart(UriPartial.Authority), appInstallerUri.AbsolutePath.Substring(0, lastSlashIndex));
         int canarySegmentIndex = baseUri.IndexOf("/canary-releases/", StringComparison.OrdinalIgnoreCase);
         if (canarySegmentIndex != -1)
         {

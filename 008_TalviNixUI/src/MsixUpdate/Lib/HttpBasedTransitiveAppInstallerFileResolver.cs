@@ -1,3 +1,4 @@
+using System.Net.Http;
 using System.Xml.Linq;
 using Microsoft.Extensions.Logging;
 
