@@ -5,18 +5,19 @@ using Microsoft.ApplicationInsights.DataContracts;
 using Microsoft.ApplicationInsights.Extensibility;
 using Microsoft.Extensions.Logging;
 
+using System.Net;
 using System.Net.Sockets;
 
 namespace TalviNix.UI.Telemetry;
 
 /// <summary>
-/// Application Insights processor that drops SocketException and HttpIOException telemetry and
+/// Application Insights processor that drops SocketException and WebException (network failures of HTTP requests) telemetry and
 /// writes it to the logger as a warning instead.
 /// </summary>
 public sealed class ExceptionToWarningTransformationTelemetryFilter : ITelemetryProcessor
 {
     private readonly ITelemetryProcessor _next;
-    private readonly IReadOnlyCollection<Type> _transformExceptionTypes = [typeof(SocketException), typeof(HttpIOException)];
+    private readonly IReadOnlyCollection<Type> _transformExceptionTypes = [typeof(SocketException), typeof(WebException)];
 
     public ExceptionToWarningTransformationTelemetryFilter(ITelemetryProcessor next)
     {
