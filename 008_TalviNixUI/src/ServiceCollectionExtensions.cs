@@ -93,6 +93,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazyTransient<IBSpellCheckerDlg, BSpellCheckerDlg>();
         serviceCollection.AddLazySingleton<IDigitInstellingen, BDigitInstellingen>();
         serviceCollection.AddLazySingleton<IFeatureFlagProvider, FeatureFlagProvider>();
+        serviceCollection.AddSingleton<BEigenWaarden>();
         serviceCollection.AddLazySingleton<IIxtavoScaling, BIxtavoScaling>();
         serviceCollection.AddLazySingleton<Brink.IBNieuwsItems, Brink.BNieuwsItems>();
         serviceCollection.AddLazySingleton<BL.Brink.Beveiliging.IBrinkSwbBeheer, BL.Brink.Beveiliging.BrinkSwbBeheer>();

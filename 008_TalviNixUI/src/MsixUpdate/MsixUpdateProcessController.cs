@@ -39,7 +39,7 @@ internal sealed class MsixUpdateProcessController : IMsixUpdateProcessController
 
     public void StartPeriodicallyCheckingForUpdates()
     {
-        if (installInfo.Mode != InstallMode.Msix)
+        if (installInfo.Mode != Installation.MSIX)
         {
             return;
         }
@@ -67,7 +67,7 @@ internal sealed class MsixUpdateProcessController : IMsixUpdateProcessController
 
     public async Task CheckForAndPresentUpdates()
     {
-        if (installInfo.Mode != InstallMode.Msix)
+        if (installInfo.Mode != Installation.MSIX)
         {
             return;
         }
@@ -93,7 +93,7 @@ internal sealed class MsixUpdateProcessController : IMsixUpdateProcessController
 
     public void InstallPendingUpdateIfAny()
     {
-        if (installInfo.Mode != InstallMode.Msix)
+        if (installInfo.Mode != Installation.MSIX)
         {
             return;
         }

@@ -106,6 +106,30 @@ namespace TalviNix.UI.Programma
         /// </summary>
         private readonly BVerbindingsUiToolManager m_VerbindingsUiToolManager = new BVerbindingsUiToolManager();
 
+        /// <summary>
+        /// De eigen waarden A tot en met E die de dialoog van het achtermenu wijzigt.
+        /// </summary>
+        private readonly BEigenWaarden _waarden = IoC.Resolve<BEigenWaarden>();
+
+        private BUpdateBeschikbaarDlg m_MonitorUpdateNapBeschikbaar;
+        private BKlantgegevensDlg m_FactuurEnKlantgegevens;
+
+        /// <summary>
+        /// Het venster dat toont of er een nieuwe versie is; bij het eerste gebruik gemaakt.
+        /// </summary>
+        private BUpdateBeschikbaarDlg MonitorUpdateNapBeschikbaar => m_MonitorUpdateNapBeschikbaar ??= new BUpdateBeschikbaarDlg();
+
+        /// <summary>
+        /// Het venster met de factuur- en klantgegevens; na het sluiten wordt een nieuw gemaakt.
+        /// </summary>
+        private BKlantgegevensDlg FactuurEnKlantgegevens =>
+            m_FactuurEnKlantgegevens is { IsDisposed: false } venster ? venster : m_FactuurEnKlantgegevens = new BKlantgegevensDlg();
+
+        /// <summary>
+        /// Naam en versie van het programma zoals de versievensters ze tonen.
+        /// </summary>
+        private string DisplayVersion => _applicatie.Naam + " " + _applicatie.ProgrammaAssemblyVersie;
+
         #endregion Fields
 
         /// <summary>

@@ -157,6 +157,8 @@ public class LanraVanConfiguration : ConfigurationBase, ILanraVan
 
     public DigitConfiguration Digit => Section<DigitConfiguration>();
 
+    public EigenWaardenConfiguration EigenWaarden => Section<EigenWaardenConfiguration>();
+
     public MessagesConfiguration Messages => Section<MessagesConfiguration>();
 
     public WorksheetConfiguration Worksheet => Section<WorksheetConfiguration>();

@@ -159,6 +159,8 @@ public interface ILanraVan : IConfigurationBase
 
     DigitConfiguration Digit { get; }
 
+    EigenWaardenConfiguration EigenWaarden { get; }
+
     MessagesConfiguration Messages { get; }
 
     WorksheetConfiguration Worksheet { get; }
