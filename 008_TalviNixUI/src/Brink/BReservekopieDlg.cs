@@ -123,7 +123,7 @@ namespace TalviNix.UI.Brink
 
     private void cm_Overslaan_Click( object sender, EventArgs e )
     {
-      // Callers read _Overslaan to detect a skip; the button's DialogResult is Continue.
+      // Callers read _Overslaan to detect a skip; the button's DialogResult is Ignore.
       _Overslaan = true;
       Close();
     }
@@ -232,7 +232,7 @@ namespace TalviNix.UI.Brink
       // cm_Overslaan
       //
       resources.ApplyResources( cm_Overslaan, "cm_Overslaan" );
-      cm_Overslaan.DialogResult = DialogResult.Continue;
+      cm_Overslaan.DialogResult = DialogResult.Ignore;
       cm_Overslaan.Name = "cm_Overslaan";
       cm_Overslaan.Click += cm_Overslaan_Click;
       //

@@ -17,6 +17,7 @@ namespace TalviNix.UI.Brink
 	{
 		public enum EWeergaveStatus
 		{
+			Onzichtbaar = 0,
 			DirectVisible = 1,
 			DockTitelLinks = 2
 		}

@@ -568,7 +568,7 @@ namespace TalviNix.UI.Programma
                 // document.
                 BChild._PrintDocument.BeginPrint += xBeginPrint;
                 BChild._PrintDocument.PrintPage += xPrintPage;
-                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Direct, lAfdrukDoc, false);
+                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Printer, lAfdrukDoc, false);
                 BChild._PrintDocument.BeginPrint -= xBeginPrint;
                 BChild._PrintDocument.PrintPage -= xPrintPage;
             }
@@ -623,7 +623,7 @@ namespace TalviNix.UI.Programma
                 var xPrintPage = new PrintPageEventHandler(afdrukDoc.BijPrintPage);
                 BChild._PrintDocument.BeginPrint += xBeginPrint;
                 BChild._PrintDocument.PrintPage += xPrintPage;
-                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Direct, afdrukDoc, false);
+                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Printer, afdrukDoc, false);
                 BChild._PrintDocument.BeginPrint -= xBeginPrint;
                 BChild._PrintDocument.PrintPage -= xPrintPage;
             }

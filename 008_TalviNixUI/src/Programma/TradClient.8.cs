@@ -768,7 +768,7 @@ public partial class TradClient : BClient, ITradClient
                 case "MetenKoppel":
                 case "Meetstaat_Koppelen":
                     if (m_ActiefTradBegrChild?._UcMeetstaat != null)
-                        m_ActiefTradBegrChild._UcMeetstaat.CmKoppelClick();
+                        m_ActiefTradBegrChild._UcMeetstaat.CmKoppelClick(sender);
                     break;
                 case "MetenNietZichtbareKolom":
                     if (m_ActiefTradBegrChild?._UcMeetstaat != null)

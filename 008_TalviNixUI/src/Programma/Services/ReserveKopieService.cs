@@ -114,7 +114,7 @@ namespace TalviNix.UI.Programma.Services
                 // is and the status bar and wait screen are left alone.
                 if (exception is RecordlockBijSchrijvenNaarSqlServerException
                     || exception is TimeoutVerlopenBijSchrijvenNaarSqlServerException
-                    || exception is Exceptions.GetalTeGrootException)
+                    || exception is BL.Exceptions.GetalTeGrootException)
                 {
                     // De melding is in de exception-properties opgenomen
                     _client.ToonMelding(exception.Message, TraceLevel.Error);
@@ -191,7 +191,7 @@ namespace TalviNix.UI.Programma.Services
                 BEvenGeduld.Verbergen();
 
                 var dlgresult = dialogoog.ShowDialog(_client.Form); // ShowDialog(client.Form) in plaats van alleen ShowDialog() om de MdiClient.Frame-bug te ontwijken.
-                if (dlgresult is DialogResult.OK or DialogResult.Continue) // maak kopie
+                if (dlgresult is DialogResult.OK or DialogResult.Ignore) // maak kopie
                 {
                     maakKopie = true;
                     // When skipping, rk.MaakReserveKopie is still called with overslaan true, but

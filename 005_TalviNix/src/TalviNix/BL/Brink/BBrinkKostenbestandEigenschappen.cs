@@ -6,6 +6,12 @@ namespace TalviNix.BL.Brink;
 /// </summary>
 public class BBrinkKostenbestandEigenschappen
 {
+    /// <summary>
+    /// De kolom (tekencode) van de onderhoudscode in een kostenbestand zonder eigen instelling;
+    /// bij het opstarten gezet.
+    /// </summary>
+    public static int _sDefaultOnderhoudcodeKolom { get; set; }
+
     public BBrinkKostenbestandEigenschappen(string identificatie)
     {
         _Identificatie = identificatie ?? string.Empty;
