@@ -48,6 +48,11 @@ namespace TalviNix.UI.Programma
     }
 
     /// <summary>
+    /// Plant een opdracht zonder argumenten op de thread van het venster in.
+    /// </summary>
+    public IAsyncResult BeginInvoke(MethodInvoker opdracht) => base.BeginInvoke(opdracht);
+
+    /// <summary>
     /// Of de laatste controle een nieuwere versie vond.
     /// </summary>
     public bool IsBeschikbaar() => m_LaatsteControle?.IsUpdateAvailable == true;
