@@ -1,0 +1,145 @@
+using System.Globalization;
+using TalviNix.BL.Brink;
+using TalviNix.Business.Interfaces;
+using TalviNix.Configuratie;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
+
+namespace TalviNix.Data;
+
+/// <summary>
+/// De begrotingen in een map (of op SQL Server in een map op de server) die aan het filter
+/// voldoen, met hun naam, datum, type en of ze geopend zijn.
+/// </summary>
+public class BegrotingenLijst : IBegrotingenLijst
+{
+    private readonly string m_Wildcard;
+    private List<IBegrotingDb> m_Begrotingen = new();
+
+    public BegrotingenLijst(string directory, EMapContext mapContext, string wildcard)
+    {
+        Directory = directory ?? string.Empty;
+        MapContext = mapContext;
+        m_Wildcard = string.IsNullOrEmpty(wildcard) ? "*" : wildcard;
+    }
+
+    /// <summary>De map van de lijst.</summary>
+    public string Directory { get; }
+
+    /// <summary>Waarvoor de map gebruikt wordt.</summary>
+    public EMapContext MapContext { get; }
+
+    /// <summary>De begrotingen zoals de laatste <see cref="Verversen()"/> ze las.</summary>
+    public IList<IBegrotingDb> Begrotingen => m_Begrotingen;
+
+    /// <summary>
+    /// Of een begroting geopend is (door dit programma of een ander); zonder deze functie geldt
+    /// elke begroting als vrij.
+    /// </summary>
+    public Func<IBegrotingDb, BegrotingDb.EOpenBegrotingStatus>? IsBegrotingOpen { get; set; }
+
+    public virtual void Verversen()
+    {
+        m_Begrotingen = string.IsNullOrEmpty(Directory)
+            ? new List<IBegrotingDb>()
+            : IoC.Resolve<IBegrotingFactory>().GeefBegrotingen(Directory, m_Wildcard).ToList();
+    }
+
+    /// <summary>
+    /// Een map bevat de begrotingen van alle projecten, dus de lijst wordt als geheel opnieuw
+    /// ingelezen.
+    /// </summary>
+    public void Verversen(int projectId) => Verversen();
+
+    public IBegrotingDb? GeefBegrotingDb(int index) => IsIndex(index) ? m_Begrotingen[index] : null;
+
+    /// <summary>Vervangt de begroting op deze plaats, bijvoorbeeld na het omzetten naar een ander databasetype.</summary>
+    public void Replace(int index, IBegrotingDb begrotingDb)
+    {
+        if (IsIndex(index))
+        {
+            m_Begrotingen[index] = begrotingDb;
+        }
+    }
+
+    public void Verwijderen(int index)
+    {
+        if (IsIndex(index))
+        {
+            m_Begrotingen.RemoveAt(index);
+        }
+    }
+
+    public int Aantal() => m_Begrotingen.Count;
+
+    public bool Details => true;
+
+    public string Locatie(int pIndex) => GeefBegrotingDb(pIndex)?.GeefLocatie() ?? string.Empty;
+
+    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.MSSQLServer : ELocatieType.File;
+
+    public string Naam(int index) => Path.GetFileName(Locatie(index));
+
+    public string Oms(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
+
+    public string Code(int index) => string.Empty;
+
+    public string Gegeven(string kolomNaam, int index) => kolomNaam switch
+    {
+        "Naam" => Naam(index),
+        "Omschrijving" => Oms(index),
+        "Datum" => DatumSorteerbaar(index),
+        "Type" => Path.GetExtension(Locatie(index)).TrimStart('.').ToUpperInvariant(),
+        _ => string.Empty,
+    };
+
+    public string Gegevens(int index) => Naam(index);
+
+    public string DatumToonbaar(int index) => GeefDatum(index)?.ToString("g", CultureInfo.CurrentCulture) ?? string.Empty;
+
+    public string DatumSorteerbaar(int index) => GeefDatum(index)?.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) ?? string.Empty;
+
+    public int ZoekIdent(string zoekTekst)
+    {
+        for (int i = 0; i < m_Begrotingen.Count; i++)
+        {
+            if (string.Equals(Naam(i), zoekTekst, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Oms(i), zoekTekst, StringComparison.OrdinalIgnoreCase))
+            {
+                return i;
+            }
+        }
+
+        return -1;
+    }
+
+    public bool HeeftStatus() => IsBegrotingOpen != null;
+
+    /// <summary>
+    /// Geopend door dit programma: in gebruik op deze pc; door een ander programma
+    /// vastgehouden: in gebruik door een ander; anders vrij.
+    /// </summary>
+    public EDLStatus Status(int index)
+    {
+        var begrotingDb = GeefBegrotingDb(index);
+        if (begrotingDb == null)
+        {
+            return EDLStatus.StatusOnbekend;
+        }
+
+        return IsBegrotingOpen?.Invoke(begrotingDb) switch
+        {
+            BegrotingDb.EOpenBegrotingStatus.GeopendDoorAndereProcesHost => EDLStatus.BestandIsOpenMetEigenPc,
+            BegrotingDb.EOpenBegrotingStatus.GealloceerdDoorIxtavoProces => EDLStatus.BestandIsOpenMetAndereAccounts,
+            _ => EDLStatus.StatusVrij,
+        };
+    }
+
+    private DateTime? GeefDatum(int index)
+    {
+        var locatie = Locatie(index);
+        return File.Exists(locatie) ? File.GetLastWriteTime(locatie) : null;
+    }
+
+    private bool IsIndex(int index) => index >= 0 && index < m_Begrotingen.Count;
+}
