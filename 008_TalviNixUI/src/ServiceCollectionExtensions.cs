@@ -53,7 +53,7 @@ public static class ServiceCollectionExtensions
         // Most services are registered lazily through LazyProxy, so a consumer receives a proxy
         // and the real instance is built on first member use, which lets registrations refer to
         // each other without ordering constraints.
-        serviceCollection.AddLazySingleton<IBrinkSwbProvider, B2CLicentie>();
+        serviceCollection.AddLazySingleton<IBrinkSwbProvider>(_ => B2CLicentie.GeefInstance());
         serviceCollection.RegisterKostenbestandDependencies();
         serviceCollection.RegisterErpDependencies();
         serviceCollection.AddLazySingleton<LicenseModule.ILicenseProvider, LicenseModule.LicenseProvider>();
@@ -106,6 +106,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<Begroting.ITradExportXML, Begroting.TradExportXML>();
         serviceCollection.AddLazySingleton<BrinkKostenbestand.IRoepServiceAan, BrinkKostenbestand.BRoepServiceAan>();
         serviceCollection.AddLazySingleton<IHardwareIdFactory, Licentie.HardwareIdFactory>();
+        serviceCollection.AddLazySingleton<Business.Licentie.ILicentieActivatie>(_ => LicentieActivatie.GeefInstance());
         serviceCollection.AddLazySingleton<IUnexpectedExceptionHandler, UnexpectedExceptionHandler>();
         serviceCollection.AddLazySingleton<Brink.IBToolbarManagerBeheer, BTradToolbarManagerBeheer>();
         serviceCollection.AddLazySingleton<ITradConfiguratie, TradConfiguratie>();

@@ -1,4 +1,5 @@
 using TalviNix.BL.Brink;
+using TalviNix.Business.Licentie;
 using TalviNix.UI.Programma;
 using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
@@ -17,7 +18,7 @@ using System.Threading.Tasks;
 
 namespace TalviNix.UI.Licentie
 {
-    public class LicentieActivatie
+    public class LicentieActivatie : ILicentieActivatie
     {
         private const string c_BaseUrl = @"https://api.vendor.example";
 
@@ -32,7 +33,7 @@ namespace TalviNix.UI.Licentie
 
         public enum EStatus
         {
-            Ok,
+            Succes,
             GeenLicentie,
             AlleInGebruik,
             Fout
@@ -90,10 +91,26 @@ namespace TalviNix.UI.Licentie
         {
             if (HeeftGeldigActivatietoken)
             {
-                return EStatus.Ok;
+                return EStatus.Succes;
             }
 
             return TalviNix.BL.Brink.AsyncHelpers.RunSync(ActivatietokenAanvragenAsync);
+        }
+
+        /// <summary>
+        /// Without a valid token a new one is requested. While the server grants no new token the
+        /// last one holds until its grace period has passed; after that, or without any token, the
+        /// outcome of the request is returned.
+        /// </summary>
+        public EStatus ProbeerActivatietokenTeVerlengenIndienNodig()
+        {
+            EStatus status = ActivatietokenAanvragen();
+            if (status != EStatus.Succes && HeeftActivatietoken && !IsGenadetijdVerstreken)
+            {
+                return EStatus.Succes;
+            }
+
+            return status;
         }
 
         public void ActivatieVrijgeven()
@@ -261,7 +278,7 @@ namespace TalviNix.UI.Licentie
             // Succes!
             _LicentieActivering = licentieToken;
             BLogging.MeldingLoggen("Licentie geactiveerd");
-            return EStatus.Ok;
+            return EStatus.Succes;
 
         }
         private EStatus AanvraagGeweigerd(String responseContent)

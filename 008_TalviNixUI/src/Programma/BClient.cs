@@ -130,6 +130,11 @@ namespace TalviNix.UI.Programma
 
         public Form Form => this;
 
+        /// <summary>
+        /// De aanmelding van de gebruiker; alle exemplaren delen dezelfde tokens.
+        /// </summary>
+        public Identity.IdentityClient IdentityClient { get; } = new Identity.IdentityClient();
+
         #endregion Properties
 
         public BClient()

@@ -8,7 +8,22 @@ namespace TalviNix.Business.Licentie;
 public interface ILicentieActivatie
 {
     /// <summary>
-    /// Extends the activation token when it is due; the outcome of the attempt.
+    /// True once the licence server has granted this computer an activation token.
+    /// </summary>
+    bool HeeftActivatietoken { get; }
+
+    /// <summary>
+    /// True when the token has expired and its grace period has passed as well.
+    /// </summary>
+    bool IsGenadetijdVerstreken { get; }
+
+    /// <summary>
+    /// Requests a new activation token when there is no valid one; the outcome of the attempt.
     /// </summary>
     LicentieActivatie.EStatus ProbeerActivatietokenTeVerlengenIndienNodig();
+
+    /// <summary>
+    /// Gives the activation of this computer back, so the seat is free for another.
+    /// </summary>
+    void ActivatieVrijgeven();
 }

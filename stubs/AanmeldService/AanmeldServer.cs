@@ -1,0 +1,189 @@
+// Stand-in for the sign-in service (Azure AD B2C, a host these machines lack): a small HTTP server on
+// the loopback address that signs in the user named in the request. Its tokens carry the user's name
+// and ids and no role, so they unlock no licence and no pricing level.
+using System.IO;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace AanmeldService;
+
+/// <summary>
+/// Serves POST /token on localhost at the given port: form fields grant_type "password" and
+/// username give an id token and an access token (JWT, signed with a key the server makes at its
+/// start) valid for an hour; without a username the answer is 400 "invalid_request". Every request
+/// is written to the log.
+/// </summary>
+public sealed class AanmeldServer : IDisposable
+{
+    private const int c_GeldigSeconden = 3600;
+
+    private readonly HttpListener m_Listener = new();
+    private readonly Thread m_Thread;
+    private readonly TextWriter m_Log;
+    private readonly byte[] m_Sleutel = new byte[32];
+
+    public AanmeldServer(int poort, TextWriter log)
+    {
+        Adres = $"http://localhost:{poort}/";
+        m_Log = log;
+        using (var rng = RandomNumberGenerator.Create())
+        {
+            rng.GetBytes(m_Sleutel);
+        }
+        m_Listener.Prefixes.Add(Adres);
+        m_Thread = new Thread(Luister) { IsBackground = true, Name = "AanmeldServer" };
+    }
+
+    /// <summary>The address the program's setting IxtavoIdentityUrl points at.</summary>
+    public string Adres { get; }
+
+    public void Start()
+    {
+        m_Listener.Start();
+        m_Thread.Start();
+    }
+
+    public void Dispose()
+    {
+        m_Listener.Close();
+    }
+
+    private void Luister()
+    {
+        while (m_Listener.IsListening)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = m_Listener.GetContext();
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (Exception) when (!m_Listener.IsListening)
+            {
+                return;
+            }
+            catch (HttpListenerException)
+            {
+                continue;
+            }
+
+            Beantwoord(context);
+        }
+    }
+
+    private void Beantwoord(HttpListenerContext context)
+    {
+        var request = context.Request;
+        string inhoud;
+        using (var lezer = new StreamReader(request.InputStream, Encoding.UTF8))
+        {
+            inhoud = lezer.ReadToEnd();
+        }
+        var velden = LeesFormulier(inhoud);
+        velden.TryGetValue("username", out string gebruiker);
+        velden.TryGetValue("grant_type", out string grantType);
+
+        HttpStatusCode status;
+        JObject antwoord;
+        if (request.HttpMethod != "POST" || request.Url.AbsolutePath.Trim('/') != "token")
+        {
+            status = HttpStatusCode.NotFound;
+            antwoord = new JObject { ["error"] = "not_found" };
+        }
+        else if (grantType != "password" || string.IsNullOrEmpty(gebruiker))
+        {
+            status = HttpStatusCode.BadRequest;
+            antwoord = new JObject { ["error"] = "invalid_request", ["error_description"] = "grant_type password met username verwacht" };
+        }
+        else
+        {
+            status = HttpStatusCode.OK;
+            antwoord = MaakTokens(gebruiker);
+        }
+
+        lock (m_Log)
+        {
+            m_Log.WriteLine($"{DateTime.Now:HH:mm:ss} aanmeld-stand-in: {request.HttpMethod} {request.Url.AbsolutePath} gebruiker={gebruiker} -> {(int)status}");
+            m_Log.Flush();
+        }
+
+        byte[] bytes = Encoding.UTF8.GetBytes(antwoord.ToString(Formatting.None));
+        context.Response.StatusCode = (int)status;
+        context.Response.ContentType = "application/json; charset=utf-8";
+        context.Response.ContentLength64 = bytes.Length;
+        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        context.Response.Close();
+    }
+
+    private JObject MaakTokens(string gebruiker)
+    {
+        long nu = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        string gebruikerId = Id("gebruiker:" + gebruiker);
+        var basis = new JObject
+        {
+            ["iss"] = Adres,
+            ["sub"] = gebruikerId,
+            ["iat"] = nu,
+            ["nbf"] = nu,
+            ["exp"] = nu + c_GeldigSeconden,
+        };
+
+        var idToken = (JObject)basis.DeepClone();
+        idToken["aud"] = "calc";
+        idToken["name"] = gebruiker;
+        idToken["https://ixtavo.nl/id"] = gebruikerId;
+        idToken["https://ixtavo.nl/company-id"] = Id("bedrijf:" + Environment.MachineName);
+
+        var accessToken = (JObject)basis.DeepClone();
+        accessToken["aud"] = "api";
+        accessToken["scp"] = "api";
+
+        return new JObject
+        {
+            ["token_type"] = "Bearer",
+            ["expires_in"] = c_GeldigSeconden,
+            ["id_token"] = Onderteken(idToken),
+            ["access_token"] = Onderteken(accessToken),
+        };
+    }
+
+    /// <summary>The fields of a form body (application/x-www-form-urlencoded).</summary>
+    private static Dictionary<string, string> LeesFormulier(string inhoud)
+    {
+        var velden = new Dictionary<string, string>();
+        foreach (string paar in inhoud.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            int i = paar.IndexOf('=');
+            string naam = i < 0 ? paar : paar.Substring(0, i);
+            string waarde = i < 0 ? string.Empty : paar.Substring(i + 1);
+            velden[Uri.UnescapeDataString(naam.Replace('+', ' '))] = Uri.UnescapeDataString(waarde.Replace('+', ' '));
+        }
+        return velden;
+    }
+
+    /// <summary>A fixed id for a name, so the same user signs in with the same id each time.</summary>
+    private static string Id(string naam)
+    {
+        using var md5 = MD5.Create();
+        return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(naam))).ToString();
+    }
+
+    private string Onderteken(JObject claims)
+    {
+        string kop = Base64Url(Encoding.UTF8.GetBytes(new JObject { ["alg"] = "HS256", ["typ"] = "JWT" }.ToString(Formatting.None)));
+        string lichaam = Base64Url(Encoding.UTF8.GetBytes(claims.ToString(Formatting.None)));
+        using var hmac = new HMACSHA256(m_Sleutel);
+        string handtekening = Base64Url(hmac.ComputeHash(Encoding.ASCII.GetBytes(kop + "." + lichaam)));
+        return kop + "." + lichaam + "." + handtekening;
+    }
+
+    private static string Base64Url(byte[] bytes) =>
+        Convert.ToBase64String(bytes).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+}

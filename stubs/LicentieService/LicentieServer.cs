@@ -1,0 +1,119 @@
+// Stand-in for the licence activation service (a host these machines lack): a small HTTP server on
+// the loopback address that refuses every activation, as the real service does for a user without
+// a licence. It holds no key and hands out no token.
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace LicentieService;
+
+/// <summary>
+/// Serves /activaties on localhost at the given port: POST (ask for a seat) answers 409 with status
+/// "NoLicense"; DELETE (give a seat back) answers 404, as no seat was ever handed out. A request
+/// without a bearer token gets 401, any other route 404. Every request is written to the log.
+/// </summary>
+public sealed class LicentieServer : IDisposable
+{
+    private readonly HttpListener m_Listener = new();
+    private readonly Thread m_Thread;
+    private readonly TextWriter m_Log;
+
+    public LicentieServer(int poort, TextWriter log)
+    {
+        Adres = $"http://localhost:{poort}/";
+        m_Log = log;
+        m_Listener.Prefixes.Add(Adres);
+        m_Thread = new Thread(Luister) { IsBackground = true, Name = "LicentieServer" };
+    }
+
+    /// <summary>The address the program's setting IxtavoApiUrl points at.</summary>
+    public string Adres { get; }
+
+    /// <summary>The number of activations asked for and refused.</summary>
+    public int Geweigerd { get; private set; }
+
+    public void Start()
+    {
+        m_Listener.Start();
+        m_Thread.Start();
+    }
+
+    public void Dispose()
+    {
+        m_Listener.Close();
+    }
+
+    private void Luister()
+    {
+        while (m_Listener.IsListening)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = m_Listener.GetContext();
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (Exception) when (!m_Listener.IsListening)
+            {
+                return;
+            }
+            catch (HttpListenerException)
+            {
+                continue;
+            }
+
+            Beantwoord(context);
+        }
+    }
+
+    private void Beantwoord(HttpListenerContext context)
+    {
+        var request = context.Request;
+        string inhoud;
+        using (var lezer = new StreamReader(request.InputStream, Encoding.UTF8))
+        {
+            inhoud = lezer.ReadToEnd();
+        }
+
+        string route = request.Url.AbsolutePath.Trim('/').ToLowerInvariant();
+        string autorisatie = request.Headers["Authorization"];
+        HttpStatusCode status;
+        JObject antwoord = null;
+        if (autorisatie == null || !autorisatie.StartsWith("Bearer ", StringComparison.Ordinal) || autorisatie.Length == "Bearer ".Length)
+        {
+            status = HttpStatusCode.Unauthorized;
+        }
+        else if (route == "activaties" && request.HttpMethod == "POST")
+        {
+            status = HttpStatusCode.Conflict;
+            antwoord = new JObject { ["Status"] = "NoLicense" };
+            Geweigerd++;
+        }
+        else
+        {
+            status = HttpStatusCode.NotFound;
+        }
+
+        lock (m_Log)
+        {
+            m_Log.WriteLine($"{DateTime.Now:HH:mm:ss} licentie-stand-in: {request.HttpMethod} {request.Url.AbsolutePath} {inhoud} -> {(int)status} {antwoord?.ToString(Formatting.None)}");
+            m_Log.Flush();
+        }
+
+        context.Response.StatusCode = (int)status;
+        if (antwoord != null)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(antwoord.ToString(Formatting.None));
+            context.Response.ContentType = "application/json; charset=utf-8";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+        context.Response.Close();
+    }
+}

@@ -1,0 +1,63 @@
+using System.Configuration;
+using AanmeldService;
+using LicentieService;
+using Microsoft.Extensions.DependencyInjection;
+using LazyProxy.ServiceProvider;
+using TalviNix.BL.Brink.Beveiliging;
+using TalviNix.Business.Licentie;
+using TalviNix.Configuratie;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI;
+using TalviNix.UI.Identity;
+using TalviNix.UI.Licentie;
+using TalviNix.UI.LicenseModule;
+using TalviNix.UI.Programma;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+public class LicentieTests
+{
+    /// <summary>
+    /// The machine's user signs in at the sign-in stand-in and asks the licence stand-in for an
+    /// activation through LicentieActivatie (the addresses are the settings IxtavoIdentityUrl and
+    /// IxtavoApiUrl): the server refuses ("NoLicense"), so the licence is not active and no module
+    /// is unlocked.
+    /// </summary>
+    [Fact]
+    public void ActiveringBijDeLicentieserverWordtGeweigerd()
+    {
+        var log = new StringWriter();
+
+        using var licentieServer = new LicentieServer(new Uri(ConfigurationManager.AppSettings["IxtavoApiUrl"]).Port, log);
+        using var aanmeldServer = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, log);
+        licentieServer.Start();
+        aanmeldServer.Start();
+
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixLicentie_" + Guid.NewGuid().ToString("N")));
+        var services = new ServiceCollection().AddLogging();
+        services.AddSingleton(manager.LanraVan);
+        services.AddSingleton<IAsyncHelper, AsyncHelperWrapper>();
+        services.AddSingleton<Ixtavo.Core.Interfaces.IIdentityClient, IdentityClient>();
+        services.AddLazySingleton<IBrinkSwbProvider>(_ => B2CLicentie.GeefInstance());
+        services.AddLazySingleton<ILicentieActivatie>(_ => LicentieActivatie.GeefInstance());
+        services.AddLazySingleton<IBrinkSwbBeheer, BrinkSwbBeheer>();
+        services.AddLazySingleton<ILicenseProvider, LicenseProvider>();
+        IoC.Init(services);
+        _ = new BClient();
+
+        Assert.True(IoC.Resolve<IBrinkSwbProvider>().Login());
+        Assert.Equal(Environment.UserName, B2CLicentie.GeefInstance().Username);
+
+        var activatie = IoC.Resolve<ILicentieActivatie>();
+        Assert.Equal(LicentieActivatie.EStatus.GeenLicentie, activatie.ProbeerActivatietokenTeVerlengenIndienNodig());
+
+        Assert.Equal(1, licentieServer.Geweigerd);
+        Assert.Contains("POST /activaties", log.ToString());
+        Assert.False(activatie.HeeftActivatietoken);
+        Assert.Equal(string.Empty, IoC.Resolve<IBrinkSwbBeheer>().LeesModule());
+        Assert.False(IoC.Resolve<ILicenseProvider>().HeeftModuleMeten());
+        Assert.False(IoC.Resolve<ILicenseProvider>().ControleerModulePricing('1'));
+    }
+}
