@@ -1,4 +1,4 @@
-using Ixtavo.IBArtikelenService.Business;
+using Ixtavo.IBArtikelenService.Business.IBActualisator;
 
 namespace Ixtavo.IBArtikelenService.Interfaces;
 

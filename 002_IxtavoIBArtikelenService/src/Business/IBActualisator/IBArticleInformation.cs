@@ -1,4 +1,4 @@
-namespace Ixtavo.IBArtikelenService.Business;
+namespace Ixtavo.IBArtikelenService.Business.IBActualisator;
 
 /// <summary>
 /// An article of the budget: its IB code, supplier, the date of its price and the IB domain it

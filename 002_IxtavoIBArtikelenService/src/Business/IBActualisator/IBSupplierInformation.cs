@@ -1,4 +1,4 @@
-namespace Ixtavo.IBArtikelenService.Business;
+namespace Ixtavo.IBArtikelenService.Business.IBActualisator;
 
 /// <summary>
 /// A supplier of the budget's articles and the date of its oldest price.
