@@ -74,7 +74,14 @@ public sealed class AanmeldServer : IDisposable
                 continue;
             }
 
-            Beantwoord(context);
+            try
+            {
+                Beantwoord(context);
+            }
+            catch (Exception ex) when (ex is HttpListenerException or ObjectDisposedException or IOException)
+            {
+                // The client went away or the listener answered the request itself (such as 411).
+            }
         }
     }
 
