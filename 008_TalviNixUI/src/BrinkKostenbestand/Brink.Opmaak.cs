@@ -20,8 +20,8 @@ namespace TalviNix.UI.BrinkKostenbestand
 			// returning an empty list.
 			switch(kenmerk)
 			{
-				case EKenmerk.nieuwbouw: return _OpmakenFactory.GetNieuwbouwOpmaken();
-				case EKenmerk.onderhoud: return _OpmakenFactory.GetOnderhoudOpmaken();
+				case EKenmerk.NieuwBouw: return _OpmakenFactory.GetNieuwbouwOpmaken();
+				case EKenmerk.Onderhoud: return _OpmakenFactory.GetOnderhoudOpmaken();
 
 				// The exception carries only the parameter name, not the offending value.
 				default: throw new InvalidEnumArgumentException(nameof(kenmerk));

@@ -46,7 +46,7 @@ namespace TalviNix.UI.BrinkKostenbestand {
 		public bool GeefKostenBestandEigenschappen(BBrinkKostenbestandEigenschappen kbEigenschappen, string valutaAanduiding, bool nieuwbouw)
 		{
 			// False maps to onderhoud, so every non-nieuwbouw call filters on onderhoud.
-			EKenmerk kenmerkFilter = nieuwbouw ? EKenmerk.nieuwbouw : EKenmerk.onderhoud;
+			EKenmerk kenmerkFilter = nieuwbouw ? EKenmerk.NieuwBouw : EKenmerk.Onderhoud;
 
 			// Returns false both when the user cancels and when the dialog failed with an
 			// exception.
@@ -116,7 +116,7 @@ namespace TalviNix.UI.BrinkKostenbestand {
 				if(onderhoudKenmerk)
 				{
 					gevondenbestand = 
-						beschikbareKostenBestanden.FirstOrDefault(k => k.id == id && k.kenmerk == EKenmerk.onderhoud);
+						beschikbareKostenBestanden.FirstOrDefault(k => k.id == id && k.kenmerk == EKenmerk.Onderhoud);
 				}
 				else
 				{
