@@ -39,6 +39,8 @@ public static class ServiceCollectionExtensions
         // SqlHelper is a singleton and opens a new connection per call, so it keeps no connection
         // state between callers.
         serviceCollection.AddSingleton<ISqlHelper, SqlHelper>();
+        // BegrotingMSSQLServer keeps the users of the documents it read in the memory cache.
+        serviceCollection.AddMemoryCache();
         // Lazy registration defers building DbMigrator until a member is first used.
         serviceCollection.AddLazySingleton<IDbMigrator, DbMigrator>();
 
@@ -68,7 +70,14 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IAutorisatieDB, AutorisatieDb>();
         serviceCollection.AddLazySingleton<IOfferteVergelijkDbMSSQLServer, OfferteVergelijkDbMSSQLServer>();
         serviceCollection.AddLazySingleton<IBrinkDatabase, BrinkDatabaseMSSQLServer>();
-        // Resolved by the header/footer store and the quote comparison as by the file-based layer.
+
+        // The data layer's own services this layer resolves (opening estimates, tail-sheet line
+        // kinds, measurement-sheet models, file names, locations of new databases); TryAdd,
+        // because the other stores resolve the same ones.
+        serviceCollection.TryAddSingleton<IBegrotingFactory, BegrotingFactory>();
+        serviceCollection.TryAddSingleton<ITradDatabase, TradDatabase>();
+        serviceCollection.TryAddSingleton<IMeetstaatModelDbMaker, MeetstaatModelDbMaker>();
+        serviceCollection.TryAddSingleton<IFileUtilities, FileUtilities>();
         serviceCollection.TryAddSingleton<IBrinkDatabaseFactoryProvider, BrinkDatabaseFactoryProvider>();
         return serviceCollection;
     }

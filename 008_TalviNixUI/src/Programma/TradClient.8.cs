@@ -6,10 +6,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Microsoft.ApplicationInsights;
 using System.Diagnostics;
 using System.Linq;
-using static TalviNix.BL.EventLoggers;
 using Application = System.Windows.Forms.Application;
 using MenuTool = Infragistics.Win.UltraWinToolbars.MenuTool;
-using ProgressBarMarquee = TalviNix.BL.ProgressBarMarquee;
 using TalviNix.Verbindingen;
 using TalviNix.Interfaces.Extensions;
 
@@ -770,7 +768,7 @@ public partial class TradClient : BClient, ITradClient
                 case "MetenKoppel":
                 case "Meetstaat_Koppelen":
                     if (m_ActiefTradBegrChild?._UcMeetstaat != null)
-                        m_ActiefTradBegrChild._UcMeetstaat.CmKoppelClick();
+                        m_ActiefTradBegrChild._UcMeetstaat.CmKoppelClick(sender);
                     break;
                 case "MetenNietZichtbareKolom":
                     if (m_ActiefTradBegrChild?._UcMeetstaat != null)

@@ -1,13 +1,17 @@
 namespace TalviNix.BL.Brink;
 
 /// <summary>
-/// The program's version and command line, registered once at startup.
+/// De versies en opdrachtregel waarmee het programma gestart is, eenmaal bij het opstarten
+/// vastgelegd.
 /// </summary>
 public class BApplicatieConfiguratie
 {
-    public string Versie { get; init; } = string.Empty;
+    /// <summary>De productversie van het programma.</summary>
+    public string Versie { get; set; } = string.Empty;
 
-    public string ProgrammaAssemblyVersie { get; init; } = string.Empty;
+    /// <summary>De versie van de programma-assembly.</summary>
+    public string ProgrammaAssemblyVersie { get; set; } = string.Empty;
 
-    public string[] CommandLineArguments { get; init; } = Array.Empty<string>();
+    /// <summary>De argumenten van de opdrachtregel.</summary>
+    public string[] CommandLineArguments { get; set; } = [];
 }
