@@ -39,13 +39,14 @@ public class BrinkDatabaseFactoryProvider : IBrinkDatabaseFactoryProvider
 
     public string CreateLocation(string naam, bool createEmpty, BrinkDatabaseType databaseType)
     {
-        // Een extensie (".xtk") is de extensie die nieuwe bestanden van die soort krijgen; in SQL
-        // Server heet een database naar haar naam.
-        if (IsExtensie(naam) || GeefLocatieType(databaseType) == ELocatieType.MSSQLServer)
+        // In SQL Server heet een database naar haar naam.
+        if (GeefLocatieType(databaseType) == ELocatieType.MSSQLServer)
         {
             return naam;
         }
 
+        // Bij bestanden is de locatie het pad zelf (een losse extensie, ".xtk", blijft de extensie
+        // die nieuwe bestanden van die soort krijgen).
         bool standaard = string.Equals(naam, BrinkDatabase.s_StdDatabase, StringComparison.OrdinalIgnoreCase);
         string locatie = standaard
             ? IoC.Resolve<ILanraVan>().GetLocation(ApplicationLocation.Standaardbestanden) ?? string.Empty
@@ -75,7 +76,4 @@ public class BrinkDatabaseFactoryProvider : IBrinkDatabaseFactoryProvider
         BrinkDatabaseType.MicrosoftSqlServer or BrinkDatabaseType.MSSQLViaIbDatabase => ELocatieType.MSSQLServer,
         _ => ELocatieType.File,
     };
-
-    private static bool IsExtensie(string naam) =>
-        !string.IsNullOrEmpty(naam) && Path.GetFileNameWithoutExtension(naam).Length == 0 && Path.GetExtension(naam) == naam;
 }
