@@ -382,7 +382,7 @@ namespace TalviNix.UI.Brink {
                 // m_Secties, so the enum values must line up with the order in which
                 // KopVoetSectiesAanmaken adds sections.
                 for (Sectie iSectie = Sectie.Geen; (int)iSectie < BKopVoetUi.c_RegelSecties; ++iSectie) {
-                    BKopVoetUi.BKopVoetSectie kvsSectie = m_Secties[(int)iSectie];
+                    BKopVoetSectie kvsSectie = m_Secties[(int)iSectie];
                     BKopVoetTabel tabel = kvsSectie._Tabel;
                     // The section name is set on every table visited, including ones that are not
                     // added, because SchrijfXml reads it.

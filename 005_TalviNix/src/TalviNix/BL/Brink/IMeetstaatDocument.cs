@@ -14,6 +14,9 @@ public interface IMeetstaatDocument
 
     BOpdracht? GroepeerOpdrachten(string omschrijving);
 
+    /// <summary>Closes the running group of commands under the title, as commands of the view.</summary>
+    BOpdracht? GroepeerOpdrachten(EViewKey view, string omschrijving);
+
     bool OpdrachtUitvoeren(BOpdracht opdracht);
 
     /// <summary>
