@@ -10,17 +10,14 @@ using TalviNix.Data.Interfaces;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.MetenInBim;
-using TalviNix.BL.Office;
 using TalviNix.UI.Bewerkingen;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
-using TalviNix.UI.Laad;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Extensions;
 using TalviNix.Interfaces.Extensions;
 using Microsoft.Extensions.Logging;
-using TalviNix.Data.Interfaces.Teksten;
 using TalviNix.UI.Programma.Services;
 using static TalviNix.BL.BBegroting;
 using System.Windows.Forms;
@@ -130,7 +127,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 		finally
@@ -163,7 +160,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -190,7 +187,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 		base.CmBwrSlcAllesSelecterenClick(sender);
@@ -267,11 +264,11 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 							{
 								if (!isfilterview)
 								{
-									KopieerRijenNaarClipboard(normaal: false, bSelectie, null);
+									KopieerRijenNaarClipboard(bdelete: false, bSelectie, null);
 								}
 								else
 								{
-									KopieerRijenNaarClipboard(normaal: false, bSelectie, regels);
+									KopieerRijenNaarClipboard(bdelete: false, bSelectie, regels);
 								}
 							}
 							else
@@ -299,7 +296,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -443,7 +440,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(this, ex);
 		}
 	}
@@ -460,7 +457,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -474,7 +471,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -492,7 +489,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -587,7 +584,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -616,7 +613,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -630,7 +627,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(sender, ex);
 		}
 	}
@@ -691,7 +688,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		catch (Exception ex)
 		{
-			jz.LogExceptionWithMessage(ex);
+			_logger.LogExceptionWithMessage(ex);
 			BForm._client.ToonMenuExceptionMelding(this, ex);
 		}
 	}

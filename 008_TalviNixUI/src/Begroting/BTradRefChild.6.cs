@@ -3,12 +3,10 @@ using System.Drawing.Printing;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Exceptions;
-using TalviNix.BL.ExportBims.BimData;
 using TalviNix.BL.MetenInBim;
 using TalviNix.Configuratie;
 using TalviNix.Data.Exceptions;
 using TalviNix.Data.Interfaces;
-using TalviNix.DataTypes;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting.Afdrukken;
@@ -17,15 +15,9 @@ using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
-using TalviNix.UI.MetenInBim.BimValidator;
-using TalviNix.UI.MetenInBim.Grids;
 using TalviNix.UI.Modulen.Meten;
 using TalviNix.UI.Programma;
-using TalviNix.UI.Programma.ActienPaneel;
 using TalviNix.UI.Programma.Services;
-using TalviNix.UI.Programma.Tabs;
-using TalviNix.UI.Programma.TradErp;
-using TalviNix.UI.Programma.WisselFocus;
 using LanraVan;
 using LanraVan.Interfaces;
 using Ixtavo.DownloadDataFiles;
@@ -66,7 +58,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         // amounts and needs a full recalculation.
         if ((optie & EBgrOptieGewijzigd.BgrKlantkortingToepassen) != 0)
         {
-            m_BegrotingUi._Begroting.Rekenen();
+            m_BegrotingUi._Begroting.Rekenen(ERekendiepte.Alles);
             Verversen(ETeVerversen.Grid);
             ZetContextMenufuncties(m_Onderwerp, aanWeer: true, forceren: true);
         }
@@ -423,7 +415,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         }
         catch (BlException ex)
         {
-            _microsoftLogger.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             foutmelding = ex.Message;
         }
         finally
@@ -504,7 +496,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         }
         catch (Exception ex)
         {
-            _microsoftLogger.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             ToonMeldingStr(ProjectResources.TRD16191);
         }
     }
@@ -557,7 +549,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         }
         catch (Exception ex)
         {
-            _microsoftLogger.LogExceptionWithMessage(ex);
+            _logger.LogExceptionWithMessage(ex);
             // Lock, timeout and number-too-large errors are shown to the user as a plain error
             // message. All other errors use the general menu error report.
             if (ex is RecordlockBijSchrijvenNaarSqlServerException || ex is TimeoutVerlopenBijSchrijvenNaarSqlServerException || ex is GetalTeGrootException)

@@ -9,8 +9,14 @@ namespace TalviNix.BL;
 /// general and user data, tail sheet, documents and measurement sheets; the calculation of its
 /// amounts (Rekenen) and the undoable changes made to it.
 /// </summary>
-public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
+public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatDocument
 {
+    /// <summary>Starts a group of commands (the base interfaces declare it).</summary>
+    new bool GroepeerOpdrachten();
+
+    /// <summary>Ends a group of commands under a description (IHeeftOpdrachtVzl and IMeetstaatDocument declare it).</summary>
+    new BOpdracht? GroepeerOpdrachten(string omschrijving);
+
     #region kopgegevens
 
     string _Naam { get; set; }
@@ -79,7 +85,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 
     string _ElementenBoekNaam { get; set; }
 
-    string _PrijzenBoekNaam { get; }
+    string _PrijzenBoekNaam { get; set; }
 
     string _LevPrijzenBoekNaam { get; }
 
@@ -295,11 +301,11 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder
 
     bool VerplaatsOnderbouwing(int stuIndex, bool omhoog, EViewKey view, bool registreren);
 
-    BOpdracht? KopieerBegrotingsRegels(IBegroting bron, BSelectie selectie, int doelIndex, int doelNiveau, bool registreren);
+    BOpdracht? KopieerBegrotingsRegels(IBegroting bron, BSelectie selectie, int doelIndex, int doelNiveau, bool registreren = true);
 
     BOpdracht? KopieerBegrotingsRegels(BBegroting.BKopieerBgrRegels opdracht);
 
-    BOpdracht KopieerRefRegelData(int stuIndex, BKostenpost bron, BKostenpost doel);
+    BOpdracht KopieerRefRegelData(int stuIndex, IBegrotingsRegel bron, IBegrotingsRegel doel);
 
     bool VervangMiddel(BBegroting.BVervangMiddel opdracht);
 

@@ -14,13 +14,8 @@ using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
-using TalviNix.Interfaces.Menu.Position;
-using TalviNix.UI.Begroting.Features;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Extensions;
-using TalviNix.UI.Helper;
-using TalviNix.UI.Interfaces;
-using TalviNix.UI.Menu;
 using TalviNix.UI.Programma;
 using Infragistics.Win.Misc;
 using LanraVan;
@@ -783,7 +778,7 @@ namespace TalviNix.UI.Begroting.Afdrukken {
         }
 
         private void printerKiesPrinter_Click(object sender, EventArgs e) {
-            if (m_AfdrukType == BPrintDoc.AfdrukType.Begroting) {
+            if (m_AfdrukType == BPrintDoc.AfdrukType.Printer) {
                 // A page range of 1–9999 is only offered for the estimate printout. Other
                 // printouts turn the page range off.
                 if (!BChild._PrintDialog.AllowSomePages) {

@@ -6,26 +6,17 @@ using System.Linq;
 using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.BL.Compatibility;
-using TalviNix.BL.Project;
 using TalviNix.Configuratie;
 using TalviNix.Data;
 using TalviNix.Data.Interfaces;
-using TalviNix.Data.Interfaces.Project;
 using TalviNix.Data.MSSQL;
-using TalviNix.Data.MSSQL.Project;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Controls;
-using TalviNix.UI.Controls.SharePointFileExplorer;
-using TalviNix.UI.Hulpschermen;
-using TalviNix.UI.Project;
 using TalviNix.Verbindingen;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using Microsoft.Extensions.Logging;
-using GemeenschappelijkeBL = TalviNix.UI.Controls.Common.BL.Gemeenschappelijk;
 
 namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 {
