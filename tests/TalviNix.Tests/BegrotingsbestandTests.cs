@@ -185,6 +185,30 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
+    /// <summary>
+    /// The management view's list of a folder (BegrotingenLijst): a saved estimate is listed with
+    /// its file name and location, free while the open check reports it open for everyone and in
+    /// use on this pc while this program has it open.
+    /// </summary>
+    [Fact]
+    public void BegrotingenVanEenMapInDeBeheerlijst()
+    {
+        string bestand = SlaOpInNieuwBestand(BegrotingTests.MaakBegroting());
+        bool geopend = false;
+        var lijst = new TalviNix.Data.BegrotingenLijst(m_Map, TalviNix.Business.Interfaces.EMapContext.Begroting, "*")
+        {
+            IsBegrotingOpen = _ => geopend ? TalviNix.Data.BegrotingDb.EOpenBegrotingStatus.GeopendDoorAndereProcesHost : TalviNix.Data.BegrotingDb.EOpenBegrotingStatus.OpenVoorAlleGebruikers,
+        };
+        lijst.Verversen();
+
+        Assert.Equal(1, lijst.Aantal());
+        Assert.Equal(Path.GetFileName(bestand), lijst.Naam(0));
+        Assert.Equal(Path.GetFullPath(bestand), Path.GetFullPath(lijst.Locatie(0)));
+        Assert.Equal(EDLStatus.StatusVrij, lijst.Status(0));
+        geopend = true;
+        Assert.Equal(EDLStatus.BestandIsOpenMetEigenPc, lijst.Status(0));
+    }
+
     private string SlaOpInNieuwBestand(IBegroting begroting)
     {
         var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, m_Map);
