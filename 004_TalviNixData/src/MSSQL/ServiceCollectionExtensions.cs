@@ -3,7 +3,6 @@ using TalviNix.Business.Interfaces;
 using TalviNix.BL;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Configuratie.Interfaces;
-using TalviNix.Data.Autorisatie;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Data.MSSQL.Models;
@@ -12,6 +11,7 @@ using TalviNix.Interfaces;
 using LazyProxy.ServiceProvider;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace TalviNix.Data.MSSQL;
 
@@ -39,6 +39,8 @@ public static class ServiceCollectionExtensions
         // SqlHelper is a singleton and opens a new connection per call, so it keeps no connection
         // state between callers.
         serviceCollection.AddSingleton<ISqlHelper, SqlHelper>();
+        // BegrotingMSSQLServer keeps the users of the documents it read in the memory cache.
+        serviceCollection.AddMemoryCache();
         // Lazy registration defers building DbMigrator until a member is first used.
         serviceCollection.AddLazySingleton<IDbMigrator, DbMigrator>();
 
@@ -68,6 +70,14 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IAutorisatieDB, AutorisatieDb>();
         serviceCollection.AddLazySingleton<IOfferteVergelijkDbMSSQLServer, OfferteVergelijkDbMSSQLServer>();
         serviceCollection.AddLazySingleton<IBrinkDatabase, BrinkDatabaseMSSQLServer>();
+
+        // The data layer's own services this layer resolves (opening estimates, tail-sheet line
+        // kinds, measurement-sheet models, file names); TryAdd, because the other stores resolve
+        // the same ones.
+        serviceCollection.TryAddSingleton<IBegrotingFactory, BegrotingFactory>();
+        serviceCollection.TryAddSingleton<ITradDatabase, TradDatabase>();
+        serviceCollection.TryAddSingleton<IMeetstaatModelDbMaker, MeetstaatModelDbMaker>();
+        serviceCollection.TryAddSingleton<IFileUtilities, FileUtilities>();
         return serviceCollection;
     }
 }

@@ -13,9 +13,7 @@ using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Calculator;
 using TalviNix.UI.Modulen.Admi;
-using TalviNix.UI.Modulen.Calcupedia;
 using TalviNix.UI.Programma;
 
 namespace TalviNix.UI.Begroting;
@@ -752,7 +750,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 		{
 			BewaarCel();
 			string question = ProjectResources.TRD11618;
-			VerwijderElement(question, EBgrRegelVerwijderen.TussenUit);
+			VerwijderElement(question, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
 			_ActieveGrid.StatusBarToonAantalRijen(this);
 		}
 		catch (Exception ex)

@@ -14,7 +14,6 @@ namespace TalviNix.UI.Begroting
     using TalviNix.UI.Brink;
     using TalviNix.BL;
     using TalviNix.BL.Brink;
-    using TalviNix.BL.BrinkKostenbestand;
     using TalviNix.Data.Kostenbestand;
     using TalviNix.Interfaces;
     using TalviNix.Interfaces.Extensions;
@@ -543,7 +542,7 @@ namespace TalviNix.UI.Begroting
         /// </summary>
         private EModule GeefBeschikbareModulen()
         {
-            EModule lResult = EModule.None;
+            EModule lResult = EModule.Geen;
 
             if (_licenseProvider.HeeftModuleBrinkKb())
             {

@@ -2,24 +2,16 @@ using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.BL.Brink.Opmaak;
-using TalviNix.BL.CommandPattern;
-using TalviNix.BL.CommandPattern.Commands;
 using TalviNix.BL.MetenInBim;
 using TalviNix.Configuratie;
 using TalviNix.Data;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting.Controls;
-using TalviNix.UI.Begroting.Controls.BegrMidGrp;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Brink.Controls;
-using TalviNix.UI.Brink.Opmaak;
-using TalviNix.UI.Brink.Windows;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.LicenseModule;
 using TalviNix.UI.Programma;
-using TalviNix.UI.Programma.InRestApi;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Extensions.DependencyInjection;
@@ -436,7 +428,7 @@ namespace TalviNix.UI.Begroting
 									catch (Exception ex)
 									{
 										 // In de huidige versie slaan we Treedock en zichtbaarheid en treewidth op. Dit om te onthouden op welke plek de tree stond.
-										 jz.LogExceptionWithMessage(ex);
+										 _logger.LogExceptionWithMessage(ex);
 										 // On any parse failure all three tree fields fall back to
 										 // these values together, so the tree is docked left,
 										 // shown and 150 pixels wide.
@@ -550,7 +542,7 @@ namespace TalviNix.UI.Begroting
 					}
 					catch (Exception ex)
 					{
-						 this.jz.LogError(ex, "Blokwijzigen reset na volledig tekenen fout");
+						 this._logger.LogError(ex, "Blokwijzigen reset na volledig tekenen fout");
 					}
 			  }
 			  else

@@ -10,7 +10,7 @@ namespace TalviNix.BL;
 /// element excluded, so row r is structure index r + 1) and one column per datum (EGegeven).
 /// Reading goes to the lines; writing goes through the estimate's commands, so it can be undone.
 /// </summary>
-public class BBegrotingTabel
+public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 {
     protected bool m_AlleenLezen;
     protected int m_ReferentieRegelStuIndex = -1;
@@ -40,7 +40,7 @@ public class BBegrotingTabel
 
     public virtual bool AlleenLezen() => m_AlleenLezen;
 
-    public string BegrotingNaam => _Begroting._Naam;
+    public string BegrotingNaam() => _Begroting._Naam;
 
     public bool IsGewijzigd() => _Begroting.IsGewijzigd();
 
@@ -48,7 +48,14 @@ public class BBegrotingTabel
 
     public void RegistreerOpdrachten(bool registreren) => _Begroting.RegistreerOpdrachten(registreren);
 
-    public BBegrotingsGegeven? GeefBegrotingsGegeven(string naam) => _Begroting._Bgv.GeefBegrotingsGegeven(naam);
+    public BOpdrachtVzl _OpdrachtVzl => _Begroting._OpdrachtVzl;
+
+    public bool GroepeerOpdrachten() => _Begroting.GroepeerOpdrachten();
+
+    public BOpdracht? GroepeerOpdrachten(string omschrijving) => _Begroting.GroepeerOpdrachten(omschrijving);
+
+    /// <summary>The value of a general datum of the estimate (empty when it has none), as headers and footers show it.</summary>
+    public string GeefBegrotingsGegeven(string naam) => _Begroting._Bgv.GeefBegrotingsGegeven(naam)?._Wde ?? string.Empty;
 
     #region tabel
 
@@ -57,6 +64,8 @@ public class BBegrotingTabel
     public string TabelNaam() => _Begroting._Naam;
 
     public int AantalKolommen() => Enum.GetValues(typeof(BBegrotingsRegel.EGegeven)).Cast<int>().Max() + 1;
+
+    public SDatatype KolomDatatype(int kolomNr) => BBegrotingsRegel.GeefDatatype(kolomNr);
 
     public string KolomNaam(int kolomNr) => TekstSubstitueren(BBegrotingsRegel.GeefKolomNaam(kolomNr));
 
@@ -71,6 +80,9 @@ public class BBegrotingTabel
 
     /// <summary>Fills the place holders of a column heading: {VLT} becomes the currency sign of the estimate.</summary>
     public string TekstSubstitueren(string tekst) => (tekst ?? string.Empty).Replace("{VLT}", _Begroting._BasisValuta._Teken);
+
+    /// <summary>Replaces the placeholders of a column header in place (as the grids and prints adjust their headers).</summary>
+    public void TekstSubstitueren(ref string tekst) => tekst = TekstSubstitueren(tekst);
 
     public int AantalRijen() => Math.Max(0, _Stu._Aantal - 1);
 
@@ -141,6 +153,9 @@ public class BBegrotingTabel
         }
         return r.GeefDatum((BBegrotingsRegel.EGegeven)kolomNr, out geenWaarde);
     }
+
+    /// <summary>Changes a datum of the line at a structure index, as VeldString of its row.</summary>
+    public bool VeldString(string waarde, BBegrotingsRegel.EGegeven gegeven, int stuIndex) => VeldString((int)gegeven, RijIndex(stuIndex), waarde);
 
     /// <summary>Changes a datum of a row (through a command); false when the table is read-only or the text is no valid value.</summary>
     public bool VeldString(int kolomNr, int rijNr, string waarde)

@@ -1,14 +1,12 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;
-using TalviNix.BL.Brink.Raw;
-using TalviNix.Business.Extensions;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Brink.BucGrid;
+using static TalviNix.UI.Brink.BucGrid;
 using TalviNix.UI.Programma;
 using LanraVan;
 using Microsoft.Extensions.Logging;

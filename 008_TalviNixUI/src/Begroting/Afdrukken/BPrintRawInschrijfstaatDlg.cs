@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using TalviNix.Business;
 using TalviNix.UI.Brink;
-using TalviNix.UI.Brink.Tools;
 using TalviNix.UI.Extensions;
 
 namespace TalviNix.UI.Begroting.Afdrukken
@@ -105,7 +104,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
         {
             // PrintDialog aanroepen.
             // Indien nodig pagina-nummering aanzetten.
-            if (m_AfdrukType == BPrintDoc.AfdrukType.Print)
+            if (m_AfdrukType == BPrintDoc.AfdrukType.Printer)
             {
                 if (BChild._PrintDialog.AllowSomePages == false)
                 {
