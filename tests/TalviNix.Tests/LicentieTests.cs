@@ -44,6 +44,10 @@ public class LicentieTests
         services.AddLazySingleton<ILicentieActivatie>(_ => LicentieActivatie.GeefInstance());
         services.AddLazySingleton<IBrinkSwbBeheer, BrinkSwbBeheer>();
         services.AddLazySingleton<ILicenseProvider, LicenseProvider>();
+        // What the main window's base class resolves when it is made; none of them is used here.
+        services.AddLazySingleton<ITradClient, TradClient>();
+        services.AddLazySingleton<TalviNix.UI.Brink.IBucStatusbar, TalviNix.UI.Brink.BucStatusbar>();
+        services.AddLazySingleton<IApplicatie, TalviNix.BL.Brink.BApplicatie>();
         IoC.Init(services);
         _ = new BClient();
 
