@@ -11,7 +11,7 @@ namespace TalviNix.UI.Identity;
 /// Signs the machine's user in at the sign-in service (setting IxtavoIdentityUrl) and hands out its
 /// id token and access token. The tokens are kept for the whole program, like a sign-in's token
 /// cache, and asked for again shortly before they expire. A refusal of the service is raised as
-/// the MsalServiceException the callers handle.
+/// the MsalServiceException the callers handle, and so is a service that cannot be reached.
 /// </summary>
 public class IdentityClient : IIdentityClient
 {
@@ -59,7 +59,15 @@ public class IdentityClient : IIdentityClient
 				["scope"] = "openid offline_access"
 			});
 			BLogging.MeldingLoggen("Aanmelden bij " + adres + " als " + Environment.UserName);
-			HttpResponseMessage antwoord = await client.PostAsync("token", inhoud);
+			HttpResponseMessage antwoord;
+			try
+			{
+				antwoord = await client.PostAsync("token", inhoud);
+			}
+			catch (HttpRequestException ex)
+			{
+				throw new MsalServiceException("service_not_available", ex.Message, ex);
+			}
 			JObject gegevens = JObject.Parse(await antwoord.Content.ReadAsStringAsync());
 			if (!antwoord.IsSuccessStatusCode)
 				throw new MsalServiceException((string?)gegevens["error"] ?? "request_failed", (string?)gegevens["error_description"] ?? antwoord.StatusCode.ToString());
