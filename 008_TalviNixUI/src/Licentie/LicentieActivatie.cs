@@ -18,7 +18,7 @@ using System.Threading.Tasks;
 
 namespace TalviNix.UI.Licentie
 {
-    public class LicentieActivatie : ILicentieActivatie
+    public partial class LicentieActivatie : ILicentieActivatie
     {
         private const string c_BaseUrl = @"https://api.vendor.example";
 
@@ -30,14 +30,6 @@ namespace TalviNix.UI.Licentie
         private readonly string _BaseUrl;
 
         private static LicentieActivatie s_Instance;
-
-        public enum EStatus
-        {
-            Succes,
-            GeenLicentie,
-            AlleInGebruik,
-            Fout
-        }
 
         public Boolean HeeftActivatietoken
         {
