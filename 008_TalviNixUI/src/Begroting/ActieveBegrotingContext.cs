@@ -15,4 +15,10 @@ public class ActieveBegrotingContext : IActieveBegrotingContext
         BegrotingUi = tradRefChild._BegrotingUi;
         TradRefChild = tradRefChild;
     }
+
+    public void Wissen()
+    {
+        BegrotingUi = null;
+        TradRefChild = null;
+    }
 }

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.UI.Brink;
+using TalviNix.UI.ImportEnExport;
 using TalviNix.UI.Programma;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -1,3 +1,5 @@
+using TalviNix.BL;
+using TalviNix.BL.Brink;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
 
@@ -22,6 +24,30 @@ namespace TalviNix.UI.Begroting
 			else if (!aan)
 			{
 				digitizer?.Close();
+			}
+		}
+
+		/// <summary>
+		/// Voegt na de actieve regel een standaardpost toe (arbeid, materieel, materiaal, loon):
+		/// een nieuwe regel zoals "Regel toevoegen" hem maakt, met als omschrijving het opschrift van
+		/// de knop van het lint. Een alleen-lezen begroting blijft ongewijzigd.
+		/// </summary>
+		internal void StandaardPostToevoegen(string toolKey)
+		{
+			if (_UcBegroting?._BegrotingUi == null || _UcBegroting._BegrotingUi._AlleenLezen)
+			{
+				return;
+			}
+
+			BwrRegelToevoegen(false);
+			var omschrijving = BForm._client.ToolbarsManager.Tools[toolKey].SharedProps.Caption;
+			if (GeefBegrotingTabel() is BBegrotingTabel tabel && _ActieveGrid != null)
+			{
+				int stuIndex = tabel.StuIndex(_ActieveGrid.BGetActiveRowIndex());
+				if (tabel.VeldString(omschrijving, BBegrotingsRegel.EGegeven.Omschrijving, stuIndex))
+				{
+					Verversen(ETeVerversen.AllesBehalveTreeView);
+				}
 			}
 		}
 	}

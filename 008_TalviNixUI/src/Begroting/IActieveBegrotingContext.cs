@@ -20,5 +20,10 @@ namespace TalviNix.UI.Begroting
         /// </summary>
         /// <param name="tradRefChild">The tradrefchild.</param>
         void Registreer(BTradRefChild tradRefChild);
+
+        /// <summary>
+        /// Vergeet de geregistreerde begroting, als het laatste begrotingsvenster sluit.
+        /// </summary>
+        void Wissen();
     }
 }

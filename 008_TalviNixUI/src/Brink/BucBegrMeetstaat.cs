@@ -21,7 +21,7 @@ namespace TalviNix.UI.Brink;
 /// de kolommen (<see cref="TotGrid"/>), beide in de opmaak van <see cref="OpmaakUi"/>.
 /// </summary>
 [ToolboxItem(false)]
-public class BucBegrMeetstaat : BucZwevendTitel
+public partial class BucBegrMeetstaat : BucZwevendTitel
 {
     /// <summary>
     /// Waar de meetstaat getoond wordt.

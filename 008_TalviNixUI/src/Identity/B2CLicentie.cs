@@ -192,6 +192,22 @@ public sealed partial class B2CLicentie : IBrinkSwbProvider
 		return !string.IsNullOrEmpty(_idToken);
 	}
 
+	/// <summary>
+	/// Ends the sign-in: the token, the user's details, roles and level are dropped, so the next
+	/// Login asks again.
+	/// </summary>
+	public void Uitloggen()
+	{
+		_idToken = null!;
+		Username = string.Empty;
+		Emailadres = string.Empty;
+		CompanyId = string.Empty;
+		UserId = string.Empty;
+		PackagingAndPricingLevel = string.Empty;
+		IsApplicatiebeheerder = false;
+		_Scopes.Clear();
+	}
+
 	public bool Controle()
 	{
 		return VerkrijgIdToken();

@@ -113,6 +113,18 @@ namespace TalviNix.UI.Programma
 
         private BUpdateBeschikbaarDlg m_MonitorUpdateNapBeschikbaar;
         private BKlantgegevensDlg m_FactuurEnKlantgegevens;
+        private BOpbouwIdleTest m_OpbouwIdleTest;
+        private BVerzamelWizardEenmalig m_VerzamelWizardEenmalig;
+
+        /// <summary>
+        /// De voortgangsbalk van het lint (toont het volgende geladen tabblad).
+        /// </summary>
+        private readonly BVoortgangbalk m_Voortgangbalk;
+
+        /// <summary>
+        /// Laat de geregistreerde begroting los als het laatste tabblad sluit.
+        /// </summary>
+        private readonly GridRegelOpbouwService _gridRegelOpbouwService;
 
         /// <summary>
         /// Het venster dat toont of er een nieuwe versie is; bij het eerste gebruik gemaakt.
@@ -124,6 +136,18 @@ namespace TalviNix.UI.Programma
         /// </summary>
         private BKlantgegevensDlg FactuurEnKlantgegevens =>
             m_FactuurEnKlantgegevens is { IsDisposed: false } venster ? venster : m_FactuurEnKlantgegevens = new BKlantgegevensDlg();
+
+        /// <summary>
+        /// Het venster dat toont of de opbouw stil staat; na het sluiten wordt een nieuw gemaakt.
+        /// </summary>
+        private BOpbouwIdleTest OpbouwIdleTest =>
+            m_OpbouwIdleTest is { IsDisposed: false } venster ? venster : m_OpbouwIdleTest = new BOpbouwIdleTest();
+
+        /// <summary>
+        /// Het venster met de taaktypes die de achtergrond plant; na het sluiten wordt een nieuw gemaakt.
+        /// </summary>
+        private BVerzamelWizardEenmalig VerzamelWizardEenmalig =>
+            m_VerzamelWizardEenmalig is { IsDisposed: false } venster ? venster : m_VerzamelWizardEenmalig = new BVerzamelWizardEenmalig();
 
         /// <summary>
         /// Naam en versie van het programma zoals de versievensters ze tonen.
@@ -139,6 +163,8 @@ namespace TalviNix.UI.Programma
         public TradClient()
         {
             InitializeComponent();
+            m_Voortgangbalk = new BVoortgangbalk(this);
+            _gridRegelOpbouwService = new GridRegelOpbouwService(this);
             Font = IxtavoDefaultFont;
             Icon = Icon.FromHandle(Properties.Resources.Calculeren_voor_Bouw_en_Installatie_64x64.GetHicon());
 

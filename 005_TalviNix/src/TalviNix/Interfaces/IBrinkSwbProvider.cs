@@ -23,4 +23,6 @@ public interface IBrinkSwbProvider
     Task<bool> LoginAsync();
 
     bool IsIngelogd();
+
+    void Uitloggen();
 }

@@ -1,4 +1,5 @@
 using TalviNix.Business.Licentie;
+using TalviNix.UI.Licentie;
 using Microsoft.Extensions.Logging;
 
 namespace TalviNix.UI.Programma.Background;

@@ -25,6 +25,7 @@ using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Exceptions;
+using TalviNix.UI.ImportEnExport;
 using Microsoft.Extensions.Logging;
 using EBestandMode = TalviNix.UI.Brink.BGridChild.EBestandMode;
 
