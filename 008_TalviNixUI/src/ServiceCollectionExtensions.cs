@@ -92,6 +92,8 @@ public static class ServiceCollectionExtensions
         // Transient because each spell check opens its own dialog instance.
         serviceCollection.AddLazyTransient<IBSpellCheckerDlg, BSpellCheckerDlg>();
         serviceCollection.AddLazySingleton<IDigitInstellingen, BDigitInstellingen>();
+        serviceCollection.AddLazySingleton<IFeatureFlagProvider, FeatureFlagProvider>();
+        serviceCollection.AddSingleton<BEigenWaarden>();
         serviceCollection.AddLazySingleton<IIxtavoScaling, BIxtavoScaling>();
         serviceCollection.AddLazySingleton<IIxtavoEncoding, BIxtavoEncoding>();
         serviceCollection.AddLazySingleton<Brink.IBNieuwsItems, Brink.BNieuwsItems>();

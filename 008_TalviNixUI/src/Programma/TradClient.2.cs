@@ -1,4 +1,3 @@
-using IB = TalviNix.Business.Model;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Diagnostics.CodeAnalysis;
@@ -15,15 +14,12 @@ using Infragistics.Win.UltraWinToolbars;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Beveiliging;
-using TalviNix.BL.Constructies;
 using TalviNix.Configuratie;
 using TalviNix.Data;
 using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.MSSQL;
 using TalviNix.Interfaces;
-using TalviNix.Interfaces.Constructies;
-using TalviNix.Interfaces.Enums;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Beheer;
@@ -572,7 +568,7 @@ namespace TalviNix.UI.Programma
                 // document.
                 BChild._PrintDocument.BeginPrint += xBeginPrint;
                 BChild._PrintDocument.PrintPage += xPrintPage;
-                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Direct, lAfdrukDoc, false);
+                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Printer, lAfdrukDoc, false);
                 BChild._PrintDocument.BeginPrint -= xBeginPrint;
                 BChild._PrintDocument.PrintPage -= xPrintPage;
             }
@@ -627,7 +623,7 @@ namespace TalviNix.UI.Programma
                 var xPrintPage = new PrintPageEventHandler(afdrukDoc.BijPrintPage);
                 BChild._PrintDocument.BeginPrint += xBeginPrint;
                 BChild._PrintDocument.PrintPage += xPrintPage;
-                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Direct, afdrukDoc, false);
+                BChild.AlgAfdrukken(BPrintDoc.AfdrukType.Printer, afdrukDoc, false);
                 BChild._PrintDocument.BeginPrint -= xBeginPrint;
                 BChild._PrintDocument.PrintPage -= xPrintPage;
             }
