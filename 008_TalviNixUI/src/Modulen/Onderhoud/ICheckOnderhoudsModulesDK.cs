@@ -1,19 +1,15 @@
 namespace TalviNix.UI.Modulen.Onderhoud
 {
 	/// <summary>
-	/// Checks which cost database modules (new build "D", maintenance "K") the licence holds and
-	/// sets the kind of cost database the program consults to match.
+	/// Checks the licensed maintenance (D) and new-build (K) cost-file modules and sets the cost
+	/// file mode to match, as BCheckOnderhoudsModulesDK does.
 	/// </summary>
 	public interface ICheckOnderhoudsModulesDK
 	{
-		/// <summary>
-		/// True when the new-build or the maintenance module (or both) is licensed.
-		/// </summary>
+		/// <summary>True when new build, maintenance or both are licensed.</summary>
 		bool CheckOnderhoudsmodulesDK();
 
-		/// <summary>
-		/// True when the maintenance module is licensed; otherwise the user is told.
-		/// </summary>
+		/// <summary>True when maintenance is licensed; otherwise the user is told.</summary>
 		bool CheckOnderhoudsmodulesD();
 	}
 }
