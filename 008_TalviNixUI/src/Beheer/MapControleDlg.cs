@@ -1,9 +1,7 @@
 using TalviNix.BL;
 using TalviNix.BL.Brink;
-using TalviNix.BL.Brink.BLogboek;
 using TalviNix.Business.Interfaces;
 using TalviNix.Configuratie;
-using TalviNix.Data.BegrotingDb;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
