@@ -11,7 +11,6 @@ using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data;
-using TalviNix.Data.Factories;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
