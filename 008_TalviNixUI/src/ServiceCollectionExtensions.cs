@@ -95,6 +95,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IIxtavoScaling, BIxtavoScaling>();
         serviceCollection.AddLazySingleton<IIxtavoEncoding, BIxtavoEncoding>();
         serviceCollection.AddLazySingleton<Brink.IBNieuwsItems, Brink.BNieuwsItems>();
+        serviceCollection.AddSingleton<Business.Nieuws.IFetchNewsService, Business.Nieuws.FetchNewsService>();
         serviceCollection.AddLazySingleton<BL.Brink.Beveiliging.IBrinkSwbBeheer, BL.Brink.Beveiliging.BrinkSwbBeheer>();
         serviceCollection.AddLazySingleton<ICrmService, CrmService>();
         serviceCollection.AddLazySingleton<IZetMenuAanUit, ZetMenuAanUit>();

@@ -29,5 +29,7 @@ public class OptionConfiguration : ConfigurationBase, IOptionConfiguration
 
     public IConfigurationValue<DateTime> IxtavoMeldingenDatum => Value<DateTime>();
 
+    public IConfigurationValueRef<Uri> NieuwsUrl => ValueRef<Uri>();
+
     public IConfigurationValue<bool> EditModePermanent => Value<bool>();
 }

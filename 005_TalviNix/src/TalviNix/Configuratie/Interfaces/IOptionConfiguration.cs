@@ -24,6 +24,11 @@ public interface IOptionConfiguration : IConfigurationBase
     IConfigurationValue<DateTime> IxtavoMeldingenDatum { get; }
 
     /// <summary>
+    /// The address of the news service the news messages are fetched from (none: no news).
+    /// </summary>
+    IConfigurationValueRef<Uri> NieuwsUrl { get; }
+
+    /// <summary>
     /// Grid cells stay in edit mode while the cursor moves.
     /// </summary>
     IConfigurationValue<bool> EditModePermanent { get; }
