@@ -79,4 +79,32 @@ public class BegrotingTests
         Assert.Equal(8.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
         Assert.Equal(430.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
     }
+
+    /// <summary>
+    /// The general-data dialog stores the maintenance cost file and its MJOB parameters through
+    /// WijzigKostenbestand/WijzigKostenbestandParameters; the estimate gives them back as properties.
+    /// </summary>
+    [Fact]
+    public void KostenbestandEigenschappenWordenBewaardEnTeruggelezen()
+    {
+        var begroting = MaakBegroting();
+        var id = Guid.NewGuid();
+        var instelling = new TalviNix.BL.Brink.BBrinkKostenbestandEigenschappen(string.Empty, string.Empty, 2030)
+        {
+            _KostenbestandId = id, _Naam = "Onderhoud; 2030", _AltijdLaatsteVersie = true,
+            _MJOBPeriode = 12, _MJOBIndex = 2.5, _ContanteWaardeKapitaalRente = 4.25,
+        };
+
+        begroting.WijzigKostenbestand(instelling._Identificatie, false);
+        begroting.WijzigKostenbestandParameters(instelling._Onderhoud);
+
+        var gelezen = begroting._BrinkKostenbestandEigenschappenOnderhoud;
+        Assert.Equal(id, gelezen._KostenbestandId);
+        Assert.Equal("Onderhoud; 2030", gelezen._Naam);
+        Assert.True(gelezen._AltijdLaatsteVersie);
+        Assert.Equal(12, gelezen._MJOBPeriode);
+        Assert.Equal(2030, gelezen._MJOBOpleverJaar);
+        Assert.Equal(2.5, gelezen._MJOBIndex);
+        Assert.Equal(4.25, gelezen._ContanteWaardeKapitaalRente);
+    }
 }
