@@ -512,7 +512,7 @@ namespace TalviNix.UI.Begroting
           // positions change when rows are inserted.
           tabelrij = GeefBegrotingTabel().RijIndex(opdracht.StuIndexDoel);
           grid.BSetActiveRowIndex(tabelrij);
-          grid.BShowRow();
+          grid.BShowRow(EGridToonRij.Nearest);
           grid.ToonAktieveRijKleur(tabelrij);
         }
         opdracht.SetView(GeefHuidigeContext());

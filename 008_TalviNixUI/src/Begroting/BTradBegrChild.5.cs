@@ -407,7 +407,7 @@ namespace TalviNix.UI.Begroting
                 int sorteerkol = 0;
                 // The dialog is told whether a selection exists, so it can offer updating only the
                 // selected lines.
-                BSelectie? selectie = GeefSelectieVanActieveGrid(meldGeenSelectie: true, meldUithoudingen: false);
+                BSelectie? selectie = GeefSelectieVanActieveGrid(true, false);
                 dlg = new TradBegrActualiseerDlg(m_BegrotingUi._Begroting, tabel, selectie != null);
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
@@ -586,14 +586,14 @@ namespace TalviNix.UI.Begroting
 
             // de navigatieboom bijwerken
             int tableRij = begrotingUi.RijIndex(eersteKP);
-            _ = _ActieveGrid.BSetActiveRowIndex(tableRij);
+            _ActieveGrid.BSetActiveRowIndex(tableRij);
             // A new line is inserted before the first line and turned into a subsection; a second
             // line appended at the end marks where the bill stops.
-            _ = BwrRegelToevoegen(preCursor: true);
-            _ = OmzettenRijsoort(EOnderbouwing.Element); // maken onderafdelings rijen
+            BwrRegelToevoegen(ervoor: true);
+            OmzettenRijsoort(EOnderbouwing.Element); // maken onderafdelings rijen
             int admEindRij = begroting._Stu._Aantal;
-            _ = _ActieveGrid.BSetActiveRowIndex(admEindRij);
-            _ = BwrRegelToevoegen(preCursor: false); // om het einde te markeren
+            _ActieveGrid.BSetActiveRowIndex(admEindRij);
+            BwrRegelToevoegen(ervoor: false); // om het einde te markeren
 
             //--- [3] alle bestelnummers over zetten naar de positie
             string prvCode = string.Empty;

@@ -424,7 +424,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
                             int newRow = mst._Regels.IndexOf(mstRgl);
                             if (newRow < 0)
                                 newRow = rij;
-                            grid.BSetActiveCell(prefCol, newRow);
+                            grid.BSetActiveCell(prefCol, newRow, true);
                             grid.BShowActiveCell(EGridToonRij.Nearest);
                         }
                         // Clearing happens while registration is still off, so the clear itself is

@@ -98,13 +98,13 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 					}
 					// Redrawing is turned off while the work estimate is built and turned back on
 					// afterwards. If Werkbegroting throws, the catch does not turn it back on.
-					_ActieveGrid.Hertekenen(aan: false);
+					_ActieveGrid.Hertekenen(tekenen: false);
 					BTradBewerk bTradBewerk = new BTradBewerk(begroting);
 					// The work-estimate callback must be in place before Werkbegroting runs; the
 					// finally block restores VraagKopieerKoppeling afterwards.
 					begroting.VraagKopieerKoppelingFunctie(WerkbegrotingVraagKopieerKoppeling);
 					BOpdracht bOpdracht = bTradBewerk.Werkbegroting(array);
-					_ActieveGrid.Hertekenen(aan: true);
+					_ActieveGrid.Hertekenen(tekenen: true);
 					int num = 0;
 					_bucStatusbar.ToonImage(num, num, true);
 					ToonTitel();
@@ -333,7 +333,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 				// (flag3).
 				if (BucGridEgsVerdeler._sProgFntF11VerwijderdSelectie)
 				{
-					BSelectie bSelectie = GeefSelectieRijen(bAlleenBegroting: true);
+					BSelectie bSelectie = GeefSelectieRijen(heleRijen: true);
 					if (bSelectie != null)
 					{
 						bool flag4 = false;
@@ -428,10 +428,10 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 					switch (m_Onderwerp)
 					{
 					case EWeergave.Klassiek:
-						Zoeken.Tonen(_UcBegroting, _ActieveTabel, bActiveGrid, bVerberg: true, text);
+						Zoeken.Tonen(_UcBegroting, _ActieveTabel, bActiveGrid, focusOpZoekVenster: true, text);
 						break;
 					case EWeergave.Middel:
-						Zoeken.Tonen(m_BucBegrMiddel, _ActieveTabel, bActiveGrid, bVerberg: true, text);
+						Zoeken.Tonen(m_BucBegrMiddel, _ActieveTabel, bActiveGrid, focusOpZoekVenster: true, text);
 						break;
 					}
 					Zoeken.Show();

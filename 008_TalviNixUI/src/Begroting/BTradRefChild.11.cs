@@ -354,7 +354,7 @@ namespace TalviNix.UI.Begroting
                 {
                     if (dlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                     {
-                        BSelectie? selectie = GeefSelectieVanActieveGrid(voorSelectieNieuweRegels: true);
+                        BSelectie? selectie = GeefSelectieVanActieveGrid(true);
                         List<BStructuurRegel>? selStu;
                         if (selectie != null)
                         {

@@ -44,7 +44,7 @@ namespace TalviNix.UI.Begroting
 							  m_BegrotingUi._ViewNr = EViewKey.KlassiekGrid;
 							  if (_ActieveGrid != null)
 							  {
-									_ActieveGrid.ToonAktieveRijKleur(eState: -1);
+									_ActieveGrid.ToonAktieveRijKleur(nieuwerij: -1);
 							  }
 							  if (_UcBegroting.IsFilterView())
 							  {
@@ -85,7 +85,7 @@ namespace TalviNix.UI.Begroting
 							  {
 									ToonStatusBarPicturesIndex(-1);
 							  }
-							  Zoeken.Tonen(_UcBegroting, _ActieveTabel, _ActieveGrid);
+							  Zoeken.Tonen(_UcBegroting, _ActieveTabel, _ActieveGrid, false, string.Empty);
 							  break;
 						 case EWeergave.Middel:
 							  OrgWeergave = "Middelen";
@@ -96,7 +96,7 @@ namespace TalviNix.UI.Begroting
 							  }
 							  WisselGrid(EViewKey.Middelen);
 							  HerstelVensterStatus(true);
-							  Zoeken.Tonen(m_BucBegrMiddel, _ActieveTabel, _ActieveGrid);
+							  Zoeken.Tonen(m_BucBegrMiddel, _ActieveTabel, _ActieveGrid, false, string.Empty);
 							  break;
 						 case EWeergave.Begrotingblad:
 							  OrgWeergave = "Begrotingsblad";
@@ -156,7 +156,7 @@ namespace TalviNix.UI.Begroting
 						 && _ActieveOpmaak is not null
 						 && _ActieveOpmaak._Model is not null)
 					{
-						 VulOpmakenCombo(true);
+						 VulOpmakenCombo(true, null);
 					}
 					if (MeetstaatVisible)
 					{
@@ -551,7 +551,7 @@ namespace TalviNix.UI.Begroting
 			  }
 
 			  // Clears the previous active-row colour before marking the new row.
-			  grid.ToonAktieveRijKleur(eState: -1);
+			  grid.ToonAktieveRijKleur(nieuwerij: -1);
 			  grid.ToonAktieveRijKleur(rij);
 			  grid.BSetActiveRowIndex(rij);
 			  (grid as BTucBegrotingGrid)?.ZetMenuItemsAanUit(rij);

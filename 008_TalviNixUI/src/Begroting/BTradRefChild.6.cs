@@ -60,7 +60,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         {
             m_BegrotingUi._Begroting.Rekenen(ERekendiepte.Alles);
             Verversen(ETeVerversen.Grid);
-            ZetContextMenufuncties(m_Onderwerp, aanWeer: true, forceren: true);
+            ZetContextMenufuncties(m_Onderwerp, aan: true, forceren: true);
         }
     }
 
@@ -386,7 +386,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                 // A gross-price print stops here when BtwBegrotingMetOpslagInStaart reports a
                 // problem, which it shows to the user itself. This check does not apply to a RAW
                 // inschrijfstaat.
-                if (bPrintBegroting.BrutoBegroting && BtwBegrotingMetOpslagInStaart(meldingtonen: true) && !bPrintBegroting.PrintRawInschrijfstaat)
+                if (bPrintBegroting.BrutoBegroting && BtwBegrotingMetOpslagInStaart(voorAfdrukken: true) && !bPrintBegroting.PrintRawInschrijfstaat)
                 {
                     return;
                 }

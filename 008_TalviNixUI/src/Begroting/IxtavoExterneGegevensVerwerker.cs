@@ -96,7 +96,7 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
 
       // The active cell is set back on the last written row, so the user sees where the data went.
       int col = _grid.BGetActiveColumnIndex();
-      _grid.BSetActiveCell(col, _rijNr);
+      _grid.BSetActiveCell(col, _rijNr, true);
    }
 
    /// <summary>

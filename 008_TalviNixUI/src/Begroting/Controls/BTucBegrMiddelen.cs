@@ -129,11 +129,11 @@ namespace TalviNix.UI.Begroting.Controls {
       m_BegrotingUi._BegrotingDb._Begroting.BerekenMiddelenGebruik(m_BegrotingUi);
       // De eventueel geselecteerde rij onthouden
       int lRijNr = m_MiddelenGrid.BGetActiveRowIndex();
-      m_MiddelenGrid.WisGegevens(teTekenen: false);
+      m_MiddelenGrid.WisGegevens(inclheader: false);
       m_MiddelenGrid.Tekenen();
 
       m_GebruikersGrid._Tabel = m_Middelen.GeefMiddelenGebruik(lRijNr);
-      m_GebruikersGrid.WisGegevens(teTekenen: false);
+      m_GebruikersGrid.WisGegevens(inclheader: false);
       m_GebruikersGrid.Tekenen();
 
       // De geselecteerde rij terugzetten

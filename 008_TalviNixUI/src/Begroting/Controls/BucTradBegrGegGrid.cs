@@ -171,7 +171,7 @@ namespace TalviNix.UI.Begroting.Controls
                 return true;
             }
             // A locked column swallows the double-click completely.
-            if (BGetLock(kIndex))
+            if (BGetLock(kIndex, -1))
             {
                 return true;
             }
@@ -266,7 +266,7 @@ namespace TalviNix.UI.Begroting.Controls
         public override void DoBGrid_KeyUp(System.Windows.Forms.KeyEventArgs e)
         {
             // For a locked active column the base key handling is skipped as well.
-            if (BGetLock(BGetActiveColumnIndex()))
+            if (BGetLock(BGetActiveColumnIndex(), -1))
             {
                 return;
             }

@@ -62,4 +62,12 @@ public static class StringExtensions
     {
         return double.TryParse(tekst, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out waarde);
     }
+
+    /// <summary>
+    /// Whether the text is a whole number in the current culture, and which.
+    /// </summary>
+    public static bool TryToInt(this string tekst, out int waarde)
+    {
+        return int.TryParse(tekst, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out waarde);
+    }
 }
