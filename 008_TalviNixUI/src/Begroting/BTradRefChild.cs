@@ -75,6 +75,19 @@ namespace TalviNix.UI.Begroting
         /// </summary>
         public const string c_XmlPadXtbf = "XmlPadXtbf";
 
+        // Table column numbers of the status columns that show a picture: the line's datum
+        // (BBegrotingsRegel.EGegeven); the _AFDR form is the same column in a print layout,
+        // whose column numbers carry an offset of 1000 over the datum.
+        internal const int cACT_MODUS = (int)BBegrotingsRegel.EGegeven.Actief;
+        internal const int cAFD_MODUS = (int)BBegrotingsRegel.EGegeven.AfdrukStatus;
+        internal const int cMETEN = (int)BBegrotingsRegel.EGegeven.Meetstaatkoppeling;
+        internal const int cCJ_AUTOMODUS = (int)BBegrotingsRegel.EGegeven.IsBlokkade;
+        internal const int cBESCHIKBAARHEIDSSTATUS = (int)BBegrotingsRegel.EGegeven.Beschikbaarheidsstatus;
+        internal const int c_AfdrukKolomOffset = 1000;
+        internal const int cACT_MODUS_AFDR = c_AfdrukKolomOffset + cACT_MODUS;
+        internal const int cAFD_MODUS_AFDR = c_AfdrukKolomOffset + cAFD_MODUS;
+        internal const int cMETEN_AFDR = c_AfdrukKolomOffset + cMETEN;
+
         #region Protected velden
 
         /// <summary>

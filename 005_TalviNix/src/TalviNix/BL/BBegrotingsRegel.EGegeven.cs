@@ -205,5 +205,7 @@ public abstract partial class BBegrotingsRegel
         artCodeOvr = 194,
         artCodePerBstk = 195,
         artCodePrijs = 196,
+        /// <summary>How the line is linked to a measurement sheet (EKoppelingStatus), shown as a picture.</summary>
+        Meetstaatkoppeling = 197,
     }
 }

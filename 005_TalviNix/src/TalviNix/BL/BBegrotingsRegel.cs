@@ -179,6 +179,7 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
             case EGegeven.Actief: waarde = _Actief; return true;
             case EGegeven.AfdrukStatus: waarde = (int)_AfdrukStatus; return true;
             case EGegeven.Regelstatus_omschrijving: waarde = AfdrukStatusAlsString(_AfdrukStatus); return true;
+            case EGegeven.Meetstaatkoppeling: waarde = (int)_KoppelingStatus; return true;
             case EGegeven.NettoArbeid: waarde = GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde; return true;
             case EGegeven.NettoMateriaal: waarde = GeefXtoKst(EXto.Netto, EKst.Materiaal).Waarde; return true;
             case EGegeven.NettoMaterieel: waarde = GeefXtoKst(EXto.Netto, EKst.Materieel).Waarde; return true;

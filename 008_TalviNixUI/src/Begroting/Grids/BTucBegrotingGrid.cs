@@ -1844,6 +1844,23 @@ namespace TalviNix.UI.Begroting.Grids
             return stuIndexEind;
         }
 
+        /// <summary>
+        /// Columns of the budget grids the code addresses by number: the row-header column that
+        /// shows the line status (the column ZetInUitklapStatus and ZetRijKopStyle work on), and
+        /// table columns (BBegrotingsRegel.EGegeven) with a picture or a marked cell.
+        /// </summary>
+        public enum EBgrGridNavKolom
+        {
+            REGELSTATUS = 0,
+            REGEL_NIET_ACTIEF = (int)BBegrotingsRegel.EGegeven.Actief,
+            REGEL_NIET_AFDRUKKEN = (int)BBegrotingsRegel.EGegeven.AfdrukStatus,
+            METING_COMPLEMENTAIR = (int)BBegrotingsRegel.EGegeven.Meetstaatkoppeling,
+            // The column whose border shows that a line is linked to the measurement sheet shown.
+            REFERENTIEFOTO = (int)BBegrotingsRegel.EGegeven.Meetstaatkoppeling,
+            // The total that is marked when a line has a surcharge, a duration or a production factor.
+            TOTAAL_OPSLAG_OF_TIJD = (int)BBegrotingsRegel.EGegeven.NettoTotaal,
+        }
+
         public enum EInUitklapMode
         {
             Tonen,
