@@ -39,6 +39,7 @@ public partial class BBegroting
 
     public bool OpdrachtUitvoeren(BOpdracht opdracht, bool registreren)
     {
+        if (_OpdrachtValidator != null && !_OpdrachtValidator.ValideerOpdracht(opdracht)) return false;
         if (!opdracht.Uitvoeren(this)) return false;
         if (registreren) _OpdrachtVzl.Aanmelden(opdracht);
         else _OpdrachtVzl.Gewijzigd();

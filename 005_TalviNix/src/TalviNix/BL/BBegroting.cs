@@ -311,6 +311,8 @@ public partial class BBegroting : IBegroting
 
     public BOpdrachtVzl _OpdrachtVzl { get; } = new();
 
+    public IOpdrachtValidator? _OpdrachtValidator { get; set; }
+
     public IMeetstaatModelVzl? _MeetstaatModelVzl { get; set; }
 
     public IList<BMeetstaat> _Meetstaten { get; } = new List<BMeetstaat>();

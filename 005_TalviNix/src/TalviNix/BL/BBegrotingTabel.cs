@@ -29,6 +29,16 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 
     public IStructuur _Stu => _Begroting._Stu;
 
+    /// <summary>The estimate uses uniform (UMC) coding of resources.</summary>
+    public bool _UmcBgr => _Begroting._Umc;
+
+    /// <summary>Decides which commands may be done on the estimate in the view shown.</summary>
+    public IOpdrachtValidator? OpdrachtValidator
+    {
+        get => _Begroting._OpdrachtValidator;
+        set => _Begroting._OpdrachtValidator = value;
+    }
+
     public bool _AlleenLezen
     {
         get => AlleenLezen();

@@ -181,6 +181,9 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BOpdrachtVzl _OpdrachtVzl { get; }
 
+    /// <summary>Consulted before a command is done; a command it refuses is not done (null: all are done).</summary>
+    IOpdrachtValidator? _OpdrachtValidator { get; set; }
+
     IMeetstaatModelVzl? _MeetstaatModelVzl { get; set; }
 
     IList<BMeetstaat> _Meetstaten { get; }
