@@ -203,11 +203,11 @@ namespace TalviNix.UI.Begroting
 							switch (dea._RekenActie)
 							{
 								case ERekenActie.Opsomming:
-									hvl += dea._Waarde; break;
+									hvl += (double)dea._Waarde; break;
 								case ERekenActie.Vegen:
-									hvl -= dea._Waarde; break;
+									hvl -= (double)dea._Waarde; break;
 								case ERekenActie.NieuweWaarde:
-									hvl = dea._Waarde; break;
+									hvl = (double)dea._Waarde; break;
 							}
 
 							meetstaat.VeldDouble(kolomId, rijIndexMeetstaat, hvl, true);
@@ -328,13 +328,13 @@ namespace TalviNix.UI.Begroting
 							switch (dea._RekenActie)
 							{
 								case ERekenActie.Vegen:
-									bgrHvlVeld -= dea._Waarde;
+									bgrHvlVeld -= (double)dea._Waarde;
 									break;
 								case ERekenActie.NieuweWaarde:
-									bgrHvlVeld = dea._Waarde;
+									bgrHvlVeld = (double)dea._Waarde;
 									break;
 								case ERekenActie.Opsomming:
-									bgrHvlVeld += dea._Waarde;
+									bgrHvlVeld += (double)dea._Waarde;
 									break;
 							}
 

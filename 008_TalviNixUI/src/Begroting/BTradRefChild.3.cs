@@ -201,7 +201,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
         }
         catch (Exception header)
         {
-			logger.LogExceptionWithMessage(header);
+			_logger.LogExceptionWithMessage(header);
 			BForm._client.ToonMenuExceptionMelding(ProjectResources.TRD12193, header);
 			// Any error while closing keeps the window open unless the close is forced.
 			afbreken = true;
@@ -226,8 +226,8 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 
 		// The layout must be read before the control that uses it is built.
-		opmaakUi.Inlezen(m_BegrotingUi, GeefBegroting()._OpmBgr);
-		m_UcBegroting = new BTucBegroting(this, m_BegrotingUi, opmaakUi);
+		opmaakUi.Inlezen(m_BegrotingUi, GeefBegroting()._OpmBgr, false);
+		m_UcBegroting = new BTucBegroting(this, m_BegrotingUi, opmaakUi, true);
 
 		// The row totals pane and the row pane are reopened only when the saved layout had them
 		// visible.
@@ -277,7 +277,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		BTabelOpmaakUi bTabelOpmaakUi = new BTabelOpmaakUi();
 		IBegroting begroting = m_BegrotingUi._Begroting;
 		BBgrBladTabel table = begroting.MaakBgrBladTabel();
-		bTabelOpmaakUi.Inlezen(table, begroting._OpmBbd);
+		bTabelOpmaakUi.Inlezen(table, begroting._OpmBbd, false);
 		return bTabelOpmaakUi;
 	}
 
@@ -348,7 +348,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 			if (m_UcMeetstaat.Meetstaat != meetstaat)
 			{
 				VerversMeetstaatData(bgrRegel, meetstaat, opmaakNaam);
-				_UcInChild.GeefActiefGrid().OpmaakUiVervangen(m_UcMeetstaat.OpmaakUi);
+				((BGridsInChild)_UcInChild).GeefActiefGrid().OpmaakUiVervangen(m_UcMeetstaat.OpmaakUi);
 			}
 		}
 		else
@@ -364,7 +364,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
             m_UcMeetstaat = new BucBegrMeetstaat(this, begroting, id, meetstaat, EBucBegrMeetstaatStatus.Default, BucBegrMeetstaat.MeetstaatToepassing.Begroting);
 			Meetstaat.Controls.Add(m_UcMeetstaat);
 			Meetstaat.Controls[0].Dock = DockStyle.Fill;
-			_UcInChild.Toevoegen(m_UcMeetstaat.GegGrid, m_UcMeetstaat.OpmaakUi, m_UcMeetstaat, EViewKey.Meetstaat);
+			((BGridsInChild)_UcInChild).Toevoegen(m_UcMeetstaat.GegGrid, m_UcMeetstaat.OpmaakUi, m_UcMeetstaat, EViewKey.Meetstaat);
 		}
 		_client.ToolbarsManager.Ribbon.ApplicationMenu2010.CloseUp();
 		if (bgrRegel == null)

@@ -43,7 +43,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                     if (begroting != null)
                     {
                         BDocValuta basisValuta = begroting._BasisValuta;
-                        _UcInChild.ValutaTekenGewijzigd(basisValuta._Teken);
+                        ((BGridsInChild)_UcInChild).ValutaTekenGewijzigd(basisValuta._Teken);
                         StatusBarToonValuta();
                     }
                 }
@@ -344,12 +344,12 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                     MessageBox.Show(ProjectResources.TRD1218);
                     return;
                 }
-                opmaakUi.Inlezen(m_BegrotingUi, "RAW");
+                opmaakUi.Inlezen(m_BegrotingUi, "RAW", false);
                 bDialog = new BPrintRawInschrijfstaatDlg(bPrintBegroting as BPrintRawInschrijfstaat, afdrukType);
             }
             else
             {
-                opmaakUi.Inlezen(m_BegrotingUi, opmaak._Naam);
+                opmaakUi.Inlezen(m_BegrotingUi, opmaak._Naam, false);
                 bPrintBegroting.OpmaakUiBbd = MaakOpmaakUiBbd();
                 IOpmaakUi opmaakUiMeetstaat = ((!HeeftGrid(EViewKey.Meetstaat)) ? bPrintBegroting.OpmaakUiBbd : GeefOpmaak(EViewKey.Meetstaat));
                 bDialog = new BPrintBegrotingDlg(bPrintBegroting, opmaakUi, opmaakUiMeetstaat, bPrintBegroting.ToonDialoogVenster, afdrukType);

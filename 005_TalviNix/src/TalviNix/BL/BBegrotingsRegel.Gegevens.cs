@@ -23,7 +23,7 @@ public abstract partial class BBegrotingsRegel
     public const int c_idXtoK13 = (int)EGegeven.BrutoMaterieel;
     public const int c_idXtoK14 = (int)EGegeven.BrutoOnderaanneming;
     public const int c_idXtoK16 = (int)EGegeven.BrutoTotaal;
-    public const int c_idTotaal = (int)EGegeven.BrutoTotaal;
+    public const int c_idTotaal = (int)EGegeven.BgrTot;
     public const int c_idTotHvh = (int)EGegeven.TotaalHoeveelheid;
     public const int c_idTotKst = (int)EGegeven.Hoeveelheid;
     public const int c_idBasKst = (int)EGegeven.BrutoHoeveelheid;

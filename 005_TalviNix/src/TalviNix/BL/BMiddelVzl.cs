@@ -56,18 +56,24 @@ public class BMiddelVzl
     public BMiddel? GeefMiddelMetCode(string code) => _Lijst.FirstOrDefault(m => m._MidCde == code);
 
     /// <summary>
-    /// Checks that every resource code is used once. fouten gets the number of codes used more
-    /// than once (counting stops at maxAantalFouten when that is above 0); fouttabel lists them.
+    /// Checks that every resource code is used once. fouttabel lists the codes (trimmed) that occur
+    /// more than once when case is ignored; fouten the codes among them that occur more than once
+    /// spelled exactly the same (the search stops after maxAantalFouten of them when that is above
+    /// 0). Codes that differ only in case are listed in fouttabel without being an error.
     /// </summary>
-    public bool UniekGecodeerd(out int fouten, int maxAantalFouten, out IList<string> fouttabel)
+    public bool UniekGecodeerd(out IList<string> fouten, int maxAantalFouten, out IList<string> fouttabel)
     {
+        fouten = new List<string>();
         fouttabel = new List<string>();
-        foreach (var groep in _Lijst.GroupBy(m => m._MidCde.Trim()).Where(g => g.Count() > 1))
+        foreach (var groep in _Lijst.GroupBy(m => m._MidCde.Trim(), StringComparer.OrdinalIgnoreCase).Where(g => g.Count() > 1))
         {
             fouttabel.Add(groep.Key);
-            if (maxAantalFouten > 0 && fouttabel.Count >= maxAantalFouten) break;
+            foreach (var dubbel in groep.GroupBy(m => m._MidCde.Trim()).Where(g => g.Count() > 1))
+            {
+                if (maxAantalFouten > 0 && fouten.Count >= maxAantalFouten) break;
+                fouten.Add(dubbel.Key);
+            }
         }
-        fouten = fouttabel.Count;
-        return fouten == 0;
+        return fouten.Count == 0;
     }
 }

@@ -477,7 +477,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     }
                 }
 
-                var kolBreedte = kolom._Breedte;
+                float kolBreedte = kolom._Breedte;
                 // A spanning column takes on the widths of the columns after it. A count of 0
                 // means it spans to the last column. For example, with 8 columns and kolNr 2 this
                 // gives spank 5.
