@@ -221,7 +221,7 @@ namespace TalviNix.UI.MJOBRapportage
             }
             // This fills _Planning on each line from the delivery year. The cost totals below read
             // that planning.
-            BRapportTradMjob.MaakPlanning(regels, opleveringsjaar, isSpecificatie: true);
+            BRapportTradMjob.MaakPlanning(regels, opleveringsjaar, faseren: true);
 
             // Bereken ncw-kosten
             var ncwJaarKosten = new List<BRapportNcwJaarKosten>();
