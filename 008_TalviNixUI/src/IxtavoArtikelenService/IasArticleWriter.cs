@@ -1,6 +1,5 @@
 using System.Net;
 using TalviNix.BL;
-using TalviNix.BL.IBegrootArray;
 using TalviNix.Business.Models;
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Begroting;
@@ -125,30 +124,30 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
 
                 // Availability status is always written. With status 5 it is the only field
                 // written, and the rest of the row keeps its old values.
-                ModifyProperty(EBBM.Beschikbaarheidsstatus, middelData._BeschikbaarheidsStatus, ibData.AvailabilityStatus, tabelRijNr, tabel,
+                ModifyProperty(BBegrotingsRegel.EGegeven.Beschikbaarheidsstatus, middelData._BeschikbaarheidsStatus, ibData.AvailabilityStatus, tabelRijNr, tabel,
                     ref modified);
                 if (ibData.AvailabilityStatus != 5)
                 {
-                    ModifyProperty(EBBM.Oms, middelData._Oms, ibData.Description, tabelRijNr, tabel, ref modified);
-                    ModifyProperty(EBBM.GtinArtCde, middelData._GtinArtCde, ibData.EanCode, tabelRijNr, tabel, ref modified);
-                    ModifyProperty(EBBM.LevNaam, middelData._LevNaam, ibData.SupplierName, tabelRijNr, tabel, ref modified);
-                    ModifyProperty(EBBM.LevArtCode, middelData._LevArtCode, ibData.SupplierArticleCode, tabelRijNr, tabel, ref modified);
-                    ModifyProperty(EBBM.LevArtPrijsDatum, middelData._LevArtPrijsDatum, ibData.SupplierArticleLastUpdate, tabelRijNr, tabel,
+                    ModifyProperty(BBegrotingsRegel.EGegeven.Omschrijving, middelData._Oms, ibData.Description, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.EanCde, middelData._GtinArtCde, ibData.EanCode, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.Leverancier, middelData._LevNaam, ibData.SupplierName, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.BSTCde, middelData._LevArtCode, ibData.SupplierArticleCode, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.PrijswijzigingsDatum, middelData._LevArtPrijsDatum, ibData.SupplierArticleLastUpdate, tabelRijNr, tabel,
                         ref modified);
-                    ModifyProperty(EBBM.Krtgrpcde, middelData._Krtgrpcde, ibData.SupplierDiscountGroup, tabelRijNr, tabel, ref modified);
-                    ModifyProperty(EBBM.Enh, middelData._Enh, ibData.UnitName, tabelRijNr, tabel, ref modified);
-                    ModifyProperty(EBBM.LevBrutoMateriaalPrijs, middelData._LevBrutoMateriaalPrijs, ibData.GrossPrice, tabelRijNr, tabel,
+                    ModifyProperty(BBegrotingsRegel.EGegeven.KortingsGroep, middelData._Krtgrpcde, ibData.SupplierDiscountGroup, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.Eenheid, middelData._Enh, ibData.UnitName, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.BrutoPrijs, middelData._LevBrutoMateriaalPrijs, ibData.GrossPrice, tabelRijNr, tabel,
                         ref modified);
                     // Discount and net price are written only when the article has a net price.
                     // Otherwise the existing discount and net price stay as they are.
                     if (ibData.HasNetPrice)
                     {
-                        ModifyProperty(EBBM.LevKortingPercentage, middelData._LevKortingPercentage, ibData.DiscountPercentageFactor, tabelRijNr,
+                        ModifyProperty(BBegrotingsRegel.EGegeven.Korting, middelData._LevKortingPercentage, ibData.DiscountPercentageFactor, tabelRijNr,
                             tabel, ref modified);
-                        ModifyProperty(EBBM.PrsMta, middelData._PrsMta, ibData.NetPrice, tabelRijNr, tabel, ref modified);
+                        ModifyProperty(BBegrotingsRegel.EGegeven.NettoPrijs, middelData._PrsMta, ibData.NetPrice, tabelRijNr, tabel, ref modified);
                     }
 
-                    ModifyProperty(EBBM.Url, middelData._Url, ibData.InformationUrl, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.Url, middelData._Url, ibData.InformationUrl, tabelRijNr, tabel, ref modified);
                 }
 
                 if (modified)
@@ -186,7 +185,7 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
         return IBActualisatorResponse.CreateFailedResponse("Één of meerdere artikelen zijn niet bijgewerkt!");
     }
 
-    private T ModifyProperty<T>(EBBM prop, int tabelRijNummer, T currentValue, T newValue, ref bool modified)
+    private T ModifyProperty<T>(BBegrotingsRegel.EGegeven prop, int tabelRijNummer, T currentValue, T newValue, ref bool modified)
     {
         // A null new value leaves the current value in place, and nothing is logged. For non-null
         // values, the new value is always returned, even when equal. So the table field is written
@@ -228,22 +227,22 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
 
             var mockData = new List<IxtavoExternGegeven>
             {
-                new IxtavoExternStringGegeven(EBBM.IBCode, data.IbCode),
-                new IxtavoExternStringGegeven(EBBM.Oms, data.Description),
-                new IxtavoExternStringGegeven(EBBM.GtinArtCde, data.EanCode),
-                new IxtavoExternStringGegeven(EBBM.LevGlnCode, data.SupplierGLN),
-                new IxtavoExternStringGegeven(EBBM.LevNaam, data.SupplierName),
-                new IxtavoExternStringGegeven(EBBM.LevArtCode, data.SupplierArticleCode),
-                new IxtavoExternStringGegeven(EBBM.Krtgrpcde, data.SupplierDiscountGroup),
-                new IxtavoExternStringGegeven(EBBM.Begartcde, data.CalculationArticleCode),
-                new IxtavoExternDatumGegeven(EBBM.LevArtPrijsDatum, data.SupplierArticleLastUpdate),
-                new IxtavoExternStringGegeven(EBBM.Enh, data.UnitName),
-                new IxtavoExternGetalGegeven(EBBM.Hvlm, data.Quantity),
-                new IxtavoExternGetalGegeven(EBBM.LevBrutoMateriaalPrijs, data.GrossPrice),
-                new IxtavoExternGetalGegeven(EBBM.LevKortingPercentage, data.DiscountPercentageFactor),
-                new IxtavoExternGetalGegeven(EBBM.PrsMta, data.NetPrice),
-                new IxtavoExternGetalGegeven(EBBM.Beschikbaarheidsstatus, data.AvailabilityStatus),
-                new IxtavoExternStringGegeven(EBBM.Url, data.InformationUrl)
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.ExternId, data.IbCode),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Omschrijving, data.Description),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.EanCde, data.EanCode),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.LeverancierGLN, data.SupplierGLN),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Leverancier, data.SupplierName),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.BSTCde, data.SupplierArticleCode),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.KortingsGroep, data.SupplierDiscountGroup),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.CclCde, data.CalculationArticleCode),
+                new IxtavoExternDatumGegeven(BBegrotingsRegel.EGegeven.PrijswijzigingsDatum, data.SupplierArticleLastUpdate),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Eenheid, data.UnitName),
+                new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.Hoeveelheid, data.Quantity),
+                new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.BrutoPrijs, data.GrossPrice),
+                new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.Korting, data.DiscountPercentageFactor),
+                new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.NettoPrijs, data.NetPrice),
+                new IxtavoExternGetalGegeven(BBegrotingsRegel.EGegeven.Beschikbaarheidsstatus, data.AvailabilityStatus),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Url, data.InformationUrl)
             };
     
             externeGegevensVerwerker.RegelToevoegen(mockData);
@@ -275,13 +274,13 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
         return middel._LevArtPrijsDatum == null || middel._LevArtPrijsDatum < ibData.SupplierArticleLastUpdate;
     }
     
-    private void ModifyProperty(EBBM eb, double oudeWaarde, double nieuweWaarde, int tabelRijNr, BBegrotingTabel? tabel, ref bool modified)
+    private void ModifyProperty(BBegrotingsRegel.EGegeven eb, double oudeWaarde, double nieuweWaarde, int tabelRijNr, BBegrotingTabel? tabel, ref bool modified)
     {
         tabel?.VeldDouble((int)eb, tabelRijNr, ModifyProperty(eb, tabelRijNr, oudeWaarde, nieuweWaarde, ref modified));
     }
 
     private void ModifyProperty(
-        EBBM eb,
+        BBegrotingsRegel.EGegeven eb,
         int oudeWaarde,
         int nieuweWaarde,
         int tabelRijNr,
@@ -294,12 +293,12 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
         tabel?.VeldInteger((int)eb, tabelRijNr, (int)ModifyProperty(eb, tabelRijNr, (AvailabilityStatus)oudeWaarde, (AvailabilityStatus)nieuweWaarde, ref modified));
     }
 
-    private void ModifyProperty(EBBM eb, string? oudeWaarde, string? nieuweWaarde, int tabelRijNr, BBegrotingTabel? tabel, ref bool modified)
+    private void ModifyProperty(BBegrotingsRegel.EGegeven eb, string? oudeWaarde, string? nieuweWaarde, int tabelRijNr, BBegrotingTabel? tabel, ref bool modified)
     {
         tabel?.VeldString((int)eb, tabelRijNr, ModifyProperty(eb, tabelRijNr, oudeWaarde, nieuweWaarde, ref modified));
     }
 
-    private void ModifyProperty(EBBM eb, DateTime? oudeWaarde, DateTime nieuweWaarde, int tabelRijNr, BBegrotingTabel? tabel, ref bool modified)
+    private void ModifyProperty(BBegrotingsRegel.EGegeven eb, DateTime? oudeWaarde, DateTime nieuweWaarde, int tabelRijNr, BBegrotingTabel? tabel, ref bool modified)
     {
         // A missing old date is compared as DateTime.MinValue. A row without a date therefore
         // always logs a change and counts as modified.
