@@ -4,6 +4,7 @@ namespace TalviNix.UI.MJOBRapportage
     using System.Data;
     using System.Globalization;
     using System.Windows.Forms;
+    using TalviNix.BL;
     using TalviNix.DependencyConfiguration;
     using TalviNix.Interfaces;
     using TalviNix.UI.Brink;
@@ -23,8 +24,8 @@ namespace TalviNix.UI.MJOBRapportage
         protected readonly Guid m_RapportId;
         protected readonly string m_ProjectNaam;
         /// <summary>
-        /// The estimate's scenario per maintenance line (bgrregelnr, ondcode, hndcode, cyclus,
-        /// drktot), as the estimate made it when the report was asked for.
+        /// The estimate's scenario per maintenance line (bgrregelnr, ondcode, hndcode, cyclus and
+        /// the line's direct total), as the estimate made it when the report was asked for.
         /// </summary>
         protected readonly DataTable m_ScenarioTabel;
 
@@ -59,6 +60,15 @@ namespace TalviNix.UI.MJOBRapportage
             if (m_RapportData == null || m_ScenarioTabel == null)
                 return;
 
+            // The estimate names its direct-total column after the line datum it holds
+            // (BBegrotingsRegel.EGegeven), the other columns are the keys and the cycle.
+            string drktotKolom = null;
+            foreach (DataColumn kolom in m_ScenarioTabel.Columns)
+            {
+                if (Enum.IsDefined(typeof(BBegrotingsRegel.EGegeven), kolom.ColumnName))
+                    drktotKolom = kolom.ColumnName;
+            }
+
             foreach (DataRow rij in m_RapportData.Rows)
             {
                 var bgrregelnr = Convert.ToInt32(rij["bgrregelnr"], CultureInfo.InvariantCulture);
@@ -68,7 +78,8 @@ namespace TalviNix.UI.MJOBRapportage
                     if (Convert.ToInt32(scenario["bgrregelnr"], CultureInfo.InvariantCulture) != bgrregelnr)
                         continue;
 
-                    rij["drktot"] = Convert.ToDouble(scenario["drktot"], CultureInfo.InvariantCulture);
+                    if (drktotKolom != null)
+                        rij["drktot"] = Convert.ToDouble(scenario[drktotKolom], CultureInfo.InvariantCulture);
                     var scenarioHndcode = scenario["hndcode"].ToString();
                     if (!string.IsNullOrEmpty(scenarioHndcode) && scenarioHndcode == hndcode)
                     {
