@@ -1,0 +1,42 @@
+using System.Data;
+using Microsoft.Extensions.DependencyInjection;
+using TalviNix.BL;
+using TalviNix.BL.Brink;
+using TalviNix.DependencyConfiguration;
+using TalviNix.UI.MJOBRapportage;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+public class MjobTests
+{
+    /// <summary>
+    /// Through the estimate's stored maintenance parameters (BBrinkKostenbestandEigenschappen) and the
+    /// report's scenario (BRapportScenario): a part of 100 m2 whose action costs 20 per m2 every 10
+    /// years, delivered 2020, over 30 years at 2% index and 4% capital interest, costs
+    /// 2000 x (1.02^10 + 1.02^20 + 1.02^30) in the plan and that discounted mid-year to 2020 as its
+    /// net present value.
+    /// </summary>
+    [Fact]
+    public void ScenarioGeeftMjobBedragEnContanteWaardeUitDeParameters()
+    {
+        IoC.Init(new ServiceCollection().AddLogging().RegisterModelDependencies());
+        var eigenschappen = new BBrinkKostenbestandEigenschappen(
+            "id=6f1c2a47-0d7e-4c55-9b0e-3f3b1d2c4e5a;naam=Onderhoud 2020;peildatum=2020-01-01",
+            "periode=30;opleverjaar=2020;index=2;opslagen=0;cwjaar=2020;cwrente=4;cwbtw=0",
+            2024);
+        Assert.Equal(2020, eigenschappen._Peildatum.Year);
+
+        var regels = new DataTable();
+        foreach (var kolom in new[] { "ondcode", "ondeenh", "ondhoevh", "hndcode", "hndoms", "hierarch", "cyclus", "hndhoevh", "hndeenh", "bedrag" })
+            regels.Columns.Add(kolom);
+        var regel = regels.Rows.Add("DAK01", "m2", "100", "VERV", "Vervangen", "0", "10", "1", "m2", "20");
+
+        var scenario = new BRapportScenario(regel, eigenschappen);
+        scenario.LeesStandaardScenario(regels);
+
+        Assert.Equal(9033, scenario._MjobBedrag);
+        Assert.Equal(4040, scenario._ContanteWaarde);
+        Assert.Equal(new[] { 2030, 2040, 2050 }, scenario._OnderdeelKostenbestand._Handelingen[0]._MjobContanteWaarde.Select(w => w._Jaar).Where(j => j <= 2050));
+    }
+}
