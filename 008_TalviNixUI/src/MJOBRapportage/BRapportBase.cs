@@ -36,11 +36,6 @@ namespace TalviNix.UI.MJOBRapportage
         protected int m_Peiljaar;
         protected double m_IndexPerc;
 
-        /// <summary>For the designer.</summary>
-        protected BRapportBase()
-        {
-        }
-
         protected BRapportBase(string klantnaam, string rapportNaam, Guid rapportid, string projectNaam, DataTable scenarioTable)
         {
             m_Klantnaam = klantnaam ?? string.Empty;
