@@ -23,7 +23,7 @@ public class MjobTests
         IoC.Init(new ServiceCollection().AddLogging().RegisterModelDependencies());
         var eigenschappen = new BBrinkKostenbestandEigenschappen(
             "id=6f1c2a47-0d7e-4c55-9b0e-3f3b1d2c4e5a;naam=Onderhoud 2020;peildatum=2020-01-01",
-            "periode=30;opleverjaar=2020;index=2;opslagen=0;cwjaar=2020;cwrente=4;cwbtw=0",
+            "mjobperiode=30;mjobopleverjaar=2020;mjobindex=2;mjobopslagen=0;contantewaardejaar=2020;contantewaardekapitaalrente=4;contantewaardeprognosebtw=0",
             2024);
         Assert.Equal(2020, eigenschappen._Peildatum.Year);
 

@@ -72,12 +72,13 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IBrinkDatabase, BrinkDatabaseMSSQLServer>();
 
         // The data layer's own services this layer resolves (opening estimates, tail-sheet line
-        // kinds, measurement-sheet models, file names); TryAdd, because the other stores resolve
-        // the same ones.
+        // kinds, measurement-sheet models, file names, locations of new databases); TryAdd,
+        // because the other stores resolve the same ones.
         serviceCollection.TryAddSingleton<IBegrotingFactory, BegrotingFactory>();
         serviceCollection.TryAddSingleton<ITradDatabase, TradDatabase>();
         serviceCollection.TryAddSingleton<IMeetstaatModelDbMaker, MeetstaatModelDbMaker>();
         serviceCollection.TryAddSingleton<IFileUtilities, FileUtilities>();
+        serviceCollection.TryAddSingleton<IBrinkDatabaseFactoryProvider, BrinkDatabaseFactoryProvider>();
         return serviceCollection;
     }
 }
