@@ -15,6 +15,7 @@ namespace TalviNix.UI.Begroting
     using TalviNix.BL;
     using TalviNix.BL.Brink;
     using TalviNix.Data.Kostenbestand;
+    using TalviNix.BL.BrinkKostenbestand;
     using TalviNix.Interfaces;
     using TalviNix.Interfaces.Extensions;
 

@@ -16,6 +16,7 @@ using TalviNix.UI.Programma;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Grids;
 using TalviNix.UI.Extensions;
+using TalviNix.BL.Office;
 using TalviNix.Interfaces.Extensions;
 using Microsoft.Extensions.Logging;
 using TalviNix.UI.Programma.Services;
@@ -782,7 +783,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 				}
 			}
 		}
-		_wordIntegratieService.OpenWordBestand(begrotingDocument.BewerkLocatie, createCopy: false);
+		_wordIntegratieService.OpenWordBestand(begrotingDocument.BewerkLocatie, alsSjabloon: false);
 	}
 
 	protected override void IndelenStatusBar()

@@ -532,7 +532,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                 }
                 if (m_Onderwerp == EWeergave.MeetstaatBeheer || m_Onderwerp == EWeergave.ModelBeheer)
                 {
-                    (_ActieveUserControl as BucTitel)?.Verversen();
+                    (_ActieveUserControl as BucTitel)?.Verversen(ETeVerversen.Alles);
                 }
                 // The last opened estimate is kept in a separate setting for each storage type.
                 if (ConfiguratieHelper.IsSqlServerDatabase)

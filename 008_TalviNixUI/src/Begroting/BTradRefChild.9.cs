@@ -4,6 +4,7 @@ using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;
 using TalviNix.BL.MetenInBim;
 using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Grids;
@@ -64,7 +65,7 @@ namespace TalviNix.UI.Begroting
       // The structure count of the new estimate is passed as the target structure index.
       var strucIndex = begrotingNieuw._Stu._Aantal;
 
-      return begrotingNieuw.KopieerBegrotingsRegels(dezeBegroting, filterLijst, -1, strucIndex, true) != null;
+      return begrotingNieuw.KopieerBegrotingsRegels(dezeBegroting, new BSelectie(filterLijst), -1, strucIndex, true) != null;
     }
 
     private bool KopieerClipboardNaarNieuweBegroting(IBegroting begrotingNieuw)
@@ -437,7 +438,7 @@ namespace TalviNix.UI.Begroting
         // fallback when none is set, and the dialog opens without awaiting its result.
         var defaultDomain = _lanraVan.ArtikelenService.StandaardOmgeving.Value ?? "artikelen.example";
         _iBArtikelenPresenter.SetDefaultDomain(defaultDomain);
-        _ = _iBArtikelenPresenter.ShowDialog();
+        _iBArtikelenPresenter.ShowDialog();
       }
     }
 
@@ -491,7 +492,7 @@ namespace TalviNix.UI.Begroting
       // A successful refresh that changed no rows shows a warning instead of the progress dialog.
       if (actualisatorResponse.ModifiedRows == 0)
       {
-        _ = ToonPositieveMelding(ProjectResources.TRIBPriceZeroUpdateWarning);
+        ToonPositieveMelding(ProjectResources.TRIBPriceZeroUpdateWarning);
       }
       else
       {

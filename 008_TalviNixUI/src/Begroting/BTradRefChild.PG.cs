@@ -414,7 +414,7 @@ namespace TalviNix.UI.Begroting
                             lijstVanRegels = this._BegrotingUi._Begroting._Stu.Lijst.Where(item => HeeftOndCode(item._Regel)).ToList();
 
                         if (lijstVanRegels == null || lijstVanRegels.Count == 0) {
-                            this._client.ToonMelding(ProjectResources.TRK0005, EMessageBoxIcon.Information);
+                            _client.ToonMelding(ProjectResources.TRK0005, EMessageBoxIcon.Information);
                             return;
                         }
 

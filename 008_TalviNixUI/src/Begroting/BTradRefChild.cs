@@ -10,6 +10,7 @@ using TalviNix.Business.Licentie;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
+using TalviNix.BL.BrinkKostenbestand;
 using TalviNix.Interfaces;
 using TalviNix.UI.Begroting.Afdrukken;
 using TalviNix.UI.Begroting.Controls;

@@ -492,17 +492,19 @@ public class BTradBewerk
 
     /// <summary>
     /// Builds an estimate ordered by the codes of a reference: each cost item is put under a copy
-    /// of the reference element with the same code (by the resource code when volgensCode is
-    /// off, else by the item's code).
+    /// of the reference element with the same code (the code is the value of the column named by
+    /// volgensCode, of the cost line or of its resource).
     /// </summary>
     public class BCodeBegroting
     {
         private readonly IList<BKostenpost> m_Kostenposten;
         private readonly IBegroting m_Referentie;
         private readonly IBegroting m_Doel;
-        private readonly bool m_VolgensCode;
+        private readonly string m_VolgensCode;
 
-        public BCodeBegroting(IList<BKostenpost> kostenposten, IBegroting referentie, IBegroting doel, bool volgensCode)
+        /// <param name="volgensCode">Name of the column that gives each cost item its code: a column of
+        /// the cost line, or else a column of its resource (e.g. the resource code).</param>
+        public BCodeBegroting(IList<BKostenpost> kostenposten, IBegroting referentie, IBegroting doel, string volgensCode)
         {
             m_Kostenposten = kostenposten;
             m_Referentie = referentie;
@@ -523,7 +525,7 @@ public class BTradBewerk
             var elementen = new Dictionary<string, int>();
             foreach (var kp in m_Kostenposten)
             {
-                string code = (m_VolgensCode ? kp._CclCde : kp._Middel?._MidCde ?? string.Empty).Trim();
+                string code = GeefCode(kp).Trim();
                 if (code.Length == 0 && kostenpostZonderCodeOverslaan) continue;
                 if (!elementen.TryGetValue(code, out int eltId))
                 {
@@ -548,6 +550,25 @@ public class BTradBewerk
             bgr.RegistreerOpdrachten(true);
             bgr.Rekenen(ERekendiepte.Alles);
             return bgr;
+        }
+
+        /// <summary>The value of the volgensCode column for a cost item; without a column name its resource code.</summary>
+        private string GeefCode(BKostenpost kp)
+        {
+            if (!string.IsNullOrEmpty(m_VolgensCode))
+            {
+                foreach (BBegrotingsRegel.EGegeven g in Enum.GetValues(typeof(BBegrotingsRegel.EGegeven)))
+                {
+                    if (string.Equals(BBegrotingsRegel.GeefKolomNaam((int)g), m_VolgensCode, StringComparison.OrdinalIgnoreCase))
+                        return kp.GeefString(g, true);
+                }
+                foreach (Tabel_Middelen k in Enum.GetValues(typeof(Tabel_Middelen)))
+                {
+                    if (string.Equals(k.ToString(), m_VolgensCode, StringComparison.OrdinalIgnoreCase))
+                        return BMiddelen.GeefTekst(kp._Middel, k, null);
+                }
+            }
+            return kp._Middel?._MidCde ?? string.Empty;
         }
     }
 

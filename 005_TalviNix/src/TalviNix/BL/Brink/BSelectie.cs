@@ -27,6 +27,12 @@ public class BSelectie
         m_Ranges.AddRange(bron.m_Ranges);
     }
 
+    /// <summary>The rows listed (e.g. the rows a filter keeps).</summary>
+    public BSelectie(IEnumerable<int> indexen)
+    {
+        foreach (int index in indexen) Toevoegen(index);
+    }
+
     /// <summary>Adds one row.</summary>
     public void Toevoegen(int index) => Toevoegen(index, index + 1);
 
