@@ -53,6 +53,20 @@ public class BegrotingenLijst : IBegrotingenLijst
 
     public IBegrotingDb? GeefBegrotingDb(int index) => IsIndex(index) ? m_Begrotingen[index] : null;
 
+    /// <summary>De begroting met deze naam (zoals Naam die geeft), of null.</summary>
+    public IBegrotingDb? GeefBegrotingDb(string naam)
+    {
+        for (int i = 0; i < Aantal(); i++)
+        {
+            if (string.Equals(Naam(i), naam, StringComparison.OrdinalIgnoreCase))
+            {
+                return GeefBegrotingDb(i);
+            }
+        }
+
+        return null;
+    }
+
     /// <summary>Vervangt de begroting op deze plaats, bijvoorbeeld na het omzetten naar een ander databasetype.</summary>
     public void Replace(int index, IBegrotingDb begrotingDb)
     {

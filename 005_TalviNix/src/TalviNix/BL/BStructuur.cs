@@ -81,6 +81,9 @@ public class BStructuur : IStructuur
     public IBegrotingsRegel? GeefBegrotingsRegel(int index) =>
         index >= 0 && index < Lijst.Count ? LeesBegrotingsRegel(index)._Regel : null;
 
+    /// <summary>The line of this structure entry, read when needed.</summary>
+    public IBegrotingsRegel? GeefBegrotingsRegel(BStructuurRegel regel) => GeefBegrotingsRegel(Lijst.IndexOf(regel));
+
     #endregion
 
     #region niveaus
@@ -306,14 +309,18 @@ public class BStructuur : IStructuur
     /// Finds the next line (after the ones found before) whose datum contains the text; counts the
     /// hits in aantalGevonden.
     /// </summary>
-    private BStructuurRegel? Zoek(Func<IBegrotingsRegel, string> waarde, string tekst, ref int aantalGevonden)
+    private BStructuurRegel? Zoek(Func<IBegrotingsRegel, string> waarde, string tekst, ref int aantalGevonden) =>
+        Zoek(r => waarde(r).IndexOf(tekst ?? string.Empty, StringComparison.CurrentCultureIgnoreCase) >= 0, ref aantalGevonden);
+
+    /// <summary>The next line (after aantalGevonden hits) that meets the condition; none: null and aantalGevonden 0.</summary>
+    private BStructuurRegel? Zoek(Func<IBegrotingsRegel, bool> voldoet, ref int aantalGevonden)
     {
         int gevonden = 0;
         for (int i = 0; i < Lijst.Count; i++)
         {
             var regel = LeesBegrotingsRegel(i)._Regel;
             if (regel == null) continue;
-            if (waarde(regel).IndexOf(tekst ?? string.Empty, StringComparison.CurrentCultureIgnoreCase) < 0) continue;
+            if (!voldoet(regel)) continue;
             if (gevonden++ == aantalGevonden)
             {
                 aantalGevonden++;
@@ -326,6 +333,14 @@ public class BStructuur : IStructuur
 
     public BStructuurRegel? ZoekCode(string tekst, BBegrotingsRegel.EGegeven codeKolom, ref int aantalGevonden) =>
         Zoek(r => r.GeefString(codeKolom, false), tekst, ref aantalGevonden);
+
+    /// <summary>
+    /// Searches the code of the lines: with heleCode the whole code (trimmed, case ignored) must
+    /// equal the text, else the code contains it.
+    /// </summary>
+    public BStructuurRegel? ZoekCode(string tekst, bool heleCode, ref int aantalGevonden) => heleCode
+        ? Zoek(r => string.Equals(r._CclCde.Trim(), (tekst ?? string.Empty).Trim(), StringComparison.CurrentCultureIgnoreCase), ref aantalGevonden)
+        : ZoekCode(tekst, BBegrotingsRegel.EGegeven.CclCde, ref aantalGevonden);
 
     public BStructuurRegel? ZoekOmschrijving(string tekst, ref int aantalGevonden) =>
         Zoek(r => r._Omschrijving, tekst, ref aantalGevonden);

@@ -38,6 +38,8 @@ public interface IStructuur
 
     IBegrotingsRegel? GeefBegrotingsRegel(int index);
 
+    IBegrotingsRegel? GeefBegrotingsRegel(BStructuurRegel regel);
+
     int ZoekId(int id);
 
     bool ZoekId(int id, out int index);
@@ -83,6 +85,8 @@ public interface IStructuur
     IList<BKostenpost> GeefSelectieKostenposten(BSelectie selectie);
 
     BStructuurRegel? ZoekCode(string tekst, BBegrotingsRegel.EGegeven codeKolom, ref int aantalGevonden);
+
+    BStructuurRegel? ZoekCode(string tekst, bool heleCode, ref int aantalGevonden);
 
     BStructuurRegel? ZoekOmschrijving(string tekst, ref int aantalGevonden);
 

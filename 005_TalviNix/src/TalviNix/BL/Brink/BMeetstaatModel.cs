@@ -167,6 +167,9 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
 
     public BMeetstaatKolom? GeefKolom(string naam) => m_Kolommen.FirstOrDefault(k => string.Equals(k._Naam, naam, StringComparison.OrdinalIgnoreCase));
 
+    /// <summary>The column with this id (as a measurement-sheet link keeps it), or null.</summary>
+    public BMeetstaatKolom? GeefKolom(int kolomId) => m_Kolommen.FirstOrDefault(k => k._Id == kolomId);
+
     /// <summary>
     /// Adds a column; a column without an id (or with one in use) gets a free id of its kind.
     /// </summary>

@@ -39,6 +39,8 @@ public interface IMeetstaatModel : IBewaarItem
 
     BMeetstaatKolom? GeefKolom(string naam);
 
+    BMeetstaatKolom? GeefKolom(int kolomId);
+
     EMeetstaatNaam BevatNaam(string naam, object? behalve);
 
     bool BetreftTabel(IROTabel tabel);
