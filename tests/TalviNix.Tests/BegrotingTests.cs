@@ -107,4 +107,26 @@ public class BegrotingTests
         Assert.Equal(2.5, gelezen._MJOBIndex);
         Assert.Equal(4.25, gelezen._ContanteWaardeKapitaalRente);
     }
+
+    /// <summary>
+    /// Changing the links of the lines with a question per change: a link the user declines keeps
+    /// its text, the others are changed.
+    /// </summary>
+    [Fact]
+    public void LinksWijzigenVraagtPerWijziging()
+    {
+        var begroting = MaakBegroting();
+        begroting.WijzigStringBgrRegel(true, 2, BBegrotingsRegel.EGegeven.Url, "http://oud/a", null, out _);
+        begroting.WijzigStringBgrRegel(true, 3, BBegrotingsRegel.EGegeven.Url, "http://oud/b", null, out _);
+
+        int aantal = begroting.WijzigLinks("oud", "nieuw", (string oud, string nieuw, out bool stoppen) =>
+        {
+            stoppen = false;
+            return !oud.EndsWith("a");
+        });
+
+        Assert.Equal(1, aantal);
+        Assert.Equal("http://oud/a", begroting._Stu[2]._Regel!.GeefString(BBegrotingsRegel.EGegeven.Url, false));
+        Assert.Equal("http://nieuw/b", begroting._Stu[3]._Regel!.GeefString(BBegrotingsRegel.EGegeven.Url, false));
+    }
 }

@@ -75,8 +75,11 @@ public partial class BBegroting
     public bool BgrHeeftVasteHoeveelheden() =>
         m_Stu.Lijst.Select(r => r._Regel).OfType<BBegrotingsRegel>().Any(r => r.HeeftStatus(ERegelStatus.Vastprijs));
 
-    /// <summary>Replaces text in the links (URL) of all lines; returns the number of lines changed.</summary>
-    public int WijzigLinks(string zoektekst, string vervangtekst, bool controlevraag)
+    /// <summary>
+    /// Replaces zoektekst by vervangtekst in the links of the lines; with a controlevraag each change
+    /// is asked first (no: the link stays, stoppen: no further links are changed). Gives the number changed.
+    /// </summary>
+    public int WijzigLinks(string zoektekst, string vervangtekst, WijzigenControlevraagDlgte? controlevraag)
     {
         if (string.IsNullOrEmpty(zoektekst)) return 0;
         int aantal = 0;
@@ -87,6 +90,12 @@ public partial class BBegroting
             string url = r.GeefString(BBegrotingsRegel.EGegeven.Url, false);
             if (url.IndexOf(zoektekst, StringComparison.OrdinalIgnoreCase) < 0) continue;
             string nieuw = url.Replace(zoektekst, vervangtekst ?? string.Empty);
+            if (controlevraag != null)
+            {
+                bool wijzigen = controlevraag(url, nieuw, out bool stoppen);
+                if (stoppen) break;
+                if (!wijzigen) continue;
+            }
             WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.Url, nieuw, null, out _);
             aantal++;
         }

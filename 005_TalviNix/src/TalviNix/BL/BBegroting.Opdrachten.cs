@@ -770,7 +770,7 @@ public partial class BBegroting
 
         public int StuIndexDoel { get; set; } = -1;
 
-        public WijzigenControlevraagDlgte? Controlevraag { get; set; }
+        public VervangMiddelControlevraagDlgte? Controlevraag { get; set; }
 
         private BBegroting Begroting => (BBegroting)_Document!;
 
@@ -778,7 +778,14 @@ public partial class BBegroting
         {
             if (Begroting._Stu.GeefBegrotingsRegel(StuIndexDoel) is not BKostenpost doel) return false;
             if (m_Bron._Stu.GeefBegrotingsRegel(m_BronIndex) is not BKostenpost bron) return false;
-            if (Controlevraag != null && !Controlevraag(doel, bron)) return false;
+            if (Controlevraag != null)
+            {
+                // The question names the resource code brought in, how many cost items of this
+                // estimate already use a resource of that code, and whether the target is one of them.
+                string code = bron._Middel?._MidCde ?? string.Empty;
+                var gebruikers = Begroting._Stu.GeefAlleKostenposten().Where(k => k._Middel != null && k._Middel._MidCde == code).ToList();
+                if (!Controlevraag(code, gebruikers.Count, gebruikers.Contains(doel))) return false;
+            }
             m_Oud = doel._Middel;
             var nieuw = bron._Middel.Kopie(Begroting.GeefVolgendId());
             nieuw.MiddelGewijzigdFunctie(Begroting.MiddelGewijzigd);
@@ -797,8 +804,17 @@ public partial class BBegroting
         }
     }
 
-    /// <summary>Asks whether a line may be changed after a line of another estimate.</summary>
-    public delegate bool WijzigenControlevraagDlgte(IBegrotingsRegel doel, IBegrotingsRegel bron);
+    /// <summary>
+    /// Asks whether a value may be changed from oudeWaarde to nieuweWaarde: true changes it, false
+    /// keeps it; stoppen ends the whole operation.
+    /// </summary>
+    public delegate bool WijzigenControlevraagDlgte(string oudeWaarde, string nieuweWaarde, out bool stoppen);
+
+    /// <summary>
+    /// Asks whether the resource of a cost item may be replaced by the resource with this code, which
+    /// aantalKostenposten cost items of the estimate use (inclActieveRegel: the target among them).
+    /// </summary>
+    public delegate bool VervangMiddelControlevraagDlgte(string middelcode, int aantalKostenposten, bool inclActieveRegel);
 
     public bool VervangMiddel(BVervangMiddel opdracht) => OpdrachtUitvoeren(opdracht, true);
 

@@ -296,6 +296,10 @@ public class BStructuur : IStructuur
         return lijst;
     }
 
+    /// <summary>Whether more than aantal cost items use the resource of this cost item.</summary>
+    public bool IsAantalKostenpostenVanMiddelMeerDan(int aantal, BKostenpost kostenpost) =>
+        kostenpost._Middel != null && GeefAlleKostenposten().Count(k => ReferenceEquals(k._Middel, kostenpost._Middel)) > aantal;
+
     public IList<BKostenpost> GeefSelectieKostenposten(BSelectie selectie)
     {
         var lijst = new List<BKostenpost>();

@@ -440,7 +440,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     bool BgrHeeftVasteHoeveelheden();
 
-    int WijzigLinks(string zoektekst, string vervangtekst, bool controlevraag);
+    int WijzigLinks(string zoektekst, string vervangtekst, BBegroting.WijzigenControlevraagDlgte? controlevraag);
 
     BOpdracht? WijzigVttId(int regelId);
 

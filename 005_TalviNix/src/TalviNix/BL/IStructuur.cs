@@ -82,6 +82,8 @@ public interface IStructuur
 
     IList<BKostenpost> GeefAlleKostenposten();
 
+    bool IsAantalKostenpostenVanMiddelMeerDan(int aantal, BKostenpost kostenpost);
+
     IList<BKostenpost> GeefSelectieKostenposten(BSelectie selectie);
 
     BStructuurRegel? ZoekCode(string tekst, BBegrotingsRegel.EGegeven codeKolom, ref int aantalGevonden);
