@@ -863,7 +863,8 @@ namespace TalviNix.UI.Begroting
             }
 
             BSelectie lSel = new BSelectie(lNietElementIndex, lBeg._Stu._Aantal);
-            BBegrotingSelectie lBgrSel = new BBegrotingSelectie(lBeg, lSel, null, "intern").Bewaren(true);
+            BBegrotingSelectie lBgrSel = new BBegrotingSelectie(lBeg, lSel, null, "intern");
+            lBgrSel.Bewaren(true);
 
             if (!inclusiefBovenbouw)
             {

@@ -488,6 +488,9 @@ public partial class BBegroting : IBegroting
 
     public int GeefAantalMeetstaten() => _Meetstaten.Count;
 
+    /// <summary>The number of measurement sheets of this estimate made with this model.</summary>
+    public int GeefAantalMeetstaten(IMeetstaatModel model) => _Meetstaten.Count(m => ReferenceEquals(m._Model, model) || (model != null && m._Model?._Naam == model._Naam));
+
     public BMeetstaat? GeefMeetstaat(int mstId) => _Meetstaten.FirstOrDefault(m => m._Id == mstId);
 
     public BMeetstaatKoppeling? ZoekMeetstaatKoppeling(int mstKid) =>

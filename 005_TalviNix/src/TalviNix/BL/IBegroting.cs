@@ -384,6 +384,8 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     int GeefAantalMeetstaten();
 
+    int GeefAantalMeetstaten(IMeetstaatModel model);
+
     BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel);
 
     BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel, out BMeetstaatKoppeling? koppeling);
