@@ -57,7 +57,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
 
             // Orientation is only applied from the measurement-sheet option when budget lines are
             // not printed with it.
-            if (printMeetstaat._BgrRegelsAfdrukken == TalviNix.Data.Interfaces.EBgrRgAfdrukken.Nee)
+            if (printMeetstaat._BgrRegelsAfdrukken == BPrintMeetstaat.EBgrRegelsAfdrukken.Geen)
             {
                 IROTabel rotab = _UcBegroting._UcGrid._Tabel;
                 if (rotab != null && printMeetstaat._Opmaak == null)

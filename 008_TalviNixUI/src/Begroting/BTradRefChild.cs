@@ -69,6 +69,12 @@ namespace TalviNix.UI.Begroting
         internal const string PANE_REGELVENSTER = "Regelvenster";
         internal const string PANE_WEBBROWSER_2BA = "Webbrowser 2BA";
 
+        /// <summary>Docked panes that are known by name: the pane's key is the member's name.</summary>
+        internal enum EPane
+        {
+            IBArtikelenViewer,
+        }
+
         #endregion Private definities
 
         /// <summary>
