@@ -526,11 +526,11 @@ namespace TalviNix.UI.Begroting
             {
                 switch (ucident._Sleutel)
                 {
-                    case EWeergave.Klassiek:
-                    case EWeergave.Middel:
-                    case EWeergave.Begrotingblad:
-                        // This cast relies on these EWeergave values having the same numbers as
-                        // the matching EViewKey values.
+                    // The views are kept under the keys they were added with (KlassiekGrid,
+                    // Middelen, Begrotingblad).
+                    case EViewKey.KlassiekGrid:
+                    case EViewKey.Middelen:
+                    case EViewKey.Begrotingblad:
                         viewKey = (EViewKey)ucident._Sleutel;
                         break;
                     default:

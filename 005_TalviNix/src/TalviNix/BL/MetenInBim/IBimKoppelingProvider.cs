@@ -5,4 +5,6 @@ namespace TalviNix.BL.MetenInBim;
 /// </summary>
 public interface IBimKoppelingProvider
 {
+    /// <summary>An id for a new link with the session.</summary>
+    string GeefId();
 }
