@@ -10,6 +10,7 @@ using TalviNix.Business.Licentie;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
+using TalviNix.BL.BrinkKostenbestand;
 using TalviNix.Interfaces;
 using TalviNix.UI.Begroting.Afdrukken;
 using TalviNix.UI.Begroting.Controls;
@@ -67,6 +68,12 @@ namespace TalviNix.UI.Begroting
         internal const string PANE_REGELTOTALEN = "Regeltotalen";
         internal const string PANE_REGELVENSTER = "Regelvenster";
         internal const string PANE_WEBBROWSER_2BA = "Webbrowser 2BA";
+
+        /// <summary>Docked panes that are known by name: the pane's key is the member's name.</summary>
+        internal enum EPane
+        {
+            IBArtikelenViewer,
+        }
 
         #endregion Private definities
 

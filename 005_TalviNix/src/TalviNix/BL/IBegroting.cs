@@ -384,6 +384,8 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     int GeefAantalMeetstaten();
 
+    int GeefAantalMeetstaten(IMeetstaatModel model);
+
     BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel);
 
     BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel, out BMeetstaatKoppeling? koppeling);
@@ -440,7 +442,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     bool BgrHeeftVasteHoeveelheden();
 
-    int WijzigLinks(string zoektekst, string vervangtekst, bool controlevraag);
+    int WijzigLinks(string zoektekst, string vervangtekst, BBegroting.WijzigenControlevraagDlgte? controlevraag);
 
     BOpdracht? WijzigVttId(int regelId);
 
