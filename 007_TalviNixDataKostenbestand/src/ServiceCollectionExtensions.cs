@@ -23,6 +23,8 @@ namespace TalviNix.Data.Kostenbestand
             // One shared BKostenModel serves every caller, so its Ingelogd state is shared as
             // well.
             serviceCollection.AddLazySingleton<IKostenModel, BKostenModel>();
+            // One instance: the kinds the licence check sets are the ones the lookups consult.
+            serviceCollection.AddLazySingleton<TalviNix.BL.BrinkKostenbestand.IKostenbestandRaadplegen, TalviNix.BL.BrinkKostenbestand.BKostenbestandRaadplegen>();
 
             return serviceCollection;
         }

@@ -17,6 +17,7 @@ public static class ServiceCollectionExtensions
         services.AddSingleton<IBAfronden, BAfronden>();
         services.AddSingleton<IStructuurStatusFout, StructuurStatusFout>();
         services.AddSingleton<IOfferteOverzicht, BOfferteOverzicht>();
+        services.AddSingleton<IMjobRapport, BMjobRapport>();
         return services;
     }
 }
