@@ -68,6 +68,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IServerMap, ServerMapMSSQLServer>();
 
         serviceCollection.AddLazySingleton<IAutorisatieDB, AutorisatieDb>();
+        serviceCollection.AddLazySingleton<IAutorisatieClient, Business.AutorisatieClient>();
         serviceCollection.AddLazySingleton<IOfferteVergelijkDbMSSQLServer, OfferteVergelijkDbMSSQLServer>();
         serviceCollection.AddLazySingleton<IBrinkDatabase, BrinkDatabaseMSSQLServer>();
 
