@@ -321,7 +321,8 @@ namespace TalviNix.UI.Brink
         {
             Printer,
             Voorbeeld,
-            BepalingAantalPaginas
+            BepalingAantalPaginas,
+            PdfExportSpecial
         }
 
         public BPrintDoc(IROTabel tabel, IWin32Window owner)

@@ -12,5 +12,5 @@ public class OfferteDialoogConfiguration : ConfigurationBase
     {
     }
 
-    public IConfigurationValue<bool> CopyKostenSoorten => Value<bool>();
+    public IConfigurationValue<int> CopyKostenSoorten => Value<int>();
 }

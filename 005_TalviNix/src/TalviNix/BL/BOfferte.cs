@@ -20,8 +20,15 @@ public class BOfferte : BBewaarItem
 
     public DateTime _DatumTijd { get; set; }
 
-    /// <summary>The date as stored (yyyy-MM-dd HH:mm:ss).</summary>
-    public string _Datum => _DatumTijd.ToString("yyyy-MM-dd HH:mm:ss");
+    /// <summary>The date as stored (yyyy-MM-dd HH:mm:ss); a date set as text (as the properties dialog gives it) is read in the current culture.</summary>
+    public string _Datum
+    {
+        get => _DatumTijd.ToString("yyyy-MM-dd HH:mm:ss");
+        set
+        {
+            if (DateTime.TryParse(value, out DateTime datum)) _DatumTijd = datum;
+        }
+    }
 
     public string _Naam { get; set; }
 

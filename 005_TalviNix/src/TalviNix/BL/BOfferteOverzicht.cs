@@ -73,6 +73,25 @@ public class BOfferteOverzicht : IOfferteOverzicht
         }
     }
 
+    /// <summary>
+    /// Checks an exchange file before it is read: false when it is no quote overview of a project.
+    /// When its project code or currency differs from the project's, bevestigingsmelding tells so
+    /// (the user confirms before it is read); otherwise it is null. Leaves the reader on the root.
+    /// </summary>
+    public static bool Valideer(XmlTextReader reader, out string? bevestigingsmelding, string valuta, string projectCode)
+    {
+        bevestigingsmelding = null;
+        if (reader.MoveToContent() != XmlNodeType.Element || reader.Name != "Offerteoverzicht") return false;
+        string bestandProject = reader.GetAttribute("project") ?? string.Empty;
+        string bestandValuta = reader.GetAttribute("valuta") ?? string.Empty;
+        if (bestandProject.Length == 0) return false;
+        if (!string.Equals(bestandProject, projectCode, System.StringComparison.OrdinalIgnoreCase))
+            bevestigingsmelding = $"Project {bestandProject} <> {projectCode}";
+        if (!string.Equals(bestandValuta, valuta ?? string.Empty, System.StringComparison.OrdinalIgnoreCase))
+            bevestigingsmelding = (bevestigingsmelding == null ? string.Empty : bevestigingsmelding + System.Environment.NewLine) + $"Valuta {bestandValuta} <> {valuta}";
+        return true;
+    }
+
     public void SchrijfXML(string projectCode, string valuta, XmlTextWriter writer)
     {
         writer.WriteStartElement("Offerteoverzicht");
@@ -134,7 +153,8 @@ public class BOfferteOverzicht : IOfferteOverzicht
         BOnderdeel? onderdeel = null;
         BOfferte? offerte = null;
         var specIds = new System.Collections.Generic.Dictionary<string, int>();
-        bool gelezen = false;
+        // Valideer may have put the reader on the root element already.
+        bool gelezen = reader.NodeType == XmlNodeType.Element && reader.Name == "Offerteoverzicht";
         while (reader.Read())
         {
             if (reader.NodeType != XmlNodeType.Element) continue;

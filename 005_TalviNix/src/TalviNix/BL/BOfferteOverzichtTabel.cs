@@ -9,7 +9,7 @@ namespace TalviNix.BL;
 /// The quote overview of a project as a table: one row per part (BOnderdeel) of the shared quote
 /// overview, with its calculation total and the lowest of its quotes.
 /// </summary>
-public class BOfferteOverzichtTabel
+public class BOfferteOverzichtTabel : TalviNix.Interfaces.IFCTabel
 {
     public enum EKolom
     {
@@ -62,7 +62,11 @@ public class BOfferteOverzichtTabel
 
     public void ZetOngewijzigd() => m_Gewijzigd = false;
 
-    private static BOfferte? Laagste(BOnderdeel o) => o._Offertes.Where(f => f._Totaal != 0).OrderBy(f => f._Totaal).FirstOrDefault();
+    /// <summary>The quotes of a part in the overview (the part's own list only holds them once the part is shown).</summary>
+    private IEnumerable<BOfferte> Offertes(BOnderdeel o) =>
+        (m_Overzicht == null ? o._Offertes : m_Overzicht._OfferteVzl.Where(f => f._Ondid == o._Ondid)).Where(f => f._MutatieStatus != TalviNix.BL.Brink.BewaarItemMutatieStatus.Verwijderd);
+
+    private BOfferte? Laagste(BOnderdeel o) => Offertes(o).Where(f => f._Totaal != 0).OrderBy(f => f._Totaal).FirstOrDefault();
 
     #region table
 
@@ -75,6 +79,15 @@ public class BOfferteOverzichtTabel
     public string KolomNaam(int kolomNr) => ((EKolom)kolomNr).ToString();
 
     public int KolomIndex(string kolomNaam) => Enum.TryParse(kolomNaam, true, out EKolom k) ? (int)k : -1;
+
+    public TalviNix.Interfaces.SDatatype KolomDatatype(int kolomNr) => (EKolom)kolomNr switch
+    {
+        EKolom.Code or EKolom.Regelnummer or EKolom.Omschrijving or EKolom.Eenheid or EKolom.Opsteller or EKolom.LaagsteOfferte => new(TalviNix.Interfaces.EDatatype.Tekst),
+        EKolom.AantalOffertes => new(TalviNix.Interfaces.EDatatype.Integer),
+        EKolom.OfferteIndicatie => new(TalviNix.Interfaces.EDatatype.Boolean),
+        EKolom.Hoeveelheid => new(TalviNix.Interfaces.EDatatype.Double),
+        _ => new(TalviNix.Interfaces.EDatatype.Double, 0, TalviNix.Interfaces.EDoubleType.Currency)
+    };
 
     public bool KolomVergelijkbaar(int kolomNr) => false;
 
@@ -114,7 +127,7 @@ public class BOfferteOverzichtTabel
             case EKolom.Hoeveelheid: return o._Hvh;
             case EKolom.InkoopTekstBedrag: return o._InkTksBedrag;
             case EKolom.CalculatieTotaal: return o._CalculatieTotaal;
-            case EKolom.AantalOffertes: return o._Offertes.Count;
+            case EKolom.AantalOffertes: return Offertes(o).Count();
             case EKolom.LaagsteTotaal:
                 geenWaarde = laagste == null;
                 return laagste?._Totaal ?? 0.0;
@@ -184,6 +197,40 @@ public class BOfferteOverzichtTabel
     public bool VeldBoolean(int kolomNr, int rijNr, bool waarde) => VeldDouble(kolomNr, rijNr, waarde ? 1 : 0);
 
     public bool VeldDatum(int kolomNr, int rijNr, DateTime waarde) => false;
+
+    /// <summary>Every row counts as changed (the grid draws them all again).</summary>
+    public void GewijzigdeRijen(TalviNix.Interfaces.GewijzigdeRijDlgte dlgte, ref int viewVersie)
+    {
+        int rijNr = AantalRijen();
+        while (--rijNr >= 0)
+        {
+            dlgte(rijNr);
+        }
+    }
+
+    /// <summary>A new part at the row (after it unless ervoor), as the overview adds it.</summary>
+    public bool RijToevoegen(int rijNr) => RijToevoegen(rijNr, false);
+
+    public bool RijToevoegen(int rijNr, bool ervoor)
+    {
+        if (AlleenLezen()) return false;
+        var nieuw = BOnderdeel.NieuwOnderdeel();
+        m_Overzicht!.Toevoegen(nieuw, GeefOnderdeel(rijNr), ervoor);
+        VulRegelLijst();
+        m_Gewijzigd = true;
+        return true;
+    }
+
+    /// <summary>Marks the part of the row removed (it is deleted when the overview is written).</summary>
+    public bool RijVerwijderen(int rijNr)
+    {
+        var o = GeefOnderdeel(rijNr);
+        if (o == null || AlleenLezen()) return false;
+        o.ZetMutatieStatus(TalviNix.BL.Brink.BewaarItemMutatieStatus.Verwijderd);
+        VulRegelLijst();
+        m_Gewijzigd = true;
+        return true;
+    }
 
     private void Gewijzigd(BOnderdeel o)
     {

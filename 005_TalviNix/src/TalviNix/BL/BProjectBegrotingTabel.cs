@@ -10,7 +10,7 @@ namespace TalviNix.BL;
 /// description, location, amounts and the project flags (option counter, price-inclusive, total
 /// building, quote lapsed). The flags are written to the estimates; IsGewijzigd tells that one was.
 /// </summary>
-public class BProjectBegrotingTabel
+public class BProjectBegrotingTabel : TalviNix.Interfaces.IFCTabel
 {
     public enum EKolom
     {
@@ -76,6 +76,15 @@ public class BProjectBegrotingTabel
     public string KolomNaam(int kolomNr) => ((EKolom)kolomNr).ToString();
 
     public int KolomIndex(string kolomNaam) => Enum.TryParse(kolomNaam, true, out EKolom k) ? (int)k : -1;
+
+    public TalviNix.Interfaces.SDatatype KolomDatatype(int kolomNr) => (EKolom)kolomNr switch
+    {
+        EKolom.Naam or EKolom.Omschrijving or EKolom.Locatie or EKolom.Valuta or EKolom.Type => new(TalviNix.Interfaces.EDatatype.Tekst),
+        EKolom.Optieteller => new(TalviNix.Interfaces.EDatatype.Integer),
+        EKolom.PrijsInclusief or EKolom.TotaalBouw or EKolom.OfferteVervallen => new(TalviNix.Interfaces.EDatatype.Boolean),
+        EKolom.Uren => new(TalviNix.Interfaces.EDatatype.Double),
+        _ => new(TalviNix.Interfaces.EDatatype.Double, 0, TalviNix.Interfaces.EDoubleType.Currency)
+    };
 
     public bool KolomVergelijkbaar(int kolomNr) => false;
 
@@ -173,6 +182,23 @@ public class BProjectBegrotingTabel
     public bool VeldBoolean(int kolomNr, int rijNr, bool waarde) => VeldDouble(kolomNr, rijNr, waarde ? 1 : 0);
 
     public bool VeldDatum(int kolomNr, int rijNr, DateTime waarde) => false;
+
+    /// <summary>Every row counts as changed (the grid draws them all again).</summary>
+    public void GewijzigdeRijen(TalviNix.Interfaces.GewijzigdeRijDlgte dlgte, ref int viewVersie)
+    {
+        int rijNr = AantalRijen();
+        while (--rijNr >= 0)
+        {
+            dlgte(rijNr);
+        }
+    }
+
+    /// <summary>The estimates are the project's files: no rows are added or removed here.</summary>
+    public bool RijToevoegen(int rijNr) => false;
+
+    public bool RijToevoegen(int rijNr, bool ervoor) => false;
+
+    public bool RijVerwijderen(int rijNr) => false;
 
     #endregion
 }

@@ -190,7 +190,7 @@ public class BPrintMeetstaatDlg : Brink.BOkCancelDialog
     {
         // _PrintDialog is shared through BChild, so its AllowSomePages setting persists between
         // dialogs and must be set again for each kind of output.
-        if (m_AfdrukType == BPrintDoc.AfdrukType.Afdrukken)
+        if (m_AfdrukType == BPrintDoc.AfdrukType.Printer)
         {
             if (!BChild._PrintDialog.AllowSomePages)
             {

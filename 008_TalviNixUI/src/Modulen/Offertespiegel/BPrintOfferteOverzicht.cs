@@ -8,7 +8,6 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Interfaces;
 using TalviNix.UI.Brink;
-using TalviNix.UI.BaseControls.Toolkit;
 
 namespace TalviNix.UI.Modulen.Offertespiegel
 {

@@ -12,7 +12,6 @@ using TalviNix.UI.Programma;
 using LanraVan;
 using Microsoft.ApplicationInsights;
 using BOnderdeel = TalviNix.BL.BOnderdeel;
-using BOpmaak = TalviNix.BL.Brink.BOpmaak;
 using BTabelOpmaak = TalviNix.BL.Brink.BTabelOpmaak;
 using DependencyConfiguration = TalviNix.DependencyConfiguration;
 using IOfferteVergelijkDbMSSQLServer = TalviNix.Data.MSSQL.Interfaces.IOfferteVergelijkDbMSSQLServer;
@@ -73,7 +72,7 @@ public class TucOfferte : BucTitel
         // A layout name the user saved earlier takes precedence over the table's default. Sluiten
         // stores it under the "User" scope.
         tabelSoort = _lanraVan.Option.Overzicht.Value ?? tabelSoort;
-        BTabelOpmaak opmaak = m_OverzichtOpmaakUi.Inlezen(bTabel, tabelSoort);
+        BTabelOpmaak opmaak = m_OverzichtOpmaakUi.Inlezen(bTabel, tabelSoort, false);
         m_UcOverzichtGrid = new BucOverzichtGrid(this, bTabel, opmaak);
         m_UcOverzichtGrid.InitGrid();
         m_UcOverzichtGrid.Size = new System.Drawing.Size(200, 100);
@@ -96,7 +95,7 @@ public class TucOfferte : BucTitel
         BOfferteSpiegelTabel bTabel = new BOfferteSpiegelTabel(null, null);
         string tabelSoort = bTabel.TabelSoort();
         tabelSoort = _lanraVan.Option.Spiegel.Value ?? tabelSoort;
-        BTabelOpmaak opmaak = m_SpiegelOpmaakUi.Inlezen(bTabel, tabelSoort);
+        BTabelOpmaak opmaak = m_SpiegelOpmaakUi.Inlezen(bTabel, tabelSoort, false);
         // The detail grid is linked to the overview grid, so MaakBucOverzicht must run first.
         m_UcSpiegelGrid = new BucSpiegelGrid(m_UcOverzichtGrid, bTabel, opmaak);
         m_UcSpiegelGrid.BSetTypeCurrencySymbol(-1, -1, Valutateken());
@@ -278,7 +277,7 @@ public class TucOfferte : BucTitel
         if (m_UcOverzichtGrid.GridHeeftFocus())
         {
             int i = m_UcOverzichtGrid.BGetActiveRowIndex();
-            m_UcOverzichtGrid.WisGegevens();
+            m_UcOverzichtGrid.WisGegevens(false);
             m_UcOverzichtGrid.Tekenen();
             // Clamps the former active row to the new row count, because the grid can shrink after
             // the reread. For example, with row 7 active and 5 rows remaining, row 5 is chosen.
@@ -319,7 +318,7 @@ public class TucOfferte : BucTitel
         {
             return true;
         }
-        string text = _offerteVergelijkDbMSSQLServer.OnderdeelReserveren(onderdeel, userName, bAlleenMeegeven: false);
+        string text = _offerteVergelijkDbMSSQLServer.OnderdeelReserveren(onderdeel, userName, forceren: false);
         // Reserving returns the user who already holds the part, or an empty string. A holder that
         // matches the current user, ignoring case, counts as success. Any other holder blocks
         // opening the part, and a message names who has it.
@@ -429,11 +428,11 @@ public class TucOfferte : BucTitel
             return false;
         }
         m_SplitContainer.Panel2Collapsed = true;
-        m_GridChild.ZetBewerkMenu(aan: false, EViewKey.Spiegel);
-        m_GridChild.ZetBewerkMenu(aan: true, EViewKey.Overzicht);
+        m_GridChild.ZetBewerkMenu(enterControl: false, EViewKey.Spiegel);
+        m_GridChild.ZetBewerkMenu(enterControl: true, EViewKey.Overzicht);
         OfferteSorteren();
         m_UcOverzichtGrid.Focus();
-        ToonTitel(aan: true);
+        ToonTitel(tonen: true);
         return true;
     }
 
@@ -469,14 +468,14 @@ public class TucOfferte : BucTitel
     private void UcOverzichtGrid_Leave(object? sender, EventArgs e)
     {
         m_GridChild.VulOpmakenCombo(false, m_OverzichtOpmaakUi);
-        m_GridChild.ZetBewerkMenu(aan: false, EViewKey.Overzicht);
+        m_GridChild.ZetBewerkMenu(enterControl: false, EViewKey.Overzicht);
     }
 
     private void UcOverzichtGrid_Enter(object? sender, EventArgs e)
     {
-        m_GridChild.VulOpmakenCombo(aan: true, m_OverzichtOpmaakUi);
+        m_GridChild.VulOpmakenCombo(benter: true, m_OverzichtOpmaakUi);
         m_GridChild._UcInChild.SetActiefUc(EViewKey.Overzicht);
-        m_GridChild.ZetBewerkMenu(aan: true, EViewKey.Overzicht);
+        m_GridChild.ZetBewerkMenu(enterControl: true, EViewKey.Overzicht);
     }
 
     private void UcSpiegelGrid_Leave(object? sender, EventArgs e)
@@ -487,9 +486,9 @@ public class TucOfferte : BucTitel
 
     private void UcSpiegelGrid_Enter(object? sender, EventArgs e)
     {
-        m_GridChild.VulOpmakenCombo(aan: true, m_SpiegelOpmaakUi);
+        m_GridChild.VulOpmakenCombo(benter: true, m_SpiegelOpmaakUi);
         m_GridChild._UcInChild.SetActiefUc(EViewKey.Spiegel);
-        m_GridChild.ZetBewerkMenu(aan: true, EViewKey.Spiegel);
+        m_GridChild.ZetBewerkMenu(enterControl: true, EViewKey.Spiegel);
     }
 
     public void UcSpiegelGrid_OnOpmaakWijzigen(object? sender, int kolom, int rij)

@@ -6,7 +6,6 @@ using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Extensions;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
-using TalviNix.Brink.Logging;
 using TalviNix.UI.Beheer;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Bewerkingen;
@@ -41,12 +40,7 @@ using TalviNix.Data.Interfaces;
 using TalviNix.Data.MSSQL;
 using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Data.Exceptions;
-using TalviNix.Brink.Telemetry;
-using TalviNix.UI.Controls;
 using System.IO;
-using TalviNix.UI.Brink.Services;
-using TalviNix.UI.Controls.MessageBoxes;
-using TalviNix.UI.Services;
 
 namespace TalviNix.UI.Modulen.Project
 {
@@ -1727,6 +1721,30 @@ namespace TalviNix.UI.Modulen.Project
 			finally
 			{
 				dlgInst?.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Opens the estimate of the active row of the project grid in its own window.
+		/// </summary>
+		internal void CmBgrOpenenClick()
+		{
+			try
+			{
+				MenuItemLoggen(nameof(CmBgrOpenenClick));
+				BewaarCel();
+				var begrTbl = m_UcGrid._Tabel as BProjectBegrotingTabel;
+				BBegroting bgr = begrTbl?.GeefBegroting(m_UcGrid.BGetActiveRowIndex());
+				IBegrotingDb begrdb = bgr == null ? null : GeefBegrotingDb(bgr);
+				if (begrdb != null)
+				{
+					_openBestandService.OpenTradBegroting(ref begrdb, EBestandMode.Normaal, true);
+				}
+			}
+			catch (Exception ex)
+			{
+				_logger.LogExceptionWithMessage(ex);
+				_client.ToonMenuExceptionMelding(this, ex);
 			}
 		}
 

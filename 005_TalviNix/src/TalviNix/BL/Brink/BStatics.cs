@@ -76,6 +76,8 @@ public class BStatics : IBStatics
 
     public string Dbl2BedragStr(double waarde, string valutaTeken) => Bdr2Str(waarde, valutaTeken, 2, 2, 9, true);
 
+    public string Dbl2BedragStr(double waarde, System.Globalization.NumberFormatInfo formatInfo) => waarde.ToString("C2", formatInfo);
+
     public string Dbl2BedragStrEnRondaf(double waarde, string valutaTeken) => Dbl2BedragStrEnRondaf(waarde, valutaTeken, 2);
 
     public string Dbl2BedragStrEnRondaf(double waarde, string valutaTeken, int aantalDecimalen) =>

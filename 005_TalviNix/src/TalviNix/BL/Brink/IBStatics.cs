@@ -33,6 +33,9 @@ public interface IBStatics
 
     string Dbl2BedragStr(double waarde, string valutaTeken);
 
+    /// <summary>An amount as currency in the given number format (its currency symbol and separators).</summary>
+    string Dbl2BedragStr(double waarde, System.Globalization.NumberFormatInfo formatInfo);
+
     string Dbl2BedragStrEnRondaf(double waarde, string valutaTeken);
 
     string Dbl2BedragStrEnRondaf(double waarde, string valutaTeken, int aantalDecimalen);
