@@ -138,6 +138,30 @@ public abstract class MeetstaatModelDb : IMeetstaatModelDb
 
     public int Aantal() => _Modellen.Count;
 
+    public bool Details => true;
+
+    public string Naam(int index) => GeefMeetstaatModel(index)._Naam;
+
+    public string Oms(int index) => GeefMeetstaatModel(index).Omschrijving;
+
+    public string Code(int index) => string.Empty;
+
+    public string Gegeven(string kolomNaam, int index) => string.Empty;
+
+    public string Gegevens(int index) => Naam(index);
+
+    /// <summary>The general models belong to no measurement document.</summary>
+    public IMeetstaatDocument? _MeetstaatDocument => null;
+
+    public IList<IMeetstaatModel>? _VerwijderdeModellen => null;
+
+    public void SchrijfTabelModel(IMeetstaatModel model, BTabelModel tabelModel)
+    {
+        m_OpmaakDb.GeefTabelOpmaken("mst", model._TabelNaam, false);
+        model._TabelModel = tabelModel;
+        m_OpmaakDb.SchrijfTabelModel(tabelModel, model.GeefVoorbeeldMeetstaat(false));
+    }
+
     public string DatumSorteerbaar(int index) => GeefMeetstaatModel(index)._WijzigDatum;
 
     public string DatumToonbaar(int index) => _statics.GeefDatumToonbaar(DatumSorteerbaar(index));

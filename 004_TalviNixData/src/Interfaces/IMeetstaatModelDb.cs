@@ -5,7 +5,7 @@ namespace TalviNix.Data.Interfaces;
 /// <summary>
 /// De opslag van de meetstaatmodellen (sjablonen van meetstaten) met hun kolommen, variabelen en opmaak.
 /// </summary>
-public interface IMeetstaatModelDb
+public interface IMeetstaatModelDb : IMeetstaatModelVzl
 {
     IList<IMeetstaatModel> _Modellen { get; set; }
 

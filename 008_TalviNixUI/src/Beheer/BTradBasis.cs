@@ -55,7 +55,7 @@ namespace TalviNix.UI.Beheer
                 var naam = doelBestand.Substring(posisieLaatsteSlash, len);
                 // Existence is not checked here; a clash at the target is left to Hernoemen's own
                 // handling.
-                begrotingDb.Hernoemen(naam, controleOpBestaan: false);
+                begrotingDb.Hernoemen(naam, overschrijven: false);
             }
         }
 

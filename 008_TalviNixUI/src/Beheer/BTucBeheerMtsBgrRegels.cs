@@ -95,7 +95,7 @@ public class BTucBeheerMtsBgrRegels : BucListview
         BBgrBladRegel? bgrRegel = null;
         // Only couplings whose meetstaat id matches the given meetstaat are listed; couplings of
         // other meetstaten are skipped.
-        for (int i = 0; i < m_Begroting._MeetstaatKoppelingen._Aantal; i++)
+        for (int i = 0; i < m_Begroting._MeetstaatKoppelingen.Count; i++)
         {
             BMeetstaatKoppeling kps = m_Begroting._MeetstaatKoppelingen[i];
             if (kps._MeetstaatId == meetstaat._Id)

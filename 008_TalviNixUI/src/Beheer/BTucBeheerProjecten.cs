@@ -27,7 +27,7 @@ public class BTucBeheerProjecten : BucBeheerBestanden
 
     public BTucBeheerProjecten(ContainerControl parWin, string dir, bool showdir, string ext, string inclFilter, string exclFilter)
         : base(BucTreeListView.Controlweergave.Project, dir, showdir, ext, inclFilter, exclFilter, EMapContext.Project,
-            BucTreeListView.EKolom.Code, BucTreeListView.EKolom.Omschrijving, BucTreeListView.EKolom.Naam, BucTreeListView.EKolom.Datum)
+            new[] { BucTreeListView.EKolom.Code, BucTreeListView.EKolom.Omschrijving, BucTreeListView.EKolom.Naam, BucTreeListView.EKolom.Datum })
     {
         InitializeComponent();
         _OpenenMenuIsDefaultAktie = true; // Default aktie = open project

@@ -698,28 +698,28 @@ public class BucBeheerWeergave : BucTitel
                     if (_Begroting?._BestandenLijst != null) // Alleen ververs als er al een
                     {                                      // Lijst gemaakt is
                         status = _bucStatusbar.Msg(statusMelding);
-                        _Begroting.Verversen(BClient.EBeheerVerversen.Bestand);
+                        _Begroting.Verversen(BClient.EBeheerVerversen.Bestand, null);
                     }
                     break;
                 case 1:
                     if (_Referentie?._BestandenLijst != null) // Alleen ververs als er al een
                     {                                       // Lijst gemaakt is
                         status = _bucStatusbar.Msg(statusMelding);
-                        _Referentie.Verversen(BClient.EBeheerVerversen.Bestand);
+                        _Referentie.Verversen(BClient.EBeheerVerversen.Bestand, null);
                     }
                     break;
                 case 2:
                     if (_Basis?._BestandenLijst != null) // Alleen ververs als er al een
                     {                                       // Lijst gemaakt is
                         status = _bucStatusbar.Msg(statusMelding);
-                        _Basis.Verversen(BClient.EBeheerVerversen.Bestand);
+                        _Basis.Verversen(BClient.EBeheerVerversen.Bestand, null);
                     }
                     break;
                 case 3:
                     if (_Reserve?._BestandenLijst != null) // Alleen ververs als er al een
                     {                                       // Lijst gemaakt is
                         status = _bucStatusbar.Msg(statusMelding);
-                        _Reserve.Verversen(BClient.EBeheerVerversen.Bestand);
+                        _Reserve.Verversen(BClient.EBeheerVerversen.Bestand, null);
                     }
                     break;
                 case 4:
@@ -744,7 +744,7 @@ public class BucBeheerWeergave : BucTitel
                     if (_Kopvoet != null && _Kopvoet.Visible) // Alleen ververs als er al een
                     {                                       // Lijst gemaakt is
                         status = _bucStatusbar.Msg(statusMelding);
-                        _Kopvoet.Verversen(BClient.EBeheerVerversen.Alles);
+                        _Kopvoet.Verversen(BClient.EBeheerVerversen.Alles, null);
                     }
                     break;
             }
@@ -1034,7 +1034,7 @@ public class BucBeheerWeergave : BucTitel
                     ToonMeldingStr(msg);
                 }
             }
-            if (verversen || aantalStructuurFouten > 0) { _Begroting.Verversen(true); }
+            if (verversen || aantalStructuurFouten > 0) { _Begroting.Verversen(true, false); }
         }
         catch (Exception exc)
         {
@@ -1105,7 +1105,7 @@ public class BucBeheerWeergave : BucTitel
             _BegrotingenLijst.Replace(index, begrotingDb);
         }
 
-        _openBestandService.OpenTradBegroting(ref begrotingDb);
+        _openBestandService.OpenTradBegroting(ref begrotingDb, BGridChild.EBestandMode.Normaal, true);
         _client.HandleOpenenEventArgs(begrotingDb, e as OpenenEventArgs);
 
         if (isVerouderd)
@@ -1146,7 +1146,7 @@ public class BucBeheerWeergave : BucTitel
             }
         }
 
-        _openBestandService.OpenTradBegroting(ref referentieDb, BGridChild.EBestandMode.Normaal | BGridChild.EBestandMode.AlleenLezen);
+        _openBestandService.OpenTradBegroting(ref referentieDb, BGridChild.EBestandMode.Normaal | BGridChild.EBestandMode.AlleenLezen, true);
         _client.HandleOpenenEventArgs(referentieDb, e as OpenenEventArgs);
     } // private void CmOpenReferentieClick(object sender, EventArgs e)
 
@@ -1166,7 +1166,7 @@ public class BucBeheerWeergave : BucTitel
             m_BasisLijst.Replace(index, begrotingDb);
         }
 
-        _openBestandService.OpenTradBegroting(ref begrotingDb, BGridChild.EBestandMode.Normaal | BGridChild.EBestandMode.AlleenLezen);
+        _openBestandService.OpenTradBegroting(ref begrotingDb, BGridChild.EBestandMode.Normaal | BGridChild.EBestandMode.AlleenLezen, true);
     } // private void CmOpenBasisClick()
     private void CmOpenProjectClick(object sender)
     {
@@ -1501,7 +1501,7 @@ public class BucBeheerWeergave : BucTitel
                     if(antwoord != DialogResult.Yes) { return; }
                     if (_asyncHelper.RunSync(begrotingDb.Vrijgeven))
                     {
-                        _Begroting.Verversen(true);
+                        _Begroting.Verversen(true, false);
                     }
                 }
             }

@@ -3,6 +3,7 @@ using TalviNix.BL.Brink;
 using TalviNix.Business.Interfaces;
 using TalviNix.Configuratie;
 using TalviNix.Data.Interfaces;
+using static TalviNix.Data.BegrotingDb;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Brink;
@@ -165,7 +166,7 @@ namespace TalviNix.UI.Beheer
             string filter = "*";
             Begrotingen.AddRange(_begrotingFactory.GeefBegrotingen(pad, filter));
 
-            string[] mappen = m_Map.Submappen(pad, true);
+            string[] mappen = m_Map.Submappen(pad, true).ToArray();
             foreach (string map in mappen)
             {
                 InventariseerBegrotingen(map);

@@ -105,7 +105,7 @@ namespace TalviNix.UI.Beheer
             // The estimate scales elapsed time by total over attempted files. For example, 10 of
             // 40 files done after 5 minutes gives 5 × 40 / 10 = 20 minutes, so the expected end is
             // the start time plus 20 minutes.
-            DateTime verwachtTijdstip = ExportGestart.Add(verstreketijd.Multiply(this.BegrotingBestanden.Count / (double)AantalBestandenGeprobeerd));
+            DateTime verwachtTijdstip = ExportGestart.Add(TimeSpan.FromTicks((long)(verstreketijd.Ticks * (this.BegrotingBestanden.Count / (double)AantalBestandenGeprobeerd))));
             LabelStartEinde.Text = string.Format(ProjectResources.StartVerwachtEinde, TijdstipAlsString(ExportGestart), TijdstipAlsString(verwachtTijdstip));
         }
         string TijdstipAlsString(DateTime tijdstip)

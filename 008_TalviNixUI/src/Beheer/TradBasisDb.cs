@@ -155,7 +155,7 @@ namespace TalviNix.UI.Beheer
             IBegrotingDb db;
             if (basisBgr != null)
             {
-                map.DocumentKopieer(basisBgr, tijdelijkBasisBgr, bOverschrijfOk: true);
+                map.DocumentKopieer(basisBgr, tijdelijkBasisBgr, overschrijf: true);
                 db = _begrotingFactory.GeefBegrotingNoException(tijdelijkBasisBgr, false, out _);
                 if (db != null)
                     db.ZetAlleenLezen(false);

@@ -331,7 +331,7 @@ public class TradBegrActualiseerDlg : BDialog
                     m_RefBgrAlt = gridUi._BegrotingDb;
                 TxtRefBgr.Text = gridUi._BegrotingDb._Begroting._Naam;
             }
-            else if (_openBestandService.OpenTradBegroting(ref refBesteksDb, refBesteksEBestandMode, modeless: false))
+            else if (_openBestandService.OpenTradBegroting(ref refBesteksDb, refBesteksEBestandMode, laatZien: false))
             {
                 TxtRefBgr.Text = refBesteksDb._Begroting._Naam;
                 if (m_rbBinnen.Checked == false)
@@ -574,7 +574,7 @@ public class TradBegrActualiseerDlg : BDialog
             var gridUi = refBesteksChild._BegrotingUi;
             this.ReferentieBegroting = gridUi._BegrotingDb;
         }
-        else if (_openBestandService.OpenTradBegroting(ref refBesteksDb, BGridChild.EBestandMode.AlleenLezen, modeless: false))
+        else if (_openBestandService.OpenTradBegroting(ref refBesteksDb, BGridChild.EBestandMode.AlleenLezen, laatZien: false))
         {
             this.ReferentieBegroting = refBesteksDb;
         }
