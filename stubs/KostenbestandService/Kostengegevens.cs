@@ -110,7 +110,7 @@ public sealed class Kostengegevens
 
         var selectie = vanType
             .Where(e => klassen == null || ((JArray)e["klassen"] ?? new JArray()).Any(k => klassen.Contains((Guid)k)))
-            .Where(e => ((JArray)query["Filters"] ?? new JArray()).All(f => VoldoetAanFilter(e, (JObject)f)))
+            .Where(e => (query["Filters"] as JArray ?? new JArray()).All(f => VoldoetAanFilter(e, (JObject)f)))
             .Where(e => VoldoetAanStandaardFilter((Guid)e["id"], standaardFilter))
             .OrderBy(e => (string)e["code"], StringComparer.Ordinal)
             .ToList();
