@@ -16,6 +16,18 @@ public partial class BBegroting
     private IEnumerable<BMeetstaatKoppeling> GeefKoppelingen(BMeetstaat meetstaat) =>
         _MeetstaatKoppelingen.Where(k => k._MeetstaatId == meetstaat._Id && !k._Verwijderd);
 
+    /// <summary>Per table column of the sheet: whether that cell of the line is linked to a budget line.</summary>
+    public bool[] GekoppeldeKolommenMeetstaatRegel(BMeetstaatRegel regel, BMeetstaat meetstaat)
+    {
+        var gekoppeld = new bool[meetstaat.AantalKolommen()];
+        foreach (var koppeling in GeefKoppelingen(meetstaat).Where(k => k._RegelId == regel._Id))
+        {
+            int kolomNr = meetstaat.GeefKolomNr(koppeling._KolomId);
+            if (kolomNr >= 0 && kolomNr < gekoppeld.Length) gekoppeld[kolomNr] = true;
+        }
+        return gekoppeld;
+    }
+
     /// <summary>
     /// The number of links of the sheet through its model's default column (column 0), and (out)
     /// the number of its other links.

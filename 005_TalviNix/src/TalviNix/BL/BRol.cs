@@ -1,3 +1,4 @@
+using System.Linq;
 using TalviNix.BL.Brink;
 
 namespace TalviNix.BL;
@@ -21,6 +22,18 @@ public class BRol : BBewaarItem
     {
         _AppId = appId;
         MutatieVerwerkt();
+    }
+
+    /// <summary>
+    /// A new role as a copy of another: its amount and view settings with its functions, reports
+    /// and folders (not its users, and not as the default role).
+    /// </summary>
+    public BRol(BRol bron) : this(0, bron._Omschrijving, bron._Bedrag, bron._View, false)
+    {
+        _AppId = bron._AppId;
+        foreach (var functie in bron._FunctieIds.Where(f => !f._Verwijderd)) _FunctieIds.Toevoegen(new BFunctieRol(functie._FunctieId, 0));
+        foreach (var rapport in bron._RapportIds.Where(r => r._MutatieStatus != BewaarItemMutatieStatus.Verwijderd)) _RapportIds.Toevoegen(new BRapportRol(0, rapport._RapportId, 0, rapport._Naam));
+        foreach (var obj in bron._AutObjVzl.Where(o => !o._Verwijderd)) _AutObjVzl.Toevoegen(new BAutObjRol(obj._AutObjId, 0, obj._ObjType));
     }
 
     public int _Id { get; set; }

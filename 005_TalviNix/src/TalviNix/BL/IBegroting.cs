@@ -390,6 +390,9 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BMeetstaat? GeefMeetstaat(int mstId);
 
+    /// <summary>Per table column of the sheet: whether that cell of the line gives a budget line its quantity.</summary>
+    bool[] GekoppeldeKolommenMeetstaatRegel(BMeetstaatRegel regel, BMeetstaat meetstaat);
+
     int GeefMeetstaatId(IBegrotingsRegel regel);
 
     void LeesMeetstaat(BMeetstaat meetstaat);

@@ -112,7 +112,7 @@ namespace TalviNix.UI.Modulen.Meten
           if (rijSoortTeken != null)
           {
             // The sheet is refreshed only when the field write reports success.
-            if (metStaat.VeldString(telwTab, rij, rijSoortTeken))
+            if (((TalviNix.Interfaces.IFCTabel)metStaat).VeldString(telwTab, rij, rijSoortTeken))
             {
               _TradBegrChild._UcMeetstaat.Verversen(ETeVerversen.Alles);
               telwGrid.ToonAktieveRijKleur(rij);

@@ -379,7 +379,8 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
 
     #region Rekenen
 
-    private int GeefKolomNr(int kolomId)
+    /// <summary>The table column of a model column id; -1 when the model has no such column.</summary>
+    public int GeefKolomNr(int kolomId)
     {
         for (int i = 0; i < _Model._Kolommen.Count; i++)
         {
