@@ -4,7 +4,6 @@ using TalviNix.Data.Kostenbestand.Models;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Programma;
-using TalviNix.UI.Primitieven;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
