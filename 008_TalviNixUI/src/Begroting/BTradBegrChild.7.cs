@@ -15,6 +15,7 @@ namespace TalviNix.UI.Begroting
     using TalviNix.BL;
     using TalviNix.BL.Brink;
     using TalviNix.Data.Kostenbestand;
+    using TalviNix.BL.BrinkKostenbestand;
     using TalviNix.Interfaces;
     using TalviNix.Interfaces.Extensions;
 
@@ -862,7 +863,8 @@ namespace TalviNix.UI.Begroting
             }
 
             BSelectie lSel = new BSelectie(lNietElementIndex, lBeg._Stu._Aantal);
-            BBegrotingSelectie lBgrSel = new BBegrotingSelectie(lBeg, lSel, null, "intern").Bewaren(true);
+            BBegrotingSelectie lBgrSel = new BBegrotingSelectie(lBeg, lSel, null, "intern");
+            lBgrSel.Bewaren(true);
 
             if (!inclusiefBovenbouw)
             {

@@ -384,11 +384,16 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     int GeefAantalMeetstaten();
 
+    int GeefAantalMeetstaten(IMeetstaatModel model);
+
     BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel);
 
     BMeetstaat? GeefMeetstaat(IBegrotingsRegel regel, out BMeetstaatKoppeling? koppeling);
 
     BMeetstaat? GeefMeetstaat(int mstId);
+
+    /// <summary>Per table column of the sheet: whether that cell of the line gives a budget line its quantity.</summary>
+    bool[] GekoppeldeKolommenMeetstaatRegel(BMeetstaatRegel regel, BMeetstaat meetstaat);
 
     int GeefMeetstaatId(IBegrotingsRegel regel);
 
@@ -440,7 +445,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     bool BgrHeeftVasteHoeveelheden();
 
-    int WijzigLinks(string zoektekst, string vervangtekst, bool controlevraag);
+    int WijzigLinks(string zoektekst, string vervangtekst, BBegroting.WijzigenControlevraagDlgte? controlevraag);
 
     BOpdracht? WijzigVttId(int regelId);
 
