@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI.Brink;
@@ -245,6 +246,94 @@ public class BucSpiegelGrid : BucGrid
     public void cm_SelctieKopierenClick()
     {
         KopieerRijenNaarClipboard(false);
+    }
+
+    /// <summary>
+    /// Writes the selected lines back to the estimates they came from: the cost item of each line
+    /// gets the price the preferred quote of the part gives for the line (without a preferred
+    /// quote, the quote with the lowest total) and the name of that quote. The estimates are
+    /// checked and claimed first; each is calculated, saved and released.
+    /// </summary>
+    public void cm_SelectieTerugNaarBegrotingClick()
+    {
+        BewaarCel();
+        if (SpiegelTabel is not { } tabel || tabel.AlleenLezen())
+        {
+            return;
+        }
+        int kolom = VoorkeurOfferteKolom(tabel);
+        BOfferte? offerte = tabel.GeefOfferte(kolom);
+        if (offerte == null)
+        {
+            return;
+        }
+        var regels = new List<(BOnderdeelSpec Regel, double Prijs)>();
+        foreach (int rij in GeselecteerdeRijen())
+        {
+            BOnderdeelSpec? regel = tabel.GeefRegel(rij);
+            BOfferteSpec? spec = tabel.GeefOfferteSpec(kolom, rij);
+            if (regel != null && spec != null && regel._DocId != 0 && regel._KtpId != 0)
+            {
+                regels.Add((regel, spec._Prijs));
+            }
+        }
+        if (regels.Count == 0)
+        {
+            return;
+        }
+        _offerteVergelijkDbMSSQLServer.CheckStatusOffTerugNaarBgr(regels.Select(r => r.Regel).ToList(), out string msg);
+        if (msg != null)
+        {
+            _client.ToonMelding(msg);
+            return;
+        }
+        using var zandloper = new BZandloper();
+        var begrotingDbFactory = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer);
+        IBrinkDatabase brinkDatabase = IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.MicrosoftSqlServer).CreateBrinkDatabase(null);
+        foreach (var perBegroting in regels.GroupBy(r => r.Regel._DocId))
+        {
+            IBegrotingDb? begrotingDb = begrotingDbFactory.MaakBegroting(brinkDatabase, perBegroting.Key, false);
+            if (begrotingDb == null)
+            {
+                continue;
+            }
+            if (!begrotingDb.LeesBegroting() || !begrotingDb.Inlezen(true) || begrotingDb._Begroting is not { } begroting)
+            {
+                begrotingDb.Sluiten();
+                continue;
+            }
+            foreach (var (regel, prijs) in perBegroting)
+            {
+                int index = begroting._Stu.Lijst.FindIndex(s => s._Tpe == EOnderbouwing.Kostenpost && s._Id == regel._KtpId);
+                if (index >= 0)
+                {
+                    begroting.WijzigStringBgrRegel(false, index, BBegrotingsRegel.EGegeven.OfferteNaam, offerte._Naam, null, out _);
+                    begroting.WijzigDoubleBgrRegel(index, BBegrotingsRegel.EGegeven.Prijs, prijs, false);
+                }
+            }
+            begroting.Rekenen(ERekendiepte.Alles);
+            begrotingDb.Opslaan(true);
+        }
+    }
+
+    /// <summary>The column of the preferred quote of the part; without one, of the quote with the lowest total (-1 without quotes).</summary>
+    private static int VoorkeurOfferteKolom(BOfferteSpiegelTabel tabel)
+    {
+        int kolom = -1;
+        for (int i = 0; i < tabel.GeefAantalOffertes(); i++)
+        {
+            int k = BOfferteSpiegelTabel.c_AantalBasisKolommen + 2 * i;
+            BOfferte offerte = tabel.GeefOfferte(k)!;
+            if (offerte._Laagste)
+            {
+                return k;
+            }
+            if (kolom < 0 || offerte._Totaal < tabel.GeefOfferte(kolom)!._Totaal)
+            {
+                kolom = k;
+            }
+        }
+        return kolom;
     }
 
     /// <summary>Switches whether the price of the active cell includes everything.</summary>
