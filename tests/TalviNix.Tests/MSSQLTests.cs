@@ -60,4 +60,44 @@ public class MSSQLTests
         Assert.Equal("MORTEL", tweede._Middel._MidCde);
         Assert.Same(eerste, begroting._Stu[2]._Regel);
     }
+    /// <summary>
+    /// An estimate written by SchrijfXml (the XML export) reads back through the same reader with
+    /// its lines and totals.
+    /// </summary>
+    [Fact]
+    public void GeschrevenBegrotingLeestTerugMetDezelfdeRegelsEnTotalen()
+    {
+        var services = new ServiceCollection();
+        services.AddSingleton<IBStatics, BStatics>();
+        IoC.Init(services);
+        BBegroting origineel = BegrotingTests.MaakBegroting();
+
+        var tekst = new StringWriter();
+        using (XmlWriter schrijver = XmlWriter.Create(tekst))
+        {
+            origineel.SchrijfXml(schrijver, EBgrXmlMode.BewaarTussenstand, 17, true, true);
+        }
+
+        IBegroting? gelezen = BBegroting.LeesXml(XmlReader.Create(new StringReader(tekst.ToString())), EBgrXmlMode.VerwerkTotaal, new BegrotingMaxIdBepaler(), 100);
+
+        Assert.NotNull(gelezen);
+        Assert.Equal(origineel._Stu._Aantal, gelezen!._Stu._Aantal);
+        for (int i = 0; i < origineel._Stu._Aantal; i++)
+        {
+            var regel = (BBegrotingsRegel)origineel._Stu[i]._Regel!;
+            var terug = (BBegrotingsRegel)gelezen._Stu[i]._Regel!;
+            Assert.Equal(regel.GetType(), terug.GetType());
+            Assert.Equal(regel.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), terug.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+            Assert.Equal(regel.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, terug.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        }
+
+        var kostenpost = (BKostenpost)origineel._Stu[2]._Regel!;
+        var kostenpostTerug = (BKostenpost)gelezen._Stu[2]._Regel!;
+        Assert.Equal(kostenpost._EnhPrs, kostenpostTerug._EnhPrs, 6);
+        Assert.Equal(kostenpost._Middel._PrsMta, kostenpostTerug._Middel._PrsMta, 6);
+        Assert.Equal(330.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(20.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
+        Assert.Equal(350.0, gelezen.GeefXtoKst(EXto.Bruto, EKst.Totaal).Waarde, 6);
+        Assert.Equal(5.0, gelezen._TotUur, 6);
+    }
 }
