@@ -24,7 +24,7 @@ public class BegrotingenLijst : IBegrotingenLijst
     }
 
     /// <summary>De map van de lijst.</summary>
-    public string Directory { get; }
+    public string Directory { get; private set; }
 
     /// <summary>Waarvoor de map gebruikt wordt.</summary>
     public EMapContext MapContext { get; }
@@ -50,6 +50,12 @@ public class BegrotingenLijst : IBegrotingenLijst
     /// ingelezen.
     /// </summary>
     public void Verversen(int projectId) => Verversen();
+
+    public void Verversen(string directory)
+    {
+        Directory = directory ?? string.Empty;
+        Verversen();
+    }
 
     public IBegrotingDb? GeefBegrotingDb(int index) => IsIndex(index) ? m_Begrotingen[index] : null;
 

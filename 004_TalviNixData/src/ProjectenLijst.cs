@@ -20,7 +20,7 @@ public class ProjectenLijst : IDirectoryLijst
     }
 
     /// <summary>De map van de lijst.</summary>
-    public string Directory { get; }
+    public string Directory { get; private set; }
 
     /// <summary>Of een project in dit programma geopend is; zonder deze functie geldt elk project als vrij.</summary>
     public Func<ProjectDb, bool>? _IsProjectOpen { get; set; }
@@ -30,6 +30,12 @@ public class ProjectenLijst : IDirectoryLijst
         m_Projecten = string.IsNullOrEmpty(Directory)
             ? new List<ProjectDb>()
             : IoC.Resolve<IProjectFactory>().LeesProjecten(Directory).ToList();
+    }
+
+    public void Verversen(string directory)
+    {
+        Directory = directory ?? string.Empty;
+        Verversen();
     }
 
     public ProjectDb? GeefProjectDb(int index) => index >= 0 && index < m_Projecten.Count ? m_Projecten[index] : null;

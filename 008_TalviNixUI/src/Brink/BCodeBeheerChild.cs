@@ -238,7 +238,7 @@ public class BCodeBeheerChild : BGridChild
             m_ZoekGrid.BSetRowHeadersShow(true);
             m_ZoekGrid._Opmaak = opmaak;
             m_ZoekGrid.Name = "m_ZoekGrid";
-            Toevoegen(m_ZoekGrid, mgr, m_ZoekGrid);
+            Toevoegen(m_ZoekGrid, mgr, m_ZoekGrid, EViewKey.NietToegekend);
             _UcRechts = m_ZoekGrid;
             _UcRechts.Dock = DockStyle.Fill;
         }

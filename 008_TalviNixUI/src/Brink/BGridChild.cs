@@ -4301,13 +4301,13 @@ namespace TalviNix.UI.Brink
           switch (dea._RekenActie)
           {
             case ERekenActie.Opsomming:
-              v = v + dea._Waarde;
+              v = v + (double)dea._Waarde;
               break;
             case ERekenActie.Vegen:
-              v = v - dea._Waarde;
+              v = v - (double)dea._Waarde;
               break;
             case ERekenActie.NieuweWaarde:
-              v = dea._Waarde;
+              v = (double)dea._Waarde;
               break;
           }
 

@@ -157,14 +157,14 @@ namespace TalviNix.UI.Brink {
                 string opmaakNaam = GeefOpmaakNaam(sectie);
                 // Each pass reads the layout for one section into the shared template, which the
                 // new section object picks up on the next line.
-                Inlezen(m_LegeTabel, opmaakNaam, alleenLezen: true);
+                Inlezen(m_LegeTabel, opmaakNaam, verplichtenaam: true);
                 if (_Vertalen) {
                     BKopVoetSectie.PlaceholdertekstenVertalen(false, _OpmaakSjabloon);  // de templatetabel vertalen
                 }
                 BKopVoetSectie kopVoetSectie = new(sectie, _OpmaakSjabloon);
                 // The section gets its own copy of the template, so changes to one section do not
                 // reach the template used by the next section.
-                kopVoetSectie._WijzigSjabloon = KopieerOpmaakSjabloon(teruggeefLeeg: true);
+                kopVoetSectie._WijzigSjabloon = KopieerOpmaakSjabloon(inclOpmaak: true);
                 m_Secties.Add(kopVoetSectie);
             }
         }

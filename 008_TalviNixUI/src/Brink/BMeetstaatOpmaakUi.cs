@@ -420,7 +420,7 @@ public class BMeetstaatOpmaakUi : IOpmaakUi
                 if (sjabloon != null) {
                     m_MeetstaatModelVzl.VerwijderOpmaak(sjabloon);
                     // Remove deleted layout (Opmaak) from the model too
-                    m_Model.OpmaakVerwijderen(id);
+                    m_Model.OpmaakVerwijderen(sjabloon);
                 }
             }
         }

@@ -189,7 +189,7 @@ namespace TalviNix.UI.Brink
             {
                 // Voorbeeldtabel is voor de meetstaat
                 // laden uit model (van de meetstaat)
-                SjabloonGrid._VoorbeeldTabel = tabel is BMeetstaat item ? item._Model?.GeefVoorbeeldMeetstaat() : tabel; 
+                SjabloonGrid._VoorbeeldTabel = tabel is BMeetstaat item ? item._Model?.GeefVoorbeeldMeetstaat(true) : tabel; 
             }
 
             if (SjabloonMode == EgsKen.Tabel)

@@ -163,7 +163,7 @@ public partial class BVrijeTabelChild : BGridChild
     {
         bool bmelding = true;
         if (testdefext)
-            bmelding = TestDefExt(m_Pad);
+            bmelding = TestDefExt(m_Pad, _applicatie.HistorieStandaardExtensie);
         if (bmelding)
             return "D" + m_Pad;
         return null;
@@ -210,7 +210,7 @@ public partial class BVrijeTabelChild : BGridChild
         {
             // The pasted data is left on the clipboard, so the same rows can be pasted more than
             // once.
-            string clipDing = _clipboardManager.TryLezen<string>("BVrijeTabel", out var geslaagd, removeAfterPaste: false);
+            string clipDing = _clipboardManager.TryLezen<string>("BVrijeTabel", out var geslaagd);
 
             if (geslaagd)
                 return;
@@ -469,7 +469,7 @@ public partial class BVrijeTabelChild : BGridChild
     {
         // de opmaak object
         var opmaakui = new BTabelOpmaakUi();
-        var bto = opmaakui.Inlezen(m_VrijeTabelFoxPro, m_TabelNaam, druk: false);
+        var bto = opmaakui.Inlezen(m_VrijeTabelFoxPro, m_TabelNaam, verplichtenaam: false);
 
         BucGrid ucGrid = new BucGrid(m_VrijeTabelFoxPro, bto);
         ucGrid.InitGrid();

@@ -315,7 +315,7 @@ namespace TalviNix.UI.Brink
                 int aantalMeetstaatregels = BucBegrMeetstaat.Meetstaat.AantalRijen() - 1;
                 if (dataRijNr < aantalMeetstaatregels)
                 {
-                    char rijSoort = BucBegrMeetstaat.Meetstaat.RijSoort(dataRijNr);
+                    char rijSoort = ((IROTabel)BucBegrMeetstaat.Meetstaat).RijSoort(dataRijNr);
                     IntrekkenOpmaakRij(opmaakRijNr, rijSoort);
                 }
             }
@@ -429,13 +429,13 @@ namespace TalviNix.UI.Brink
 
             // Read before the toggle so the active value can be compared afterwards; a null value
             // marks a deleted row and the method stops without changing anything.
-            int actiefOud = mtst.VeldInteger(BMeetstaat.COLNR_ACTIEF, rijNr, out bool isnull);
+            int actiefOud = ((IROTabel)mtst).VeldInteger(BMeetstaat.COLNR_ACTIEF, rijNr, out bool isnull);
             if (isnull) return; // niets doen, rij is gedelete-d
 
             int oldactief = mtst.VeldInteger(tabelKolomNr, rijNr, out _);
             // The write returns false when the field could not be set; the control code, redraw
             // and undo grouping then stay untouched, but the row colour is still restored below.
-            if (mtst.VeldInteger(tabelKolomNr, rijNr, oldactief == 0 ? 1 : 0))
+            if (((IFCTabel)mtst).VeldInteger(tabelKolomNr, rijNr, oldactief == 0 ? 1 : 0))
             { // oldactief == 0 -> toggle naar 1 (=actief)
                 string stuurcode;
                 if (tabelKolomNr == BMeetstaat.COLNR_ACTIEF)

@@ -1262,6 +1262,11 @@ namespace TalviNix.UI.Brink
             Verversen(blistview, btreeview, -1, null, bestandsnaam);
         }
 
+        public void Verversen(bool blistview)
+        {
+            Verversen(blistview, false, -1, null, null);
+        }
+
         public void Verversen(bool blistview, bool btreeview)
         {
             Verversen(blistview, btreeview, -1, null, null);

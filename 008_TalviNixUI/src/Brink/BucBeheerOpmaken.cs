@@ -366,7 +366,7 @@ namespace TalviNix.UI.Brink
 		{
 			// The focused text is captured before Clear so the same template can be reselected
 			// after the list is rebuilt.
-			string focustekst = GeefFocusTekst();
+			string focustekst = GeefFocusTekst(0);
 			_ListView.Items.Clear();
 			if (this.IsProgrammaModelMode())
 			{
@@ -402,7 +402,7 @@ namespace TalviNix.UI.Brink
 					}
 				}
 			}
-			this.GaNaarItem(focustekst);
+			this.GaNaarItem(focustekst, 0);
 		}
 
 		private void ToevoegenLvi(BOpmaakSjabloon sjb, string checkedopmaak)
@@ -859,7 +859,7 @@ namespace TalviNix.UI.Brink
 									}
 								}
 								this.Verversen();
-								this.GaNaarItem(sjb.Naam);
+								this.GaNaarItem(sjb.Naam, 0);
 							}
 						}
 					}
@@ -938,7 +938,7 @@ namespace TalviNix.UI.Brink
 					{
 						_ListView.SelectedItems.Clear();
 					}
-					this.GaNaarItem(sjb.Naam);
+					this.GaNaarItem(sjb.Naam, 0);
 				}
 				else
 				{

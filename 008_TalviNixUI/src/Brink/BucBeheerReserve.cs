@@ -122,7 +122,7 @@ namespace TalviNix.UI.Brink
                   // gives the index into _BestandenLijst.
                   int lIndex = (int)lSelectItems[lTeller].Tag;
                   var lItem = _ListView.Items[lIndex];
-                  if (GeefLviStatus(lIndex) != EDLStatus.StatusGeopend)
+                  if (GeefLviStatus(lIndex, false) != EDLStatus.StatusGeopend)
                   {
                      lTeller++;
                      continue;

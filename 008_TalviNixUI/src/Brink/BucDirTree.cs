@@ -703,7 +703,7 @@ namespace TalviNix.UI.Brink
             bool updateListView = false;
             using ( new BZandloper() )
             {
-                string[] ansxdrs = _clipboardManager.TryLezen<string[]>(DataFormats.FileDrop,out var clipboardOpenFailed, silentRetryFailure:false);
+                string[] ansxdrs = _clipboardManager.TryLezen<string[]>(DataFormats.FileDrop,out var clipboardOpenFailed);
                 
                 // An unopenable clipboard ends the paste without refreshing the tree.
                 if ( clipboardOpenFailed )

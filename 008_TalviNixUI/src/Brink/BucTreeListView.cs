@@ -929,7 +929,7 @@ namespace TalviNix.UI.Brink
             int begrotingIndex = (int)(ulvBestanden.SelectedItems[0].Tag);
             // Tag -1 is the standard row. It opens a new estimate under a fixed name, while any
             // other row opens the file at that index.
-            OpenenEventArgs openenEventArgs = begrotingIndex > -1 ? new OpenenEventArgs(Begrotingnaam: _BestandenLijst.Locatie(begrotingIndex), nieuweBegroting: false) : new OpenenEventArgs(Begrotingnaam: ProjectResources.BRB081310, nieuweBegroting: true);
+            OpenenEventArgs openenEventArgs = begrotingIndex > -1 ? new OpenenEventArgs(bestandsnaam: _BestandenLijst.Locatie(begrotingIndex), standaardSjabloon: false) : new OpenenEventArgs(bestandsnaam: ProjectResources.BRB081310, standaardSjabloon: true);
             DubbelKlik?.Invoke(this, openenEventArgs);
         }
 
@@ -1075,7 +1075,7 @@ namespace TalviNix.UI.Brink
                 int begrotingIndex = (int)(ulvBestanden.SelectedItems[0].Tag);
                 // Enter opens the selection the same way as a double-click, except while a label
                 // is being edited.
-                OpenenEventArgs openenEventArgs = begrotingIndex > -1 ? new OpenenEventArgs(Begrotingnaam: _BestandenLijst.Locatie(begrotingIndex), nieuweBegroting: false) : new OpenenEventArgs(Begrotingnaam: ProjectResources.BRB081310, nieuweBegroting: true);
+                OpenenEventArgs openenEventArgs = begrotingIndex > -1 ? new OpenenEventArgs(bestandsnaam: _BestandenLijst.Locatie(begrotingIndex), standaardSjabloon: false) : new OpenenEventArgs(bestandsnaam: ProjectResources.BRB081310, standaardSjabloon: true);
                 DubbelKlik?.Invoke(this, openenEventArgs);
             }
         }
@@ -1134,15 +1134,15 @@ namespace TalviNix.UI.Brink
             //Bepaal de zoekresultaten
             if (ConfiguratieHelper.IsSqlServerDatabase)
             {
-                int mapId = _serverMap.GeefMapId(serverMapPad: startPad);
+                int mapId = _serverMap.GeefMapId(locatie: startPad);
 
                 if (_ControlWeergave == Controlweergave.Project)
                 {
-                    bestanden.AddRange(_serverMap.GeefFilterProjecten(pMapId: mapId, zoek: zoeken));
+                    bestanden.AddRange(_serverMap.GeefFilterProjecten(mapId: mapId, filter: zoeken));
                 }
                 else
                 {
-                    bestanden.AddRange(_serverMap.GeefFilterBegrotingen(pMapId: mapId, zoek: zoeken, ZoekInElementomschrijving: weergaveMetElementOmschrijving));
+                    bestanden.AddRange(_serverMap.GeefFilterBegrotingen(mapId: mapId, filter: zoeken, zoekInElementOmschrijvingen: weergaveMetElementOmschrijving));
                 }
             }
             else
@@ -1182,7 +1182,7 @@ namespace TalviNix.UI.Brink
             }
 
             //Meerdere bestanden gevonden. Keuzemenu tonen.
-            using (var zoekDialoog = new BKiesBestandDlg(lb: bestanden, doorzoekElementomschrijving: weergaveMetElementOmschrijving, hoofding: _ControlWeergave == Controlweergave.Project ? ProjectResources.BRB08133 : ProjectResources.BRB0032))
+            using (var zoekDialoog = new BKiesBestandDlg(bestandVzl: bestanden, toonAantal: weergaveMetElementOmschrijving, titelTekst: _ControlWeergave == Controlweergave.Project ? ProjectResources.BRB08133 : ProjectResources.BRB0032))
             {
                 //Toon keuzemenu
                 DialogResult dr = zoekDialoog.ShowDialog();
@@ -1226,7 +1226,7 @@ namespace TalviNix.UI.Brink
             }
 
             //Uiteindelijke map activeren
-            ((BucBeheerBestanden)this)._TreeDir.ActiveerDirectorie(dir: pad);
+            ((BucBeheerBestanden)this)._TreeDir.ActiveerDirectorie(directorie: pad);
             SelecteerItem(naam: naam);
         }
 

@@ -17,6 +17,8 @@ namespace TalviNix.UI.Programma
 
         void SetMenuStatus(string key, bool aanuit);
 
+        void SetMenuStatus(IList<string> items, bool status);
+
         void VerversBeheer(BClient.EBeheerVerversen teVerversen, string arg);
     }
 }

@@ -73,6 +73,29 @@ public class DockableControlPane : DockablePaneBase
         Manager?.ActivatePane(this);
     }
 
+    /// <summary>
+    /// True when the pane is shown as an MDI child tab of the host form. This stand-in shows panes
+    /// only docked at an edge or floating (the program sets CanDisplayAsMdiChild to False), so never.
+    /// </summary>
+    public bool IsMdiChild => false;
+
+    /// <summary>
+    /// Moves the pane between the docked and the floating state: into another area of the other
+    /// state, or a new one (floating, or docked at the left edge).
+    /// </summary>
+    public void ToggleDockState()
+    {
+        var area = DockAreaPane;
+        var manager = area?.OwnerManager;
+        if (manager == null) return;
+        bool naarZwevend = area.DockedState == DockedState.Docked;
+        var doel = manager.DockAreas.FirstOrDefault(a => a != area && (a.DockedState == DockedState.Floating) == naarZwevend)
+                   ?? new DockAreaPane(naarZwevend ? DockedLocation.Floating : DockedLocation.DockedLeft);
+        area.Panes.Remove(this);
+        if (doel.OwnerManager == null) manager.DockAreas.Add(doel);
+        doel.Panes.Add(this);
+    }
+
     internal void SetPinned(bool pinned) => m_Pinned = pinned;
     internal void SetClosed(bool closed) => m_Closed = closed;
 }

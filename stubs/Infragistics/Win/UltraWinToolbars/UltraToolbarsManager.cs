@@ -213,6 +213,9 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
         if (tool is PopupMenuTool menu && m_Popups.TryGetValue((PopupMenuTool)menu.RootTool, out var strip) && strip.Visible) strip.Close();
     }
 
+    /// <summary>Shows the popup menu tool with this key at the mouse position.</summary>
+    public void ShowPopup(string popupMenuToolKey, Control owner) => ShowPopup((PopupMenuTool)Tools[popupMenuToolKey], Cursor.Position, owner);
+
     internal void ShowPopup(PopupMenuTool tool, Point screenPoint, Control owner)
     {
         var root = (PopupMenuTool)tool.RootTool;

@@ -6,7 +6,7 @@ namespace TalviNix.BL.Brink;
 public class BestandenLijst : IDirectoryLijst
 {
     private readonly List<string> m_Namen = new();
-    private readonly string m_Directory = string.Empty;
+    private string m_Directory = string.Empty;
 
     public BestandenLijst(IEnumerable<string> namen)
     {
@@ -64,6 +64,12 @@ public class BestandenLijst : IDirectoryLijst
 
     public void Verversen()
     {
+    }
+
+    public void Verversen(string directory)
+    {
+        m_Directory = directory ?? string.Empty;
+        Verversen();
     }
 
     public int Aantal() => m_Namen.Count;

@@ -10,9 +10,10 @@ namespace TalviNix.BL.Brink;
 /// columns are written separated by tabs; with the layout of the grid each layout column gets its
 /// width in characters, its decimals, currency sign, thousands separator, zero shown as spaces,
 /// alignment (right when asked) and floating decimals. A value wider than its column is cut; that
-/// is reported through _logboekmelding.
+/// is reported through _logboekmelding. The file is written and closed by the constructor, so
+/// disposing holds nothing more to release.
 /// </summary>
-public class BnaarASCII
+public class BnaarASCII : IDisposable
 {
     private static readonly Encoding s_Codering = Encoding.GetEncoding(1252);
 
@@ -95,5 +96,9 @@ public class BnaarASCII
             : (duizendTeken ? "N" : "F") + Math.Max(0, decimalen);
         string tekst = waarde.ToString(formaat, CultureInfo.CurrentCulture);
         return string.IsNullOrEmpty(valutaTeken) ? tekst : valutaTeken + " " + tekst;
+    }
+
+    public void Dispose()
+    {
     }
 }

@@ -5,7 +5,7 @@ namespace TalviNix.BL.Brink;
 /// </summary>
 public static class EnumConverter
 {
-    public static ESchrijfMeetstaatModelMode VanBooleans(bool nieuw, bool nieuweNaam, bool import)
+    public static ESchrijfMeetstaatModelMode VanBooleans(this bool nieuw, bool nieuweNaam, bool import)
     {
         if (!nieuw)
         {

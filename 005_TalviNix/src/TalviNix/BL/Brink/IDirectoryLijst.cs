@@ -16,5 +16,8 @@ public interface IDirectoryLijst : ILijstGegevens
 
     void Verversen();
 
+    /// <summary>Shows the items of another folder: reads the list again for that folder.</summary>
+    void Verversen(string directory);
+
     void Verwijderen(int index);
 }

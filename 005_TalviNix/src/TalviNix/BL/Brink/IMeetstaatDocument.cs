@@ -1,21 +1,17 @@
 namespace TalviNix.BL.Brink;
 
 /// <summary>
-/// The document (a budget) that holds measurement sheets: sheet changes go through its commands.
+/// The document (a budget) that holds measurement sheets: sheet changes go through its commands
+/// (it is the command manager of its sheets).
 /// </summary>
-public interface IMeetstaatDocument
+public interface IMeetstaatDocument : IOpdrachtBeheerder
 {
     /// <summary>
     /// The document kind with its article ("de begroting"), for messages.
     /// </summary>
     string _DocumentSoortLidwoord { get; }
 
-    bool GroepeerOpdrachten();
-
     BOpdracht? GroepeerOpdrachten(string omschrijving);
-
-    /// <summary>Closes the running group of commands under the title, as commands of the view.</summary>
-    BOpdracht? GroepeerOpdrachten(EViewKey view, string omschrijving);
 
     bool OpdrachtUitvoeren(BOpdracht opdracht);
 

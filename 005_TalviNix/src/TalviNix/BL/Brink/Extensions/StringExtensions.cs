@@ -70,4 +70,39 @@ public static class StringExtensions
     {
         return int.TryParse(tekst, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out waarde);
     }
+
+    /// <summary>
+    /// Whether the text is a number in the current culture, and which; a number followed by a
+    /// percent sign gives its hundredth part, one followed by a per-mille sign its thousandth part.
+    /// </summary>
+    public static bool PercTryToDouble(this string tekst, out double waarde)
+    {
+        string getal = tekst?.Trim() ?? string.Empty;
+        double deler = 1;
+        if (getal.EndsWith("%", StringComparison.Ordinal))
+        {
+            deler = 100;
+        }
+        else if (getal.EndsWith("\u2030", StringComparison.Ordinal))
+        {
+            deler = 1000;
+        }
+
+        if (deler != 1)
+        {
+            getal = getal.Substring(0, getal.Length - 1).TrimEnd();
+        }
+
+        bool gelukt = getal.TryToDouble(out waarde);
+        waarde /= deler;
+        return gelukt;
+    }
+
+    /// <summary>
+    /// The date (and time) the text gives in the current culture; throws FormatException when it is none.
+    /// </summary>
+    public static DateTime ToDateTime(this string tekst)
+    {
+        return DateTime.Parse(tekst, CultureInfo.CurrentCulture);
+    }
 }
