@@ -36,7 +36,7 @@ namespace TalviNix.UI
 			services.AddSingleton<ISessionContext, SessionContext>();
 			services.AddSingleton<Configuratie.Interfaces.IUrlService, UrlService>();
 			services.AddSingleton<IVerbindingsManager, VerbindingsManager>();
-			services.AddSingleton<ILogbookHelper, LogbookHelper>();
+			services.AddSingleton<ILogbookHelper, LogbookHelper.LogbookHelper>();
 			// Two different IIdentityClient interfaces exist, hence the qualified names. Each
 			// resolves to its own implementation.
 			services.AddSingleton<Ixtavo.Core.Interfaces.IIdentityClient, IdentityClient>();
@@ -55,7 +55,7 @@ namespace TalviNix.UI
 			RegisterFormsServiceServices(services);
 			RegisterProgramInfoServices(services);
 
-			ErpIntegration.DependencyConfigurationContainer.Register(services);
+			services.RegisterErpDependencies();
 			DownloadsConfiguration.Register(services);
 		}
 
@@ -85,7 +85,7 @@ namespace TalviNix.UI
 		{
 			// Library defaults are registered first, so the registrations below take precedence
 			// for single resolves. GetServices still returns both.
-			IasDependenciesConfiguration.Register(services);
+			Ixtavo.IBArtikelenService.UI.WinForms.IasDependenciesConfiguration.Register(services);
 
 			services.AddSingleton<IConfigurationValues, IasConfigurationValues>();
 			services.AddSingleton<IIBArtikelWriter, IasArticleWriter>();

@@ -1,5 +1,6 @@
 using TalviNix.BL.BrinkKostenbestand;
 using TalviNix.Configuratie;
+using TalviNix.Data.Kostenbestand;
 using TalviNix.Interfaces;
 using TalviNix.UI.Identity;
 using TalviNix.UI.Programma;

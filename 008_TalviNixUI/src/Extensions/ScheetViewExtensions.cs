@@ -73,7 +73,7 @@ public static class ScheetViewExtensions
             {
                 using (new BZandloper())
                 {
-                    grid.TekenRijen(from, to, showOmstandigheden: true);
+                    grid.TekenRijen(from, to, geforceerd: true);
                 }
             }
 

@@ -28,7 +28,7 @@ public class MsixUpdateDialogPresenter : IMsixUpdateDialogPresenter
 		// task are marshalled onto the main form and block until the user answers.
 		if (tradClient.Form.InvokeRequired)
 		{
-			return tradClient.Form.Invoke<bool>(() => ShowDialog(newVersion));
+			return (bool)tradClient.Form.Invoke(new Func<bool>(() => ShowDialog(newVersion)));
 		}
 		return ShowDialog(newVersion);
 

@@ -23,6 +23,29 @@ public class BRol : BBewaarItem
         MutatieVerwerkt();
     }
 
+    /// <summary>
+    /// A new role with the rights of <paramref name="bron"/>: its description, amounts and view
+    /// settings, functions, reports and folders; not its users and not the default flag.
+    /// </summary>
+    public BRol(BRol bron)
+        : this(bron._Id, bron._Omschrijving, bron._Bedrag, bron._View, false)
+    {
+        foreach (BFunctieRol functieRol in bron._FunctieIds)
+        {
+            if (!functieRol._Verwijderd) _FunctieIds.Toevoegen(new BFunctieRol(functieRol._FunctieId, _Id));
+        }
+
+        foreach (BRapportRol rapportRol in bron._RapportIds)
+        {
+            _RapportIds.Toevoegen(new BRapportRol(0, rapportRol._RapportId, _Id, rapportRol._Naam));
+        }
+
+        foreach (BAutObjRol autObjRol in bron._AutObjVzl)
+        {
+            if (!autObjRol._Verwijderd) _AutObjVzl.Toevoegen(new BAutObjRol(autObjRol._AutObjId, _Id, autObjRol._ObjType));
+        }
+    }
+
     public int _Id { get; set; }
 
     public int _AppId { get; set; }
