@@ -1,15 +1,8 @@
 namespace TalviNix.BL;
 
-/// <summary>A stored report (definition) that roles may be given (<see cref="BRapportRol"/>).</summary>
+/// <summary>
+/// A report definition as the report service writes it (name, description, folder, hidden).
+/// </summary>
 public class BRapport
 {
-    public BRapport(int id, string naam)
-    {
-        _Id = id;
-        _Naam = naam ?? string.Empty;
-    }
-
-    public int _Id { get; }
-
-    public string _Naam { get; }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using TalviNix.BL.Brink;
 
 namespace TalviNix.BL;
@@ -24,26 +25,15 @@ public class BRol : BBewaarItem
     }
 
     /// <summary>
-    /// A new role with the rights of <paramref name="bron"/>: its description, amounts and view
-    /// settings, functions, reports and folders; not its users and not the default flag.
+    /// A new role as a copy of another: its amount and view settings with its functions, reports
+    /// and folders (not its users, and not as the default role).
     /// </summary>
-    public BRol(BRol bron)
-        : this(bron._Id, bron._Omschrijving, bron._Bedrag, bron._View, false)
+    public BRol(BRol bron) : this(0, bron._Omschrijving, bron._Bedrag, bron._View, false)
     {
-        foreach (BFunctieRol functieRol in bron._FunctieIds)
-        {
-            if (!functieRol._Verwijderd) _FunctieIds.Toevoegen(new BFunctieRol(functieRol._FunctieId, _Id));
-        }
-
-        foreach (BRapportRol rapportRol in bron._RapportIds)
-        {
-            _RapportIds.Toevoegen(new BRapportRol(0, rapportRol._RapportId, _Id, rapportRol._Naam));
-        }
-
-        foreach (BAutObjRol autObjRol in bron._AutObjVzl)
-        {
-            if (!autObjRol._Verwijderd) _AutObjVzl.Toevoegen(new BAutObjRol(autObjRol._AutObjId, _Id, autObjRol._ObjType));
-        }
+        _AppId = bron._AppId;
+        foreach (var functie in bron._FunctieIds.Where(f => !f._Verwijderd)) _FunctieIds.Toevoegen(new BFunctieRol(functie._FunctieId, 0));
+        foreach (var rapport in bron._RapportIds.Where(r => r._MutatieStatus != BewaarItemMutatieStatus.Verwijderd)) _RapportIds.Toevoegen(new BRapportRol(0, rapport._RapportId, 0, rapport._Naam));
+        foreach (var obj in bron._AutObjVzl.Where(o => !o._Verwijderd)) _AutObjVzl.Toevoegen(new BAutObjRol(obj._AutObjId, 0, obj._ObjType));
     }
 
     public int _Id { get; set; }
