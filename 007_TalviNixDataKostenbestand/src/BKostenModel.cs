@@ -54,14 +54,9 @@ namespace TalviNix.Data.Kostenbestand
         #endregion Services
 
         /// <summary>
-        /// Ingelogd of niet; één aanmelding voor het hele programma (BLogin zet dezelfde waarde).
-        /// </summary>
-        public static bool _sIngelogd;
-
-        /// <summary>
         /// Ingelogd of niet
         /// </summary>
-        public bool Ingelogd { get => _sIngelogd; private set => _sIngelogd = value; }
+        public bool Ingelogd { get; private set; }
 
         /// <summary>
         /// Zoekbomen ophalen op basis van Kostenbestand

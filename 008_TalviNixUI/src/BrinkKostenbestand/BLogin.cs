@@ -1,6 +1,5 @@
 using TalviNix.BL.BrinkKostenbestand;
 using TalviNix.Configuratie;
-using TalviNix.Data.Kostenbestand;
 using TalviNix.Interfaces;
 using TalviNix.UI.Identity;
 using TalviNix.UI.Programma;

@@ -17,10 +17,6 @@ public static class BLogging
 
     public static void MeldingLoggen(string melding, TraceLevel niveau) => MeldingLoggen(melding, niveau, null);
 
-    /// <summary>Logs the message with the place (bron) it comes from in front.</summary>
-    public static void MeldingLoggen(string melding, TraceLevel niveau, Exception? exception, string bron) =>
-        MeldingLoggen(string.IsNullOrEmpty(bron) ? melding : bron + ": " + melding, niveau, exception);
-
     public static void MeldingLoggen(string melding, TraceLevel niveau, Exception? exception)
     {
         string tekst = exception == null ? $"{niveau}: {melding}" : $"{niveau}: {melding}{Environment.NewLine}{exception}";
