@@ -362,7 +362,7 @@ namespace TalviNix.UI.Begroting
 
       // Only the first 13 characters of the setting name are compared, so all special-colour
       // settings sharing that prefix trigger a reload.
-      if (e.Name.StartsWith(nameof(AppConfig.Instellingen.SpecialeKleurActieveRegelAchtergrond)[..13]))
+      if (e.Name.StartsWith(nameof(TalviNix.Configuratie.Interfaces.ILanraVan.SpecialeKleurActieveRegelAchtergrond)[..13]))
       {
         tuc.LeesSpecialeKleuren(true);
         VerversRijkop();
@@ -820,7 +820,7 @@ namespace TalviNix.UI.Begroting
       {
         var bgrRegel = begroting.GeefBegrotingsRegel(tabelRijIndex);
         if (bgrRegel != null && !String.IsNullOrEmpty(bgrRegel.GeefString(BBegrotingsRegel.EGegeven.MJOBPrsUitgangspunt, true)))
-          begroting.RekenenMjobContanteWaardeInvestering(bgrRegel);
+          begroting.RekenenMjobContanteWaardeInvestering();
       }
       else
         begroting._MjobContanteWaardeIsActueel = false;

@@ -23,12 +23,8 @@ using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.Configuratie;
 using Newtonsoft.Json.Linq;
 using static TalviNix.BL.GebruiksData.GebruiksdataConstanten;
-using static TalviNix.UI.Begroting.BCursorenKleuren;
-using static TalviNix.UI.Begroting.Dialogs.BBundelSamenstellen;
 using static TalviNix.UI.Begroting.Dialogs.BPrijzenDlg;
 using static TalviNix.BL.Brink.BStatics;
-using static TalviNix.UI.Programma.BTibisStatics;
-using static TalviNix.UI.Brink.BMeldwngStatics;
 using StringBuilder = System.Text.StringBuilder;
 using TalviNix.Verbindingen;
 using TalviNix.Data.FoxPro;
@@ -36,8 +32,6 @@ using TalviNix.Data.Kostenbestand;
 using TalviNix.Data.MSSQL;
 using Ixtavo.IBArtikelenService.Models;
 using Infragistics.Win.UltraWinTabControl;
-using BBegrotingDlg = TalviNix.UI.Begroting.Dialogs.BBegrotingDlg;
-using static TalviNix.UI.Begroting.Dialogs.BBedrijfsgegevensDlg;
 using Environment = System.Environment;
 
 #pragma warning disable IDE0028

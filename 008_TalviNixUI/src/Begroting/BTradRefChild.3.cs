@@ -513,7 +513,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 	{
 		IMeetstaatModelVzl meetstaatModelVzl = m_BegrotingUi._Begroting._MeetstaatModelVzl;
 		IBegrotingDb begrotingDb = m_BegrotingUi._BegrotingDb;
-		BTucBeheerMdlOpmMts bTucBeheerMdlOpmMts = new BTucBeheerMdlOpmMts(this, begrotingDb._Begroting, begrotingDb.GeefLocatie(), meetstaatModelVzl, m_BegrotingUi._AlleenLezen);
+		BTucBeheerMdlOpmMts bTucBeheerMdlOpmMts = new BTucBeheerMdlOpmMts(this, begrotingDb._Begroting, BucBeheerModellen.ESjabloonBeheer.DocMeetstaatModel, m_BegrotingUi._AlleenLezen);
 		bTucBeheerMdlOpmMts._BucBeheerMeetstatenVisible = false;
 		bTucBeheerMdlOpmMts._BucBeheerModellen.Verversen(BClient.EBeheerVerversen.Alles);
 		Toevoegen(bTucBeheerMdlOpmMts, EViewKey.BeheerModelMts);

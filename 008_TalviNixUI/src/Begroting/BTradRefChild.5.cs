@@ -830,8 +830,8 @@ namespace TalviNix.UI.Begroting
             }
             
             // After a cancel the context menu keeps the current view. Otherwise it falls back to
-            // Navigatie.
-            ZetContextMenufuncties(e.Cancel ? m_Onderwerp : EWeergave.Navigatie, true, false);
+            // the classic (navigation) view.
+            ZetContextMenufuncties(e.Cancel ? m_Onderwerp : EWeergave.Klassiek, true, false);
         }
  
         protected override void OnClosed(EventArgs e)
@@ -933,7 +933,7 @@ namespace TalviNix.UI.Begroting
                 }
 
                 string locaties = (TalviNix.Configuratie.ConfiguratieHelper.IsSqlServerDatabase) ? "SQL" : "XTB";
-                this._bucStatusbar.StatusbarMsg(locaties, (int)EStatusbarItem.DatabaseType);
+                this._bucStatusbar.StatusbarMsg(locaties, (int)EStatusbarItem.Database);
                 this.StatusBarToonValuta();
                 this.StatusBarToonUurloon();
                 this.StatusBarToonTotaal(EStatusbarItem.TotaalOud);
@@ -949,10 +949,10 @@ namespace TalviNix.UI.Begroting
                 this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.TotaalOud);
                 this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.TotaalActueel);
                 this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.SubTotaal);
-                this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.ElementMiddel);
+                this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.Middelenbestand);
                 this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.HistorieProces);
                 this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.Uren);
-                this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.Uurloon);
+                this._bucStatusbar.StatusbarMsg(String.Empty, (int)EStatusbarItem.UurloonBedrag);
             }
         }
         /// <summary>

@@ -25,6 +25,7 @@ namespace TalviNix.UI.Beheer
             bool alleenlezen)
             : base(parWin, meetstaatDocument, mode, alleenlezen)
         {
+            m_Begroting = meetstaatDocument as IBegroting;
         }
         #endregion
 

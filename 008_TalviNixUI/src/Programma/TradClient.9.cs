@@ -38,7 +38,8 @@ namespace TalviNix.UI.Programma
             Uren, Middelenbestand,
             Functietoetsen, RijInfo, Veldnaam, Positie, OpmaakNaam,
             AlgemeneMeldingen,
-            ImgReken, imgNumlock, imgCapslock, imgVasthouden, imgGeselecteerd
+            ImgReken, imgNumlock, imgCapslock, imgVasthouden, imgGeselecteerd,
+            HistorieProces
         }
 
         /// <summary>

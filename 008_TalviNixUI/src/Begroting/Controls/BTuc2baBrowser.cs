@@ -376,8 +376,7 @@ namespace TalviNix.UI.Begroting.Controls
             }
         }
 
-        [GeneratedRegex(@"^""|""$")]
-        private static partial Regex StartEndQuotesRegex();
+        private static Regex StartEndQuotesRegex() => new(@"^""|""$");
 
         /// <summary>
         /// Regex.Unescape handles the backslash escapes. After that, the regex removes only one

@@ -1145,7 +1145,7 @@ namespace TalviNix.UI.Begroting.Controls
                         br.ZetRegelStatus(regelStatus, false);
                     }
                     else 
-                        stuurcode = BrStatics.c_Spatie;
+                        stuurcode = BStatics.c_Spatie;
                 }
                 else
                 {
@@ -1446,7 +1446,7 @@ namespace TalviNix.UI.Begroting.Controls
                 _logger.LogExceptionWithMessage(ex);
                 // Failures while showing a measurement are logged and reported, and do not break
                 // row changes.
-                _client.ToonMelding(ProjectResources.TRD19179719+ BrStatics.c_Spatie + ex.Message, System.Diagnostics.TraceLevel.Error);
+                _client.ToonMelding(ProjectResources.TRD19179719+ BStatics.c_Spatie + ex.Message, System.Diagnostics.TraceLevel.Error);
             }
         }
 
@@ -3493,7 +3493,7 @@ namespace TalviNix.UI.Begroting.Controls
                     structuur.LeesBegrotingsRegel(eltIndex);
                     stu = structuur[eltIndex];
                     BElement bgrElt = (BElement)stu._Regel;
-                    string eltNaam = bgrElt._CclCde + BrStatics.c_Spatie + bgrElt._Oms;
+                    string eltNaam = bgrElt._CclCde + BStatics.c_Spatie + bgrElt._Oms;
 
                     TreeNode node;
                     // Existing nodes are reused by position and only renamed and retagged. This

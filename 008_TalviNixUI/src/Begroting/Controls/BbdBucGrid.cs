@@ -22,7 +22,6 @@ using TalviNix.UI.Programma;
 using GrapeCity.Spreadsheet.Win;
 using FarPoint.Win;
 using TalviNix.UI.Begroting.Dialogs;
-using TypeCurrency = TalviNix.UI.Brink.TypeCurrency;
 using System.Runtime.Versioning;
 
 #endregion NameSpaces
@@ -64,12 +63,12 @@ public class BbdBucGrid : BucGrid
 	{
 		if (ok._TabelKolomNr == (int)BBgrBladRegel.EBbdGegeven.RegelStatus)
 		{
-			grid.MaakPictureBoxCellType(kIndex, rIndex, (Parent.Parent as BTradRefChild)._ilAfdModus);
+			grid.MaakPictureBoxCellType(kIndex, rIndex, (Parent.Parent as BTradRefChild)._ilAfdModus, (int)BOnderbouwing.ESoort.Bedrag);
 			return true;
 		}
 		if (ok._TabelKolomNr == (int)BBgrBladRegel.EBbdGegeven.BestekKoppeling)
 		{
-			grid.MaakPictureBoxCellType(kIndex, rIndex, (Parent.Parent as BTradRefChild)._ilMeten);
+			grid.MaakPictureBoxCellType(kIndex, rIndex, (Parent.Parent as BTradRefChild)._ilMeten, (int)BRegelMeten.ESoort.Getal);
 			return true;
 		}
 		return false;
@@ -164,7 +163,7 @@ public class BbdBucGrid : BucGrid
 	protected override void BGridLostFocus()
 	{
 		if (! BGetEditMode())
-			_client.ToolbarsManager.ZetMenuoptieAanUit("Regel actief", true);
+			_client.ToolbarsManager.ZetMenuoptieAanUit("Regel actief", true, true);
 
 		base.BGridLostFocus();
 	}
