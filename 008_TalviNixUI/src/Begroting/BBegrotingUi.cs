@@ -17,7 +17,7 @@ namespace TalviNix.UI.Begroting;
 /// <summary>
 /// Wraps a budget database, adding the database's read-only state to the table's own.
 /// </summary>
-public class BBegrotingUi : BBegrotingTabel {
+public class BBegrotingUi : BBegrotingTabel, IBegrotingTabel {
    private readonly bool _alleenLezenDb;
    public IBegrotingDb _BegrotingDb { get; }
    private readonly ITradClient _client = IoC.Resolve<ITradClient>();

@@ -351,6 +351,44 @@ public partial class BBegroting
         Doe(new BInvoegenRegels(waar, new[] { regel }, "Kostenpost toevoegen"));
     }
 
+    /// <summary>
+    /// Replaces the line at stuIndex by a new line of another kind (element, cost item with a new
+    /// resource, comment) in the same place, with its code and description, as one command.
+    /// Null when the line is of that kind already or the kind cannot be made.
+    /// </summary>
+    public BOpdracht? ZetRegelOm(int stuIndex, EOnderbouwing nieuwType)
+    {
+        if (stuIndex <= 0 || stuIndex >= m_Stu._Aantal || m_Stu[stuIndex]._Tpe == nieuwType) return null;
+        var oud = m_Stu.GeefBegrotingsRegel(stuIndex)!;
+        int id = GeefVolgendId();
+        BBegrotingsRegel? nieuw = nieuwType switch
+        {
+            EOnderbouwing.Element => new BElement(id, _VltId, BegrotingsValuta),
+            EOnderbouwing.Kostenpost => new BKostenpost(id, NieuwMiddel(), BegrotingsValuta),
+            EOnderbouwing.Commentaar => new BCommentaar(id, oud._CclCde, oud._Omschrijving, 0, string.Empty, string.Empty),
+            _ => null
+        };
+        if (nieuw == null) return null;
+        nieuw._BgrGezant = _Gezant;
+        nieuw._CclCde = oud._CclCde;
+        nieuw._Omschrijving = oud._Omschrijving;
+        var regel = new BStructuurRegel(id, nieuwType, m_Stu[stuIndex]._PrtId);
+        regel.SetRegel(nieuw);
+
+        GroepeerOpdrachten();
+        Doe(new BInvoegenRegels(stuIndex, new[] { regel }, "Regel omzetten"));
+        VerwijderBegrotingsRegel(stuIndex + 1, EBgrRegelVerwijderen.Normaal);
+        return GroepeerOpdrachten("Regel omzetten");
+
+        BMiddel NieuwMiddel()
+        {
+            var middel = new BMiddel(GeefVolgendId(), _VltId);
+            middel.MiddelGewijzigdFunctie(MiddelGewijzigd);
+            _Mid._Lijst.Add(middel);
+            return middel;
+        }
+    }
+
     /// <summary>Makes a sub-element under the element with the given id.</summary>
     public class BMaakSubElement : BOpdracht
     {

@@ -313,6 +313,10 @@ public partial class BBegroting : IBegroting
 
     public IOpdrachtValidator? _OpdrachtValidator { get; set; }
 
+    public EActieContext _ActieContext { get; private set; }
+
+    public void SetActieContext(EActieContext actieContext) => _ActieContext = actieContext;
+
     public IMeetstaatModelVzl? _MeetstaatModelVzl { get; set; }
 
     public IList<BMeetstaat> _Meetstaten { get; } = new List<BMeetstaat>();

@@ -14,6 +14,7 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 {
     protected bool m_AlleenLezen;
     protected int m_ReferentieRegelStuIndex = -1;
+    private bool m_VolgendeRijSpeciaal;
 
     public BBegrotingTabel(IBegroting begroting, EViewKey viewNr)
     {
@@ -103,6 +104,39 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
     public int RijIndex(int stuIndex) => stuIndex <= 0 || stuIndex >= _Stu._Aantal ? -1 : stuIndex - 1;
 
     public IBegrotingsRegel? GeefBegrotingsRegel(int rijNr) => _Stu.GeefBegrotingsRegel(StuIndex(rijNr));
+
+    /// <summary>The structure level of the row (1 is the main level).</summary>
+    public int GeefNiveau(int rijNr) => _Stu.GeefNiveau(StuIndex(rijNr));
+
+    /// <summary>The last row of the line at stuIndex and the lines under it (every line has a row).</summary>
+    public int LaatsteRijIndexVoor(int stuIndex)
+    {
+        int einde = stuIndex > 0 && stuIndex < _Stu._Aantal && _Stu[stuIndex]._Tpe == EOnderbouwing.Element ? _Stu.EindeElement(stuIndex) : stuIndex + 1;
+        return RijIndex(einde - 1);
+    }
+
+    /// <summary>
+    /// The rows the lines of structure index van up to tot (not included) take: one each; with
+    /// gridIndexen, their rows are written into it.
+    /// </summary>
+    public int AantalRijen(int van, int tot, int[]? gridIndexen)
+    {
+        int aantal = Math.Max(0, tot - van);
+        for (int i = 0; gridIndexen != null && i < aantal && i < gridIndexen.Length; i++) gridIndexen[i] = van + i;
+        return aantal;
+    }
+
+    /// <summary>Turns the line of the row into a line of another kind; an element with lines under it stays.</summary>
+    public bool Omzetten(int rijNr, EOnderbouwing nieuwType)
+    {
+        int stu = StuIndex(rijNr);
+        if (AlleenLezen() || GeefBegrotingsRegel(rijNr) == null) return false;
+        if (_Stu[stu]._Tpe == EOnderbouwing.Element && _Stu.EindeElement(stu) > stu + 1) return false;
+        return _Begroting.ZetRegelOm(stu, nieuwType) != null;
+    }
+
+    /// <summary>The next row added (RijToevoegen) is an element instead of a cost item.</summary>
+    public void RijToevoegenSpeciaal() => m_VolgendeRijSpeciaal = true;
 
     public EOnderbouwing GeefOnderbouwingstype(int rijNr)
     {
@@ -204,6 +238,12 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
     {
         if (AlleenLezen()) return false;
         int stu = ervoor ? StuIndex(rijNr) - 1 : StuIndex(rijNr);
+        if (m_VolgendeRijSpeciaal)
+        {
+            m_VolgendeRijSpeciaal = false;
+            _Begroting.MaakElement(Math.Max(0, stu), stu <= 0);
+            return true;
+        }
         _Begroting.MaakKostenpostRegel(Math.Max(0, stu), stu <= 0);
         return true;
     }

@@ -13,9 +13,6 @@ public class BBegrotingTabelPrinten : BBegrotingTabel
         _VerschilMode = tabel._VerschilMode;
     }
 
-    /// <summary>The structure level of the row (1 is the main level).</summary>
-    public int GeefNiveau(int rijNr) => _Stu.GeefNiveau(StuIndex(rijNr));
-
     /// <summary>Whether a new page starts at the row.</summary>
     public bool NieuwePagina(int rijNr) => GeefBegrotingsRegel(rijNr) is BBegrotingsRegel { _NieuwePagina: true };
 

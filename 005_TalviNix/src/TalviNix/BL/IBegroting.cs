@@ -184,6 +184,11 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
     /// <summary>Consulted before a command is done; a command it refuses is not done (null: all are done).</summary>
     IOpdrachtValidator? _OpdrachtValidator { get; set; }
 
+    /// <summary>What the user is doing in the estimate's grid (editing, entering a line, ...), as the grid reports it.</summary>
+    TalviNix.BL.Brink.EActieContext _ActieContext { get; }
+
+    void SetActieContext(TalviNix.BL.Brink.EActieContext actieContext);
+
     IMeetstaatModelVzl? _MeetstaatModelVzl { get; set; }
 
     IList<BMeetstaat> _Meetstaten { get; }
@@ -253,6 +258,9 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
     BMiddel? GeefMiddel(string midCde);
 
     BElement MaakElement(int index, bool onderliggend);
+
+    /// <summary>Replaces the line at stuIndex by a line of another kind in the same place (null when it cannot).</summary>
+    BOpdracht? ZetRegelOm(int stuIndex, EOnderbouwing nieuwType);
 
     void MaakKostenpostRegel(int index, bool onderliggend);
 

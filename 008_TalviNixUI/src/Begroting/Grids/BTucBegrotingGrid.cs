@@ -180,6 +180,24 @@ namespace TalviNix.UI.Begroting.Grids
         {
         }
 
+        /// <summary>
+        /// Controle voor het tonen van een BegrotingsTabel; zonder tabel toont de grid de begroting
+        /// zelf, anders de gegeven (gefilterde) tabel van die begroting.
+        /// </summary>
+        public BTucBegrotingGrid(BTradRefChild            tradRefChild,
+                                 BTucBegroting            ucBegroting,
+                                 BBegrotingUi             begrotingUi,
+                                 IBegrotingTabel          tabel,
+                                 BTabelOpmaak             opmaak)
+                  : base(tradRefChild, tabel ?? begrotingUi, opmaak)
+        {
+            m_TucBegroting = ucBegroting;
+            m_BegrotingUi = begrotingUi;
+            m_BgrTabel = tabel ?? begrotingUi;
+            m_BasisOpmaak = opmaak;
+            Initialize();
+        }
+
         private void Initialize()
         {
             cm_KiesCode        = _client.ToolbarsManager.GeefTool<ButtonTool>("Kies code");
