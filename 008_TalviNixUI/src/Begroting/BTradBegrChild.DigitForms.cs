@@ -97,7 +97,7 @@ namespace TalviNix.UI.Begroting
 						// The checks run in this order: the column must be editable, then the
 						// column must be DoubleMetEenheid, then the line must not be a summing or
 						// comment line. Each failure shows a warning and changes nothing.
-						if (!_UcMeetstaat.Meetstaat.KolomWijzigbaar(kolomId))
+						if (!((IFCTabel)_UcMeetstaat.Meetstaat).KolomWijzigbaar(kolomId))
 						{
 							// actie niet toegestaan
 							string msg = ProjectResources.TRC24;
@@ -433,7 +433,7 @@ namespace TalviNix.UI.Begroting
 						if (dea._PostActie != EPostActie.Geen)
 						{
 							// The digitizer point is only ended when a post action was given.
-							BForm._client._DigitizerForm.Reset(ResetSoort.BeeindigPunt);
+							BForm._client._DigitizerForm.Reset(1);
 						}
 					}
 				}

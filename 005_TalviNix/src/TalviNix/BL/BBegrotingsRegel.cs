@@ -69,6 +69,8 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
 
     public virtual EMetingProvider _MetingProvider => _Meting?._MetingProvider ?? EMetingProvider.Geen;
 
+    public bool HeeftBim2D3DMeting => _MetingProvider is EMetingProvider.M2D or EMetingProvider.M3D;
+
     public EKoppelingStatus _KoppelingStatus => _MstKid == 0 ? EKoppelingStatus.Geen : _MstKid > 0 ? EKoppelingStatus.Gekoppeld : EKoppelingStatus.Ontkoppeld;
 
     /// <summary>Only elements and cost items can be linked to a measurement sheet.</summary>

@@ -44,6 +44,9 @@ public interface IBegrotingsRegel
 
     EMetingProvider _MetingProvider { get; }
 
+    /// <summary>The line's measurement was made in a BIM model (2D or 3D measuring).</summary>
+    bool HeeftBim2D3DMeting { get; }
+
     EKoppelingStatus _KoppelingStatus { get; }
 
     bool _Koppelbaar { get; }
