@@ -5,6 +5,7 @@ using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
 using TalviNix.Data;
 using TalviNix.Data.MSSQL;
+using TalviNix.Data.Interfaces;
 using TalviNix.Interfaces.Extensions;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Begroting.Dialogs;

@@ -341,6 +341,12 @@ namespace TalviNix.UI.Begroting
         }
 
         /// <summary>
+        /// A line the maintenance report takes: an active cost item with a maintenance code.
+        /// </summary>
+        private static bool GeldigeOnderhoudsregel(IBegrotingsRegel? regel) =>
+            regel is BKostenpost { _Actief: true } kostenpost && !string.IsNullOrWhiteSpace(kostenpost._OndCde);
+
+        /// <summary>
         /// [2741] Onderhoudsmodule Wonen: Resultaat instellingen + Maak rapportage
         /// </summary>
         internal void CmBstAfdVbMeerjarenOnderhoudClick(object sender)
