@@ -100,6 +100,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddSingleton<Business.Nieuws.IFetchNewsService, Business.Nieuws.FetchNewsService>();
         serviceCollection.AddLazySingleton<BL.Brink.Beveiliging.IBrinkSwbBeheer, BL.Brink.Beveiliging.BrinkSwbBeheer>();
         serviceCollection.AddLazySingleton<ICrmService, CrmService>();
+        serviceCollection.AddLazySingleton<I2BAAutorisatie, B2BAAutorisatie>();
         serviceCollection.AddLazySingleton<IZetMenuAanUit, ZetMenuAanUit>();
         serviceCollection.AddLazySingleton<ICheckOnderhoudsModulesDK, BCheckOnderhoudsModulesDK>();
         serviceCollection.AddLazySingleton<IActiveerMenukeuzes, ActiveerMenukeuzes>();
