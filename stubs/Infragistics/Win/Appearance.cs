@@ -8,7 +8,7 @@ namespace Infragistics.Win;
 /// How something looks: colours, font, image and alignment. The stand-in controls read it when they
 /// draw or lay out; a change raises <see cref="SubObjectBase.SubObjectPropChanged"/> so they redraw.
 /// </summary>
-public class Appearance : SubObjectBase
+public class Appearance : AppearanceBase
 {
     private Color m_BackColor = Color.Empty, m_BackColor2 = Color.Empty, m_ForeColor = Color.Empty, m_BorderColor = Color.Empty;
     private object m_Image;
@@ -25,12 +25,12 @@ public class Appearance : SubObjectBase
 
     public string Key { get; set; }
 
-    public Color BackColor { get => m_BackColor; set { m_BackColor = value; NotifyPropChange(); } }
+    public override Color BackColor { get => m_BackColor; set { m_BackColor = value; NotifyPropChange(); } }
     public Color BackColor2 { get => m_BackColor2; set { m_BackColor2 = value; NotifyPropChange(); } }
     public Alpha BackColorAlpha { get; set; }
     public GradientStyle BackGradientStyle { get; set; }
     public GradientAlignment BackGradientAlignment { get; set; }
-    public Color ForeColor { get => m_ForeColor; set { m_ForeColor = value; NotifyPropChange(); } }
+    public override Color ForeColor { get => m_ForeColor; set { m_ForeColor = value; NotifyPropChange(); } }
     public Color BorderColor { get => m_BorderColor; set { m_BorderColor = value; NotifyPropChange(); } }
     public FontData FontData { get; }
 
