@@ -20,13 +20,13 @@ namespace TalviNix.UI.Programma
 	{
 		private void MaakWerkbladControls()
 		{
-			if (m_ControlsLijsten[(int) EInstellingenCategorie.Werkblad] == null)
+			if (m_ControlsLijsten[(int) ECategorie.Werkblad] == null)
 			{
 				// Each page is built only once: the list is stored per category, so a later call
 				// finds it non-null and skips rebuilding. m_CatControls is the shared target that
 				// every Maak helper appends to, so it must be set before any helper runs.
 				m_CatControls = new List<UltraControlBase>();
-				m_ControlsLijsten[(int) EInstellingenCategorie.Werkblad] = m_CatControls;
+				m_ControlsLijsten[(int) ECategorie.Werkblad] = m_CatControls;
 
 				// yPos is the running vertical cursor: every helper adds a 6 pixel gap, places its
 				// control there and then advances the cursor by the control's height.
@@ -122,10 +122,10 @@ namespace TalviNix.UI.Programma
 
 		private void MaakMeldingenControls()
 		{
-			if (m_ControlsLijsten[(int) EInstellingenCategorie.Meldingen] == null)
+			if (m_ControlsLijsten[(int) ECategorie.Meldingen] == null)
 			{
 				m_CatControls = new List<UltraControlBase>();
-				m_ControlsLijsten[(int) EInstellingenCategorie.Meldingen] = m_CatControls;
+				m_ControlsLijsten[(int) ECategorie.Meldingen] = m_CatControls;
 
 				int yPos		= m_ultraLabelOpschrift.Bottom + 12;
 				int tabIndex	= m_ultraLabelOpschrift.TabIndex;
@@ -147,10 +147,10 @@ namespace TalviNix.UI.Programma
 
 		private void MaakMetenControls()
 		{
-			if (m_ControlsLijsten[(int) EInstellingenCategorie.Meten] == null)
+			if (m_ControlsLijsten[(int) ECategorie.Meten] == null)
 			{
 				m_CatControls = new List<UltraControlBase>();
-				m_ControlsLijsten[(int) EInstellingenCategorie.Meten] = m_CatControls;
+				m_ControlsLijsten[(int) ECategorie.Meten] = m_CatControls;
 
 				int yPos		= m_ultraLabelOpschrift.Bottom + 12;
 				int tabIndex	= m_ultraLabelOpschrift.TabIndex;
@@ -190,10 +190,10 @@ namespace TalviNix.UI.Programma
 
 		private void MaakCodelijstenControls()
 		{
-			if (m_ControlsLijsten[(int) EInstellingenCategorie.Codelijsten] == null)
+			if (m_ControlsLijsten[(int) ECategorie.Codelijsten] == null)
 			{
 				m_CatControls = new List<UltraControlBase>();
-				m_ControlsLijsten[(int) EInstellingenCategorie.Codelijsten] = m_CatControls;
+				m_ControlsLijsten[(int) ECategorie.Codelijsten] = m_CatControls;
 
 				// The spacing is scaled to the screen, so a height factor of 1.5 gives 9 pixels
 				// instead of 6.
@@ -234,10 +234,10 @@ namespace TalviNix.UI.Programma
 
 		private void MaakFunctiesControls()
 		{
-			if (m_ControlsLijsten[(int) EInstellingenCategorie.Functies] == null)
+			if (m_ControlsLijsten[(int) ECategorie.Functies] == null)
 			{
 				m_CatControls = new List<UltraControlBase>();
-				m_ControlsLijsten[(int) EInstellingenCategorie.Functies] = m_CatControls;
+				m_ControlsLijsten[(int) ECategorie.Functies] = m_CatControls;
 
 				int yPos		= m_ultraLabelOpschrift.Bottom + 12;
 				int tabIndex	= m_ultraLabelOpschrift.TabIndex;

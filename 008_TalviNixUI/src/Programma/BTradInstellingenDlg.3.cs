@@ -171,7 +171,7 @@ namespace TalviNix.UI.Programma
             int                                     retVal = -1;
 
             // The tag is cast directly, so a tag that is not an EAlgemeenControl throws here.
-            if ((EAlgemeenControl)tag == EAlgemeenControl.OpmaakTabelVoorkeuren)
+            if ((EAlgemeenControl)tag == EAlgemeenControl.Taal)
             {
                 switch (waarde)
                 {
@@ -194,7 +194,7 @@ namespace TalviNix.UI.Programma
         {
             string                                  retVal = null;
 
-            if ((EAlgemeenControl)tag == EAlgemeenControl.OpmaakTabelVoorkeuren)
+            if ((EAlgemeenControl)tag == EAlgemeenControl.Taal)
             {
                 switch (index)
                 {

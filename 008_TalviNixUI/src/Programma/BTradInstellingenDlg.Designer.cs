@@ -230,6 +230,18 @@ namespace TalviNix.UI.Programma
         }
         #endregion
 
+        private System.ComponentModel.IContainer components = null;
+        private Infragistics.Win.Misc.UltraPanel m_ultraPanelButtons;
+        private Infragistics.Win.Misc.UltraButton m_btnAnnuleren;
+        private Infragistics.Win.Misc.UltraButton m_btnOk;
+        private Infragistics.Win.Misc.UltraPanel m_ultraPanelInstellingen;
+        private Infragistics.Win.Misc.UltraPanel m_ultraPanelCategorieInstellingen;
+        private Infragistics.Win.Misc.UltraLabel m_ultraLabelOpschrift;
+        private Infragistics.Win.UltraWinEditors.UltraPictureBox m_ultraPictureBoxOpschrift;
+        private Infragistics.Win.Misc.UltraPanel m_ultraPanelCategorie;
+        private Infragistics.Win.UltraWinTree.UltraTree m_ultraTreeCategorie;
+        private Infragistics.Win.UltraWinToolTip.UltraToolTipManager m_ultraToolTipManager;
+
         private enum ECategorie { Algemeen, Werkblad, Meldingen, Meten, Codelijsten, Functies, IxtavoArtikelenService, LaatsteCategorie = IxtavoArtikelenService }
         private enum EAlgemeenControl
         {

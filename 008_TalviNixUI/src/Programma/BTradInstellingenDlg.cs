@@ -134,7 +134,7 @@ namespace TalviNix.UI.Programma
                         // Without module 'B' no controls are built, so the list for this category
                         // stays null. A later call will then try to build it again, yet this call
                         // still returns true.
-                        bLicentieOk = TradClient.ControleerModule('B');
+                        bLicentieOk = TalviNix.DependencyConfiguration.IoC.Resolve<LicenseModule.ILicenseProvider>().ControleerModulePricing('B');
                         if (bLicentieOk) MaakMetenControls();
                         break;
                     case ECategorie.Meldingen:
@@ -236,7 +236,7 @@ namespace TalviNix.UI.Programma
             uce.Items.Add("Deutsch");
             uce.SelectionChanged += ComboBoxTaal_SelectionChanged;
 
-            if (TradClient.ControleerModule('F') == true)
+            if (TalviNix.DependencyConfiguration.IoC.Resolve<LicenseModule.ILicenseProvider>().ControleerModulePricing('F') == true)
             {
                 MaakSectie(ref curTop, ref curTab, ProjectResources.TRDatabase_type).Tag =
                     EAlgemeenControl.LabelDatabaseType;

@@ -534,7 +534,7 @@ namespace TalviNix.UI.Programma
 
 			if (bInSql)
 			{
-				if(!MapProvider.GeefInstance().MapBestaat(newDir))
+				if(!TalviNix.DependencyConfiguration.IoC.Resolve<IMap>(TalviNix.Configuratie.ConfiguratieHelper.DefaultDatabaseType).MapBestaat(newDir))
 				{
 					warning = ProjectResources.TRA015012269;
 				}
