@@ -94,6 +94,25 @@ namespace TalviNix.UI.Programma
 		private UltraCheckEditor m_cbReserveDialogAuto;
 		private BucGrid m_CodelijstGrid;
 		private string[] _ibHosts;
+		private BCodeKoppelTabel m_CodeKoppelTabel;
+
+		/// <summary>
+		/// De codes van een begrotingsregel waaraan een codelijst gekoppeld kan worden: de kolom
+		/// (zoals het begrotingsgrid de koppeling opvraagt) en de naam.
+		/// </summary>
+		private readonly KeyValuePair<string, string>[] m_ToepassingsCodes =
+		{
+			new("cclcde", "Calculatiecode"),
+			new("bstcde", "Bestekcode"),
+			new("altcde", "Alternatieve code"),
+			new("eanartcde", "GTIN-artikelcode"),
+			new("plncde", "Plancode"),
+			new("loccde", "Locatiecode"),
+			new("bwcarb", "Bewakingscode arbeid"),
+			new("bwcmta", "Bewakingscode materiaal"),
+			new("bwcmte", "Bewakingscode materieel"),
+			new("bwcoda", "Bewakingscode onderaanneming"),
+		};
 
 		#endregion Velden
 

@@ -77,6 +77,9 @@ public class BInstellingen
         [@"\LocatieRes"] = "Location.LocationReservekopieen",
         [@"\LocatieSta"] = "Location.LocationStandaardbestanden",
         [@"\LocatieWord"] = "Location.LocationWordSjablonen",
+        [@"\LocatieBak"] = "Location.LocationBackup",
+        [@"\LocatieBit"] = "Location.LocationBitmaps",
+        [@"\LocatieTmp"] = "Location.LocationTijdelijk",
     };
 
     /// <summary>
