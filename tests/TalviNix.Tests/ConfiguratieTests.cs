@@ -1,4 +1,6 @@
+using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
+using TalviNix.Interfaces;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -29,5 +31,21 @@ public class ConfiguratieTests
                 Directory.Delete(gebruikersMap, true);
             }
         }
+    }
+
+    [Fact]
+    public void InstellingenDialoogSleutelsSchrijvenDeInstellingenVanHetProgramma()
+    {
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNix.Tests", Guid.NewGuid().ToString("N")));
+        var instellingen = new BInstellingen(manager.LanraVan);
+        Assert.Equal("nl", instellingen.LeesString(-1, "Optie", "Taal"));
+        Assert.True(instellingen.LeesBoolDef(-1, "meetstaat", "kopieerinternvraag", false));
+
+        instellingen.SchrijfBool(-1, "Optie", "FntRegelBijBoven", true);
+        instellingen.SchrijfInt(-1, "Optie", "DatabaseType", 1);
+
+        Assert.True(manager.LanraVan.Functions.FntRegelBijBoven.Value);
+        Assert.Equal(BrinkDatabaseType.MicrosoftSqlServer, manager.LanraVan.DatabaseType.Value);
+        Assert.Equal(1, instellingen.LeesIntDef(-1, "Optie", "DatabaseType", 0));
     }
 }
