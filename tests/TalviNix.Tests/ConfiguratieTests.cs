@@ -38,7 +38,7 @@ public class ConfiguratieTests
     {
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNix.Tests", Guid.NewGuid().ToString("N")));
         var instellingen = new BInstellingen(manager.LanraVan);
-        Assert.Equal("nl", instellingen.LeesString(-1, "Optie", "Taal"));
+        Assert.Equal(string.Empty, instellingen.LeesString(-1, "Optie", "Taal"));
         Assert.True(instellingen.LeesBoolDef(-1, "meetstaat", "kopieerinternvraag", false));
 
         instellingen.SchrijfBool(-1, "Optie", "FntRegelBijBoven", true);

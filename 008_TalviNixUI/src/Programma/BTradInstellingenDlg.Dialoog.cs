@@ -161,23 +161,10 @@ namespace TalviNix.UI.Programma
 		}
 
 		/// <summary>
-		/// Controleert de mappen, schrijft de gebouwde categorieën naar de instellingen en slaat ze
-		/// op; een afgekeurde map houdt de dialoog open.
+		/// Schrijft de gebouwde categorieën naar de instellingen en slaat ze op.
 		/// </summary>
 		private void BtnOk_Click(object sender, EventArgs e)
 		{
-			if (m_ControlsLijsten[(int) ECategorie.Algemeen] != null)
-			{
-				foreach (UltraControlBase ctrl in m_ControlsLijsten[(int) ECategorie.Algemeen])
-				{
-					if (IsMapTextBox(ctrl) && !DirnaamControleren((UltraTextEditor) ctrl, true, string.Empty))
-					{
-						DialogResult = DialogResult.None;
-						return;
-					}
-				}
-			}
-
 			if (m_ControlsLijsten[(int) ECategorie.Algemeen] != null)
 			{
 				BestandenlijstHerstartProgramma();

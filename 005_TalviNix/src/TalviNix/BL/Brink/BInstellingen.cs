@@ -94,12 +94,16 @@ public class BInstellingen
     };
 
     /// <summary>
-    /// Settings whose stored form is not the register's: the database type (an enum, the
+    /// Settings whose stored form is not the register's: the language (the register holds an
+    /// empty text for Dutch), the database type (an enum, the
     /// register holds its index in the dialog: 0 file based, 1 SQL Server) and the worksheet's
     /// decimal separator (an enum, the register holds the character; empty is the system's).
     /// </summary>
     private static readonly Dictionary<string, (Func<JToken, object?> lees, Func<object?, object?> schrijf)> s_Omzettingen = new(StringComparer.Ordinal)
     {
+        ["Language"] = (
+            t => (string?)t == "nl" ? string.Empty : (string?)t,
+            w => string.IsNullOrEmpty(w as string) ? "nl" : w),
         ["DatabaseType"] = (
             t => t.ToObject<BrinkDatabaseType>() is BrinkDatabaseType.MicrosoftSqlServer or BrinkDatabaseType.MSSQLViaIbDatabase ? 1 : 0,
             w => Convert.ToInt32(w) == 1 ? BrinkDatabaseType.MicrosoftSqlServer : BrinkDatabaseType.FileBased),
