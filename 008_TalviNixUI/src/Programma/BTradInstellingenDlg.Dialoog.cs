@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using Infragistics.Win;
@@ -9,8 +10,14 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinTree;
 
+using Ixtavo.IBArtikelenService.Business.IBDomain;
+using Ixtavo.IBArtikelenService.Interfaces;
+using MediatR;
+
 using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
 using TalviNix.UI.Brink;
 
 namespace TalviNix.UI.Programma
@@ -145,8 +152,26 @@ namespace TalviNix.UI.Programma
 				}
 			}
 
+			// De categorie van de Ixtavo-artikelenservice heeft geen knoop in de designer.
+			var iasNode = new UltraTreeNode();
+			iasNode.Tag = (int) ECategorie.IxtavoArtikelenService;
+			iasNode.Text = GeefOpschrift(ECategorie.IxtavoArtikelenService);
+			m_ultraTreeCategorie.Nodes.Add(iasNode);
+
 			ActiveerCategorie(ECategorie.Algemeen);
 			m_ultraTreeCategorie.Nodes[0].Selected = true;
+		}
+
+		/// <summary>
+		/// De IB-omgevingen van de gebruiker, gevraagd aan de artikelenservice; geen wanneer die
+		/// niet antwoordt.
+		/// </summary>
+		private static string[] GeefIBHosts()
+		{
+			string gebruiker = IoC.Resolve<IConfigurationValues>().IxtavoUser;
+			GetIBDomainItemResponse domeinen = IoC.Resolve<IAsyncHelper>()
+				.RunSync(() => IoC.Resolve<IMediator>().Send(new GetIBDomainItemRequest(gebruiker)));
+			return domeinen.IsSucceeded ? domeinen.IBDomains.Select(d => d.Host).ToArray() : new string[0];
 		}
 
 		private void UltraTreeCategorie_AfterSelect(object sender, SelectEventArgs e)
@@ -156,8 +181,14 @@ namespace TalviNix.UI.Programma
 				return;
 			}
 
+			ECategorie categorie = GeefCategorie(e.NewSelections[0]);
+			if (categorie == ECategorie.IxtavoArtikelenService && _ibHosts == null)
+			{
+				_ibHosts = GeefIBHosts();
+			}
+
 			VerbergCategorie(m_Categorie);
-			ActiveerCategorie(GeefCategorie(e.NewSelections[0]));
+			ActiveerCategorie(categorie);
 		}
 
 		/// <summary>
