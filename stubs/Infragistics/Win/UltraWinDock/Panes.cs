@@ -98,16 +98,6 @@ public class DockableControlPane : DockablePaneBase
 
     internal void SetPinned(bool pinned) => m_Pinned = pinned;
     internal void SetClosed(bool closed) => m_Closed = closed;
-
-    /// <summary>True while the pane is shown as a tabbed document (MDI child) instead of docked.</summary>
-    public bool IsMdiChild { get; private set; }
-
-    /// <summary>Switches the pane between docked and tabbed document (MDI child).</summary>
-    public void ToggleDockState()
-    {
-        IsMdiChild = !IsMdiChild;
-        Manager?.PaneChanged(this);
-    }
 }
 
 public class PaneSettings : SubObjectBase
