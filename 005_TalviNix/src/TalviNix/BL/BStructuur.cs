@@ -117,6 +117,9 @@ public class BStructuur : IStructuur
         return Lijst[index]._Niveau;
     }
 
+    public int GeefMiddelId(int index) =>
+        index >= 0 && index < Lijst.Count && GeefBegrotingsRegel(index) is BKostenpost { _Middel: { } middel } ? middel._Id : 0;
+
     /// <summary>The levels of the elements on the path from the top to the line at index.</summary>
     public IList<int> ElementNiveaus(int index) => ZoekAlleParents(index).Select(p => p._Niveau).Reverse().ToList();
 

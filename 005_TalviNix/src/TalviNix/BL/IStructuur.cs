@@ -54,6 +54,9 @@ public interface IStructuur
 
     int GeefNiveau(int index);
 
+    /// <summary>The id of the resource of the cost item at index (0 for a line without one).</summary>
+    int GeefMiddelId(int index);
+
     IList<int> ElementNiveaus(int index);
 
     IList<int> GeefAlleIndexenVanDeElementen();

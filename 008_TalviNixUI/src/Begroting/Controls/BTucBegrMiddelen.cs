@@ -143,7 +143,7 @@ namespace TalviNix.UI.Begroting.Controls {
     }
 
     public int GeefRijNummer(int stuIndex) {
-      BStuDeco lStuDeco = m_BegrotingUi._BegrotingDb._Begroting._Stu;
+      IStructuur lStuDeco = m_BegrotingUi._BegrotingDb._Begroting._Stu;
       int lMiddelId = lStuDeco.GeefMiddelId(stuIndex);
       // Resources without an identification code have no row, and -1 tells the caller so.
       if (lMiddelId <= 0) {
