@@ -101,6 +101,9 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<BL.Brink.Beveiliging.IBrinkSwbBeheer, BL.Brink.Beveiliging.BrinkSwbBeheer>();
         serviceCollection.AddLazySingleton<ICrmService, CrmService>();
         serviceCollection.AddLazySingleton<I2BAAutorisatie, B2BAAutorisatie>();
+        serviceCollection.AddLazySingleton<ITradeItem, B2BATradeItem>();
+        serviceCollection.AddLazySingleton<IIxtavo2baSelectionList, B2BASelectionList>();
+        serviceCollection.AddLazySingleton<ICalculationTimeStandards, B2BACalculationTimeStandards>();
         serviceCollection.AddLazySingleton<IZetMenuAanUit, ZetMenuAanUit>();
         serviceCollection.AddLazySingleton<ICheckOnderhoudsModulesDK, BCheckOnderhoudsModulesDK>();
         serviceCollection.AddLazySingleton<IActiveerMenukeuzes, ActiveerMenukeuzes>();

@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinEditors;
 using Microsoft.Extensions.Logging;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
+using TalviNix.UI.ImportEnExport;
 using Environment = System.Environment;
 
 namespace TalviNix.UI.Begroting.Controls

@@ -1,0 +1,8 @@
+namespace TalviNix.UI.Begroting;
+
+/// <summary>The article selection list the user keeps on the 2BA portal.</summary>
+public interface IIxtavo2baSelectionList
+{
+    /// <summary>Empties the selection list, once its articles are taken over.</summary>
+    void Clear();
+}
