@@ -10,6 +10,7 @@ using TalviNix.UI.Asynchroon;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Identity;
+using TalviNix.DependencyConfiguration;
 using Microsoft.Extensions.Logging;
 
 namespace TalviNix.UI
@@ -35,17 +36,10 @@ namespace TalviNix.UI
 				s_Res = new ResourceManager("Brink.Trad.ui.Tradui", typeof(BAssembly).Assembly);
 			}
 
-			BAchtergrondwerkBureau.Achtergrondwerker(new BAchtergrondWerker());
-			BL.Brink.BAssembly.MaakVoorbeeldTabelFie(MaakVoorbeeldTabel);
-
-			BL.BrinkKostenbestand.KostenbestandFuncties.LoginFunction = BrinkKostenbestand.BLogin.KostenbestandLogin;
-			BL.BrinkKostenbestand.KostenbestandFuncties.KostenDbClientFunction = BrinkKostenbestand.BKostenModel.GetKostenDbClient;
-			BL.BrinkKostenbestand.KostenbestandFuncties.KostenBestandFunction = BrinkKostenbestand.BKostenModel.GeefKostenBestand;
-			BL.BrinkKostenbestand.KostenbestandFuncties.BestandenLezenFunction = BrinkKostenbestand.BKostenModel.KostenBestandenLezen;
-
-			HiddenFormFuncties.HiddenRunFunction = HiddenFormSynchronizer.Run;
-
-			IdentityFuncties.AccessTokenFunction = IdentityClient.AcquireAccessToken;
+			BAchtergrondwerkBureau.Achtergrondwerker(IoC.Resolve<IAchtergrondwerker>());
+			// The example tables (IVoorbeeldTabelFactory), the cost file (IKostenModel), the hidden-form
+			// runner (IAsyncHelper) and the access token (IIdentityClient) are services registered in
+			// ServiceCollectionExtensions; their callers resolve them, so no hooks are set here.
 		}
 
 		public static void Exit()
@@ -73,11 +67,11 @@ namespace TalviNix.UI
 		/// </summary>
 		private static IFCTabel MaakVoorbeeldTabel(string tabelSoort, string tabelNaam)
 		{
-			IFCTabel tabel = BBegrotingTabel.VoorbeeldTabel();
+			IFCTabel tabel = new BBegrotingTabel(new BBegroting(string.Empty, BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler()), EViewKey.Alles);
 			if (tabel.TabelNaam() == tabelNaam && tabel.TabelSoort() == tabelSoort) return tabel;
 
-			tabel = BMiddelen.VoorbeeldTabel();
-			if (tabel.TabelNaam() == tabelNaam && tabel.TabelSoort() == tabelSoort) return tabel;
+			IROTabel middelen = BMiddelen.VoorbeeldTabel();
+			if (middelen.TabelNaam() == tabelNaam && middelen.TabelSoort() == tabelSoort) return middelen as IFCTabel;
 
 			tabel = BBgrBladTabel.VoorbeeldTabel();
 			if (tabel.TabelNaam() == tabelNaam && tabel.TabelSoort() == tabelSoort) return tabel;

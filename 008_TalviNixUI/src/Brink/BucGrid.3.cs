@@ -609,6 +609,10 @@ namespace TalviNix.UI.Brink
 			imInDialog.Put(new Keystroke(Keys.Y, Keys.Control, false), SpreadActions.None);
 
 			this.SetToetsen();
+			if (m_ToetsenInDialog)
+			{
+				this.SetToetsenInDialog();
+			}
 
 			int row = 0;
 			int column = 0;
@@ -733,6 +737,17 @@ namespace TalviNix.UI.Brink
 			imCellEdit.Put(new Keystroke(Keys.Home, Keys.Control, false), SpreadActions.MoveToFirstRow);
 			imCellEdit.Put(new Keystroke(Keys.End, Keys.Control, false), SpreadActions.MoveToLastRow);
 		}
+		private bool m_ToetsenInDialog;
+
+		/// <summary>
+		/// Whether the grid, once initialised, leaves Enter and Escape to the dialog it sits in
+		/// (see <see cref="SetToetsenInDialog"/>); must be called before InitGrid.
+		/// </summary>
+		public void SetInstellingenDlgte(bool toetsenInDialog)
+		{
+			m_ToetsenInDialog = toetsenInDialog;
+		}
+
 		/// <summary>
 		/// In a dialog, Enter and Escape are left to the dialog rather than the grid.
 		/// </summary>

@@ -124,7 +124,7 @@ public class DockManagerBeheer
     /// Converteert de inlees dockManager naar de toegepaste versie
     /// </summary>
     /// <param name="version">Breron versie van inlees docking</param>
-    private void ConvertDockManager(int version)
+    protected virtual void ConvertDockManager(int version)
     {
         if (version < 4)
         {
@@ -206,7 +206,7 @@ public class DockManagerBeheer
     ///     Ophalen taal.
     /// </summary>
     /// <returns></returns>
-    private string GetLanguage()
+    protected virtual string GetLanguage()
     {
         return _lanraVan.Language.Value ?? string.Empty;
     }

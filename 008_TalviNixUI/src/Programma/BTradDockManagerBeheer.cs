@@ -10,7 +10,7 @@ namespace TalviNix.UI.Programma
 	/// <remarks>
 	/// Informeert BForm over de verplaatsen van Infragistics floating toolbars.
 	/// </remarks>
-	public class BTradDockManagerBeheer : BDockManagerBeheer
+	public class BTradDockManagerBeheer : DockManagerBeheer
 	{
 		/// <summary>
 		/// Increase this after a format change.
@@ -22,7 +22,7 @@ namespace TalviNix.UI.Programma
 		/// Constructor, ouders: Infragistics form.
 		/// </summary>
 		/// <param name="form"></param>
-		public BTradDockManagerBeheer(BForm form)
+		public BTradDockManagerBeheer(IDockableForm form)
 			: base(form)
 		{
 			// Must set the version after the base constructor call because the base sets another specific value.

@@ -465,6 +465,7 @@ namespace TalviNix.UI.Programma
                 // The grid divider reads its defaults only once, so it has to reread them whenever
                 // one of these settings changes.
                 BucGridEgsVerdeler.LeesStandaardInstellingen();
+                InstellenNieuweRegelShortcuts();
             }
         }
 

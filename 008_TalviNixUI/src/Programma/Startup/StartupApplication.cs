@@ -162,6 +162,7 @@ internal sealed class LoadToolbars : IStartupEventHandler
     public StartupEventResult RunStep()
     {
         _toolbarManagerBeheer.LoadToolbars();
+        TradClient.InstellenNieuweRegelShortcuts();
 
         return StartupEventResult.Succes(this);
     }
