@@ -65,13 +65,13 @@ namespace TalviNix.UI
 		/// <summary>
 		/// Returns the first example table whose name and kind both match, or null when none does.
 		/// </summary>
-		private static IFCTabel MaakVoorbeeldTabel(string tabelSoort, string tabelNaam)
+		private static IROTabel MaakVoorbeeldTabel(string tabelSoort, string tabelNaam)
 		{
-			IFCTabel tabel = new BBegrotingTabel(new BBegroting(string.Empty, BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler()), EViewKey.Alles);
+			IROTabel tabel = new BBegrotingTabel(new BBegroting(string.Empty, BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler()), EViewKey.Alles);
 			if (tabel.TabelNaam() == tabelNaam && tabel.TabelSoort() == tabelSoort) return tabel;
 
-			IROTabel middelen = BMiddelen.VoorbeeldTabel();
-			if (middelen.TabelNaam() == tabelNaam && middelen.TabelSoort() == tabelSoort) return middelen as IFCTabel;
+			tabel = BMiddelen.VoorbeeldTabel();
+			if (tabel.TabelNaam() == tabelNaam && tabel.TabelSoort() == tabelSoort) return tabel;
 
 			tabel = BBgrBladTabel.VoorbeeldTabel();
 			if (tabel.TabelNaam() == tabelNaam && tabel.TabelSoort() == tabelSoort) return tabel;
