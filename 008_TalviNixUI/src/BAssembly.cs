@@ -10,7 +10,6 @@ using TalviNix.UI.Asynchroon;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Identity;
-using TalviNix.DependencyConfiguration;
 using Microsoft.Extensions.Logging;
 
 namespace TalviNix.UI
@@ -36,10 +35,17 @@ namespace TalviNix.UI
 				s_Res = new ResourceManager("Brink.Trad.ui.Tradui", typeof(BAssembly).Assembly);
 			}
 
-			BAchtergrondwerkBureau.Achtergrondwerker(IoC.Resolve<IAchtergrondwerker>());
-			// The example tables (IVoorbeeldTabelFactory), the cost file (IKostenModel), the hidden-form
-			// runner (IAsyncHelper) and the access token (IIdentityClient) are services registered in
-			// ServiceCollectionExtensions; their callers resolve them, so no hooks are set here.
+			BAchtergrondwerkBureau.Achtergrondwerker(new BAchtergrondWerker());
+			BL.Brink.BAssembly.MaakVoorbeeldTabelFie(MaakVoorbeeldTabel);
+
+			BL.BrinkKostenbestand.KostenbestandFuncties.LoginFunction = BrinkKostenbestand.BLogin.KostenbestandLogin;
+			BL.BrinkKostenbestand.KostenbestandFuncties.KostenDbClientFunction = BrinkKostenbestand.BKostenModel.GetKostenDbClient;
+			BL.BrinkKostenbestand.KostenbestandFuncties.KostenBestandFunction = BrinkKostenbestand.BKostenModel.GeefKostenBestand;
+			BL.BrinkKostenbestand.KostenbestandFuncties.BestandenLezenFunction = BrinkKostenbestand.BKostenModel.KostenBestandenLezen;
+
+			HiddenFormFuncties.HiddenRunFunction = HiddenFormSynchronizer.Run;
+
+			IdentityFuncties.AccessTokenFunction = IdentityClient.AcquireAccessToken;
 		}
 
 		public static void Exit()
@@ -65,9 +71,9 @@ namespace TalviNix.UI
 		/// <summary>
 		/// Returns the first example table whose name and kind both match, or null when none does.
 		/// </summary>
-		private static IROTabel MaakVoorbeeldTabel(string tabelSoort, string tabelNaam)
+		private static IFCTabel MaakVoorbeeldTabel(string tabelSoort, string tabelNaam)
 		{
-			IROTabel tabel = new BBegrotingTabel(new BBegroting(string.Empty, BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler()), EViewKey.Alles);
+			IFCTabel tabel = BBegrotingTabel.VoorbeeldTabel();
 			if (tabel.TabelNaam() == tabelNaam && tabel.TabelSoort() == tabelSoort) return tabel;
 
 			tabel = BMiddelen.VoorbeeldTabel();
