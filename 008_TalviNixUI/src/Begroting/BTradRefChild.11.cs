@@ -28,6 +28,7 @@ using TalviNix.UI.Brink;
 using static TalviNix.UI.Brink.BUserControl;
 using static TalviNix.UI.Brink.BChild.BUcInChild;
 using TalviNix.UI.Programma;
+using TalviNix.UI.MJOBRapportage;
 using TalviNix.BL.Brink.Beveiliging;
 using TalviNix.UI.Modulen.Onderhoud;
 using TalviNix.BL.MetenInBim;
@@ -460,7 +461,7 @@ namespace TalviNix.UI.Begroting
                                     xmlWriter.WriteAttributeString("rglnr", XmlConvert.ToString(n));
                                     xmlWriter.WriteAttributeString("code", ondcode);
                                     xmlWriter.WriteAttributeString("oms", oms);
-                                    BScenario scenario = new BScenario(item._Regel, _BegrotingUi._Begroting._BrinkKostenbestandEigenschappenOnderhoud);
+                                    BRapportScenario scenario = new BRapportScenario(item._Regel, _BegrotingUi._Begroting._BrinkKostenbestandEigenschappenOnderhoud);
                                     VoegInformatieToeAanVerrijkingsTabel(table, n, item, scenario);
                                     string onderhoudsCode = item._Regel.GeefString((BBegrotingsRegel.EGegeven)EBegrotingsRegelKolom.ONDERHCD, false).Trim();
                                     // The ondcode, hvh and enh attributes are only written for
@@ -516,7 +517,7 @@ namespace TalviNix.UI.Begroting
             }
         }
 
-        private void VoegInformatieToeAanVerrijkingsTabel(DataTable table, int bgrregelnr, BStructuurRegel item, BScenario scenario)
+        private void VoegInformatieToeAanVerrijkingsTabel(DataTable table, int bgrregelnr, BStructuurRegel item, BRapportScenario scenario)
         {
             string ondcode = item._Regel.GeefString((BBegrotingsRegel.EGegeven)EBegrotingsRegelKolom.ONDERHCD, false);
             double drktot;
@@ -526,9 +527,9 @@ namespace TalviNix.UI.Begroting
             // Each maintenance action of the scenario adds one enrichment row. A row without a
             // scenario part or actions still adds one row, with an empty action code and cycle 0,
             // so every report row has at least one match.
-            if (scenario != null && scenario.OnderdeelRegel != null && scenario.OnderdeelRegel.Handelingen != null)
-                foreach (BScenarioHandeling handeling in scenario.OnderdeelRegel.Handelingen)
-                    VoegVerrijkingsTabelRijToe(table, bgrregelnr, ondcode, handeling.Code, drktot, (short)handeling.ScenarioCyclus);
+            if (scenario != null && scenario._OnderdeelKostenbestand != null && scenario._OnderdeelKostenbestand._Handelingen != null)
+                foreach (BRapportScenarioHandeling handeling in scenario._OnderdeelKostenbestand._Handelingen)
+                    VoegVerrijkingsTabelRijToe(table, bgrregelnr, ondcode, handeling._Code, drktot, (short)handeling._ScenarioCyclus);
             else
                 VoegVerrijkingsTabelRijToe(table, bgrregelnr, ondcode, string.Empty, drktot, 0);
 

@@ -2,6 +2,8 @@ namespace TalviNix.UI.MJOBRapportage
 {
     using System.Collections.Generic;
     using System.Data;
+    using System.Linq;
+    using TalviNix.BL;
     using TalviNix.BL.Brink;
     using TalviNix.DependencyConfiguration;
 
@@ -68,6 +70,43 @@ namespace TalviNix.UI.MJOBRapportage
             m_BtwPercentage = m_KostenbestandEigenschappen._ContanteWaardePrognoseBTW;
             m_OpslagPercentage = m_KostenbestandEigenschappen._MJOBOpslagen;
         }
+
+        /// <summary>
+        /// Scenario of a budget line (the budget grid, the maintenance report): the line's
+        /// maintenance code, unit and quantity are the row the scenario is read for; the scenario
+        /// stored on the line (OndKstScn) is what IsGewijzigd compares with.
+        /// </summary>
+        public BRapportScenario(IBegrotingsRegel regel, BBrinkKostenbestandEigenschappen kostenbestandEigenschappen)
+            : this(AlsRij(regel), kostenbestandEigenschappen)
+        {
+            m_OpgeslagenScenario = regel.GeefString(BBegrotingsRegel.EGegeven.OndKstScn, false).Trim();
+        }
+
+        private readonly string m_OpgeslagenScenario = string.Empty;
+
+        private static DataRow AlsRij(IBegrotingsRegel regel)
+        {
+            DataTable tabel = new DataTable();
+            tabel.Columns.Add("ondcode", typeof(string));
+            tabel.Columns.Add("ondeenh", typeof(string));
+            tabel.Columns.Add("ondhoevh", typeof(double));
+            tabel.Rows.Add(regel.GeefString(BBegrotingsRegel.EGegeven.OndCde, false).Trim(),
+                regel.GeefString(BBegrotingsRegel.EGegeven.Eenheid, false).Trim(),
+                regel.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _));
+            return tabel.Rows[0];
+        }
+
+        /// <summary>
+        /// The scenario as stored on the line (OndKstScn): code=cycle of each action, ';' between.
+        /// </summary>
+        public string SchrijfScenario() =>
+            m_OnderdeelKostenbestand == null ? string.Empty
+            : string.Join(";", m_OnderdeelKostenbestand._Handelingen.Select(h => h._Code.Trim() + "=" + h._ScenarioCyclus));
+
+        /// <summary>
+        /// True when the scenario differs from the one stored on the line.
+        /// </summary>
+        public bool IsGewijzigd => SchrijfScenario() != m_OpgeslagenScenario;
 
         /// <summary>
         /// Het scenario wordt geladen uit scenario.

@@ -9,6 +9,7 @@ using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Extensions;
 using TalviNix.UI.LicenseModule;
+using TalviNix.UI.MJOBRapportage;
 using TalviNix.UI.Modulen.Onderhoud;
 using TalviNix.UI.Programma;
 using LanraVan;
@@ -2212,7 +2213,7 @@ namespace TalviNix.UI.Begroting.Grids
                 int r = m_TradRefChild.GeefActieveBegrotingsRegel();
                 if (r != -1)
                 {
-                    BScenario? scenario = null;
+                    BRapportScenario? scenario = null;
 
                     // With "always latest version" set, the cost file is swapped for the one to
                     // use.
@@ -2239,7 +2240,7 @@ namespace TalviNix.UI.Begroting.Grids
                                 }
                                 if (vergelijkingOphalen)
                                 {
-                                    scenario = new BScenario(br, onderhoudsKostenbestand);
+                                    scenario = new BRapportScenario(br, onderhoudsKostenbestand);
 
                                     scenario.LeesStandaardScenario(dt);
                                 }
@@ -2264,8 +2265,8 @@ namespace TalviNix.UI.Begroting.Grids
                                 m_BegrotingUi.VeldString((int)BBegrotingsRegel.EGegeven.OndKstScn, stu, scenario.SchrijfScenario());
                                 if (!m_BegrotingUi._Begroting._BrinkKostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen)
                                 {
-                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.MJOB, scenario.MjobBedrag, false);
-                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.MjobContanteWaarde, scenario.ContanteWaarde, false);
+                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.MJOB, scenario._MjobBedrag, false);
+                                    m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.MjobContanteWaarde, scenario._ContanteWaarde, false);
                                     // Comparison equals total plus present value, rounded to whole
                                     // units. For example, 1200.4 + 350.3 gives 1551.
                                     m_BegrotingUi._Begroting.WijzigDoubleBgrRegel(r, BBegrotingsRegel.EGegeven.VergelijkingKostenscenario, _afronden.Bedrag(br.GeefDouble(BBegrotingsRegel.EGegeven.BrutoTotaal, out _) + br.GeefDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, out _), 0), false);
