@@ -417,6 +417,9 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BMeting? GeefMeting(Guid metingGuid);
 
+    /// <summary>The actions of the line's maintenance part in the maintenance cost database with this id.</summary>
+    System.Data.DataTable HaalOnderhoudsGegevensUitDeCloud(Guid? kostenbestandId, int index);
+
     #endregion
 
     #region structure check, measurement sheets, fixed total and services (BBegroting.Diversen)
