@@ -67,6 +67,25 @@ public class RapportServiceTests
         Assert.Equal(("SCH", 6), ((string?)handeling.Attribute("code"), (int)handeling.Attribute("cyclus")!));
     }
 
+    [Fact]
+    public void OnderhoudsgegevensVanEenBegrotingsregelGevenHaarScenario()
+    {
+        using var server = StartKostenbestand();
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting.WijzigStringBgrRegel(true, 1, BBegrotingsRegel.EGegeven.OndCde, "K-01", null, out _);
+        begroting.WijzigDoubleBgrRegel(1, BBegrotingsRegel.EGegeven.Hoeveelheid, 10);
+
+        var handelingen = begroting.HaalOnderhoudsGegevensUitDeCloud(Guid.Parse("6b000001-0000-4000-8000-000000000002"), 1);
+
+        Assert.Equal(("SCH", 6L), ((string)handelingen.Rows[0]["hndcode"], (long)handelingen.Rows[0]["cyclus"]));
+        // Delivered 2020, over 12 years without index: painting in 2026 and 2032, 2 x 10 m1 x 17,98.
+        var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty,
+            "mjobperiode=12;mjobopleverjaar=2020;mjobindex=0;mjobopslagen=0;contantewaardejaar=2020;contantewaardekapitaalrente=0;contantewaardeprognosebtw=0", 2020);
+        var scenario = new BRapportScenario(begroting.GeefBegrotingsRegel(1)!, eigenschappen);
+        scenario.LeesStandaardScenario(handelingen);
+        Assert.Equal((360.0, "SCH=6", true), (scenario._MjobBedrag, scenario.SchrijfScenario(), scenario.IsGewijzigd));
+    }
+
     private static KostenbestandServer StartKostenbestand()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
