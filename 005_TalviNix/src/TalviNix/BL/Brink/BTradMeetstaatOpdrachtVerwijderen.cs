@@ -1,0 +1,33 @@
+namespace TalviNix.BL.Brink;
+
+/// <summary>
+/// The undoable removing of a measurement sheet no line is linked with
+/// (IMeetstaatDocument.MeetstaatVerwijderen); undo takes the sheet back.
+/// </summary>
+public class BTradMeetstaatOpdrachtVerwijderen : BOpdracht
+{
+    private readonly BMeetstaat m_Meetstaat;
+
+    public BTradMeetstaatOpdrachtVerwijderen(BMeetstaat meetstaat)
+    {
+        m_Meetstaat = meetstaat;
+        _Omschrijving = "Meetstaat verwijderen";
+    }
+
+    /// <summary>Why the sheet could not be removed (null when it was).</summary>
+    public string? _Melding { get; private set; }
+
+    protected override bool Doen()
+    {
+        if (_Document is not IBegroting begroting) return false;
+        _Melding = begroting.MeetstaatVerwijderen(m_Meetstaat);
+        return _Melding == null;
+    }
+
+    protected override void Herstellen()
+    {
+        if (_Document is not IBegroting begroting) return;
+        begroting._VerwijderdeMeetstaten.Remove(m_Meetstaat);
+        if (!begroting._Meetstaten.Contains(m_Meetstaat)) begroting._Meetstaten.Add(m_Meetstaat);
+    }
+}
