@@ -196,8 +196,19 @@ namespace TalviNix.UI.Brink
                 MaakSelCrt();
             }
 
-            m_SelCrt._Condities.Clear();
             m_GelezenItems.Clear();
+            LeesCriteria(bestand, m_SelCrt, m_Tabel);
+
+            BodyRegelsLees();
+        }
+
+        /// <summary>
+        /// Reads a saved selection file into the criteria (conditions by column name of the table;
+        /// other items go to the criteria's LeesItem).
+        /// </summary>
+        public static void LeesCriteria(string bestand, BSelectieCriteria selCrt, IROTabel tabel)
+        {
+            selCrt._Condities.Clear();
             var document = new XmlDocument();
             document.Load(bestand);
             foreach (XmlNode node in document.DocumentElement.ChildNodes)
@@ -211,29 +222,27 @@ namespace TalviNix.UI.Brink
                 switch (node.Name)
                 {
                     case c_En:
-                        m_SelCrt._En = waarde == "true";
+                        selCrt._En = waarde == "true";
                         break;
                     case c_Bestaand:
                         if (Enum.TryParse(waarde, out BSelectieCriteria.EBestaandeSelectie bestaand))
                         {
-                            m_SelCrt._BestaandeSelectie = bestaand;
+                            selCrt._BestaandeSelectie = bestaand;
                         }
                         break;
                     case c_Conditie:
                         var delen = waarde.Split(new[] { '|' }, 5);
-                        int kolom = delen.Length == 5 ? m_Tabel.KolomIndex(delen[0]) : -1;
+                        int kolom = delen.Length == 5 ? tabel.KolomIndex(delen[0]) : -1;
                         if (kolom >= 0 && int.TryParse(delen[1], out int bewerking))
                         {
-                            m_SelCrt._Condities.Add(new BSelectieConditie(kolom, (BSelectieConditie.EOperator)bewerking, delen[4], delen[2] == "1", delen[3] == "1"));
+                            selCrt._Condities.Add(new BSelectieConditie(kolom, (BSelectieConditie.EOperator)bewerking, delen[4], delen[2] == "1", delen[3] == "1"));
                         }
                         break;
                     default:
-                        m_SelCrt.LeesItem(node.Name, waarde);
+                        selCrt.LeesItem(node.Name, waarde);
                         break;
                 }
             }
-
-            BodyRegelsLees();
         }
 
         #endregion XML
