@@ -317,7 +317,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
                 using (BToonMeetstatenDlg dlg = new (_BegrotingUi._Begroting._Meetstaten, m_BegrotingUi._Begroting)) {
                     if (dlg.ShowDialog(this) == DialogResult.OK && dlg._Meetstaat != null) {
                         // De gekozen meetstaat inlezen
-                        ((IMeetstaatLezer)begroting).LeesMeetstaat(dlg._Meetstaat);
+                        begroting.LeesMeetstaat(dlg._Meetstaat);
                         begroting.MeetstaatKoppelen(dlg._Meetstaat, regelNr);
                         _ActieveGrid.ToonAktieveRijKleur(-1);
                         _UcBegroting.Verversen(ETeVerversen.Grid);

@@ -816,7 +816,7 @@ namespace TalviNix.UI.Begroting.Controls
 				BucBegrMeetstaat.InstellenUcBegrotingblad(this);
 				m_OverzichtKoppelMeetstaatDlg = new BOverzichtKoppelMeetstaatDlg(msAslink, true)
 				{
-					MeetstaatLezer = m_BegrotingUi._Begroting
+					MeetstaatLezer = m_BegrotingUi._Begroting.MeetstaatLezer
 				};
 				m_OverzichtKoppelMeetstaatDlg.InstellenMeetstaatVzl(m_BegrotingUi._Begroting._Meetstaten);
 				m_OverzichtKoppelMeetstaatDlg._ModelVzl = msMdl;
