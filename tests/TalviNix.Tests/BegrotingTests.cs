@@ -129,4 +129,18 @@ public class BegrotingTests
         Assert.Equal("http://oud/a", begroting._Stu[2]._Regel!.GeefString(BBegrotingsRegel.EGegeven.Url, false));
         Assert.Equal("http://nieuw/b", begroting._Stu[3]._Regel!.GeefString(BBegrotingsRegel.EGegeven.Url, false));
     }
+
+    [Fact]
+    public void UurloonMakenIsEenOngedaanTeMakenOpdracht()
+    {
+        var begroting = MaakBegroting();
+        var opdracht = new BMaakUlnRegel("ZZ", "Middelen", new BBedrag(begroting._VltId, 55.0), 0);
+
+        Assert.True(begroting.OpdrachtUitvoeren(opdracht, true));
+        Assert.Equal(55.0, begroting.GeefUurloonBVzl().GeefBedrag("ZZ"), 6);
+        Assert.Equal("Middelen", begroting.GeefUurloonBVzl().GeefUurloonB("ZZ")!._Oms);
+
+        opdracht.OngedaanMaken();
+        Assert.False(begroting.GeefUurloonBVzl().HeeftUurloon("ZZ"));
+    }
 }
