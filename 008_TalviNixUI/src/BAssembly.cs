@@ -10,6 +10,7 @@ using TalviNix.UI.Asynchroon;
 using TalviNix.UI.Begroting.Dialogs;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Identity;
+using TalviNix.UI.Programma.Background;
 using Microsoft.Extensions.Logging;
 
 namespace TalviNix.UI

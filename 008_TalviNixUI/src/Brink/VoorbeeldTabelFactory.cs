@@ -30,7 +30,7 @@ namespace TalviNix.UI.Brink
 
         private static IEnumerable<Func<IFCTabel>> VoorbeeldTabellen()
         {
-            yield return () => new BBegrotingTabel(new BBegroting(string.Empty, BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler()), EViewKey.Alles);
+            yield return BBegrotingTabel.VoorbeeldTabel;
             yield return BBgrBladTabel.VoorbeeldTabel;
             yield return BUurlonenTabel.VoorbeeldTabel;
             yield return BValutaTabel.VoorbeeldTabel;

@@ -22,6 +22,11 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
         _ViewNr = viewNr;
     }
 
+    /// <summary>
+    /// A table over an empty estimate, showing all columns (for layouts without an open estimate).
+    /// </summary>
+    public static BBegrotingTabel VoorbeeldTabel() => new(new BBegroting(string.Empty, BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler()), EViewKey.Alles);
+
     public IBegroting _Begroting { get; }
 
     public EViewKey _ViewNr { get; set; }

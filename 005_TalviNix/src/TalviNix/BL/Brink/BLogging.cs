@@ -25,6 +25,11 @@ public static class BLogging
     }
 
     /// <summary>
+    /// As above, naming the part (bron) the message comes from.
+    /// </summary>
+    public static void MeldingLoggen(string melding, TraceLevel niveau, Exception? exception, string bron) => MeldingLoggen($"{bron}: {melding}", niveau, exception);
+
+    /// <summary>
     /// Adds a line with the time to the log file; a file that cannot be written is skipped.
     /// </summary>
     public static void WriteToLogFile(string tekst)
