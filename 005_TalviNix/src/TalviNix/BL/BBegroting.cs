@@ -549,5 +549,45 @@ public partial class BBegroting : IBegroting
         return null;
     }
 
+    /// <summary>
+    /// Puts the result of a graphic measurement object on the estimate line at
+    /// <paramref name="stuIndex"/>: the line gets (or keeps) its measurement and the object is added
+    /// to it when asked. The quantity itself is written by the caller.
+    /// </summary>
+    public void DigitMetingHoeveelheid(IList<BMeting> verwijderdeMetingen, int stuIndex, BGrafischObject grafischObject,
+        BucDigitObjectDlgte? digitObjectDlgte, bool voegToe, bool herrekenen)
+    {
+        var regel = m_Stu.GeefBegrotingsRegel(stuIndex);
+        if (regel == null) return;
+        if (regel._Meting == null)
+        {
+            var meting = new BMeting(Guid.NewGuid(), BMeting.GeefNieuwMetingId(), EMetingProvider.DGT, grafischObject._SchaalX, grafischObject._SchaalY);
+            regel._Meting = meting;
+            if (regel is BElement e) e._MtnGuid = meting._MtnGuid;
+            if (regel is BKostenpost k) k._MtnGuid = meting._MtnGuid;
+            verwijderdeMetingen?.Remove(meting);
+        }
+
+        if (voegToe && regel._Meting.GeefGrafischObject(grafischObject._GrafischObjectId) == null)
+        {
+            regel._Meting.ToevoegenGrafischObject(grafischObject);
+            digitObjectDlgte?.Invoke(grafischObject, EDigitObjectActie.Toevoegen);
+        }
+
+        if (herrekenen)
+        {
+            regel._Meting.ZetMutatieStatus(BewaarItemMutatieStatus.Gewijzigd);
+        }
+    }
+
+    /// <summary>
+    /// Keeps a measurement link: it is (again) among the links and no longer among the removed ones.
+    /// </summary>
+    public void MetingKoppeling(IList<BMetingKoppeling> koppelingen, IList<BMetingKoppeling> verwijderdeKoppelingen, BMetingKoppeling koppeling)
+    {
+        verwijderdeKoppelingen?.Remove(koppeling);
+        if (!koppelingen.Contains(koppeling)) koppelingen.Add(koppeling);
+    }
+
     #endregion
 }

@@ -417,6 +417,11 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BMeting? GeefMeting(Guid metingGuid);
 
+    void DigitMetingHoeveelheid(IList<BMeting> verwijderdeMetingen, int stuIndex, BGrafischObject grafischObject,
+        BucDigitObjectDlgte? digitObjectDlgte, bool voegToe, bool herrekenen);
+
+    void MetingKoppeling(IList<BMetingKoppeling> koppelingen, IList<BMetingKoppeling> verwijderdeKoppelingen, BMetingKoppeling koppeling);
+
     /// <summary>The actions of the line's maintenance part in the maintenance cost database with this id.</summary>
     System.Data.DataTable HaalOnderhoudsGegevensUitDeCloud(Guid? kostenbestandId, int index);
 
