@@ -581,6 +581,31 @@ public partial class BBegroting : IBegroting
     }
 
     /// <summary>
+    /// How the measurement sheets are linked to BIM: a sheet row measured with the old BIM link gives
+    /// <see cref="EBimMeetstaatKoppelVersie.OudeMeetstatenKoppel"/>, one measured with a 2D/3D measuring or
+    /// sharing program <see cref="EBimMeetstaatKoppelVersie.GroteWalMeetstaat"/>; otherwise none.
+    /// </summary>
+    public EBimMeetstaatKoppelVersie GeefBimKoppelVersie()
+    {
+        var versie = EBimMeetstaatKoppelVersie.Geen;
+        foreach (BMeetstaat meetstaat in _Meetstaten)
+        {
+            foreach (BMeetstaatRegel regel in meetstaat._Regels)
+            {
+                switch (regel._Meting?._MetingProvider)
+                {
+                    case EMetingProvider.BIM:
+                        return EBimMeetstaatKoppelVersie.OudeMeetstatenKoppel;
+                    case EMetingProvider.M2D or EMetingProvider.M3D or EMetingProvider.Vib or EMetingProvider.Lcb:
+                        versie = EBimMeetstaatKoppelVersie.GroteWalMeetstaat;
+                        break;
+                }
+            }
+        }
+        return versie;
+    }
+
+    /// <summary>
     /// Keeps a measurement link: it is (again) among the links and no longer among the removed ones.
     /// </summary>
     public void MetingKoppeling(IList<BMetingKoppeling> koppelingen, IList<BMetingKoppeling> verwijderdeKoppelingen, BMetingKoppeling koppeling)

@@ -417,6 +417,8 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BMeting? GeefMeting(Guid metingGuid);
 
+    EBimMeetstaatKoppelVersie GeefBimKoppelVersie();
+
     void DigitMetingHoeveelheid(IList<BMeting> verwijderdeMetingen, int stuIndex, BGrafischObject grafischObject,
         BucDigitObjectDlgte? digitObjectDlgte, bool voegToe, bool herrekenen);
 
