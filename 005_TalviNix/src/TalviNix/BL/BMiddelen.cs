@@ -12,11 +12,12 @@ namespace TalviNix.BL;
 /// cost items together. The rows can be sorted on a column; GeefMiddelenGebruik gives the cost
 /// items of a row.
 /// </summary>
-public class BMiddelen : IROTabel
+public class BMiddelen : IFCTabel
 {
     private readonly IBegroting? m_Begroting;
     private readonly List<Rij> m_Rijen = new();
     private List<Rij> m_Volgorde = new();
+    private int m_Versie = 1;
 
     private sealed class Rij
     {
@@ -72,6 +73,7 @@ public class BMiddelen : IROTabel
                 rij.Bedragen[kst] += k.GeefXtoKst(EXto.Netto, kst).Waarde;
         }
         m_Volgorde = new List<Rij>(m_Rijen);
+        m_Versie++;
     }
 
     #region rows
@@ -93,6 +95,7 @@ public class BMiddelen : IROTabel
         if (kolom < 0)
         {
             m_Volgorde = new List<Rij>(m_Rijen);
+            m_Versie++;
             return;
         }
         var k = (Tabel_Middelen)kolom;
@@ -100,6 +103,7 @@ public class BMiddelen : IROTabel
             ? m_Rijen.OrderBy(r => GeefTekst(r.Middel, k, r), StringComparer.CurrentCultureIgnoreCase)
             : m_Rijen.OrderBy(r => GeefGetal(r.Middel, k, r, out _));
         m_Volgorde = (volgorde < 0 ? gesorteerd.Reverse() : gesorteerd).ToList();
+        m_Versie++;
     }
 
     public void SorteerOpheffen() => Sorteer(-1, 1);
@@ -167,6 +171,23 @@ public class BMiddelen : IROTabel
     public bool VeldBoolean(int kolomNr, int rijNr, bool waarde) => VeldDouble(kolomNr, rijNr, waarde ? 1 : 0);
 
     public bool VeldDatum(int kolomNr, int rijNr, DateTime waarde) => false;
+
+    public bool IsGewijzigd() => m_Rijen.Any(r => r.Middel.GeefMutatieStatus(true) != TalviNix.BL.Brink.BewaarItemMutatieStatus.Origineel);
+
+    /// <summary>Reports all rows when the table was calculated or sorted again since viewVersie.</summary>
+    public void GewijzigdeRijen(GewijzigdeRijDlgte dlgte, ref int viewVersie)
+    {
+        if (viewVersie == m_Versie) return;
+        for (int i = 0; i < m_Volgorde.Count; i++) dlgte(i);
+        viewVersie = m_Versie;
+    }
+
+    /// <summary>The rows are the estimate's resources: they come and go with its cost items, not here.</summary>
+    public bool RijToevoegen(int rijNr) => false;
+
+    public bool RijToevoegen(int rijNr, bool ervoor) => false;
+
+    public bool RijVerwijderen(int rijNr) => false;
 
     #endregion
 
