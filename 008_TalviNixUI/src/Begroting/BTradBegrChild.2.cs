@@ -3,6 +3,7 @@ using Infragistics.Win.UltraWinToolbars;
 using TalviNix.BL;
 using static TalviNix.BL.BBegroting;
 using TalviNix.BL.Brink;
+using TalviNix.BL.Office;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.Kostenbestand;
 using TalviNix.UI.Brink;

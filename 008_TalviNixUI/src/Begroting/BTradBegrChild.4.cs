@@ -195,6 +195,20 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 								return string.Empty;
 							}
 
+							// kostenplaats: the reference code of the cost kind goes into the
+							// monitoring code of that kind; an empty reference code is no cost centre
+							BOpdracht? ZoekKostenPlaats(string kostenplaats)
+							{
+								if (string.IsNullOrWhiteSpace(kostenplaats))
+									return null;
+
+								var gegeven = uren != 0 ? BBegrotingsRegel.EGegeven.BwcArb
+									: materiaalBedrag != 0 ? BBegrotingsRegel.EGegeven.BwcMta
+									: materieelBedrag != 0 ? BBegrotingsRegel.EGegeven.BwcMte
+									: BBegrotingsRegel.EGegeven.BwcOda;
+								return new BBegroting.BWijzigRegelGegeven(cIdx, gegeven, kostenplaats.Trim());
+							}
+
 							var refUren = refBgrRegel.GeefString(BBegrotingsRegel.EGegeven.SoortWerk, true);
 							var refMateriaal = refBgrRegel.GeefString(BBegrotingsRegel.EGegeven.GroepMateriaal, true);
 							var refMaterieel = refBgrRegel.GeefString(BBegrotingsRegel.EGegeven.GroepMaterieel, true);

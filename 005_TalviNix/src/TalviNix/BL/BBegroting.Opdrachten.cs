@@ -637,6 +637,12 @@ public partial class BBegroting
         public EUurnrmtpe? _UurnormType { get; set; }
 
         /// <summary>
+        /// Copied cost items that had no resource of their estimate (loose cost items): each got a
+        /// new empty resource in the copy; with the structure index the copy went to.
+        /// </summary>
+        public List<(int RegelNr, BKostenpost BgrRegel)> _GecorrigeerdeLosseKostenPosten { get; } = new();
+
+        /// <summary>
         /// Copied cost items take the resource of the target with the same code where it has one
         /// (the UMC resource rules); otherwise each copied resource is added to the target.
         /// </summary>
@@ -652,7 +658,8 @@ public partial class BBegroting
                 return true;
             }
             var doel = Begroting;
-            var regels = doel.KopieerRegels(_Bron, _Selectie, _DoelIndex, NaarHetzelfdeNiveau, _UurnormType, MiddelenVanDoel, out int waar);
+            _GecorrigeerdeLosseKostenPosten.Clear();
+            var regels = doel.KopieerRegels(_Bron, _Selectie, _DoelIndex, NaarHetzelfdeNiveau, _UurnormType, MiddelenVanDoel, out int waar, _GecorrigeerdeLosseKostenPosten);
             if (PrtIdDoel > 0)
                 foreach (var r in regels)
                     if (!regels.Any(o => o._Id == r._PrtId)) r._PrtId = PrtIdDoel;
@@ -717,7 +724,7 @@ public partial class BBegroting
     }
 
     /// <summary>Copies of the selected lines of bron (with the lines under selected elements), new ids, hung under the target.</summary>
-    internal List<BStructuurRegel> KopieerRegels(IBegroting bron, BSelectie selectie, int doelIndex, bool naarHetzelfdeNiveau, EUurnrmtpe? uurnormType, bool middelenVanDoel, out int waar)
+    internal List<BStructuurRegel> KopieerRegels(IBegroting bron, BSelectie selectie, int doelIndex, bool naarHetzelfdeNiveau, EUurnrmtpe? uurnormType, bool middelenVanDoel, out int waar, List<(int RegelNr, BKostenpost BgrRegel)>? gecorrigeerd = null)
     {
         var stuBron = bron._Stu;
         stuBron.LeesStructuurRegels();
@@ -742,6 +749,7 @@ public partial class BBegroting
             IBegrotingsRegel? kopie = bronRegel._Regel switch
             {
                 BElement e => e.Kopie(id),
+                BKostenpost k when k._Middel == null || !bron._Mid._Lijst.Contains(k._Middel) => KopieLosseKostenpost(k, id, waar + resultaat.Count, gecorrigeerd),
                 BKostenpost k => k.Kopie(id, (middelenVanDoel ? ZoekMiddelMetCode(k._Middel._MidCde) : null) ?? GeefKopieMiddel(k._Middel, middelen, uurnormType)),
                 BOpslagpost o => o.Kopie(id),
                 BCommentaar c => c.Kopie(id),
@@ -754,6 +762,15 @@ public partial class BBegroting
             resultaat.Add(regel);
         }
         return resultaat;
+    }
+
+    /// <summary>A copy of a cost item without a resource of its estimate, with a new empty resource (as the structure check repairs it).</summary>
+    private BKostenpost KopieLosseKostenpost(BKostenpost bron, int id, int regelNr, List<(int RegelNr, BKostenpost BgrRegel)>? gecorrigeerd)
+    {
+        var kopie = bron.Kopie(id, MaakOntbrekendeMiddel());
+        kopie._CclCde = bron._CclCde;
+        gecorrigeerd?.Add((regelNr, kopie));
+        return kopie;
     }
 
     /// <summary>The resource of this estimate with the code (null when it has none).</summary>
@@ -779,6 +796,23 @@ public partial class BBegroting
     }
 
     public BOpdracht? KopieerBegrotingsRegels(BKopieerBgrRegels opdracht) => OpdrachtUitvoeren(opdracht, true) ? opdracht : null;
+
+    /// <summary>
+    /// Supplements the resource of the cost item at stuIndexDoel with the UNETO-VNI hour norms the
+    /// line at stuIndexBron of bron has (a norm bron lacks stays) and gives it the norm kind.
+    /// Undo puts the old norms back.
+    /// </summary>
+    public BOpdracht AanvullenUnetoVNINormen(int stuIndexDoel, int stuIndexBron, IBegroting bron, EUurnrmtpe uurnormType)
+    {
+        var m = ((BKostenpost)m_Stu.GeefBegrotingsRegel(stuIndexDoel)!)._Middel;
+        var b = (bron._Stu.GeefBegrotingsRegel(stuIndexBron) as BKostenpost)?._Middel;
+        double Aanvullen(double eigen, double? norm) => norm is > 0 ? norm.Value : eigen;
+        return WijzigEigenschap("UNETO-VNI normen aanvullen",
+            () => (m._Untnrmbb, m._Untnrmbl, m._Untnrmne, m._Untnrmnr, m._Uurnrmtpe),
+            n => { (m._Untnrmbb, m._Untnrmbl, m._Untnrmne, m._Untnrmnr, m._Uurnrmtpe) = n; m.Gewijzigd(); },
+            (Aanvullen(m._Untnrmbb, b?._Untnrmbb), Aanvullen(m._Untnrmbl, b?._Untnrmbl), Aanvullen(m._Untnrmne, b?._Untnrmne),
+                Aanvullen(m._Untnrmnr, b?._Untnrmnr), uurnormType), true);
+    }
 
     /// <summary>Copies the data of one cost item (its resource data and quantity) onto another.</summary>
     public BOpdracht KopieerRefRegelData(int stuIndex, IBegrotingsRegel bron, IBegrotingsRegel doel)

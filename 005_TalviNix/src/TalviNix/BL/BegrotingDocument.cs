@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using TalviNix.BL.Brink;
+using TalviNix.BL.Office;
 
 namespace TalviNix.BL;
 
@@ -78,11 +79,12 @@ public class BegrotingDocument
 
     /// <summary>
     /// Makes a new document in the storage folder from a template (copied under a free name
-    /// "Document n" with the template's extension).
+    /// "Document n" with the template's extension), or without a template an empty Word
+    /// document; the table, when given, is written at its end.
     /// </summary>
-    public static BegrotingDocument MaakNieuwDocument(IBegroting begroting, string locatie, string sjabloon, object? tabel)
+    public static BegrotingDocument MaakNieuwDocument(IBegroting begroting, string locatie, string? sjabloon, IxtavoWordTabel? tabel)
     {
-        string ext = Path.GetExtension(sjabloon);
+        string ext = string.IsNullOrEmpty(sjabloon) ? ".docx" : Path.GetExtension(sjabloon);
         var namen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         foreach (var d in begroting.GeefDocumenten()) namen.Add(d.Naam);
         int n = 1;
@@ -92,7 +94,11 @@ public class BegrotingDocument
             naam = $"Document {n++}{ext}";
         } while (namen.Contains(naam) || File.Exists(Path.Combine(locatie, naam)));
         string pad = Path.Combine(locatie, naam);
-        File.Copy(sjabloon, pad);
+        if (string.IsNullOrEmpty(sjabloon))
+            new IxtavoWordDocument(pad).MaakDocument(null, false, [], null);
+        else
+            File.Copy(sjabloon, pad);
+        tabel?.Schrijven(pad);
         return new BegrotingDocument { Naam = naam, Status = BewaarItemMutatieStatus.Nieuw, BewaarLocatie = pad, BewerkLocatie = pad, GewijzigdOp = DateTime.Now };
     }
 

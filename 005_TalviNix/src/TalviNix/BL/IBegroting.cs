@@ -492,6 +492,9 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
     /// <summary>Runs a paste command (lines from a selection) on this estimate; true when it did something.</summary>
     bool PlakBegrotingsRegels(BOpdracht opdracht);
 
+    /// <summary>Supplements the resource of a cost item with the UNETO-VNI hour norms of a line of bron and gives it the norm kind.</summary>
+    BOpdracht AanvullenUnetoVNINormen(int stuIndexDoel, int stuIndexBron, IBegroting bron, EUurnrmtpe uurnormType);
+
     /// <summary>The resources with what the cost items use of them, calculated now (for the resource grid).</summary>
     BMiddelen BerekenMiddelenGebruik(BBegrotingTabel tabel);
 
