@@ -4,7 +4,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using TalviNix.BL.Brink;
 using TalviNix.Interfaces;
-using TalviNix.UI.Begroting;
 
 /// <summary>
 /// De geselecteerde regels van een begrotingsgrid als Word-tabel: een kopregel met de kolomnamen
@@ -42,7 +41,7 @@ public sealed class IxtavoWordTabel
         tabel.Append(Rij(kolommen.Select(k => k._Naam)));
         foreach (int stuIndex in m_Selectie.GeefIndexen())
         {
-            int rij = m_Tabel is IBegrotingTabel begrotingTabel ? begrotingTabel.RijIndex(stuIndex) : stuIndex;
+            int rij = m_Tabel is BBegrotingTabel begrotingTabel ? begrotingTabel.RijIndex(stuIndex) : stuIndex;
             if (rij >= 0 && rij < m_Tabel.AantalRijen())
                 tabel.Append(Rij(kolommen.Select(k => m_Tabel.VeldString(k._TabelKolomNr, rij))));
         }
