@@ -25,6 +25,8 @@ namespace TalviNix.Data.Kostenbestand
             serviceCollection.AddLazySingleton<IKostenModel, BKostenModel>();
             // One instance: the kinds the licence check sets are the ones the lookups consult.
             serviceCollection.AddLazySingleton<TalviNix.BL.BrinkKostenbestand.IKostenbestandRaadplegen, TalviNix.BL.BrinkKostenbestand.BKostenbestandRaadplegen>();
+            // Builds the estimates made from picked cost database lines (BTradBegrChild.KdbKopieerRegels).
+            serviceCollection.AddLazySingleton<TalviNix.BL.IBBegrotingFactory, TalviNix.BL.BBegrotingFactory>();
             // The report data is kept until the report forms read it, so one instance holds it all.
             serviceCollection.AddLazySingleton<TalviNix.Interfaces.IRapportService, TalviNix.Business.RapportService>();
 

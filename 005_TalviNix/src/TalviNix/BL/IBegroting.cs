@@ -302,6 +302,15 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BOpdracht WijzigNiveauBgrRegel(BSelectie selectie, bool hogerNiveau);
 
+    /// <summary>Indexes the selected lines of the table with the index dialog's percentages; null when nothing changed.</summary>
+    BOpdracht? Indexeren(BSelectie selectie, TalviNix.Interfaces.IFCTabel tabel, bool begrotingTabel);
+
+    /// <summary>
+    /// Where lines taken from the cost database go (without their superstructure): the element of
+    /// the picked cost database element; -1 keeps the active row.
+    /// </summary>
+    int KbBepaalInvoegLocatie(int actieRij, IList<BrinkKostenbestand.IKostenbestandRaadplegenItem> kbRegels);
+
     void WijzigInUitKlappen(int stuIndex, bool inklappen);
 
     void WijzigMidCde(BKostenpost kostenpost, string midCde, out bool gewijzigd);
