@@ -21,7 +21,7 @@ public partial class BBegroting
     /// </summary>
     public BOpdracht? Indexeren(BSelectie selectie, IFCTabel tabel, bool begrotingTabel)
     {
-        var opdracht = new BIndexeren(selectie, tabel as IBegrotingTabel, begrotingTabel);
+        var opdracht = new BIndexeren(selectie, tabel, begrotingTabel);
         return OpdrachtUitvoeren(opdracht) ? opdracht : null;
     }
 
@@ -37,10 +37,17 @@ public partial class BBegroting
         private readonly BAfronden.AfrondRegel m_Regel;
         private readonly List<Action> m_Herstel = new();
 
-        public BIndexeren(BSelectie selectie, IBegrotingTabel? tabel, bool begrotingTabel)
+        public BIndexeren(BSelectie selectie, IFCTabel tabel, bool begrotingTabel)
         {
             var index = IoC.Resolve<ILanraVan>().Dialog.Index;
-            m_StuIndexen = selectie.GeefIndexen().Select(r => tabel?.StuIndex(r) ?? r).Distinct().ToList();
+            // Rows of an estimate table (or a filtered view of it) are mapped to structure indexes.
+            Func<int, int> stuIndex = tabel switch
+            {
+                IBegrotingTabel t => t.StuIndex,
+                BBegrotingTabel t => t.StuIndex,
+                _ => r => r
+            };
+            m_StuIndexen = selectie.GeefIndexen().Select(stuIndex).Distinct().ToList();
             m_Uurlonen = begrotingTabel;
             m_Kolom = index.FieldNumber.Value ?? c_GeenKolom;
             m_Masker = index.Mask.Value ?? string.Empty;
@@ -100,6 +107,8 @@ public partial class BBegroting
                     {
                         int voor = m_Herstel.Count;
                         Wijzig(m_Norm, () => m._UurNrm, v => m._UurNrm = v);
+                        // Net and gross material are exclusive in the dialog; with the same discount
+                        // the net price follows the gross one.
                         Wijzig(m_Mta + m_MtaBruto, () => m._PrsMta, v => m._PrsMta = v);
                         Wijzig(m_MtaBruto, () => m._LevBrutoMateriaalPrijs, v => m._LevBrutoMateriaalPrijs = v);
                         Wijzig(m_Mte, () => m._PrsMte, v => m._PrsMte = v);
