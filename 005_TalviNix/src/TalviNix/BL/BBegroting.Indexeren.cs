@@ -101,7 +101,7 @@ public partial class BBegroting
                     continue;
                 if (regel is BKostenpost kp)
                 {
-                    Wijzig(m_Hvh, () => kp._Hvh, v => kp._Hvh = v);
+                    Wijzig(m_Hvh, () => kp._Hvh, v => kp.WijzigDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, v));
                     var m = kp._Middel;
                     if (m != null && middelen.Add(m))
                     {
@@ -115,11 +115,10 @@ public partial class BBegroting
                         Wijzig(m_Oda, () => m._PrsOda, v => m._PrsOda = v);
                         if (m_Herstel.Count > voor) m.Gewijzigd();
                     }
-                    stu[i]._Herberekenen = true;
                 }
                 else if (regel is BElement elt && !m_AlleenKostenposten)
                 {
-                    Wijzig(m_Hvh, () => elt._Hvh, v => elt.WijzigHoeveelheid(v, true));
+                    Wijzig(m_Hvh, () => elt._Hvh, v => elt.WijzigDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, v));
                 }
             }
             if (m_Uurlonen)
@@ -129,7 +128,6 @@ public partial class BBegroting
                     Wijzig(m_Uurloon, () => u._Bdr.Waarde, v => vzl.WijzigUurloon(u._UlnCde, v));
             }
             if (m_Herstel.Count == 0) return false;
-            foreach (var r in stu.Lijst) r._Herberekenen = true;
             Begroting.Rekenen(ERekendiepte.Alles);
             return true;
         }
@@ -137,7 +135,6 @@ public partial class BBegroting
         protected override void Herstellen()
         {
             for (int i = m_Herstel.Count - 1; i >= 0; i--) m_Herstel[i]();
-            foreach (var r in Begroting._Stu.Lijst) r._Herberekenen = true;
             Begroting.Rekenen(ERekendiepte.Alles);
         }
     }
