@@ -73,10 +73,11 @@ namespace TalviNix.UI.Programma
         #region Fields
 
         /// <summary>
-        /// Na het aanpassen van het lint worden de historielijst en de panelen van het achtermenu
-        /// opnieuw gevuld; dat gebeurt bij de eerstvolgende opening van het achtermenu of klik.
+        /// Bij de start en na het aanpassen van het lint worden de historielijst en de panelen van
+        /// het achtermenu (opnieuw) gevuld; dat gebeurt bij de eerstvolgende opening van het
+        /// achtermenu of klik.
         /// </summary>
-        private bool m_HerstelMruLijstEnContainerTools;
+        private bool m_HerstelMruLijstEnContainerTools = true;
 
         /// <summary>
         /// Bezig met het openen van het importmenu, zodat het sluiten van het achtermenu dat niet

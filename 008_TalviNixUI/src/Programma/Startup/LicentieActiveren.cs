@@ -1,21 +1,17 @@
-using TalviNix.Business.Licentie;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
-using TalviNix.UI.Licentie;
-using Microsoft.Extensions.Logging;
 
 namespace TalviNix.UI.Programma.Startup;
 
 /// <summary>
-/// Meldt de gebruiker aan (het hoofdvenster leest bij het maken het bedrijf van de aangemelde
-/// gebruiker) en vraagt de activatie van een licentie aan. Zonder aanmelding start het programma
-/// niet; een geweigerde activatie sluit het programma bij de controle van de achtergrondtimer.
+/// Meldt de gebruiker aan: de activatie van de licentie gaat met zijn identiteit en het
+/// hoofdvenster leest bij het maken zijn bedrijf. Zonder aanmelding start het programma niet. De
+/// activatie zelf vraagt de licentiecontrole van de achtergrondtimer aan (met het hoofdvenster);
+/// een geweigerde activatie sluit daar het programma.
 /// </summary>
 internal sealed class LicentieActiveren : IStartupEventHandler
 {
     private readonly IBrinkSwbProvider _brinkSwbProvider = IoC.Resolve<IBrinkSwbProvider>();
-    private readonly ILicentieActivatie _licentieActivatie = IoC.Resolve<ILicentieActivatie>();
-    private readonly ILogger<LicentieActiveren> _logger = IoC.ResolveLogger<LicentieActiveren>();
 
     public string Message => ProjectResources.LicentieActiveren;
 
@@ -31,12 +27,6 @@ internal sealed class LicentieActiveren : IStartupEventHandler
         {
             FailReason = ProjectResources.KanLicentieNietActiveren;
             return StartupEventResult.Failure(this);
-        }
-
-        var status = _licentieActivatie.ProbeerActivatietokenTeVerlengenIndienNodig();
-        if (status != LicentieActivatie.EStatus.Succes)
-        {
-            _logger.LogWarning(new EventId((int)status), "Licentie niet geactiveerd: {Status}", status);
         }
 
         return StartupEventResult.Succes(this);
