@@ -150,8 +150,19 @@ public partial class UltraToolbarsManager
                     list.Controls.Add(caption);
                     foreach (var entry in menu.Tools.Where(t => t.VisibleResolved))
                     {
-                        var button = new Button { Text = entry.CaptionResolved, AutoSize = true, MinimumSize = new Size(300, 36), TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat, Enabled = entry.EnabledResolved, TextImageRelation = TextImageRelation.ImageBeforeText };
-                        button.Image = m_Manager.ImageOf(entry, true);
+                        if (entry is ListTool listTool)
+                        {
+                            // A list (recent files) shows its items, each with its description below.
+                            foreach (var item in listTool.ListToolItems.ToList())
+                            {
+                                var text = item.Text ?? item.Key;
+                                var itemButton = EntryButton(string.IsNullOrEmpty(item.DescriptionOnMenu) ? text : text + "\n" + item.DescriptionOnMenu, item.Appearance.GetImage(), entry.EnabledResolved && item.Enabled);
+                                itemButton.Click += (_, _) => { m_Manager.CloseBackstage(); listTool.SelectedItem = item; m_Manager.OnToolClick(listTool, item); };
+                                list.Controls.Add(itemButton);
+                            }
+                            continue;
+                        }
+                        var button = EntryButton(entry.CaptionResolved, m_Manager.ImageOf(entry, true), entry.EnabledResolved);
                         if (entry is StateButtonTool s && s.Checked) button.BackColor = SystemColors.GradientInactiveCaption;
                         button.Click += (_, _) => Choose(entry);
                         list.Controls.Add(button);
@@ -160,6 +171,9 @@ public partial class UltraToolbarsManager
                     break;
             }
         }
+
+        private static Button EntryButton(string text, Image image, bool enabled) =>
+            new Button { Text = text, Image = image, AutoSize = true, MinimumSize = new Size(300, 36), TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat, Enabled = enabled, TextImageRelation = TextImageRelation.ImageBeforeText };
 
         /// <summary>Takes the shown content away; a program's control is kept, not disposed.</summary>
         public void ClearContent()
