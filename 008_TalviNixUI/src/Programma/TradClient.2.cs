@@ -641,7 +641,7 @@ namespace TalviNix.UI.Programma
 
         internal BucBeheerWeergave m_WeergaveBestanden { get; set; } = null;
 
-        public bool SaveToolbar { get; set; }
+        public bool SaveToolbar { get; set; } = true;
         #endregion
     }
 }
