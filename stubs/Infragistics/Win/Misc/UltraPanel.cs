@@ -29,6 +29,16 @@ public class UltraPanel : UltraControlBase
         set { m_BorderStyle = value; Padding = value is UIElementBorderStyle.Default or UIElementBorderStyle.None ? Padding.Empty : new Padding(1); Invalidate(); }
     }
 
+    /// <summary>
+    /// The client area follows the panel's size also while the panel's layout is suspended: designer
+    /// code sizes panels between SuspendLayout and ResumeLayout(false), which lays out nothing.
+    /// </summary>
+    protected override void OnResize(EventArgs e)
+    {
+        base.OnResize(e);
+        ClientArea.Bounds = new Rectangle(Padding.Left, Padding.Top, Math.Max(0, ClientSize.Width - Padding.Horizontal), Math.Max(0, ClientSize.Height - Padding.Vertical));
+    }
+
     protected override void OnPaint(PaintEventArgs e)
     {
         base.OnPaint(e);
