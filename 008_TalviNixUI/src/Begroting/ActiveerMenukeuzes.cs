@@ -94,6 +94,12 @@ public class ActiveerMenukeuzes : IActiveerMenukeuzes
     private void EnableEnDisableMenukeuzes(BTradRefChild.EWeergave onderwerp, bool aan, Type classType)
     {
         var tradRefActief = _actieveBegrotingContext.TradRefChild;
+        // A grid of a window that is still loading can get the focus before its window is
+        // registered; the window's own Enter sets the menus.
+        if (tradRefActief is null)
+        {
+            return;
+        }
         switch (onderwerp)
         {
             case BTradRefChild.EWeergave.Klassiek:

@@ -748,9 +748,9 @@ namespace TalviNix.UI.Begroting
             using (new BZandloper())
             {
                 base.VulOpmakenCombo(m_cbOpmaken, null);
-                // The grid is switched to Navigatie1 first, so _ActieveGrid exists before its
+                // The grid is switched to the classic grid first, so _ActieveGrid exists before its
                 // layout is set.
-                EViewKey key = EViewKey.Navigatie1;
+                EViewKey key = EViewKey.KlassiekGrid;
                 WisselGrid(key);
                 // De default opmaak en presentatie instellen op de ActieveGrid
                 _ActieveGrid._Gmo = _ActieveGridMetOpmaak;

@@ -163,7 +163,7 @@ namespace TalviNix.UI.Beheer
             else
             {
                 // we hebben een nieuwe begroting zonder sjabloon
-                var slashPos = tijdelijkBasisBgr.LastIndexOf('\\');
+                var slashPos = tijdelijkBasisBgr.LastIndexOf(Path.DirectorySeparatorChar);
                 var map1 = tijdelijkBasisBgr.Substring(0, slashPos);
                 var name = tijdelijkBasisBgr.Substring(slashPos + 1, tijdelijkBasisBgr.Length - slashPos - 1);
                 // Only the part before the first dot is kept, so "Begroting.xtb" becomes the

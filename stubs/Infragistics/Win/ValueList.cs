@@ -46,8 +46,9 @@ public class ValueListItemsCollection : KeyedList<ValueListItem>
 
     public ValueListItemsCollection(ValueList owner) : base(i => i.Key) => m_Owner = owner;
 
-    public ValueListItem Add(object dataValue) => Add(new ValueListItem(dataValue));
-    public ValueListItem Add(object dataValue, string displayText) => Add(new ValueListItem(dataValue, displayText));
+    // base.Add: an item is an object too, so a plain Add would call these again.
+    public ValueListItem Add(object dataValue) => base.Add(dataValue as ValueListItem ?? new ValueListItem(dataValue));
+    public ValueListItem Add(object dataValue, string displayText) => base.Add(new ValueListItem(dataValue, displayText));
 
     protected override void Attach(ValueListItem item) => item.ValueList = m_Owner;
     protected override void Detach(ValueListItem item) { if (item.ValueList == m_Owner) item.ValueList = null; }

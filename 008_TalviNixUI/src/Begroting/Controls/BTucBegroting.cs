@@ -291,7 +291,7 @@ namespace TalviNix.UI.Begroting.Controls
             if (IsFilterView())
                 ActiveerGrid(m_DetailOpmaakUi, EViewKey.FilterGrid);
             else
-                ActiveerGrid(m_DetailOpmaakUi, EViewKey.Regeldetail);
+                ActiveerGrid(m_DetailOpmaakUi, EViewKey.KlassiekGrid);
             if ((_client._DigitizerForm != null))
                 _client._DigitizerForm._Grid = m_TradRefChild._ActieveGrid;
         }
@@ -522,7 +522,7 @@ namespace TalviNix.UI.Begroting.Controls
                 WijzigMode(ETreeGridMode.Navigatie);
                 m_FilterGrid.Visible = false;
 
-                if (m_BegrotingUi._ViewNr == EViewKey.FilterGrid) m_BegrotingUi._ViewNr = EViewKey.Regeldetail;
+                if (m_BegrotingUi._ViewNr == EViewKey.FilterGrid) m_BegrotingUi._ViewNr = EViewKey.KlassiekGrid;
             }
             m_TradRefChild.ToonTitel();
         }
@@ -710,7 +710,7 @@ namespace TalviNix.UI.Begroting.Controls
 
         public EViewKey GeefHuidigeContext()
         {
-            return EViewKey.Regeldetail;
+            return EViewKey.KlassiekGrid;
         }
 
         public static IBegrotingTabel GeefBegrotingTabel(BucGrid grid)

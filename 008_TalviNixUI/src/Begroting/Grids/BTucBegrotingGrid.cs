@@ -453,7 +453,8 @@ namespace TalviNix.UI.Begroting.Grids
 
             IStructuur struc = _Structuur;
 
-            if (struc != null)
+            // The empty row of an estimate without lines has no structure entry.
+            if (struc != null && stuIndex < struc._Aantal)
             {
                 IList<int> levelsInPath;
                 if (!wijzigbaar)

@@ -6,7 +6,7 @@ namespace Infragistics.Win.Misc;
 
 /// <summary>Group box; <see cref="BorderStyle"/> None hides the frame and caption line.</summary>
 [ToolboxItem(true)]
-public class UltraGroupBox : GroupBox
+public class UltraGroupBox : GroupBox, ISupportInitialize
 {
     private GroupBoxBorderStyle m_BorderStyle;
     private Appearance m_Appearance;
@@ -35,6 +35,9 @@ public class UltraGroupBox : GroupBox
     public TextRenderingMode TextRenderingMode { get; set; }
     public bool UseAppStyling { get; set; } = true;
     public GroupBoxViewStyle ViewStyle { get; set; }
+
+    public void BeginInit() => SuspendLayout();
+    public void EndInit() => ResumeLayout();
 
     protected override void OnPaint(PaintEventArgs e)
     {

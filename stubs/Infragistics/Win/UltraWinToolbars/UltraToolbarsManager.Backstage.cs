@@ -24,6 +24,10 @@ public partial class UltraToolbarsManager
         {
             Backstage = new BackstagePage(this);
             m_Container.Controls.Add(Backstage);
+            // A window that becomes active in the MDI area (a document opened from the menu) takes
+            // the focus from the menu, which closes it once the window is shown.
+            if (m_Container is Form form)
+                form.MdiChildActivate += (_, _) => { if (form.ActiveMdiChild != null && !form.IsDisposed) form.BeginInvoke((Action)CloseBackstage); };
         }
         var navigation = Ribbon.ApplicationMenu2010.NavigationMenu;
         tool ??= navigation.ActiveContentTool ?? navigation.Tools.OfType<PopupToolBase>().FirstOrDefault(t => t.VisibleResolved);

@@ -12,10 +12,11 @@ public class BOpmaakSjabloon : BBewaarItem
     private BTabelOpmaak m_Opmaak;
 
     /// <summary>
-    /// A template for a table; <paramref name="nieuw"/> when it is not stored yet.
+    /// A template for a table; <paramref name="nieuw"/> when it is not stored yet. Its id is -1
+    /// (the layout windows' standard layout) until it is stored.
     /// </summary>
     public BOpmaakSjabloon(string naam, string tabelSoort, string tabelNaam, bool nieuw)
-        : this(0, naam, string.Empty, -1, tabelSoort, tabelNaam)
+        : this(-1, naam, string.Empty, -1, tabelSoort, tabelNaam)
     {
         ZetMutatieStatus(nieuw ? BewaarItemMutatieStatus.Nieuw : BewaarItemMutatieStatus.Origineel);
     }
@@ -140,13 +141,13 @@ public class BOpmaakSjabloon : BBewaarItem
     }
 
     /// <summary>
-    /// The default template of a table: its default layout with the model's properties.
+    /// The default template of a table (not stored yet): its default layout with the model's properties.
     /// </summary>
     public static BOpmaakSjabloon MaakStandaardSjabloon(IROTabel tabel, string opmaakNaam, BTabelModel model)
     {
         var opmaak = new BTabelOpmaak(tabel, opmaakNaam);
         opmaak.ModelEigenschappenToevoegen(model, true);
-        return new BOpmaakSjabloon(opmaakNaam, tabel.TabelSoort(), tabel.TabelNaam(), false) { Opmaak = opmaak };
+        return new BOpmaakSjabloon(opmaakNaam, tabel.TabelSoort(), tabel.TabelNaam(), true) { Opmaak = opmaak };
     }
 
     /// <summary>
