@@ -54,6 +54,10 @@ public sealed class KostenbestandServer : IDisposable
             {
                 context = m_Listener.GetContext();
             }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
             catch (Exception) when (!m_Listener.IsListening)
             {
                 return;
