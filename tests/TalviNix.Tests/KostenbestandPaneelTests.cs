@@ -1,0 +1,95 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Ixtavo.Core.Interfaces;
+using KostenbestandService;
+using LazyProxy.ServiceProvider;
+using Microsoft.Extensions.DependencyInjection;
+using TalviNix.BL.Brink;
+using TalviNix.BL.BrinkKostenbestand;
+using TalviNix.Configuratie;
+using TalviNix.Data.Kostenbestand;
+using TalviNix.Data.Kostenbestand.Models;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI;
+using TalviNix.UI.BrinkKostenbestand;
+using TalviNix.UI.Programma;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+public class KostenbestandPaneelTests
+{
+    /// <summary>
+    /// The estimate window's cost database pane (BKostenBestandDlg with its search BucKdbZoek) against
+    /// the stand-in, through the program's registrations: searching the new-build cost database for
+    /// "halfsteens" lists its activity, and copying the selected line with its underpinning hands the
+    /// activity and its resources to the estimate window's copy delegate (KdbKopieerRegels).
+    /// </summary>
+    [Fact]
+    public void HetPaneelToontDeActiviteitenEnKopieertDeGekozenRegel()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        using var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
+        server.Start();
+
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKdbPaneel_" + Guid.NewGuid().ToString("N")));
+        manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
+        var services = new ServiceCollection().AddLogging();
+        services.AddSingleton<IIdentityClient, Aanmelding>();
+        services.AddSingleton<IAsyncHelper, AsyncHelperWrapper>();
+        services.AddHttpClient("KostenbestandClient", httpClient => httpClient.BaseAddress = manager.LanraVan.Kostenbestand.ApiUrl.Value);
+        services.RegisterKostenbestandDependencies();
+        services.AddLazySingleton<IRoepServiceAan, BRoepServiceAan>();
+        // Only asked for when a call fails (the message window).
+        services.AddLazySingleton<ITradClient, TradClient>();
+        IoC.Init(services);
+
+        var kb = IoC.Resolve<IKostenModel>().KostenBestandenLezen().Single(k => k.kenmerk == EKenmerk.NieuwBouw);
+        var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty) { _KostenbestandId = kb.id, _Naam = kb.naam };
+        IList<IKostenbestandRaadplegenItem>? gekopieerd = null;
+        bool metOnderbouwing = false;
+        BKostenBestandDlg.SKdbKopieerRegelsDlgte = (regels, _, onderbouwing) => { gekopieerd = regels; metOnderbouwing = onderbouwing; };
+
+        using var venster = new Form { Size = new System.Drawing.Size(800, 500) };
+        var paneel = new BKostenBestandDlg { Dock = DockStyle.Fill };
+        venster.Controls.Add(paneel);
+        venster.Show();
+        paneel.ToonKostenBestand(string.Empty, string.Empty, "halfsteens",
+            new Dictionary<EModule, BBrinkKostenbestandEigenschappen> { [EModule.Nieuwbouw] = eigenschappen }, EModule.Nieuwbouw, EModule.Nieuwbouw, "EUR");
+
+        var zoek = paneel.Controls.OfType<BucKdbZoek>().Single();
+        var lijst = zoek.Controls.OfType<ListView>().Single();
+        // The search runs when the pane's background worker has finished (on the window's thread).
+        for (int i = 0; i < 200 && lijst.Items.Count == 0; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(25);
+        }
+
+        Assert.Equal(kb.naam, paneel.Controls.OfType<Label>().Single().Text);
+        var regel = Assert.Single(lijst.Items.Cast<ListViewItem>());
+        Assert.Contains("MW01", regel.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+
+        regel.Selected = true;
+        zoek.Controls.OfType<CheckBox>().Single().Checked = true;
+        zoek.Controls.OfType<Button>().Single(b => b.Text == ProjectResources.KBKopieer).PerformClick();
+
+        Assert.True(metOnderbouwing);
+        var activiteit = Assert.IsType<BActiviteitEnOnderbouwing>(Assert.Single(gekopieerd!));
+        Assert.Equal("MW01", activiteit.Activiteit.code);
+        Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, activiteit.Middelen.Select(m => m.code).OrderBy(c => c));
+    }
+
+    /// <summary>The sign-in is another issue's host: here it hands out a token as a signed-in user gets one.</summary>
+    private sealed class Aanmelding : IIdentityClient
+    {
+        public Task<string> AcquireAccessTokenAsync() => Task.FromResult("token-" + Environment.UserName);
+
+        public Task<string?> AcquireIdTokenAsync() => Task.FromResult<string?>(null);
+    }
+}
