@@ -863,8 +863,7 @@ namespace TalviNix.UI.Begroting
             }
 
             BSelectie lSel = new BSelectie(lNietElementIndex, lBeg._Stu._Aantal);
-            BBegrotingSelectie lBgrSel = new BBegrotingSelectie(lBeg, lSel, null, "intern");
-            lBgrSel.Bewaren(true);
+            int lBgrSel = new BBegrotingSelectie(lBeg, lSel, null, "intern").Bewaren(true);
 
             if (!inclusiefBovenbouw)
             {
