@@ -499,7 +499,7 @@ namespace TalviNix.UI.Programma
 				}
 			}
 			
-			(BClient._Instance as TradClient).SaveToolbar = !herstart;
+			(BClient._Instance as TradClient)?.SaveToolbar = !herstart;
 		}
 		
 		#endregion
