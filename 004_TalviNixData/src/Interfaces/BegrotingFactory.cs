@@ -60,6 +60,9 @@ public class BegrotingFactory : IBegrotingFactory
                 return null;
             }
 
+            // Read and closed again (with its lock released): whoever works on it opens it again.
+            begrotingDb.Sluiten();
+
             if (alleenLezen)
             {
                 lock (s_Slot)

@@ -19,6 +19,7 @@ namespace TalviNix.UI.Brink
 	public class BForm : Form
 	{
 		private Size m_RestoreSize;
+		private bool m_RestoreSizeZetten;
 
 		private Point m_RestorePoint;
 
@@ -247,9 +248,12 @@ namespace TalviNix.UI.Brink
 				{
 					m_RestoreSize = base.Size;
 				}
-				else if (m_RestoreSize.Height > 0 && m_RestoreSize.Width > 0)
+				else if (m_RestoreSize.Height > 0 && m_RestoreSize.Width > 0 && !m_RestoreSizeZetten)
 				{
+					// Mono answers this size of a maximized window with a new size change.
+					m_RestoreSizeZetten = true;
 					base.Size = m_RestoreSize;
+					m_RestoreSizeZetten = false;
 				}
 			}
 		}

@@ -37,7 +37,8 @@ namespace TalviNix.UI.Programma
                 return false;
             }
 
-            foreach (var arg in args.Where(a => !string.IsNullOrWhiteSpace(a) && !a.StartsWith("-") && !a.StartsWith("/")))
+            // A switch ("/x") is no existing file; an absolute path here starts with "/" too.
+            foreach (var arg in args.Where(a => !string.IsNullOrWhiteSpace(a) && !a.StartsWith("-")))
             {
                 if (!File.Exists(arg))
                 {
