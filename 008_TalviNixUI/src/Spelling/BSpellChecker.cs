@@ -136,9 +136,12 @@ public class BSpellChecker : ISpellChecker
                 Directory.CreateDirectory(path);
             }
 
-            // Throws if neither a user .dic file nor the installed default exists at the source
-            // path.
-            File.Copy(BepaalOrigineleDictionary(), customDictFile);
+            // Without a user .dic file or an installed default the user dictionary starts empty.
+            string origineel = BepaalOrigineleDictionary();
+            if (File.Exists(origineel))
+                File.Copy(origineel, customDictFile);
+            else
+                File.WriteAllText(customDictFile, string.Empty);
         }
 
         return customDictFile;

@@ -196,6 +196,10 @@ namespace TalviNix.UI.Begroting.Grids
             m_BegrotingUi = begrotingUi;
             m_BgrTabel = tabel ?? begrotingUi;
             m_BasisOpmaak = opmaak;
+            _focusControle = DependencyConfiguration.IoC.Resolve<IFocusControle>();
+            _licenseProvider = DependencyConfiguration.IoC.Resolve<ILicenseProvider>();
+            _afronden = DependencyConfiguration.IoC.Resolve<IBAfronden>();
+            _telemetryClient = DependencyConfiguration.IoC.Resolve<TelemetryClient>();
             Initialize();
         }
 
