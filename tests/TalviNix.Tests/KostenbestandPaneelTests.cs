@@ -1,9 +1,9 @@
+using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Ixtavo.Core.Interfaces;
+using AanmeldService;
 using KostenbestandService;
-using LazyProxy.ServiceProvider;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL.Brink;
 using TalviNix.BL.BrinkKostenbestand;
@@ -11,10 +11,8 @@ using TalviNix.Configuratie;
 using TalviNix.Data.Kostenbestand;
 using TalviNix.Data.Kostenbestand.Models;
 using TalviNix.DependencyConfiguration;
-using TalviNix.Interfaces;
 using TalviNix.UI;
 using TalviNix.UI.BrinkKostenbestand;
-using TalviNix.UI.Programma;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -23,9 +21,10 @@ public class KostenbestandPaneelTests
 {
     /// <summary>
     /// The estimate window's cost database pane (BKostenBestandDlg with its search BucKdbZoek) against
-    /// the stand-in, through the program's registrations: searching the new-build cost database for
-    /// "halfsteens" lists its activity, and copying the selected line with its underpinning hands the
-    /// activity and its resources to the estimate window's copy delegate (KdbKopieerRegels).
+    /// the stand-in, through the program's registrations and its own sign-in client (at the sign-in
+    /// stand-in): searching the new-build cost database for "halfsteens" lists its activity, and
+    /// copying the selected line with its underpinning hands the activity and its resources to the
+    /// estimate window's copy delegate (KdbKopieerRegels).
     /// </summary>
     [Fact]
     public void HetPaneelToontDeActiviteitenEnKopieertDeGekozenRegel()
@@ -37,17 +36,15 @@ public class KostenbestandPaneelTests
         using var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
         server.Start();
 
+        // The program's own registrations and sign-in client (IdentityClient at the setting
+        // IxtavoIdentityUrl, here the sign-in stand-in); the setting Kostenbestand.ApiUrl points at
+        // the cost database stand-in.
+        var log = new StringWriter();
+        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, log);
+        aanmelden.Start();
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKdbPaneel_" + Guid.NewGuid().ToString("N")));
         manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
-        var services = new ServiceCollection().AddLogging();
-        services.AddSingleton<IIdentityClient, Aanmelding>();
-        services.AddSingleton<IAsyncHelper, AsyncHelperWrapper>();
-        services.AddHttpClient("KostenbestandClient", httpClient => httpClient.BaseAddress = manager.LanraVan.Kostenbestand.ApiUrl.Value);
-        services.RegisterKostenbestandDependencies();
-        services.AddLazySingleton<IRoepServiceAan, BRoepServiceAan>();
-        // Only asked for when a call fails (the message window).
-        services.AddLazySingleton<ITradClient, TradClient>();
-        IoC.Init(services);
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
 
         var kb = IoC.Resolve<IKostenModel>().KostenBestandenLezen().Single(k => k.kenmerk == EKenmerk.NieuwBouw);
         var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty) { _KostenbestandId = kb.id, _Naam = kb.naam };
@@ -83,13 +80,6 @@ public class KostenbestandPaneelTests
         var activiteit = Assert.IsType<BActiviteitEnOnderbouwing>(Assert.Single(gekopieerd!));
         Assert.Equal("MW01", activiteit.Activiteit.code);
         Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, activiteit.Middelen.Select(m => m.code).OrderBy(c => c));
-    }
-
-    /// <summary>The sign-in is another issue's host: here it hands out a token as a signed-in user gets one.</summary>
-    private sealed class Aanmelding : IIdentityClient
-    {
-        public Task<string> AcquireAccessTokenAsync() => Task.FromResult("token-" + Environment.UserName);
-
-        public Task<string?> AcquireIdTokenAsync() => Task.FromResult<string?>(null);
+        Assert.Contains("POST /token", log.ToString());
     }
 }
