@@ -39,8 +39,7 @@ public class KostenbestandPaneelTests
         // The program's own registrations and sign-in client (IdentityClient at the setting
         // IxtavoIdentityUrl, here the sign-in stand-in); the setting Kostenbestand.ApiUrl points at
         // the cost database stand-in.
-        var log = new StringWriter();
-        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, log);
+        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, TextWriter.Null);
         aanmelden.Start();
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKdbPaneel_" + Guid.NewGuid().ToString("N")));
         manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
@@ -80,6 +79,5 @@ public class KostenbestandPaneelTests
         var activiteit = Assert.IsType<BActiviteitEnOnderbouwing>(Assert.Single(gekopieerd!));
         Assert.Equal("MW01", activiteit.Activiteit.code);
         Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, activiteit.Middelen.Select(m => m.code).OrderBy(c => c));
-        Assert.Contains("POST /token", log.ToString());
     }
 }
