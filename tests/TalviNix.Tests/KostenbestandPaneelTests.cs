@@ -29,12 +29,7 @@ public class KostenbestandPaneelTests
     [Fact]
     public void HetPaneelToontDeActiviteitenEnKopieertDeGekozenRegel()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        using var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
-        server.Start();
+        using var server = StartServer();
 
         // The program's own registrations and sign-in client (IdentityClient at the setting
         // IxtavoIdentityUrl, here the sign-in stand-in); the setting Kostenbestand.ApiUrl points at
@@ -79,5 +74,46 @@ public class KostenbestandPaneelTests
         var activiteit = Assert.IsType<BActiviteitEnOnderbouwing>(Assert.Single(gekopieerd!));
         Assert.Equal("MW01", activiteit.Activiteit.code);
         Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, activiteit.Middelen.Select(m => m.code).OrderBy(c => c));
+    }
+
+    /// <summary>
+    /// The pane's choice of a cost database (BKiesKostenBestandDlg, the "..." button) lists the
+    /// stand-in's maintenance cost databases in the estimate's currency; OK with the 2026 version
+    /// puts it in the estimate's cost database properties.
+    /// </summary>
+    [Fact]
+    public void DeKeuzeVanHetKostenbestandToontDeKostenbestandenVanHetSoort()
+    {
+        using var server = StartServer();
+        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, TextWriter.Null);
+        aanmelden.Start();
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKdbKeuze_" + Guid.NewGuid().ToString("N")));
+        manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
+
+        var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty);
+        using var dialoog = new BKiesKostenBestandDlg(eigenschappen, "EUR", EKenmerk.Onderhoud);
+        dialoog.Show();
+        var lijst = dialoog.Controls.OfType<ListView>().Single();
+        Assert.Equal(new[] { "Onderhoudskosten", "Onderhoudskosten" }, lijst.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+        var versie2026 = lijst.Items.Cast<ListViewItem>().Single(i => ((BKostenBestand)i.Tag).peildatum.Year == 2026);
+        versie2026.Selected = true;
+        dialoog.Controls.OfType<Button>().Single(b => b == dialoog.AcceptButton).PerformClick();
+
+        Assert.Equal(((BKostenBestand)versie2026.Tag).id, dialoog.KostenBestand!.id);
+        Assert.Equal(dialoog.KostenBestand.id, eigenschappen._KostenbestandId);
+        Assert.Equal(new DateTime(2026, 1, 1), eigenschappen._Peildatum);
+    }
+
+    private static KostenbestandServer StartServer()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
+        server.Start();
+        return server;
     }
 }
