@@ -1,9 +1,9 @@
+using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Ixtavo.Core.Interfaces;
+using AanmeldService;
 using KostenbestandService;
-using LazyProxy.ServiceProvider;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL.Brink;
 using TalviNix.BL.BrinkKostenbestand;
@@ -11,10 +11,8 @@ using TalviNix.Configuratie;
 using TalviNix.Data.Kostenbestand;
 using TalviNix.Data.Kostenbestand.Models;
 using TalviNix.DependencyConfiguration;
-using TalviNix.Interfaces;
 using TalviNix.UI;
 using TalviNix.UI.BrinkKostenbestand;
-using TalviNix.UI.Programma;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -23,31 +21,24 @@ public class KostenbestandPaneelTests
 {
     /// <summary>
     /// The estimate window's cost database pane (BKostenBestandDlg with its search BucKdbZoek) against
-    /// the stand-in, through the program's registrations: searching the new-build cost database for
-    /// "halfsteens" lists its activity, and copying the selected line with its underpinning hands the
-    /// activity and its resources to the estimate window's copy delegate (KdbKopieerRegels).
+    /// the stand-in, through the program's registrations and its own sign-in client (at the sign-in
+    /// stand-in): searching the new-build cost database for "halfsteens" lists its activity, and
+    /// copying the selected line with its underpinning hands the activity and its resources to the
+    /// estimate window's copy delegate (KdbKopieerRegels).
     /// </summary>
     [Fact]
     public void HetPaneelToontDeActiviteitenEnKopieertDeGekozenRegel()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        using var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
-        server.Start();
+        using var server = StartServer();
 
+        // The program's own registrations and sign-in client (IdentityClient at the setting
+        // IxtavoIdentityUrl, here the sign-in stand-in); the setting Kostenbestand.ApiUrl points at
+        // the cost database stand-in.
+        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, TextWriter.Null);
+        aanmelden.Start();
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKdbPaneel_" + Guid.NewGuid().ToString("N")));
         manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
-        var services = new ServiceCollection().AddLogging();
-        services.AddSingleton<IIdentityClient, Aanmelding>();
-        services.AddSingleton<IAsyncHelper, AsyncHelperWrapper>();
-        services.AddHttpClient("KostenbestandClient", httpClient => httpClient.BaseAddress = manager.LanraVan.Kostenbestand.ApiUrl.Value);
-        services.RegisterKostenbestandDependencies();
-        services.AddLazySingleton<IRoepServiceAan, BRoepServiceAan>();
-        // Only asked for when a call fails (the message window).
-        services.AddLazySingleton<ITradClient, TradClient>();
-        IoC.Init(services);
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
 
         var kb = IoC.Resolve<IKostenModel>().KostenBestandenLezen().Single(k => k.kenmerk == EKenmerk.NieuwBouw);
         var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty) { _KostenbestandId = kb.id, _Naam = kb.naam };
@@ -85,11 +76,44 @@ public class KostenbestandPaneelTests
         Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, activiteit.Middelen.Select(m => m.code).OrderBy(c => c));
     }
 
-    /// <summary>The sign-in is another issue's host: here it hands out a token as a signed-in user gets one.</summary>
-    private sealed class Aanmelding : IIdentityClient
+    /// <summary>
+    /// The pane's choice of a cost database (BKiesKostenBestandDlg, the "..." button) lists the
+    /// stand-in's maintenance cost databases in the estimate's currency; OK with the 2026 version
+    /// puts it in the estimate's cost database properties.
+    /// </summary>
+    [Fact]
+    public void DeKeuzeVanHetKostenbestandToontDeKostenbestandenVanHetSoort()
     {
-        public Task<string> AcquireAccessTokenAsync() => Task.FromResult("token-" + Environment.UserName);
+        using var server = StartServer();
+        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, TextWriter.Null);
+        aanmelden.Start();
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKdbKeuze_" + Guid.NewGuid().ToString("N")));
+        manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
 
-        public Task<string?> AcquireIdTokenAsync() => Task.FromResult<string?>(null);
+        var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty);
+        using var dialoog = new BKiesKostenBestandDlg(eigenschappen, "EUR", EKenmerk.Onderhoud);
+        dialoog.Show();
+        var lijst = dialoog.Controls.OfType<ListView>().Single();
+        Assert.Equal(new[] { "Onderhoudskosten", "Onderhoudskosten" }, lijst.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+        var versie2026 = lijst.Items.Cast<ListViewItem>().Single(i => ((BKostenBestand)i.Tag).peildatum.Year == 2026);
+        versie2026.Selected = true;
+        dialoog.Controls.OfType<Button>().Single(b => b == dialoog.AcceptButton).PerformClick();
+
+        Assert.Equal(((BKostenBestand)versie2026.Tag).id, dialoog.KostenBestand!.id);
+        Assert.Equal(dialoog.KostenBestand.id, eigenschappen._KostenbestandId);
+        Assert.Equal(new DateTime(2026, 1, 1), eigenschappen._Peildatum);
+    }
+
+    private static KostenbestandServer StartServer()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
+        server.Start();
+        return server;
     }
 }
