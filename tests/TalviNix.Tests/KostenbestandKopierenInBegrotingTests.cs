@@ -1,0 +1,106 @@
+using System.Configuration;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using AanmeldService;
+using KostenbestandService;
+using LicentieService;
+using Microsoft.Extensions.DependencyInjection;
+using TalviNix.BL;
+using TalviNix.BL.BrinkKostenbestand;
+using TalviNix.Configuratie;
+using TalviNix.Data.Interfaces;
+using TalviNix.Data.Kostenbestand;
+using TalviNix.Data.Kostenbestand.Models;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI.Begroting;
+using TalviNix.UI.BrinkKostenbestand;
+using TalviNix.UI.Programma;
+using TalviNix.UI.Programma.Services;
+using TalviNix.UI.Programma.Startup;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+public class KostenbestandKopierenInBegrotingTests
+{
+    /// <summary>
+    /// The program started with its own registrations (sign-in, licence and cost database
+    /// stand-ins) opens a .xtb in its estimate window; an activity of the cost database with its
+    /// resources, taken in through the window's own copy path (KdbKopieerRegels: an estimate from
+    /// the picked lines, its selection on the clipboard, pasted at the active row), adds the
+    /// activity and its three resources to the estimate.
+    /// </summary>
+    [Fact]
+    public void EenActiviteitUitHetKostenbestandKomtInDeBegroting()
+    {
+        var log = new StringWriter();
+        using var licentie = new LicentieServer(new Uri(ConfigurationManager.AppSettings["IxtavoApiUrl"]).Port, log);
+        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, log);
+        licentie.Start();
+        aanmelden.Start();
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        using var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
+        server.Start();
+
+        var map = Path.Combine(Path.GetTempPath(), "TalviNixKdbKopie_" + Guid.NewGuid().ToString("N"));
+        var manager = new LanraVanManager(map);
+        var locaties = manager.LanraVan.Location;
+        locaties.FileLocationBegrotingen.SetValue(Path.Combine(map, "Begrotingen"));
+        locaties.FileLocationReferentiebegrotingen.SetValue(Path.Combine(map, "Referentiebegrotingen"));
+        locaties.FileLocationBasisbegrotingen.SetValue(Path.Combine(map, "Basisbegrotingen"));
+        locaties.FileLocationProjecten.SetValue(Path.Combine(map, "Projecten"));
+        locaties.LocationStandaardbestanden.SetValue(Path.Combine(map, "Standaardbestanden"));
+        locaties.LocationReservekopieen.SetValue(Path.Combine(map, "Reservekopieen"));
+        locaties.LocationWerkbestanden.SetValue(Path.Combine(map, "Werkbestanden"));
+        manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
+        Assert.True(StartupApplication.PerformStartupSteps(new Startscherm()));
+        var hoofdvenster = IoC.Resolve<ITradClient>();
+        hoofdvenster.Form.Show();
+
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.Equal((true, true), IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false));
+        var venster = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        var begroting = venster._BegrotingUi._Begroting;
+        int aantal = begroting._Stu._Aantal;
+
+        var model = IoC.Resolve<IKostenModel>();
+        var kb = model.KostenBestandenLezen().Single(k => k.kenmerk == EKenmerk.NieuwBouw);
+        var activiteit = model.ActiviteitenLezen(kb.id, -1, 0, EStandaardFilter.Alle, "MW01", EFilterCode.Code, string.Empty, null, null).Entiteiten.Single();
+        var regel = new BActiviteitEnOnderbouwing(activiteit) { Middelen = model.GeefOnderbouwingActiviteit(kb.id, activiteit.id) };
+        venster.KdbKopieerRegels(new List<IKostenbestandRaadplegenItem> { regel }, true, true);
+
+        Assert.Equal(aantal + 4, begroting._Stu._Aantal);
+        var codes = Enumerable.Range(0, begroting._Stu._Aantal).Select(i => begroting._Stu[i]._Regel?._CclCde).ToList();
+        int index = codes.IndexOf("MW01");
+        Assert.Equal(EOnderbouwing.Element, begroting._Stu[index]._Tpe);
+        Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, codes.Skip(index + 1).Take(3));
+        hoofdvenster.Form.Dispose();
+    }
+
+    private sealed class Startscherm : ITradSplashScreen
+    {
+        public void UpdateMessage(string message)
+        {
+        }
+
+        public DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => DialogResult.OK;
+
+        public DialogResult ShowMessageBox(string text, string caption) => DialogResult.OK;
+
+        public void Invoke(Action method) => method();
+
+        public bool Disposing => false;
+
+        public bool IsDisposed { get; private set; }
+
+        public void Close() => IsDisposed = true;
+    }
+}
