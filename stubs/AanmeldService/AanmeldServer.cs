@@ -5,7 +5,7 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
+using LokaleServers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -17,75 +17,24 @@ namespace AanmeldService;
 /// start) valid for an hour; without a username the answer is 400 "invalid_request". Every request
 /// is written to the log.
 /// </summary>
-public sealed class AanmeldServer : IDisposable
+public sealed class AanmeldServer : LokaleServer
 {
     private const int c_GeldigSeconden = 3600;
 
-    private readonly HttpListener m_Listener = new();
-    private readonly Thread m_Thread;
     private readonly TextWriter m_Log;
     private readonly byte[] m_Sleutel = new byte[32];
 
     public AanmeldServer(int poort, TextWriter log)
+        : base($"http://localhost:{poort}/", "AanmeldServer")
     {
-        Adres = $"http://localhost:{poort}/";
         m_Log = log;
         using (var rng = RandomNumberGenerator.Create())
         {
             rng.GetBytes(m_Sleutel);
         }
-        m_Listener.Prefixes.Add(Adres);
-        m_Thread = new Thread(Luister) { IsBackground = true, Name = "AanmeldServer" };
     }
 
-    /// <summary>The address the program's setting IxtavoIdentityUrl points at.</summary>
-    public string Adres { get; }
-
-    public void Start()
-    {
-        m_Listener.Start();
-        m_Thread.Start();
-    }
-
-    public void Dispose()
-    {
-        m_Listener.Close();
-    }
-
-    private void Luister()
-    {
-        while (m_Listener.IsListening)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = m_Listener.GetContext();
-            }
-            catch (ObjectDisposedException)
-            {
-                return;
-            }
-            catch (Exception) when (!m_Listener.IsListening)
-            {
-                return;
-            }
-            catch (HttpListenerException)
-            {
-                continue;
-            }
-
-            try
-            {
-                Beantwoord(context);
-            }
-            catch (Exception ex) when (ex is HttpListenerException or ObjectDisposedException or IOException)
-            {
-                // The client went away or the listener answered the request itself (such as 411).
-            }
-        }
-    }
-
-    private void Beantwoord(HttpListenerContext context)
+    protected override void Beantwoord(HttpListenerContext context)
     {
         var request = context.Request;
         string inhoud;

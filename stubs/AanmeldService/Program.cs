@@ -1,28 +1,11 @@
 // Stand-in for the sign-in service (Azure AD B2C) (a host these machines lack): starts AanmeldServer on
 // the port of its settings (App.config "Poort", or --poort N) and serves until it is stopped.
-using System.Configuration;
-using System.Threading;
+using LokaleServers;
 
 namespace AanmeldService;
 
 public static class Program
 {
-    public static int Main(string[] args)
-    {
-        int i = Array.IndexOf(args, "--poort");
-        int poort = int.Parse(i >= 0 && i + 1 < args.Length ? args[i + 1] : ConfigurationManager.AppSettings["Poort"]);
-
-        using var server = new AanmeldServer(poort, Console.Out);
-        server.Start();
-        Console.WriteLine($"Aanmeld stand-in: {server.Adres}");
-
-        var stop = new ManualResetEvent(false);
-        Console.CancelKeyPress += (_, e) =>
-        {
-            e.Cancel = true;
-            stop.Set();
-        };
-        stop.WaitOne();
-        return 0;
-    }
+    public static int Main(string[] args) =>
+        LokaleServer.Draai(new AanmeldServer(int.Parse(LokaleServer.Argument(args, "--poort")), Console.Out), "Aanmeld stand-in");
 }

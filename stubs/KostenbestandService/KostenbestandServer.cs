@@ -3,7 +3,7 @@
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Threading;
+using LokaleServers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -13,72 +13,27 @@ namespace KostenbestandService;
 /// Serves /api/ on localhost at the given port. Every answer is a BTerugKoppeling envelope (Fout,
 /// Melding, EMelding, Waarde); a request without a bearer token gets 401, an unknown route 404.
 /// </summary>
-public sealed class KostenbestandServer : IDisposable
+public sealed class KostenbestandServer : LokaleServer
 {
     private const int c_Succes = 1;
     private const int c_Error = 2;
     private const int c_KostendatabaseBestaatNiet = 10;
 
     private readonly Kostengegevens m_Gegevens;
-    private readonly HttpListener m_Listener = new();
-    private readonly Thread m_Thread;
 
     public KostenbestandServer(int poort, string gegevensBestand)
+        : base($"http://localhost:{poort}/api/", "KostenbestandServer")
     {
         m_Gegevens = new Kostengegevens(gegevensBestand);
-        Adres = $"http://localhost:{poort}/api/";
-        m_Listener.Prefixes.Add(Adres);
-        m_Thread = new Thread(Luister) { IsBackground = true, Name = "KostenbestandServer" };
     }
 
-    /// <summary>The base address the client's setting Kostenbestand.ApiUrl points at.</summary>
-    public string Adres { get; }
-
-    public void Start()
+    protected override bool Mislukt(HttpListenerContext context, Exception ex)
     {
-        m_Listener.Start();
-        m_Thread.Start();
+        Schrijf(context.Response, HttpStatusCode.InternalServerError, Envelop(c_Error, true, ex.Message, null));
+        return true;
     }
 
-    public void Dispose()
-    {
-        m_Listener.Close();
-    }
-
-    private void Luister()
-    {
-        while (m_Listener.IsListening)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = m_Listener.GetContext();
-            }
-            catch (ObjectDisposedException)
-            {
-                return;
-            }
-            catch (Exception) when (!m_Listener.IsListening)
-            {
-                return;
-            }
-            catch (HttpListenerException)
-            {
-                continue;
-            }
-
-            try
-            {
-                Beantwoord(context);
-            }
-            catch (Exception ex)
-            {
-                Schrijf(context.Response, HttpStatusCode.InternalServerError, Envelop(c_Error, true, ex.Message, null));
-            }
-        }
-    }
-
-    private void Beantwoord(HttpListenerContext context)
+    protected override void Beantwoord(HttpListenerContext context)
     {
         var request = context.Request;
         string autorisatie = request.Headers["Authorization"];

@@ -4,7 +4,7 @@
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Threading;
+using LokaleServers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -15,71 +15,20 @@ namespace LicentieService;
 /// "NoLicense"; DELETE (give a seat back) answers 404, as no seat was ever handed out. A request
 /// without a bearer token gets 401, any other route 404. Every request is written to the log.
 /// </summary>
-public sealed class LicentieServer : IDisposable
+public sealed class LicentieServer : LokaleServer
 {
-    private readonly HttpListener m_Listener = new();
-    private readonly Thread m_Thread;
     private readonly TextWriter m_Log;
 
     public LicentieServer(int poort, TextWriter log)
+        : base($"http://localhost:{poort}/", "LicentieServer")
     {
-        Adres = $"http://localhost:{poort}/";
         m_Log = log;
-        m_Listener.Prefixes.Add(Adres);
-        m_Thread = new Thread(Luister) { IsBackground = true, Name = "LicentieServer" };
     }
-
-    /// <summary>The address the program's setting IxtavoApiUrl points at.</summary>
-    public string Adres { get; }
 
     /// <summary>The number of activations asked for and refused.</summary>
     public int Geweigerd { get; private set; }
 
-    public void Start()
-    {
-        m_Listener.Start();
-        m_Thread.Start();
-    }
-
-    public void Dispose()
-    {
-        m_Listener.Close();
-    }
-
-    private void Luister()
-    {
-        while (m_Listener.IsListening)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = m_Listener.GetContext();
-            }
-            catch (ObjectDisposedException)
-            {
-                return;
-            }
-            catch (Exception) when (!m_Listener.IsListening)
-            {
-                return;
-            }
-            catch (HttpListenerException)
-            {
-                continue;
-            }
-
-            try
-            {
-                Beantwoord(context);
-            }
-            catch (Exception ex) when (ex is HttpListenerException or ObjectDisposedException or IOException)
-            {
-                // The client went away or the listener answered the request itself (such as 411).
-            }
-        }
-    }
-
-    private void Beantwoord(HttpListenerContext context)
+    protected override void Beantwoord(HttpListenerContext context)
     {
         var request = context.Request;
         string inhoud;
