@@ -57,7 +57,7 @@ public class BSelectieCriteria
     }
 
     /// <summary>The rows that meet the conditions, combined with the rows selected before.</summary>
-    public virtual BSelectie Toepassen(Func<bool>? moetAfbreken = null, Action<int>? voortgang = null)
+    public BSelectie Toepassen(Func<bool>? moetAfbreken = null, Action<int>? voortgang = null)
     {
         var gevonden = new BSelectie();
         int aantal = _Tabel?.AantalRijen() ?? 0;
@@ -76,8 +76,11 @@ public class BSelectieCriteria
             voortgang?.Invoke(aantal == 0 ? 100 : (rij + 1) * 100 / aantal);
         }
 
-        return Combineer(gevonden);
+        return Combineer(Uitbreiden(gevonden));
     }
+
+    /// <summary>The rows found, with what else the selection takes in along with them.</summary>
+    protected virtual BSelectie Uitbreiden(BSelectie gevonden) => gevonden;
 
     /// <summary>The found rows with the rows selected before, as _BestaandeSelectie says.</summary>
     protected BSelectie Combineer(BSelectie gevonden)

@@ -42,27 +42,10 @@ public class BTradSelectieCriteria : BSelectieCriteria
 
     /// <summary>
     /// The rows found, with the elements above them (_InclNiveau) and the lines under the elements
-    /// found (_InclOnderbouwing), combined with the rows selected before.
+    /// found (_InclOnderbouwing).
     /// </summary>
-    public override BSelectie Toepassen(Func<bool>? moetAfbreken = null, Action<int>? voortgang = null)
+    protected override BSelectie Uitbreiden(BSelectie gevonden)
     {
-        var gevonden = new BSelectie();
-        int aantal = _Tabel?.AantalRijen() ?? 0;
-        for (int rij = 0; rij < aantal; rij++)
-        {
-            if (moetAfbreken != null && moetAfbreken())
-            {
-                break;
-            }
-
-            if (Voldoet(rij))
-            {
-                gevonden.Toevoegen(rij);
-            }
-
-            voortgang?.Invoke(aantal == 0 ? 100 : (rij + 1) * 100 / aantal);
-        }
-
         if (_BegrotingTabel != null && (_InclNiveau || _InclOnderbouwing))
         {
             IStructuur stu = _BegrotingTabel._Stu;
@@ -88,6 +71,6 @@ public class BTradSelectieCriteria : BSelectieCriteria
             }
         }
 
-        return Combineer(gevonden);
+        return gevonden;
     }
 }
