@@ -12,18 +12,13 @@ namespace TalviNix.UI.Modulen.Offertespiegel;
 /// </summary>
 public class BucOverzichtGrid : BucGrid
 {
-    private readonly TucOfferte m_UcOfferte;
-
     public BucOverzichtGrid(TucOfferte ucOfferte, IROTabel tabel, BTabelOpmaak opmaak)
         : base(tabel, opmaak, false)
     {
-        m_UcOfferte = ucOfferte;
     }
 
     /// <summary>Opens the quote mirror of the active part (set by the project window).</summary>
     internal BTradProjectChild.ToonOffertespiegelDlgte? ToonOffertespiegel { get; set; }
-
-    public TucOfferte _UcOfferte => m_UcOfferte;
 
     /// <summary>The part of the active row; rij gets the row (-1 when there is no part).</summary>
     public BOnderdeel? GeefActiefOnderdeel(ref int rij)
