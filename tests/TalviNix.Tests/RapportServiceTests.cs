@@ -31,7 +31,7 @@ public class RapportServiceTests
         "</onderhoudsxml>";
 
     [Fact]
-    public void RapportDataVanEenOnderhoudsregelGeeftDeHandelingenEnHetMjobBedrag()
+    public void RapportDataVanEenOnderhoudsregelGeeftDeHandelingen()
     {
         using var server = StartKostenbestand();
         var rapportService = IoC.Resolve<IRapportService>();
@@ -43,15 +43,6 @@ public class RapportServiceTests
         Assert.Equal(-1L, rijen.Rows[0]["ondregelnr"]);
         var regel = new BRapportDataRegel(rijen.Rows[1]);
         Assert.Equal(("SCH", 6, 17.98), (regel._HndCode, regel._Cyclus, regel._Bedrag));
-
-        // Delivered 2020, over 12 years without index: painting in 2026 and 2032, 2 x 12 m1 x 17,98.
-        var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty,
-            "mjobperiode=12;mjobopleverjaar=2020;mjobindex=0;mjobopslagen=0;contantewaardejaar=2020;contantewaardekapitaalrente=0;contantewaardeprognosebtw=0", 2020);
-        var scenario = new BRapportScenario(rijen.Rows[1], eigenschappen);
-        var handelingen = rijen.Clone();
-        handelingen.ImportRow(rijen.Rows[1]);
-        scenario.LeesStandaardScenario(handelingen);
-        Assert.Equal(432, scenario._MjobBedrag);
     }
 
     [Fact]

@@ -28,17 +28,14 @@ public class BBegrFilterFilter : BGefilterdeTabel, IBegrotingTabel
 
     /// <param name="begrotingUi">The budget whose rows are filtered.</param>
     /// <param name="extensie">The extension of the selection files.</param>
-    /// <param name="soort">The kind of filter as the caller gives it; kept, not interpreted here.</param>
+    /// <param name="soort">The kind of filter as the caller gives it; not interpreted here.</param>
     public BBegrFilterFilter(BBegrotingUi begrotingUi, string extensie, int soort)
         : base(begrotingUi)
     {
         m_BegrotingUi = begrotingUi;
         m_Extensie = extensie;
-        _Soort = soort;
         Filter(0);
     }
-
-    public int _Soort { get; }
 
     /// <summary>The selection file of the filter (empty: only the rows selected before).</summary>
     public string _SelectieBestand { get; private set; } = string.Empty;
