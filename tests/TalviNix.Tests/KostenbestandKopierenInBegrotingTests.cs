@@ -1,10 +1,3 @@
-using System.Configuration;
-using System.Net;
-using System.Net.Sockets;
-using System.Windows.Forms;
-using AanmeldService;
-using KostenbestandService;
-using LicentieService;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
 using TalviNix.BL.BrinkKostenbestand;
@@ -35,17 +28,8 @@ public class KostenbestandKopierenInBegrotingTests
     [Fact]
     public void EenActiviteitUitHetKostenbestandKomtInDeBegroting()
     {
-        var log = new StringWriter();
-        using var licentie = new LicentieServer(new Uri(ConfigurationManager.AppSettings["IxtavoApiUrl"]).Port, log);
-        using var aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, log);
-        licentie.Start();
-        aanmelden.Start();
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        using var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
-        server.Start();
+        using var servers = new StartupTests.Servers();
+        using var server = KostenbestandPaneelTests.StartServer();
 
         var map = Path.Combine(Path.GetTempPath(), "TalviNixKdbKopie_" + Guid.NewGuid().ToString("N"));
         var manager = new LanraVanManager(map);
@@ -59,7 +43,7 @@ public class KostenbestandKopierenInBegrotingTests
         locaties.LocationWerkbestanden.SetValue(Path.Combine(map, "Werkbestanden"));
         manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
         IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
-        Assert.True(StartupApplication.PerformStartupSteps(new Startscherm()));
+        Assert.True(StartupApplication.PerformStartupSteps(new StartupTests.Startscherm()));
         var hoofdvenster = IoC.Resolve<ITradClient>();
         hoofdvenster.Form.Show();
 
@@ -83,24 +67,5 @@ public class KostenbestandKopierenInBegrotingTests
         Assert.Equal(EOnderbouwing.Element, begroting._Stu[index]._Tpe);
         Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, codes.Skip(index + 1).Take(3));
         hoofdvenster.Form.Dispose();
-    }
-
-    private sealed class Startscherm : ITradSplashScreen
-    {
-        public void UpdateMessage(string message)
-        {
-        }
-
-        public DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => DialogResult.OK;
-
-        public DialogResult ShowMessageBox(string text, string caption) => DialogResult.OK;
-
-        public void Invoke(Action method) => method();
-
-        public bool Disposing => false;
-
-        public bool IsDisposed { get; private set; }
-
-        public void Close() => IsDisposed = true;
     }
 }

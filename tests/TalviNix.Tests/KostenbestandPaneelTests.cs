@@ -106,7 +106,7 @@ public class KostenbestandPaneelTests
         Assert.Equal(new DateTime(2026, 1, 1), eigenschappen._Peildatum);
     }
 
-    private static KostenbestandServer StartServer()
+    internal static KostenbestandServer StartServer()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();

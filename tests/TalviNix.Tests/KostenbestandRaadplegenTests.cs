@@ -1,7 +1,4 @@
-using System.Net;
-using System.Net.Sockets;
 using Ixtavo.Core.Interfaces;
-using KostenbestandService;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL.Brink;
 using TalviNix.BL.BrinkKostenbestand;
@@ -25,12 +22,7 @@ public class KostenbestandRaadplegenTests
     [Fact]
     public void HetTeGebruikenKostenbestandIsDeLaatsteVersieInHetJaar()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        using var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
-        server.Start();
+        using var server = KostenbestandPaneelTests.StartServer();
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKdb_" + Guid.NewGuid().ToString("N")));
         manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
         var services = new ServiceCollection().AddLogging();

@@ -1,6 +1,3 @@
-using System.Configuration;
-using AanmeldService;
-using LicentieService;
 using Microsoft.Extensions.DependencyInjection;
 using LazyProxy.ServiceProvider;
 using TalviNix.BL.Brink.Beveiliging;
@@ -28,12 +25,7 @@ public class LicentieTests
     [Fact]
     public void ActiveringBijDeLicentieserverWordtGeweigerd()
     {
-        var log = new StringWriter();
-
-        using var licentieServer = new LicentieServer(new Uri(ConfigurationManager.AppSettings["IxtavoApiUrl"]).Port, log);
-        using var aanmeldServer = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, log);
-        licentieServer.Start();
-        aanmeldServer.Start();
+        using var servers = new StartupTests.Servers();
 
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixLicentie_" + Guid.NewGuid().ToString("N")));
         var services = new ServiceCollection().AddLogging();
@@ -57,8 +49,8 @@ public class LicentieTests
         var activatie = IoC.Resolve<ILicentieActivatie>();
         Assert.Equal(LicentieActivatie.EStatus.GeenLicentie, activatie.ProbeerActivatietokenTeVerlengenIndienNodig());
 
-        Assert.Equal(1, licentieServer.Geweigerd);
-        Assert.Contains("POST /activaties", log.ToString());
+        Assert.Equal(1, servers.Licentie.Geweigerd);
+        Assert.Contains("POST /activaties", servers.Log.ToString());
         Assert.False(activatie.HeeftActivatietoken);
         Assert.Equal(string.Empty, IoC.Resolve<IBrinkSwbBeheer>().LeesModule());
         Assert.False(IoC.Resolve<ILicenseProvider>().HeeftModuleMeten());

@@ -1,6 +1,4 @@
 using System.Data;
-using System.Net;
-using System.Net.Sockets;
 using System.Xml.Linq;
 using Ixtavo.Core.Interfaces;
 using KostenbestandService;
@@ -79,12 +77,7 @@ public class RapportServiceTests
 
     private static KostenbestandServer StartKostenbestand()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
-        server.Start();
+        var server = KostenbestandPaneelTests.StartServer();
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixRpt_" + Guid.NewGuid().ToString("N")));
         manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
         var services = new ServiceCollection().AddLogging();

@@ -87,7 +87,7 @@ public class StartupTests
     /// <summary>
     /// De stand-ins van de aanmeld- en licentieserver op de poorten van de instellingen.
     /// </summary>
-    private sealed class Servers : IDisposable
+    internal sealed class Servers : IDisposable
     {
         public StringWriter Log { get; } = new();
 
@@ -110,7 +110,7 @@ public class StartupTests
         }
     }
 
-    private sealed class Startscherm : ITradSplashScreen
+    internal sealed class Startscherm : ITradSplashScreen
     {
         public List<string> Foutmeldingen { get; } = new();
 
