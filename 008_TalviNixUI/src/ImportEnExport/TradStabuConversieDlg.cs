@@ -7,6 +7,7 @@ using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
+using TalviNix.UI.Brink;
 
 namespace TalviNix.UI.ImportEnExport
 {
@@ -14,7 +15,7 @@ namespace TalviNix.UI.ImportEnExport
     /// Kiest het Stabu-bestek, de manier van omzetten en eventueel een basisbegroting uit de map
     /// met basisbegrotingen (van het gegeven databasetype).
     /// </summary>
-    public class TradStabuConversieDlg : Form
+    public class TradStabuConversieDlg : BOkCancelDialog
     {
         private readonly TextBox m_tbPad = new() { Left = 12, Top = 30, Width = 360 };
         private readonly Button m_btnBladeren = new() { Left = 380, Top = 28, Width = 40, Text = "..." };
@@ -25,21 +26,13 @@ namespace TalviNix.UI.ImportEnExport
         public TradStabuConversieDlg(BrinkDatabaseType databaseType)
         {
             Text = "Stabu bestek";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = MaximizeBox = ShowInTaskbar = false;
             ClientSize = new System.Drawing.Size(432, 210);
 
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 264, Top = 172, Width = 75 };
-            var annuleren = new Button { Text = "Annuleren", DialogResult = DialogResult.Cancel, Left = 345, Top = 172, Width = 75 };
-            AcceptButton = ok;
-            CancelButton = annuleren;
             Controls.AddRange(new Control[]
             {
                 new Label { Text = "Bestek", Left = 12, Top = 12, AutoSize = true }, m_tbPad, m_btnBladeren,
                 new Label { Text = "Omzetten", Left = 12, Top = 64, AutoSize = true }, m_cbConversie,
-                new Label { Text = "Basisbegroting", Left = 12, Top = 116, AutoSize = true }, m_cbBasis,
-                ok, annuleren
+                new Label { Text = "Basisbegroting", Left = 12, Top = 116, AutoSize = true }, m_cbBasis
             });
 
             m_cbConversie.Items.AddRange(Enum.GetValues(typeof(EStabuConversie)).Cast<object>().ToArray());

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
+using TalviNix.UI.Brink;
 
 namespace TalviNix.UI.Modulen.Onderhoud
 {
@@ -16,23 +17,18 @@ namespace TalviNix.UI.Modulen.Onderhoud
     /// number of the chosen report in the list (from 1), _RapportNaam the path of its layout and
     /// _Naam the name of the estimate's maintenance cost database, which the report shows.
     /// </summary>
-    public class BOnderhoudsrapportDlg : Form
+    public class BOnderhoudsrapportDlg : BOkCancelDialog
     {
         private readonly ILanraVan _lanraVan = IoC.Resolve<ILanraVan>();
         private readonly List<string> m_Bestanden = new List<string>();
         private readonly string m_Map;
         private readonly ComboBox m_cbRapport = new ComboBox();
         private readonly Button cm_Bladeren = new Button();
-        private readonly Button cm_Ok = new Button();
-        private readonly Button cm_Cancel = new Button();
 
         public BOnderhoudsrapportDlg(IBegroting begroting)
         {
             _Naam = begroting._BrinkKostenbestandEigenschappenOnderhoud?._Naam ?? string.Empty;
             Text = "Onderhoudsrapport";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(460, 120);
 
             m_cbRapport.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -41,20 +37,11 @@ namespace TalviNix.UI.Modulen.Onderhoud
             cm_Bladeren.Text = "...";
             cm_Bladeren.SetBounds(415, 11, 30, 23);
             cm_Bladeren.Click += Bladeren;
-            cm_Ok.Text = "OK";
-            cm_Ok.SetBounds(289, 85, 75, 23);
-            cm_Ok.Click += Ok;
-            cm_Cancel.Text = "Annuleren";
-            cm_Cancel.SetBounds(370, 85, 75, 23);
-            cm_Cancel.DialogResult = DialogResult.Cancel;
-            AcceptButton = cm_Ok;
-            CancelButton = cm_Cancel;
             Controls.AddRange(new Control[]
             {
                 new Label { Text = "Rapport", Location = new Point(12, 15), AutoSize = true }, m_cbRapport, cm_Bladeren,
                 new Label { Text = "Kostenbestand", Location = new Point(12, 50), AutoSize = true },
                 new TextBox { Text = _Naam, ReadOnly = true, Bounds = new Rectangle(110, 47, 335, 20) },
-                cm_Ok, cm_Cancel,
             });
 
             m_Map = _lanraVan.GetLocation() ?? string.Empty;
@@ -91,13 +78,13 @@ namespace TalviNix.UI.Modulen.Onderhoud
             }
         }
 
-        private void Ok(object? sender, EventArgs e)
+        protected override void UitvoerenOk(object sender, EventArgs e)
         {
             if (m_cbRapport.SelectedIndex < 0)
                 return;
             _Id = m_cbRapport.SelectedIndex + 1;
             _RapportNaam = m_Bestanden[m_cbRapport.SelectedIndex];
-            DialogResult = DialogResult.OK;
+            base.UitvoerenOk(sender, e);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.Data;
+using TalviNix.UI.Brink;
 
 namespace TalviNix.UI.Modulen.Onderhoud
 {
@@ -12,22 +13,17 @@ namespace TalviNix.UI.Modulen.Onderhoud
     /// own name) and the year the maintenance plan starts (the delivery year of the maintenance
     /// settings, else this year).
     /// </summary>
-    public class BOpslaanAlsTrad2MainXmlDlg : Form
+    public class BOpslaanAlsTrad2MainXmlDlg : BOkCancelDialog
     {
         private readonly NumericUpDown m_nudStartJaar = new NumericUpDown();
         private readonly TextBox m_txbProjectNaam = new TextBox();
         private readonly TextBox m_txbProjectCode = new TextBox();
-        private readonly Button cm_Ok = new Button();
-        private readonly Button cm_Cancel = new Button();
 
         public BOpslaanAlsTrad2MainXmlDlg(IBegroting begroting)
         {
             _Id = begroting._ProjectId;
             var project = _Id > 0 ? ProjectDb.GeefProject(_Id)?._Project : null;
             Text = "Opslaan als Trad2Main XML";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(400, 150);
 
             m_nudStartJaar.Minimum = 1900;
@@ -39,20 +35,11 @@ namespace TalviNix.UI.Modulen.Onderhoud
             m_txbProjectNaam.SetBounds(110, 42, 275, 20);
             m_txbProjectCode.Text = project?._Code ?? string.Empty;
             m_txbProjectCode.SetBounds(110, 72, 275, 20);
-            cm_Ok.Text = "OK";
-            cm_Ok.SetBounds(229, 115, 75, 23);
-            cm_Ok.Click += Ok;
-            cm_Cancel.Text = "Annuleren";
-            cm_Cancel.SetBounds(310, 115, 75, 23);
-            cm_Cancel.DialogResult = DialogResult.Cancel;
-            AcceptButton = cm_Ok;
-            CancelButton = cm_Cancel;
             Controls.AddRange(new Control[]
             {
                 new Label { Text = "Startjaar", Location = new Point(12, 15), AutoSize = true }, m_nudStartJaar,
                 new Label { Text = "Projectnaam", Location = new Point(12, 45), AutoSize = true }, m_txbProjectNaam,
                 new Label { Text = "Projectcode", Location = new Point(12, 75), AutoSize = true }, m_txbProjectCode,
-                cm_Ok, cm_Cancel,
             });
         }
 
@@ -64,12 +51,12 @@ namespace TalviNix.UI.Modulen.Onderhoud
 
         public string _ProjectCode { get; private set; } = string.Empty;
 
-        private void Ok(object? sender, EventArgs e)
+        protected override void UitvoerenOk(object sender, EventArgs e)
         {
             _StartJaar = (int)m_nudStartJaar.Value;
             _ProjectNaam = m_txbProjectNaam.Text.Trim();
             _ProjectCode = m_txbProjectCode.Text.Trim();
-            DialogResult = DialogResult.OK;
+            base.UitvoerenOk(sender, e);
         }
     }
 }
