@@ -72,7 +72,8 @@ public class RapportServiceTests
             "mjobperiode=12;mjobopleverjaar=2020;mjobindex=0;mjobopslagen=0;contantewaardejaar=2020;contantewaardekapitaalrente=0;contantewaardeprognosebtw=0", 2020);
         var scenario = new BRapportScenario(begroting.GeefBegrotingsRegel(1)!, eigenschappen);
         scenario.LeesStandaardScenario(handelingen);
-        Assert.Equal((360.0, "SCH=6", true), (scenario._MjobBedrag, scenario.SchrijfScenario(), scenario.IsGewijzigd));
+        Assert.Equal((360.0, "<Scenario><Onderdeel><Handeling><Code>SCH</Code><ScenarioCyclus>6</ScenarioCyclus></Handeling></Onderdeel></Scenario>", true),
+            (scenario._MjobBedrag, scenario.SchrijfScenario(), scenario.IsGewijzigd));
     }
 
     private static KostenbestandServer StartKostenbestand()

@@ -3,6 +3,7 @@ namespace TalviNix.UI.MJOBRapportage
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
+    using System.Xml.Linq;
     using TalviNix.BL;
     using TalviNix.BL.Brink;
     using TalviNix.DependencyConfiguration;
@@ -97,11 +98,13 @@ namespace TalviNix.UI.MJOBRapportage
         }
 
         /// <summary>
-        /// The scenario as stored on the line (OndKstScn): code=cycle of each action, ';' between.
+        /// The scenario as stored on the line (OndKstScn), in the XML the maintenance export reads
+        /// (Scenario/Onderdeel/Handeling with Code and ScenarioCyclus).
         /// </summary>
         public string SchrijfScenario() =>
             m_OnderdeelKostenbestand == null ? string.Empty
-            : string.Join(";", m_OnderdeelKostenbestand._Handelingen.Select(h => h._Code.Trim() + "=" + h._ScenarioCyclus));
+            : new XElement("Scenario", new XElement("Onderdeel", m_OnderdeelKostenbestand._Handelingen.Select(h =>
+                new XElement("Handeling", new XElement("Code", h._Code.Trim()), new XElement("ScenarioCyclus", h._ScenarioCyclus))))).ToString(SaveOptions.DisableFormatting);
 
         /// <summary>
         /// True when the scenario differs from the one stored on the line.
