@@ -15,7 +15,6 @@ namespace TalviNix.UI.Modulen.Offertespiegel;
 public class BPrintOfferteSpiegelDlg : BOkCancelDialog
 {
     private readonly BOfferteSpiegelAfdrukgegevens m_Afdrukgegevens;
-    private readonly AfdrukType m_AfdrukType;
     private readonly RadioButton m_rbtHuidigOnderdeel = new() { Location = new Point(12, 12), AutoSize = true };
     private readonly RadioButton m_rbtAlleOnderdelen = new() { Text = "Alle onderdelen", Location = new Point(12, 36), AutoSize = true };
     private readonly CheckBox m_cbxOnderdeelPerPagina = new() { Text = "Elk onderdeel op een nieuwe pagina", Location = new Point(12, 64), AutoSize = true };
@@ -24,7 +23,6 @@ public class BPrintOfferteSpiegelDlg : BOkCancelDialog
     public BPrintOfferteSpiegelDlg(BOfferteSpiegelAfdrukgegevens afdrukgegevens, AfdrukType afdrukType)
     {
         m_Afdrukgegevens = afdrukgegevens;
-        m_AfdrukType = afdrukType;
         Text = ProjectResources.TROffertespiegel;
         ClientSize = new Size(300, 160);
         Controls.AddRange(new Control[] { m_rbtHuidigOnderdeel, m_rbtAlleOnderdelen, m_cbxOnderdeelPerPagina, cbxKopvoetbestand });

@@ -13,7 +13,6 @@ namespace TalviNix.UI.Modulen.Project;
 /// </summary>
 public class BucProjectInfo : BucTitel
 {
-    private readonly BTradProjectChild m_ProjectChild;
     private readonly BProject m_Project;
     private readonly TextBox m_txbCode = new();
     private readonly TextBox m_txbOmschrijving = new();
@@ -25,7 +24,6 @@ public class BucProjectInfo : BucTitel
 
     public BucProjectInfo(BTradProjectChild projectChild, BProject project)
     {
-        m_ProjectChild = projectChild;
         m_Project = project;
         var tabel = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Fill, AutoScroll = true, Padding = new Padding(6) };
         tabel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 160F));
