@@ -1,6 +1,4 @@
 using System.Data;
-using System.Net;
-using System.Net.Sockets;
 using System.Xml.Linq;
 using Ixtavo.Core.Interfaces;
 using KostenbestandService;
@@ -31,7 +29,7 @@ public class RapportServiceTests
         "</onderhoudsxml>";
 
     [Fact]
-    public void RapportDataVanEenOnderhoudsregelGeeftDeHandelingenEnHetMjobBedrag()
+    public void RapportDataVanEenOnderhoudsregelGeeftDeHandelingen()
     {
         using var server = StartKostenbestand();
         var rapportService = IoC.Resolve<IRapportService>();
@@ -43,15 +41,6 @@ public class RapportServiceTests
         Assert.Equal(-1L, rijen.Rows[0]["ondregelnr"]);
         var regel = new BRapportDataRegel(rijen.Rows[1]);
         Assert.Equal(("SCH", 6, 17.98), (regel._HndCode, regel._Cyclus, regel._Bedrag));
-
-        // Delivered 2020, over 12 years without index: painting in 2026 and 2032, 2 x 12 m1 x 17,98.
-        var eigenschappen = new BBrinkKostenbestandEigenschappen(string.Empty,
-            "mjobperiode=12;mjobopleverjaar=2020;mjobindex=0;mjobopslagen=0;contantewaardejaar=2020;contantewaardekapitaalrente=0;contantewaardeprognosebtw=0", 2020);
-        var scenario = new BRapportScenario(rijen.Rows[1], eigenschappen);
-        var handelingen = rijen.Clone();
-        handelingen.ImportRow(rijen.Rows[1]);
-        scenario.LeesStandaardScenario(handelingen);
-        Assert.Equal(432, scenario._MjobBedrag);
     }
 
     [Fact]
@@ -83,17 +72,13 @@ public class RapportServiceTests
             "mjobperiode=12;mjobopleverjaar=2020;mjobindex=0;mjobopslagen=0;contantewaardejaar=2020;contantewaardekapitaalrente=0;contantewaardeprognosebtw=0", 2020);
         var scenario = new BRapportScenario(begroting.GeefBegrotingsRegel(1)!, eigenschappen);
         scenario.LeesStandaardScenario(handelingen);
-        Assert.Equal((360.0, "SCH=6", true), (scenario._MjobBedrag, scenario.SchrijfScenario(), scenario.IsGewijzigd));
+        Assert.Equal((360.0, "<Scenario><Onderdeel><Handeling><Code>SCH</Code><ScenarioCyclus>6</ScenarioCyclus></Handeling></Onderdeel></Scenario>", true),
+            (scenario._MjobBedrag, scenario.SchrijfScenario(), scenario.IsGewijzigd));
     }
 
     private static KostenbestandServer StartKostenbestand()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
-        server.Start();
+        var server = KostenbestandPaneelTests.StartServer();
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixRpt_" + Guid.NewGuid().ToString("N")));
         manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
         var services = new ServiceCollection().AddLogging();
