@@ -19,15 +19,11 @@ public class BegrotingenLijst : IBegrotingenLijst
     public BegrotingenLijst(string directory, EMapContext mapContext, string wildcard)
     {
         Directory = directory ?? string.Empty;
-        MapContext = mapContext;
         m_Wildcard = string.IsNullOrEmpty(wildcard) ? "*" : wildcard;
     }
 
     /// <summary>De map van de lijst.</summary>
     public string Directory { get; private set; }
-
-    /// <summary>Waarvoor de map gebruikt wordt.</summary>
-    public EMapContext MapContext { get; }
 
     /// <summary>De begrotingen zoals de laatste <see cref="Verversen()"/> ze las.</summary>
     public IList<IBegrotingDb> Begrotingen => m_Begrotingen;

@@ -22,11 +22,6 @@ namespace TalviNix.UI.Brink
         /// <summary>Elementnamen in het bestand van een bewaarde selectie.</summary>
         private const string c_Root = "Selectie";
         private const string c_Conditie = "Conditie";
-        private const string c_Kolom = "Kolom";
-        private const string c_Operator = "Operator";
-        private const string c_Waarde = "Waarde";
-        private const string c_Niet = "Niet";
-        private const string c_NegeerCase = "NegeerCase";
         private const string c_En = "En";
         private const string c_Bestaand = "BestaandeSelectie";
         private const string c_Extensie = ".sel";
