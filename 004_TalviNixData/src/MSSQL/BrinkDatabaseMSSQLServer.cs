@@ -226,16 +226,7 @@ namespace TalviNix.Data.MSSQL
 
         private SqlCommand MaakCommand(string storedProcedureName, SqlConnection connection, int timeout)
         {
-            var command = new SqlCommand(storedProcedureName, connection) { CommandType = CommandType.StoredProcedure };
-            if (timeout > 0)
-            {
-                command.CommandTimeout = timeout;
-            }
-            foreach (SqlParameter parameter in m_Parameters)
-            {
-                command.Parameters.Add(parameter);
-            }
-            return command;
+            return SqlCommandBuilder.StoredProcedure(storedProcedureName).MetParameters(m_Parameters).MetConnectie(connection).MetCommandTimeout(timeout).Build();
         }
 
         #endregion Stored procedures
