@@ -68,17 +68,8 @@ public partial class BBegroting
         private BBegroting Begroting => (BBegroting)_Document!;
 
         /// <summary>Whether a code matches the mask: '?' stands for any character, '*' for any rest.</summary>
-        private bool VoldoetAanMasker(string code)
-        {
-            if (m_Kolom == c_GeenKolom || m_Masker.Length == 0) return true;
-            Func<char, char> c = m_NegeerHoofdletters ? char.ToUpperInvariant : ch => ch;
-            for (int i = 0; i < m_Masker.Length; i++)
-            {
-                if (m_Masker[i] == '*') return true;
-                if (i >= code.Length || (m_Masker[i] != '?' && c(m_Masker[i]) != c(code[i]))) return false;
-            }
-            return code.Length == m_Masker.Length;
-        }
+        private bool VoldoetAanMasker(string code) =>
+            m_Kolom == c_GeenKolom || BTradBewerk.VoldoetAanMasker(code, m_Masker, m_NegeerHoofdletters);
 
         /// <summary>Raises a value by pct percent (rounded) and keeps how to put the old value back.</summary>
         private void Wijzig(double pct, Func<double> lees, Action<double> zet)

@@ -35,14 +35,15 @@ public class BTradBewerk
     private static string Code(IBegrotingsRegel? regel, int kolom) => regel?.GeefString((BBegrotingsRegel.EGegeven)kolom, false).Trim() ?? string.Empty;
 
     /// <summary>Whether a code matches a mask: '?' stands for any character, '*' for any rest.</summary>
-    private static bool VoldoetAanMasker(string code, string masker)
+    internal static bool VoldoetAanMasker(string code, string masker, bool negeerHoofdletters = true)
     {
         if (string.IsNullOrEmpty(masker)) return true;
+        Func<char, char> c = negeerHoofdletters ? char.ToUpperInvariant : ch => ch;
         for (int i = 0; i < masker.Length; i++)
         {
             if (masker[i] == '*') return true;
             if (i >= code.Length) return false;
-            if (masker[i] != '?' && char.ToUpperInvariant(masker[i]) != char.ToUpperInvariant(code[i])) return false;
+            if (masker[i] != '?' && c(masker[i]) != c(code[i])) return false;
         }
         return code.Length == masker.Length;
     }
