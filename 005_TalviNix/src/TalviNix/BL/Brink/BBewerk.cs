@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Text;
+using TalviNix.BL.Brink.Extensions;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -97,7 +98,7 @@ public static class BBewerk
         foreach (int rij in Rijen(tabel, selectie))
         {
             double waarde = tabel.VeldDouble(kolom, rij, out _);
-            double resultaat = double.Parse(rekenaar.Formule(VulWaardeIn(formule, waarde)), CultureInfo.CurrentCulture);
+            double resultaat = rekenaar.Formule(VulWaardeIn(formule, waarde)).ToDouble();
             tabel.VeldDouble(kolom, rij, afronden.Getal(resultaat, decimalen, regel));
         }
     }
@@ -148,7 +149,7 @@ public static class BBewerk
             return;
         }
 
-        double waarde = double.Parse(tekst, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);
+        double waarde = tekst.ToDouble();
         if (datatype == EDatatype.Integer)
         {
             tabel.VeldInteger(kolom, rij, (int)Math.Round(waarde));

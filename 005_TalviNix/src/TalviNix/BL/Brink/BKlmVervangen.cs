@@ -1,4 +1,5 @@
 using System.Globalization;
+using TalviNix.BL.Brink.Extensions;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -248,7 +249,7 @@ public class BKlmVervangen
         switch (m_Tabel.KolomDatatype(tabelKolom)._Datatype)
         {
             case EDatatype.Double:
-                m_Tabel.VeldDouble(tabelKolom, rij, tekst.Trim().Length == 0 ? 0 : double.Parse(tekst, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture));
+                m_Tabel.VeldDouble(tabelKolom, rij, tekst.Trim().Length == 0 ? 0 : tekst.ToDouble());
                 break;
             case EDatatype.Integer:
                 m_Tabel.VeldInteger(tabelKolom, rij, tekst.Trim().Length == 0 ? 0 : int.Parse(tekst, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture));

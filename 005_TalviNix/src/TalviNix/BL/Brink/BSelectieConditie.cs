@@ -1,4 +1,5 @@
 using System.Globalization;
+using TalviNix.BL.Brink.Extensions;
 using TalviNix.Interfaces;
 
 namespace TalviNix.BL.Brink;
@@ -54,8 +55,7 @@ public class BSelectieConditie
         string veld = (tabel.VeldString(_KolomNr, rijNr) ?? string.Empty).Trim();
         string waarde = _Waarde.Trim();
         var vergelijking = _NegeerCase ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture;
-        int verschil = double.TryParse(veld, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out double getalVeld)
-                       && double.TryParse(waarde, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out double getalWaarde)
+        int verschil = veld.TryToDouble(out double getalVeld) && waarde.TryToDouble(out double getalWaarde)
             ? getalVeld.CompareTo(getalWaarde)
             : string.Compare(veld, waarde, vergelijking);
         bool voldoet = _Operator switch
