@@ -69,7 +69,8 @@ public class BestandenLijst : IDirectoryLijst
     public void Verversen(string directory)
     {
         m_Directory = directory ?? string.Empty;
-        Verversen();
+        // Through the interface, so a list that re-implements Verversen (CodesoortLijst) reads again.
+        ((IDirectoryLijst)this).Verversen();
     }
 
     public int Aantal() => m_Namen.Count;
