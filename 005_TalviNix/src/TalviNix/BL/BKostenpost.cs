@@ -60,7 +60,6 @@ public class BKostenpost : BBegrotingsRegel, IKostenpost
         _MtnGuid = mtnGuid;
     }
 
-    /// <summary>A new cost item of one unit of the given resource.</summary>
     /// <summary>A cost item without VAT codes per cost kind (as the resource windows make one).</summary>
     public BKostenpost(int id, BMiddel middel, string? vzpId, EDri dri, double hvh, int mstKid, double facHvh,
         double multipliciteit, double uur, BXtoKst xtoKst, double enhPrs, int oid, string? lngTxt, double tijdsduur,
@@ -72,6 +71,7 @@ public class BKostenpost : BBegrotingsRegel, IKostenpost
     {
     }
 
+    /// <summary>A new cost item of one unit of the given resource.</summary>
     public BKostenpost(int id, BMiddel middel, System.Collections.Generic.IList<BValutaDeco>? valutaVzl)
         : this(id, middel, string.Empty, EDri.Variabel, 1.0, 0, 1.0, 1.0, 0.0, new BXtoKst(middel._VltId, valutaVzl), 0.0, 0,
             string.Empty, 0.0, string.Empty, new BStrKst(), string.Empty, 0, string.Empty, string.Empty, string.Empty,
