@@ -20,7 +20,8 @@ public abstract class UltraGridBase : HostingControlBase
     public UltraGridLayout DisplayLayout { get; }
 
     public object DataSource { get => m_DataSource; set { m_DataSource = value; Bind(); } }
-    public string DataMember { get => m_DataMember; set { m_DataMember = value ?? string.Empty; Bind(); } }
+    /// <summary>The list of the data source to show; setting the one already bound binds nothing again.</summary>
+    public string DataMember { get => m_DataMember; set { if (m_DataMember == (value ?? string.Empty)) return; m_DataMember = value ?? string.Empty; Bind(); } }
 
     public virtual UltraGridRow ActiveRow { get => null; set { } }
     public virtual UltraGridCell ActiveCell { get => null; set { } }
