@@ -131,7 +131,7 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
                     ModifyProperty(BBegrotingsRegel.EGegeven.Omschrijving, middelData._Oms, ibData.Description, tabelRijNr, tabel, ref modified);
                     ModifyProperty(BBegrotingsRegel.EGegeven.EanCde, middelData._GtinArtCde, ibData.EanCode, tabelRijNr, tabel, ref modified);
                     ModifyProperty(BBegrotingsRegel.EGegeven.Leverancier, middelData._LevNaam, ibData.SupplierName, tabelRijNr, tabel, ref modified);
-                    ModifyProperty(BBegrotingsRegel.EGegeven.BSTCde, middelData._LevArtCode, ibData.SupplierArticleCode, tabelRijNr, tabel, ref modified);
+                    ModifyProperty(BBegrotingsRegel.EGegeven.LeverancierArtikelcode, middelData._LevArtCode, ibData.SupplierArticleCode, tabelRijNr, tabel, ref modified);
                     ModifyProperty(BBegrotingsRegel.EGegeven.PrijswijzigingsDatum, middelData._LevArtPrijsDatum, ibData.SupplierArticleLastUpdate, tabelRijNr, tabel,
                         ref modified);
                     ModifyProperty(BBegrotingsRegel.EGegeven.KortingsGroep, middelData._Krtgrpcde, ibData.SupplierDiscountGroup, tabelRijNr, tabel, ref modified);
@@ -232,7 +232,7 @@ internal sealed class IasArticleWriter : IIBArtikelWriter
                 new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.EanCde, data.EanCode),
                 new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.LeverancierGLN, data.SupplierGLN),
                 new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.Leverancier, data.SupplierName),
-                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.BSTCde, data.SupplierArticleCode),
+                new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.LeverancierArtikelcode, data.SupplierArticleCode),
                 new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.KortingsGroep, data.SupplierDiscountGroup),
                 new IxtavoExternStringGegeven(BBegrotingsRegel.EGegeven.CclCde, data.CalculationArticleCode),
                 new IxtavoExternDatumGegeven(BBegrotingsRegel.EGegeven.PrijswijzigingsDatum, data.SupplierArticleLastUpdate),

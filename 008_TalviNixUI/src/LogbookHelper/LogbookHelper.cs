@@ -63,7 +63,7 @@ internal sealed class LogbookHelper : ILogbookHelper
             case BBegrotingsRegel.EGegeven.Leverancier:
                 propName = ProjectResources.TRLeveranciernaam;
                 break;
-            case BBegrotingsRegel.EGegeven.BSTCde:
+            case BBegrotingsRegel.EGegeven.LeverancierArtikelcode:
                 propName = ProjectResources.TRArtikelcode;
                 break;
             case BBegrotingsRegel.EGegeven.PrijswijzigingsDatum:

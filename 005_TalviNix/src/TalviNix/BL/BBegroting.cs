@@ -30,7 +30,6 @@ public partial class BBegroting : IBegroting
         var regel = new BStructuurRegel(rel._Id, EOnderbouwing.Element, 0);
         rel._BgrGezant = _Gezant;
         rel._Uln = new BUurloonBVzl { Begroting = this };
-        _Mid.Begroting = this;
         regel.SetRegel(rel);
         bStu.Lijst.Add(regel);
     }
@@ -47,6 +46,7 @@ public partial class BBegroting : IBegroting
         if (xtoKst != null) m_XtoKst.KopieerVan(xtoKst);
         m_MaxIdBepaler = maxIdBepaler ?? new BegrotingMaxIdBepaler();
         _Gezant = new BGezant(this);
+        _Mid.Begroting = this;
         m_Stu = new BStructuur(this);
         _Bbd = new BBegrotingBlad(this);
         // The estimate is the document of its own measurement sheet models (none yet).

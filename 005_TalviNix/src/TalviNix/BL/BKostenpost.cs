@@ -291,8 +291,13 @@ public class BKostenpost : BBegrotingsRegel, IKostenpost
                 case EGegeven.TijdnormNR: waarde = _Middel._Untnrmnr; return true;
                 case EGegeven.Leverancier: waarde = _Middel._LevNaam; return true;
                 case EGegeven.LeverancierGLN: waarde = _Middel._LevGlnCode; return true;
-                case EGegeven.LeverancierArtikelcode: waarde = _Middel._LevArtCode; return true;
+                case EGegeven.LeverancierArtikelcode or EGegeven.LeverancierCode: waarde = _Middel._LevArtCode; return true;
                 case EGegeven.KortingsGroep: waarde = _Middel._Krtgrpcde; return true;
+                case EGegeven.BrutoPrijs: waarde = _Middel._LevBrutoMateriaalPrijs; return true;
+                case EGegeven.NettoPrijs: waarde = _Middel._PrsMta; return true;
+                case EGegeven.Korting or EGegeven.KabPct: waarde = _Middel._LevKortingPercentage; return true;
+                case EGegeven.PrijswijzigingsDatum: waarde = _Middel._LevArtPrijsDatum; return true;
+                case EGegeven.Beschikbaarheidsstatus or EGegeven.ProductStatus: waarde = _Middel._BeschikbaarheidsStatus; return true;
             }
         }
         return base.GeefEigenWaarde(gegeven, out waarde);
@@ -338,6 +343,16 @@ public class BKostenpost : BBegrotingsRegel, IKostenpost
                 case EGegeven.Faktor: _Middel._FacMta = AlsDouble(waarde); _Middel.Gewijzigd(); return true;
                 case EGegeven.EanCde: _Middel._GtinArtCde = AlsString(waarde); _Middel.Gewijzigd(); return true;
                 case EGegeven.Url: _Middel._Url = AlsString(waarde); _Middel.Gewijzigd(); return true;
+                // The supplier's data of the article the resource is (IB and 2BA articles).
+                case EGegeven.Leverancier: _Middel._LevNaam = AlsString(waarde); _Middel.Gewijzigd(); return true;
+                case EGegeven.LeverancierGLN: _Middel._LevGlnCode = AlsString(waarde); _Middel.Gewijzigd(); return true;
+                case EGegeven.LeverancierArtikelcode or EGegeven.LeverancierCode: _Middel._LevArtCode = AlsString(waarde); _Middel.Gewijzigd(); return true;
+                case EGegeven.KortingsGroep: _Middel._Krtgrpcde = AlsString(waarde); _Middel.Gewijzigd(); return true;
+                case EGegeven.BrutoPrijs: _Middel._LevBrutoMateriaalPrijs = AlsDouble(waarde); _Middel.Gewijzigd(); return true;
+                case EGegeven.NettoPrijs: _Middel._PrsMta = AlsDouble(waarde); _Middel.Gewijzigd(); return true;
+                case EGegeven.Korting or EGegeven.KabPct: _Middel._LevKortingPercentage = AlsDouble(waarde); _Middel.Gewijzigd(); return true;
+                case EGegeven.PrijswijzigingsDatum: _Middel._LevArtPrijsDatum = waarde as DateTime?; _Middel.Gewijzigd(); return true;
+                case EGegeven.Beschikbaarheidsstatus or EGegeven.ProductStatus: _Middel._BeschikbaarheidsStatus = (int)AlsDouble(waarde); _Middel.Gewijzigd(); return true;
             }
         }
         return base.ZetEigenWaarde(gegeven, waarde);
