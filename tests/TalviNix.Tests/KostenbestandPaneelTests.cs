@@ -108,12 +108,18 @@ public class KostenbestandPaneelTests
 
     internal static KostenbestandServer StartServer()
     {
+        var server = new KostenbestandServer(VrijePoort(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
+        server.Start();
+        return server;
+    }
+
+    /// <summary>A port on localhost that nothing listens on.</summary>
+    internal static int VrijePoort()
+    {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         int poort = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
-        var server = new KostenbestandServer(poort, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kostenbestand.json"));
-        server.Start();
-        return server;
+        return poort;
     }
 }

@@ -65,7 +65,7 @@ public class StartupTests
         Assert.False(hoofdvenster.Form.Visible);
     }
 
-    private static ITradClient Start(string map)
+    internal static ITradClient Start(string map)
     {
         var configurationManager = new LanraVanManager(map);
         var locaties = configurationManager.LanraVan.Location;
