@@ -38,6 +38,7 @@ using LazyProxy.ServiceProvider;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.IdentityModel.Tokens;
 using System.IdentityModel.Tokens.Jwt;
+using TweeBA;
 using System.Reflection;
 
 namespace TalviNix.UI;
@@ -100,7 +101,10 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddSingleton<Business.Nieuws.IFetchNewsService, Business.Nieuws.FetchNewsService>();
         serviceCollection.AddLazySingleton<BL.Brink.Beveiliging.IBrinkSwbBeheer, BL.Brink.Beveiliging.BrinkSwbBeheer>();
         serviceCollection.AddLazySingleton<ICrmService, CrmService>();
-        serviceCollection.AddLazySingleton<I2BAAutorisatie, B2BAAutorisatie>();
+        // The program's 2BA sign-in is also the session the 2BA clients call the web API with.
+        serviceCollection.AddSingleton<B2BAAutorisatie>();
+        serviceCollection.AddLazySingleton<I2BAAutorisatie>(sp => sp.GetRequiredService<B2BAAutorisatie>());
+        serviceCollection.AddLazySingleton<I2BASessie>(sp => sp.GetRequiredService<B2BAAutorisatie>());
         serviceCollection.AddLazySingleton<ITradeItem, B2BATradeItem>();
         serviceCollection.AddLazySingleton<IIxtavo2baSelectionList, B2BASelectionList>();
         serviceCollection.AddLazySingleton<ICalculationTimeStandards, B2BACalculationTimeStandards>();

@@ -110,20 +110,6 @@ public sealed class AanmeldServer : LokaleServer
         };
     }
 
-    /// <summary>The fields of a form body (application/x-www-form-urlencoded).</summary>
-    private static Dictionary<string, string> LeesFormulier(string inhoud)
-    {
-        var velden = new Dictionary<string, string>();
-        foreach (string paar in inhoud.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
-        {
-            int i = paar.IndexOf('=');
-            string naam = i < 0 ? paar : paar.Substring(0, i);
-            string waarde = i < 0 ? string.Empty : paar.Substring(i + 1);
-            velden[Uri.UnescapeDataString(naam.Replace('+', ' '))] = Uri.UnescapeDataString(waarde.Replace('+', ' '));
-        }
-        return velden;
-    }
-
     /// <summary>A fixed id for a name, so the same user signs in with the same id each time.</summary>
     private static string Id(string naam)
     {

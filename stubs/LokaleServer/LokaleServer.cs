@@ -1,5 +1,5 @@
 // Shared by the local stand-ins for web services these machines lack (licence, sign-in, cost
-// database): an HTTP server on the loopback address that answers each request on its own thread.
+// database, IB, 2BA): an HTTP server on the loopback address that answers each request on its own thread.
 using System.Configuration;
 using System.IO;
 using System.Net;
@@ -38,6 +38,20 @@ public abstract class LokaleServer : IDisposable
 
     /// <summary>A request whose answer failed otherwise than by the client going away; true when handled.</summary>
     protected virtual bool Mislukt(HttpListenerContext context, Exception ex) => false;
+
+    /// <summary>The fields of a form body (application/x-www-form-urlencoded).</summary>
+    protected static Dictionary<string, string> LeesFormulier(string inhoud)
+    {
+        var velden = new Dictionary<string, string>();
+        foreach (string paar in inhoud.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            int i = paar.IndexOf('=');
+            string naam = i < 0 ? paar : paar.Substring(0, i);
+            string waarde = i < 0 ? string.Empty : paar.Substring(i + 1);
+            velden[Uri.UnescapeDataString(naam.Replace('+', ' '))] = Uri.UnescapeDataString(waarde.Replace('+', ' '));
+        }
+        return velden;
+    }
 
     private void Luister()
     {

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Windows.Forms;
 using CalculerenService;
 using Infragistics.Win.UltraWinToolbars;
@@ -12,13 +13,14 @@ using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI.Begroting;
 using TalviNix.UI.Programma.Services;
+using TweeBAService;
 using Xunit;
 
 namespace TalviNix.Tests;
 
 /// <summary>
-/// The price actualisations of the supplier articles of an estimate against the stand-in of the
-/// calculation web API (IB).
+/// The price actualisations of the supplier articles of an estimate against the stand-ins of the
+/// calculation web API (IB) and the 2BA services.
 /// </summary>
 public class ArtikelActualisatieTests
 {
@@ -62,6 +64,47 @@ public class ArtikelActualisatieTests
         Assert.Equal(new[] { 7.84, 27.54, 3.90 }, middelen.Select(m => Math.Round(m._PrsMta, 2)));
         Assert.Equal(new DateTime(2026, 11, 1), middelen[0]._LevArtPrijsDatum);
         hoofdvenster.Form.Dispose();
+    }
+
+    /// <summary>
+    /// Signed in with 2BA as the 2BA browser does (the sign-in page returns with a code), the 2BA
+    /// actualisation (Ixtavo2baActualiseren with the 2BA client) takes over the stand-in's gross
+    /// price per use unit and the net price with the resource's discount; the IB articles, which 2BA
+    /// does not know, keep their prices.
+    /// </summary>
+    [Fact]
+    public void Actualiseren2baNeemtDePrijzenVan2baOver()
+    {
+        using var aanmelden = new TweeBAAanmeldServer(KostenbestandPaneelTests.VrijePoort(), TextWriter.Null);
+        using var server = new TweeBAServer(KostenbestandPaneelTests.VrijePoort(),
+            Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tweeba.json"), aanmelden, TextWriter.Null);
+        aanmelden.Start();
+        server.Start();
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNix2ba_" + Guid.NewGuid().ToString("N")));
+        manager.LanraVan.Ixtavo2BA.UnifeedUrl.SetValue(new Uri(server.Adres));
+        manager.LanraVan.Ixtavo2BA.ApiUrl.SetValue(new Uri(server.Adres + "api/"));
+        manager.LanraVan.Ixtavo2BA.AutorisatieUrl.SetValue(new Uri(aanmelden.Adres));
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
+
+        var autorisatie = IoC.Resolve<I2BAAutorisatie>();
+        Assert.False(autorisatie.OpnieuwInloggen());
+        var verzoek = (HttpWebRequest)WebRequest.Create(autorisatie.GeefKoppelUrl());
+        verzoek.AllowAutoRedirect = false;
+        using (var terug = (HttpWebResponse)verzoek.GetResponse())
+        {
+            autorisatie.Inloggen(terug.Headers["Location"].Split(new[] { "?code=" }, StringSplitOptions.None)[1]);
+        }
+        Assert.True(autorisatie.IsIngelogd);
+
+        var begroting = MaakArtikelBegroting();
+        var werk = new Ixtavo2baActualiseren(begroting, "Artikelen.xtb");
+        werk.Uitvoeren(begroting);
+
+        Assert.True(werk._Wijzigingen);
+        // 58,00 per box of 10 gives 5,80 a piece, less the resource's 25%.
+        Assert.Equal(new[] { 8.10, 27.00, 4.35 }, begroting._Mid._Lijst.Select(m => Math.Round(m._PrsMta, 2)));
+        Assert.Equal(5.80, begroting._Mid._Lijst[2]._LevBrutoMateriaalPrijs, 6);
+        Assert.True(autorisatie.OpnieuwInloggen());
     }
 
     /// <summary>

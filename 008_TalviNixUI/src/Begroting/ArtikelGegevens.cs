@@ -1,3 +1,5 @@
+using TweeBA;
+
 namespace TalviNix.UI.Begroting;
 
 /// <summary>A selected 2BA article with its quantity and net price, to become an estimate line.</summary>

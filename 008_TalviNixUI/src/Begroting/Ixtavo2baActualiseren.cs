@@ -3,18 +3,21 @@ using System.Linq;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.DependencyConfiguration;
+using TweeBA;
 
 namespace TalviNix.UI.Begroting;
 
 /// <summary>
 /// Background work that brings the 2BA articles of an estimate up to date: every resource with a
 /// supplier GLN and supplier article code is looked up with the 2BA article data service, and its
-/// gross price per use unit, price date and availability status are taken over. An article the
-/// service does not find is noted in the estimate's logbook (with the estimate's location).
+/// gross price per use unit, price date and availability status are taken over, its net price
+/// following with the resource's discount, and the estimate is recalculated. Each changed article,
+/// and each the service does not find, is noted in the logbook (with the estimate's location).
 /// </summary>
 public class Ixtavo2baActualiseren : IAchtergrondwerk
 {
     private readonly ITradeItem _tradeItem = IoC.Resolve<ITradeItem>();
+    private readonly ILogboek _logboek = IoC.Resolve<ILogboek>();
     private readonly IBegroting m_Begroting;
     private readonly string m_Locatie;
     private Func<bool>? m_MoetAfbreken;
@@ -56,14 +59,14 @@ public class Ixtavo2baActualiseren : IAchtergrondwerk
             if (m_MoetAfbreken?.Invoke() == true)
             {
                 _Afgebroken = true;
-                return;
+                break;
             }
 
             BMiddel middel = middelen[i];
             TradeItemDetailsResultA details = _tradeItem.DetailsByGLNAndTradeItemIdA(middel._LevGlnCode, middel._LevArtCode, true);
             if (details == null)
             {
-                m_Begroting._Gezant.LogboekMelding($"{m_Locatie}: 2BA-artikel {middel._LevGlnCode}/{middel._LevArtCode} niet gevonden");
+                _logboek.Toevoegen(m_Begroting._Naam, $"{m_Locatie}: 2BA-artikel {middel._LevGlnCode}/{middel._LevArtCode} niet gevonden");
             }
             else
             {
@@ -77,13 +80,24 @@ public class Ixtavo2baActualiseren : IAchtergrondwerk
                 if (middel._LevBrutoMateriaalPrijs != brutoPrijs || middel._BeschikbaarheidsStatus != status ||
                     (details.PriceChangeDate != null && middel._LevArtPrijsDatum != details.PriceChangeDate))
                 {
+                    // The net (material) price follows the gross price with the resource's own discount.
+                    double nettoPrijs = brutoPrijs * (1 - middel._LevKortingPercentage);
+                    _logboek.Toevoegen(m_Begroting._Naam,
+                        $"{m_Locatie}: 2BA-artikel {middel._LevGlnCode}/{middel._LevArtCode} {middel._Oms}: prijs {middel._PrsMta:N2} naar {nettoPrijs:N2}");
                     middel._LevBrutoMateriaalPrijs = brutoPrijs;
+                    middel._PrsMta = nettoPrijs;
                     middel._BeschikbaarheidsStatus = status;
                     middel._LevArtPrijsDatum = details.PriceChangeDate ?? middel._LevArtPrijsDatum;
+                    middel.Gewijzigd();
                     _Wijzigingen = true;
                 }
             }
             m_Voortgang?.Invoke((i + 1) * 100 / middelen.Count);
+        }
+
+        if (_Wijzigingen)
+        {
+            m_Begroting.Rekenen(ERekendiepte.Alles);
         }
     }
 }

@@ -13,6 +13,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using TalviNix.UI.ImportEnExport;
+using TweeBA;
 using Environment = System.Environment;
 
 namespace TalviNix.UI.Begroting.Controls

@@ -1,4 +1,5 @@
-namespace TalviNix.UI.Begroting;
+// Stand-in for the client of the 2BA article services (outside code no registry serves here).
+namespace TweeBA;
 
 /// <summary>The matrix data of a 2BA time standard.</summary>
 public class TimeStandardsDetail

@@ -1,6 +1,5 @@
-using System;
-
-namespace TalviNix.UI.Begroting;
+// Stand-in for the client of the 2BA article services (outside code no registry serves here).
+namespace TweeBA;
 
 /// <summary>The details of a supplier article as the 2BA article data service gives them.</summary>
 public class TradeItemDetailsResultA
