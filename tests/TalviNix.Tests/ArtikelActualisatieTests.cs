@@ -37,7 +37,8 @@ public class ArtikelActualisatieTests
             Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "calculeren.json"), TextWriter.Null);
         calculeren.Start();
         var map = Path.Combine(Path.GetTempPath(), "TalviNixIb_" + Guid.NewGuid().ToString("N"));
-        var hoofdvenster = StartupTests.Start(map);
+        using var programma = new StartupTests.Programma(map);
+        var hoofdvenster = programma.Hoofdvenster;
         IoC.Resolve<ILanraVan>().CalculerenApi.ApiUrl.SetValue(new Uri(calculeren.Adres));
         hoofdvenster.Form.Show();
 
@@ -63,7 +64,7 @@ public class ArtikelActualisatieTests
         // Gross 9,80 less 20% (HOUT) and 32,40 less 15% (STEEN); the 2BA article is left alone.
         Assert.Equal(new[] { 7.84, 27.54, 3.90 }, middelen.Select(m => Math.Round(m._PrsMta, 2)));
         Assert.Equal(new DateTime(2026, 11, 1), middelen[0]._LevArtPrijsDatum);
-        hoofdvenster.Form.Dispose();
+        Assert.Empty(programma.Meldingen);
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
 using TalviNix.BL.BrinkKostenbestand;
 using TalviNix.Configuratie;
@@ -11,7 +10,6 @@ using TalviNix.UI.Begroting;
 using TalviNix.UI.BrinkKostenbestand;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.Services;
-using TalviNix.UI.Programma.Startup;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -32,19 +30,8 @@ public class KostenbestandKopierenInBegrotingTests
         using var server = KostenbestandPaneelTests.StartServer();
 
         var map = Path.Combine(Path.GetTempPath(), "TalviNixKdbKopie_" + Guid.NewGuid().ToString("N"));
-        var manager = new LanraVanManager(map);
-        var locaties = manager.LanraVan.Location;
-        locaties.FileLocationBegrotingen.SetValue(Path.Combine(map, "Begrotingen"));
-        locaties.FileLocationReferentiebegrotingen.SetValue(Path.Combine(map, "Referentiebegrotingen"));
-        locaties.FileLocationBasisbegrotingen.SetValue(Path.Combine(map, "Basisbegrotingen"));
-        locaties.FileLocationProjecten.SetValue(Path.Combine(map, "Projecten"));
-        locaties.LocationStandaardbestanden.SetValue(Path.Combine(map, "Standaardbestanden"));
-        locaties.LocationReservekopieen.SetValue(Path.Combine(map, "Reservekopieen"));
-        locaties.LocationWerkbestanden.SetValue(Path.Combine(map, "Werkbestanden"));
-        manager.LanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User");
-        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>()));
-        Assert.True(StartupApplication.PerformStartupSteps(new StartupTests.Startscherm()));
-        var hoofdvenster = IoC.Resolve<ITradClient>();
+        using var programma = new StartupTests.Programma(map, lanraVan => lanraVan.Kostenbestand.ApiUrl.SetValue(new Uri(server.Adres), "User"));
+        var hoofdvenster = programma.Hoofdvenster;
         hoofdvenster.Form.Show();
 
         var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(map, "Begrotingen"));
@@ -66,6 +53,6 @@ public class KostenbestandKopierenInBegrotingTests
         int index = codes.IndexOf("MW01");
         Assert.Equal(EOnderbouwing.Element, begroting._Stu[index]._Tpe);
         Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, codes.Skip(index + 1).Take(3));
-        hoofdvenster.Form.Dispose();
+        Assert.Empty(programma.Meldingen);
     }
 }

@@ -1,12 +1,15 @@
 using System.Configuration;
+using System.Reflection;
 using System.Windows.Forms;
 using AanmeldService;
 using LicentieService;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.Configuratie;
+using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI;
+using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.Background;
 using TalviNix.UI.Programma.Startup;
@@ -26,62 +29,104 @@ public class StartupTests
     {
         using var servers = new Servers();
         var map = Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N"));
-        var hoofdvenster = Start(map);
+        using var programma = new Programma(map);
 
         Assert.True(Directory.Exists(Path.Combine(map, "Begrotingen")));
         Assert.True(Directory.Exists(Path.Combine(map, "Reservekopieen")));
         Assert.Equal(Environment.UserName, IoC.Resolve<IBrinkSwbProvider>().Username);
-        Assert.True(hoofdvenster.ToolbarsManager.Tools.Exists("Open begroting"));
-        Assert.True(hoofdvenster.ToolbarsManager.Ribbon.Tabs.Exists("RibbonTabStart"));
-        hoofdvenster.Form.Dispose();
+        Assert.True(programma.Hoofdvenster.ToolbarsManager.Tools.Exists("Open begroting"));
+        Assert.True(programma.Hoofdvenster.ToolbarsManager.Ribbon.Tabs.Exists("RibbonTabStart"));
     }
 
     /// <summary>
-    /// De licentieserver weigert de activering; de licentiecontrole van de achtergrondtimer meldt
-    /// dat er geen geldige licentie is en sluit het hoofdvenster.
+    /// De licentieserver weigert de activering; in de berichtenlus van het hoofdvenster meldt de
+    /// licentiecontrole van de achtergrondtimer (tien seconden na de start) dat er geen geldige
+    /// licentie is en sluit ze het hoofdvenster.
     /// </summary>
     [Fact]
     public void LicentiecontroleSluitHetProgrammaNaEenGeweigerdeActivering()
     {
         using var servers = new Servers();
-        var hoofdvenster = Start(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")));
-        hoofdvenster.Form.Show();
-        var meldingen = new List<string>();
-        using var melding = new System.Windows.Forms.Timer { Interval = 200 };
-        melding.Tick += (_, _) =>
-        {
-            foreach (var venster in Application.OpenForms.Cast<Form>().Where(f => f != hoofdvenster.Form && f.Visible).ToList())
-            {
-                meldingen.Add(venster.Text);
-                venster.Close();
-            }
-        };
-        melding.Start();
+        using var programma = new Programma(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")));
 
-        new ControleerLicentieActiveringTimerAction().Execute(1);
+        programma.Uitvoeren();
 
         Assert.Contains("POST /activaties", servers.Log.ToString());
-        Assert.Equal(new[] { ProjectResources.BRLicentieVerkrijgen }, meldingen);
-        Assert.False(hoofdvenster.Form.Visible);
+        Assert.Equal(new[] { ProjectResources.BRLicentieVerkrijgen }, programma.Meldingen);
+        Assert.False(programma.Hoofdvenster.Form.Visible);
     }
 
-    internal static ITradClient Start(string map)
+    /// <summary>
+    /// Het programma, gestart zoals Program.Main het start: de instellingen met de mappen onder map,
+    /// de registraties van het programma en de opstartstappen. Elke dialoog die het toont, wordt
+    /// met zijn titel in Meldingen bewaard en gesloten, zodat geen melding een test laat wachten.
+    /// </summary>
+    internal sealed class Programma : IDisposable
     {
-        var configurationManager = new LanraVanManager(map);
-        var locaties = configurationManager.LanraVan.Location;
-        locaties.FileLocationBegrotingen.SetValue(Path.Combine(map, "Begrotingen"));
-        locaties.FileLocationReferentiebegrotingen.SetValue(Path.Combine(map, "Referentiebegrotingen"));
-        locaties.FileLocationBasisbegrotingen.SetValue(Path.Combine(map, "Basisbegrotingen"));
-        locaties.FileLocationProjecten.SetValue(Path.Combine(map, "Projecten"));
-        locaties.LocationStandaardbestanden.SetValue(Path.Combine(map, "Standaardbestanden"));
-        locaties.LocationReservekopieen.SetValue(Path.Combine(map, "Reservekopieen"));
-        locaties.LocationWerkbestanden.SetValue(Path.Combine(map, "Werkbestanden"));
+        private readonly System.Windows.Forms.Timer _dialogen = new() { Interval = 200 };
 
-        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), configurationManager, Array.Empty<string>()));
-        var startscherm = new Startscherm();
+        private readonly IBackgroundTimer _achtergrondtimer;
 
-        Assert.True(StartupApplication.PerformStartupSteps(startscherm), string.Join(Environment.NewLine, startscherm.Foutmeldingen));
-        return IoC.Resolve<ITradClient>();
+        public ITradClient Hoofdvenster { get; }
+
+        public List<string> Meldingen { get; } = new();
+
+        public Programma(string map, Action<ILanraVan>? instellen = null)
+        {
+            var configurationManager = new LanraVanManager(map);
+            var locaties = configurationManager.LanraVan.Location;
+            locaties.FileLocationBegrotingen.SetValue(Path.Combine(map, "Begrotingen"));
+            locaties.FileLocationReferentiebegrotingen.SetValue(Path.Combine(map, "Referentiebegrotingen"));
+            locaties.FileLocationBasisbegrotingen.SetValue(Path.Combine(map, "Basisbegrotingen"));
+            locaties.FileLocationProjecten.SetValue(Path.Combine(map, "Projecten"));
+            locaties.LocationStandaardbestanden.SetValue(Path.Combine(map, "Standaardbestanden"));
+            locaties.LocationReservekopieen.SetValue(Path.Combine(map, "Reservekopieen"));
+            locaties.LocationWerkbestanden.SetValue(Path.Combine(map, "Werkbestanden"));
+            instellen?.Invoke(configurationManager.LanraVan);
+
+            IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), configurationManager, Array.Empty<string>()));
+            // BForm houdt het hoofdvenster in een statisch veld vanaf het eerste venster van het
+            // proces; het programma start eenmaal per proces, deze tests starten het vaker.
+            typeof(BForm).GetField("_client", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, IoC.Resolve<ITradClient>());
+            var startscherm = new Startscherm();
+
+            Assert.True(StartupApplication.PerformStartupSteps(startscherm), string.Join(Environment.NewLine, startscherm.Foutmeldingen));
+            Hoofdvenster = IoC.Resolve<ITradClient>();
+            _achtergrondtimer = IoC.Resolve<IBackgroundTimer>();
+            _dialogen.Tick += (_, _) =>
+            {
+                foreach (var dialoog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    Meldingen.Add(dialoog.Text);
+                    dialoog.Close();
+                }
+            };
+            _dialogen.Start();
+        }
+
+        /// <summary>
+        /// Toont het hoofdvenster en verwerkt zijn berichten, zoals de berichtenlus van
+        /// Program.Main, tot het venster sluit, hoogstens een minuut.
+        /// </summary>
+        public void Uitvoeren()
+        {
+            Hoofdvenster.Form.Show();
+            for (var einde = DateTime.Now.AddMinutes(1); Hoofdvenster.Form.Visible && DateTime.Now < einde; Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// Sluit het hoofdvenster en stopt de achtergrondtimer, die anders in het testproces
+        /// doorloopt: het programma zelf eindigt met zijn proces.
+        /// </summary>
+        public void Dispose()
+        {
+            _dialogen.Dispose();
+            Hoofdvenster.Form.Dispose();
+            ((IDisposable)_achtergrondtimer).Dispose();
+        }
     }
 
     /// <summary>
