@@ -304,9 +304,10 @@ namespace FarPoint.Win.Spread
 
         #region Active cell
 
+        /// <summary>The active row; -1 on a sheet without rows or columns (no cell can be active there).</summary>
         public int ActiveRowIndex
         {
-            get { return m_ActiveRow; }
+            get { return RowCount == 0 || ColumnCount == 0 ? -1 : m_ActiveRow; }
             set { SetActiveCell(value, m_ActiveColumn); }
         }
 

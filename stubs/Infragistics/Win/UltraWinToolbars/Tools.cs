@@ -166,7 +166,11 @@ public class TextBoxTool : ToolBase
 
     public event ToolEventHandler ToolValueChanged;
 
-    internal void RaiseToolValueChanged() => ((TextBoxTool)RootTool).ToolValueChanged?.Invoke(this, new ToolEventArgs(this));
+    /// <summary>Raises the tool's own ToolValueChanged, unless the manager's events are switched off.</summary>
+    internal void RaiseToolValueChanged()
+    {
+        if (ToolbarsManager?.EventManager.AllEventsEnabled != false) ((TextBoxTool)RootTool).ToolValueChanged?.Invoke(this, new ToolEventArgs(this));
+    }
 }
 
 /// <summary>A drop-down list of values in a toolbar (a text box tool with a list).</summary>

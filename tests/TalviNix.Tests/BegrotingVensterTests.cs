@@ -1,0 +1,95 @@
+using System.Windows.Forms;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI.Begroting;
+using TalviNix.UI.Beheer;
+using TalviNix.UI.Brink;
+using TalviNix.UI.Programma;
+using TalviNix.UI.Programma.Services;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+/// <summary>
+/// The estimate window of the started program with its main window shown: new estimates made as
+/// "Nieuw begroting" makes them (the standard base, opened as new). A message the program shows
+/// meanwhile is kept and closed.
+/// </summary>
+public class BegrotingVensterTests
+{
+    private readonly List<string> m_Meldingen = new();
+    private readonly string m_Map = Path.Combine(Path.GetTempPath(), "TalviNixVenster_" + Guid.NewGuid().ToString("N"));
+
+    [Fact]
+    public void EenTweedeNieuweBegrotingOpentZonderMelding()
+    {
+        using var servers = new StartupTests.Servers();
+        var hoofdvenster = StartHoofdvenster();
+
+        NieuweBegroting(hoofdvenster);
+        NieuweBegroting(hoofdvenster);
+
+        Assert.Empty(m_Meldingen);
+        Assert.Equal(2, hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Count());
+        hoofdvenster.Form.Dispose();
+    }
+
+    /// <summary>
+    /// The lines of an opened estimate, selected and copied in its window, are pasted into a new
+    /// estimate that has no lines yet.
+    /// </summary>
+    [Fact]
+    public void GekopieerdeRegelsWordenInEenLegeBegrotingGeplakt()
+    {
+        using var servers = new StartupTests.Servers();
+        var hoofdvenster = StartHoofdvenster();
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(m_Map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
+        var bron = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        bron.CmBwrSlcAllesSelecterenClick(this);
+        bron.CmBwrSlcKopierenClick(this);
+
+        var doel = NieuweBegroting(hoofdvenster);
+        doel.CmBwrSlcPlakkenClick(this);
+
+        Assert.Empty(m_Meldingen);
+        var regels = doel._BegrotingUi._Begroting._Stu;
+        var bronRegels = bron._BegrotingUi._Begroting._Stu;
+        Assert.Equal(bronRegels._Aantal, regels._Aantal);
+        Assert.Equal(Enumerable.Range(1, bronRegels._Aantal - 1).Select(i => bronRegels[i]._Tpe), Enumerable.Range(1, regels._Aantal - 1).Select(i => regels[i]._Tpe));
+        hoofdvenster.Form.Dispose();
+    }
+
+    private ITradClient StartHoofdvenster()
+    {
+        var hoofdvenster = StartupTests.Start(m_Map);
+        hoofdvenster.Form.Show();
+        var sluiten = new System.Windows.Forms.Timer { Interval = 200 };
+        sluiten.Tick += (_, _) =>
+        {
+            foreach (var venster in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                m_Meldingen.Add(venster.Text);
+                venster.Close();
+            }
+        };
+        sluiten.Start();
+        hoofdvenster.Form.Disposed += (_, _) => sluiten.Dispose();
+        return hoofdvenster;
+    }
+
+    /// <summary>
+    /// The steps of TradClient.MaakNieuweBegroting: the standard base as a new file, opened as new.
+    /// </summary>
+    private static BTradBegrChild NieuweBegroting(ITradClient hoofdvenster)
+    {
+        var db = IoC.Resolve<ITradBasisDb>().MaakNieuweBegroting(null, true);
+        db.Inlezen(false);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(ref db, BGridChild.EBestandMode.Normaal | BGridChild.EBestandMode.Nieuw, laatZien: true));
+        return (BTradBegrChild)hoofdvenster.Form.ActiveMdiChild;
+    }
+}
