@@ -658,10 +658,15 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       }
 
       newDb.OpslaanAls(true);
+      // The estimate now stands in the new file as it is: nothing unsaved, as after Opslaan.
+      _Begroting._OpdrachtVzl.Wissen(true);
 
-      if (bgrOpslaan.Sluiten)
+      // The new file is written through a database of its own, closed here with its lock; an
+      // estimate that stays open goes on in this one, which holds the new file from now on.
+      newDb.Sluiten();
+      if (!bgrOpslaan.Sluiten)
       {
-         newDb.Sluiten();
+         DatabaseSQLite.Openen();
       }
 
       // The backup is moved only after the new file is written. This lets its stored original path
