@@ -388,6 +388,10 @@ namespace TalviNix.UI.Programma
             _bucStatusbar.StatusbarMsg(gebruiker, 6);
 
             LoadClientDockingManager();
+            // The backstage view is always built because the rest of the load needs it (an opened
+            // estimate's first tool click restores the backstage tools from it); it is only
+            // made visible when nothing was opened automatically.
+            await MaakBackStageView(EBackStageTab.Beheer); //we need this for the rest of the load, but make it not visible
             bool heeftReferentieGeopend = false;
             bool heeftBegrotingGeopend = false;
             bool autoOpenBeheer = false;
@@ -421,10 +425,6 @@ namespace TalviNix.UI.Programma
                 }
             }
 
-            // The backstage view is always built because the rest of the load needs it; it is only
-            // made visible when nothing was opened automatically.
-            await MaakBackStageView(EBackStageTab.Beheer); //we need this for the rest of the load, but make it not visible
-            
             if (!automatischGeopend)
             {
                 // The Beheer tab is the default when the setting is unset.

@@ -2595,7 +2595,8 @@ namespace TalviNix.UI.Brink
         if (SjabloonBeheer == ESjabloonBeheer.AlgMeetstaatModel)
         {
           // Seconds is the seconds component of the TimeSpan (0–59), not the total elapsed time.
-          if ((DateTime.Now - m_AlgMeetstaatModelVzl.GewijzigdOp()).Seconds > 3)
+          // A list shown before its first refresh has no store yet: the refresh makes it.
+          if (m_AlgMeetstaatModelVzl == null || (DateTime.Now - m_AlgMeetstaatModelVzl.GewijzigdOp()).Seconds > 3)
           {
             ForceerVerversen();
           }
