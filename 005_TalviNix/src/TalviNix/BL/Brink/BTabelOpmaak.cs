@@ -63,13 +63,16 @@ public class BTabelOpmaak
     }
 
     /// <summary>
-    /// The default layout of a table: every column of the table in its order, every row type.
+    /// The default layout of a table: every column of the table in its order, headed by its name
+    /// in the first header line, every row type.
     /// </summary>
     public BTabelOpmaak(IROTabel tabel, string naam) : this(naam)
     {
         for (int i = 0; i < tabel.AantalKolommen(); i++)
         {
-            m_Kolommen.Add(MaakKolom(i, tabel.KolomDatatype(i), tabel.KolomNaam(i)));
+            var kolom = MaakKolom(i, tabel.KolomDatatype(i), tabel.KolomNaam(i));
+            kolom.GeefKopRegelEigenschappen(-1000, true).Wijzigen(EgsID.Kopregelschermtitel, kolom._Naam);
+            m_Kolommen.Add(kolom);
         }
 
         foreach (char rijSoort in tabel.RijSoorten() ?? Array.Empty<char>())
