@@ -288,6 +288,14 @@ namespace TalviNix.UI.Begroting
 
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
+      // Mono's Application.Exit (after an unexpected error) disposes the main window with its
+      // budget windows before it raises their closing events: a disposed window has nothing left
+      // to close.
+      if (IsDisposed)
+      {
+        return;
+      }
+
       if (AnnulerenWegensGeopendeWordDocumenten())
       {
         e.Cancel = true;

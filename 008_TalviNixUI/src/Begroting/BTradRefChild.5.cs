@@ -798,6 +798,12 @@ namespace TalviNix.UI.Begroting
 
         protected override void OnClosing(CancelEventArgs e)
         {
+            // As in BTradBegrChild: after Mono's Application.Exit disposed it, nothing is left to close.
+            if (IsDisposed)
+            {
+                return;
+            }
+
             try
             {
                 // The overview dialog is closed before the form closes. A failure here is only

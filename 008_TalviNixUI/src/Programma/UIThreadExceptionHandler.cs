@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using TalviNix.BL.Brink;
@@ -40,6 +41,14 @@ namespace TalviNix.UI.Programma
             BApplicationInsights.Exit(false, t.Exception);
 
             _ExceptionFired = true;
+            // Under Mono, Application.Exit in a dialog's message loop disposes the dialog under it
+            // and ends that loop only: the dialog is closed and the program ends from the main loop.
+            if (Application.OpenForms.OfType<Form>().LastOrDefault(f => f.Modal) is { } dialoog)
+            {
+                dialoog.Close();
+                SynchronizationContext.Current.Post(_ => Application.Exit(), null);
+                return;
+            }
             Application.Exit();
         }
 
