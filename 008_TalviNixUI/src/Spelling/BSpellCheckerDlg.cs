@@ -158,7 +158,7 @@ public class BSpellCheckerDlg : BDialog, IBSpellCheckerDlg
             var resultaat = SpellingDocument.SpellingNaarVolgendeLocatie(
                 ref m_CurrentKolomIndex, ref m_CurrentRijIndex);
 
-            if (resultaat == SpellingDocumentVolgendeLocatieResultaat.Einde)
+            if (resultaat == SpellingDocumentVolgendeLocatieResultaat.EindelocatieIngesteld)
             {
                 if (!VraagControlerenVanafBeginBijLaatsteRegel())
                 {

@@ -75,7 +75,7 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 
     #region tabel
 
-    public string TabelSoort() => "BGR";
+    public string TabelSoort() => "bgr";
 
     public string TabelNaam() => _Begroting._Naam;
 

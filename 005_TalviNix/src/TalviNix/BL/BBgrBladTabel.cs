@@ -227,7 +227,7 @@ public class BBgrBladTabel : IFCTabel
 
     #region table (read)
 
-    public string TabelSoort() => "BBD";
+    public string TabelSoort() => "bbd";
 
     public string TabelNaam() => m_Begroting?._Naam ?? "Staart";
 

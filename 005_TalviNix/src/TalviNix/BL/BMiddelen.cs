@@ -112,7 +112,7 @@ public class BMiddelen : IFCTabel
 
     #region table
 
-    public string TabelSoort() => "MID";
+    public string TabelSoort() => "mid";
 
     public string TabelNaam() => m_Begroting?._Naam ?? "Middelen";
 

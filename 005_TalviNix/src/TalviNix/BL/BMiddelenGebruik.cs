@@ -27,7 +27,7 @@ public class BMiddelenGebruik : IROTabel
 
     public IBegrotingsRegel? GeefBegrotingsRegel(int rijNr) => GeefKostenpost(rijNr);
 
-    public string TabelSoort() => "BGR";
+    public string TabelSoort() => "bgr";
 
     public string TabelNaam() => _Middel?._MidCde ?? string.Empty;
 

@@ -1,0 +1,84 @@
+using TalviNix.BL;
+using TalviNix.BL.Brink;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI.Begroting;
+using TalviNix.UI.Programma.Services;
+using TalviNix.UI.Spelling;
+using Xunit;
+using G = TalviNix.BL.BBegrotingsRegel.EGegeven;
+
+namespace TalviNix.Tests;
+
+/// <summary>
+/// The bulk operations of the estimate window (BTradBewerk) with the settings as their dialogs
+/// write them: merge, update from a reference, generate from an elements book, working estimate.
+/// </summary>
+public class BulkBewerkingenTests
+{
+    /// <summary>
+    /// An estimate with the wage A at 40 and top elements (code) holding cost items (resource
+    /// code, quantity, hour norm, material price).
+    /// </summary>
+    private static BBegroting Begroting(params (string Code, (string Code, double Hvh, double Norm, double Prijs)[] Posten)[] elementen)
+    {
+        var begroting = new BBegroting("Test", BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler());
+        begroting.GeefUurloonBVzl().ToevoegenUurloon(new BUurloonB("A", new BBedrag(begroting._VltId, 40.0), 0.0));
+        int vorige = -1;
+        foreach (var (code, posten) in elementen)
+        {
+            var element = vorige < 0 ? begroting.MaakElement(0, true) : begroting.MaakElement(vorige, false);
+            vorige = begroting._Stu.ZoekElement(element._Id);
+            begroting.WijzigStringBgrRegel(true, vorige, G.CclCde, code, null, out _);
+            for (int i = 0; i < posten.Length; i++)
+            {
+                begroting.MaakKostenpostRegel(vorige + i, i == 0);
+                int regel = vorige + i + 1;
+                begroting.WijzigStringBgrRegel(true, regel, G.Middel, posten[i].Code, null, out _);
+                begroting.WijzigDoubleBgrRegel(regel, G.Hoeveelheid, posten[i].Hvh);
+                begroting.WijzigDoubleBgrRegel(regel, G.Uurnorm, posten[i].Norm);
+                begroting.WijzigStringBgrRegel(true, regel, G.Uurloon_Code, "A", null, out _);
+                begroting.WijzigDoubleBgrRegel(regel, G.Prijs, posten[i].Prijs);
+            }
+        }
+        begroting.Rekenen(ERekendiepte.Alles);
+        return begroting;
+    }
+
+    private static int Index(IBegroting begroting, string code) =>
+        Enumerable.Range(1, begroting._Stu._Aantal - 1).First(i => begroting._Stu[i]._Regel!.GeefString(G.CclCde, false) == code);
+
+    private static IBegrotingsRegel Regel(IBegroting begroting, string code) => begroting._Stu[Index(begroting, code)]._Regel!;
+
+    private static double Totaal(IBegroting begroting) => begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde;
+
+    /// <summary>
+    /// The spelling check of an estimate window (its spelling document on the window's grid and
+    /// the program's checker dialog): with correct descriptions it ends at the last line with
+    /// nothing to show; a misspelt description ("Metselwrek") is found.
+    /// </summary>
+    [Fact]
+    public void SpellingVindtDeVerkeerdGespeldeOmschrijving()
+    {
+        using var servers = new StartupTests.Servers();
+        var map = Path.Combine(Path.GetTempPath(), "TalviNixSpelling_" + Guid.NewGuid().ToString("N"));
+        var hoofdvenster = StartupTests.Start(map);
+        hoofdvenster.Form.Show();
+        var begroting = Begroting(("21", new[] { ("21.10", 10.0, 0.5, 3.0) }));
+        begroting.WijzigStringBgrRegel(true, 1, G.Omschrijving, "Metselwerk buitenmuur", null, out _);
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, map);
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).succes);
+        var venster = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+
+        using (var dialoog = new BSpellCheckerDlg())
+            Assert.False(dialoog.InitSpelling(BSpellChecker.EDocumentType.IFCTabel, new BTradBegrChild.BegrotingSpellingDocument(venster._ActieveGrid)));
+
+        venster._BegrotingUi._Begroting.WijzigStringBgrRegel(true, 1, G.Omschrijving, "Metselwrek buitenmuur", null, out _);
+        using (var dialoog = new BSpellCheckerDlg())
+            Assert.True(dialoog.InitSpelling(BSpellChecker.EDocumentType.IFCTabel, new BTradBegrChild.BegrotingSpellingDocument(venster._ActieveGrid)));
+        hoofdvenster.Form.Dispose();
+    }
+}
