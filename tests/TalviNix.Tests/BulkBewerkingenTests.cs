@@ -54,6 +54,29 @@ public class BulkBewerkingenTests
     private static double Totaal(IBegroting begroting) => begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde;
 
     /// <summary>
+    /// Merging on the code column adds the quantities of lines with the same code and puts the
+    /// reference's other lines under the element of the same code; the sort the merge then asks
+    /// for (CmExtSorteerClick without its dialog) orders the elements ascending.
+    /// </summary>
+    [Fact]
+    public void SamenvoegenTeltOpEnZetNieuweRegelsOnderHetElementMetDezelfdeCode()
+    {
+        var begroting = Begroting(("22", new[] { ("22.10", 2.0, 0.0, 100.0) }), ("21", new[] { ("21.10", 10.0, 0.5, 3.0) }));
+        var referentie = Begroting(("21", new[] { ("21.10", 5.0, 0.6, 4.0), ("21.30", 2.0, 0.0, 50.0) }));
+        var bewerk = new BTradBewerk(begroting);
+
+        Assert.NotNull(bewerk.Samenvoegen(new decimal[] { 0 }, referentie, (int)G.CclCde, out int foutRegel, out _, out _));
+
+        Assert.Equal(-1, foutRegel);
+        Assert.Equal(15.0, Regel(begroting, "21.10").GeefDouble(G.Hoeveelheid, out _));
+        Assert.Equal(begroting._Stu[Index(begroting, "21")]._Id, begroting._Stu[Index(begroting, "21.30")]._PrtId);
+
+        var sorteerInstellingen = new[] { true, false, false, false, true, false, true, true };
+        Assert.NotNull(bewerk.Sorteren(new BSelectie(0, begroting._Stu._Aantal), null!, sorteerInstellingen, "*", (int)G.CclCde));
+        Assert.True(Index(begroting, "21") < Index(begroting, "22"));
+    }
+
+    /// <summary>
     /// The spelling check of an estimate window (its spelling document on the window's grid and
     /// the program's checker dialog): with correct descriptions it ends at the last line with
     /// nothing to show; a misspelt description ("Metselwrek") is found.

@@ -201,13 +201,14 @@ namespace TalviNix.UI.Bewerkingen
 		}
 
 		/// <summary>
-		/// A column qualifies as a merge code only when it has the Code datatype and is not one of
+		/// A column qualifies as a merge code only when it holds codes (the estimate table gives its
+		/// code columns the Tekst datatype, as the other bulk dialogs read them) and is not one of
 		/// the excluded columns listed below.
 		/// </summary>
 		private bool IsSamenvoegCode(int kolomindex)
 		{
 			SDatatype kolom = m_Tabel.KolomDatatype(kolomindex);
-			return (kolom._Datatype == EDatatype.Code)
+			return (kolom._Datatype is EDatatype.Code or EDatatype.Tekst)
 				&& ((kolomindex != BBegrotingsRegel.ID0_Jaar)					// is at 7
 				&& (kolomindex != BBegrotingsRegel.ID0_Dimensie1)               // is at 6
 				&& (kolomindex != BBegrotingsRegel.ID0_Grootboekrekening)       // is at 13

@@ -106,14 +106,16 @@ public class BTradBewerk
 
     /// <summary>
     /// Sorts the lines on the code in column sorteerKolom: within each element of the selection the
-    /// lines directly under it, keeping each element together with everything under it. With the
-    /// first setting on, the order is descending. Lines whose code does not match the mask keep
-    /// their place at the end.
+    /// lines directly under it, keeping each element together with everything under it. The
+    /// settings are those of TradBegrSorteerDlg: setting 7 on sorts ascending, otherwise
+    /// descending; setting 4 ignores case in the mask. Lines whose code does not match the mask
+    /// keep their place at the end.
     /// </summary>
     public BOpdracht? Sorteren(BSelectie selectie, IFCTabel tabel, bool[] instellingen, string masker, int sorteerKolom)
     {
         Stu.LeesStructuurRegels();
-        bool aflopend = instellingen is { Length: > 0 } && instellingen[0];
+        bool aflopend = !(instellingen is { Length: > 7 } && instellingen[7]);
+        bool negeer = instellingen is { Length: > 4 } && instellingen[4];
         var gekozen = new HashSet<int>(selectie.GeefIndexen().Where(i => i >= 0 && i < Stu._Aantal).Select(i => Stu[i]._Id));
         var kinderen = new Dictionary<int, List<BStructuurRegel>>();
         foreach (var r in Stu.Lijst.Skip(1))
@@ -124,7 +126,7 @@ public class BTradBewerk
         IEnumerable<BStructuurRegel> Orden(List<BStructuurRegel> lijst)
         {
             if (!lijst.Any(r => gekozen.Contains(r._Id))) return lijst;
-            var passend = lijst.Where(r => VoldoetAanMasker(Code(r._Regel, sorteerKolom), masker)).ToList();
+            var passend = lijst.Where(r => VoldoetAanMasker(Code(r._Regel, sorteerKolom), masker, negeer)).ToList();
             var gesorteerd = aflopend
                 ? passend.OrderByDescending(r => Code(r._Regel, sorteerKolom), StringComparer.CurrentCultureIgnoreCase)
                 : passend.OrderBy(r => Code(r._Regel, sorteerKolom), StringComparer.CurrentCultureIgnoreCase);
@@ -133,7 +135,6 @@ public class BTradBewerk
         var nieuw = new List<BStructuurRegel> { Stu.Lijst[0] };
         nieuw.AddRange(Boom(Stu.Lijst[0]._Id, Orden, kinderen));
         AantalGewijzigdeGegevens = nieuw.Where((r, i) => !ReferenceEquals(r, Stu.Lijst[i])).Count();
-        if (AantalGewijzigdeGegevens == 0) return null;
         var opdracht = new BHerordenen(m_Begroting, nieuw, "Sorteren");
         m_Begroting.OpdrachtUitvoeren(opdracht);
         m_Begroting.Rekenen(ERekendiepte.Alles);
@@ -181,7 +182,8 @@ public class BTradBewerk
     /// <summary>
     /// Merges a reference estimate into this one: a line whose code (column sorteerKolom) is in
     /// this estimate under an element with the same code gets the quantity of the reference added;
-    /// the other lines are copied in. gegevens[0], when given, is a factor on the merged quantities.
+    /// the other lines are copied in, under the element of this estimate with the code of their
+    /// element (at the end when there is none). gegevens[0], when given, is a factor on the merged quantities.
     /// errLineNr, dcode and uurlooncode tell the first line with a code that was used twice.
     /// </summary>
     public BOpdracht? Samenvoegen(decimal[] gegevens, IBegroting referentie, int sorteerKolom, out int errLineNr, out string dcode, out string uurlooncode) =>
@@ -212,7 +214,8 @@ public class BTradBewerk
         }
 
         m_Begroting.GroepeerOpdrachten();
-        var teKopieren = new BSelectie();
+        var teKopieren = new Dictionary<int, BSelectie>();
+        var gekopieerd = new HashSet<int>();
         for (int i = 1; i < referentie._Stu._Aantal; i++)
         {
             var bron = referentie._Stu[i]._Regel;
@@ -226,13 +229,22 @@ public class BTradBewerk
                 m_Begroting.WijzigDoubleBgrRegel(doel, BBegrotingsRegel.EGegeven.Hoeveelheid, oud + hvh * factor);
                 AantalGewijzigdeGegevens++;
             }
-            else if (nieuweRegelsToevoegen && !teKopieren.Bevat(referentie._Stu.ZoekParent(i)))
+            // A line under a line that is copied already comes with it.
+            else if (nieuweRegelsToevoegen && gekopieerd.Add(i) && !gekopieerd.Contains(referentie._Stu.ZoekParent(i)))
             {
-                teKopieren.Toevoegen(i);
+                int ouder = referentie._Stu.ZoekParent(i);
+                int elementId = ouder > 0 && hier.TryGetValue(Code(referentie._Stu[ouder]._Regel, sorteerKolom), out int e) && Stu[e]._Tpe == EOnderbouwing.Element ? Stu[e]._Id : 0;
+                if (!teKopieren.TryGetValue(elementId, out var selectie)) teKopieren[elementId] = selectie = new BSelectie();
+                selectie.Toevoegen(i);
                 AantalGewijzigdeGegevens++;
             }
         }
-        if (!teKopieren.IsLeeg()) m_Begroting.KopieerBegrotingsRegels(referentie, teKopieren, -1, 1, true);
+        foreach (var naar in teKopieren)
+        {
+            int e = naar.Key == 0 ? -1 : Stu.ZoekElement(naar.Key);
+            if (e < 0) m_Begroting.KopieerBegrotingsRegels(referentie, naar.Value, -1, 1, true);
+            else m_Begroting.KopieerBegrotingsRegels(new BBegroting.BKopieerBgrRegels(referentie, naar.Value) { _DoelIndex = Stu.EindeElement(e) - 1, NaarHetzelfdeNiveau = true, PrtIdDoel = naar.Key });
+        }
         return Afsluiten("Samenvoegen");
     }
 
