@@ -77,6 +77,31 @@ public class BulkBewerkingenTests
     }
 
     /// <summary>
+    /// Updating from a reference with the price and hour norm checked: a line whose code matches
+    /// (ignoring case, as the dialog's default) takes both; with the wage setting the reference's
+    /// hourly wage of its wage code comes along. A line without a match stays.
+    /// </summary>
+    [Fact]
+    public void ActualiserenNeemtDeAangevinkteKolommenOverVanDeRegelMetDezelfdeCode()
+    {
+        var begroting = Begroting(("21", new[] { ("m01", 10.0, 0.5, 3.0), ("m02", 4.0, 0.0, 25.0) }));
+        var referentie = Begroting(("21", new[] { ("M01", 5.0, 0.6, 4.0) }));
+        referentie.GeefUurloonBVzl().WijzigUurloon("A", 50.0);
+        // As TradBegrActualiseerDlg fills them: 0 ignore case, 3 wages, 4 cost items.
+        var instellingen = new[] { true, false, false, true, true, false, false };
+        var kolommen = new List<int> { (int)G.Prijs, (int)G.Uurnorm, (int)G.Uurloon_Code };
+
+        var opdracht = new BTradBewerk(begroting).Actualiseren(null, instellingen, kolommen, new List<int> { -1 }, string.Empty, referentie, (int)G.CclCde, false);
+
+        Assert.NotNull(opdracht);
+        Assert.Equal(4.0, Regel(begroting, "m01").GeefDouble(G.Prijs, out _));
+        Assert.Equal(0.6, Regel(begroting, "m01").GeefDouble(G.Uurnorm, out _));
+        Assert.Equal(25.0, Regel(begroting, "m02").GeefDouble(G.Prijs, out _));
+        Assert.Equal(50.0, begroting.GeefUurloonBVzl().GeefBedrag("A"));
+        Assert.Equal(10 * 0.6 * 50 + 10 * 4 + 4 * 25, Totaal(begroting), 6);
+    }
+
+    /// <summary>
     /// The spelling check of an estimate window (its spelling document on the window's grid and
     /// the program's checker dialog): with correct descriptions it ends at the last line with
     /// nothing to show; a misspelt description ("Metselwrek") is found.

@@ -504,14 +504,13 @@ public class TradBegrActualiseerDlg : BDialog
     /// </summary>
     private void CorrigeerChkUurloon(object sender, ItemCheckEventArgs e)
     {
-        // This reads the selected item rather than e.Index, so the correction only holds when the
-        // item being toggled is also the selected one, as with a mouse click under CheckOnClick.
-        object selectie = m_clbActualiseerKolommen.SelectedItem;
+        // The item being toggled is e.Index (it need not be the selected one).
+        object selectie = m_clbActualiseerKolommen.Items[e.Index];
         string naam = m_clbActualiseerKolommen.GetItemText(selectie);
 
         if (m_UurloonCodeKolomNaam.Occurs(naam) > 0)
         {
-            bool check = m_clbActualiseerKolommen.GetItemChecked(m_clbActualiseerKolommen.SelectedIndex);
+            bool check = m_clbActualiseerKolommen.GetItemChecked(e.Index);
             ZetCheckBoxUurloon(!check);
         }
     }

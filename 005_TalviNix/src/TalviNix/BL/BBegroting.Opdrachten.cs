@@ -56,7 +56,7 @@ public partial class BBegroting
     }
 
     /// <summary>A property change of the estimate: set to the new value, back to the old one on undo.</summary>
-    private BOpdracht WijzigEigenschap<T>(string omschrijving, Func<T> lees, Action<T> zet, T nieuw, bool rekenen = false) =>
+    internal BOpdracht WijzigEigenschap<T>(string omschrijving, Func<T> lees, Action<T> zet, T nieuw, bool rekenen = false) =>
         Doe(new BWijzigEigenschap<T>(this, omschrijving, lees, zet, nieuw, rekenen));
 
     private sealed class BWijzigEigenschap<T> : BOpdracht

@@ -252,30 +252,50 @@ public class BTradBewerk
 
     #region actualiseren
 
+    /// <summary>The monitoring (administration) codes, compared together when the dialog asks for all of them.</summary>
+    private static readonly int[] s_Bewakingscodes =
+    {
+        (int)BBegrotingsRegel.EGegeven.BwcArb, (int)BBegrotingsRegel.EGegeven.BwcMta,
+        (int)BBegrotingsRegel.EGegeven.BwcMte, (int)BBegrotingsRegel.EGegeven.BwcOda,
+    };
+
     /// <summary>
-    /// Updates lines from a reference estimate: each line of the selection whose values in the
-    /// compare columns (vergelijkKolommen; only codes matching the mask) equal those of a reference
-    /// line gets the values of the update columns (actualiseerKolommen) of that line. Returns the
-    /// command, or null when nothing changed.
+    /// Updates lines from a reference estimate: each line of the selection whose code in column
+    /// sorteerKolom (only codes matching the mask) and whose extra compare codes (vergelijkKolommen:
+    /// a column, -1 none, -2 all monitoring codes) equal those of a reference line gets the values of
+    /// the update columns (actualiseerKolommen) of that line. The settings are those of
+    /// TradBegrActualiseerDlg: 0 ignore case, 2 the control code, 3 the hourly wages of the wage
+    /// codes taken over, 4 cost items too (else only elements), 5 the quantities, 6 the supplier's
+    /// gross price. Returns the command, or null when nothing changed.
     /// </summary>
     public BOpdracht? Actualiseren(BSelectie? selectie, bool[] instellingen, List<int> actualiseerKolommen, List<int> vergelijkKolommen,
         string masker, IBegroting referentie, int sorteerKolom, bool alleenLeeg)
     {
+        bool Aan(int i) => instellingen is { } && i < instellingen.Length && instellingen[i];
         Stu.LeesStructuurRegels();
         referentie._Stu.LeesStructuurRegels();
         selectie ??= new BSelectie(0, Stu._Aantal);
-        if (vergelijkKolommen == null || vergelijkKolommen.Count == 0) vergelijkKolommen = new List<int> { sorteerKolom };
+        var sleutelKolommen = new List<int> { sorteerKolom };
+        foreach (int k in vergelijkKolommen ?? new List<int>())
+            sleutelKolommen.AddRange(k == -2 ? s_Bewakingscodes : k >= 0 ? new[] { k } : Array.Empty<int>());
+        var kolommen = new List<int>(actualiseerKolommen ?? new List<int>());
+        if (Aan(2)) kolommen.Add((int)BBegrotingsRegel.EGegeven.Stuurcode);
+        if (Aan(5)) kolommen.Add((int)BBegrotingsRegel.EGegeven.Hoeveelheid);
         AantalGewijzigdeGegevens = 0;
         AantalExtraGewijzigdeGegevens = 0;
 
-        string Sleutel(IBegrotingsRegel? r) => string.Join("|", vergelijkKolommen.Select(k => Code(r, k)));
+        string Sleutel(IBegrotingsRegel? r)
+        {
+            string s = string.Join("|", sleutelKolommen.Select(k => Code(r, k)));
+            return Aan(0) ? s.ToUpperInvariant() : s;
+        }
         var bronnen = new Dictionary<string, IBegrotingsRegel>();
         for (int i = 1; i < referentie._Stu._Aantal; i++)
         {
             var r = referentie._Stu[i]._Regel;
             if (r == null) continue;
             string s = Sleutel(r);
-            if (s.Replace("|", string.Empty).Length > 0 && !bronnen.ContainsKey(s)) bronnen[s] = r;
+            if (Code(r, sorteerKolom).Length > 0 && !bronnen.ContainsKey(s)) bronnen[s] = r;
         }
 
         m_Begroting.GroepeerOpdrachten();
@@ -283,9 +303,9 @@ public class BTradBewerk
         {
             if (i <= 0 || i >= Stu._Aantal) continue;
             var regel = Stu[i]._Regel;
-            if (regel == null || !VoldoetAanMasker(Code(regel, sorteerKolom), masker)) continue;
+            if (regel == null || (regel is BKostenpost && !Aan(4)) || !VoldoetAanMasker(Code(regel, sorteerKolom), masker, Aan(0))) continue;
             if (!bronnen.TryGetValue(Sleutel(regel), out var bron) || bron._OnderbouwingType != regel._OnderbouwingType) continue;
-            foreach (int k in actualiseerKolommen ?? new List<int>())
+            foreach (int k in kolommen)
             {
                 var g = (BBegrotingsRegel.EGegeven)k;
                 if (alleenLeeg && regel.GeefString(g, false).Trim().Length > 0) continue;
@@ -307,10 +327,28 @@ public class BTradBewerk
                     AantalGewijzigdeGegevens++;
                     if (BBegrotingsRegel.IsMiddelGegeven(g)) AantalExtraGewijzigdeGegevens++;
                 }
+                if (g == BBegrotingsRegel.EGegeven.Uurloon_Code && Aan(3)) UurloonOvernemen(referentie, bron.GeefString(g, false));
+            }
+            if (Aan(6) && regel is BKostenpost { _Middel: { } middel } && bron is BKostenpost { _Middel: { } bronMiddel }
+                && middel._LevBrutoMateriaalPrijs != bronMiddel._LevBrutoMateriaalPrijs)
+            {
+                m_Begroting.WijzigEigenschap("Bruto prijs leverancier", () => middel._LevBrutoMateriaalPrijs, v => middel._LevBrutoMateriaalPrijs = v, bronMiddel._LevBrutoMateriaalPrijs);
+                AantalGewijzigdeGegevens++;
             }
         }
         var opdracht = Afsluiten("Actualiseren");
         return AantalGewijzigdeGegevens > 0 ? opdracht : null;
+    }
+
+    /// <summary>Gives this estimate the hourly wage the reference has for the code (added when it has none).</summary>
+    private void UurloonOvernemen(IBegroting referentie, string ulnCde)
+    {
+        var bron = referentie.GeefUurloonBVzl().GeefUurloonB(ulnCde);
+        var eigen = m_Begroting.GeefUurloonBVzl().GeefUurloonB(ulnCde);
+        if (bron == null || eigen?._Bdr.Waarde == bron._Bdr.Waarde) return;
+        if (eigen == null) m_Begroting.OpdrachtUitvoeren(new BMaakUlnRegel(ulnCde, bron._Oms, new BBedrag(m_Begroting._VltId, bron._Bdr.Waarde), 0), true);
+        else m_Begroting.WijzigEigenschap("Uurloon", () => eigen._Bdr.Waarde, v => m_Begroting.GeefUurloonBVzl().WijzigUurloon(ulnCde, v), bron._Bdr.Waarde);
+        AantalExtraGewijzigdeGegevens++;
     }
 
     #endregion
