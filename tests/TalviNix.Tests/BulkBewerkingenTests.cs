@@ -102,6 +102,34 @@ public class BulkBewerkingenTests
     }
 
     /// <summary>
+    /// Generating the elements of level 1 on the code column: an empty element gets the lines of
+    /// the reference element with its code; with overwrite the lines of a filled element are
+    /// replaced and it takes the quantity of the reference element; an element the reference lacks
+    /// stays as it was.
+    /// </summary>
+    [Fact]
+    public void GenererenVultDeElementenVanHetNiveauUitHetElementenboek()
+    {
+        var begroting = Begroting(("21", new[] { ("21.10", 10.0, 0.5, 3.0) }), ("23", Array.Empty<(string, double, double, double)>()), ("24", new[] { ("24.10", 1.0, 0.0, 7.0) }));
+        var referentie = Begroting(("21", new[] { ("21.30", 2.0, 0.0, 50.0) }), ("23", new[] { ("23.10", 30.0, 0.2, 2.0) }));
+        referentie.WijzigDoubleBgrRegel(Index(referentie, "21"), G.Hoeveelheid, 3);
+        // As TradBegrGenereerDlg fills them: 4 ignore case, 5 overwrite, 8 element quantities; the
+        // level (1) and the code column.
+        var instellingen = new bool[10];
+        instellingen[4] = instellingen[5] = instellingen[8] = true;
+
+        var opdracht = (BTradBewerk.BGenererenNieuw?)new BTradBewerk(begroting).Genereren(referentie, instellingen, new[] { 1, (int)G.CclCde }, string.Empty);
+
+        Assert.False(opdracht!.OpdrachtOnderbroken);
+        Assert.Equal(begroting._Stu[Index(begroting, "23")]._Id, begroting._Stu[Index(begroting, "23.10")]._PrtId);
+        Assert.Equal(begroting._Stu[Index(begroting, "21")]._Id, begroting._Stu[Index(begroting, "21.30")]._PrtId);
+        Assert.DoesNotContain(Enumerable.Range(1, begroting._Stu._Aantal - 1), i => begroting._Stu[i]._Regel!.GeefString(G.CclCde, false) == "21.10");
+        Assert.Equal(3.0, Regel(begroting, "21").GeefDouble(G.Hoeveelheid, out _));
+        Assert.Equal(7.0, Regel(begroting, "24.10").GeefDouble(G.Prijs, out _));
+        Assert.Equal(100 + 30 * 0.2 * 40 + 30 * 2 + 7, Totaal(begroting), 6);
+    }
+
+    /// <summary>
     /// The spelling check of an estimate window (its spelling document on the window's grid and
     /// the program's checker dialog): with correct descriptions it ends at the last line with
     /// nothing to show; a misspelt description ("Metselwrek") is found.

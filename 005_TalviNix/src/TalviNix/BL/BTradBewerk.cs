@@ -379,34 +379,57 @@ public class BTradBewerk
     }
 
     /// <summary>
-    /// Generates elements from a reference estimate: every element of the reference on a level in
-    /// niveaus (all levels when empty) whose code matches the pattern and is not in this estimate
-    /// yet is copied in, with everything under it.
+    /// Generates the build-up of elements from a reference estimate (the elements book), as
+    /// TradBegrGenereerDlg sets it: niveaus[0] is the element level, niveaus[1] the code column.
+    /// Every element of this estimate on that level whose code matches the pattern (setting 4:
+    /// ignoring case) and is an element of the reference gets the lines under that reference
+    /// element. An element that has lines already is only done with setting 5 (overwrite): its
+    /// lines are replaced, or with setting 3 the reference lines whose code it lacks are added.
+    /// With setting 5, setting 8 gives the element the quantity of the reference element; setting
+    /// 7 gives the wage codes of the copied cost items the reference's hourly wage. Cost items
+    /// take the resource of this estimate with the same code where it has one.
     /// </summary>
     public BOpdracht? Genereren(IBegroting referentie, bool[] instellingen, int[] niveaus, string zoekPatroon)
     {
+        bool Aan(int i) => instellingen is { } && i < instellingen.Length && instellingen[i];
         Stu.LeesStructuurRegels();
-        referentie._Stu.LeesStructuurRegels();
-        var aanwezig = new HashSet<string>(Enumerable.Range(1, Stu._Aantal - 1).Where(i => Stu[i]._Tpe == EOnderbouwing.Element).Select(i => Code(Stu[i]._Regel, 0)));
-        var selectie = new BSelectie();
+        var refStu = referentie._Stu;
+        refStu.LeesStructuurRegels();
+        int niveau = niveaus is { Length: > 0 } ? niveaus[0] : 1;
+        int kolom = niveaus is { Length: > 1 } && niveaus[1] >= 0 ? niveaus[1] : 0;
+        string Sleutel(IBegrotingsRegel? r) => Aan(4) ? Code(r, kolom).ToUpperInvariant() : Code(r, kolom);
+        var bronnen = new Dictionary<string, int>();
+        for (int i = 1; i < refStu._Aantal; i++)
+            if (refStu[i]._Tpe == EOnderbouwing.Element && Code(refStu[i]._Regel, kolom).Length > 0 && !bronnen.ContainsKey(Sleutel(refStu[i]._Regel)))
+                bronnen[Sleutel(refStu[i]._Regel)] = i;
+        var doelen = Enumerable.Range(1, Stu._Aantal - 1).Where(i => Stu[i]._Tpe == EOnderbouwing.Element && Stu.GeefNiveau(i) == niveau
+            && VoldoetAanMasker(Code(Stu[i]._Regel, kolom), zoekPatroon, Aan(4)) && bronnen.ContainsKey(Sleutel(Stu[i]._Regel))).Select(i => Stu[i]._Id).ToList();
         AantalGewijzigdeGegevens = 0;
-        for (int i = 1; i < referentie._Stu._Aantal; i++)
+        m_Begroting.GroepeerOpdrachten();
+        foreach (int id in doelen)
         {
-            var r = referentie._Stu[i];
-            if (r._Tpe != EOnderbouwing.Element) continue;
-            if (niveaus is { Length: > 0 } && !niveaus.Contains(r._Niveau)) continue;
-            string code = Code(r._Regel, 0);
-            if (code.Length == 0 || aanwezig.Contains(code) || !VoldoetAanMasker(code, zoekPatroon)) continue;
-            if (selectie.Bevat(referentie._Stu.ZoekParent(i))) continue;
-            selectie.Toevoegen(i);
-            aanwezig.Add(code);
+            int e = Stu.ZoekElement(id);
+            int bron = bronnen[Sleutel(Stu[e]._Regel)];
+            var kinderen = Enumerable.Range(e + 1, Stu.EindeElement(e) - e - 1).Where(i => Stu[i]._PrtId == id).ToList();
+            if (kinderen.Count > 0 && !Aan(5)) continue;
+            var bestaand = new HashSet<string>(kinderen.Select(i => Sleutel(Stu[i]._Regel)));
+            var selectie = new BSelectie();
+            for (int i = bron + 1; i < refStu.EindeElement(bron); i++)
+                if (refStu[i]._PrtId == refStu[bron]._Id && !(Aan(3) && bestaand.Contains(Sleutel(refStu[i]._Regel)))) selectie.Toevoegen(i);
+            if (!Aan(3))
+                for (int j = kinderen.Count - 1; j >= 0; j--) m_Begroting.VerwijderBegrotingsRegel(kinderen[j], EBgrRegelVerwijderen.Normaal);
+            if (Aan(5) && Aan(8))
+                m_Begroting.WijzigDoubleBgrRegel(e, BBegrotingsRegel.EGegeven.Hoeveelheid, refStu[bron]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _));
+            if (!selectie.IsLeeg())
+                m_Begroting.KopieerBegrotingsRegels(new BBegroting.BKopieerBgrRegelsUMCRefAltF(referentie, selectie) { _DoelIndex = Stu.EindeElement(e) - 1, NaarHetzelfdeNiveau = true, PrtIdDoel = id });
+            if (Aan(7))
+                foreach (int i in selectie.GeefIndexen())
+                    for (int j = i; j < refStu.EindeElement(i); j++)
+                        if (refStu[j]._Regel is BKostenpost { _Middel: { } m }) UurloonOvernemen(referentie, m._UlnCde);
             AantalGewijzigdeGegevens++;
         }
-        if (selectie.IsLeeg()) return new BGenererenNieuw(null, true);
-        m_Begroting.GroepeerOpdrachten();
-        m_Begroting.KopieerBegrotingsRegels(referentie, selectie, -1, 1, true);
-        var groep = Afsluiten("Genereren");
-        return new BGenererenNieuw(groep, false);
+        if (AantalGewijzigdeGegevens == 0) return new BGenererenNieuw(m_Begroting.GroepeerOpdrachten("Genereren"), true);
+        return new BGenererenNieuw(Afsluiten("Genereren"), false);
     }
 
     #endregion
