@@ -130,6 +130,33 @@ public class BulkBewerkingenTests
     }
 
     /// <summary>
+    /// The working estimate with the dialog's defaults (split on file level, no surcharge
+    /// processed) keeps every line; with the surcharge per cost kind into the norm and prices and
+    /// the quantity surcharge into the quantity, the factors become 1 and the amounts stay.
+    /// </summary>
+    [Fact]
+    public void WerkbegrotingVerwerktDeOpslagenZoAlsDeDialoogZeInstelt()
+    {
+        var begroting = Begroting(("21", new[] { ("21.10", 10.0, 0.5, 3.0), ("21.20", 4.0, 0.0, 25.0) }));
+        begroting.WijzigDoubleBgrRegel(Index(begroting, "21.20"), G.Faktor, 1.1);
+        begroting.WijzigDoubleBgrRegel(Index(begroting, "21.10"), G.FactorHoeveelheid, 1.05);
+        begroting.Rekenen(ERekendiepte.Alles);
+        double totaal = Totaal(begroting);
+        var bewerk = new BTradBewerk(begroting);
+
+        bewerk.Werkbegroting(new[] { true, true, false, false, true, false, false });
+        Assert.Equal(0, bewerk.AantalGewijzigdeGegevens);
+        Assert.Equal(10.0, Regel(begroting, "21.10").GeefDouble(G.Hoeveelheid, out _));
+
+        bewerk.Werkbegroting(new[] { true, false, true, false, false, false, true });
+        Assert.Equal(10.5, Regel(begroting, "21.10").GeefDouble(G.Hoeveelheid, out _), 6);
+        Assert.Equal(1.0, Regel(begroting, "21.10").GeefDouble(G.FactorHoeveelheid, out _));
+        Assert.Equal(27.5, Regel(begroting, "21.20").GeefDouble(G.Prijs, out _), 6);
+        Assert.Equal(1.0, Regel(begroting, "21.20").GeefDouble(G.Faktor, out _));
+        Assert.Equal(totaal, Totaal(begroting), 6);
+    }
+
+    /// <summary>
     /// The spelling check of an estimate window (its spelling document on the window's grid and
     /// the program's checker dialog): with correct descriptions it ends at the last line with
     /// nothing to show; a misspelt description ("Metselwrek") is found.

@@ -476,31 +476,57 @@ public class BTradBewerk
     #region omzetten
 
     /// <summary>
-    /// Makes a working estimate: with the first setting on the quantities of all lines are set to
-    /// zero, with the second the lines marked not to print are removed.
+    /// Makes a working estimate as TradBegrWerkbegrotingDlg sets it: settings 1-3 tell how the
+    /// surcharge per cost kind (the factors of a resource) is processed: not, into the hour norm
+    /// and prices of the resource, or into the quantities of its cost items; settings 4-6 the same
+    /// for the quantity surcharge (the quantity factor of a cost item; into the norm and prices
+    /// only where all cost items of the resource have the same factor). A processed surcharge
+    /// becomes 1, so the amounts stay the same.
     /// </summary>
     public BOpdracht? Werkbegroting(bool[] instellingen)
     {
-        bool nullen = instellingen is { Length: > 0 } && instellingen[0];
-        bool nietAfdrukkenWeg = instellingen is { Length: > 1 } && instellingen[1];
+        bool Aan(int i) => instellingen is { } && i < instellingen.Length && instellingen[i];
+        static double F(double f) => f == 0 ? 1.0 : f;
+        Stu.LeesStructuurRegels();
         m_Begroting.GroepeerOpdrachten();
         AantalGewijzigdeGegevens = 0;
-        for (int i = Stu._Aantal - 1; i > 0; i--)
+        var posten = Enumerable.Range(1, Stu._Aantal - 1).Where(i => Stu[i]._Regel is BKostenpost { _Middel: not null });
+        foreach (var groep in posten.GroupBy(i => ((BKostenpost)Stu[i]._Regel!)._Middel))
         {
-            var r = Stu.GeefBegrotingsRegel(i);
-            if (r == null) continue;
-            if (nietAfdrukkenWeg && r._AfdrukStatus == ERegelStatus.NIET_AFDRUKKEN)
+            var m = groep.Key;
+            var factoren = groep.Select(i => F(((BKostenpost)Stu[i]._Regel!)._FacHvh)).Distinct().ToList();
+            foreach (int i in groep)
             {
-                m_Begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.Normaal);
+                var kp = (BKostenpost)Stu[i]._Regel!;
+                if (F(kp._FacHvh) == 1 || !(Aan(6) || Aan(5) && factoren.Count == 1)) continue;
+                if (Aan(6)) m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, kp._Hvh * F(kp._FacHvh));
+                m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.FactorHoeveelheid, 1);
                 AantalGewijzigdeGegevens++;
             }
-            else if (nullen && r is BKostenpost kp && kp._Hvh != 0)
+            if (Aan(5) && factoren.Count == 1 && factoren[0] != 1) Schalen(m, factoren[0], factoren[0], factoren[0], factoren[0], false);
+            if (!m._HeeftOpslag) continue;
+            if (Aan(2)) Schalen(m, F(m._FacArb), F(m._FacMta), F(m._FacMte), F(m._FacOda), true);
+            if (!Aan(3)) continue;
+            foreach (int i in groep)
             {
-                m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, 0);
-                AantalGewijzigdeGegevens++;
+                var kp = (BKostenpost)Stu[i]._Regel!;
+                double zonder = new[] { EKst.Arbeid, EKst.Materiaal, EKst.Materieel, EKst.Onderaanneming }.Sum(k => kp.GeefXtoKst(EXto.Netto, k).Waarde / F(m.GeefFactor(k)));
+                if (zonder != 0) m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, kp._Hvh * kp.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde / zonder);
             }
+            Schalen(m, 1, 1, 1, 1, true);
         }
         return Afsluiten("Werkbegroting");
+    }
+
+    /// <summary>Multiplies the hour norms and prices of a resource, as one change; with factorenEen its factors per cost kind become 1.</summary>
+    private void Schalen(BMiddel m, double norm, double mta, double mte, double oda, bool factorenEen)
+    {
+        m_Begroting.WijzigEigenschap("Werkbegroting",
+            () => (m._UurNrm, m._Untnrmbb, m._Untnrmbl, m._Untnrmne, m._Untnrmnr, m._PrsMta, m._PrsMte, m._PrsOda, m._FacArb, m._FacMta, m._FacMte, m._FacOda),
+            w => { (m._UurNrm, m._Untnrmbb, m._Untnrmbl, m._Untnrmne, m._Untnrmnr, m._PrsMta, m._PrsMte, m._PrsOda, m._FacArb, m._FacMta, m._FacMte, m._FacOda) = w; m.Gewijzigd(); },
+            (m._UurNrm * norm, m._Untnrmbb * norm, m._Untnrmbl * norm, m._Untnrmne * norm, m._Untnrmnr * norm, m._PrsMta * mta, m._PrsMte * mte, m._PrsOda * oda,
+                factorenEen ? 1.0 : m._FacArb, factorenEen ? 1.0 : m._FacMta, factorenEen ? 1.0 : m._FacMte, factorenEen ? 1.0 : m._FacOda), true);
+        AantalGewijzigdeGegevens++;
     }
 
     public BOpdracht NaarElementen() => m_Begroting.WijzigBgrTpe(EBgrTpe.Element);
