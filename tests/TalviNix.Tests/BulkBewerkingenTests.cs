@@ -157,6 +157,34 @@ public class BulkBewerkingenTests
     }
 
     /// <summary>
+    /// The estimates made from the open one put every element under the top element: the code
+    /// estimate groups the cost items by a column (here the specification code) under elements
+    /// with the description of the reference element of that code; the resource estimate has an
+    /// element per resource.
+    /// </summary>
+    [Fact]
+    public void CodeEnMiddelenbegrotingZettenHunElementenOnderHetTopelement()
+    {
+        var begroting = Begroting(("21", new[] { ("21.10", 10.0, 0.5, 3.0), ("21.20", 4.0, 0.0, 25.0) }), ("22", new[] { ("22.10", 2.0, 0.0, 100.0) }));
+        foreach (var (code, bestek) in new[] { ("21.10", "X1"), ("21.20", "X2"), ("22.10", "X1") })
+            begroting.WijzigStringBgrRegel(true, Index(begroting, code), G.BSTCde, bestek, null, out _);
+        var referentie = Begroting(("X1", Array.Empty<(string, double, double, double)>()));
+        referentie.WijzigStringBgrRegel(true, Index(referentie, "X1"), G.Omschrijving, "Metselwerk", null, out _);
+
+        var codebegroting = new BTradBewerk.BCodeBegroting(begroting._Stu.GeefAlleKostenposten(), referentie, begroting, BBegrotingsRegel.GeefKolomNaam((int)G.BSTCde)).MaakBegroting(true, true);
+        var middelenbegroting = new BTradBewerk(begroting).MaakMiddelBgr(null, begroting._Mid._Lijst.ToList());
+
+        foreach (var nieuw in new[] { codebegroting, middelenbegroting })
+        {
+            var elementen = Enumerable.Range(1, nieuw._Stu._Aantal - 1).Where(i => nieuw._Stu[i]._Tpe == EOnderbouwing.Element).ToList();
+            Assert.All(elementen, i => Assert.Equal(nieuw._REl._Id, nieuw._Stu[i]._PrtId));
+            Assert.Equal(nieuw == codebegroting ? 2 : 3, elementen.Count);
+        }
+        Assert.Equal("Metselwerk", Regel(codebegroting, "X1")._Omschrijving);
+        Assert.Equal(Totaal(begroting), Totaal(codebegroting), 6);
+    }
+
+    /// <summary>
     /// The spelling check of an estimate window (its spelling document on the window's grid and
     /// the program's checker dialog): with correct descriptions it ends at the last line with
     /// nothing to show; a misspelt description ("Metselwrek") is found.

@@ -548,14 +548,14 @@ public class BTradBewerk
         var bgr = new BBegroting(m_Begroting._Naam, m_Begroting._BasisValuta, new BegrotingMaxIdBepaler());
         foreach (var u in m_Begroting.GeefUurloonBVzl()._Vzl) bgr.GeefUurloonBVzl().ToevoegenUurloon(u);
         bgr.RegistreerOpdrachten(false);
+        BElement? vorige = null;
         foreach (var middel in middelen ?? new List<BMiddel>())
         {
             if (eltMidNietOvernemen && referentie?.GeefMiddel(middel._MidCde) != null) continue;
-            int waar = bgr._Stu._Aantal - 1;
             string oms = middel._Oms;
             if (eltUitRef && referentie != null)
             {
-                int r = Enumerable.Range(1, referentie._Stu._Aantal - 1).FirstOrDefault(i => Code(referentie._Stu[i]._Regel, 0) == middel._MidCde);
+                int r = Enumerable.Range(1, referentie._Stu._Aantal - 1).FirstOrDefault(i => referentie._Stu[i]._Tpe == EOnderbouwing.Element && Code(referentie._Stu[i]._Regel, 0) == middel._MidCde);
                 if (r > 0) oms = referentie._Stu[r]._Regel!._Omschrijving;
             }
             if (eltAlsCmt)
@@ -574,7 +574,7 @@ public class BTradBewerk
                 bgr.OpdrachtUitvoeren(new BBegroting.BInvoegenRegels(bgr._Stu._Aantal, new[] { kr }, "Kostenpost"), false);
                 continue;
             }
-            var elt = bgr.MaakElement(waar, false);
+            var elt = vorige = vorige == null ? bgr.MaakElement(0, true) : bgr.MaakElement(bgr._Stu.ZoekElement(vorige._Id), false);
             elt._CclCde = middel._MidCde;
             elt._Omschrijving = oms;
             var m = middel.Kopie(bgr.GeefVolgendId());
@@ -629,9 +629,9 @@ public class BTradBewerk
                 if (code.Length == 0 && kostenpostZonderCodeOverslaan) continue;
                 if (!elementen.TryGetValue(code, out int eltId))
                 {
-                    var elt = bgr.MaakElement(bgr._Stu._Aantal - 1, false);
+                    var elt = elementen.Count == 0 ? bgr.MaakElement(0, true) : bgr.MaakElement(bgr._Stu.ZoekElement(elementen.Values.Last()), false);
                     elt._CclCde = code;
-                    int r = Enumerable.Range(1, Math.Max(0, m_Referentie._Stu._Aantal - 1)).FirstOrDefault(i => m_Referentie._Stu[i]._Regel?._CclCde.Trim() == code);
+                    int r = Enumerable.Range(1, Math.Max(0, m_Referentie._Stu._Aantal - 1)).FirstOrDefault(i => m_Referentie._Stu[i]._Tpe == EOnderbouwing.Element && m_Referentie._Stu[i]._Regel?._CclCde.Trim() == code);
                     elt._Omschrijving = r > 0 ? m_Referentie._Stu[r]._Regel!._Omschrijving : code;
                     eltId = elt._Id;
                     elementen[code] = eltId;
