@@ -106,14 +106,16 @@ public class BTradBewerk
 
     /// <summary>
     /// Sorts the lines on the code in column sorteerKolom: within each element of the selection the
-    /// lines directly under it, keeping each element together with everything under it. With the
-    /// first setting on, the order is descending. Lines whose code does not match the mask keep
-    /// their place at the end.
+    /// lines directly under it, keeping each element together with everything under it. The
+    /// settings are those of TradBegrSorteerDlg: setting 7 on sorts ascending, otherwise
+    /// descending; setting 4 ignores case in the mask. Lines whose code does not match the mask
+    /// keep their place at the end.
     /// </summary>
     public BOpdracht? Sorteren(BSelectie selectie, IFCTabel tabel, bool[] instellingen, string masker, int sorteerKolom)
     {
         Stu.LeesStructuurRegels();
-        bool aflopend = instellingen is { Length: > 0 } && instellingen[0];
+        bool aflopend = !(instellingen is { Length: > 7 } && instellingen[7]);
+        bool negeer = instellingen is { Length: > 4 } && instellingen[4];
         var gekozen = new HashSet<int>(selectie.GeefIndexen().Where(i => i >= 0 && i < Stu._Aantal).Select(i => Stu[i]._Id));
         var kinderen = new Dictionary<int, List<BStructuurRegel>>();
         foreach (var r in Stu.Lijst.Skip(1))
@@ -124,7 +126,7 @@ public class BTradBewerk
         IEnumerable<BStructuurRegel> Orden(List<BStructuurRegel> lijst)
         {
             if (!lijst.Any(r => gekozen.Contains(r._Id))) return lijst;
-            var passend = lijst.Where(r => VoldoetAanMasker(Code(r._Regel, sorteerKolom), masker)).ToList();
+            var passend = lijst.Where(r => VoldoetAanMasker(Code(r._Regel, sorteerKolom), masker, negeer)).ToList();
             var gesorteerd = aflopend
                 ? passend.OrderByDescending(r => Code(r._Regel, sorteerKolom), StringComparer.CurrentCultureIgnoreCase)
                 : passend.OrderBy(r => Code(r._Regel, sorteerKolom), StringComparer.CurrentCultureIgnoreCase);
@@ -133,7 +135,6 @@ public class BTradBewerk
         var nieuw = new List<BStructuurRegel> { Stu.Lijst[0] };
         nieuw.AddRange(Boom(Stu.Lijst[0]._Id, Orden, kinderen));
         AantalGewijzigdeGegevens = nieuw.Where((r, i) => !ReferenceEquals(r, Stu.Lijst[i])).Count();
-        if (AantalGewijzigdeGegevens == 0) return null;
         var opdracht = new BHerordenen(m_Begroting, nieuw, "Sorteren");
         m_Begroting.OpdrachtUitvoeren(opdracht);
         m_Begroting.Rekenen(ERekendiepte.Alles);
@@ -181,7 +182,8 @@ public class BTradBewerk
     /// <summary>
     /// Merges a reference estimate into this one: a line whose code (column sorteerKolom) is in
     /// this estimate under an element with the same code gets the quantity of the reference added;
-    /// the other lines are copied in. gegevens[0], when given, is a factor on the merged quantities.
+    /// the other lines are copied in, under the element of this estimate with the code of their
+    /// element (at the end when there is none). gegevens[0], when given, is a factor on the merged quantities.
     /// errLineNr, dcode and uurlooncode tell the first line with a code that was used twice.
     /// </summary>
     public BOpdracht? Samenvoegen(decimal[] gegevens, IBegroting referentie, int sorteerKolom, out int errLineNr, out string dcode, out string uurlooncode) =>
@@ -212,7 +214,8 @@ public class BTradBewerk
         }
 
         m_Begroting.GroepeerOpdrachten();
-        var teKopieren = new BSelectie();
+        var teKopieren = new Dictionary<int, BSelectie>();
+        var gekopieerd = new HashSet<int>();
         for (int i = 1; i < referentie._Stu._Aantal; i++)
         {
             var bron = referentie._Stu[i]._Regel;
@@ -226,13 +229,22 @@ public class BTradBewerk
                 m_Begroting.WijzigDoubleBgrRegel(doel, BBegrotingsRegel.EGegeven.Hoeveelheid, oud + hvh * factor);
                 AantalGewijzigdeGegevens++;
             }
-            else if (nieuweRegelsToevoegen && !teKopieren.Bevat(referentie._Stu.ZoekParent(i)))
+            // A line under a line that is copied already comes with it.
+            else if (nieuweRegelsToevoegen && gekopieerd.Add(i) && !gekopieerd.Contains(referentie._Stu.ZoekParent(i)))
             {
-                teKopieren.Toevoegen(i);
+                int ouder = referentie._Stu.ZoekParent(i);
+                int elementId = ouder > 0 && hier.TryGetValue(Code(referentie._Stu[ouder]._Regel, sorteerKolom), out int e) && Stu[e]._Tpe == EOnderbouwing.Element ? Stu[e]._Id : 0;
+                if (!teKopieren.TryGetValue(elementId, out var selectie)) teKopieren[elementId] = selectie = new BSelectie();
+                selectie.Toevoegen(i);
                 AantalGewijzigdeGegevens++;
             }
         }
-        if (!teKopieren.IsLeeg()) m_Begroting.KopieerBegrotingsRegels(referentie, teKopieren, -1, 1, true);
+        foreach (var naar in teKopieren)
+        {
+            int e = naar.Key == 0 ? -1 : Stu.ZoekElement(naar.Key);
+            if (e < 0) m_Begroting.KopieerBegrotingsRegels(referentie, naar.Value, -1, 1, true);
+            else m_Begroting.KopieerBegrotingsRegels(new BBegroting.BKopieerBgrRegels(referentie, naar.Value) { _DoelIndex = Stu.EindeElement(e) - 1, NaarHetzelfdeNiveau = true, PrtIdDoel = naar.Key });
+        }
         return Afsluiten("Samenvoegen");
     }
 
@@ -240,30 +252,50 @@ public class BTradBewerk
 
     #region actualiseren
 
+    /// <summary>The monitoring (administration) codes, compared together when the dialog asks for all of them.</summary>
+    private static readonly int[] s_Bewakingscodes =
+    {
+        (int)BBegrotingsRegel.EGegeven.BwcArb, (int)BBegrotingsRegel.EGegeven.BwcMta,
+        (int)BBegrotingsRegel.EGegeven.BwcMte, (int)BBegrotingsRegel.EGegeven.BwcOda,
+    };
+
     /// <summary>
-    /// Updates lines from a reference estimate: each line of the selection whose values in the
-    /// compare columns (vergelijkKolommen; only codes matching the mask) equal those of a reference
-    /// line gets the values of the update columns (actualiseerKolommen) of that line. Returns the
-    /// command, or null when nothing changed.
+    /// Updates lines from a reference estimate: each line of the selection whose code in column
+    /// sorteerKolom (only codes matching the mask) and whose extra compare codes (vergelijkKolommen:
+    /// a column, -1 none, -2 all monitoring codes) equal those of a reference line gets the values of
+    /// the update columns (actualiseerKolommen) of that line. The settings are those of
+    /// TradBegrActualiseerDlg: 0 ignore case, 2 the control code, 3 the hourly wages of the wage
+    /// codes taken over, 4 cost items too (else only elements), 5 the quantities, 6 the supplier's
+    /// gross price. Returns the command, or null when nothing changed.
     /// </summary>
     public BOpdracht? Actualiseren(BSelectie? selectie, bool[] instellingen, List<int> actualiseerKolommen, List<int> vergelijkKolommen,
         string masker, IBegroting referentie, int sorteerKolom, bool alleenLeeg)
     {
+        bool Aan(int i) => instellingen is { } && i < instellingen.Length && instellingen[i];
         Stu.LeesStructuurRegels();
         referentie._Stu.LeesStructuurRegels();
         selectie ??= new BSelectie(0, Stu._Aantal);
-        if (vergelijkKolommen == null || vergelijkKolommen.Count == 0) vergelijkKolommen = new List<int> { sorteerKolom };
+        var sleutelKolommen = new List<int> { sorteerKolom };
+        foreach (int k in vergelijkKolommen ?? new List<int>())
+            sleutelKolommen.AddRange(k == -2 ? s_Bewakingscodes : k >= 0 ? new[] { k } : Array.Empty<int>());
+        var kolommen = new List<int>(actualiseerKolommen ?? new List<int>());
+        if (Aan(2)) kolommen.Add((int)BBegrotingsRegel.EGegeven.Stuurcode);
+        if (Aan(5)) kolommen.Add((int)BBegrotingsRegel.EGegeven.Hoeveelheid);
         AantalGewijzigdeGegevens = 0;
         AantalExtraGewijzigdeGegevens = 0;
 
-        string Sleutel(IBegrotingsRegel? r) => string.Join("|", vergelijkKolommen.Select(k => Code(r, k)));
+        string Sleutel(IBegrotingsRegel? r)
+        {
+            string s = string.Join("|", sleutelKolommen.Select(k => Code(r, k)));
+            return Aan(0) ? s.ToUpperInvariant() : s;
+        }
         var bronnen = new Dictionary<string, IBegrotingsRegel>();
         for (int i = 1; i < referentie._Stu._Aantal; i++)
         {
             var r = referentie._Stu[i]._Regel;
             if (r == null) continue;
             string s = Sleutel(r);
-            if (s.Replace("|", string.Empty).Length > 0 && !bronnen.ContainsKey(s)) bronnen[s] = r;
+            if (Code(r, sorteerKolom).Length > 0 && !bronnen.ContainsKey(s)) bronnen[s] = r;
         }
 
         m_Begroting.GroepeerOpdrachten();
@@ -271,9 +303,9 @@ public class BTradBewerk
         {
             if (i <= 0 || i >= Stu._Aantal) continue;
             var regel = Stu[i]._Regel;
-            if (regel == null || !VoldoetAanMasker(Code(regel, sorteerKolom), masker)) continue;
+            if (regel == null || (regel is BKostenpost && !Aan(4)) || !VoldoetAanMasker(Code(regel, sorteerKolom), masker, Aan(0))) continue;
             if (!bronnen.TryGetValue(Sleutel(regel), out var bron) || bron._OnderbouwingType != regel._OnderbouwingType) continue;
-            foreach (int k in actualiseerKolommen ?? new List<int>())
+            foreach (int k in kolommen)
             {
                 var g = (BBegrotingsRegel.EGegeven)k;
                 if (alleenLeeg && regel.GeefString(g, false).Trim().Length > 0) continue;
@@ -295,10 +327,28 @@ public class BTradBewerk
                     AantalGewijzigdeGegevens++;
                     if (BBegrotingsRegel.IsMiddelGegeven(g)) AantalExtraGewijzigdeGegevens++;
                 }
+                if (g == BBegrotingsRegel.EGegeven.Uurloon_Code && Aan(3)) UurloonOvernemen(referentie, bron.GeefString(g, false));
+            }
+            if (Aan(6) && regel is BKostenpost { _Middel: { } middel } && bron is BKostenpost { _Middel: { } bronMiddel }
+                && middel._LevBrutoMateriaalPrijs != bronMiddel._LevBrutoMateriaalPrijs)
+            {
+                m_Begroting.WijzigEigenschap("Bruto prijs leverancier", () => middel._LevBrutoMateriaalPrijs, v => middel._LevBrutoMateriaalPrijs = v, bronMiddel._LevBrutoMateriaalPrijs);
+                AantalGewijzigdeGegevens++;
             }
         }
         var opdracht = Afsluiten("Actualiseren");
         return AantalGewijzigdeGegevens > 0 ? opdracht : null;
+    }
+
+    /// <summary>Gives this estimate the hourly wage the reference has for the code (added when it has none).</summary>
+    private void UurloonOvernemen(IBegroting referentie, string ulnCde)
+    {
+        var bron = referentie.GeefUurloonBVzl().GeefUurloonB(ulnCde);
+        var eigen = m_Begroting.GeefUurloonBVzl().GeefUurloonB(ulnCde);
+        if (bron == null || eigen?._Bdr.Waarde == bron._Bdr.Waarde) return;
+        if (eigen == null) m_Begroting.OpdrachtUitvoeren(new BMaakUlnRegel(ulnCde, bron._Oms, new BBedrag(m_Begroting._VltId, bron._Bdr.Waarde), 0), true);
+        else m_Begroting.WijzigEigenschap("Uurloon", () => eigen._Bdr.Waarde, v => m_Begroting.GeefUurloonBVzl().WijzigUurloon(ulnCde, v), bron._Bdr.Waarde);
+        AantalExtraGewijzigdeGegevens++;
     }
 
     #endregion
@@ -329,34 +379,57 @@ public class BTradBewerk
     }
 
     /// <summary>
-    /// Generates elements from a reference estimate: every element of the reference on a level in
-    /// niveaus (all levels when empty) whose code matches the pattern and is not in this estimate
-    /// yet is copied in, with everything under it.
+    /// Generates the build-up of elements from a reference estimate (the elements book), as
+    /// TradBegrGenereerDlg sets it: niveaus[0] is the element level, niveaus[1] the code column.
+    /// Every element of this estimate on that level whose code matches the pattern (setting 4:
+    /// ignoring case) and is an element of the reference gets the lines under that reference
+    /// element. An element that has lines already is only done with setting 5 (overwrite): its
+    /// lines are replaced, or with setting 3 the reference lines whose code it lacks are added.
+    /// With setting 5, setting 8 gives the element the quantity of the reference element; setting
+    /// 7 gives the wage codes of the copied cost items the reference's hourly wage. Cost items
+    /// take the resource of this estimate with the same code where it has one.
     /// </summary>
     public BOpdracht? Genereren(IBegroting referentie, bool[] instellingen, int[] niveaus, string zoekPatroon)
     {
+        bool Aan(int i) => instellingen is { } && i < instellingen.Length && instellingen[i];
         Stu.LeesStructuurRegels();
-        referentie._Stu.LeesStructuurRegels();
-        var aanwezig = new HashSet<string>(Enumerable.Range(1, Stu._Aantal - 1).Where(i => Stu[i]._Tpe == EOnderbouwing.Element).Select(i => Code(Stu[i]._Regel, 0)));
-        var selectie = new BSelectie();
+        var refStu = referentie._Stu;
+        refStu.LeesStructuurRegels();
+        int niveau = niveaus is { Length: > 0 } ? niveaus[0] : 1;
+        int kolom = niveaus is { Length: > 1 } && niveaus[1] >= 0 ? niveaus[1] : 0;
+        string Sleutel(IBegrotingsRegel? r) => Aan(4) ? Code(r, kolom).ToUpperInvariant() : Code(r, kolom);
+        var bronnen = new Dictionary<string, int>();
+        for (int i = 1; i < refStu._Aantal; i++)
+            if (refStu[i]._Tpe == EOnderbouwing.Element && Code(refStu[i]._Regel, kolom).Length > 0 && !bronnen.ContainsKey(Sleutel(refStu[i]._Regel)))
+                bronnen[Sleutel(refStu[i]._Regel)] = i;
+        var doelen = Enumerable.Range(1, Stu._Aantal - 1).Where(i => Stu[i]._Tpe == EOnderbouwing.Element && Stu.GeefNiveau(i) == niveau
+            && VoldoetAanMasker(Code(Stu[i]._Regel, kolom), zoekPatroon, Aan(4)) && bronnen.ContainsKey(Sleutel(Stu[i]._Regel))).Select(i => Stu[i]._Id).ToList();
         AantalGewijzigdeGegevens = 0;
-        for (int i = 1; i < referentie._Stu._Aantal; i++)
+        m_Begroting.GroepeerOpdrachten();
+        foreach (int id in doelen)
         {
-            var r = referentie._Stu[i];
-            if (r._Tpe != EOnderbouwing.Element) continue;
-            if (niveaus is { Length: > 0 } && !niveaus.Contains(r._Niveau)) continue;
-            string code = Code(r._Regel, 0);
-            if (code.Length == 0 || aanwezig.Contains(code) || !VoldoetAanMasker(code, zoekPatroon)) continue;
-            if (selectie.Bevat(referentie._Stu.ZoekParent(i))) continue;
-            selectie.Toevoegen(i);
-            aanwezig.Add(code);
+            int e = Stu.ZoekElement(id);
+            int bron = bronnen[Sleutel(Stu[e]._Regel)];
+            var kinderen = Enumerable.Range(e + 1, Stu.EindeElement(e) - e - 1).Where(i => Stu[i]._PrtId == id).ToList();
+            if (kinderen.Count > 0 && !Aan(5)) continue;
+            var bestaand = new HashSet<string>(kinderen.Select(i => Sleutel(Stu[i]._Regel)));
+            var selectie = new BSelectie();
+            for (int i = bron + 1; i < refStu.EindeElement(bron); i++)
+                if (refStu[i]._PrtId == refStu[bron]._Id && !(Aan(3) && bestaand.Contains(Sleutel(refStu[i]._Regel)))) selectie.Toevoegen(i);
+            if (!Aan(3))
+                for (int j = kinderen.Count - 1; j >= 0; j--) m_Begroting.VerwijderBegrotingsRegel(kinderen[j], EBgrRegelVerwijderen.Normaal);
+            if (Aan(5) && Aan(8))
+                m_Begroting.WijzigDoubleBgrRegel(e, BBegrotingsRegel.EGegeven.Hoeveelheid, refStu[bron]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _));
+            if (!selectie.IsLeeg())
+                m_Begroting.KopieerBegrotingsRegels(new BBegroting.BKopieerBgrRegelsUMCRefAltF(referentie, selectie) { _DoelIndex = Stu.EindeElement(e) - 1, NaarHetzelfdeNiveau = true, PrtIdDoel = id });
+            if (Aan(7))
+                foreach (int i in selectie.GeefIndexen())
+                    for (int j = i; j < refStu.EindeElement(i); j++)
+                        if (refStu[j]._Regel is BKostenpost { _Middel: { } m }) UurloonOvernemen(referentie, m._UlnCde);
             AantalGewijzigdeGegevens++;
         }
-        if (selectie.IsLeeg()) return new BGenererenNieuw(null, true);
-        m_Begroting.GroepeerOpdrachten();
-        m_Begroting.KopieerBegrotingsRegels(referentie, selectie, -1, 1, true);
-        var groep = Afsluiten("Genereren");
-        return new BGenererenNieuw(groep, false);
+        if (AantalGewijzigdeGegevens == 0) return new BGenererenNieuw(m_Begroting.GroepeerOpdrachten("Genereren"), true);
+        return new BGenererenNieuw(Afsluiten("Genereren"), false);
     }
 
     #endregion
@@ -403,31 +476,57 @@ public class BTradBewerk
     #region omzetten
 
     /// <summary>
-    /// Makes a working estimate: with the first setting on the quantities of all lines are set to
-    /// zero, with the second the lines marked not to print are removed.
+    /// Makes a working estimate as TradBegrWerkbegrotingDlg sets it: settings 1-3 tell how the
+    /// surcharge per cost kind (the factors of a resource) is processed: not, into the hour norm
+    /// and prices of the resource, or into the quantities of its cost items; settings 4-6 the same
+    /// for the quantity surcharge (the quantity factor of a cost item; into the norm and prices
+    /// only where all cost items of the resource have the same factor). A processed surcharge
+    /// becomes 1, so the amounts stay the same.
     /// </summary>
     public BOpdracht? Werkbegroting(bool[] instellingen)
     {
-        bool nullen = instellingen is { Length: > 0 } && instellingen[0];
-        bool nietAfdrukkenWeg = instellingen is { Length: > 1 } && instellingen[1];
+        bool Aan(int i) => instellingen is { } && i < instellingen.Length && instellingen[i];
+        static double F(double f) => f == 0 ? 1.0 : f;
+        Stu.LeesStructuurRegels();
         m_Begroting.GroepeerOpdrachten();
         AantalGewijzigdeGegevens = 0;
-        for (int i = Stu._Aantal - 1; i > 0; i--)
+        var posten = Enumerable.Range(1, Stu._Aantal - 1).Where(i => Stu[i]._Regel is BKostenpost { _Middel: not null });
+        foreach (var groep in posten.GroupBy(i => ((BKostenpost)Stu[i]._Regel!)._Middel))
         {
-            var r = Stu.GeefBegrotingsRegel(i);
-            if (r == null) continue;
-            if (nietAfdrukkenWeg && r._AfdrukStatus == ERegelStatus.NIET_AFDRUKKEN)
+            var m = groep.Key;
+            var factoren = groep.Select(i => F(((BKostenpost)Stu[i]._Regel!)._FacHvh)).Distinct().ToList();
+            foreach (int i in groep)
             {
-                m_Begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.Normaal);
+                var kp = (BKostenpost)Stu[i]._Regel!;
+                if (F(kp._FacHvh) == 1 || !(Aan(6) || Aan(5) && factoren.Count == 1)) continue;
+                if (Aan(6)) m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, kp._Hvh * F(kp._FacHvh));
+                m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.FactorHoeveelheid, 1);
                 AantalGewijzigdeGegevens++;
             }
-            else if (nullen && r is BKostenpost kp && kp._Hvh != 0)
+            if (Aan(5) && factoren.Count == 1 && factoren[0] != 1) Schalen(m, factoren[0], factoren[0], factoren[0], factoren[0], false);
+            if (!m._HeeftOpslag) continue;
+            if (Aan(2)) Schalen(m, F(m._FacArb), F(m._FacMta), F(m._FacMte), F(m._FacOda), true);
+            if (!Aan(3)) continue;
+            foreach (int i in groep)
             {
-                m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, 0);
-                AantalGewijzigdeGegevens++;
+                var kp = (BKostenpost)Stu[i]._Regel!;
+                double zonder = new[] { EKst.Arbeid, EKst.Materiaal, EKst.Materieel, EKst.Onderaanneming }.Sum(k => kp.GeefXtoKst(EXto.Netto, k).Waarde / F(m.GeefFactor(k)));
+                if (zonder != 0) m_Begroting.WijzigDoubleBgrRegel(i, BBegrotingsRegel.EGegeven.Hoeveelheid, kp._Hvh * kp.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde / zonder);
             }
+            Schalen(m, 1, 1, 1, 1, true);
         }
         return Afsluiten("Werkbegroting");
+    }
+
+    /// <summary>Multiplies the hour norms and prices of a resource, as one change; with factorenEen its factors per cost kind become 1.</summary>
+    private void Schalen(BMiddel m, double norm, double mta, double mte, double oda, bool factorenEen)
+    {
+        m_Begroting.WijzigEigenschap("Werkbegroting",
+            () => (m._UurNrm, m._Untnrmbb, m._Untnrmbl, m._Untnrmne, m._Untnrmnr, m._PrsMta, m._PrsMte, m._PrsOda, m._FacArb, m._FacMta, m._FacMte, m._FacOda),
+            w => { (m._UurNrm, m._Untnrmbb, m._Untnrmbl, m._Untnrmne, m._Untnrmnr, m._PrsMta, m._PrsMte, m._PrsOda, m._FacArb, m._FacMta, m._FacMte, m._FacOda) = w; m.Gewijzigd(); },
+            (m._UurNrm * norm, m._Untnrmbb * norm, m._Untnrmbl * norm, m._Untnrmne * norm, m._Untnrmnr * norm, m._PrsMta * mta, m._PrsMte * mte, m._PrsOda * oda,
+                factorenEen ? 1.0 : m._FacArb, factorenEen ? 1.0 : m._FacMta, factorenEen ? 1.0 : m._FacMte, factorenEen ? 1.0 : m._FacOda), true);
+        AantalGewijzigdeGegevens++;
     }
 
     public BOpdracht NaarElementen() => m_Begroting.WijzigBgrTpe(EBgrTpe.Element);
@@ -449,14 +548,14 @@ public class BTradBewerk
         var bgr = new BBegroting(m_Begroting._Naam, m_Begroting._BasisValuta, new BegrotingMaxIdBepaler());
         foreach (var u in m_Begroting.GeefUurloonBVzl()._Vzl) bgr.GeefUurloonBVzl().ToevoegenUurloon(u);
         bgr.RegistreerOpdrachten(false);
+        BElement? vorige = null;
         foreach (var middel in middelen ?? new List<BMiddel>())
         {
             if (eltMidNietOvernemen && referentie?.GeefMiddel(middel._MidCde) != null) continue;
-            int waar = bgr._Stu._Aantal - 1;
             string oms = middel._Oms;
             if (eltUitRef && referentie != null)
             {
-                int r = Enumerable.Range(1, referentie._Stu._Aantal - 1).FirstOrDefault(i => Code(referentie._Stu[i]._Regel, 0) == middel._MidCde);
+                int r = Enumerable.Range(1, referentie._Stu._Aantal - 1).FirstOrDefault(i => referentie._Stu[i]._Tpe == EOnderbouwing.Element && Code(referentie._Stu[i]._Regel, 0) == middel._MidCde);
                 if (r > 0) oms = referentie._Stu[r]._Regel!._Omschrijving;
             }
             if (eltAlsCmt)
@@ -475,7 +574,7 @@ public class BTradBewerk
                 bgr.OpdrachtUitvoeren(new BBegroting.BInvoegenRegels(bgr._Stu._Aantal, new[] { kr }, "Kostenpost"), false);
                 continue;
             }
-            var elt = bgr.MaakElement(waar, false);
+            var elt = vorige = vorige == null ? bgr.MaakElement(0, true) : bgr.MaakElement(bgr._Stu.ZoekElement(vorige._Id), false);
             elt._CclCde = middel._MidCde;
             elt._Omschrijving = oms;
             var m = middel.Kopie(bgr.GeefVolgendId());
@@ -530,9 +629,9 @@ public class BTradBewerk
                 if (code.Length == 0 && kostenpostZonderCodeOverslaan) continue;
                 if (!elementen.TryGetValue(code, out int eltId))
                 {
-                    var elt = bgr.MaakElement(bgr._Stu._Aantal - 1, false);
+                    var elt = elementen.Count == 0 ? bgr.MaakElement(0, true) : bgr.MaakElement(bgr._Stu.ZoekElement(elementen.Values.Last()), false);
                     elt._CclCde = code;
-                    int r = Enumerable.Range(1, Math.Max(0, m_Referentie._Stu._Aantal - 1)).FirstOrDefault(i => m_Referentie._Stu[i]._Regel?._CclCde.Trim() == code);
+                    int r = Enumerable.Range(1, Math.Max(0, m_Referentie._Stu._Aantal - 1)).FirstOrDefault(i => m_Referentie._Stu[i]._Tpe == EOnderbouwing.Element && m_Referentie._Stu[i]._Regel?._CclCde.Trim() == code);
                     elt._Omschrijving = r > 0 ? m_Referentie._Stu[r]._Regel!._Omschrijving : code;
                     eltId = elt._Id;
                     elementen[code] = eltId;
