@@ -4342,8 +4342,8 @@ namespace TalviNix.UI.Begroting.Afdrukken
                         penElmt = new Pen(Color.FromArgb(eigenschap._Waarde));
                     }
 
-                    // Only number columns get underline settings. Column numbers are used as array
-                    // index, so they must be below 90. PrintRegel reads only numbers below 1000.
+                    // Only number columns get underline settings, indexed by column number as
+                    // PrintRegel reads them (numbers below 1000).
                     m_KolomOnderstreping[kolm._TabelKolomNr] = new BOnderstreping(puntHdft, puntElmt, penHdft, penElmt);
                 }
             }
@@ -4398,7 +4398,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
         /// Six brush slots, one for each variant indent level from 4 to 9.
         /// </summary>
         private readonly List<Brush> m_VariantBrushes = new(new Brush[6]);
-        private readonly BOnderstreping?[] m_KolomOnderstreping = new BOnderstreping?[90];
+        private readonly BOnderstreping?[] m_KolomOnderstreping = new BOnderstreping?[1000];
         private readonly RawContractVorm m_RawType;
 
         protected IBegroting m_Begroting;

@@ -1,0 +1,83 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using TalviNix.BL;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI.Begroting;
+using TalviNix.UI.Begroting.Afdrukken;
+using TalviNix.UI.Brink;
+using TalviNix.UI.Programma.Services;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+public class AfdrukkenTests
+{
+    /// <summary>
+    /// The program started with its own registrations opens a .xtb in its estimate window; the
+    /// estimate print (BPrintBegroting with the estimate part and the window's layout, as the print
+    /// dialog hands it over) renders its first page on the shared print document: one page, no
+    /// print messages, and the header and the three lines' descriptions hold text.
+    /// </summary>
+    [Fact]
+    public void BegrotingsafdrukTekentDeRegelsOpDeEerstePagina()
+    {
+        using var servers = new StartupTests.Servers();
+        string map = Path.Combine(Path.GetTempPath(), "TalviNixAfdruk_" + Guid.NewGuid().ToString("N"));
+        using var programma = new StartupTests.Programma(map);
+        var hoofdvenster = programma.Hoofdvenster;
+        hoofdvenster.Form.Show();
+        var begroting = BegrotingTests.MaakBegroting();
+        for (int i = 1; i < begroting._Stu._Aantal; i++)
+            begroting.WijzigStringBgrRegel(true, i, BBegrotingsRegel.EGegeven.Omschrijving, "Regel " + i, null, out _);
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, Path.Combine(map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.Equal((true, true), IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false));
+        var begrotingUi = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single()._BegrotingUi;
+
+        BChild.MaakPrinterStatics();
+        var afdruk = new BPrintBegroting(begrotingUi._Begroting, new BBegrotingTabel(begrotingUi._Begroting, begrotingUi._ViewNr), db.GeefLocatie(), hoofdvenster.Form, false)
+        {
+            PrintBegroting = true,
+            OpmaakUi = BTabelOpmaakUi.MaakOpmaakUi(),
+            _PrintDocument = BChild._PrintDocument,
+            _PrintDialog = BChild._PrintDialog,
+        };
+        var document = BChild._PrintDocument;
+        document.BeginPrint += afdruk.BijBeginPrint;
+        document.PrintPage += afdruk.BijPrintPage;
+        var voorbeeld = new PreviewPrintController();
+        document.PrintController = voorbeeld;
+        // The standard layout has more columns than the page holds: the print says so in a
+        // message box, which Programma closes as the user does.
+        document.Print();
+        document.BeginPrint -= afdruk.BijBeginPrint;
+        document.PrintPage -= afdruk.BijPrintPage;
+
+        var paginas = voorbeeld.GetPreviewPageInfo();
+        Assert.Single(paginas);
+        Assert.Empty(afdruk._Meldingen);
+        Assert.True(TekstRegels((Bitmap)paginas[0].Image) >= 1 + 3);
+    }
+
+    /// <summary>The bands of pixel rows that hold text: dark pixels that run across less than half the page (a rule runs across more).</summary>
+    private static int TekstRegels(Bitmap pagina)
+    {
+        int regels = 0;
+        bool inRegel = false;
+        for (int y = 0; y < pagina.Height; y++)
+        {
+            int donker = 0;
+            for (int x = 0; x < pagina.Width; x++)
+                if (pagina.GetPixel(x, y).GetBrightness() < 0.4f)
+                    donker++;
+            bool tekst = donker > 0 && donker < pagina.Width / 2;
+            if (tekst && !inRegel)
+                regels++;
+            inRegel = tekst;
+        }
+        return regels;
+    }
+}
