@@ -404,7 +404,9 @@ namespace TalviNix.UI.Brink
                 Graphics g = ppea.Graphics;
                 float left, top;
 
-                if (this._Preview)
+                // A printer that reports no printable area (Mono's CUPS printing) draws from the
+                // page's corner, as the preview does.
+                if (this._Preview || ppea.PageSettings.PrintableArea.IsEmpty)
                 {
                     left = MarginBounds.Left;
                     top = MarginBounds.Top;
@@ -686,6 +688,25 @@ namespace TalviNix.UI.Brink
         {
             if (ppea.Graphics == null)
                 throw new ArgumentException("BijPrintPage(): no Graphics", "ppea");
+
+            // Mono's printer Graphics (libgdiplus) has no bounds, so it drops the text drawn in a
+            // layout rectangle: the page is drawn on a bitmap (three dots per hundredth of an
+            // inch), which then goes to the printer.
+            if (ppea.Graphics.IsVisibleClipEmpty)
+            {
+                using (var pagina = new Bitmap(ppea.PageBounds.Width * 3, ppea.PageBounds.Height * 3))
+                {
+                    using (Graphics graphics = Graphics.FromImage(pagina))
+                    {
+                        graphics.ScaleTransform(3, 3);
+                        var paginaArgs = new PrintPageEventArgs(graphics, ppea.MarginBounds, ppea.PageBounds, ppea.PageSettings);
+                        this.BijPrintPage(o, paginaArgs);
+                        ppea.HasMorePages = paginaArgs.HasMorePages;
+                    }
+                    ppea.Graphics.DrawImage(pagina, ppea.PageBounds);
+                }
+                return;
+            }
 
             // The layout may have fewer columns than the count carried over from an earlier table
             // or a trim. The count is clamped so that the column arrays are never indexed past
