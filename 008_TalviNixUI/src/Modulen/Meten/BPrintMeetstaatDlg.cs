@@ -248,7 +248,9 @@ public class BPrintMeetstaatDlg : Brink.BOkCancelDialog
 
         m_PrintMeetstaat._KopVoetBestandNaam = m_cbKVB.Text;
         //bestandsnaam uit combo halen, moet tot string casten om het werkend te krijgen
-        var _combotext = m_cbOpmaken.SelectedItem as string;
+        // Without a stored layout the combo is empty: the empty name reads the standard layout,
+        // as the estimate's print dialog does.
+        var _combotext = m_cbOpmaken.SelectedItem as string ?? string.Empty;
         // The combo item carries the template name, then c_OpmaakScheidingsTekst, then extra text;
         // only the part before the separator is stored. Example: "Standaard   (sjabloon)" gives
         // "Standaard".
