@@ -229,7 +229,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
 
             BPrintFilter filterData = new(_UcBegroting._BegrFilterFilter, m_BegrotingUi,this);
             filterData._PrintDialog = _PrintDialog;
-            IOpmaakUi opmaak = GeefOpmaak(EViewKey.BegrotingsrapportWeergave);
+            IOpmaakUi opmaak = GeefOpmaak(EViewKey.FilterGrid);
             filterData._OpmaakNaam = opmaak._Naam;
 
             using BPrintBegrotingFilterDlg printBegrotingFilterDlg = new(filterData, opmaak);

@@ -629,15 +629,15 @@ namespace TalviNix.UI.Begroting.Afdrukken
             }
 
             // Advances to the next shown line. Lines with type GeenRegelTotaalbalk, lines with
-            // status None and lines outside a set selection are skipped; a null selection keeps
-            // every line.
+            // no status (Nvt) and lines outside a set selection are skipped; a null selection
+            // keeps every line.
             while (++m_RijNr < m_AantalRijen)
             {
                 var onderbouwing = m_FilterTabel.GeefOnderbouwingstype(m_RijNr);
                 if (onderbouwing != EOnderbouwing.Geen)
                 {
                     var status = (ERegelStatus)_Tabel.VeldInteger(BBegrotingsRegel.c_idRegelstatus, m_RijNr, out var fout);
-                    if (status != ERegelStatus.STANDAARD)
+                    if (status != ERegelStatus.Nvt)
                     {
                         if (m_Selectie == null || m_Selectie.Bevat(m_RijNr))
                         {
