@@ -750,7 +750,7 @@ public partial class BBegroting
             {
                 BElement e => e.Kopie(id),
                 BKostenpost k when k._Middel == null || !bron._Mid._Lijst.Contains(k._Middel) => KopieLosseKostenpost(k, id, waar + resultaat.Count, gecorrigeerd),
-                BKostenpost k => k.Kopie(id, (middelenVanDoel ? ZoekMiddelMetCode(k._Middel._MidCde) : null) ?? GeefKopieMiddel(k._Middel, middelen, uurnormType)),
+                BKostenpost k => k.Kopie(id, (middelenVanDoel ? ZoekMiddelMetCode(k._Middel._MidCde) : null) ?? GeefKopieMiddel(bron, k._Middel, middelen, uurnormType)),
                 BOpslagpost o => o.Kopie(id),
                 BCommentaar c => c.Kopie(id),
                 _ => null
@@ -777,9 +777,12 @@ public partial class BBegroting
     private BMiddel? ZoekMiddelMetCode(string midCde) =>
         string.IsNullOrEmpty(midCde) ? null : _Mid._Lijst.FirstOrDefault(m => string.Equals(m._MidCde, midCde, StringComparison.OrdinalIgnoreCase));
 
-    private BMiddel GeefKopieMiddel(BMiddel bron, Dictionary<int, BMiddel> middelen, EUurnrmtpe? uurnormType)
+    /// <summary>A copy of a resource of bronBgr in this estimate, with the wage of its code when this estimate has none of it.</summary>
+    private BMiddel GeefKopieMiddel(IBegroting bronBgr, BMiddel bron, Dictionary<int, BMiddel> middelen, EUurnrmtpe? uurnormType)
     {
         if (middelen.TryGetValue(bron._Id, out var m)) return m;
+        if (GeefUurloonBVzl().GeefUurloonB(bron._UlnCde) == null && bronBgr.GeefUurloonBVzl().GeefUurloonB(bron._UlnCde) is { } uln)
+            GeefUurloonBVzl().ToevoegenUurloon(new BUurloonB(uln._UlnCde, new BBedrag(_VltId, uln._Bdr.Waarde), 0) { _Oms = uln._Oms, _Nieuw = true });
         m = bron.Kopie(GeefVolgendId());
         if (uurnormType.HasValue) m._Uurnrmtpe = uurnormType.Value;
         if (GeefValutaMetId(m._VltId) == null) m._VltId = _VltId;

@@ -9,7 +9,8 @@ namespace TalviNix.BL;
 /// become elements (code, description, unit, quantity) nested as in the cost database, each with
 /// its activities under it. An activity taken with its underpinning becomes an element with one
 /// cost item per resource; otherwise (or when it has no resources) it becomes one cost item whose
-/// resource carries the activity's hour norm and unit prices.
+/// resource carries the activity's hour norm and unit prices, with the wage code of its labour
+/// resource. The estimate gets the cost database's wage of each wage code it uses.
 /// </summary>
 public class BBegrotingFactory : IBBegrotingFactory
 {
@@ -52,7 +53,7 @@ public class BBegrotingFactory : IBBegrotingFactory
                     foreach (var m in a.Middelen)
                     {
                         var middel = Middel(bgr, m.code, m.oms, m.eenheid, m.uurnorm, m.materiaal, m.materieel, m.onderaanneming);
-                        middel._UlnCde = m.uurlooncode ?? string.Empty;
+                        middel._UlnCde = Uurloon(bgr, m);
                         middel._GtinArtCde = m.eancode ?? string.Empty;
                         Kostenpost(bgr, actId, middel, m.HvH, m.bestekcode, m.altcode);
                     }
@@ -60,6 +61,7 @@ public class BBegrotingFactory : IBBegrotingFactory
                 else
                 {
                     var middel = Middel(bgr, act.code, act.oms, act.eenheid, act.uurnorm, act.materiaal, act.materieel, act.onderaanneming);
+                    middel._UlnCde = Uurloon(bgr, a.Middelen?.FirstOrDefault(m => m.uurnorm != 0 && !string.IsNullOrEmpty(m.uurlooncode)));
                     Kostenpost(bgr, prtId, middel, act.hoeveelheid, act.bestekcode, act.altcode);
                 }
                 break;
@@ -96,6 +98,17 @@ public class BBegrotingFactory : IBBegrotingFactory
         middel.MiddelGewijzigdFunctie(bgr.MiddelGewijzigd);
         bgr._Mid._Lijst.Add(middel);
         return middel;
+    }
+
+    /// <summary>
+    /// The wage code of a cost database resource; the estimate gets the resource's wage under that
+    /// code when it has none of it (BMaakUlnRegel).
+    /// </summary>
+    private static string Uurloon(BBegroting bgr, TalviNix.Data.Kostenbestand.Models.BMiddel? m)
+    {
+        if (string.IsNullOrEmpty(m?.uurlooncode)) return string.Empty;
+        bgr.OpdrachtUitvoeren(new BMaakUlnRegel(m!.uurlooncode, m.oms ?? string.Empty, new BBedrag(bgr._VltId, (double)m.uurloon), 0), false);
+        return m.uurlooncode;
     }
 
     private static void Kostenpost(BBegroting bgr, int prtId, BMiddel middel, decimal hoeveelheid, string bestekcode, string altcode)
