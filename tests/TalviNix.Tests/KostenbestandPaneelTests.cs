@@ -24,7 +24,9 @@ public class KostenbestandPaneelTests
     /// the stand-in, through the program's registrations and its own sign-in client (at the sign-in
     /// stand-in): searching the new-build cost database for "halfsteens" lists its activity, and
     /// copying the selected line with its underpinning hands the activity and its resources to the
-    /// estimate window's copy delegate (KdbKopieerRegels).
+    /// estimate window's copy delegate (KdbKopieerRegels). With elements searched, the class
+    /// "22 - Binnenwanden" chosen in the cost database's search tree narrows the list to its element,
+    /// which is copied with its activity and that activity's resources.
     /// </summary>
     [Fact]
     public void HetPaneelToontDeActiviteitenEnKopieertDeGekozenRegel()
@@ -74,6 +76,26 @@ public class KostenbestandPaneelTests
         var activiteit = Assert.IsType<BActiviteitEnOnderbouwing>(Assert.Single(gekopieerd!));
         Assert.Equal("MW01", activiteit.Activiteit.code);
         Assert.Equal(new[] { "ARB01", "MAT01", "MAT02" }, activiteit.Middelen.Select(m => m.code).OrderBy(c => c));
+
+        zoek.Controls.OfType<ComboBox>().Single(c => c.Items.Contains(EEntiteitType.Element)).SelectedItem = EEntiteitType.Element;
+        zoek.Controls.OfType<TextBox>().Single().Text = string.Empty;
+        var boom = zoek.Controls.OfType<TreeView>().Single();
+        TreeNode Open(TreeNodeCollection knopen, string tekst)
+        {
+            var knoop = knopen.Cast<TreeNode>().Single(k => k.Text == tekst);
+            knoop.Expand();
+            return knoop;
+        }
+        boom.SelectedNode = Open(Open(Open(Open(boom.Nodes, kb.naam).Nodes, "NL-SfB").Nodes, "2 - Ruwbouw").Nodes, "22 - Binnenwanden");
+        regel = Assert.Single(lijst.Items.Cast<ListViewItem>());
+        Assert.Equal("22.10", regel.Text);
+
+        regel.Selected = true;
+        zoek.Controls.OfType<Button>().Single(b => b.Text == ProjectResources.KBKopieer).PerformClick();
+        var element = Assert.IsType<BElementEnOnderbouwing>(Assert.Single(gekopieerd!));
+        var kz01 = Assert.Single(element.Activiteiten);
+        Assert.Equal("KZ01", kz01.Activiteit.code);
+        Assert.Equal(new[] { "ARB01", "MAT03", "MTE01" }, kz01.Middelen.Select(m => m.code).OrderBy(c => c));
     }
 
     /// <summary>
