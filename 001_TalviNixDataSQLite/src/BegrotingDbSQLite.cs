@@ -1001,7 +1001,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
    public async Task FileLockVerversenAsync()
    {
-      if (TradDatabase is not BrinkDatabaseBegroting sqlLiteDatabase)
+      if (TradDatabase is not IBrinkDatabaseBegroting sqlLiteDatabase)
       {
          return;
       }

@@ -860,7 +860,7 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
     /// </summary>
     public Task<bool> Vrijgeven() => _fileLockProvider.ReleaseLockAsync(FilePath);
 
-    internal Task FileLockVerversenAsync() => _fileLockProvider.RefreshLockAsync(FilePath);
+    public Task FileLockVerversenAsync() => _fileLockProvider.RefreshLockAsync(FilePath);
 
     #endregion
 

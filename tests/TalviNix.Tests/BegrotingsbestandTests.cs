@@ -117,6 +117,30 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
+    /// The hourly refresh of an open estimate's lock (the background timer's FileLockVerversen):
+    /// the lock file's refresh time, set back an hour, is now again, so the lock does not expire
+    /// while the file is open.
+    /// </summary>
+    [Fact]
+    public async Task HetUurlijksVerversenVernieuwtHetSlotVanEenGeopendBestand()
+    {
+        string bestand = SlaOpInNieuwBestand(BegrotingTests.MaakBegroting());
+        var db = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(db.Inlezen(true));
+        string slotBestand = bestand + ".lock";
+        var slot = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(slotBestand));
+        var eerder = DateTime.Now.AddHours(-1);
+        slot["Ververst"] = eerder;
+        File.WriteAllText(slotBestand, slot.ToString());
+
+        await db.FileLockVerversenAsync();
+
+        var ververst = (DateTime)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(slotBestand))["Ververst"]!;
+        db.Sluiten();
+        Assert.True(ververst > eerder.AddMinutes(59), ververst.ToString("O"));
+    }
+
+    /// <summary>
     /// The local database (TalviNix.db in the standard files folder): a code added through the
     /// program's code management and a currency written through the file-based currency store are
     /// read back from it.

@@ -22,4 +22,6 @@ public interface IBrinkDatabaseBegroting : IBrinkDatabaseSQLite
     string DatabaseName { get; set; }
 
     Task<bool> Vrijgeven();
+
+    Task FileLockVerversenAsync();
 }
