@@ -2,6 +2,7 @@ using System.Configuration;
 using System.Reflection;
 using System.Windows.Forms;
 using AanmeldService;
+using Infragistics.Win.UltraWinToolbars;
 using LicentieService;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.Configuratie;
@@ -54,6 +55,36 @@ public class StartupTests
         Assert.Contains("POST /activaties", servers.Log.ToString());
         Assert.Equal(new[] { ProjectResources.BRLicentieVerkrijgen }, programma.Meldingen);
         Assert.False(programma.Hoofdvenster.Form.Visible);
+    }
+
+    /// <summary>
+    /// Het hoofdvenster toont na de aanmelding het accountmenu met de aangemelde gebruiker;
+    /// "Uitloggen" meldt de gebruiker af en sluit het hoofdvenster.
+    /// </summary>
+    [Fact]
+    public void AccountmenuToontDeGebruikerEnUitloggenSluitHetHoofdvenster()
+    {
+        using var servers = new Servers();
+        using var programma = new Programma(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")));
+        var hoofdvenster = programma.Hoofdvenster;
+        var tools = hoofdvenster.ToolbarsManager.Tools;
+        hoofdvenster.Form.Show();
+        // Before the licence check of the background timer (ten seconds after the start).
+        var wachten = System.Diagnostics.Stopwatch.StartNew();
+        while (!tools.Exists("ACCOUNT") && wachten.Elapsed.TotalSeconds < 5)
+        {
+            Application.DoEvents();
+        }
+
+        var menu = (PopupMenuTool)tools["ACCOUNT"];
+        Assert.Equal(Environment.UserName, menu.Tools["ACCOUNT_EMAILADRES"].SharedProps.Caption);
+        Assert.True(menu.Tools.Exists("ACCOUNT_UITLOGGEN"));
+
+        typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(hoofdvenster.ToolbarsManager, new object?[] { tools["ACCOUNT_UITLOGGEN"], null });
+
+        Assert.False(IoC.Resolve<IBrinkSwbProvider>().IsIngelogd());
+        Assert.False(hoofdvenster.Form.Visible);
     }
 
     /// <summary>

@@ -435,6 +435,7 @@ namespace TalviNix.UI.Programma
             MeldEventueleReservekopieen();
             ZetModulesInMenu();
             await _brinkSwbProvider.LoginAsync();
+            ToonB2CInlogstatus();
         }
 
         private void MeldEventueleReservekopieen()

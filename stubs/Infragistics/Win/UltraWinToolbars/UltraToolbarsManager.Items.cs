@@ -53,7 +53,11 @@ public partial class UltraToolbarsManager
                 item.DropDownItems.Add(new ToolStripSeparator());
                 item.DropDown.Opening += (_, e) =>
                 {
-                    if (!RaiseBeforeDropdown(popup, null)) { e.Cancel = true; return; }
+                    // Tools the handlers add (such as the account menu's connections) are shown by
+                    // the filling below; rebuilding the strips would close this menu.
+                    m_MenuVullen = true;
+                    try { if (!RaiseBeforeDropdown(popup, null)) { e.Cancel = true; return; } }
+                    finally { m_MenuVullen = false; }
                     FillMenu(item.DropDownItems, (PopupMenuTool)popup.RootTool);
                     if (item.DropDownItems.Count == 0) e.Cancel = true;
                 };

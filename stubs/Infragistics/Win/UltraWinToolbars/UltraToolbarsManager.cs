@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinToolbars;
 public partial class UltraToolbarsManager : Component, ISupportInitialize
 {
     private Control m_Container;
-    private bool m_Initializing, m_RebuildPending, m_Enabled = true;
+    private bool m_Initializing, m_RebuildPending, m_MenuVullen, m_Enabled = true;
     private readonly List<ToolStrip> m_Strips = new();
     private readonly HashSet<ToolBase> m_ShownTools = new();
     private readonly HashSet<ToolBase> m_OpenTools = new();
@@ -259,7 +259,7 @@ public partial class UltraToolbarsManager : Component, ISupportInitialize
 
     internal void RequestRebuild()
     {
-        if (m_Initializing || m_Container == null || m_Container.IsDisposed || m_RebuildPending) return;
+        if (m_Initializing || m_MenuVullen || m_Container == null || m_Container.IsDisposed || m_RebuildPending) return;
         if (!m_Container.IsHandleCreated) return;
         m_RebuildPending = true;
         m_Container.BeginInvoke((Action)Rebuild);
