@@ -22,6 +22,7 @@ using TalviNix.Interfaces.Extensions;
 using TalviNix.UI;
 using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
+using TalviNix.UI.MsixUpdate;
 using TalviNix.UI.Programma.Background;
 using Ixtavo.FileLocking;
 using Infragistics.Win;
@@ -201,6 +202,7 @@ internal sealed class RegisterApplicationShutdown : IStartupEventHandler
 
         _configurationManager.SlaGebruikersInstellingenOp();
         _kladDirectoryProvider.AllesVrijgeven();
+        IoC.Resolve<IMsixUpdateExecutor>().InstallPendingUpdateIfAny();
 
         _applicatie.Exit();
 
@@ -527,6 +529,7 @@ internal sealed class TimersStarten : IStartupEventHandler
     {
         var backgroundTimer = IoC.Resolve<IBackgroundTimer>();
         backgroundTimer.Starten();
+        IoC.Resolve<IMsixUpdateProcessController>().StartPeriodicallyCheckingForUpdates();
 
         return StartupEventResult.Succes(this);
     }
