@@ -65,6 +65,7 @@ public static class ServiceCollectionExtensions
         serviceCollection.AddLazySingleton<IDownloadDataFilesConfiguration, Startup.DownloadsConfiguratie>();
         serviceCollection.AddLazySingleton<IDownloadDestinations, Startup.DownloadDestinations>();
         serviceCollection.AddLazySingleton<IIdentityClient, IdentityClient>();
+        serviceCollection.AddLazySingleton<IMijnIxtavoClient, Ixtavo.Core.MijnIxtavoClient>();
         // The concrete controller is registered once and both interfaces below resolve to that
         // same instance, so update state is shared; registering the interfaces with their own
         // implementation type would create separate singletons.

@@ -1,6 +1,7 @@
 // Stand-in for the sign-in service (Azure AD B2C, a host these machines lack): a small HTTP server on
 // the loopback address that signs in the user named in the request. Its tokens carry the user's name
 // and ids and no role, so they unlock no licence and no pricing level.
+using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography;
@@ -15,7 +16,8 @@ namespace AanmeldService;
 /// Serves POST /token on localhost at the given port: form fields grant_type "password" and
 /// username give an id token and an access token (JWT, signed with a key the server makes at its
 /// start) valid for an hour; without a username the answer is 400 "invalid_request". Every request
-/// is written to the log.
+/// is written to the log. The access tokens it gave name their user and company to the account
+/// portal (PortaalServer).
 /// </summary>
 public sealed class AanmeldServer : LokaleServer
 {
@@ -23,6 +25,7 @@ public sealed class AanmeldServer : LokaleServer
 
     private readonly TextWriter m_Log;
     private readonly byte[] m_Sleutel = new byte[32];
+    private readonly ConcurrentDictionary<string, (string Gebruiker, string Bedrijf, DateTime GeldigTot)> m_Tokens = new();
 
     public AanmeldServer(int poort, TextWriter log)
         : base($"http://localhost:{poort}/", "AanmeldServer")
@@ -78,10 +81,19 @@ public sealed class AanmeldServer : LokaleServer
         context.Response.Close();
     }
 
+    /// <summary>The user and company of an access token this server gave and that is still valid; null otherwise.</summary>
+    internal (string Gebruiker, string Bedrijf)? Aangemeld(string accessToken) =>
+        m_Tokens.TryGetValue(accessToken, out var token) && token.GeldigTot > DateTime.UtcNow ? (token.Gebruiker, token.Bedrijf) : null;
+
+    /// <summary>The users who signed in for a company since the server started.</summary>
+    internal IEnumerable<string> Aangemelden(string bedrijf) =>
+        m_Tokens.Values.Where(t => t.Bedrijf == bedrijf).Select(t => t.Gebruiker).Distinct();
+
     private JObject MaakTokens(string gebruiker)
     {
         long nu = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        string gebruikerId = Id("gebruiker:" + gebruiker);
+        string gebruikerId = GebruikerId(gebruiker);
+        string bedrijfId = Id("bedrijf:" + Environment.MachineName);
         var basis = new JObject
         {
             ["iss"] = Adres,
@@ -95,23 +107,28 @@ public sealed class AanmeldServer : LokaleServer
         idToken["aud"] = "calc";
         idToken["name"] = gebruiker;
         idToken["https://ixtavo.nl/id"] = gebruikerId;
-        idToken["https://ixtavo.nl/company-id"] = Id("bedrijf:" + Environment.MachineName);
+        idToken["https://ixtavo.nl/company-id"] = bedrijfId;
 
         var accessToken = (JObject)basis.DeepClone();
         accessToken["aud"] = "api";
         accessToken["scp"] = "api";
 
+        string toegang = Onderteken(accessToken);
+        m_Tokens[toegang] = (gebruiker, bedrijfId, DateTime.UtcNow.AddSeconds(c_GeldigSeconden));
         return new JObject
         {
             ["token_type"] = "Bearer",
             ["expires_in"] = c_GeldigSeconden,
             ["id_token"] = Onderteken(idToken),
-            ["access_token"] = Onderteken(accessToken),
+            ["access_token"] = toegang,
         };
     }
 
+    /// <summary>The id of a user, as the tokens and the account portal give it.</summary>
+    internal static string GebruikerId(string gebruiker) => Id("gebruiker:" + gebruiker);
+
     /// <summary>A fixed id for a name, so the same user signs in with the same id each time.</summary>
-    private static string Id(string naam)
+    internal static string Id(string naam)
     {
         using var md5 = MD5.Create();
         return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(naam))).ToString();

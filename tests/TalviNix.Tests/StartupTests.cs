@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using AanmeldService;
 using Infragistics.Win.UltraWinToolbars;
+using Ixtavo.Configuratiebeheer;
 using LicentieService;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.Configuratie;
@@ -11,6 +12,7 @@ using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI;
 using TalviNix.UI.Brink;
+using TalviNix.UI.Identity;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.Background;
 using TalviNix.UI.Programma.Startup;
@@ -88,6 +90,27 @@ public class StartupTests
     }
 
     /// <summary>
+    /// De groepenmodule van het applicatiebeheer (GroupManagementService, met de MijnIxtavoClient
+    /// van het programma en de stand-in van het accountportaal): de groepen van het bedrijf van de
+    /// aangemelde gebruiker met hun aantal gebruikers, en de aangemelde gebruiker onder de
+    /// gebruikers van het bedrijf.
+    /// </summary>
+    [Fact]
+    public void GroepenbeheerToontDeGroepenVanHetBedrijfUitHetAccountportaal()
+    {
+        using var servers = new Servers();
+        // As at a new start of the program: no token of an earlier test's sign-in stand-in is kept.
+        typeof(IdentityClient).GetField("s_AccessToken", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+        using var programma = new Programma(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")));
+
+        var groepenbeheer = IoC.Resolve<IGroupManagementService>();
+
+        Assert.Equal(new[] { "Calculatie 2", "Projectleiding 0", "Werkvoorbereiding 2" }, groepenbeheer.Groups.Select(g => g.Name + " " + g.UserCount));
+        Assert.Contains(groepenbeheer.Users, u => u.UserName == Environment.UserName);
+        Assert.Contains($"GET /groups gebruiker={Environment.UserName} -> 200", servers.Log.ToString());
+    }
+
+    /// <summary>
     /// Het programma, gestart zoals Program.Main het start: de instellingen met de mappen onder map,
     /// de registraties van het programma en de opstartstappen. Elke dialoog die het toont, wordt
     /// met zijn titel in Meldingen bewaard en gesloten, zodat geen melding een test laat wachten.
@@ -161,7 +184,8 @@ public class StartupTests
     }
 
     /// <summary>
-    /// De stand-ins van de aanmeld- en licentieserver op de poorten van de instellingen.
+    /// De stand-ins van de aanmeld- en licentieserver en van het accountportaal op de poorten van de
+    /// instellingen.
     /// </summary>
     internal sealed class Servers : IDisposable
     {
@@ -171,18 +195,23 @@ public class StartupTests
 
         private readonly AanmeldServer _aanmelden;
 
+        private readonly PortaalServer _portaal;
+
         public Servers()
         {
             Licentie = new LicentieServer(new Uri(ConfigurationManager.AppSettings["IxtavoApiUrl"]).Port, Log);
             _aanmelden = new AanmeldServer(new Uri(ConfigurationManager.AppSettings["IxtavoIdentityUrl"]).Port, Log);
+            _portaal = new PortaalServer(new Uri(ConfigurationManager.AppSettings["MijnIxtavoUrl"]).Port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "portaal.json"), _aanmelden, Log);
             Licentie.Start();
             _aanmelden.Start();
+            _portaal.Start();
         }
 
         public void Dispose()
         {
             Licentie.Dispose();
             _aanmelden.Dispose();
+            _portaal.Dispose();
         }
     }
 
