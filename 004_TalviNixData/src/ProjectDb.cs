@@ -1,4 +1,5 @@
 using TalviNix.BL;
+using TalviNix.Configuratie;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -29,9 +30,13 @@ public abstract class ProjectDb : IProjectDb
 
     public abstract void Verwijderen();
 
-    /// <summary>Het project met dit id, of null als het niet (meer) bestaat.</summary>
+    /// <summary>
+    /// Het project met dit id, of null als het niet (meer) bestaat. Projecten staan alleen op SQL
+    /// Server; een begrotingsbestand houdt alleen het id van zijn project, dus in de bestandsmodus
+    /// is er geen project.
+    /// </summary>
     public static ProjectDb? GeefProject(int projectId)
     {
-        return IoC.Resolve<IProjectFactory>().LeesProject(projectId);
+        return ConfiguratieHelper.IsSqlServerDatabase ? IoC.Resolve<IProjectFactory>().LeesProject(projectId) : null;
     }
 }
