@@ -94,6 +94,41 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
+    /// What the general data dialog changes (VAT rates, gross floor area and volume, the
+    /// maintenance cost database and its parameters) is kept in the .xtb and read back on the
+    /// next opening.
+    /// </summary>
+    [Fact]
+    public void AlgemeneGegevensInXtbOpslaanEnTeruglezen()
+    {
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting._BtwHoog = 19.5;
+        begroting._BtwLaag = 6;
+        begroting._BrutoVloerOppervlak = 1250.25;
+        begroting._BrutoGebouwInhoud = 4000;
+        var onderhoud = new BBrinkKostenbestandEigenschappen("id=6f1c2a47-0d7e-4c55-9b0e-3f3b1d2c4e5a;naam=Onderhoud 2020;peildatum=2020-01-01", string.Empty, 2024)
+        {
+            _MJOBPeriode = 25, _MJOBOpleverJaar = 2021, _MJOBIndex = 2.5, _ContanteWaardeKapitaalRente = 4,
+        };
+        begroting.WijzigKostenbestand(onderhoud._Identificatie, false);
+        begroting.WijzigKostenbestandParameters(onderhoud._Onderhoud);
+        string bestand = SlaOpInNieuwBestand(begroting);
+
+        var terug = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(terug.Inlezen(true));
+        terug.Sluiten();
+        var gelezen = terug._Begroting!;
+
+        Assert.Equal(19.5, gelezen._BtwHoog);
+        Assert.Equal(6, gelezen._BtwLaag);
+        Assert.Equal(1250.25, gelezen._BrutoVloerOppervlak);
+        Assert.Equal(4000, gelezen._BrutoGebouwInhoud);
+        var gelezenOnderhoud = gelezen._BrinkKostenbestandEigenschappenOnderhoud;
+        Assert.Equal("Onderhoud 2020", gelezenOnderhoud._Naam);
+        Assert.Equal((25, 2021, 2.5, 4.0), (gelezenOnderhoud._MJOBPeriode, gelezenOnderhoud._MJOBOpleverJaar, gelezenOnderhoud._MJOBIndex, gelezenOnderhoud._ContanteWaardeKapitaalRente));
+    }
+
+    /// <summary>
     /// An estimate opened for editing holds the file's lock: a second opening of the file (the
     /// check the program makes before opening) may only read it, until the first one is closed.
     /// </summary>

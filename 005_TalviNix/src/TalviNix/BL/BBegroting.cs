@@ -148,13 +148,15 @@ public partial class BBegroting : IBegroting
 
     public bool _VasteHoeveelheidIndicatieToepassen { get; private set; }
 
-    public double _BtwHoog { get; set; } = 21.0;
+    // The rates, areas and cost databases below are kept in the general data (_Bgv), under the
+    // names the general data dialog knows them by, so every store keeps them with that data.
+    public double _BtwHoog { get => GeefGetal("BTWHOOG", 21.0); set => ZetGetal("BTWHOOG", "Btw hoog", value); }
 
-    public double _BtwLaag { get; set; } = 9.0;
+    public double _BtwLaag { get => GeefGetal("BTWLAAG", 9.0); set => ZetGetal("BTWLAAG", "Btw laag", value); }
 
-    public double _BrutoGebouwInhoud { get; set; }
+    public double _BrutoGebouwInhoud { get => GeefGetal("BGI", 0.0); set => ZetGetal("BGI", "Bruto gebouwinhoud", value); }
 
-    public double _BrutoVloerOppervlak { get; set; }
+    public double _BrutoVloerOppervlak { get => GeefGetal("BVO", 0.0); set => ZetGetal("BVO", "Bruto vloeroppervlak", value); }
 
     public int _HoogsteNiveau => GeefHoogsteElNiveau();
 
@@ -174,11 +176,11 @@ public partial class BBegroting : IBegroting
 
     public BestandBestaat? _BestaatPrijzenBoek { get; set; }
 
-    public string _KostenbestandEigenschappenNieuwbouw { get; set; } = string.Empty;
+    public string _KostenbestandEigenschappenNieuwbouw { get => GeefTekst("KBNIEUWBOUW"); set => ZetTekst("KBNIEUWBOUW", "Kostenbestand nieuwbouw", value); }
 
-    public string _KostenbestandEigenschappenOnderhoud { get; set; } = string.Empty;
+    public string _KostenbestandEigenschappenOnderhoud { get => GeefTekst("KBONDERHOUD"); set => ZetTekst("KBONDERHOUD", "Kostenbestand onderhoud", value); }
 
-    public string _KostenbestandOnderhoudParameters { get; private set; } = string.Empty;
+    public string _KostenbestandOnderhoudParameters { get => GeefTekst("KBONDERHOUDPARA"); private set => ZetTekst("KBONDERHOUDPARA", "Onderhoudparameters", value); }
 
     private BBrinkKostenbestandEigenschappen? m_BrinkKostenbestandOnderhoud;
 
@@ -211,6 +213,16 @@ public partial class BBegroting : IBegroting
     public BGezant _Gezant { get; }
 
     public List<string> _LogboekMeldingen { get; } = new();
+
+    private string GeefTekst(string naam) => _Bgv.GeefBegrotingsGegeven(naam)?._Wde ?? string.Empty;
+
+    private void ZetTekst(string naam, string oms, string waarde) => _Bgv.MaakBegrotingsGegeven(naam, EGgvTpe.Tekst, oms)._Wde = waarde ?? string.Empty;
+
+    private double GeefGetal(string naam, double standaard) =>
+        double.TryParse(GeefTekst(naam), NumberStyles.Float, CultureInfo.InvariantCulture, out double getal) ? getal : standaard;
+
+    private void ZetGetal(string naam, string oms, double waarde) =>
+        _Bgv.MaakBegrotingsGegeven(naam, EGgvTpe.Getal, oms)._Wde = waarde.ToString("R", CultureInfo.InvariantCulture);
 
     #endregion
 
