@@ -786,8 +786,35 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                 m_ucRawInschrijfbiljet.Controls[0].Text = m_Begroting._RawInschrijfBiljet;
             }
 
+            if (m_ucBim != null)
+            {
+                ToonBimGegevens();
+            }
+
             m_Verversen = false;
             return true;
+        }
+
+        /// <summary>
+        /// De BIM-pagina: het BIM-project, -model en de -versie van de begroting en de gekoppelde
+        /// modellen, uit de algemene gegevens (_BIMPROJECTNAAM, _BIMMODELNAAM, _BIMREVISIONNAAM; een
+        /// volgend model met hetzelfde achtervoegsel achter elk van de drie namen).
+        /// </summary>
+        private void ToonBimGegevens()
+        {
+            string Waarde(string naam) => m_Begroting._Bgv.GeefBegrotingsGegeven(naam)?._Wde ?? string.Empty;
+
+            m_ucBim._txbBimProjectnaam.Text = Waarde("_BIMPROJECTNAAM");
+            m_ucBim._txbBimModelnaam.Text = Waarde("_BIMMODELNAAM");
+            m_ucBim._txbBimVersieNaam.Text = Waarde("_BIMREVISIONNAAM");
+            m_ucBim._ulvBimModellen.Items.Clear();
+            foreach (BBegrotingsGegeven project in m_Begroting._Bgv.Where(g => g._Nme.StartsWith("_BIMPROJECTNAAM")))
+            {
+                string achtervoegsel = project._Nme.Substring("_BIMPROJECTNAAM".Length);
+                var model = m_ucBim._ulvBimModellen.Items.Add(project._Nme, project._Wde);
+                model.SubItems["BimModel"].Value = Waarde("_BIMMODELNAAM" + achtervoegsel);
+                model.SubItems["BimVersie"].Value = Waarde("_BIMREVISIONNAAM" + achtervoegsel);
+            }
         }
 
         private BBrinkKostenbestandEigenschappen ControleerKostenbestand(BBrinkKostenbestandEigenschappen kostenbestandEigenschappen, bool nieuwbouw)
