@@ -94,14 +94,15 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
-    /// What the general data dialog changes (VAT rates, gross floor area and volume, the
-    /// maintenance cost database and its parameters) is kept in the .xtb and read back on the
-    /// next opening.
+    /// What the general data dialog changes (VAT applied and its rates, gross floor area and
+    /// volume, the maintenance cost database and its parameters) is kept in the .xtb and read back
+    /// on the next opening.
     /// </summary>
     [Fact]
     public void AlgemeneGegevensInXtbOpslaanEnTeruglezen()
     {
         var begroting = BegrotingTests.MaakBegroting();
+        begroting.WijzigBtwToepassen(true);
         begroting._BtwHoog = 19.5;
         begroting._BtwLaag = 6;
         begroting._BrutoVloerOppervlak = 1250.25;
@@ -119,6 +120,7 @@ public class BegrotingsbestandTests : IDisposable
         terug.Sluiten();
         var gelezen = terug._Begroting!;
 
+        Assert.True(gelezen._BtwToepassen);
         Assert.Equal(19.5, gelezen._BtwHoog);
         Assert.Equal(6, gelezen._BtwLaag);
         Assert.Equal(1250.25, gelezen._BrutoVloerOppervlak);

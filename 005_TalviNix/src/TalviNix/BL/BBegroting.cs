@@ -133,23 +133,25 @@ public partial class BBegroting : IBegroting
 
     public int _MeetstaatVersie { get; private set; }
 
+    // The options, rates, areas and cost databases below are kept in the general data (_Bgv),
+    // under the names the general data dialog knows them by, so every store keeps them with that
+    // data; an option is "J" when on.
+
     /// <summary>Uniform (UMC) coding of resources is on.</summary>
-    public bool _Umc { get; private set; }
+    public bool _Umc { get => GeefVlag("UMC"); private set => ZetVlag("UMC", "Uniforme middelcodering", value); }
 
-    public bool _ElementenOp0 { get; private set; }
+    public bool _ElementenOp0 { get => GeefVlag("ELEMENTEN_OP_0"); private set => ZetVlag("ELEMENTEN_OP_0", "Elementen op 0", value); }
 
-    public bool _Bbd_BgrPostToepassen { get; set; }
+    public bool _Bbd_BgrPostToepassen { get => GeefVlag("BBD_BGRPOSTTOEPASSEN"); set => ZetVlag("BBD_BGRPOSTTOEPASSEN", "Begrotingsposten toepassen", value); }
 
-    public bool _BtwToepassen { get; private set; }
+    public bool _BtwToepassen { get => GeefVlag("BTWTOEPASSEN"); private set => ZetVlag("BTWTOEPASSEN", "Btw toepassen", value); }
 
-    public bool _KlantkortingToepassen { get; private set; }
+    public bool _KlantkortingToepassen { get => GeefVlag("KLTKRT_TOEPASSEN"); private set => ZetVlag("KLTKRT_TOEPASSEN", "Klantkorting toepassen", value); }
 
-    public bool _VastPrijsToepassen { get; private set; }
+    public bool _VastPrijsToepassen { get => GeefVlag("VASTPRIJSTOEPASSEN"); private set => ZetVlag("VASTPRIJSTOEPASSEN", "Vaste prijs toepassen", value); }
 
-    public bool _VasteHoeveelheidIndicatieToepassen { get; private set; }
+    public bool _VasteHoeveelheidIndicatieToepassen { get => GeefVlag("VASTE_HVH_TOEPASSEN"); private set => ZetVlag("VASTE_HVH_TOEPASSEN", "Vaste hoeveelheid toepassen", value); }
 
-    // The rates, areas and cost databases below are kept in the general data (_Bgv), under the
-    // names the general data dialog knows them by, so every store keeps them with that data.
     public double _BtwHoog { get => GeefGetal("BTWHOOG", 21.0); set => ZetGetal("BTWHOOG", "Btw hoog", value); }
 
     public double _BtwLaag { get => GeefGetal("BTWLAAG", 9.0); set => ZetGetal("BTWLAAG", "Btw laag", value); }
@@ -160,7 +162,7 @@ public partial class BBegroting : IBegroting
 
     public int _HoogsteNiveau => GeefHoogsteElNiveau();
 
-    public string _NiveauTekens { get; private set; } = string.Empty;
+    public string _NiveauTekens { get => GeefTekst("NIVEAUTEKENS"); private set => ZetTekst("NIVEAUTEKENS", "Niveautekens", value); }
 
     public string _ElementenBoekNaam { get; set; } = string.Empty;
 
@@ -217,6 +219,10 @@ public partial class BBegroting : IBegroting
     private string GeefTekst(string naam) => _Bgv.GeefBegrotingsGegeven(naam)?._Wde ?? string.Empty;
 
     private void ZetTekst(string naam, string oms, string waarde) => _Bgv.MaakBegrotingsGegeven(naam, EGgvTpe.Tekst, oms)._Wde = waarde ?? string.Empty;
+
+    private bool GeefVlag(string naam) => GeefTekst(naam) == "J";
+
+    private void ZetVlag(string naam, string oms, bool waarde) => ZetTekst(naam, oms, waarde ? "J" : "N");
 
     private double GeefGetal(string naam, double standaard) =>
         double.TryParse(GeefTekst(naam), NumberStyles.Float, CultureInfo.InvariantCulture, out double getal) ? getal : standaard;
