@@ -128,12 +128,12 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
     private bool AlleenLezen => m_Status == EBucBegrMeetstaatStatus.AlleenLezen || (Meetstaat?._AlleenLezen ?? true);
 
     /// <summary>
-    /// Plaatjes van de afdrukkolom: 0 niet afdrukken, 1 afdrukken.
+    /// Plaatjes van de afdrukkolom: 0 niet afdrukken, 1 afdrukken, 2 de kop van de kolom.
     /// </summary>
     public static ImageList IlAfdruken => s_IlAfdrukken ??= MaakPlaatjes(false);
 
     /// <summary>
-    /// Plaatjes van de kolom actief: 0 niet actief, 1 actief (kruisje).
+    /// Plaatjes van de kolom actief: 0 niet actief, 1 actief (kruisje), 2 de kop van de kolom.
     /// </summary>
     public static ImageList IlActief => s_IlActief ??= MaakPlaatjes(true);
 
@@ -151,7 +151,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
     }
 
     /// <summary>
-    /// Twee plaatjes van 16 bij 16: leeg, en een vinkje of (kruisje) een kruis.
+    /// Drie plaatjes van 16 bij 16: leeg, en een vinkje of (kruisje) een kruis, ook als kop.
     /// </summary>
     private static ImageList MaakPlaatjes(bool kruisje)
     {
@@ -171,6 +171,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
                 g.DrawLines(pen, new[] { new Point(3, 8), new Point(6, 12), new Point(13, 3) });
             }
         }
+        lijst.Images.Add(teken);
         lijst.Images.Add(teken);
         return lijst;
     }

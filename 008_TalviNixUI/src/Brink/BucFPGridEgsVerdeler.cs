@@ -89,8 +89,8 @@ public class BucFPGridEgsVerdeler
             ESectie.Tabel => Sheet.DefaultStyle,
             ESectie.KolKopCel => Sheet.ColumnHeader.Cells[rij - c_Kop, kol],
             ESectie.KolKopRij => Sheet.ColumnHeader.Rows[rij - c_Kop],
-            ESectie.RijKopCel => Sheet.RowHeader.Cells[rij, kol - c_Kop],
-            ESectie.RijKopKol => Sheet.RowHeader.Columns[kol - c_Kop],
+            ESectie.RijKopCel => Sheet.RowHeader.Cells[rij, c_Kop - kol],
+            ESectie.RijKopKol => Sheet.RowHeader.Columns[c_Kop - kol],
             _ => m_Spread
         };
     }
@@ -677,7 +677,7 @@ public class BucFPGridEgsVerdeler
     {
         if (kol <= c_Kop)
         {
-            Sheet.RowHeader.Columns[kol - c_Kop].Width = breedte;
+            Sheet.RowHeader.Columns[c_Kop - kol].Width = breedte;
         }
         else if (kol < 0)
         {
@@ -693,7 +693,7 @@ public class BucFPGridEgsVerdeler
     {
         if (kol <= c_Kop)
         {
-            return Sheet.RowHeader.Columns[kol - c_Kop].Width;
+            return Sheet.RowHeader.Columns[c_Kop - kol].Width;
         }
         if (kol < 0)
         {
