@@ -96,7 +96,8 @@ public partial class BMeetstaat
 
     char[] IROTabel.RijSoorten() => RijSoorten().ToCharArray();
 
-    char IROTabel.RijSoort(int rijNr) => RijSoort(VeldString(COLNR_STUURCODE, rijNr));
+    /// <summary>Een regel zonder stuurcode is een gewone regel (' ').</summary>
+    char IROTabel.RijSoort(int rijNr) => RijSoort(VeldString(COLNR_STUURCODE, rijNr)) is var soort and not '\0' ? soort : ' ';
 
     bool IROTabel.VeldBoolean(int kolomNr, int rijNr) => VeldInteger(kolomNr, rijNr, out _) != 0;
 
