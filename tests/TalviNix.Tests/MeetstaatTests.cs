@@ -1,4 +1,6 @@
+using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Interfaces;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -64,6 +66,32 @@ public class MeetstaatTests
         Assert.Equal(string.Empty, gelezen._LeesResultaat);
         Assert.Equal(meetstaat.AantalRijen(), gelezen.AantalRijen());
         Assert.Equal(32.0, gelezen._Hoeveelheid, 6);
+    }
+
+    /// <summary>
+    /// A sheet added on a line gives the line its quantity when the budget calculates: the sheet's
+    /// quantity, or the linked cell once a cell is linked; the budget's totals follow.
+    /// </summary>
+    [Fact]
+    public void GekoppeldeRegelKrijgtDeHoeveelheidVanZijnMeetstaat()
+    {
+        BBegroting begroting = BegrotingTests.MaakBegroting();
+        BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MaakVloerModel(), 3);
+        int rij = meetstaat.RijToevoegen(0);
+        var tabel = (IFCTabel)meetstaat;
+        tabel.VeldDouble(meetstaat.KolomIndex("Lengte"), rij, 4.0);
+        tabel.VeldDouble(meetstaat.KolomIndex("Breedte"), rij, 2.5);
+
+        begroting.Rekenen(ERekendiepte.Alles);
+        Assert.Equal(10.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.Equal(480.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+
+        BMeetstaatRegel regel = meetstaat.GeefRegel(rij)!;
+        regel._Id = meetstaat.MaakRegelId();
+        begroting.MeetstaatKoppelen(meetstaat, 3, meetstaat._Model._Kolommen[meetstaat.KolomIndex("Lengte")]._Id, regel._Id);
+        begroting.Rekenen(ERekendiepte.Alles);
+        Assert.Equal(4.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.Single(begroting._MeetstaatKoppelingen);
     }
 
     [Fact]

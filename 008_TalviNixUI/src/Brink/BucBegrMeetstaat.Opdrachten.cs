@@ -154,12 +154,6 @@ public partial class BucBegrMeetstaat
             return;
         }
 
-        var koppeling = new BMeetstaatKoppeling(Meetstaat._Id, kolomId, regel._Id)
-        {
-            _DocumentId = DocumentId
-        };
-        Begroting._MeetstaatKoppelingen.Add(koppeling);
-        m_ActieveKoppeling = koppeling;
-        Begroting.VerhoogMeetstaatVersie();
+        Koppel(kolomId, regel);
     }
 }

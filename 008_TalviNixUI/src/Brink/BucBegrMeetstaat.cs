@@ -71,6 +71,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         };
         Controls.Add(GegGrid);
         Controls.Add(TotGrid);
+        GegGrid._VerversenDlgte = MeetstaatGewijzigd;
         TotGrid.BSetColHeadersShow(false);
         TotGrid.BSetLock(-1, -1, true);
         GegGrid.BSetLock(-1, -1, AlleenLezen);
@@ -232,6 +233,23 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
     }
 
     /// <summary>
+    /// Na een wijziging van de meetstaat: de meetstaat en de begroting (of het begrotingblad), waarvan
+    /// de gekoppelde regels hun hoeveelheid uit de meetstaat halen, worden opnieuw getekend.
+    /// </summary>
+    private void MeetstaatGewijzigd(ETeVerversen teVerversen)
+    {
+        Verversen(teVerversen);
+        if (Toepassing == MeetstaatToepassing.Begroting)
+        {
+            ChildWindow._UcBegroting?.Verversen(ETeVerversen.Grid);
+        }
+        else
+        {
+            s_UcBegrotingblad?.Verversen(ETeVerversen.Alles);
+        }
+    }
+
+    /// <summary>
     /// De gekozen opmaak (van de opmaakkeuze van het venster) op de regels en de totalen zetten.
     /// </summary>
     public void OpmaakWissel()
@@ -333,7 +351,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         }
         Meetstaat!.Rekenen();
         GegGrid.BClearSelection();
-        Verversen(ETeVerversen.Alles);
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>
@@ -375,7 +393,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         GegGrid.BClipboardPaste();
         GroepeerOpdrachten(ProjectResources.BRB0439);
         Meetstaat.Rekenen();
-        Verversen(ETeVerversen.Alles);
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>
@@ -412,7 +430,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
             return;
         }
         Meetstaat.VeldString(tabelKolomNr, rij, dlg._Naam, true);
-        Verversen(ETeVerversen.Alles);
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>
@@ -519,17 +537,22 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         {
             return;
         }
-        var koppeling = new BMeetstaatKoppeling(Meetstaat._Id, Meetstaat._Model._Kolommen[opmaakKolom._TabelKolomNr]._Id, regel._Id)
+        Koppel(Meetstaat._Model._Kolommen[opmaakKolom._TabelKolomNr]._Id, regel);
+    }
+
+    /// <summary>
+    /// Koppelt een cel (kolom-id, regel) van de meetstaat aan de begrotingsregel van de meetstaat,
+    /// die daarna zijn hoeveelheid uit die cel haalt. Een regel zonder id krijgt er een.
+    /// </summary>
+    private void Koppel(int kolomId, BMeetstaatRegel regel)
+    {
+        if (regel._Id == 0)
         {
-            _DocumentId = DocumentId
-        };
-        Begroting._MeetstaatKoppelingen.Add(koppeling);
-        m_ActieveKoppeling = koppeling;
-        Begroting.VerhoogMeetstaatVersie();
-        if (Toepassing == MeetstaatToepassing.Begrotingblad)
-        {
-            s_UcBegrotingblad?.Verversen(ETeVerversen.Alles);
+            regel._Id = Meetstaat!.MaakRegelId();
         }
+        int stuIndex = DocumentId > 0 ? Begroting._Stu.ZoekId(DocumentId) : -1;
+        m_ActieveKoppeling = Begroting.MeetstaatKoppelen(Meetstaat!, stuIndex, kolomId, regel._Id) ?? m_ActieveKoppeling;
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>

@@ -226,17 +226,30 @@ public partial class BBegroting
         return meetstaat;
     }
 
-    /// <summary>Links the line at the structure index with a measurement sheet (the line's quantity comes from it).</summary>
-    public void MeetstaatKoppelen(BMeetstaat meetstaat, int stuIndex)
+    /// <summary>
+    /// Links the line at the structure index with a measurement sheet (the line's quantity comes
+    /// from it): with a column and row id with that cell, otherwise with the sheet's quantity. A
+    /// line linked with the sheet already keeps its link; its link with another sheet is removed.
+    /// Returns the link, null when the line cannot be linked.
+    /// </summary>
+    public BMeetstaatKoppeling? MeetstaatKoppelen(BMeetstaat meetstaat, int stuIndex, int kolomId = 0, int regelId = 0)
     {
-        if (m_Stu.GeefBegrotingsRegel(stuIndex) is not BBegrotingsRegel regel || !regel._Koppelbaar) return;
+        if (m_Stu.GeefBegrotingsRegel(stuIndex) is not BBegrotingsRegel regel || !regel._Koppelbaar) return null;
         if (!_Meetstaten.Contains(meetstaat)) _Meetstaten.Add(meetstaat);
-        int kid = _MeetstaatKoppelingen.Count == 0 ? 1 : _MeetstaatKoppelingen.Max(k => Math.Abs(k._KoppelingId)) + 1;
-        var koppeling = new BMeetstaatKoppeling(meetstaat._Id, 0, 0) { _KoppelingId = kid, _DocumentId = regel._Id };
-        _MeetstaatKoppelingen.Add(koppeling);
-        regel._MstKid = kid;
+        var koppeling = ZoekMeetstaatKoppeling(regel._MstKid);
+        if (koppeling?._MeetstaatId != meetstaat._Id)
+        {
+            if (koppeling != null) koppeling._Verwijderd = true;
+            int kid = _MeetstaatKoppelingen.Count == 0 ? 1 : _MeetstaatKoppelingen.Max(k => Math.Abs(k._KoppelingId)) + 1;
+            koppeling = new BMeetstaatKoppeling(meetstaat._Id, 0, 0) { _KoppelingId = kid, _DocumentId = regel._Id };
+            _MeetstaatKoppelingen.Add(koppeling);
+        }
+        koppeling._KolomId = kolomId;
+        koppeling._RegelId = regelId;
+        regel._MstKid = koppeling._KoppelingId;
         VerhoogMeetstaatVersie();
         _OpdrachtVzl.Gewijzigd();
+        return koppeling;
     }
 
     /// <summary>

@@ -32,6 +32,12 @@ public partial class BBegroting
             l.Add(i);
         }
 
+        // A line linked with a measurement sheet (a positive link id) takes its quantity from it,
+        // once the sheet's rows are read.
+        foreach (var r in lijst)
+            if (r._Regel is { _MstKid: > 0 } regel && GeefMeetstaat(regel, out var koppeling) is { _Leeg: false } meetstaat)
+                regel.WijzigDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, meetstaat.GeefWaarde(koppeling!));
+
         var gebruikt = new HashSet<BMiddel>();
         foreach (var r in lijst)
             if (r._Regel is BKostenpost k)

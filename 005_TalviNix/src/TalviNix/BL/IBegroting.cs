@@ -482,7 +482,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     BMeetstaat MeetstaatToevoegen(IMeetstaatModel model, int stuIndex);
 
-    void MeetstaatKoppelen(BMeetstaat meetstaat, int stuIndex);
+    BMeetstaatKoppeling? MeetstaatKoppelen(BMeetstaat meetstaat, int stuIndex, int kolomId = 0, int regelId = 0);
 
     bool MeetstaatOntkoppelen(BSelectie selectie, bool toonMelding, bool isMeetstaat);
 

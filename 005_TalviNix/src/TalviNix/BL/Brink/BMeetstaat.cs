@@ -394,6 +394,20 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     }
 
     /// <summary>
+    /// The value a link passes on to its line: the linked cell, or the sheet's quantity for a link
+    /// through the model's default column (column id 0).
+    /// </summary>
+    public double GeefWaarde(BMeetstaatKoppeling koppeling)
+    {
+        if (koppeling._KolomId == 0)
+        {
+            return _Hoeveelheid;
+        }
+
+        return m_Regels.FirstOrDefault(r => r._Id == koppeling._RegelId)?.GeefCel(GeefKolomNr(koppeling._KolomId))?._Getal ?? 0;
+    }
+
+    /// <summary>
     /// The total of a number column as the last <see cref="Rekenen"/> computed it.
     /// </summary>
     public double GeefTotaal(int kolomNr) => m_Totalen.TryGetValue(kolomNr, out double totaal) ? totaal : 0;
