@@ -94,6 +94,36 @@ public class MeetstaatTests
         Assert.Single(begroting._MeetstaatKoppelingen);
     }
 
+    /// <summary>
+    /// Adding a sheet and removing an unlinked one are undoable; undoing the add gives the line its
+    /// quantity back. A linked sheet is not removed.
+    /// </summary>
+    [Fact]
+    public void MeetstaatToevoegenEnVerwijderenWordenOngedaanGemaakt()
+    {
+        BBegroting begroting = BegrotingTests.MaakBegroting();
+        BMeetstaatModel model = MaakVloerModel();
+        BMeetstaat eerste = begroting.MeetstaatToevoegen(model, 3);
+        begroting.Rekenen(ERekendiepte.Alles);
+        Assert.Equal(0.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.NotNull(begroting.MeetstaatVerwijderen(eerste));
+
+        begroting._OpdrachtVzl.OngedaanMaken(1);
+        Assert.Empty(begroting._Meetstaten);
+        Assert.Equal(0, begroting._Stu[3]._Regel!._MstKid);
+        Assert.Equal(4.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+
+        begroting._OpdrachtVzl.OpnieuwUitvoeren(1);
+        Assert.Same(eerste, begroting.GeefMeetstaat(begroting._Stu[3]._Regel!));
+
+        // A second sheet on the line leaves the first one unlinked, so it can be removed.
+        begroting.MeetstaatToevoegen(model, 3);
+        Assert.Null(begroting.MeetstaatVerwijderen(eerste));
+        Assert.DoesNotContain(eerste, begroting._Meetstaten);
+        begroting._OpdrachtVzl.OngedaanMaken(1);
+        Assert.Contains(eerste, begroting._Meetstaten);
+    }
+
     [Fact]
     public void OpmaakLeestTerugWatZeSchrijft()
     {

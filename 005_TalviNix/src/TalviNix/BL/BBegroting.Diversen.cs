@@ -214,16 +214,12 @@ public partial class BBegroting
 
     #region measurement sheets
 
-    /// <summary>Adds a new measurement sheet of a model and links it with the line at the structure index.</summary>
+    /// <summary>Adds a new measurement sheet of a model and links it with the line at the structure index (undoable).</summary>
     public BMeetstaat MeetstaatToevoegen(IMeetstaatModel model, int stuIndex)
     {
-        var meetstaat = new BMeetstaat(model, true)
-        {
-            _Id = _Meetstaten.Count == 0 ? 1 : _Meetstaten.Max(m => m._Id) + 1
-        };
-        _Meetstaten.Add(meetstaat);
-        MeetstaatKoppelen(meetstaat, stuIndex);
-        return meetstaat;
+        var opdracht = new BTradMeetstaatOpdrachtToevoegen(model, stuIndex);
+        OpdrachtUitvoeren(opdracht);
+        return opdracht._Meetstaat!;
     }
 
     /// <summary>

@@ -54,30 +54,14 @@ public partial class BBegroting
     }
 
     /// <summary>
-    /// Removes a sheet that no line is linked with; returns why it cannot be removed, otherwise
-    /// null.
+    /// Removes a sheet that no line is linked with (undoable); returns why it cannot be removed,
+    /// otherwise null.
     /// </summary>
     public string MeetstaatVerwijderen(BMeetstaat meetstaat)
     {
-        if (IsMeetstaatGekoppeld(meetstaat))
-        {
-            return $"De meetstaat '{meetstaat._Omschrijving}' is gekoppeld en kan niet worden verwijderd.";
-        }
-
-        if (!_Meetstaten.Remove(meetstaat))
-        {
-            return $"De meetstaat '{meetstaat._Omschrijving}' hoort niet bij {_DocumentSoortLidwoord}.";
-        }
-
-        foreach (var koppeling in _MeetstaatKoppelingen.Where(k => k._MeetstaatId == meetstaat._Id).ToList())
-        {
-            _MeetstaatKoppelingen.Remove(koppeling);
-        }
-
-        _VerwijderdeMeetstaten.Add(meetstaat);
-        VerhoogMeetstaatVersie();
-        _OpdrachtVzl.Gewijzigd();
-        return null!;
+        var opdracht = new BTradMeetstaatOpdrachtVerwijderen(meetstaat);
+        OpdrachtUitvoeren(opdracht);
+        return opdracht._Melding!;
     }
 
     /// <summary>

@@ -20,8 +20,26 @@ public class BTradMeetstaatOpdrachtVerwijderen : BOpdracht
     protected override bool Doen()
     {
         if (_Document is not IBegroting begroting) return false;
-        _Melding = begroting.MeetstaatVerwijderen(m_Meetstaat);
-        return _Melding == null;
+        if (begroting.IsMeetstaatGekoppeld(m_Meetstaat))
+        {
+            _Melding = $"De meetstaat '{m_Meetstaat._Omschrijving}' is gekoppeld en kan niet worden verwijderd.";
+            return false;
+        }
+
+        if (!begroting._Meetstaten.Remove(m_Meetstaat))
+        {
+            _Melding = $"De meetstaat '{m_Meetstaat._Omschrijving}' hoort niet bij {begroting._DocumentSoortLidwoord}.";
+            return false;
+        }
+
+        foreach (var koppeling in begroting._MeetstaatKoppelingen.Where(k => k._MeetstaatId == m_Meetstaat._Id).ToList())
+        {
+            begroting._MeetstaatKoppelingen.Remove(koppeling);
+        }
+
+        begroting._VerwijderdeMeetstaten.Add(m_Meetstaat);
+        begroting.VerhoogMeetstaatVersie();
+        return true;
     }
 
     protected override void Herstellen()
@@ -29,5 +47,6 @@ public class BTradMeetstaatOpdrachtVerwijderen : BOpdracht
         if (_Document is not IBegroting begroting) return;
         begroting._VerwijderdeMeetstaten.Remove(m_Meetstaat);
         if (!begroting._Meetstaten.Contains(m_Meetstaat)) begroting._Meetstaten.Add(m_Meetstaat);
+        begroting.VerhoogMeetstaatVersie();
     }
 }
