@@ -589,7 +589,7 @@ namespace TalviNix.UI.Begroting
             {
                 switch (viewKey)
                 {
-                    case EViewKey.BgrMeetstaten:
+                    case EViewKey.BeheerMtsBgr:
                         MaakBucBeheerMtsBgrMeetstaten();
                         break;
                     case EViewKey.Model:

@@ -738,7 +738,7 @@ namespace TalviNix.UI.Programma
                 }
               case "Eigenschappen Meetstaten":
                 {
-                  key = EViewKey.Meetstaatinstellingen;
+                  key = EViewKey.BeheerMtsBgr;
                   break;
                 }
               case "Eigenschappen Uurlonen":
@@ -759,7 +759,7 @@ namespace TalviNix.UI.Programma
               ((BucAchterMenuPanel)container.Control)._Control = detailUc;
               // The measuring-sheet settings control is refreshed fully each time it is shown so
               // it reflects the active file.
-              if (key == EViewKey.Meetstaatinstellingen)
+              if (key == EViewKey.BeheerMtsBgr)
               {
                 ((BTucBeheerMtsBgrRgl)detailUc).Verversen(Alles);
               }
