@@ -1,4 +1,6 @@
+using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Interfaces;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -64,6 +66,62 @@ public class MeetstaatTests
         Assert.Equal(string.Empty, gelezen._LeesResultaat);
         Assert.Equal(meetstaat.AantalRijen(), gelezen.AantalRijen());
         Assert.Equal(32.0, gelezen._Hoeveelheid, 6);
+    }
+
+    /// <summary>
+    /// A sheet added on a line gives the line its quantity when the budget calculates: the sheet's
+    /// quantity, or the linked cell once a cell is linked; the budget's totals follow.
+    /// </summary>
+    [Fact]
+    public void GekoppeldeRegelKrijgtDeHoeveelheidVanZijnMeetstaat()
+    {
+        BBegroting begroting = BegrotingTests.MaakBegroting();
+        BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MaakVloerModel(), 3);
+        int rij = meetstaat.RijToevoegen(0);
+        var tabel = (IFCTabel)meetstaat;
+        tabel.VeldDouble(meetstaat.KolomIndex("Lengte"), rij, 4.0);
+        tabel.VeldDouble(meetstaat.KolomIndex("Breedte"), rij, 2.5);
+
+        begroting.Rekenen(ERekendiepte.Alles);
+        Assert.Equal(10.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.Equal(480.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+
+        BMeetstaatRegel regel = meetstaat.GeefRegel(rij)!;
+        regel._Id = meetstaat.MaakRegelId();
+        begroting.MeetstaatKoppelen(meetstaat, 3, meetstaat._Model._Kolommen[meetstaat.KolomIndex("Lengte")]._Id, regel._Id);
+        begroting.Rekenen(ERekendiepte.Alles);
+        Assert.Equal(4.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.Single(begroting._MeetstaatKoppelingen);
+    }
+
+    /// <summary>
+    /// Adding a sheet and removing an unlinked one are undoable; undoing the add gives the line its
+    /// quantity back. A linked sheet is not removed.
+    /// </summary>
+    [Fact]
+    public void MeetstaatToevoegenEnVerwijderenWordenOngedaanGemaakt()
+    {
+        BBegroting begroting = BegrotingTests.MaakBegroting();
+        BMeetstaatModel model = MaakVloerModel();
+        BMeetstaat eerste = begroting.MeetstaatToevoegen(model, 3);
+        begroting.Rekenen(ERekendiepte.Alles);
+        Assert.Equal(0.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+        Assert.NotNull(begroting.MeetstaatVerwijderen(eerste));
+
+        begroting._OpdrachtVzl.OngedaanMaken(1);
+        Assert.Empty(begroting._Meetstaten);
+        Assert.Equal(0, begroting._Stu[3]._Regel!._MstKid);
+        Assert.Equal(4.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
+
+        begroting._OpdrachtVzl.OpnieuwUitvoeren(1);
+        Assert.Same(eerste, begroting.GeefMeetstaat(begroting._Stu[3]._Regel!));
+
+        // A second sheet on the line leaves the first one unlinked, so it can be removed.
+        begroting.MeetstaatToevoegen(model, 3);
+        Assert.Null(begroting.MeetstaatVerwijderen(eerste));
+        Assert.DoesNotContain(eerste, begroting._Meetstaten);
+        begroting._OpdrachtVzl.OngedaanMaken(1);
+        Assert.Contains(eerste, begroting._Meetstaten);
     }
 
     [Fact]

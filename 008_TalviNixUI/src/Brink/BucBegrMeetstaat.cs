@@ -71,6 +71,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         };
         Controls.Add(GegGrid);
         Controls.Add(TotGrid);
+        GegGrid._VerversenDlgte = MeetstaatGewijzigd;
         TotGrid.BSetColHeadersShow(false);
         TotGrid.BSetLock(-1, -1, true);
         GegGrid.BSetLock(-1, -1, AlleenLezen);
@@ -128,12 +129,12 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
     private bool AlleenLezen => m_Status == EBucBegrMeetstaatStatus.AlleenLezen || (Meetstaat?._AlleenLezen ?? true);
 
     /// <summary>
-    /// Plaatjes van de afdrukkolom: 0 niet afdrukken, 1 afdrukken.
+    /// Plaatjes van de afdrukkolom: 0 niet afdrukken, 1 afdrukken, 2 de kop van de kolom.
     /// </summary>
     public static ImageList IlAfdruken => s_IlAfdrukken ??= MaakPlaatjes(false);
 
     /// <summary>
-    /// Plaatjes van de kolom actief: 0 niet actief, 1 actief (kruisje).
+    /// Plaatjes van de kolom actief: 0 niet actief, 1 actief (kruisje), 2 de kop van de kolom.
     /// </summary>
     public static ImageList IlActief => s_IlActief ??= MaakPlaatjes(true);
 
@@ -151,7 +152,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
     }
 
     /// <summary>
-    /// Twee plaatjes van 16 bij 16: leeg, en een vinkje of (kruisje) een kruis.
+    /// Drie plaatjes van 16 bij 16: leeg, en een vinkje of (kruisje) een kruis, ook als kop.
     /// </summary>
     private static ImageList MaakPlaatjes(bool kruisje)
     {
@@ -171,6 +172,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
                 g.DrawLines(pen, new[] { new Point(3, 8), new Point(6, 12), new Point(13, 3) });
             }
         }
+        lijst.Images.Add(teken);
         lijst.Images.Add(teken);
         return lijst;
     }
@@ -228,6 +230,23 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         GegGrid.Tekenen();
         TotGrid.Tekenen();
         ToonTitelVanMeetstaat();
+    }
+
+    /// <summary>
+    /// Na een wijziging van de meetstaat: de meetstaat en de begroting (of het begrotingblad), waarvan
+    /// de gekoppelde regels hun hoeveelheid uit de meetstaat halen, worden opnieuw getekend.
+    /// </summary>
+    private void MeetstaatGewijzigd(ETeVerversen teVerversen)
+    {
+        Verversen(teVerversen);
+        if (Toepassing == MeetstaatToepassing.Begroting)
+        {
+            ChildWindow._UcBegroting?.Verversen(ETeVerversen.Grid);
+        }
+        else
+        {
+            s_UcBegrotingblad?.Verversen(ETeVerversen.Alles);
+        }
     }
 
     /// <summary>
@@ -332,7 +351,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         }
         Meetstaat!.Rekenen();
         GegGrid.BClearSelection();
-        Verversen(ETeVerversen.Alles);
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>
@@ -374,7 +393,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         GegGrid.BClipboardPaste();
         GroepeerOpdrachten(ProjectResources.BRB0439);
         Meetstaat.Rekenen();
-        Verversen(ETeVerversen.Alles);
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>
@@ -411,7 +430,7 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
             return;
         }
         Meetstaat.VeldString(tabelKolomNr, rij, dlg._Naam, true);
-        Verversen(ETeVerversen.Alles);
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>
@@ -518,17 +537,22 @@ public partial class BucBegrMeetstaat : BucZwevendTitel
         {
             return;
         }
-        var koppeling = new BMeetstaatKoppeling(Meetstaat._Id, Meetstaat._Model._Kolommen[opmaakKolom._TabelKolomNr]._Id, regel._Id)
+        Koppel(Meetstaat._Model._Kolommen[opmaakKolom._TabelKolomNr]._Id, regel);
+    }
+
+    /// <summary>
+    /// Koppelt een cel (kolom-id, regel) van de meetstaat aan de begrotingsregel van de meetstaat,
+    /// die daarna zijn hoeveelheid uit die cel haalt. Een regel zonder id krijgt er een.
+    /// </summary>
+    private void Koppel(int kolomId, BMeetstaatRegel regel)
+    {
+        if (regel._Id == 0)
         {
-            _DocumentId = DocumentId
-        };
-        Begroting._MeetstaatKoppelingen.Add(koppeling);
-        m_ActieveKoppeling = koppeling;
-        Begroting.VerhoogMeetstaatVersie();
-        if (Toepassing == MeetstaatToepassing.Begrotingblad)
-        {
-            s_UcBegrotingblad?.Verversen(ETeVerversen.Alles);
+            regel._Id = Meetstaat!.MaakRegelId();
         }
+        int stuIndex = DocumentId > 0 ? Begroting._Stu.ZoekId(DocumentId) : -1;
+        m_ActieveKoppeling = Begroting.MeetstaatKoppelen(Meetstaat!, stuIndex, kolomId, regel._Id) ?? m_ActieveKoppeling;
+        MeetstaatGewijzigd(ETeVerversen.Alles);
     }
 
     /// <summary>
