@@ -110,8 +110,13 @@ namespace TalviNix.Data.MSSQL
             return rol._Id;
         }
 
+        /// <summary>
+        /// The role itself is unchanged: WijzigRol writes its stored values again and brings its
+        /// user, function and folder links in line.
+        /// </summary>
         private void WijzigRolChilds(BRol brol)
         {
+            WijzigRol(brol);
         }
 
         private static bool HasChangedChild(BRol rol)

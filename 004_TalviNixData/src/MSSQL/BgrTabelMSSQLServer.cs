@@ -62,11 +62,11 @@ namespace TalviNix.Data.MSSQL
         }
 
         /// <summary>
-        /// Intentionally left empty: this overload has no folder id, and writing is done by the
-        /// overload that takes mapId.
+        /// Writes the estimate row in the folder the estimate is in now.
         /// </summary>
         public void SchrijfBegroting(IBegroting begroting, bool verstoord)
         {
+            SchrijfBegroting(begroting, verstoord, _begrotingMSSQLServer._MapId);
         }
 
         /// <summary>

@@ -163,7 +163,7 @@ internal class KtpTabelMSSQLServer(BegrotingMSSQLServer begrotingMSSQLServer) : 
     /// <inheritdoc cref="IKtpTabel.SchrijfKostenpost"/>>
     public void SchrijfKostenpost(BKostenpost kostenpost, bool alleenWijzigingen)
     {
-
+        SchrijfKostenposten([kostenpost], alleenWijzigingen);
     }
 
     /// <inheritdoc cref="IKtpTabel.SchrijfKostenposten"/>>

@@ -99,6 +99,7 @@ namespace TalviNix.Data.MSSQL
 
         public void SchrijfMiddel(BMiddel middel, bool alleenWijzigingen)
         {
+            SchrijfMiddelen(new[] { middel }, alleenWijzigingen);
         }
 
         public void VerwijderMiddel(int midId)
