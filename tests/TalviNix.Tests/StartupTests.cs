@@ -111,6 +111,38 @@ public class StartupTests
     }
 
     /// <summary>
+    /// De stap ControleerSqlVerbinding met de registraties van het programma en een verbinding naar
+    /// een poort van deze computer waar niets luistert: met bestanden doet ze niets, met SQL Server
+    /// stopt ze de start met de reden die het programma toont en die naar de instellingen wijst.
+    /// </summary>
+    [Fact]
+    public void SqlVerbindingWordtAlleenMetSqlServerGecontroleerd()
+    {
+        var standaardType = typeof(ConfiguratieHelper).GetField("s_DefaultDatabaseType", BindingFlags.NonPublic | BindingFlags.Static)!;
+        var configurationManager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")));
+        var instellingen = configurationManager.LanraVan;
+        instellingen.ConnectionStrings.AddOrUpdate("Proef", "Data Source=127.0.0.1,1;Initial Catalog=TalviNix;Integrated Security=true;Connect Timeout=1");
+        instellingen.DatabaseVerbindingsnaam.SetValue("Proef");
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), configurationManager, Array.Empty<string>()));
+        standaardType.SetValue(null, null);
+        try
+        {
+            Assert.False(new ControleerSqlVerbinding().RunStep().Failed);
+
+            instellingen.DatabaseType.SetValue(BrinkDatabaseType.MicrosoftSqlServer);
+            var resultaat = new ControleerSqlVerbinding().RunStep();
+
+            Assert.True(resultaat.Failed);
+            Assert.True(resultaat.FailureRelatesToConfiguration);
+            Assert.StartsWith(ProjectResources.GeenSqlVerbindingMogelijk + Environment.NewLine, resultaat.FailReason);
+        }
+        finally
+        {
+            standaardType.SetValue(null, null);
+        }
+    }
+
+    /// <summary>
     /// Het programma, gestart zoals Program.Main het start: de instellingen met de mappen onder map,
     /// de registraties van het programma en de opstartstappen. Elke dialoog die het toont, wordt
     /// met zijn titel in Meldingen bewaard en gesloten, zodat geen melding een test laat wachten.
