@@ -17,7 +17,7 @@ namespace AanmeldService;
 /// username give an id token and an access token (JWT, signed with a key the server makes at its
 /// start) valid for an hour; without a username the answer is 400 "invalid_request". Every request
 /// is written to the log. The access tokens it gave name their user and company to the account
-/// portal (PortaalServer).
+/// portal (PortaalServer), and carry the company as the id token does (the ERP data service reads it).
 /// </summary>
 public sealed class AanmeldServer : LokaleServer
 {
@@ -112,6 +112,7 @@ public sealed class AanmeldServer : LokaleServer
         var accessToken = (JObject)basis.DeepClone();
         accessToken["aud"] = "api";
         accessToken["scp"] = "api";
+        accessToken["https://ixtavo.nl/company-id"] = bedrijfId;
 
         string toegang = Onderteken(accessToken);
         m_Tokens[toegang] = (gebruiker, bedrijfId, DateTime.UtcNow.AddSeconds(c_GeldigSeconden));
