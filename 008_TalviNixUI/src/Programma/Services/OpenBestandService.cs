@@ -445,6 +445,8 @@ public partial class OpenBestandService : IOpenBestandService
                                 .MaakBegroting(begroting, tempdir);
 
                             hulpBgrDb.OpslaanAls(true, null);
+                            // Closed with its lock, as a new estimate is before it opens.
+                            hulpBgrDb.Sluiten();
                             if (oudAantal != _logboek.Aantal)
                             {
                                 _client.ToonMelding(ProjectResources.TRD16191910);
@@ -465,6 +467,8 @@ public partial class OpenBestandService : IOpenBestandService
                                 .MaakBegroting(begroting, tempdir);
 
                             hulpBgrDb.OpslaanAls(true, null);
+                            // Closed with its lock, as a new estimate is before it opens.
+                            hulpBgrDb.Sluiten();
                             if (oudAantal2 != _logboek.Aantal)
                             {
                                 _client.ToonMelding(ProjectResources.TRD16191910);
