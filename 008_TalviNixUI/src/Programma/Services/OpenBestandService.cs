@@ -326,7 +326,7 @@ public partial class OpenBestandService : IOpenBestandService
                     ImportBestandType bestTypeSoort = BstImport.GeefImportBestandType(ofDlg.FileName);
                     // The chosen file's detected type must be one of the requested flags;
                     // otherwise only a message is shown and null is returned.
-                    if (gewensteBestandTypen.HasFlag(bestTypeSoort))
+                    if (bestTypeSoort != ImportBestandType.Onbekend && gewensteBestandTypen.HasFlag(bestTypeSoort))
                     {
                         // The start folder is remembered only for an accepted file type.
                         _client.RegistreerStartPad(registry_dirkey, Path.GetDirectoryName(ofDlg.FileName));
