@@ -78,26 +78,25 @@ public class BegrotingDocument
     }
 
     /// <summary>
-    /// Makes a new document in the storage folder from a template (copied under a free name
-    /// "Document n" with the template's extension), or without a template an empty Word
-    /// document; the table, when given, is written at its end.
+    /// Makes a new Word document (.docx) in the storage folder under a free name "Document n":
+    /// from a template with the estimate's properties for the template's fields, or without a
+    /// template an empty one; the table, when given, is written at its end.
     /// </summary>
     public static BegrotingDocument MaakNieuwDocument(IBegroting begroting, string locatie, string? sjabloon, IxtavoWordTabel? tabel)
     {
-        string ext = string.IsNullOrEmpty(sjabloon) ? ".docx" : Path.GetExtension(sjabloon);
         var namen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         foreach (var d in begroting.GeefDocumenten()) namen.Add(d.Naam);
         int n = 1;
         string naam;
         do
         {
-            naam = $"Document {n++}{ext}";
+            naam = $"Document {n++}.docx";
         } while (namen.Contains(naam) || File.Exists(Path.Combine(locatie, naam)));
         string pad = Path.Combine(locatie, naam);
         if (string.IsNullOrEmpty(sjabloon))
             new IxtavoWordDocument(pad).MaakDocument(null, false, [], null);
         else
-            File.Copy(sjabloon, pad);
+            new IxtavoWordDocument(pad).MaakDocument(sjabloon, false, BegrotingEigenschap.MaakBegrotingLijst(begroting), null);
         tabel?.Schrijven(pad);
         return new BegrotingDocument { Naam = naam, Status = BewaarItemMutatieStatus.Nieuw, BewaarLocatie = pad, BewerkLocatie = pad, GewijzigdOp = DateTime.Now };
     }

@@ -39,9 +39,9 @@ public sealed class IxtavoWordDocument : IDisposable
     }
 
     /// <summary>
-    /// Maakt het document (als sjabloon een .dotx): een kopie van bronPad als die gegeven is,
-    /// anders een leeg document met een titel en per eigenschap een regel met haar veld; daarna
-    /// krijgt het de eigenschappen.
+    /// Maakt het document (als sjabloon een .dotx, anders een .docx): een kopie van bronPad als die
+    /// gegeven is, anders een leeg document met een titel en per eigenschap een regel met haar veld;
+    /// daarna krijgt het de eigenschappen.
     /// </summary>
     public void MaakDocument(string? bronPad, bool alsSjabloon, IEnumerable<BegrotingEigenschap> eigenschappen, string? titel)
     {
@@ -50,10 +50,7 @@ public sealed class IxtavoWordDocument : IDisposable
         {
             File.Copy(bronPad, m_Pad, true);
             m_Document = WordprocessingDocument.Open(m_Pad, true);
-            if (alsSjabloon)
-            {
-                m_Document.ChangeDocumentType(WordprocessingDocumentType.Template);
-            }
+            m_Document.ChangeDocumentType(alsSjabloon ? WordprocessingDocumentType.Template : WordprocessingDocumentType.Document);
         }
         else
         {
