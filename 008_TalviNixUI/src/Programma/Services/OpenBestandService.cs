@@ -326,7 +326,7 @@ public partial class OpenBestandService : IOpenBestandService
                     ImportBestandType bestTypeSoort = BstImport.GeefImportBestandType(ofDlg.FileName);
                     // The chosen file's detected type must be one of the requested flags;
                     // otherwise only a message is shown and null is returned.
-                    if (gewensteBestandTypen.HasFlag(bestTypeSoort))
+                    if (bestTypeSoort != ImportBestandType.Onbekend && gewensteBestandTypen.HasFlag(bestTypeSoort))
                     {
                         // The start folder is remembered only for an accepted file type.
                         _client.RegistreerStartPad(registry_dirkey, Path.GetDirectoryName(ofDlg.FileName));
@@ -445,6 +445,8 @@ public partial class OpenBestandService : IOpenBestandService
                                 .MaakBegroting(begroting, tempdir);
 
                             hulpBgrDb.OpslaanAls(true, null);
+                            // Closed with its lock, as a new estimate is before it opens.
+                            hulpBgrDb.Sluiten();
                             if (oudAantal != _logboek.Aantal)
                             {
                                 _client.ToonMelding(ProjectResources.TRD16191910);
@@ -465,6 +467,8 @@ public partial class OpenBestandService : IOpenBestandService
                                 .MaakBegroting(begroting, tempdir);
 
                             hulpBgrDb.OpslaanAls(true, null);
+                            // Closed with its lock, as a new estimate is before it opens.
+                            hulpBgrDb.Sluiten();
                             if (oudAantal2 != _logboek.Aantal)
                             {
                                 _client.ToonMelding(ProjectResources.TRD16191910);
