@@ -212,12 +212,12 @@ public class BStructuur : IStructuur
         return false;
     }
 
-    /// <summary>Moves index to the next line right under element eltId that is no element; false when there is none.</summary>
+    /// <summary>Moves index to the next line right under element eltId (a sub-element or a supporting line); false when there is none.</summary>
     public bool GeefOnderbouwing(int eltId, ref int index)
     {
         for (int i = Math.Max(index + 1, 0); i < Lijst.Count; i++)
         {
-            if (Lijst[i]._PrtId == eltId && Lijst[i]._Tpe != EOnderbouwing.Element)
+            if (Lijst[i]._PrtId == eltId)
             {
                 index = i;
                 return true;
