@@ -1510,7 +1510,7 @@ namespace TalviNix.UI.Brink
           dlg.AddExtension = true;
           dlg.CheckPathExists = true;
           dlg.DefaultExt = "txt";
-          dlg.Filter = ProjectResources.BRB0169;
+          dlg.Filter = ProjectResources.TRTekstbestanden + " (*.txt)|*.txt";
           dlg.InitialDirectory = startpad;
           dlg.RestoreDirectory = true;
           dlg.Title = titel;
@@ -1666,7 +1666,7 @@ namespace TalviNix.UI.Brink
           dlg.AddExtension = true;
           dlg.CheckPathExists = true;
           dlg.DefaultExt = "dbf";
-          dlg.Filter = ProjectResources.BRB0180;
+          dlg.Filter = "dBase (*.dbf)|*.dbf";
           dlg.InitialDirectory = startpad;
           dlg.RestoreDirectory = true;
           dlg.Title = titel;

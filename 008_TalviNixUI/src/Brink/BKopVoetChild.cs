@@ -348,7 +348,7 @@ namespace TalviNix.UI.Brink
                 {
                     AddExtension = true,
                     DefaultExt = BL.Brink.Extensions.StringExtensions.SubstringSafe(".bmp", 1),
-                    Filter = ProjectResources.BRB0223
+                    Filter = "Afbeeldingen"
                         + "|*.bmp;*.ico;*.gif;*.png;*.jpeg;*.jpg"
                         + "|Windows Bitmap (*.bmp)|*.bmp"
                         + "|Windows Icon (*.ico)|*.ico"

@@ -155,7 +155,7 @@ public class BucWebViewerNav : BucWebViewer
         OpenFileDialog dialog = new()
         {
             CheckFileExists = true,
-            Filter = ProjectResources.BRB0366,
+            Filter = "Alle bestanden (*.*)|*.*",
             InitialDirectory = _lanraVan.GetLocation(Configuratie.Enums.ApplicationLocation.Symbolen) ?? string.Empty,
             Title = ProjectResources.BRB0367
         };
