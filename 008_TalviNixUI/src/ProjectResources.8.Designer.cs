@@ -2832,5 +2832,11 @@ namespace TalviNix.UI {
                 return ResourceManager.GetString("TRGebruiker_verwijderen", resourceCulture);
             }
         }
+        
+        internal static string TRNieuweKolomVanX0 {
+            get {
+                return ResourceManager.GetString("TRNieuweKolomVanX0", resourceCulture);
+            }
+        }
     }
 }

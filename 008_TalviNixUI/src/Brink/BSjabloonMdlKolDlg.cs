@@ -413,7 +413,7 @@ namespace TalviNix.UI.Brink
 
 			if (m_Nieuw)
 			{
-				Text = string.Format(ProjectResources.BRB0369, m_Model._Naam);
+				Text = string.Format(ProjectResources.TRNieuweKolomVanX0, m_Model._Naam);
 				cm_Vorig.Visible = cm_Volgend.Visible = false;
 			}
 

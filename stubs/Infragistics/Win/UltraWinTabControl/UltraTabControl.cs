@@ -33,6 +33,16 @@ public class UltraTabControl : UltraControlBase
         Size = new Size(200, 100);
     }
 
+    /// <summary>
+    /// Mono drops the layout that a size set during the designer's suspended layout leaves
+    /// pending, so the docked headers and pages are laid out to that size once the control is made.
+    /// </summary>
+    protected override void OnCreateControl()
+    {
+        base.OnCreateControl();
+        PerformLayout();
+    }
+
     public event SelectedTabChangingEventHandler SelectedTabChanging;
     public event SelectedTabChangedEventHandler SelectedTabChanged;
 
