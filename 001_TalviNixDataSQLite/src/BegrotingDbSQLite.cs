@@ -90,7 +90,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
    public bool _Verouderd { get; }
    public bool _Onbekend { get; }
    public bool _Verstoord { get; }
-   public ELocatieType _LocatieType => ELocatieType.File;
+   public ELocatieType _LocatieType => ELocatieType.Document;
 
    public IBegrotingDb? _PrijzenBoekDb => _prijzenBoekDb ?? (_prijzenBoekDb = CreatePrijzenBoekDb());
 

@@ -136,7 +136,7 @@ public abstract class BegrotingDb : IBegrotingDb
 
     public int _Versie => m_Versie;
 
-    public ELocatieType _LocatieType => m_TradDatabase._OnServer ? ELocatieType.MSSQLServer : ELocatieType.File;
+    public ELocatieType _LocatieType => m_TradDatabase._OnServer ? ELocatieType.Tabel : ELocatieType.Document;
 
     public IBegrotingDb? _PrijzenBoekDb => m_PrijzenBoekDb;
 

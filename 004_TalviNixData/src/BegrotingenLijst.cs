@@ -92,9 +92,10 @@ public class BegrotingenLijst : IBegrotingenLijst
 
     public string Locatie(int pIndex) => GeefBegrotingDb(pIndex)?.GeefLocatie() ?? string.Empty;
 
-    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.MSSQLServer : ELocatieType.File;
+    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.Tabel : ELocatieType.Document;
 
-    public string Naam(int index) => Path.GetFileName(Locatie(index));
+    /// <summary>De naam zonder extensie, zoals de lijst haar toont en hernoemt; de extensie staat in de kolom Type.</summary>
+    public string Naam(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
 
     public string Oms(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
 

@@ -40,7 +40,7 @@ public class BrinkDatabaseFactoryProvider : IBrinkDatabaseFactoryProvider
     public string CreateLocation(string naam, bool createEmpty, BrinkDatabaseType databaseType)
     {
         // In SQL Server heet een database naar haar naam.
-        if (GeefLocatieType(databaseType) == ELocatieType.MSSQLServer)
+        if (GeefLocatieType(databaseType) == ELocatieType.Tabel)
         {
             return naam;
         }
@@ -73,7 +73,7 @@ public class BrinkDatabaseFactoryProvider : IBrinkDatabaseFactoryProvider
     private static ELocatieType GeefLocatieType(BrinkDatabaseType databaseType) => databaseType switch
     {
         BrinkDatabaseType.None => ELocatieType.Onbekend,
-        BrinkDatabaseType.MicrosoftSqlServer or BrinkDatabaseType.MSSQLViaIbDatabase => ELocatieType.MSSQLServer,
-        _ => ELocatieType.File,
+        BrinkDatabaseType.MicrosoftSqlServer or BrinkDatabaseType.MSSQLViaIbDatabase => ELocatieType.Tabel,
+        _ => ELocatieType.Document,
     };
 }

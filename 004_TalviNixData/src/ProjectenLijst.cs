@@ -94,7 +94,7 @@ public class ProjectenLijst : IDirectoryLijst
 
     public string Locatie(int pIndex) => string.IsNullOrEmpty(Naam(pIndex)) ? string.Empty : Path.Combine(Directory, Naam(pIndex));
 
-    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.MSSQLServer : ELocatieType.File;
+    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.Tabel : ELocatieType.Document;
 
     public bool HeeftStatus() => _IsProjectOpen != null;
 

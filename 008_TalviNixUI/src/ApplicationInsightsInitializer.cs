@@ -69,10 +69,10 @@ namespace TalviNix.UI
 				var db = Data.BrinkDatabaseFactoryProvider.LocatieType(true);
 				switch(db)
 				{
-					case ELocatieType.File:
+					case ELocatieType.Document:
 						return "FoxPro";
 
-					case ELocatieType.MSSQLServer:
+					case ELocatieType.Tabel:
 						return "SQL Server";						
 
 					default:

@@ -316,7 +316,7 @@ public class BegrotingsbestandTests : IDisposable
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
     /// <summary>
     /// The management view's list of a folder (BegrotingenLijst): a saved estimate is listed with
-    /// its file name and location, free while the open check reports it open for everyone and in
+    /// its name (the file name without extension) and location, free while the open check reports it open for everyone and in
     /// use on this pc while this program has it open.
     /// </summary>
     [Fact]
@@ -331,7 +331,7 @@ public class BegrotingsbestandTests : IDisposable
         lijst.Verversen();
 
         Assert.Equal(1, lijst.Aantal());
-        Assert.Equal(Path.GetFileName(bestand), lijst.Naam(0));
+        Assert.Equal(Path.GetFileNameWithoutExtension(bestand), lijst.Naam(0));
         Assert.Equal(Path.GetFullPath(bestand), Path.GetFullPath(lijst.Locatie(0)));
         Assert.Equal(EDLStatus.StatusVrij, lijst.Status(0));
         geopend = true;

@@ -200,7 +200,7 @@ namespace TalviNix.Data.MSSQL
         /// </summary>
         public ELocatieType LocatieType()
         {
-            return ELocatieType.MSSQLServer;
+            return ELocatieType.Tabel;
         }
 
         /// <summary>

@@ -564,7 +564,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 		}
 		string locatie = m_BegrotingUi._BegrotingDb.GeefLocatie();
 		bool applyDefExt = true;
-		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.MSSQLServer)
+		if (testdefext && m_BegrotingUi._BegrotingDb._LocatieType != ELocatieType.Tabel)
 		{
 			if (!BrinkDatabase.MagExtensie(Path.GetExtension(locatie)))
 			{
