@@ -178,6 +178,8 @@ public class UltraListView : HostingControlBase
         e.CancelEdit = true;
         if (!exiting.Cancel && exiting.ApplyChanges) item.Value = exiting.Editor.Value;
         EditingItem = null;
+        // An edit the program asked for ends here: a click on a selected item edits again only when AllowEdit says so.
+        m_View.LabelEdit = ItemSettings.AllowEdit.Is(false);
         ItemExitedEditMode?.Invoke(this, new ItemExitedEditModeEventArgs(item));
     }
 
