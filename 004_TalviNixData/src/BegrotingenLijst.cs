@@ -78,10 +78,17 @@ public class BegrotingenLijst : IBegrotingenLijst
         }
     }
 
+    /// <summary>
+    /// Verwijdert de begroting uit de opslag, zoals het programma een begroting verwijdert: een
+    /// gedeelde referentie wordt eerst gesloten, de opslag sluit de begroting (en geeft haar slot
+    /// vrij) en verwijdert haar; daarna verdwijnt ze uit de lijst.
+    /// </summary>
     public void Verwijderen(int index)
     {
         if (IsIndex(index))
         {
+            BegrotingFactory.VerwijderRefBgrUitRefBgrCollectie(Locatie(index));
+            m_Begrotingen[index].Verwijderen();
             m_Begrotingen.RemoveAt(index);
         }
     }

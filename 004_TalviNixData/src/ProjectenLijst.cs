@@ -47,6 +47,7 @@ public class ProjectenLijst : IDirectoryLijst
     {
         if (index >= 0 && index < m_Projecten.Count)
         {
+            m_Projecten[index].Verwijderen();
             m_Projecten.RemoveAt(index);
         }
     }
