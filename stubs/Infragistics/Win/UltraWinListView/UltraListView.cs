@@ -115,19 +115,23 @@ public class UltraListView : HostingControlBase
     public void EndUpdate() => m_View.EndUpdate();
 
     /// <summary>The item at a point in client coordinates, or null.</summary>
-    public UltraListViewItem ItemFromPoint(Point point) => ItemAt(m_View.GetItemAt(point.X, point.Y) ?? m_View.HitTest(point).Item);
+    public UltraListViewItem ItemFromPoint(Point point) => ItemAt(m_View.GetItemAt(point.X, point.Y) ?? HitTest(point).Item);
     public UltraListViewItem ItemFromPoint(int x, int y) => ItemFromPoint(new Point(x, y));
 
     /// <summary>The sub item at a point in client coordinates (Details view), or null.</summary>
     public UltraListViewSubItem SubItemFromPoint(Point point)
     {
-        var hit = m_View.HitTest(point);
+        var hit = HitTest(point);
         var item = ItemAt(hit.Item);
         if (item == null || hit.SubItem == null || m_View.View != System.Windows.Forms.View.Details) return null;
         var index = hit.Item.SubItems.IndexOf(hit.SubItem) - 1;
         var shown = ShownColumns();
         return index >= 0 && index < shown.Count ? item.SubItems[shown[index]] : null;
     }
+
+    /// <summary>What lies at a point; nothing outside the list (the mouse held down and moved out), where Mono's HitTest throws.</summary>
+    private ListViewHitTestInfo HitTest(Point point) =>
+        m_View.ClientRectangle.Contains(point) ? m_View.HitTest(point) : new ListViewHitTestInfo(null, null, ListViewHitTestLocations.None);
 
     internal UltraListViewItem ItemAt(ListViewItem item) => item?.Tag as UltraListViewItem;
 
@@ -255,7 +259,7 @@ public class UltraListView : HostingControlBase
         if (subItem == m_HoverSubItem && item == m_HoverItem) return;
         m_HoverSubItem = subItem;
         m_HoverItem = item;
-        var hit = m_View.HitTest(point);
+        var hit = HitTest(point);
         if (hit.Item == null)
         {
             MouseEnterElement?.Invoke(this, new UIElementEventArgs(new UltraListViewUIElement(Rectangle.Empty)));
