@@ -1022,9 +1022,7 @@ namespace TalviNix.UI.Brink
                     UltraTreeNode node = this.GeefXYNode( point.X, point.Y );
                     if ( node != null )
                     {
-                        // The target path is lower-cased before the authorisation check and before
-                        // PlakInNode.
-                        string path = node.FullPath.ToLower();
+                        string path = node.FullPath;
 
                         if ( !IsGebruikerGeautoriseerd( path, _mapContext, true ) ) return;
 
