@@ -667,6 +667,8 @@ public abstract class BegrotingDb : IBegrotingDb
         begrotingDb.LeesMeetstaten();
         IBegrotingDb nieuweDb = IoC.Resolve<IBegrotingDbFactory>(databaseType).MaakBegroting(begrotingDb._Begroting, begrotingDb.GeefParentLocatie());
         nieuweDb.OpslaanAls(true, begrotingDb);
+        // Bewaard en weer gesloten (haar slot vrij), zoals een begroting uit de lijst: wie ermee werkt opent haar.
+        nieuweDb.Sluiten();
         return nieuweDb;
     }
 

@@ -2,8 +2,10 @@ using System.Globalization;
 using TalviNix.BL.Brink;
 using TalviNix.Business.Interfaces;
 using TalviNix.Configuratie;
+using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
 
 namespace TalviNix.Data;
 
@@ -34,11 +36,18 @@ public class BegrotingenLijst : IBegrotingenLijst
     /// </summary>
     public Func<IBegrotingDb, BegrotingDb.EOpenBegrotingStatus>? IsBegrotingOpen { get; set; }
 
+    /// <summary>
+    /// Leest de begrotingen van de map, met daarachter die in het oude formaat (.xtbf): die worden
+    /// niet gelezen maar omgezet (Bestand Converteren) of bij het openen omgezet.
+    /// </summary>
     public virtual void Verversen()
     {
         m_Begrotingen = string.IsNullOrEmpty(Directory)
             ? new List<IBegrotingDb>()
-            : IoC.Resolve<IBegrotingFactory>().GeefBegrotingen(Directory, m_Wildcard).ToList();
+            : IoC.Resolve<IBegrotingFactory>().GeefBegrotingen(Directory, m_Wildcard)
+                .Concat(IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Xtbf).CreateBrinkDatabases(Directory, m_Wildcard, BrinkDatabaseFoxPro.c_Extensie, true)
+                    .Select(database => new BegrotingFoxPro((IBrinkDatabaseFoxPro)database)))
+                .ToList();
     }
 
     /// <summary>

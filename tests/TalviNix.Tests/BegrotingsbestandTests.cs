@@ -3,6 +3,7 @@ using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Interfaces;
+using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;
 using TalviNix.Data.SQLite;
 using TalviNix.DependencyConfiguration;
@@ -33,6 +34,7 @@ public class BegrotingsbestandTests : IDisposable
         services.RegisterConfiguratieDependencies(manager)
             .RegisterModelDependencies()
             .RegisterSQLiteDependencies()
+            .RegisterFoxProDependencies()
             .RegisterFileLockingDependencies();
         // What the user interface registers (RegisterUiDependencies); the message window is the
         // main window there.
