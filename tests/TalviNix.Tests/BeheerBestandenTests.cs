@@ -1,0 +1,122 @@
+using System.Reflection;
+using Infragistics.Win.UltraWinListView;
+using TalviNix.BL;
+using TalviNix.Data.FoxPro;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI.Beheer;
+using TalviNix.UI.Brink;
+using TalviNix.UI.Programma.Services;
+using Xunit;
+
+namespace TalviNix.Tests;
+
+/// <summary>
+/// The budget management view of the started program ("Beheer Begrotingen": BucBeheerBegrotingen
+/// over the BegrotingenLijst that BucBeheerWeergave makes) acting on the files of the budgets folder.
+/// </summary>
+public class BeheerBestandenTests
+{
+    private readonly string m_Map = Path.Combine(Path.GetTempPath(), "TalviNixBeheer_" + Guid.NewGuid().ToString("N"));
+
+    private string Begrotingen => Path.Combine(m_Map, "Begrotingen");
+
+    /// <summary>
+    /// A budget renamed in the list's edit box gets the new file name; a budget deleted from the
+    /// list leaves the folder and does not come back at the next refresh.
+    /// </summary>
+    [Fact]
+    public void BegrotingInDeLijstHernoemenEnVerwijderen()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(m_Map);
+        MaakBegroting("Woning");
+        MaakBegroting("Schuur");
+        var (beheer, lijst) = ToonBeheerBegrotingen();
+
+        var woning = beheer._ListView.Items.Cast<UltraListViewItem>().Single(i => i.Text == "Woning");
+        var wijzigen = typeof(BucBeheerBestanden).GetMethod("ListViewItemWijzigen", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        Assert.True((bool)wijzigen.Invoke(beheer, new object[] { "Woning 2024", woning })!);
+        Assert.True(File.Exists(Path.Combine(Begrotingen, "Woning 2024.xtb")));
+        Assert.False(File.Exists(Path.Combine(Begrotingen, "Woning.xtb")));
+
+        lijst.Verversen();
+        lijst.Verwijderen(lijst.ZoekIdent("Schuur"));
+        Assert.False(File.Exists(Path.Combine(Begrotingen, "Schuur.xtb")));
+        lijst.Verversen();
+        Assert.Equal(new[] { "Woning 2024" }, Enumerable.Range(0, lijst.Aantal()).Select(lijst.Naam));
+    }
+
+    /// <summary>
+    /// A budget in the older format (.xtbf, written with the FoxPro layer) is listed beside the
+    /// current ones, so that "Bestand Converteren" can be chosen for it; converting writes it as a
+    /// free .xtb with its lines.
+    /// </summary>
+    [Fact]
+    public void OudeBegrotingInDeLijstConverteren()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(m_Map);
+        MaakBegroting("Woning");
+        MaakXtbf("Oudbouw");
+        var (_, lijst) = ToonBeheerBegrotingen();
+
+        int index = lijst.ZoekIdent("Oudbouw");
+        Assert.Equal("XTBF", lijst.Gegeven("Type", index));
+        var oud = Assert.IsType<BegrotingFoxPro>(lijst.GeefBegrotingDb(index));
+
+        var nieuw = OpenBestandService.ConvertToDatabaseTypeDefault(oud, IoC.ResolveLogger<BeheerBestandenTests>())!;
+        Assert.Equal(Path.Combine(Begrotingen, "Oudbouw.xtb"), nieuw.GeefLocatie());
+        Assert.False(File.Exists(nieuw.GeefLocatie() + ".lock"));
+        Assert.True(nieuw.Inlezen(true));
+        Assert.Equal("Fundering", nieuw._Begroting!._Stu[1]._Regel!._Omschrijving);
+    }
+
+    /// <summary>The management view and its list of the budgets folder, as "Beheer Begrotingen" shows them.</summary>
+    private static (BucBeheerBegrotingen, TalviNix.Data.BegrotingenLijst) ToonBeheerBegrotingen()
+    {
+        var weergave = new BucBeheerWeergave(BucTitel.EWeergaveStatus.Onzichtbaar);
+        var beheer = weergave._Begroting;
+        beheer._BestandenLijst = weergave.MaakBeheerBegrotingenLijst();
+        beheer.ToonBestanden();
+        return (beheer, weergave._BegrotingenLijst);
+    }
+
+    private void MaakBegroting(string naam)
+    {
+        var begroting = new BBegroting(naam, BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler());
+        begroting.MaakElement(0, true);
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, Begrotingen);
+        db.OpslaanAls(true);
+        db.Sluiten();
+    }
+
+    /// <summary>A budget with a top element and the element "Fundering" in the older format.</summary>
+    private void MaakXtbf(string naam)
+    {
+        var db = new BrinkDatabaseFoxPro(Path.Combine(Begrotingen, naam + BrinkDatabaseFoxPro.c_Extensie), false);
+        db.Aanmaken();
+        void Tabel(string tabelNaam, DbfVeld[] velden, params object[][] rijen)
+        {
+            var tabel = new DbfTabel(velden);
+            foreach (object[] rij in rijen)
+            {
+                int record = tabel.RecordToevoegen();
+                for (int veld = 0; veld < rij.Length; veld++)
+                {
+                    tabel.ZetWaarde(record, veld, rij[veld]);
+                }
+            }
+
+            db.SchrijfTabel(tabelNaam, tabel);
+        }
+
+        Tabel(BegrotingFoxPro.c_Bgr, new[] { DbfVeld.Tekst("tpe", 3), DbfVeld.Tekst("vlt", 3), DbfVeld.Getal("bvaid", 5, 0) }, new object[] { "TRD", "EUR", 1m });
+        Tabel(BegrotingFoxPro.c_Bva, new[] { DbfVeld.Tekst("vlt", 3), DbfVeld.Getal("koers", 10, 4), DbfVeld.Getal("bvaid", 5, 0) }, new object[] { "EUR", 1m, 1m });
+        Tabel(BegrotingFoxPro.c_Stu, new[] { DbfVeld.Getal("rglnr", 6, 0), DbfVeld.Tekst("tpe", 3), DbfVeld.Getal("rglid", 6, 0), DbfVeld.Getal("prtid", 6, 0) },
+            new object[] { 0m, "ELT", 1m, 0m }, new object[] { 1m, "ELT", 2m, 1m });
+        Tabel(BegrotingFoxPro.c_Elt, new[] { DbfVeld.Getal("eltid", 6, 0), DbfVeld.Tekst("oms", 60) }, new object[] { 1m, naam }, new object[] { 2m, "Fundering" });
+        db.Sluiten();
+    }
+}
