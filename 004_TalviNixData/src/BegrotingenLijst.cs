@@ -2,8 +2,10 @@ using System.Globalization;
 using TalviNix.BL.Brink;
 using TalviNix.Business.Interfaces;
 using TalviNix.Configuratie;
+using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
 
 namespace TalviNix.Data;
 
@@ -34,11 +36,18 @@ public class BegrotingenLijst : IBegrotingenLijst
     /// </summary>
     public Func<IBegrotingDb, BegrotingDb.EOpenBegrotingStatus>? IsBegrotingOpen { get; set; }
 
+    /// <summary>
+    /// Leest de begrotingen van de map, met daarachter die in het oude formaat (.xtbf): die worden
+    /// niet gelezen maar omgezet (Bestand Converteren) of bij het openen omgezet.
+    /// </summary>
     public virtual void Verversen()
     {
         m_Begrotingen = string.IsNullOrEmpty(Directory)
             ? new List<IBegrotingDb>()
-            : IoC.Resolve<IBegrotingFactory>().GeefBegrotingen(Directory, m_Wildcard).ToList();
+            : IoC.Resolve<IBegrotingFactory>().GeefBegrotingen(Directory, m_Wildcard)
+                .Concat(IoC.Resolve<IBrinkDatabaseFactory>(BrinkDatabaseType.Xtbf).CreateBrinkDatabases(Directory, m_Wildcard, BrinkDatabaseFoxPro.c_Extensie, true)
+                    .Select(database => new BegrotingFoxPro((IBrinkDatabaseFoxPro)database)))
+                .ToList();
     }
 
     /// <summary>
@@ -78,10 +87,17 @@ public class BegrotingenLijst : IBegrotingenLijst
         }
     }
 
+    /// <summary>
+    /// Verwijdert de begroting uit de opslag, zoals het programma een begroting verwijdert: een
+    /// gedeelde referentie wordt eerst gesloten, de opslag sluit de begroting (en geeft haar slot
+    /// vrij) en verwijdert haar; daarna verdwijnt ze uit de lijst.
+    /// </summary>
     public void Verwijderen(int index)
     {
         if (IsIndex(index))
         {
+            BegrotingFactory.VerwijderRefBgrUitRefBgrCollectie(Locatie(index));
+            m_Begrotingen[index].Verwijderen();
             m_Begrotingen.RemoveAt(index);
         }
     }
@@ -92,9 +108,10 @@ public class BegrotingenLijst : IBegrotingenLijst
 
     public string Locatie(int pIndex) => GeefBegrotingDb(pIndex)?.GeefLocatie() ?? string.Empty;
 
-    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.MSSQLServer : ELocatieType.File;
+    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.Tabel : ELocatieType.Document;
 
-    public string Naam(int index) => Path.GetFileName(Locatie(index));
+    /// <summary>De naam zonder extensie, zoals de lijst haar toont en hernoemt; de extensie staat in de kolom Type.</summary>
+    public string Naam(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
 
     public string Oms(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
 

@@ -47,6 +47,7 @@ public class ProjectenLijst : IDirectoryLijst
     {
         if (index >= 0 && index < m_Projecten.Count)
         {
+            m_Projecten[index].Verwijderen();
             m_Projecten.RemoveAt(index);
         }
     }
@@ -94,7 +95,7 @@ public class ProjectenLijst : IDirectoryLijst
 
     public string Locatie(int pIndex) => string.IsNullOrEmpty(Naam(pIndex)) ? string.Empty : Path.Combine(Directory, Naam(pIndex));
 
-    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.MSSQLServer : ELocatieType.File;
+    public ELocatieType LocatieType() => ConfiguratieHelper.IsSqlServerDatabase ? ELocatieType.Tabel : ELocatieType.Document;
 
     public bool HeeftStatus() => _IsProjectOpen != null;
 
