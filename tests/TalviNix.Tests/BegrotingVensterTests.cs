@@ -1,8 +1,10 @@
 using System.Windows.Forms;
+using TalviNix.BL;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI.Begroting;
+using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
@@ -60,6 +62,38 @@ public class BegrotingVensterTests
         var bronRegels = bron._BegrotingUi._Begroting._Stu;
         Assert.Equal(bronRegels._Aantal, regels._Aantal);
         Assert.Equal(Enumerable.Range(1, bronRegels._Aantal - 1).Select(i => bronRegels[i]._Tpe), Enumerable.Range(1, regels._Aantal - 1).Select(i => regels[i]._Tpe));
+    }
+
+    /// <summary>
+    /// An element renamed in the structure tree with a code alone keeps its own description: the
+    /// window looks the element up by its id, which is not its place in the structure.
+    /// </summary>
+    [Fact]
+    public void ElementInDeBoomHernoemdMetAlleenEenCodeHoudtZijnOmschrijving()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting.WijzigStringBgrRegel(true, 1, BBegrotingsRegel.EGegeven.Omschrijving, "Wanden", null, out _);
+        begroting.WijzigStringBgrRegel(true, 2, BBegrotingsRegel.EGegeven.Omschrijving, "Metselwerk", null, out _);
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, Path.Combine(m_Map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
+        var venster = programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        var boom = ((BTucBegroting)venster._UcBegroting)._UcTree.TreeView;
+        var element = venster._BegrotingUi._Begroting._Stu[1];
+        var node = boom.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Tag == element);
+
+        // Rename (F2) on the element, "99" typed in its label, Enter.
+        boom.SelectedNode = node;
+        venster.CmBgrClcTvwHernoem_Click(this, EventArgs.Empty);
+        boom.Controls.OfType<TextBox>().Single().Text = "99";
+        node.EndEdit(false);
+
+        Assert.Equal("99", element._Regel!._CclCde);
+        Assert.Equal("Wanden", element._Regel._Omschrijving);
+        Assert.Equal("99 Wanden", node.Text);
     }
 
     private StartupTests.Programma StartHoofdvenster()

@@ -128,7 +128,7 @@ public class BTucBeheerMtsBgrRegels : BucListview
                 {
                     try
                     {
-                        reg = m_Begroting._Stu.GeefBegrotingsRegel(m_Begroting._Stu.ZoekId(kps._DocumentId));
+                        reg = m_Begroting._Stu.GeefBegrotingsRegel(kps._DocumentId);
                         // Only Geen and Kosten rows fill the strings; for any other onderbouwing
                         // type the array keeps the values of the previous row and reg is still
                         // added.

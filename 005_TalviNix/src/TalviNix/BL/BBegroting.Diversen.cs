@@ -68,7 +68,7 @@ public partial class BBegroting
     public int GeefElementStatus(int elementId)
     {
         int i = m_Stu.ZoekElement(elementId);
-        return i < 0 ? 0 : m_Stu.GeefBegrotingsRegel(i)?._Stt ?? 0;
+        return i < 0 ? 0 : GeefBegrotingsRegel(i)?._Stt ?? 0;
     }
 
     /// <summary>Whether a line has a fixed quantity (its quantity is not taken from a measurement sheet).</summary>
@@ -86,7 +86,7 @@ public partial class BBegroting
         GroepeerOpdrachten();
         for (int i = 1; i < m_Stu._Aantal; i++)
         {
-            if (m_Stu.GeefBegrotingsRegel(i) is not BBegrotingsRegel r) continue;
+            if (GeefBegrotingsRegel(i) is not BBegrotingsRegel r) continue;
             string url = r.GeefString(BBegrotingsRegel.EGegeven.Url, false);
             if (url.IndexOf(zoektekst, StringComparison.OrdinalIgnoreCase) < 0) continue;
             string nieuw = url.Replace(zoektekst, vervangtekst ?? string.Empty);
@@ -156,9 +156,9 @@ public partial class BBegroting
             var b = Begroting;
             int oudId = b._VttId;
             if (oudId == m_RegelId) return false;
-            if (b.m_Stu.GeefBegrotingsRegel(b.m_Stu.ZoekId(m_RegelId)) is not BKostenpost nieuw) return false;
+            if (b.m_Stu.GeefBegrotingsRegel(m_RegelId) is not BKostenpost nieuw) return false;
             _VttIndexOud = oudId == 0 ? 0 : b.m_Stu.ZoekId(oudId);
-            if (b.m_Stu.GeefBegrotingsRegel(_VttIndexOud) is BKostenpost oud && oudId != 0)
+            if (b.GeefBegrotingsRegel(_VttIndexOud) is BKostenpost oud && oudId != 0)
             {
                 m_CodeOud = oud._VzpId;
                 oud.WijzigString(BBegrotingsRegel.EGegeven.Stuurcode, string.Empty, out _);
@@ -172,9 +172,9 @@ public partial class BBegroting
         protected override void Herstellen()
         {
             var b = Begroting;
-            if (b.m_Stu.GeefBegrotingsRegel(b.m_Stu.ZoekId(m_RegelId)) is BKostenpost nieuw)
+            if (b.m_Stu.GeefBegrotingsRegel(m_RegelId) is BKostenpost nieuw)
                 nieuw.WijzigString(BBegrotingsRegel.EGegeven.Stuurcode, m_CodeNieuwOud, out _);
-            if (_VttIndexOud > 0 && b.m_Stu.GeefBegrotingsRegel(_VttIndexOud) is BKostenpost oud)
+            if (_VttIndexOud > 0 && b.GeefBegrotingsRegel(_VttIndexOud) is BKostenpost oud)
                 oud.WijzigString(BBegrotingsRegel.EGegeven.Stuurcode, m_CodeOud, out _);
             b.Rekenen(ERekendiepte.Alles);
         }
@@ -188,7 +188,7 @@ public partial class BBegroting
         GroepeerOpdrachten();
         foreach (int i in regels)
         {
-            var r = m_Stu.GeefBegrotingsRegel(i)!;
+            var r = GeefBegrotingsRegel(i)!;
             int stt = r._Stt;
             Doe(new BWijzigStatusBgrRegel(i, stt, stt & ~BBegrotingsRegel.c_BitNieuwePagina, false, 0.0));
         }
@@ -230,7 +230,7 @@ public partial class BBegroting
     /// </summary>
     public BMeetstaatKoppeling? MeetstaatKoppelen(BMeetstaat meetstaat, int stuIndex, int kolomId = 0, int regelId = 0)
     {
-        if (m_Stu.GeefBegrotingsRegel(stuIndex) is not BBegrotingsRegel regel || !regel._Koppelbaar) return null;
+        if (GeefBegrotingsRegel(stuIndex) is not BBegrotingsRegel regel || !regel._Koppelbaar) return null;
         if (!_Meetstaten.Contains(meetstaat)) _Meetstaten.Add(meetstaat);
         var koppeling = ZoekMeetstaatKoppeling(regel._MstKid);
         if (koppeling?._MeetstaatId != meetstaat._Id)
@@ -275,7 +275,7 @@ public partial class BBegroting
         bool iets = false;
         foreach (int i in indexen.ToList())
         {
-            if (m_Stu.GeefBegrotingsRegel(i) is not BBegrotingsRegel r || r._MstKid == 0) continue;
+            if (GeefBegrotingsRegel(i) is not BBegrotingsRegel r || r._MstKid == 0) continue;
             int nieuw = herstellen ? Math.Abs(r._MstKid) : -Math.Abs(r._MstKid);
             if (nieuw == r._MstKid) continue;
             r._MstKid = nieuw;

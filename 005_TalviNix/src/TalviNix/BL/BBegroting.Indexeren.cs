@@ -87,7 +87,7 @@ public partial class BBegroting
             var middelen = new HashSet<BMiddel>();
             foreach (int i in m_StuIndexen.Where(i => i > 0 && i < stu._Aantal))
             {
-                var regel = stu.GeefBegrotingsRegel(i);
+                var regel = stu.LeesBegrotingsRegel(i)._Regel;
                 if (regel == null || !VoldoetAanMasker(m_Kolom == c_GeenKolom ? string.Empty : regel.GeefString((BBegrotingsRegel.EGegeven)m_Kolom, false).Trim()))
                     continue;
                 if (regel is BKostenpost kp)

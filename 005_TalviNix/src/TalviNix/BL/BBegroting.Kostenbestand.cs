@@ -24,7 +24,7 @@ public partial class BBegroting
         for (int i = 1; i < m_Stu._Aantal && m_Stu[i]._Tpe == EOnderbouwing.Element; i++)
         {
             if (i > 1 && m_Stu[i]._PrtId != m_Stu[i - 1]._Id) break;
-            int gevonden = KbZoekElement(doel, doelIndex, m_Stu.GeefBegrotingsRegel(i)?._CclCde);
+            int gevonden = KbZoekElement(doel, doelIndex, GeefBegrotingsRegel(i)?._CclCde);
             if (gevonden < 0) break;
             m_Stu[i]._Niveau = -1;
             invoegenVanaf = doelIndex = gevonden;
@@ -72,7 +72,7 @@ public partial class BBegroting
 
     private static bool IsElementMetCode(IBegroting begroting, int index, string code) =>
         index >= 0 && begroting._Stu[index]._Tpe == EOnderbouwing.Element &&
-        string.Equals(begroting._Stu.GeefBegrotingsRegel(index)?._CclCde.Trim(), code, StringComparison.OrdinalIgnoreCase);
+        string.Equals(begroting.GeefBegrotingsRegel(index)?._CclCde.Trim(), code, StringComparison.OrdinalIgnoreCase);
 
     #endregion
 }

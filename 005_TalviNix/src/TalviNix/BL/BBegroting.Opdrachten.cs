@@ -124,7 +124,7 @@ public partial class BBegroting
 
         protected override bool Doen()
         {
-            if (Begroting._Stu.GeefBegrotingsRegel(m_StuIndex) is not BBegrotingsRegel regel) return false;
+            if (Begroting.GeefBegrotingsRegel(m_StuIndex) is not BBegrotingsRegel regel) return false;
             m_Oud = regel.GeefWaardeObject(m_Gegeven);
             bool gewijzigd;
             switch (m_Waarde)
@@ -146,7 +146,7 @@ public partial class BBegroting
 
         protected override void Herstellen()
         {
-            if (Begroting._Stu.GeefBegrotingsRegel(m_StuIndex) is not BBegrotingsRegel regel) return;
+            if (Begroting.GeefBegrotingsRegel(m_StuIndex) is not BBegrotingsRegel regel) return;
             regel.ZetWaardeObject(m_Gegeven, m_Oud);
             Begroting.RegelGewijzigd(m_StuIndex);
         }
@@ -198,7 +198,7 @@ public partial class BBegroting
     /// <summary>Folds an element in or out (a flag of its status, not an undoable change).</summary>
     public void WijzigInUitKlappen(int stuIndex, bool inklappen)
     {
-        if (m_Stu.GeefBegrotingsRegel(stuIndex) is IBegrotingsRegel r) r.ZetRegelStatus(ERegelStatus.INGEKLAPT, inklappen);
+        if (GeefBegrotingsRegel(stuIndex) is IBegrotingsRegel r) r.ZetRegelStatus(ERegelStatus.INGEKLAPT, inklappen);
     }
 
     /// <summary>Changes the status of a line (and, with it, the intermediate costs).</summary>
@@ -229,7 +229,7 @@ public partial class BBegroting
 
         private bool Zet(int status)
         {
-            if (Begroting._Stu.GeefBegrotingsRegel(m_StuIndex) is not IBegrotingsRegel r) return false;
+            if (Begroting.GeefBegrotingsRegel(m_StuIndex) is not IBegrotingsRegel r) return false;
             r._Stt = status;
             if (m_Rekenen) Begroting.Rekenen(ERekendiepte.Alles);
             return true;
@@ -259,7 +259,7 @@ public partial class BBegroting
 
         private bool Zet(int status)
         {
-            if (Begroting._Stu.GeefBegrotingsRegel(m_StuIndex) is not IBegrotingsRegel r) return false;
+            if (Begroting.GeefBegrotingsRegel(m_StuIndex) is not IBegrotingsRegel r) return false;
             r.WijzigDouble(BBegrotingsRegel.EGegeven.IsBlokkade, status);
             return true;
         }
@@ -359,7 +359,7 @@ public partial class BBegroting
     public BOpdracht? ZetRegelOm(int stuIndex, EOnderbouwing nieuwType)
     {
         if (stuIndex <= 0 || stuIndex >= m_Stu._Aantal || m_Stu[stuIndex]._Tpe == nieuwType) return null;
-        var oud = m_Stu.GeefBegrotingsRegel(stuIndex)!;
+        var oud = GeefBegrotingsRegel(stuIndex)!;
         int id = GeefVolgendId();
         BBegrotingsRegel? nieuw = nieuwType switch
         {
@@ -807,8 +807,8 @@ public partial class BBegroting
     /// </summary>
     public BOpdracht AanvullenUnetoVNINormen(int stuIndexDoel, int stuIndexBron, IBegroting bron, EUurnrmtpe uurnormType)
     {
-        var m = ((BKostenpost)m_Stu.GeefBegrotingsRegel(stuIndexDoel)!)._Middel;
-        var b = (bron._Stu.GeefBegrotingsRegel(stuIndexBron) as BKostenpost)?._Middel;
+        var m = ((BKostenpost)GeefBegrotingsRegel(stuIndexDoel)!)._Middel;
+        var b = (bron.GeefBegrotingsRegel(stuIndexBron) as BKostenpost)?._Middel;
         double Aanvullen(double eigen, double? norm) => norm is > 0 ? norm.Value : eigen;
         return WijzigEigenschap("UNETO-VNI normen aanvullen",
             () => (m._Untnrmbb, m._Untnrmbl, m._Untnrmne, m._Untnrmnr, m._Uurnrmtpe),
@@ -851,8 +851,8 @@ public partial class BBegroting
 
         protected override bool Doen()
         {
-            if (Begroting._Stu.GeefBegrotingsRegel(StuIndexDoel) is not BKostenpost doel) return false;
-            if (m_Bron._Stu.GeefBegrotingsRegel(m_BronIndex) is not BKostenpost bron) return false;
+            if (Begroting.GeefBegrotingsRegel(StuIndexDoel) is not BKostenpost doel) return false;
+            if (m_Bron.GeefBegrotingsRegel(m_BronIndex) is not BKostenpost bron) return false;
             if (Controlevraag != null)
             {
                 // The question names the resource code brought in, how many cost items of this
@@ -872,7 +872,7 @@ public partial class BBegroting
 
         protected override void Herstellen()
         {
-            if (m_Oud == null || Begroting._Stu.GeefBegrotingsRegel(StuIndexDoel) is not BKostenpost doel) return;
+            if (m_Oud == null || Begroting.GeefBegrotingsRegel(StuIndexDoel) is not BKostenpost doel) return;
             Begroting._Mid._Lijst.Remove(doel._Middel);
             doel._Middel = m_Oud;
             Begroting.RegelGewijzigd(StuIndexDoel);
@@ -1010,7 +1010,7 @@ public partial class BBegroting
         Rekenen(ERekendiepte.Alles);
         for (int i = 0; i < m_Stu._Aantal; i++)
         {
-            if (m_Stu.GeefBegrotingsRegel(i) is not BKostenpost kp || kp._Middel == null || kp._TotaleHoeveelheid == 0) continue;
+            if (GeefBegrotingsRegel(i) is not BKostenpost kp || kp._Middel == null || kp._TotaleHoeveelheid == 0) continue;
             double hvh = kp._TotaleHoeveelheid;
             double F(EKst k) => kp._XtoKst[EXto.Netto, k].Waarde == 0 ? 1.0 : kp._XtoKst[EXto.Bruto, k].Waarde / kp._XtoKst[EXto.Netto, k].Waarde;
             kp._Middel._PrsMta *= F(EKst.Materiaal);

@@ -229,7 +229,7 @@ public partial class BBegroting
     /// <summary>Calculates the tail again over the net amounts of the element with the given id (0: the whole estimate).</summary>
     public void BerekenStaart(int startElementId)
     {
-        var element = startElementId == 0 ? _REl : m_Stu.GeefBegrotingsRegel(m_Stu.ZoekElement(startElementId)) as BElement ?? _REl;
+        var element = startElementId == 0 ? _REl : m_Stu.GeefBegrotingsRegel(startElementId) as BElement ?? _REl;
         var staart = _Bbd.BerekenStaart(element._XtoKst);
         m_XtoKst[EXto.Netto, EKst.Staart].Waarde = staart[EKst.Totaal];
         m_XtoKst[EXto.Bruto, EKst.Staart].Waarde = staart[EKst.Totaal];
@@ -257,7 +257,7 @@ public partial class BBegroting
         double mjob = 0, cw = 0, inv = 0;
         for (int i = 1; i < m_Stu._Aantal; i++)
         {
-            var r = m_Stu.GeefBegrotingsRegel(i);
+            var r = GeefBegrotingsRegel(i);
             if (r is not BKostenpost kp || !kp._Actief) continue;
             mjob += kp.GeefDouble(BBegrotingsRegel.EGegeven.MJOB, out _);
             cw += kp.GeefDouble(BBegrotingsRegel.EGegeven.MjobContanteWaarde, out _);

@@ -382,12 +382,12 @@ public partial class BBegroting : IBegroting
         return m_VolgendId++;
     }
 
-    public IBegrotingsRegel? GeefBegrotingsRegel(int index) => m_Stu.GeefBegrotingsRegel(index);
+    public IBegrotingsRegel? GeefBegrotingsRegel(int index) => index >= 0 && index < m_Stu._Aantal ? m_Stu.LeesBegrotingsRegel(index)._Regel : null;
 
     public IEnumerable<IBegrotingsRegel> GeefSelectieBegrotingsRegels(BSelectie selectie)
     {
         foreach (int i in selectie.GeefIndexen())
-            if (i >= 0 && i < m_Stu._Aantal && m_Stu.GeefBegrotingsRegel(i) is { } r)
+            if (i >= 0 && i < m_Stu._Aantal && GeefBegrotingsRegel(i) is { } r)
                 yield return r;
     }
 
@@ -414,7 +414,7 @@ public partial class BBegroting : IBegroting
     public bool HeeftLegeElementCodes(BBegrotingsRegel.EGegeven codeKolom)
     {
         for (int i = 1; i < m_Stu._Aantal; i++)
-            if (m_Stu[i]._Tpe == EOnderbouwing.Element && string.IsNullOrWhiteSpace(m_Stu.GeefBegrotingsRegel(i)?.GeefString(codeKolom, false)))
+            if (m_Stu[i]._Tpe == EOnderbouwing.Element && string.IsNullOrWhiteSpace(GeefBegrotingsRegel(i)?.GeefString(codeKolom, false)))
                 return true;
         return false;
     }
@@ -440,7 +440,7 @@ public partial class BBegroting : IBegroting
     public bool HeeftProductieFactor()
     {
         for (int i = 0; i < m_Stu._Aantal; i++)
-            if (m_Stu.GeefBegrotingsRegel(i)?._HeeftProductieFactor == true) return true;
+            if (GeefBegrotingsRegel(i)?._HeeftProductieFactor == true) return true;
         return false;
     }
 
@@ -535,7 +535,7 @@ public partial class BBegroting : IBegroting
     {
         for (int i = 0; i < m_Stu._Aantal; i++)
         {
-            var r = m_Stu.GeefBegrotingsRegel(i);
+            var r = GeefBegrotingsRegel(i);
             if (r != null && r._MstKid != 0 && ZoekMeetstaatKoppeling(r._MstKid)?._MstId == mstId) return i;
         }
         return -1;
@@ -548,7 +548,7 @@ public partial class BBegroting : IBegroting
         if (metingId <= 0) return null;
         for (int i = 0; i < m_Stu._Aantal; i++)
         {
-            var r = m_Stu.GeefBegrotingsRegel(i);
+            var r = GeefBegrotingsRegel(i);
             if (r is BElement e && e._Oid == metingId) return e._Meting;
             if (r is BKostenpost k && k._Oid == metingId) return k._Meting;
         }
@@ -560,7 +560,7 @@ public partial class BBegroting : IBegroting
         if (metingGuid == Guid.Empty) return null;
         for (int i = 0; i < m_Stu._Aantal; i++)
         {
-            var r = m_Stu.GeefBegrotingsRegel(i);
+            var r = GeefBegrotingsRegel(i);
             if (r is BElement e && e._MtnGuid == metingGuid) return e._Meting;
             if (r is BKostenpost k && k._MtnGuid == metingGuid) return k._Meting;
         }
@@ -575,7 +575,7 @@ public partial class BBegroting : IBegroting
     public void DigitMetingHoeveelheid(IList<BMeting> verwijderdeMetingen, int stuIndex, BGrafischObject grafischObject,
         BucDigitObjectDlgte? digitObjectDlgte, bool voegToe, bool herrekenen)
     {
-        var regel = m_Stu.GeefBegrotingsRegel(stuIndex);
+        var regel = GeefBegrotingsRegel(stuIndex);
         if (regel == null) return;
         if (regel._Meting == null)
         {

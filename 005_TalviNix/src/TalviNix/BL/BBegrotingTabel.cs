@@ -108,7 +108,7 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
     /// <summary>Table row of a structure index (-1 for the top element or an index outside the structure).</summary>
     public int RijIndex(int stuIndex) => stuIndex <= 0 || stuIndex >= _Stu._Aantal ? -1 : stuIndex - 1;
 
-    public IBegrotingsRegel? GeefBegrotingsRegel(int rijNr) => _Stu.GeefBegrotingsRegel(StuIndex(rijNr));
+    public IBegrotingsRegel? GeefBegrotingsRegel(int rijNr) => _Begroting.GeefBegrotingsRegel(StuIndex(rijNr));
 
     /// <summary>The structure level of the row (1 is the main level).</summary>
     public int GeefNiveau(int rijNr) => _Stu.GeefNiveau(StuIndex(rijNr));

@@ -95,7 +95,7 @@ public class BBgrBladTabel : IFCTabel
             .OrderBy(p => p.index < 0 ? int.MaxValue : p.index).ToList();
         foreach (var (sectie, index) in postSecties)
         {
-            if (index >= 0 && stu.GeefBegrotingsRegel(index) is BElement post)
+            if (index >= 0 && stu.LeesBegrotingsRegel(index)._Regel is BElement post)
                 _Lijst.Add(new BBgrBladPostRegel(post, sectie._SectieId));
             foreach (var f in sectie._Functies) _Lijst.Add(new BBgrBladFunctieRegel(sectie._SectieId, f));
         }

@@ -78,11 +78,10 @@ public class BStructuur : IStructuur
         return regel;
     }
 
-    public IBegrotingsRegel? GeefBegrotingsRegel(int index) =>
-        index >= 0 && index < Lijst.Count ? LeesBegrotingsRegel(index)._Regel : null;
+    public IBegrotingsRegel? GeefBegrotingsRegel(int id) => ZoekId(id, out int index) ? LeesBegrotingsRegel(index)._Regel : null;
 
     /// <summary>The line of this structure entry, read when needed.</summary>
-    public IBegrotingsRegel? GeefBegrotingsRegel(BStructuurRegel regel) => GeefBegrotingsRegel(Lijst.IndexOf(regel));
+    public IBegrotingsRegel? GeefBegrotingsRegel(BStructuurRegel regel) => GeefBegrotingsRegel(regel._Id);
 
     #endregion
 
@@ -118,7 +117,7 @@ public class BStructuur : IStructuur
     }
 
     public int GeefMiddelId(int index) =>
-        index >= 0 && index < Lijst.Count && GeefBegrotingsRegel(index) is BKostenpost { _Middel: { } middel } ? middel._Id : 0;
+        index >= 0 && index < Lijst.Count && LeesBegrotingsRegel(index)._Regel is BKostenpost { _Middel: { } middel } ? middel._Id : 0;
 
     /// <summary>The levels of the elements on the path from the top to the line at index.</summary>
     public IList<int> ElementNiveaus(int index) => ZoekAlleParents(index).Select(p => p._Niveau).Reverse().ToList();

@@ -36,7 +36,8 @@ public interface IStructuur
 
     BStructuurRegel LeesBegrotingsRegel(int index);
 
-    IBegrotingsRegel? GeefBegrotingsRegel(int index);
+    /// <summary>The line with the id (its structure entry read when needed); null when there is none.</summary>
+    IBegrotingsRegel? GeefBegrotingsRegel(int id);
 
     IBegrotingsRegel? GeefBegrotingsRegel(BStructuurRegel regel);
 

@@ -26,7 +26,7 @@ public class BTradMeetstaatOpdrachtToevoegen : BOpdracht
 
     protected override bool Doen()
     {
-        if (_Document is not IBegroting begroting || begroting._Stu.GeefBegrotingsRegel(m_StuIndex) is not { _Koppelbaar: true } regel) return false;
+        if (_Document is not IBegroting begroting || begroting.GeefBegrotingsRegel(m_StuIndex) is not { _Koppelbaar: true } regel) return false;
         m_MstKid = regel._MstKid;
         m_Hoeveelheid = regel.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _);
         if (m_Meetstaat == null)
@@ -49,7 +49,7 @@ public class BTradMeetstaatOpdrachtToevoegen : BOpdracht
 
     protected override void Herstellen()
     {
-        if (_Document is not IBegroting begroting || begroting._Stu.GeefBegrotingsRegel(m_StuIndex) is not { } regel || m_Meetstaat == null) return;
+        if (_Document is not IBegroting begroting || begroting.GeefBegrotingsRegel(m_StuIndex) is not { } regel || m_Meetstaat == null) return;
         begroting._MeetstaatKoppelingen.Remove(begroting.ZoekMeetstaatKoppeling(regel._MstKid)!);
         regel._MstKid = m_MstKid;
         foreach (var oud in begroting._MeetstaatKoppelingen.Where(k => k._Id == Math.Abs(m_MstKid))) oud._Verwijderd = false;
