@@ -61,4 +61,37 @@ public class PrijzenboekTests
         Assert.Equal(5, regels._Aantal);
         Assert.Equal("21.10.01", regels.LeesBegrotingsRegel(3)._Regel!._CclCde);
     }
+
+    /// <summary>
+    /// The books an estimate names in its general data (price, element and supplier price book)
+    /// are its books again when its saved file is opened: the price book pane opens the named book
+    /// without asking for one.
+    /// </summary>
+    [Fact]
+    public void BoekenUitDeAlgemeneGegevensGeldenNaHetOpenen()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(m_Map);
+        programma.Hoofdvenster.Form.Show();
+        var factory = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased);
+        var boekDb = factory.MaakBegroting(BegrotingTests.MaakBegroting(), m_Map);
+        boekDb.OpslaanAls(true);
+        boekDb.Sluiten();
+        string boek = boekDb.GeefLocatie();
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting.WijzigBgrRefElt(boek);
+        begroting.WijzigBgrRefPrz(string.Empty, boek);
+        begroting.WijzigBgrRefLevPrz(boek);
+        var doelDb = factory.MaakBegroting(begroting, Path.Combine(m_Map, "Begrotingen"));
+        doelDb.OpslaanAls(true);
+        doelDb.Sluiten();
+
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(doelDb.GeefLocatie(), false).geopend);
+        var venster = programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        var geopend = venster._BegrotingUi._Begroting;
+        Assert.Equal((boek, boek, boek), (geopend._PrijzenBoekNaam, geopend._ElementenBoekNaam, geopend._LevPrijzenBoekNaam));
+        venster.CmExtZkbPrijzenClick(true);
+        Assert.True(venster.Prijzenboek.HeeftRefBegroting(boek));
+        Assert.Empty(programma.Meldingen);
+    }
 }

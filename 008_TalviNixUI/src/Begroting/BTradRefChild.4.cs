@@ -102,6 +102,7 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         // Without the reference value in the budget data, the existing setting is left unchanged.
         if (bgrGegeven != null)
         {
+            m_BegrotingUi._Begroting._ElementenBoekNaam = bgrGegeven._Wde;
             m_BegrotingUi._Begroting._BestaatElementenBoek = new BestandBestaat().Initialize(bgrGegeven._Wde, null);
         }
     }
@@ -111,7 +112,15 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild
         BBegrotingsGegeven bgrGegeven = m_BegrotingUi._Begroting._Bgv.GeefBegrotingsGegeven("REFERENTIEPRIJZEN");
         if (bgrGegeven != null)
         {
+            m_BegrotingUi._Begroting._PrijzenBoekNaam = bgrGegeven._Wde;
             m_BegrotingUi._Begroting._BestaatPrijzenBoek = new BestandBestaat().Initialize(bgrGegeven._Wde, null);
+        }
+
+        // The supplier price book is named in the general data as well.
+        bgrGegeven = m_BegrotingUi._Begroting._Bgv.GeefBegrotingsGegeven("REFERENTIELEVPRIJZEN");
+        if (bgrGegeven != null)
+        {
+            m_BegrotingUi._Begroting._LevPrijzenBoekNaam = bgrGegeven._Wde;
         }
     }
 

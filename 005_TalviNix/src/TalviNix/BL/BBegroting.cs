@@ -168,7 +168,7 @@ public partial class BBegroting : IBegroting
 
     public string _PrijzenBoekNaam { get; set; } = string.Empty;
 
-    public string _LevPrijzenBoekNaam { get; private set; } = string.Empty;
+    public string _LevPrijzenBoekNaam { get; set; } = string.Empty;
 
     public IBegroting? _PrijzenBoek { get; private set; }
 

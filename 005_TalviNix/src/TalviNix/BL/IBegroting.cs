@@ -87,7 +87,7 @@ public interface IBegroting : IHeeftOpdrachtVzl, IOpdrachtBeheerder, IMeetstaatD
 
     string _PrijzenBoekNaam { get; set; }
 
-    string _LevPrijzenBoekNaam { get; }
+    string _LevPrijzenBoekNaam { get; set; }
 
     BestandBestaat? _BestaatElementenBoek { get; set; }
 
