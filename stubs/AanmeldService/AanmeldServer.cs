@@ -73,12 +73,7 @@ public sealed class AanmeldServer : LokaleServer
             m_Log.Flush();
         }
 
-        byte[] bytes = Encoding.UTF8.GetBytes(antwoord.ToString(Formatting.None));
-        context.Response.StatusCode = (int)status;
-        context.Response.ContentType = "application/json; charset=utf-8";
-        context.Response.ContentLength64 = bytes.Length;
-        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-        context.Response.Close();
+        Schrijf(context.Response, status, antwoord.ToString(Formatting.None));
     }
 
     /// <summary>The user and company of an access token this server gave and that is still valid; null otherwise.</summary>

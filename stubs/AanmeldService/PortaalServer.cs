@@ -52,15 +52,7 @@ public sealed class PortaalServer : LokaleServer
             m_Log.Flush();
         }
 
-        context.Response.StatusCode = (int)status;
-        if (antwoord != null)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(antwoord.ToString(Formatting.None));
-            context.Response.ContentType = "application/json; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-        }
-        context.Response.Close();
+        Schrijf(context.Response, status, antwoord?.ToString(Formatting.None));
     }
 
     /// <summary>The company's groups, each with its members.</summary>

@@ -52,15 +52,7 @@ public sealed class CalculerenServer : LokaleServer
             m_Log.Flush();
         }
 
-        context.Response.StatusCode = (int)status;
-        if (antwoord != null)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(antwoord.ToString(Formatting.None));
-            context.Response.ContentType = "application/json; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-        }
-        context.Response.Close();
+        Schrijf(context.Response, status, antwoord?.ToString(Formatting.None));
     }
 
     /// <summary>The domains whose subscribers include the organisation of the user's e-mail address.</summary>

@@ -64,15 +64,7 @@ public sealed class ErpDataServer : LokaleServer
             m_Log.Flush();
         }
 
-        context.Response.StatusCode = (int)status;
-        if (antwoord != null)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(antwoord);
-            context.Response.ContentType = type + "; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-        }
-        context.Response.Close();
+        Schrijf(context.Response, status, antwoord, type);
     }
 
     /// <summary>The company the bearer token's claims name; null without a token or that claim.</summary>

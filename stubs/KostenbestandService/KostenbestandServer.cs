@@ -113,16 +113,6 @@ public sealed class KostenbestandServer : LokaleServer
         ["Waarde"] = waarde,
     };
 
-    private static void Schrijf(HttpListenerResponse response, HttpStatusCode status, JObject inhoud)
-    {
-        response.StatusCode = (int)status;
-        if (inhoud != null)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(inhoud.ToString(Formatting.None));
-            response.ContentType = "application/json; charset=utf-8";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-        }
-        response.Close();
-    }
+    private static void Schrijf(HttpListenerResponse response, HttpStatusCode status, JObject inhoud) =>
+        Schrijf(response, status, inhoud?.ToString(Formatting.None));
 }

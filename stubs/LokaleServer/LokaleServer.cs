@@ -3,6 +3,7 @@
 using System.Configuration;
 using System.IO;
 using System.Net;
+using System.Text;
 using System.Threading;
 
 namespace LokaleServers;
@@ -38,6 +39,20 @@ public abstract class LokaleServer : IDisposable
 
     /// <summary>A request whose answer failed otherwise than by the client going away; true when handled.</summary>
     protected virtual bool Mislukt(HttpListenerContext context, Exception ex) => false;
+
+    /// <summary>Answers with <paramref name="status"/> and, unless null, the text <paramref name="inhoud"/> of <paramref name="type"/>.</summary>
+    protected static void Schrijf(HttpListenerResponse response, HttpStatusCode status, string inhoud, string type = "application/json")
+    {
+        response.StatusCode = (int)status;
+        if (inhoud != null)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(inhoud);
+            response.ContentType = type + "; charset=utf-8";
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+        response.Close();
+    }
 
     /// <summary>The fields of a form body (application/x-www-form-urlencoded).</summary>
     protected static Dictionary<string, string> LeesFormulier(string inhoud)
