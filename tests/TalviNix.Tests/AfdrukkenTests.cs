@@ -62,6 +62,21 @@ public class AfdrukkenTests
         Assert.True(TekstRegels((Bitmap)paginas[0].Image) >= 1 + 3);
     }
 
+    /// <summary>
+    /// The print reads a line's passive flag from the line table's column 2 (c_KolomPassief) and
+    /// then prints an X and leaves out its computed amounts: a switched-off line reads as passive,
+    /// the line after it does not.
+    /// </summary>
+    [Fact]
+    public void DeAfdrukLeestEenUitgeschakeldeRegelAlsPassief()
+    {
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting._Stu[2]._Regel._Actief = false;
+        var afdruk = new BPrintBegroting(begroting, new BBegrotingTabel(begroting, EViewKey.Alles), string.Empty, null!, false);
+        var isRegelPassief = typeof(BPrintBegroting).GetMethod("IsRegelPassief", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!;
+        Assert.Equal(new object[] { true, false }, new[] { 1, 2 }.Select(rij => isRegelPassief.Invoke(afdruk, new object[] { rij })));
+    }
+
     /// <summary>The bands of pixel rows that hold text: dark pixels that run across less than half the page (a rule runs across more).</summary>
     private static int TekstRegels(Bitmap pagina)
     {

@@ -99,12 +99,14 @@ public abstract partial class BBegrotingsRegel
         [EGegeven.BrutoOnderaanneming] = "Bruto onderaanneming",
         [EGegeven.BrutoStaart] = "Bruto staart",
         [EGegeven.BrutoTotaal] = "Bruto totaal",
+        [EGegeven.Actief] = "Niet actief",
         [EGegeven.AfdrukStatus] = "Afdrukstatus",
         [EGegeven.Middel] = "Middel",
         [EGegeven.LangeTekst] = "Lange tekst",
         [EGegeven.ProductieFactor] = "Productiefactor",
         [EGegeven.Postaard] = "Postaard",
         [EGegeven.OfferteNaam] = "Offerte",
+        [EGegeven.Letterschrift] = "Eenheidsprijs in letterschrift",
     };
 
     /// <summary>Data that are calculated and cannot be entered.</summary>
@@ -115,6 +117,7 @@ public abstract partial class BBegrotingsRegel
         EGegeven.NettoStaart, EGegeven.NettoTotaal, EGegeven.BrutoArbeid, EGegeven.BrutoMateriaal,
         EGegeven.BrutoMaterieel, EGegeven.BrutoOnderaanneming, EGegeven.BrutoStaart, EGegeven.BrutoTotaal,
         EGegeven.Uurloon_Bedrag, EGegeven.RegelId, EGegeven.Regelstatus_omschrijving, EGegeven.KostenSom,
+        EGegeven.Letterschrift,
     };
 
     /// <summary>Data that grow with the multiplicity of a line (quantities, hours and amounts).</summary>
@@ -148,19 +151,20 @@ public abstract partial class BBegrotingsRegel
         EGegeven.LeverancierArtikelcode, EGegeven.KortingsGroep, EGegeven.ProductStatus, EGegeven.ExternId,
         EGegeven.ELEMENT_MEETEENHEID, EGegeven.Berekenstring, EGegeven.artCode, EGegeven.artCodeAl, EGegeven.artCodeAl1,
         EGegeven.artCodeEenheid, EGegeven.artCodeGrootheid, EGegeven.artCodeOmschrijving, EGegeven.artCodeOpmerking,
+        EGegeven.Letterschrift,
     };
 
     /// <summary>Data held as whole number (kinds, states, ids).</summary>
     private static readonly HashSet<EGegeven> s_Geheel = new()
     {
-        EGegeven.AfdrukStatus, EGegeven.Uurnormtype, EGegeven.RegelId, EGegeven.MatrixId,
+        EGegeven.Actief, EGegeven.AfdrukStatus, EGegeven.Meetstaatkoppeling, EGegeven.Uurnormtype, EGegeven.RegelId, EGegeven.MatrixId,
         EGegeven.Beschikbaarheidsstatus, EGegeven.GCclMbdAantal,
     };
 
     /// <summary>Data that are on or off.</summary>
     private static readonly HashSet<EGegeven> s_JaNee = new()
     {
-        EGegeven.Actief, EGegeven.IsBlokkade, EGegeven.MJOB,
+        EGegeven.IsBlokkade, EGegeven.MJOB,
     };
 
     /// <summary>The data type of a datum (column): text, memo, control code, date, yes/no, whole number or number.</summary>

@@ -178,7 +178,8 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
             case EGegeven.LocCde: waarde = _LocCde; return true;
             case EGegeven.Multipliciteit: waarde = _Multipliciteit; return true;
             case EGegeven.RegelId: waarde = _Id; return true;
-            case EGegeven.Actief: waarde = _Actief; return true;
+            // Column 2 is the not-active column: 1 for a passive line (the print's X, the grid's picture).
+            case EGegeven.Actief: waarde = _Actief ? 0 : 1; return true;
             case EGegeven.AfdrukStatus: waarde = (int)_AfdrukStatus; return true;
             case EGegeven.Regelstatus_omschrijving: waarde = AfdrukStatusAlsString(_AfdrukStatus); return true;
             case EGegeven.Meetstaatkoppeling: waarde = (int)_KoppelingStatus; return true;
@@ -212,7 +213,7 @@ public abstract partial class BBegrotingsRegel : IBegrotingsRegel
             case EGegeven.PlnCde: _PlnCde = AlsString(waarde); return true;
             case EGegeven.LocCde: _LocCde = AlsString(waarde); return true;
             case EGegeven.Multipliciteit: _Multipliciteit = AlsDouble(waarde); return true;
-            case EGegeven.Actief: _Actief = AlsDouble(waarde) != 0; return true;
+            case EGegeven.Actief: _Actief = AlsDouble(waarde) == 0; return true;
             case EGegeven.AfdrukStatus:
                 if (waarde is string s && !double.TryParse(s, out _)) WijzigRegelStatus(MaakAfdrukStatus(s));
                 else WijzigRegelStatus((ERegelStatus)((int)AlsDouble(waarde) & 0x3));
