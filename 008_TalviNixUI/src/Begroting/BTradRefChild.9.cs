@@ -383,9 +383,14 @@ namespace TalviNix.UI.Begroting
     
     private BTradBegrotingBimSessie MaakBimSessie(EBimApplication bimApplication)
     {
-      if (bimApplication == EBimApplication.BIBimMet)
+      if (bimApplication == EBimApplication.IxtavoMeten)
       {
         return new BTradBegrotingBimIxtavoMetenSessie();
+      }
+
+      if (bimApplication == EBimApplication.Meetstaten)
+      {
+        return new BTradBegrotingBimMeetstatenSessie(this, _bucStatusbar.StatusbarMsg, _verbindingsManager);
       }
 
       return null;
@@ -563,8 +568,9 @@ namespace TalviNix.UI.Begroting
 
       if (sessie == null)
       {
-        // MaakBimSessie returns null for any application other than BIBimMet; that null is still
-        // added to the list, and sessie.IsAlive() below then throws, which the catch reports.
+        // MaakBimSessie returns null for an application without a session here (IxtavoDelen); that
+        // null is still added to the list, and sessie.IsAlive() below then throws, which the catch
+        // reports.
         sessie = MaakBimSessie(bimApplication);
         s_TradBegrotingBimSessies.Add(sessie);
       }
@@ -594,7 +600,7 @@ namespace TalviNix.UI.Begroting
         // IsAlive is checked again because Openen may have failed to connect.
         if (sessie.IsAlive())
         {
-          if (sessie.BimApplication == EBimApplication.BIBimMet)
+          if (sessie.BimApplication == EBimApplication.IxtavoMeten)
           {
             _logger.LogTrace("{Sessie}", sessie);
             IxtavoMetenVisible = true;
@@ -602,10 +608,14 @@ namespace TalviNix.UI.Begroting
         }
         else
         {
-          if (sessie.BimApplication == EBimApplication.BIBimMet)
+          if (sessie.BimApplication == EBimApplication.IxtavoMeten)
           {
             _logger.LogTrace("{Message}", ProjectResources.TRVerbindingmet2Dmetennietgelukt);
             ToonMeldingStr(ProjectResources.TRVerbindingmet2Dmetennietgelukt);
+          }
+          else
+          {
+            ToonMeldingStr(ProjectResources.TRVerbindingmetBIMnietgelukt);
           }
         }
       }

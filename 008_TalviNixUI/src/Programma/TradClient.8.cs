@@ -201,13 +201,16 @@ public partial class TradClient : BClient, ITradClient
                     // cannot switch the button off from here.
                     if (stateTool.Checked)
                     {
-                        m_ActiefTradBegrChild?.CmBldBimSyncClick(BL.MetenInBim.EBimApplication.TradXml);
+                        m_ActiefTradBegrChild?.CmBldBimSyncClick(BL.MetenInBim.EBimApplication.IxtavoMeten);
                     }
                     else
                     {
                         stateTool.InitializeChecked(true);
                         m_ActiefTradBegrChild?.ControleerVerbindingExtApp();
                     }
+                    break;
+                case "BIM-meetstaten":
+                    m_ActiefTradBegrChild?.CmBldBimSyncClick(BL.MetenInBim.EBimApplication.Meetstaten);
                     break;
                 case "InvoegenLeegDocument":
                     m_ActiefTradBegrChild?.WordDocumentInvoegen(false);

@@ -5,9 +5,7 @@ namespace TalviNix.BL.MetenInBim;
 /// </summary>
 public enum EBimApplication
 {
-    BIBimMet,
     IxtavoMeten,
     IxtavoDelen,
-    Meetstaten,
-    TradXml
+    Meetstaten
 }
