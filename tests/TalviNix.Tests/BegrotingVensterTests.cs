@@ -106,7 +106,7 @@ public class BegrotingVensterTests
     /// <summary>
     /// The steps of TradClient.MaakNieuweBegroting: the standard base as a new file, opened as new.
     /// </summary>
-    private static BTradBegrChild NieuweBegroting(ITradClient hoofdvenster)
+    internal static BTradBegrChild NieuweBegroting(ITradClient hoofdvenster)
     {
         var db = IoC.Resolve<ITradBasisDb>().MaakNieuweBegroting(null, true);
         db.Inlezen(false);

@@ -762,7 +762,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 
     #endregion
 
-    private void CmDigitOverzicht_Click(object sender, EventArgs e)
+    internal void CmDigitOverzicht_Click(object sender, EventArgs e)
     {
         try
         {

@@ -112,6 +112,20 @@ namespace TalviNix.UI.Brink
 
 #region Constructor en Func
 
+    /// <summary>
+    /// Mono's X11 keyboard driver has no X key symbol for the function keys, so SendKeys sent them
+    /// as the letters of the same code ({F11} as Z). The digitizer sends its commands and post
+    /// actions to the estimate window as function keys, so the driver's table gets F1 to F16.
+    /// </summary>
+    static BDigitizerForm()
+    {
+      if (Type.GetType("System.Windows.Forms.X11Keyboard, System.Windows.Forms")?.GetField("nonchar_vkey_key", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) is int[] tabel)
+      {
+        for (int i = 0; i < 16; i++)
+          tabel[(int)Keys.F1 + i] = 0xFFBE + i; // XK_F1 + i
+      }
+    }
+
     public BDigitizerForm()
       : base()
     {

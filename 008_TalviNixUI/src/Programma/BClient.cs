@@ -503,6 +503,23 @@ namespace TalviNix.UI.Programma
             }
         }
 
+        /// <summary>
+        /// Zet de focus op het andere scherm dan de digitizer: het hoofdvenster wordt actief en het
+        /// raster van het actieve venster krijgt de focus, zodat de toetsen die de digitizer stuurt
+        /// daar aankomen. Onwaar zonder venster met een raster.
+        /// </summary>
+        protected bool DigitizerFocus(object sender)
+        {
+            var grid = ActiefGridChild?._ActieveGrid;
+            if (grid == null)
+            {
+                return false;
+            }
+
+            Activate();
+            return grid.SelectNextControl(null, true, false, true, false);
+        }
+
         protected void DigitizerForm_Closed(object sender, EventArgs e)
         {
             m_DigitizerForm = null;

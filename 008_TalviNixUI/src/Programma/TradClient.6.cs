@@ -119,6 +119,7 @@ namespace TalviNix.UI.Programma
 
                     // The form reports digitizer input back through DigitizerFunc on this client.
                     m_DigitizerForm._DigitClntDlgte = new DigitClntDlgte(DigitizerFunc);
+                    m_DigitizerForm._BucDigitizerFocusDlgte = new BucDigitizerFocusDlgte(DigitizerFocus);
 
                     // Stays empty when the form has no terminal, so neither status bar gets a
                     // message.

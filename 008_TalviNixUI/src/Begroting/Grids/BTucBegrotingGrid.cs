@@ -1558,6 +1558,22 @@ namespace TalviNix.UI.Begroting.Grids
                     return;
                 }
                 break;
+            case Keys.F8:
+            case Keys.F9:
+            case Keys.F11:
+                // The digitizer form sends Ctrl+Shift+F8 (height), F9 (overview) and F11 (scale)
+                // to the estimate window.
+                if (ctrlShiftSelected && m_TradRefChild is BTradBegrChild begrChild)
+                {
+                    if (e.KeyCode == Keys.F8)
+                        begrChild.CmDigitizerHoogteClick(this);
+                    else if (e.KeyCode == Keys.F9)
+                        begrChild.CmDigitOverzicht_Click(this, e);
+                    else
+                        begrChild.CmDigitSchaalClick(this);
+                    return;
+                }
+                break;
             case Keys.F2: 
                 if (_IsUurloonKolom != EUurloonRelatie.Geen
                         || _IsUurnormtypeKolom)

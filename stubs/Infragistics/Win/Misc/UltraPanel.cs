@@ -13,6 +13,8 @@ public class UltraPanel : UltraControlBase
 
     public UltraPanel()
     {
+        // A panel takes no focus itself, as a Windows Forms panel: the focus goes to its children.
+        SetStyle(ControlStyles.Selectable, false);
         ClientArea = new UltraPanelClientArea { Dock = DockStyle.Fill };
         Controls.Add(ClientArea);
         Size = new Size(200, 100);
