@@ -31,4 +31,10 @@ public class BDigitInstellingen : IDigitInstellingen
         BaseTerm._sXSchaalGelijk = BaseTerm._sXScale == BaseTerm._sYScale;
         digitizerForm.Reset(0);
     }
+
+    public System.IO.Ports.SerialPort? MaakPoort()
+    {
+        var naam = _lanraVan.Digit.Poort.Value;
+        return string.IsNullOrEmpty(naam) ? null : new System.IO.Ports.SerialPort(naam);
+    }
 }

@@ -522,6 +522,8 @@ namespace TalviNix.UI.Programma
 
         protected void DigitizerForm_Closed(object sender, EventArgs e)
         {
+            // Het tablet hoort bij het venster: de poort gaat dicht, bij het volgende venster weer open.
+            BaseTerm._sSP?.Close();
             m_DigitizerForm = null;
         }
 

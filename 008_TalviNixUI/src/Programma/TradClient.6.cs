@@ -73,6 +73,8 @@ namespace TalviNix.UI.Programma
                         }
                     }
                         
+                    BaseTerm._sSP ??= _digitInstellingen.MaakPoort();
+
                     // Port failures are reported but do not stop the form from opening, so the
                     // user can still work with the window.
                     try

@@ -19,4 +19,7 @@ public class DigitConfiguration : ConfigurationBase
     public IConfigurationValue<int> Actie => Value<int>();
 
     public IConfigurationValue<int> Functie => Value<int>();
+
+    /// <summary>The serial port of the tablet (COM1, /dev/ttyS0); none: no tablet.</summary>
+    public IConfigurationValueRef<string> Poort => ValueRef<string>();
 }

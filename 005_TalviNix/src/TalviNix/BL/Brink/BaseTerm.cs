@@ -47,6 +47,20 @@ public class BaseTerm
     /// <summary>The serial port of the tablet; null without a tablet.</summary>
     public static SerialPort? _sSP { get; set; }
 
+    /// <summary>
+    /// A terminal made while the tablet's port is open reads the tablet's lines from it for as long
+    /// as the port stays open; each line is handled on the thread that made the terminal (the
+    /// window's), as a press of the virtual tablet menu is.
+    /// </summary>
+    public BaseTerm()
+    {
+        if (_sSP is { IsOpen: true } poort)
+        {
+            var context = SynchronizationContext.Current;
+            new Thread(() => LeesPoort(poort, context)) { IsBackground = true, Name = "Digitizer" }.Start();
+        }
+    }
+
     /// <summary>True when the tablet is used with a loose (paper) menu.</summary>
     public static bool _sbLosMenu { get; set; }
 
@@ -94,7 +108,8 @@ public class BaseTerm
     public DigitDlgte? _DigitDlgte { get; set; }
 
     /// <summary>
-    /// Handles a line as the tablet sends it (" x-y"), made by the virtual tablet menu.
+    /// Handles a line as the tablet sends it (" x-y"), from the tablet's port or made by the virtual
+    /// tablet menu.
     /// </summary>
     public void VerwerkVirtualDigitizerMenuItem(string regel)
     {
@@ -132,6 +147,32 @@ public class BaseTerm
         }
 
         _DigitDlgte?.Invoke(keuze.Actie, this, EventArgs.Empty, keuze.Command == EDigiCommand.Geen ? _Command : keuze.Command, x, y);
+    }
+
+    private void LeesPoort(SerialPort poort, SynchronizationContext? context)
+    {
+        poort.ReadTimeout = 500;
+        while (poort.IsOpen)
+        {
+            string regel;
+            try
+            {
+                regel = poort.ReadLine();
+            }
+            catch (TimeoutException)
+            {
+                continue;
+            }
+            catch (Exception e) when (e is IOException or InvalidOperationException or ObjectDisposedException)
+            {
+                return;
+            }
+
+            if (context != null)
+                context.Post(_ => VerwerkVirtualDigitizerMenuItem(regel), null);
+            else
+                VerwerkVirtualDigitizerMenuItem(regel);
+        }
     }
 
     /// <summary>
