@@ -73,6 +73,8 @@ namespace TalviNix.UI.Programma
                         }
                     }
                         
+                    BaseTerm._sSP ??= _digitInstellingen.MaakPoort();
+
                     // Port failures are reported but do not stop the form from opening, so the
                     // user can still work with the window.
                     try
@@ -119,6 +121,7 @@ namespace TalviNix.UI.Programma
 
                     // The form reports digitizer input back through DigitizerFunc on this client.
                     m_DigitizerForm._DigitClntDlgte = new DigitClntDlgte(DigitizerFunc);
+                    m_DigitizerForm._BucDigitizerFocusDlgte = new BucDigitizerFocusDlgte(DigitizerFocus);
 
                     // Stays empty when the form has no terminal, so neither status bar gets a
                     // message.
