@@ -636,10 +636,11 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
 
       _Begroting._Naam = bestandsnaam;
 
-      // The location is switched to the target path and write access is enabled before the new
+      // Write access is enabled (which closes the open file with its lock while the location is
+      // still the old file's) and the location switched to the target path before the new
       // database is created, so later saves go to the new file.
-      DatabaseSQLite.ZetLocatie(pad);
       DatabaseSQLite.ZetAlleenLezen(false);
+      DatabaseSQLite.ZetLocatie(pad);
 
       var newDb = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(_Begroting, locatie!);
       if (newDb == null)

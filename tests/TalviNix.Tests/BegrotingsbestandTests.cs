@@ -156,6 +156,27 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
+    /// "Save as" of an estimate opened for editing: the window goes on in the new file, which it
+    /// holds; the old file is free again, so its next opening (by this program or the next one
+    /// started with it) is no read-only one that offers to release a lock.
+    /// </summary>
+    [Fact]
+    public void OpslaanAlsGeeftHetOudeBestandVrij()
+    {
+        string bestand = SlaOpInNieuwBestand(BegrotingTests.MaakBegroting());
+        var begrotingFactory = IoC.Resolve<IBegrotingFactory>();
+        var db = begrotingFactory.GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(db.Inlezen(true));
+
+        string kopie = Path.Combine(m_Map, "Kopie.xtb");
+        db.OpslaanAls(kopie, new BgrOpslaan { Mode = EBgrOpslaan.OpslaanAls });
+
+        Assert.False(begrotingFactory.GeefBegrotingNoException(bestand, false, out _)!.KanOpenen(false).AlleenLezen);
+        Assert.True(begrotingFactory.GeefBegrotingNoException(kopie, false, out _)!.KanOpenen(false).AlleenLezen);
+        db.Sluiten();
+    }
+
+    /// <summary>
     /// The hourly refresh of an open estimate's lock (the background timer's FileLockVerversen):
     /// the lock file's refresh time, set back an hour, is now again, so the lock does not expire
     /// while the file is open.
