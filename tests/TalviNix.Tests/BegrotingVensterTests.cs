@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using TalviNix.BL;
 using TalviNix.Data.Interfaces;
@@ -9,6 +10,7 @@ using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.Services;
+using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -46,11 +48,7 @@ public class BegrotingVensterTests
         using var servers = new StartupTests.Servers();
         using var programma = StartHoofdvenster();
         var hoofdvenster = programma.Hoofdvenster;
-        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(m_Map, "Begrotingen"));
-        db.OpslaanAls(true);
-        db.Sluiten();
-        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
-        var bron = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        var bron = OpenBegroting(hoofdvenster, BegrotingTests.MaakBegroting());
         bron.CmBwrSlcAllesSelecterenClick(this);
         bron.CmBwrSlcKopierenClick(this);
 
@@ -76,11 +74,7 @@ public class BegrotingVensterTests
         var begroting = BegrotingTests.MaakBegroting();
         begroting.WijzigStringBgrRegel(true, 1, BBegrotingsRegel.EGegeven.Omschrijving, "Wanden", null, out _);
         begroting.WijzigStringBgrRegel(true, 2, BBegrotingsRegel.EGegeven.Omschrijving, "Metselwerk", null, out _);
-        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, Path.Combine(m_Map, "Begrotingen"));
-        db.OpslaanAls(true);
-        db.Sluiten();
-        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
-        var venster = programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
         var boom = ((BTucBegroting)venster._UcBegroting)._UcTree.TreeView;
         var element = venster._BegrotingUi._Begroting._Stu[1];
         var node = boom.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Tag == element);
@@ -96,11 +90,45 @@ public class BegrotingVensterTests
         Assert.Equal("99 Wanden", node.Text);
     }
 
+    /// <summary>
+    /// The level tools of the window's structure group: "Niveau omhoog" on an item goes to its
+    /// element, "Niveau omlaag" on the element to its first item.
+    /// </summary>
+    [Fact]
+    public void NiveauToolsGaanNaarHetElementEnNaarZijnEersteRegel()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var hoofdvenster = programma.Hoofdvenster;
+        var grid = OpenBegroting(hoofdvenster, BegrotingTests.MaakBegroting())._ActieveGrid;
+        var klik = typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        grid.BSetActiveRowIndex(2);
+
+        klik.Invoke(hoofdvenster.ToolbarsManager, new object?[] { hoofdvenster.ToolbarsManager.Tools["Niveau omhoog"], null });
+        Assert.Equal(0, grid.BGetActiveRowIndex());
+
+        klik.Invoke(hoofdvenster.ToolbarsManager, new object?[] { hoofdvenster.ToolbarsManager.Tools["Niveau omlaag"], null });
+        Assert.Equal(1, grid.BGetActiveRowIndex());
+        Assert.Empty(programma.Meldingen);
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);
         programma.Hoofdvenster.Form.Show();
         return programma;
+    }
+
+    /// <summary>
+    /// The estimate saved in the folder and opened in its window.
+    /// </summary>
+    private BTradBegrChild OpenBegroting(ITradClient hoofdvenster, BBegroting begroting)
+    {
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begroting, Path.Combine(m_Map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
+        return hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
     }
 
     /// <summary>
