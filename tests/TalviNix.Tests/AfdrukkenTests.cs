@@ -77,6 +77,32 @@ public class AfdrukkenTests
         Assert.Equal(new object[] { true, false }, new[] { 1, 2 }.Select(rij => isRegelPassief.Invoke(afdruk, new object[] { rij })));
     }
 
+    /// <summary>
+    /// The control-code dialog as the print dialog opens it: the Plancode row header clicked twice
+    /// clears the row beside it, one cell click clears Loccode's '.'; OK stores the grid and a new
+    /// settings object, as the print reads it, leaves out exactly those values.
+    /// </summary>
+    [Fact]
+    public void StuurcodesDialoogBewaartDeGekozenRijEnCel()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(Path.Combine(Path.GetTempPath(), "TalviNixStuurcodes_" + Guid.NewGuid().ToString("N")));
+        using var dialoog = new BPrintBegrotingStuurcodesDlg();
+        dialoog.Show();
+        var knoppen = dialoog.Controls.OfType<System.Windows.Forms.Button>().ToDictionary(b => b.Name);
+        knoppen["m_BtnPlancode"].PerformClick();
+        knoppen["m_BtnPlancode"].PerformClick();
+        knoppen["m_Btn97"].PerformClick();
+        knoppen["btOk"].PerformClick();
+
+        var instellingen = new BPrintBegrotingStuurcodesDlg.BPrintBegrotingStuurcodeInstellingen();
+        instellingen.LeesAfdrukInstellingen();
+        Assert.False(instellingen.WaardeAfdrukken("*", (int)BBegrotingsRegel.EGegeven.PlnCde));
+        Assert.True(instellingen.WaardeAfdrukken("*", (int)BBegrotingsRegel.EGegeven.LocCde));
+        Assert.False(instellingen.WaardeAfdrukken(".", (int)BBegrotingsRegel.EGegeven.LocCde));
+        Assert.True(instellingen.WaardeAfdrukken(".", (int)BBegrotingsRegel.EGegeven.Stuurcode));
+    }
+
     /// <summary>The bands of pixel rows that hold text: dark pixels that run across less than half the page (a rule runs across more).</summary>
     private static int TekstRegels(Bitmap pagina)
     {

@@ -610,16 +610,15 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
         private void m_BtnPlancode_Click(object sender, EventArgs e)
         {
-            // Index 90 is the eleventh row in build order.
-            m_BtnPlancode.Tag = m_AButton[90].Top;
+            // Index 100 is the eleventh and last row (Plancode in VerwerkResultaten).
+            m_BtnPlancode.Tag = m_AButton[100].Top;
             CheckedChanged(sender, e);
         }
 
         private void m_BtnLoccode_Click(object sender, EventArgs e)
         {
-            // Index 100 is the last row. With fewer than 101 buttons the list index would be out
-            // of range.
-            m_BtnLoccode.Tag = m_AButton[100].Top;
+            // Index 90 is the tenth row (Loccode in VerwerkResultaten).
+            m_BtnLoccode.Tag = m_AButton[90].Top;
             CheckedChanged(sender, e);
         }
 
