@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Printing;
 using TalviNix.BL;
+using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -17,8 +18,10 @@ public class AfdrukkenTests
     /// <summary>
     /// The program started with its own registrations opens a .xtb in its estimate window; the
     /// estimate print (BPrintBegroting with the estimate part and the window's layout, as the print
-    /// dialog hands it over) renders its first page on the shared print document: one page, no
-    /// print messages, and the header and the three lines' descriptions hold text.
+    /// dialog hands it over, with the header/footer text chosen there) renders its first page on the
+    /// shared print document: one page, no print messages, the header/footer text's page header
+    /// (its rows counted as the header/footer window stores them) and the three lines'
+    /// descriptions hold text.
     /// </summary>
     [Fact]
     public void BegrotingsafdrukTekentDeRegelsOpDeEerstePagina()
@@ -37,6 +40,16 @@ public class AfdrukkenTests
         Assert.Equal((true, true), IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false));
         var begrotingUi = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single()._BegrotingUi;
 
+        var kopVoetBestand = IoC.Resolve<IKopVoetBestand>(BrinkDatabaseType.FileBased);
+        var opmaakDb = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb(kopVoetBestand.MaakBestandsNaam("Kop1"), true, BrinkDatabaseType.FileBased);
+        var kop = new BKopVoetTabel("Kop1");
+        var sjabloon = opmaakDb.StandaardOpmaak(kop, BKopVoetUi.c_KopElkePagina, false);
+        kop.RijToevoegen(0);
+        kop.VeldString(0, 0, "Offerte");
+        sjabloon.Opmaak._Eigenschappen.Wijzigen(EgsID.EGS_TABEL_AANTAL_RIJEN, kop.AantalRijen());
+        kop.SchrijfTeksten(sjabloon.Opmaak);
+        Assert.True(opmaakDb.SchrijfTabelOpmaakAls(sjabloon, false) > 0);
+
         BChild.MaakPrinterStatics();
         var afdruk = new BPrintBegroting(begrotingUi._Begroting, new BBegrotingTabel(begrotingUi._Begroting, begrotingUi._ViewNr), db.GeefLocatie(), hoofdvenster.Form, false)
         {
@@ -44,6 +57,7 @@ public class AfdrukkenTests
             OpmaakUi = BTabelOpmaakUi.MaakOpmaakUi(),
             _PrintDocument = BChild._PrintDocument,
             _PrintDialog = BChild._PrintDialog,
+            _KopVoetBestandNaam = "Kop1",
         };
         var document = BChild._PrintDocument;
         document.BeginPrint += afdruk.BijBeginPrint;
@@ -59,6 +73,7 @@ public class AfdrukkenTests
         var paginas = voorbeeld.GetPreviewPageInfo();
         Assert.Single(paginas);
         Assert.Empty(afdruk._Meldingen);
+        Assert.True(afdruk._PrintKopVoet.HeeftSectie(Sectie.KopPaginax, Graphics.FromImage(paginas[0].Image)));
         Assert.True(TekstRegels((Bitmap)paginas[0].Image) >= 1 + 3);
     }
 

@@ -146,7 +146,8 @@ public enum EgsID
     GridVerticaal = 1468,
     gsINVOERHERZIEN = 1469,
     gsVASTEDECIMALEN = 1470,
-    Int_CelPrintbareTabellen = 1471,
+    /// <summary>The rows of a header/footer section: saved as EGS_TABEL_AANTAL_RIJEN, read by the print under this name.</summary>
+    Int_CelPrintbareTabellen = EGS_TABEL_AANTAL_RIJEN,
     Int_VasteRijHoogte = 1472,
     IntNiveau = 1473,
     IntSpel = 1474,
