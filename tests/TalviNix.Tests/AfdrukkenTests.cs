@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Printing;
 using TalviNix.BL;
+using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -17,8 +18,10 @@ public class AfdrukkenTests
     /// <summary>
     /// The program started with its own registrations opens a .xtb in its estimate window; the
     /// estimate print (BPrintBegroting with the estimate part and the window's layout, as the print
-    /// dialog hands it over) renders its first page on the shared print document: one page, no
-    /// print messages, and the header and the three lines' descriptions hold text.
+    /// dialog hands it over, with the header/footer text chosen there) renders its first page on the
+    /// shared print document: one page, no print messages, the header/footer text's page header
+    /// (its rows counted as the header/footer window stores them) and the three lines'
+    /// descriptions hold text.
     /// </summary>
     [Fact]
     public void BegrotingsafdrukTekentDeRegelsOpDeEerstePagina()
@@ -37,6 +40,16 @@ public class AfdrukkenTests
         Assert.Equal((true, true), IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false));
         var begrotingUi = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single()._BegrotingUi;
 
+        var kopVoetBestand = IoC.Resolve<IKopVoetBestand>(BrinkDatabaseType.FileBased);
+        var opmaakDb = IoC.Resolve<ITabelOpmaakDbMaker>().MaakTabelOpmaakDb(kopVoetBestand.MaakBestandsNaam("Kop1"), true, BrinkDatabaseType.FileBased);
+        var kop = new BKopVoetTabel("Kop1");
+        var sjabloon = opmaakDb.StandaardOpmaak(kop, BKopVoetUi.c_KopElkePagina, false);
+        kop.RijToevoegen(0);
+        kop.VeldString(0, 0, "Offerte");
+        sjabloon.Opmaak._Eigenschappen.Wijzigen(EgsID.EGS_TABEL_AANTAL_RIJEN, kop.AantalRijen());
+        kop.SchrijfTeksten(sjabloon.Opmaak);
+        Assert.True(opmaakDb.SchrijfTabelOpmaakAls(sjabloon, false) > 0);
+
         BChild.MaakPrinterStatics();
         var afdruk = new BPrintBegroting(begrotingUi._Begroting, new BBegrotingTabel(begrotingUi._Begroting, begrotingUi._ViewNr), db.GeefLocatie(), hoofdvenster.Form, false)
         {
@@ -44,6 +57,7 @@ public class AfdrukkenTests
             OpmaakUi = BTabelOpmaakUi.MaakOpmaakUi(),
             _PrintDocument = BChild._PrintDocument,
             _PrintDialog = BChild._PrintDialog,
+            _KopVoetBestandNaam = "Kop1",
         };
         var document = BChild._PrintDocument;
         document.BeginPrint += afdruk.BijBeginPrint;
@@ -59,6 +73,7 @@ public class AfdrukkenTests
         var paginas = voorbeeld.GetPreviewPageInfo();
         Assert.Single(paginas);
         Assert.Empty(afdruk._Meldingen);
+        Assert.True(afdruk._PrintKopVoet.HeeftSectie(Sectie.KopPaginax, Graphics.FromImage(paginas[0].Image)));
         Assert.True(TekstRegels((Bitmap)paginas[0].Image) >= 1 + 3);
     }
 
@@ -75,6 +90,32 @@ public class AfdrukkenTests
         var afdruk = new BPrintBegroting(begroting, new BBegrotingTabel(begroting, EViewKey.Alles), string.Empty, null!, false);
         var isRegelPassief = typeof(BPrintBegroting).GetMethod("IsRegelPassief", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!;
         Assert.Equal(new object[] { true, false }, new[] { 1, 2 }.Select(rij => isRegelPassief.Invoke(afdruk, new object[] { rij })));
+    }
+
+    /// <summary>
+    /// The control-code dialog as the print dialog opens it: the Plancode row header clicked twice
+    /// clears the row beside it, one cell click clears Loccode's '.'; OK stores the grid and a new
+    /// settings object, as the print reads it, leaves out exactly those values.
+    /// </summary>
+    [Fact]
+    public void StuurcodesDialoogBewaartDeGekozenRijEnCel()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(Path.Combine(Path.GetTempPath(), "TalviNixStuurcodes_" + Guid.NewGuid().ToString("N")));
+        using var dialoog = new BPrintBegrotingStuurcodesDlg();
+        dialoog.Show();
+        var knoppen = dialoog.Controls.OfType<System.Windows.Forms.Button>().ToDictionary(b => b.Name);
+        knoppen["m_BtnPlancode"].PerformClick();
+        knoppen["m_BtnPlancode"].PerformClick();
+        knoppen["m_Btn97"].PerformClick();
+        knoppen["btOk"].PerformClick();
+
+        var instellingen = new BPrintBegrotingStuurcodesDlg.BPrintBegrotingStuurcodeInstellingen();
+        instellingen.LeesAfdrukInstellingen();
+        Assert.False(instellingen.WaardeAfdrukken("*", (int)BBegrotingsRegel.EGegeven.PlnCde));
+        Assert.True(instellingen.WaardeAfdrukken("*", (int)BBegrotingsRegel.EGegeven.LocCde));
+        Assert.False(instellingen.WaardeAfdrukken(".", (int)BBegrotingsRegel.EGegeven.LocCde));
+        Assert.True(instellingen.WaardeAfdrukken(".", (int)BBegrotingsRegel.EGegeven.Stuurcode));
     }
 
     /// <summary>The bands of pixel rows that hold text: dark pixels that run across less than half the page (a rule runs across more).</summary>
