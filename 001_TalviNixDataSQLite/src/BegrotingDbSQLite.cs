@@ -727,14 +727,6 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
          return;
       }
 
-      var begrotingLocatie = _lanraVan.GetLocation(ApplicationLocation.Begrotingen);
-      if (string.IsNullOrWhiteSpace(begrotingLocatie))
-      {
-         return;
-      }
-
-      Directory.CreateDirectory(begrotingLocatie);
-
       var reservekopieFilter = Path.GetFileNameWithoutExtension(DatabaseSQLite.DatabaseName) + "*.xtb";
 
       try
@@ -742,12 +734,11 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
          foreach (var file in Directory.GetFiles(reservekopieLocatie, reservekopieFilter))
          {
             // Only the backup whose stored original path matches this file, compared
-            // case-insensitively, is moved back to the estimates folder, and it overwrites any
-            // file already there. The file-name filter alone can also match other estimates that
-            // share the prefix.
+            // case-insensitively, is deleted. The file-name filter alone can also match other
+            // estimates that share the prefix.
             if (string.Compare(GetIsBackupFromName(file), GeefLocatie(), StringComparison.OrdinalIgnoreCase) == 0)
             {
-               File.Move(file, Path.Combine(begrotingLocatie, DatabaseSQLite.DatabaseName), true);
+               File.Delete(file);
                break;
             }
          }

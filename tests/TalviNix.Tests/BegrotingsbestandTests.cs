@@ -305,7 +305,8 @@ public class BegrotingsbestandTests : IDisposable
     /// <summary>
     /// A backup copy of an open estimate (as the estimate window makes one): written in the
     /// backups folder under the estimate's name, in the background, with the estimate's totals
-    /// and the path of its original.
+    /// and the path of its original; a change saved after it and the window's close (Sluiten, then
+    /// VerwijderReservekopie) remove the backup and leave the saved estimate in its folder.
     /// </summary>
     [Fact]
     public void ReservekopieVanEenGeopendeBegroting()
@@ -334,6 +335,20 @@ public class BegrotingsbestandTests : IDisposable
         terug.Sluiten();
         Assert.Equal(bestand, terug._Begroting!._RKOrg);
         Assert.Equal(350.0, terug._Begroting._BgrBto.Waarde, 6);
+
+        IoC.Resolve<ILanraVan>().Location.FileLocationBegrotingen.SetValue(m_Map, "User");
+        var open = factory.GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(open.Inlezen(true));
+        open._Begroting!.WijzigDoubleBgrRegel(3, BBegrotingsRegel.EGegeven.Hoeveelheid, 8);
+        open._Begroting.Rekenen(ERekendiepte.Alles);
+        Assert.True(open.Opslaan(true));
+        open.Sluiten();
+        open.VerwijderReservekopie();
+        Assert.False(File.Exists(kopie));
+        var opgeslagen = factory.GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(opgeslagen.Inlezen(true));
+        opgeslagen.Sluiten();
+        Assert.Equal(450.0, opgeslagen._Begroting!._BgrBto.Waarde, 6);
     }
 
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
