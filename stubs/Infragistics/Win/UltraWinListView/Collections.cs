@@ -12,7 +12,7 @@ public class UltraListViewItemsCollection : KeyedList<UltraListViewItem>
 
     internal UltraListViewItemsCollection(UltraListView owner) : base(i => i.Key) => m_Owner = owner;
 
-    public UltraListViewItem Add(string key, object value) => Add(new UltraListViewItem(value) { Key = key });
+    public UltraListViewItem Add(string key, object value) => Add(new UltraListViewItem(value, null) { Key = key });
     public void AddRange(UltraListViewItem[] items) => base.AddRange(items);
 
     protected override void Attach(UltraListViewItem item) => m_Owner.ItemAdded(item, IndexOf(item));

@@ -12,7 +12,7 @@ public class UltraListViewItem : KeyedSubObjectBase
     private Appearance m_Appearance;
     private bool m_Enabled = true;
 
-    public UltraListViewItem(object value) : this(value, null) { }
+    public UltraListViewItem(string key) : this(null, null) => Key = key;
 
     public UltraListViewItem(object value, object[] subItemValues)
     {
