@@ -46,8 +46,11 @@ public partial class UltraToolbarsManager
     internal void ShowBackstageContent(PopupToolBase tool)
     {
         if (Backstage == null) return;
-        if (!RaiseBeforeDropdown(tool, null)) return;
-        if (Backstage.ActiveTool != null) Closed(Backstage.ActiveTool, null);
+        var previous = Backstage.ActiveTool;
+        // The entry's control stands on the page (with its window) while BeforeToolDropdown fills it.
+        if (tool.Control != null) Backstage.ShowContent(tool);
+        if (!RaiseBeforeDropdown(tool, null)) { if (previous != null) Backstage.ShowContent(previous); return; }
+        if (previous != null) Closed(previous, null);
         Backstage.ShowContent(tool);
         var navigation = Ribbon.ApplicationMenu2010.NavigationMenu;
         if (navigation.Tools.Exists(tool.Key)) navigation.SetActiveContentTool(tool);
