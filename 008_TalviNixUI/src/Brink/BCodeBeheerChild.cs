@@ -247,7 +247,7 @@ public class BCodeBeheerChild : BGridChild
             m_ZoekGrid._Tabel = m_ZoekTabel;
         }
 
-        _UcInChild.SetActiefUc(0);
+        _UcInChild.SetActiefUc(EViewKey.NietToegekend);
     }
 
     public override void MaakUcRechts(bool btitel)
