@@ -175,6 +175,8 @@ public class UltraListView : HostingControlBase
 
     private void ViewAfterLabelEdit(object sender, LabelEditEventArgs e)
     {
+        // An edit asked for by BeginEdit ends here: a click on the selected item starts none.
+        m_View.LabelEdit = ItemSettings.AllowEdit.Is(false);
         var item = ItemAt(m_View.Items[e.Item]);
         if (item == null) return;
         var exiting = new ItemExitingEditModeEventArgs(item, e.Label != null, new EmbeddableEditorBase { Value = e.Label ?? item.Text });
