@@ -665,8 +665,21 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
         return appliedMigrations.Any(x => !definedMigrations.Contains(x));
     }
 
+    /// <summary>
+    /// A header/footer text is made in a temporary file: saved under a name, the layouts of its
+    /// table take their place in the local database of the folder it is saved in.
+    /// </summary>
     public void Positioneren(string pad, string naam, bool laatste)
     {
+        var doel = (IBrinkDatabaseSQLite)IoC.Resolve<IBrinkDatabaseFactory>(_DatabaseType).CreateLocalDatabase(Path.GetDirectoryName(pad))!;
+        doel.Openen();
+        foreach (var opmaak in Context!.Opmaken.AsNoTracking().Where(o => o.TabelNaam == naam).ToList())
+        {
+            opmaak.OpmaakId = 0;
+            doel.Opmaken.Add(opmaak);
+        }
+
+        doel.Opslaan(true);
     }
 
     public BestandOpenenWelNietMogelijk KanOpenen(bool readCache)

@@ -309,6 +309,13 @@ public abstract class TabelOpmaakDb : ITabelOpmaakDb
             opmaakSjabloon.OpslaanAlsGewijzigd();
         }
 
+        // Id -1 is a template that is not stored (as a header/footer section written again):
+        // it replaces the stored one of its name or is stored as new.
+        if (opmaakSjabloon.Id == -1)
+        {
+            opmaakSjabloon.ZetMutatieStatus(LeesSjabloon(opmaakSjabloon) ? BewaarItemMutatieStatus.Gewijzigd : BewaarItemMutatieStatus.Nieuw);
+        }
+
         bool nieuw = opmaakSjabloon._MutatieStatus == BewaarItemMutatieStatus.Nieuw;
         SchrijfSjabloon(opmaakSjabloon);
 

@@ -1,7 +1,9 @@
 using Microsoft.Extensions.DependencyInjection;
+using LazyProxy.ServiceProvider;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
+using TalviNix.Configuratie.Enums;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.Data.FoxPro;
 using TalviNix.Data.Interfaces;
@@ -44,6 +46,7 @@ public class BegrotingsbestandTests : IDisposable
         services.AddSingleton<IMeldingVenster, Meldingen>();
         services.AddSingleton<IBucStatusbar, BucStatusbar>();
         services.AddSingleton<IVoortgangsBalk, BVoortgangsBalk>();
+        services.AddLazySingleton<TalviNix.UI.Programma.ITradClient, TalviNix.UI.Programma.TradClient>();
         IoC.Init(services);
     }
 
@@ -270,36 +273,32 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
-    /// A new header/footer text (.xtk) of the local database: the store gives it a free name with
-    /// the header/footer extension; its page header (a "kvb" layout under the text's name, stored
-    /// through the layout store at the text's location) is renamed and listed by the store and
-    /// read back from the location of the new name.
+    /// A new header/footer text, as its window makes and saves it: made in a temporary .xtk file
+    /// (BKopVoetUi), a variable on its cover page, saved under the name the user gives (OpslaanAls
+    /// to the standard files folder, then the rename from the reserved name "kopvoet"); the store
+    /// lists it under that name and a text opened by that name reads the variable back.
     /// </summary>
     [Fact]
-    public void KopVoetTekstAanmakenOpslaanEnTeruglezen()
+    public void KopVoetTekstOnderZijnNaamOpgeslagen()
     {
         var kopVoetBestand = IoC.Resolve<IKopVoetBestand>(BrinkDatabaseType.FileBased);
         string nieuw = kopVoetBestand.MaakNieuwBestand(m_Map);
         Assert.Equal(".xtk", Path.GetExtension(nieuw));
-        string naam = Path.GetFileNameWithoutExtension(nieuw);
+        var kopVoetUi = new BKopVoetUi(nieuw, false, Path.GetFileNameWithoutExtension(nieuw));
+        kopVoetUi.LeesSecties();
+        Assert.True(kopVoetUi.GeefSectieData(Sectie.Voorblad, false, out var tabel, out _));
+        tabel.RijToevoegen(0);
+        tabel.VeldString(1, 0, "[Datum]");
 
-        var opmaakMaker = IoC.Resolve<ITabelOpmaakDbMaker>();
-        var opmaakDb = opmaakMaker.MaakTabelOpmaakDb(kopVoetBestand.MaakBestandsNaam(naam), true, BrinkDatabaseType.FileBased);
-        var tabel = new BKopVoetTabel(naam);
-        var sjabloon = opmaakDb.StandaardOpmaak(tabel, "KAP", false);
-        tabel.VeldString(1, 0, "Project [Naam]");
-        tabel.SchrijfTeksten(sjabloon.Opmaak);
-        Assert.True(opmaakDb.SchrijfTabelOpmaakAls(sjabloon, false) > 0);
+        string standaardbestanden = IoC.Resolve<ILanraVan>().GetLocation(ApplicationLocation.Standaardbestanden)!;
+        kopVoetUi.OpslaanAls(Path.Combine(standaardbestanden, "Kop1"), nieuw: true, laatste: true);
+        kopVoetBestand.Hernoemen("kopvoet", "Kop1");
 
-        kopVoetBestand.Hernoemen(naam, "Offerte");
-        Assert.True(kopVoetBestand.MaakDirectoryLijst().ZoekIdent("Offerte") >= 0);
-
-        var gelezen = opmaakMaker.MaakTabelOpmaakDb(kopVoetBestand.MaakBestandsNaam("Offerte"), true, BrinkDatabaseType.FileBased)
-            .LeesTabelOpmaak(new BKopVoetTabel("Offerte"), "KAP");
-        var terug = new BKopVoetTabel("Offerte");
-        terug.InstellenAantalRijen(1);
-        terug.LeesTeksten(gelezen!.Opmaak);
-        Assert.Equal("Project [Naam]", terug.VeldString(1, 0));
+        Assert.True(kopVoetBestand.MaakDirectoryLijst().ZoekIdent("Kop1") >= 0);
+        var gelezen = new BKopVoetUi(kopVoetBestand.MaakBestandsNaam("Kop1"), true, "Kop1");
+        gelezen.LeesSecties();
+        Assert.True(gelezen.GeefSectieData(Sectie.Voorblad, true, out var terug, out _));
+        Assert.Equal("[Datum]", terug.VeldString(1, 0));
     }
 
     /// <summary>
