@@ -97,7 +97,8 @@ public class BKopVoetTabel : IFCTabel
     }
 
     /// <summary>
-    /// Writes the cell texts into the layout's rows; an empty cell loses its text.
+    /// Writes the cell texts into the layout's rows; an empty cell loses its text. The texts are
+    /// then no longer changed.
     /// </summary>
     public void SchrijfTeksten(BTabelOpmaak opmaak)
     {
@@ -118,6 +119,8 @@ public class BKopVoetTabel : IFCTabel
                 }
             }
         }
+
+        _IsGewijzigd = false;
     }
 
     /// <summary>
