@@ -258,11 +258,11 @@ namespace FarPoint.Win.Spread
 
         public SheetModels Models => m_Models;
 
-        /// <summary>Puts the sheet back in its starting state: no cells, one header row and column, default styles.</summary>
+        /// <summary>Puts the sheet back in its starting state: 500 empty rows and columns (the library's default), one header row and column, default styles.</summary>
         public void Reset()
         {
-            m_Rows.Clear(); m_Rows.SetCount(0);
-            m_Columns.Clear(); m_Columns.SetCount(0);
+            m_Rows.Clear(); m_Rows.SetCount(500);
+            m_Columns.Clear(); m_Columns.SetCount(500);
             m_HeaderRows.Clear(); m_HeaderRows.SetCount(1);
             m_HeaderColumns.Clear(); m_HeaderColumns.SetCount(1);
             m_Data.Clear();
