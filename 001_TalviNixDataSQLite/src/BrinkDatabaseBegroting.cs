@@ -667,7 +667,8 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
 
     /// <summary>
     /// A header/footer text is made in a temporary file: saved under a name, the layouts of its
-    /// table take their place in the local database of the folder it is saved in.
+    /// table take their place in the local database of the folder it is saved in; after the last
+    /// one the temporary file goes.
     /// </summary>
     public void Positioneren(string pad, string naam, bool laatste)
     {
@@ -680,6 +681,12 @@ public class BrinkDatabaseBegroting : IBrinkDatabaseBegroting
         }
 
         doel.Opslaan(true);
+        if (laatste)
+        {
+            // So the next new text gets the name "kopvoet" that its window renames again.
+            Sluiten();
+            Verwijderen();
+        }
     }
 
     public BestandOpenenWelNietMogelijk KanOpenen(bool readCache)

@@ -276,7 +276,8 @@ public class BegrotingsbestandTests : IDisposable
     /// A new header/footer text, as its window makes and saves it: made in a temporary .xtk file
     /// (BKopVoetUi), a variable on its cover page, saved under the name the user gives (OpslaanAls
     /// to the standard files folder, then the rename from the reserved name "kopvoet"); the store
-    /// lists it under that name and a text opened by that name reads the variable back.
+    /// lists it under that name, a text opened by that name reads the variable back, and the next
+    /// new text gets the same temporary file.
     /// </summary>
     [Fact]
     public void KopVoetTekstOnderZijnNaamOpgeslagen()
@@ -293,6 +294,8 @@ public class BegrotingsbestandTests : IDisposable
         string standaardbestanden = IoC.Resolve<ILanraVan>().GetLocation(ApplicationLocation.Standaardbestanden)!;
         kopVoetUi.OpslaanAls(Path.Combine(standaardbestanden, "Kop1"), nieuw: true, laatste: true);
         kopVoetBestand.Hernoemen("kopvoet", "Kop1");
+        // The temporary file is gone, so the next new text is made under "kopvoet" again.
+        Assert.Equal(nieuw, kopVoetBestand.MaakNieuwBestand(m_Map));
 
         Assert.True(kopVoetBestand.MaakDirectoryLijst().ZoekIdent("Kop1") >= 0);
         var gelezen = new BKopVoetUi(kopVoetBestand.MaakBestandsNaam("Kop1"), true, "Kop1");
