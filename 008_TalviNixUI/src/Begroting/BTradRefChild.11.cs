@@ -592,7 +592,7 @@ namespace TalviNix.UI.Begroting
                     case EViewKey.BeheerMtsBgr:
                         MaakBucBeheerMtsBgrMeetstaten();
                         break;
-                    case EViewKey.Model:
+                    case EViewKey.BeheerModelMts:
                         MaakBucBeheerMtsBgrModellen();
                         break;
                     case EViewKey.Uurloon:

@@ -733,7 +733,7 @@ namespace TalviNix.UI.Programma
             {
               case "Eigenschappen Meetstaatmodellen":
                 {
-                  key = EViewKey.Meetstaatmodellen;
+                  key = EViewKey.BeheerModelMts;
                   break;
                 }
               case "Eigenschappen Meetstaten":

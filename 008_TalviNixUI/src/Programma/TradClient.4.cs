@@ -404,12 +404,12 @@ namespace TalviNix.UI.Programma
 				case "Eigenschappen Meetstaten":
 					if (m_ActiefTradRefChild == null) break;
 					tool.Control = new BucAchterMenuPanel(tool.CaptionResolved);
-					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.VWrMtsModellen);
+					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.BeheerMtsBgr);
 					break;
 				case "Eigenschappen Meetstaatmodellen":
 					if (m_ActiefTradRefChild == null) break;
 					tool.Control = new BucAchterMenuPanel(tool.CaptionResolved);
-					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.VWrMtsAlgModellen);
+					((BucAchterMenuPanel)tool.Control)._Control = m_ActiefTradRefChild.GeefControl(EViewKey.BeheerModelMts);
 					break;
 				case "Nieuw begroting":
 					MaakBasisViewNieuw();

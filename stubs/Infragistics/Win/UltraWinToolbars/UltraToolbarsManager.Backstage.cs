@@ -185,6 +185,9 @@ public partial class UltraToolbarsManager
         /// <summary>Takes the shown content away; a program's control is kept, not disposed.</summary>
         public void ClearContent()
         {
+            // The focus (a clicked entry of the content) stays in the menu: taken away with the
+            // content, it would go to a window of the MDI area, whose activation closes the menu.
+            if (m_Content.ContainsFocus && m_Navigation.Controls.Count > 0) m_Navigation.Controls[0].Focus();
             foreach (Control control in m_Content.Controls.Cast<Control>().ToList())
             {
                 m_Content.Controls.Remove(control);
