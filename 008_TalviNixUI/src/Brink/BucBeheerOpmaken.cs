@@ -217,7 +217,7 @@ namespace TalviNix.UI.Brink
 					}
 					else
 					{
-						using (var docuba = new BSjabloonDlg(null, tabel, op, EgsKen.TabelOpmaak, m_AlleenLezen != 0))
+						using (var docuba = new BSjabloonDlg(null, tabel, op, EgsKen.Tabel, m_AlleenLezen != 0))
 						{
 							if (docuba.ShowDialog() == DialogResult.OK)
 							{

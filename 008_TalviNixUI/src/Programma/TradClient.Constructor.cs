@@ -190,9 +190,17 @@ namespace TalviNix.UI.Programma
         public override string ToolbarsFileIdentifier => nameof(TradClient);
 
         /// <summary>
-        /// De programmamodellen: de tabellen van het programma waarvan de opmaak een model heeft.
+        /// De programmamodellen: de tabellen van het programma waarvan de opmaak een model heeft,
+        /// those of which BAssembly makes an example table, listed under their table name or kind.
         /// </summary>
-        public IList<BModelInfo> ModellenLijst { get; } = new List<BModelInfo>();
+        public IList<BModelInfo> ModellenLijst => m_ModellenLijst ??= new IROTabel[]
+            {
+                BBegrotingTabel.VoorbeeldTabel(), BMiddelen.VoorbeeldTabel(), BBgrBladTabel.VoorbeeldTabel(),
+                Begroting.Dialogs.BUurlonenTabel.VoorbeeldTabel(), BProjectBegrotingTabel.VoorbeeldTabel(),
+                BOfferteOverzichtTabel.VoorbeeldTabel(), BOfferteSpiegelTabel.VoorbeeldTabel(), BValutaTabel.VoorbeeldTabel(),
+            }.Select(t => new BModelInfo(t.TabelNaam(), t.TabelSoort(), t.TabelNaam() is { Length: > 0 } naam ? naam : t.TabelSoort())).ToList();
+
+        private IList<BModelInfo> m_ModellenLijst;
 
         #endregion Properties
 

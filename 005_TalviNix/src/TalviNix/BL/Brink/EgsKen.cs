@@ -14,7 +14,6 @@ public enum EgsKen
     Kolomkop,
     Poort,
     Instellingen,
-    TabelOpmaak,
     EigenschapKanOverervenEnGebruiken,
     EigenschapKanOverervenEnOpOnderliggendNiveauGebruiktWorden,
     TotaalVeld
