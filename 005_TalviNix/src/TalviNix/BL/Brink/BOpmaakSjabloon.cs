@@ -95,17 +95,17 @@ public class BOpmaakSjabloon : BBewaarItem
     }
 
     /// <summary>
-    /// The status this template gets when its layout is replaced by the one given: changed when
-    /// the layouts differ.
+    /// The status of this template against the layout given: changed, and so marked for the
+    /// save that follows, when the layouts differ.
     /// </summary>
     public BewaarItemMutatieStatus GeefMutatieStatus(BTabelOpmaak opmaak)
     {
-        if (_MutatieStatus != BewaarItemMutatieStatus.Origineel)
+        if (_MutatieStatus == BewaarItemMutatieStatus.Origineel && opmaak != null && opmaak.IsGewijzigd(m_Opmaak))
         {
-            return _MutatieStatus;
+            OpslaanAlsGewijzigd();
         }
 
-        return opmaak != null && opmaak.IsGewijzigd(m_Opmaak) ? BewaarItemMutatieStatus.Gewijzigd : BewaarItemMutatieStatus.Origineel;
+        return _MutatieStatus;
     }
 
     /// <summary>
