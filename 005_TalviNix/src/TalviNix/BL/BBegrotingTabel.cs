@@ -77,7 +77,8 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
 
     public string TabelSoort() => "bgr";
 
-    public string TabelNaam() => _Begroting._Naam;
+    /// <summary>Empty: the layouts and the model of estimates are the program's (Begrotingsmodellen), not one estimate's.</summary>
+    public string TabelNaam() => string.Empty;
 
     public int AantalKolommen() => Enum.GetValues(typeof(BBegrotingsRegel.EGegeven)).Cast<int>().Max() + 1;
 

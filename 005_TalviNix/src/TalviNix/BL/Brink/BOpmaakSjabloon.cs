@@ -7,7 +7,7 @@ namespace TalviNix.BL.Brink;
 /// (table kind and table name) and the layout itself, which is read on demand. The template
 /// without a name is the table's model template.
 /// </summary>
-public class BOpmaakSjabloon : BBewaarItem
+public class BOpmaakSjabloon : BBewaarItem, IComparable<BOpmaakSjabloon>
 {
     private BTabelOpmaak m_Opmaak;
 
@@ -107,6 +107,9 @@ public class BOpmaakSjabloon : BBewaarItem
 
         return _MutatieStatus;
     }
+
+    /// <summary>Templates sort by name, as the list of layouts to choose from shows them.</summary>
+    public int CompareTo(BOpmaakSjabloon other) => string.Compare(Naam, other?.Naam, StringComparison.CurrentCultureIgnoreCase);
 
     /// <summary>
     /// Takes over the identity (id, name, description, shortcut and status) of the template this
