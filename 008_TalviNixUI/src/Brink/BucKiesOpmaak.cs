@@ -55,7 +55,7 @@ namespace TalviNix.UI.Brink
             }
 
             _KiesOpmaakTool?.ClosePopup();
-            _GridChild.VervangOpmaak(item.Key);
+            _GridChild.VervangOpmaak(item.Text);
         }
     }
 }

@@ -964,13 +964,16 @@ namespace TalviNix.UI.Programma
                     m_ucKiesOpmaak._Grid = ActiefGridChild._ActieveGrid;
 
                     var ucKiesOpmaak = m_ucKiesOpmaak;
-                    if (container.Control == ucKiesOpmaak)
+                    if (container.Control != ucKiesOpmaak)
                     {
-                      break;
+                      container.Control = ucKiesOpmaak;
+                      ucKiesOpmaak.Visible = true;
                     }
 
-                    container.Control = ucKiesOpmaak;
-                    ucKiesOpmaak.Visible = true;
+                    // The window fills the list with its layouts, as on leaving and entering it;
+                    // it could not while the list was not yet this tool's control.
+                    ActiefGridChild.VulOpmakenCombo(false, null);
+                    ActiefGridChild.VulOpmakenCombo(true, null);
                   }
 
                   break;
