@@ -46,8 +46,11 @@ public partial class UltraToolbarsManager
     internal void ShowBackstageContent(PopupToolBase tool)
     {
         if (Backstage == null) return;
-        if (!RaiseBeforeDropdown(tool, null)) return;
-        if (Backstage.ActiveTool != null) Closed(Backstage.ActiveTool, null);
+        var previous = Backstage.ActiveTool;
+        // The entry's control stands on the page (with its window) while BeforeToolDropdown fills it.
+        if (tool.Control != null) Backstage.ShowContent(tool);
+        if (!RaiseBeforeDropdown(tool, null)) { if (previous != null) Backstage.ShowContent(previous); return; }
+        if (previous != null) Closed(previous, null);
         Backstage.ShowContent(tool);
         var navigation = Ribbon.ApplicationMenu2010.NavigationMenu;
         if (navigation.Tools.Exists(tool.Key)) navigation.SetActiveContentTool(tool);
@@ -182,6 +185,9 @@ public partial class UltraToolbarsManager
         /// <summary>Takes the shown content away; a program's control is kept, not disposed.</summary>
         public void ClearContent()
         {
+            // The focus (a clicked entry of the content) stays in the menu: taken away with the
+            // content, it would go to a window of the MDI area, whose activation closes the menu.
+            if (m_Content.ContainsFocus && m_Navigation.Controls.Count > 0) m_Navigation.Controls[0].Focus();
             foreach (Control control in m_Content.Controls.Cast<Control>().ToList())
             {
                 m_Content.Controls.Remove(control);

@@ -7,7 +7,7 @@ namespace TalviNix.BL.Brink;
 /// (table kind and table name) and the layout itself, which is read on demand. The template
 /// without a name is the table's model template.
 /// </summary>
-public class BOpmaakSjabloon : BBewaarItem
+public class BOpmaakSjabloon : BBewaarItem, IComparable<BOpmaakSjabloon>
 {
     private BTabelOpmaak m_Opmaak;
 
@@ -95,18 +95,21 @@ public class BOpmaakSjabloon : BBewaarItem
     }
 
     /// <summary>
-    /// The status this template gets when its layout is replaced by the one given: changed when
-    /// the layouts differ.
+    /// The status of this template against the layout given: changed, and so marked for the
+    /// save that follows, when the layouts differ.
     /// </summary>
     public BewaarItemMutatieStatus GeefMutatieStatus(BTabelOpmaak opmaak)
     {
-        if (_MutatieStatus != BewaarItemMutatieStatus.Origineel)
+        if (_MutatieStatus == BewaarItemMutatieStatus.Origineel && opmaak != null && opmaak.IsGewijzigd(m_Opmaak))
         {
-            return _MutatieStatus;
+            OpslaanAlsGewijzigd();
         }
 
-        return opmaak != null && opmaak.IsGewijzigd(m_Opmaak) ? BewaarItemMutatieStatus.Gewijzigd : BewaarItemMutatieStatus.Origineel;
+        return _MutatieStatus;
     }
+
+    /// <summary>Templates sort by name, as the list of layouts to choose from shows them.</summary>
+    public int CompareTo(BOpmaakSjabloon other) => string.Compare(Naam, other?.Naam, StringComparison.CurrentCultureIgnoreCase);
 
     /// <summary>
     /// Takes over the identity (id, name, description, shortcut and status) of the template this
