@@ -70,6 +70,9 @@ public class UltraToolbarsDockArea : Panel
 
     public UltraToolbarsDockArea() => DockedPosition = DockedPosition.Top;
 
+    /// <summary>An area without strips takes no room, as the library's does.</summary>
+    protected override Size DefaultSize => Size.Empty;
+
     public DockedPosition DockedPosition
     {
         get => m_DockedPosition;
