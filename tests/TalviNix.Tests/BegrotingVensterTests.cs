@@ -112,6 +112,32 @@ public class BegrotingVensterTests
         Assert.Empty(programma.Meldingen);
     }
 
+    /// <summary>
+    /// A budget named on the command line by its name alone, in the folder the program was
+    /// started in (TalviNix.exe Nieuw1.xtb), opens as one named by its whole path.
+    /// </summary>
+    [Fact]
+    public void BegrotingOpDeOpdrachtregelMetAlleenZijnNaamWordtGeopend()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(m_Map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        var werkmap = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = Path.GetDirectoryName(db.GeefLocatie())!;
+        try
+        {
+            var verwerk = typeof(TradClient).GetMethod("VerwerkCommandLineArgs", BindingFlags.Instance | BindingFlags.NonPublic)!;
+            Assert.True((bool)verwerk.Invoke(programma.Hoofdvenster.Form, new object[] { new[] { Path.GetFileName(db.GeefLocatie()) } })!);
+        }
+        finally
+        {
+            Environment.CurrentDirectory = werkmap;
+        }
+        Assert.Single(programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>());
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);

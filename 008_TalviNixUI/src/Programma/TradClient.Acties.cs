@@ -45,7 +45,9 @@ namespace TalviNix.UI.Programma
                     continue;
                 }
 
-                var (succes, isGeopend) = _openBestandService.OpenTradBegroting(arg, false);
+                // A name relative to the folder the program was started in ("Nieuw1.xtb") is made
+                // whole: the file lock cache looks up files by their folder only.
+                var (succes, isGeopend) = _openBestandService.OpenTradBegroting(Path.GetFullPath(arg), false);
                 geopend |= succes && isGeopend;
             }
 
