@@ -634,12 +634,10 @@ public abstract class BegrotingDb : IBegrotingDb
 
     public abstract void KopieerBegrotingDocumenten(IBegrotingDb origineleBegrotingDb);
 
-    /// <summary>Een document bij een begroting heet "&lt;begroting&gt;.&lt;document&gt;"; de begroting zelf niet.</summary>
+    /// <summary>Of het bestand een begroting met deze extensie is (zoals een reservekopie "&lt;naam&gt;.xtb").</summary>
     public static bool IsBegrotingdocument(string bestand, string extensie)
     {
-        string naam = Path.GetFileName(bestand);
-        int positie = naam.IndexOf(extensie + ".", StringComparison.OrdinalIgnoreCase);
-        return positie > 0;
+        return string.Equals(Path.GetExtension(bestand), extensie, StringComparison.OrdinalIgnoreCase);
     }
 
     #endregion

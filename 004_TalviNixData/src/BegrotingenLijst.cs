@@ -113,7 +113,7 @@ public class BegrotingenLijst : IBegrotingenLijst
     /// <summary>De naam zonder extensie, zoals de lijst haar toont en hernoemt; de extensie staat in de kolom Type.</summary>
     public string Naam(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
 
-    public string Oms(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
+    public virtual string Oms(int index) => Path.GetFileNameWithoutExtension(Locatie(index));
 
     public string Code(int index) => string.Empty;
 
@@ -152,7 +152,7 @@ public class BegrotingenLijst : IBegrotingenLijst
     /// Geopend door dit programma: in gebruik op deze pc; door een ander programma
     /// vastgehouden: in gebruik door een ander; anders vrij.
     /// </summary>
-    public EDLStatus Status(int index)
+    public virtual EDLStatus Status(int index)
     {
         var begrotingDb = GeefBegrotingDb(index);
         if (begrotingDb == null)

@@ -73,6 +73,49 @@ public class BeheerBestandenTests
         Assert.Equal("Fundering", nieuw._Begroting!._Stu[1]._Regel!._Omschrijving);
     }
 
+    /// <summary>
+    /// A backup copy left behind by a program that stopped with its budget open (the budget's lock
+    /// stays) is listed in "Reservekopie" and put back over its budget with Openen, after the
+    /// user's Yes.
+    /// </summary>
+    [Fact]
+    public void ReservekopieNaEenOnverwachtEindeTerugzetten()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(m_Map);
+        MaakBegroting("Woning");
+        string bestand = Path.Combine(Begrotingen, "Woning.xtb");
+        var db = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(db.Inlezen(true));
+        db._Begroting!.WijzigStringBgrRegel(true, 0, BBegrotingsRegel.EGegeven.Omschrijving, "Na de kopie", null, out _);
+        db.MaakReservekopie(bestand);
+        string kopie = Path.Combine(m_Map, "Reservekopieen", "Woning.xtb");
+        var kopieDb = IoC.Resolve<IBrinkDatabaseFactoryProvider>().CreateBrinkDatabase(kopie, modusWrite: false, regardNonBrinkDatabaseAsOpen: true);
+        for (var einde = DateTime.Now.AddSeconds(30); DateTime.Now < einde && kopieDb.KanOpenen(false) is not { KanOpenen: true, AlleenLezen: false }; Thread.Sleep(200)) { }
+        string slot = File.ReadAllText(bestand + ".lock");
+        db.Sluiten();
+        File.WriteAllText(bestand + ".lock", slot); // the program stopped: its lock stays
+
+        var weergave = new BucBeheerWeergave(BucTitel.EWeergaveStatus.Onzichtbaar);
+        var reserve = weergave._Reserve;
+        reserve._BestandenLijst = weergave.MaakBeheerReserveLijst();
+        reserve.ToonBestanden();
+        using var venster = new Form { Controls = { reserve } };
+        reserve.Visible = true;
+        venster.Show();
+        reserve._ListView.SelectedItems.Add(reserve._ListView.Items.Cast<UltraListViewItem>().Single(i => i.Text == "Woning"));
+        ((System.Windows.Forms.Timer)typeof(StartupTests.Programma).GetField("_dialogen", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(programma)).Stop();
+        using var ja = new System.Windows.Forms.Timer { Interval = 50 };
+        ja.Tick += (_, _) => Application.OpenForms.OfType<BYesAllNoCancelDlg>().ToList().ForEach(dlg => dlg.DialogResult = DialogResult.Yes);
+        ja.Start();
+        reserve.Openen();
+
+        Assert.False(File.Exists(kopie));
+        var teruggezet = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(bestand, true, out _)!;
+        Assert.True(teruggezet.Inlezen(true));
+        Assert.Equal("Na de kopie", teruggezet._Begroting!._Stu[0]._Regel!._Omschrijving);
+    }
+
     /// <summary>The management view and its list of the budgets folder, as "Beheer Begrotingen" shows them.</summary>
     private static (BucBeheerBegrotingen, TalviNix.Data.BegrotingenLijst) ToonBeheerBegrotingen()
     {
