@@ -77,8 +77,6 @@ namespace TalviNix.UI.Brink
         /// <param name="tabel">De tabel die het grid toont.</param>
         public BSjabloonEgsOpmaakDlg(BucGrid grid, EgsCat categorie, EgsKen kenmerken, string titel, BTabelModel model, IROTabel tabel)
         {
-            InitializeComponent();
-
             _Grid = grid;
             _SjabloonGrid = grid as BucSjabloonGrid;
             m_Categorie = categorie;
@@ -89,6 +87,8 @@ namespace TalviNix.UI.Brink
             _WijzigOpmaak = grid._Opmaak;
             _AlgEigenschappen = _WijzigOpmaak._Eigenschappen;
             _EigenschapSet = _AlgEigenschappen;
+            // InitializeComponent lays out the tab pages, whose Layout handlers read the grid and the set.
+            InitializeComponent();
 
             m_Uitcb_TypeHAllign.Items.AddRange(new object[] { "Standaard", "Links", "Midden", "Rechts" });
             m_Uitcb_TypeVAllign.Items.AddRange(new object[] { "Boven", "Midden", "Onder" });
