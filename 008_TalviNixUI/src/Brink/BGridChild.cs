@@ -381,7 +381,7 @@ namespace TalviNix.UI.Brink
       try
       {
         using (BSjabloonDlg sjabloondlg = new BSjabloonDlg(grmetopm._Grid,
-          grmetopm._Tabel, grmetopm._OpmaakUi, EgsKen.Kolom, false))
+          grmetopm._Tabel, grmetopm._OpmaakUi, EgsKen.Tabel, false))
         {
           // -1001 is the value that means "no cell". CmInsOpmaakClick passes it. Holding Ctrl also
           // opens the dialog without jumping to the clicked cell.

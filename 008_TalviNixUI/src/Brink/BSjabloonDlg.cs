@@ -497,6 +497,9 @@ namespace TalviNix.UI.Brink
             if (m_DataGrid != null)
             {
                 m_DataGrid.Hertekenen(false);
+                // A layout read back after saving knows its columns by number only; validating
+                // gives them their names, as Apply does after reading.
+                _opmaakUi._Opmaak.ValideerOpmaak(_tabel);
                 m_DataGrid.VervangOpmaak(_opmaakUi._Opmaak);
                 m_DataGrid.TekenRijen();
                 m_DataGrid.Hertekenen(true);
