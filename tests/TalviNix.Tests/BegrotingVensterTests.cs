@@ -138,6 +138,44 @@ public class BegrotingVensterTests
         Assert.Single(programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>());
     }
 
+    /// <summary>
+    /// "Opmaak wijzigen" edits the estimate's layout: a column deleted in the layout dialog and
+    /// saved under a name is gone from the estimate's grid, whose columns keep their names.
+    /// </summary>
+    [Fact]
+    public void KolomVerwijderdMetOpmaakWijzigenVerdwijntUitHetBegrotingsgrid()
+    {
+        const BindingFlags np = BindingFlags.NonPublic | BindingFlags.Instance;
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var kind = NieuweBegroting(programma.Hoofdvenster);
+        ((System.Windows.Forms.Timer)typeof(StartupTests.Programma).GetField("_dialogen", np)!.GetValue(programma)).Stop();
+        var gezien = new HashSet<Form>();
+        using var dialogen = new System.Windows.Forms.Timer { Interval = 50 };
+        dialogen.Tick += (_, _) =>
+        {
+            foreach (var dlg in Application.OpenForms.Cast<Form>().Where(f => f.Visible && gezien.Add(f)).ToList())
+            {
+                if (dlg is BOpmaakOpslaanDlg opslaan)
+                {
+                    opslaan._Naam = "Opm1";
+                    opslaan.DialogResult = DialogResult.OK;
+                }
+                else if (dlg is BSjabloonDlg sjabloon)
+                {
+                    ((TalviNix.BL.Brink.BTabelOpmaak)typeof(BSjabloonDlg).GetField("_wijzigOpmaak", np)!.GetValue(sjabloon)).KolomVerwijderen(2);
+                    sjabloon.BeginInvoke(() => typeof(BSjabloonDlg).GetMethod("SaveButton_Click", np)!.Invoke(sjabloon, new object[] { sjabloon, EventArgs.Empty }));
+                }
+            }
+        };
+        dialogen.Start();
+
+        kind.InstellingenOpmaak(-1001, -1001);
+
+        var kolommen = ((TalviNix.BL.Brink.BTabelOpmaak)kind._ActieveGrid._Opmaak).OpmaakKolommen.Select(k => k._Naam).ToList();
+        Assert.Equal(new[] { "Code", "Stuurcode", "Afdrukstatus" }, kolommen.Take(3));
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);
