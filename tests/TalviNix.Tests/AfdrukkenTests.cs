@@ -10,6 +10,7 @@ using TalviNix.UI.Begroting.Afdrukken;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma.Services;
 using Xunit;
+using G = TalviNix.BL.BBegrotingsRegel.EGegeven;
 
 namespace TalviNix.Tests;
 
@@ -21,7 +22,8 @@ public class AfdrukkenTests
     /// dialog hands it over, with the header/footer text chosen there) renders its first page on the
     /// shared print document: one page, no print messages, the header/footer text's page header
     /// (its rows counted as the header/footer window stores them) and the three lines'
-    /// descriptions hold text.
+    /// descriptions hold text. The window's standard layout prints the lines' code, description,
+    /// quantity, unit, unit price and total, all on the page (no column is dropped with a warning).
     /// </summary>
     [Fact]
     public void BegrotingsafdrukTekentDeRegelsOpDeEerstePagina()
@@ -64,8 +66,6 @@ public class AfdrukkenTests
         document.PrintPage += afdruk.BijPrintPage;
         var voorbeeld = new PreviewPrintController();
         document.PrintController = voorbeeld;
-        // The standard layout has more columns than the page holds: the print says so in a
-        // message box, which Programma closes as the user does.
         document.Print();
         document.BeginPrint -= afdruk.BijBeginPrint;
         document.PrintPage -= afdruk.BijPrintPage;
@@ -75,6 +75,9 @@ public class AfdrukkenTests
         Assert.Empty(afdruk._Meldingen);
         Assert.True(afdruk._PrintKopVoet.HeeftSectie(Sectie.KopPaginax, Graphics.FromImage(paginas[0].Image)));
         Assert.True(TekstRegels((Bitmap)paginas[0].Image) >= 1 + 3);
+        Assert.Empty(programma.Meldingen);
+        Assert.Equal(new[] { G.CclCde, G.Omschrijving, G.Hoeveelheid, G.Eenheid, G.Eenheidsprijs, G.BrutoTotaal },
+            afdruk._Opmaak.OpmaakKolommen.Take(afdruk._AantalKolommen).Select(k => (G)k._TabelKolomNr).ToArray());
     }
 
     /// <summary>
