@@ -81,6 +81,23 @@ public class AfdrukkenTests
     }
 
     /// <summary>
+    /// The print preview puts its preview controller on the shared print document; after the
+    /// preview the document prints with the controller it had, so a print reaches the printer.
+    /// </summary>
+    [Fact]
+    public void NaHetAfdrukvoorbeeldDruktHetDocumentWeerAf()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(Path.Combine(Path.GetTempPath(), "TalviNixVoorbeeld_" + Guid.NewGuid().ToString("N")));
+        BChild.MaakPrinterStatics();
+        var controller = BChild._PrintDocument.PrintController;
+
+        BChild.Afdrukken(BPrintDoc.AfdrukType.Voorbeeld, null!, false);
+
+        Assert.Same(controller, BChild._PrintDocument.PrintController);
+    }
+
+    /// <summary>
     /// The print reads a line's passive flag from the line table's column 2 (c_KolomPassief) and
     /// then prints an X and leaves out its computed amounts: a switched-off line reads as passive,
     /// the line after it does not.

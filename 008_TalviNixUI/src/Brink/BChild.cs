@@ -558,7 +558,11 @@ namespace TalviNix.UI.Brink
                 // The preview always shows all pages, whatever range was chosen in the print
                 // dialog.
                 s_PrintDocument.PrinterSettings.PrintRange = PrintRange.AllPages;
+                // The preview puts its own (preview) controller on the shared document and leaves
+                // it there; the next print would render into it, so the controller is put back.
+                PrintController printController = s_PrintDocument.PrintController;
                 s_PrintPreviewDialog.ShowDialog();
+                s_PrintDocument.PrintController = printController;
                 if (printDoc != null)
                     if (printDoc._PrintKopVoet != null)
                         printDoc._PrintKopVoet.Dispose();
