@@ -10,7 +10,6 @@ using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.Services;
-using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -88,28 +87,6 @@ public class BegrotingVensterTests
         Assert.Equal("99", element._Regel!._CclCde);
         Assert.Equal("Wanden", element._Regel._Omschrijving);
         Assert.Equal("99 Wanden", node.Text);
-    }
-
-    /// <summary>
-    /// The level tools of the window's structure group: "Niveau omhoog" on an item goes to its
-    /// element, "Niveau omlaag" on the element to its first item.
-    /// </summary>
-    [Fact]
-    public void NiveauToolsGaanNaarHetElementEnNaarZijnEersteRegel()
-    {
-        using var servers = new StartupTests.Servers();
-        using var programma = StartHoofdvenster();
-        var hoofdvenster = programma.Hoofdvenster;
-        var grid = OpenBegroting(hoofdvenster, BegrotingTests.MaakBegroting())._ActieveGrid;
-        var klik = typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)!;
-        grid.BSetActiveRowIndex(2);
-
-        klik.Invoke(hoofdvenster.ToolbarsManager, new object?[] { hoofdvenster.ToolbarsManager.Tools["Niveau omhoog"], null });
-        Assert.Equal(0, grid.BGetActiveRowIndex());
-
-        klik.Invoke(hoofdvenster.ToolbarsManager, new object?[] { hoofdvenster.ToolbarsManager.Tools["Niveau omlaag"], null });
-        Assert.Equal(1, grid.BGetActiveRowIndex());
-        Assert.Empty(programma.Meldingen);
     }
 
     /// <summary>

@@ -107,7 +107,7 @@ namespace TalviNix.UI.Programma
                 ("RibbonGroupKlembord", "Klembord", new[] { "Selectie plakken", "Selectie knippen", "Selectie kopiëren", "Alles selecteren", "Kopieer naar begroting", "Kopieer naar nieuwe begroting", "Overnemen in andere begroting", "Overnemen in nieuwe begroting" }),
                 ("RibbonGroupRegels", "Regels", new[] { "Nieuwe regel eronder", "Nieuwe regel erboven", "Nieuwe regel speciaal", "Regel kopiëren", "Regel verwijderen", "Regel automatisch toevoegen", "Verplaats omhoog", "Verplaats omlaag", "Regel types", "Regel kenmerk" }),
                 ("RibbonGroupOngedaanMaken", "Ongedaan maken", new[] { "Ongedaanmaken", "Ongedaanmaken lijst", "Opnieuw uitvoeren", "Opnieuwuitvoeren lijst" }),
-                ("RibbonGroupStructuur", "Structuur", new[] { "ElementInUitKlappen", "StartAllesInklappen", "StartAllesUitklappen", "StartElementniveauTonen", "Selecteer element", "Niveau omhoog", "Niveau omlaag" }),
+                ("RibbonGroupStructuur", "Structuur", new[] { "ElementInUitKlappen", "StartAllesInklappen", "StartAllesUitklappen", "StartElementniveauTonen", "Selecteer element" }),
                 ("RibbonGroupOpmaak", "Opmaak", new[] { "Kies opmaak", "Opmaak wijzigen" }),
                 ("RibbonGroupZoeken", "Zoeken", new[] { "Ga naar", "Vervangen", "Werkbalk zoek", Defines.BegrotingOpenen, "Selectie wizard" }),
             }),

@@ -170,12 +170,6 @@ public partial class TradClient : BClient, ITradClient
                 case "Selecteer element":
                     m_ActiefTradRefChild?.CmBgrSelecteerNiveauClick(sender);
                     break;
-                case "Niveau omhoog":
-                    m_ActiefTradRefChild?.CmBgrNivoStijgenClick(sender);
-                    break;
-                case "Niveau omlaag":
-                    m_ActiefTradRefChild?.CmBgrNivoDalenClick(sender);
-                    break;
                 case "Kolom uren wijzigbaar":
                     m_ActiefTradBegrChild?.CmBgrKolomwijzigbaarClick(sender);
                     break;
