@@ -9,8 +9,8 @@ namespace TalviNix.Tests;
 
 /// <summary>
 /// The digitizer form sends its commands to the estimate window as keys: Ctrl+Shift+F9 the
-/// overview, Ctrl+Shift+F11 the scale. The estimate grid hands them to the window's handlers, which
-/// open their dialogs (kept and closed by the program's start helper).
+/// overview, Ctrl+Shift+F11 the scale. While that form is open, the estimate grid hands them to the
+/// window's handlers, which open their dialogs (kept and closed by the program's start helper).
 /// </summary>
 public class DigitizerTests
 {
@@ -22,10 +22,12 @@ public class DigitizerTests
         var hoofdvenster = programma.Hoofdvenster;
         hoofdvenster.Form.Show();
         var begroting = BegrotingVensterTests.NieuweBegroting(hoofdvenster);
+        var grid = Assert.IsType<BTucBegrotingGrid>(begroting._ActieveGrid);
+        // Without the digitizer form the keys open nothing.
+        grid.DoBGrid_KeyDown(new KeyEventArgs(Keys.F9 | Keys.Control | Keys.Shift));
         // The digitizer form the main window opens (its command needs the digitizer module).
         using var digitizer = new BDigitizerForm();
         typeof(BClient).GetField("m_DigitizerForm", BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(hoofdvenster.Form, digitizer);
-        var grid = Assert.IsType<BTucBegrotingGrid>(begroting._ActieveGrid);
 
         grid.DoBGrid_KeyDown(new KeyEventArgs(Keys.F9 | Keys.Control | Keys.Shift));
         grid.DoBGrid_KeyDown(new KeyEventArgs(Keys.F11 | Keys.Control | Keys.Shift));

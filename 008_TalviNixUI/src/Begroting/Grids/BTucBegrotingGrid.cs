@@ -1562,8 +1562,8 @@ namespace TalviNix.UI.Begroting.Grids
             case Keys.F9:
             case Keys.F11:
                 // The digitizer form sends Ctrl+Shift+F8 (height), F9 (overview) and F11 (scale)
-                // to the estimate window.
-                if (ctrlShiftSelected && m_TradRefChild is BTradBegrChild begrChild)
+                // to the estimate window; without that form open the keys are not its commands.
+                if (ctrlShiftSelected && _client._DigitizerForm != null && m_TradRefChild is BTradBegrChild begrChild)
                 {
                     if (e.KeyCode == Keys.F8)
                         begrChild.CmDigitizerHoogteClick(this);
