@@ -112,7 +112,7 @@ namespace TalviNix.Data.MSSQL
 
         /// <summary>
         /// The role itself is unchanged: WijzigRol writes its stored values again and brings its
-        /// user, function and folder links in line.
+        /// user, function, report and folder links in line.
         /// </summary>
         private void WijzigRolChilds(BRol brol)
         {
@@ -170,6 +170,18 @@ namespace TalviNix.Data.MSSQL
             foreach (var functieRol in functieRollen.Where(fi => !funrols.Any(fr => fr.Funid == fi._FunctieId)))
             {
                 ct.Funrol.Add(new Funrol { Funid = functieRol._FunctieId, Rolid = rol._Id });
+            }
+
+            var rptrols = ct.Rptrol.Where(rr => rr.Rolid == rol._Id).ToList();
+            var rapportRollen = rol._RapportIds.Where(ri => ri._MutatieStatus != BewaarItemMutatieStatus.Verwijderd);
+            foreach (var rptrol in rptrols.Where(rr => !rapportRollen.Any(ri => ri._RapportId == rr.Rptid)))
+            {
+                ct.Rptrol.Remove(rptrol);
+            }
+
+            foreach (var rapportRol in rapportRollen.Where(ri => !rptrols.Any(rr => rr.Rptid == ri._RapportId)))
+            {
+                ct.Rptrol.Add(new Rptrol { Rptid = rapportRol._RapportId, Rolid = rol._Id });
             }
 
             // Authorised objects are matched on both id and type. The stored type text is
