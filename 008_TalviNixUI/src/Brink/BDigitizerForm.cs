@@ -113,9 +113,9 @@ namespace TalviNix.UI.Brink
 #region Constructor en Func
 
     /// <summary>
-    /// Mono's X11 keyboard driver has no X key symbol for the function keys, so SendKeys sent them
-    /// as the letters of the same code ({F11} as Z). The digitizer sends its commands and post
-    /// actions to the estimate window as function keys, so the driver's table gets F1 to F16.
+    /// The digitizer sends its commands and post actions to the estimate window as function keys
+    /// (SendKeys); Mono's X11 keyboard driver has no X key symbol for them, so its table gets the
+    /// symbols of F1 to F16.
     /// </summary>
     static BDigitizerForm()
     {

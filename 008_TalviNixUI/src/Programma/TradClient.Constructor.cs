@@ -190,8 +190,8 @@ namespace TalviNix.UI.Programma
         public override string ToolbarsFileIdentifier => nameof(TradClient);
 
         /// <summary>
-        /// De programmamodellen: de tabellen van het programma waarvan de opmaak een model heeft,
-        /// those of which BAssembly makes an example table, listed under their table name or kind.
+        /// De programmamodellen: de tabellen van het programma waarvan BAssembly een voorbeeldtabel
+        /// maakt, onder hun tabelnaam of, zonder naam, hun soort.
         /// </summary>
         public IList<BModelInfo> ModellenLijst => m_ModellenLijst ??= new IROTabel[]
             {
