@@ -6,6 +6,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Ixtavo.Configuratiebeheer;
 using LicentieService;
 using Microsoft.Extensions.DependencyInjection;
+using TalviNix.Business.Licentie;
+using TalviNix.UI.Licentie;
 using TalviNix.Configuratie;
 using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
@@ -50,7 +52,7 @@ public class StartupTests
     public void LicentiecontroleSluitHetProgrammaNaEenGeweigerdeActivering()
     {
         using var servers = new Servers();
-        using var programma = new Programma(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")));
+        using var programma = new Programma(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")), licentiecontrole: true);
 
         programma.Uitvoeren();
 
@@ -146,6 +148,9 @@ public class StartupTests
     /// Het programma, gestart zoals Program.Main het start: de instellingen met de mappen onder map,
     /// de registraties van het programma en de opstartstappen. Elke dialoog die het toont, wordt
     /// met zijn titel in Meldingen bewaard en gesloten, zodat geen melding een test laat wachten.
+    /// Een test begint achter de licentie (een activering die slaagt), zodat de licentiecontrole
+    /// van de achtergrondtimer geen test na tien seconden sluit; alleen licentiecontrole: false
+    /// houdt de activering van het programma zelf.
     /// </summary>
     internal sealed class Programma : IDisposable
     {
@@ -157,7 +162,7 @@ public class StartupTests
 
         public List<string> Meldingen { get; } = new();
 
-        public Programma(string map, Action<ILanraVan>? instellen = null)
+        public Programma(string map, Action<ILanraVan>? instellen = null, bool licentiecontrole = false)
         {
             var configurationManager = new LanraVanManager(map);
             var locaties = configurationManager.LanraVan.Location;
@@ -170,7 +175,13 @@ public class StartupTests
             locaties.LocationWerkbestanden.SetValue(Path.Combine(map, "Werkbestanden"));
             instellen?.Invoke(configurationManager.LanraVan);
 
-            IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), configurationManager, Array.Empty<string>()));
+            var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), configurationManager, Array.Empty<string>());
+            if (!licentiecontrole)
+            {
+                services.AddSingleton<ILicentieActivatie, Activatie>();
+            }
+
+            IoC.Init(services);
             // BForm houdt het hoofdvenster in een statisch veld vanaf het eerste venster van het
             // proces; het programma start eenmaal per proces, deze tests starten het vaker.
             typeof(BForm).GetField("_client", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, IoC.Resolve<ITradClient>());
@@ -274,5 +285,19 @@ public class StartupTests
         public bool IsDisposed { get; private set; }
 
         public void Close() => IsDisposed = true;
+    }
+
+    /// <summary>De activering van een test achter de licentie: ze slaagt.</summary>
+    private sealed class Activatie : ILicentieActivatie
+    {
+        public bool HeeftActivatietoken => true;
+
+        public bool IsGenadetijdVerstreken => false;
+
+        public LicentieActivatie.EStatus ProbeerActivatietokenTeVerlengenIndienNodig() => LicentieActivatie.EStatus.Succes;
+
+        public void ActivatieVrijgeven()
+        {
+        }
     }
 }
