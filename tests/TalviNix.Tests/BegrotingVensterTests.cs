@@ -63,6 +63,38 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// Undo of a paste takes its row out of the grid and redo puts it back, so that the grid
+    /// keeps one row per line; a new line before the first row is then added.
+    /// </summary>
+    [Fact]
+    public void OngedaanGemaaktPlakkenHaaltDeRegelUitHetGrid()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var venster = OpenBegroting(programma.Hoofdvenster, EenRegel());
+        var grid = venster._ActieveGrid;
+        var regels = venster._BegrotingUi._Begroting._Stu;
+        venster.CmBwrSlcAllesSelecterenClick(this);
+        venster.CmBwrSlcKopierenClick(this);
+        grid.BSetActiveRowIndex(0);
+        venster.CmBwrSlcPlakkenClick(this);
+        Assert.Equal(3, regels._Aantal);
+
+        venster.CmBwrOngedaanMakenClick(this);
+        Assert.Equal(2, regels._Aantal);
+        Assert.Equal(1, grid.BGetRowCount());
+
+        venster.CmBwrOpnieuwUitvoerenClick(this);
+        Assert.Equal(2, grid.BGetRowCount());
+
+        grid.BSetActiveRowIndex(0);
+        venster.CmBwrRglNieuwervoorClick(this);
+        Assert.Equal(4, regels._Aantal);
+        Assert.Equal(3, grid.BGetRowCount());
+        Assert.Empty(programma.Meldingen);
+    }
+
+    /// <summary>
     /// An element renamed in the structure tree with a code alone keeps its own description: the
     /// window looks the element up by its id, which is not its place in the structure.
     /// </summary>
@@ -193,6 +225,18 @@ public class BegrotingVensterTests
         db.Sluiten();
         Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
         return hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+    }
+
+    /// <summary>
+    /// An estimate with one cost item: 2 units at 0,75 hour, no wage code and no wage.
+    /// </summary>
+    private static BBegroting EenRegel()
+    {
+        var begroting = new BBegroting("Regel", BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler());
+        begroting.MaakKostenpostRegel(0, true);
+        begroting.WijzigDoubleBgrRegel(1, BBegrotingsRegel.EGegeven.Hoeveelheid, 2);
+        begroting.WijzigDoubleBgrRegel(1, BBegrotingsRegel.EGegeven.Uurnorm, 0.75);
+        return begroting;
     }
 
     /// <summary>

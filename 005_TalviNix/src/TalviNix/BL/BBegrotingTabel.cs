@@ -109,7 +109,8 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
     /// <summary>Table row of a structure index (-1 for the top element or an index outside the structure).</summary>
     public int RijIndex(int stuIndex) => stuIndex <= 0 || stuIndex >= _Stu._Aantal ? -1 : stuIndex - 1;
 
-    public IBegrotingsRegel? GeefBegrotingsRegel(int rijNr) => _Begroting.GeefBegrotingsRegel(StuIndex(rijNr));
+    /// <summary>The line of a table row (null for a row before the first, which is no line).</summary>
+    public IBegrotingsRegel? GeefBegrotingsRegel(int rijNr) => rijNr < 0 ? null : _Begroting.GeefBegrotingsRegel(StuIndex(rijNr));
 
     /// <summary>The structure level of the row (1 is the main level).</summary>
     public int GeefNiveau(int rijNr) => _Stu.GeefNiveau(StuIndex(rijNr));
@@ -122,13 +123,14 @@ public class BBegrotingTabel : IFCTabel, IHeeftOpdrachtVzl
     }
 
     /// <summary>
-    /// The rows the lines of structure index van up to tot (not included) take: one each; with
-    /// gridIndexen, their rows are written into it.
+    /// The rows the lines of structure index van up to tot (not included) take: one each, the top
+    /// element none; with gridIndexen, their rows are written into it.
     /// </summary>
     public int AantalRijen(int van, int tot, int[]? gridIndexen)
     {
+        van = Math.Max(van, 1);
         int aantal = Math.Max(0, tot - van);
-        for (int i = 0; gridIndexen != null && i < aantal && i < gridIndexen.Length; i++) gridIndexen[i] = van + i;
+        for (int i = 0; gridIndexen != null && i < aantal && i < gridIndexen.Length; i++) gridIndexen[i] = van + i - 1;
         return aantal;
     }
 
