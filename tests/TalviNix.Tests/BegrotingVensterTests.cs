@@ -95,6 +95,29 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// A wage typed on the estimate's wage page for the hours of a code that has no wage yet
+    /// (here the empty code) goes into the labour of the lines with that code and the total.
+    /// </summary>
+    [Fact]
+    public void GetyptUurloonKomtInDeArbeidVanDeRegelsEnHetTotaal()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var venster = OpenBegroting(programma.Hoofdvenster, EenRegel());
+        var grid = ((BTucBegrUurloon)venster.GeefControl(EViewKey.Uurloon))._BucGrid;
+
+        // 40 typed in the wage column of the only row and the cell left.
+        grid.BSetActiveCell(2, 0, false);
+        grid.BSetValue(2, 0, 40.0);
+        grid._WijzigingInCel = true;
+        grid.BewaarCel(true);
+
+        var begroting = venster._BegrotingUi._Begroting;
+        Assert.Equal(60.0, ((BKostenpost)begroting._Stu[1]._Regel!).GeefXtoKst(EXto.Netto, EKst.Arbeid).Waarde, 6);
+        Assert.Equal(60.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+    }
+
+    /// <summary>
     /// An element renamed in the structure tree with a code alone keeps its own description: the
     /// window looks the element up by its id, which is not its place in the structure.
     /// </summary>

@@ -230,9 +230,16 @@ namespace TalviNix.UI.Begroting.Dialogs
 
         public bool VeldDouble(int kolomNr, int rijNr, double waarde)
         {
-            if (kolomNr != c_Uurloon || !KolomWijzigbaar(kolomNr) || Uurloon(rijNr) is not BUurloonB uurloon)
+            BUurloonC? uren = Uurloon(rijNr);
+            if (kolomNr != c_Uurloon || !KolomWijzigbaar(kolomNr) || uren == null)
             {
                 return false;
+            }
+            // Uren op een code zonder uurloon: het getypte bedrag maakt er een uurloon van.
+            if (uren is not BUurloonB uurloon)
+            {
+                uurloon = new BUurloonB(uren._UlnCde, new BBedrag(m_Uurlonen._Vlt), uren._TotUur) { _Nieuw = true };
+                m_Uurlonen._Vzl[rijNr] = uurloon;
             }
             if (uurloon._Bdr.Waarde == waarde)
             {
