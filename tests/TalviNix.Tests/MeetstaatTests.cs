@@ -1,6 +1,12 @@
+using FarPoint.Win.Spread;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Data.Interfaces;
+using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
+using TalviNix.UI.Begroting;
+using TalviNix.UI.Brink;
+using TalviNix.UI.Programma.Services;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -66,6 +72,44 @@ public class MeetstaatTests
         Assert.Equal(string.Empty, gelezen._LeesResultaat);
         Assert.Equal(meetstaat.AantalRijen(), gelezen.AantalRijen());
         Assert.Equal(32.0, gelezen._Hoeveelheid, 6);
+    }
+
+    /// <summary>
+    /// The first row of a new sheet on a line of an open budget, typed in the sheet window's grid
+    /// as a typed cell is stored, counts: the sheet and its line get its quantity.
+    /// </summary>
+    [Fact]
+    public void EersteRegelGetyptInHetMeetstaatvensterTeltMee()
+    {
+        string map = Path.Combine(Path.GetTempPath(), "TalviNixMeetstaat_" + Guid.NewGuid().ToString("N"));
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(map);
+        programma.Hoofdvenster.Form.Show();
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
+        var venster = programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        IBegroting begroting = venster._BegrotingUi._Begroting;
+
+        // As "Kies meetstaatmodel" does behind the licence check: the new sheet, its first row, the sheet window.
+        BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MaakVloerModel(), 3);
+        meetstaat.RijToevoegen(0);
+        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .Invoke(venster, new object?[] { begroting._Stu[3]._Regel, meetstaat, null });
+        BucBegrMeetstaatGrid grid = venster._UcMeetstaat.GegGrid;
+        var spread = (FpSpread)typeof(BucGrid).GetField("m_FPSpread", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(grid)!;
+        foreach ((string kolom, string tekst) in new[] { ("Lengte", "4"), ("Breedte", "3") })
+        {
+            grid.BSetActiveCell(grid._Opmaak.GeefKolomIndex(meetstaat.KolomIndex(kolom)), 0, false);
+            spread.EditMode = true;
+            spread.EditingControl!.Text = tekst;
+            spread.EditMode = false;
+            grid.BewaarCel(true);
+        }
+
+        Assert.Equal(12.0, meetstaat._Hoeveelheid, 6);
+        Assert.Equal(12.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
     }
 
     /// <summary>

@@ -11,11 +11,11 @@ public partial class BMeetstaat
     public EViewKey _ViewNr { get; set; } = EViewKey.Meetstaat;
 
     /// <summary>
-    /// Swaps two rows (not the title row 0) and computes the sheet again.
+    /// Swaps two rows and computes the sheet again.
     /// </summary>
     public void RijVerwisselen(int rij1, int rij2)
     {
-        if (rij1 == rij2 || rij1 <= 0 || rij2 <= 0 || rij1 >= m_Regels.Count || rij2 >= m_Regels.Count)
+        if (rij1 == rij2 || rij1 < 0 || rij2 < 0 || rij1 >= m_Regels.Count || rij2 >= m_Regels.Count)
         {
             return;
         }
@@ -33,7 +33,7 @@ public partial class BMeetstaat
     {
         var tekst = new StringBuilder();
         tekst.Append(string.Join("\t", Enumerable.Range(0, AantalKolommen()).Select(KolomNaam))).Append("\r\n");
-        foreach (int rij in (selectie?.GeefIndexen() ?? Enumerable.Empty<int>()).Where(r => r > 0 && r < m_Regels.Count))
+        foreach (int rij in (selectie?.GeefIndexen() ?? Enumerable.Empty<int>()).Where(r => r >= 0 && r < m_Regels.Count))
         {
             tekst.Append(string.Join("\t", Enumerable.Range(0, AantalKolommen()).Select(k => (VeldString(k, rij) ?? string.Empty).Replace('\t', ' ')))).Append("\r\n");
         }

@@ -7,10 +7,10 @@ namespace TalviNix.BL.Brink;
 
 /// <summary>
 /// A measurement sheet ("meetstaat"): a table whose columns are those of its model and whose rows
-/// hold the measured sizes. Row 0 is the title row. <see cref="Rekenen"/> computes the formula
-/// columns of each row from the other columns and the model's variables, and totals the number
-/// columns over the rows that count; the total of the model's default linked column is the
-/// sheet's quantity.
+/// hold the measured sizes, every row a measurement from row 0 on, as the sheet window shows and
+/// the sheet print prints them. <see cref="Rekenen"/> computes the formula columns of each row
+/// from the other columns and the model's variables, and totals the number columns over the rows
+/// that count; the total of the model's default linked column is the sheet's quantity.
 /// </summary>
 public partial class BMeetstaat : BBewaarItem, IFCTabel
 {
@@ -44,7 +44,7 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     private string m_Opmaak = string.Empty;
 
     /// <summary>
-    /// A sheet of a model; a new sheet starts with its title row.
+    /// A sheet of a model; a new sheet starts with one empty row.
     /// </summary>
     public BMeetstaat(IMeetstaatModel model, bool nieuw) : base(nieuw ? BewaarItemMutatieStatus.Nieuw : BewaarItemMutatieStatus.Origineel)
     {
@@ -147,12 +147,12 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     }
 
     /// <summary>
-    /// Sorts the rows (all but the title row, or only the selected ones) on a column; a mask keeps
+    /// Sorts the rows (all, or only the selected ones) on a column; a mask keeps
     /// the rows whose value matches it at the top, condensing puts empty rows last.
     /// </summary>
     public static void SorteerMeetstaat(BMeetstaat meetstaat, int kolomNr, BSelectie? selectie, string masker, bool omgekeerd, bool verdichten)
     {
-        List<int> rijen = Enumerable.Range(1, Math.Max(0, meetstaat.m_Regels.Count - 1))
+        List<int> rijen = Enumerable.Range(0, meetstaat.m_Regels.Count)
             .Where(r => selectie == null || selectie.Bevat(r))
             .ToList();
         if (rijen.Count < 2)
@@ -265,7 +265,7 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
 
     public void RijVerwijderen(int rij)
     {
-        if (rij > 0 && rij < m_Regels.Count)
+        if (rij >= 0 && rij < m_Regels.Count)
         {
             m_Regels.RemoveAt(rij);
             OpslaanAlsGewijzigd();
@@ -413,12 +413,11 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     public double GeefTotaal(int kolomNr) => m_Totalen.TryGetValue(kolomNr, out double totaal) ? totaal : 0;
 
     /// <summary>
-    /// True when the row counts in the totals: not the title row, no comment, not crossed out and
-    /// no totals row.
+    /// True when the row counts in the totals: no comment, not crossed out and no totals row.
     /// </summary>
     public bool TeltMee(int rij)
     {
-        if (rij <= 0 || rij >= m_Regels.Count)
+        if (rij < 0 || rij >= m_Regels.Count)
         {
             return false;
         }
@@ -441,7 +440,7 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
 
         var subtotalen = new Dictionary<int, double>();
         m_Totalen.Clear();
-        for (int rij = 1; rij < m_Regels.Count; rij++)
+        for (int rij = 0; rij < m_Regels.Count; rij++)
         {
             BMeetstaatRegel regel = m_Regels[rij];
             if (regel._IsCommentaar)

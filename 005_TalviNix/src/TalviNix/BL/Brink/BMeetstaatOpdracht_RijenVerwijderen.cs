@@ -25,8 +25,8 @@ public class BMeetstaatOpdracht_RijenVerwijderen : BOpdracht
     }
 
     /// <summary>
-    /// Why the selected rows cannot be removed, or null when they can: a read-only sheet and the
-    /// title row (row 0) keep their rows, and the selection must lie within the sheet.
+    /// Why the selected rows cannot be removed, or null when they can: a read-only sheet keeps its
+    /// rows, and the selection must lie within the sheet.
     /// </summary>
     public static string? KanMeetstaatregelsVerwijderen(BMeetstaat meetstaat, BSelectie selectie)
     {
@@ -42,11 +42,6 @@ public class BMeetstaatOpdracht_RijenVerwijderen : BOpdracht
 
         foreach (int rij in selectie.GeefIndexen())
         {
-            if (rij == 0)
-            {
-                return "De titelregel van de meetstaat kan niet worden verwijderd.";
-            }
-
             if (rij < 0 || rij >= meetstaat.AantalRijen())
             {
                 return $"Regel {rij + 1} bestaat niet in de meetstaat.";
@@ -62,7 +57,7 @@ public class BMeetstaatOpdracht_RijenVerwijderen : BOpdracht
         List<BMeetstaatRegel> regels = m_Meetstaat._Regels;
         foreach (int rij in m_Rijen)
         {
-            if (rij > 0 && rij < regels.Count)
+            if (rij >= 0 && rij < regels.Count)
             {
                 m_Verwijderd.Add(regels[rij]);
             }
@@ -87,7 +82,7 @@ public class BMeetstaatOpdracht_RijenVerwijderen : BOpdracht
     {
         List<BMeetstaatRegel> regels = m_Meetstaat._Regels;
         int i = 0;
-        foreach (int rij in m_Rijen.Where(r => r > 0))
+        foreach (int rij in m_Rijen.Where(r => r >= 0))
         {
             if (i >= m_Verwijderd.Count)
             {
