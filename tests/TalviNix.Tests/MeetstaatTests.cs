@@ -166,6 +166,15 @@ public class MeetstaatTests
         Assert.DoesNotContain(eerste, begroting._Meetstaten);
         begroting._OpdrachtVzl.OngedaanMaken(1);
         Assert.Contains(eerste, begroting._Meetstaten);
+
+        // Once the line's link is broken off, its sheet is no longer linked and can be removed.
+        BMeetstaat tweede = begroting.GeefMeetstaat(begroting._Stu[3]._Regel!)!;
+        Assert.True(begroting.MeetstaatOntkoppelen(new BSelectie(3, 4), false, true));
+        Assert.Null(begroting.MeetstaatVerwijderen(tweede));
+        // Undone, the sheet comes back with its link, which the line can take up again.
+        begroting._OpdrachtVzl.OngedaanMaken(1);
+        begroting.MeetstaatHerstellen(new BSelectie(3, 4));
+        Assert.Same(tweede, begroting.GeefMeetstaat(begroting._Stu[3]._Regel!));
     }
 
     [Fact]

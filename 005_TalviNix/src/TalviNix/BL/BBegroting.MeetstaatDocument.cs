@@ -12,9 +12,13 @@ public partial class BBegroting
 {
     public string _DocumentSoortLidwoord => "de begroting";
 
-    /// <summary>Links of the sheet that are not removed.</summary>
+    /// <summary>
+    /// Links of the sheet that are not removed and not broken off: a budget line's link still holds
+    /// it (a broken-off line keeps its link id negative, so it can be restored).
+    /// </summary>
     private IEnumerable<BMeetstaatKoppeling> GeefKoppelingen(BMeetstaat meetstaat) =>
-        _MeetstaatKoppelingen.Where(k => k._MeetstaatId == meetstaat._Id && !k._Verwijderd);
+        _MeetstaatKoppelingen.Where(k => k._MeetstaatId == meetstaat._Id && !k._Verwijderd
+            && (k._DocumentId == 0 || GeefBegrotingsRegel(m_Stu.ZoekId(k._DocumentId))?._MstKid == k._KoppelingId));
 
     /// <summary>Per table column of the sheet: whether that cell of the line is linked to a budget line.</summary>
     public bool[] GekoppeldeKolommenMeetstaatRegel(BMeetstaatRegel regel, BMeetstaat meetstaat)

@@ -2,11 +2,12 @@ namespace TalviNix.BL.Brink;
 
 /// <summary>
 /// The undoable removing of a measurement sheet no line is linked with
-/// (IMeetstaatDocument.MeetstaatVerwijderen); undo takes the sheet back.
+/// (IMeetstaatDocument.MeetstaatVerwijderen); undo takes the sheet and its links back.
 /// </summary>
 public class BTradMeetstaatOpdrachtVerwijderen : BOpdracht
 {
     private readonly BMeetstaat m_Meetstaat;
+    private List<BMeetstaatKoppeling> m_Koppelingen = new();
 
     public BTradMeetstaatOpdrachtVerwijderen(BMeetstaat meetstaat)
     {
@@ -32,7 +33,8 @@ public class BTradMeetstaatOpdrachtVerwijderen : BOpdracht
             return false;
         }
 
-        foreach (var koppeling in begroting._MeetstaatKoppelingen.Where(k => k._MeetstaatId == m_Meetstaat._Id).ToList())
+        m_Koppelingen = begroting._MeetstaatKoppelingen.Where(k => k._MeetstaatId == m_Meetstaat._Id).ToList();
+        foreach (var koppeling in m_Koppelingen)
         {
             begroting._MeetstaatKoppelingen.Remove(koppeling);
         }
@@ -47,6 +49,7 @@ public class BTradMeetstaatOpdrachtVerwijderen : BOpdracht
         if (_Document is not IBegroting begroting) return;
         begroting._VerwijderdeMeetstaten.Remove(m_Meetstaat);
         if (!begroting._Meetstaten.Contains(m_Meetstaat)) begroting._Meetstaten.Add(m_Meetstaat);
+        m_Koppelingen.ForEach(begroting._MeetstaatKoppelingen.Add);
         begroting.VerhoogMeetstaatVersie();
     }
 }
