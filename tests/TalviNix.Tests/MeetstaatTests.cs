@@ -60,6 +60,11 @@ public class MeetstaatTests
         Assert.Equal(6.0, meetstaat.VeldDouble(oppervlakte, rij2, out _), 6);
         Assert.Equal(16.0, meetstaat.GeefTotaal(oppervlakte), 6);
         Assert.Equal(16.0, meetstaat._Hoeveelheid, 6);
+        // The sheet ends with its totals row, as the sheet print reads it.
+        int totaalRegel = meetstaat.AantalRijen() - 1;
+        Assert.Equal(4, totaalRegel);
+        Assert.Equal('T', ((IROTabel)meetstaat).RijSoort(totaalRegel));
+        Assert.Equal(16.0, meetstaat.VeldDouble(oppervlakte, totaalRegel, out _), 6);
 
         // A changed variable changes every computed row.
         model._Variabelen[0]._Waarde = 2.0;

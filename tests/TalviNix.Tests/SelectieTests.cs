@@ -36,6 +36,7 @@ public class SelectieTests
         criteria._BestaandeSelectie = BSelectieCriteria.EBestaandeSelectie.Toevoegen;
         var werk = new BSelectieCriteriaToepassen(criteria);
         BAchtergrondwerkBureau.WerkUitvoeren(werk);
-        Assert.Equal(new[] { 0, rijen[0], rijen[1], rijen[2] }.Distinct().OrderBy(r => r), werk._Selectie!.GeefIndexen().OrderBy(r => r));
+        // The sheet's totals row (lengths 22 together) is longer than 5 as well.
+        Assert.Equal(new[] { 0, rijen[0], rijen[1], rijen[2], meetstaat.AantalRijen() - 1 }.Distinct().OrderBy(r => r), werk._Selectie!.GeefIndexen().OrderBy(r => r));
     }
 }

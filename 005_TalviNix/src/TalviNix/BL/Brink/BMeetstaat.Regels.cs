@@ -11,11 +11,11 @@ public partial class BMeetstaat
     public EViewKey _ViewNr { get; set; } = EViewKey.Meetstaat;
 
     /// <summary>
-    /// Swaps two rows and computes the sheet again.
+    /// Swaps two rows (not the totals row) and computes the sheet again.
     /// </summary>
     public void RijVerwisselen(int rij1, int rij2)
     {
-        if (rij1 == rij2 || rij1 < 0 || rij2 < 0 || rij1 >= m_Regels.Count || rij2 >= m_Regels.Count)
+        if (rij1 == rij2 || rij1 < 0 || rij2 < 0 || IsTotaalRegel(rij1) || IsTotaalRegel(rij2) || rij1 >= m_Regels.Count || rij2 >= m_Regels.Count)
         {
             return;
         }

@@ -8,9 +8,10 @@ namespace TalviNix.BL.Brink;
 /// <summary>
 /// A measurement sheet ("meetstaat"): a table whose columns are those of its model and whose rows
 /// hold the measured sizes, every row a measurement from row 0 on, as the sheet window shows and
-/// the sheet print prints them. <see cref="Rekenen"/> computes the formula columns of each row
-/// from the other columns and the model's variables, and totals the number columns over the rows
-/// that count; the total of the model's default linked column is the sheet's quantity.
+/// the sheet print prints them; the last row is the sheet's totals row. <see cref="Rekenen"/>
+/// computes the formula columns of each row from the other columns and the model's variables, and
+/// totals the number columns over the rows that count; the total of the model's default linked
+/// column is the sheet's quantity.
 /// </summary>
 public partial class BMeetstaat : BBewaarItem, IFCTabel
 {
@@ -44,7 +45,7 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     private string m_Opmaak = string.Empty;
 
     /// <summary>
-    /// A sheet of a model; a new sheet starts with one empty row.
+    /// A sheet of a model; a new sheet starts with its totals row.
     /// </summary>
     public BMeetstaat(IMeetstaatModel model, bool nieuw) : base(nieuw ? BewaarItemMutatieStatus.Nieuw : BewaarItemMutatieStatus.Origineel)
     {
@@ -52,6 +53,7 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
         if (nieuw)
         {
             m_Regels.Add(MaakRegel());
+            m_Regels[0]._Stuurkode = c_StuurcodeOptellen;
         }
     }
 
@@ -147,13 +149,13 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     }
 
     /// <summary>
-    /// Sorts the rows (all, or only the selected ones) on a column; a mask keeps
+    /// Sorts the rows (all but the totals row, or only the selected ones) on a column; a mask keeps
     /// the rows whose value matches it at the top, condensing puts empty rows last.
     /// </summary>
     public static void SorteerMeetstaat(BMeetstaat meetstaat, int kolomNr, BSelectie? selectie, string masker, bool omgekeerd, bool verdichten)
     {
         List<int> rijen = Enumerable.Range(0, meetstaat.m_Regels.Count)
-            .Where(r => selectie == null || selectie.Bevat(r))
+            .Where(r => !meetstaat.IsTotaalRegel(r) && (selectie == null || selectie.Bevat(r)))
             .ToList();
         if (rijen.Count < 2)
         {
@@ -252,12 +254,12 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     }
 
     /// <summary>
-    /// Inserts an empty row after the row given (at the end when it is past the last row) and
-    /// returns its index.
+    /// Inserts an empty row after the row given (at the end, before the totals row, when it is
+    /// past the last row) and returns its index.
     /// </summary>
     public int RijToevoegen(int naRij)
     {
-        int index = Math.Min(Math.Max(naRij + 1, 0), m_Regels.Count);
+        int index = Math.Min(Math.Max(naRij + 1, 0), IsTotaalRegel(m_Regels.Count - 1) ? m_Regels.Count - 1 : m_Regels.Count);
         m_Regels.Insert(index, MaakRegel());
         OpslaanAlsGewijzigd();
         return index;
@@ -265,13 +267,18 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
 
     public void RijVerwijderen(int rij)
     {
-        if (rij >= 0 && rij < m_Regels.Count)
+        if (rij >= 0 && rij < m_Regels.Count && !IsTotaalRegel(rij))
         {
             m_Regels.RemoveAt(rij);
             OpslaanAlsGewijzigd();
             Rekenen();
         }
     }
+
+    /// <summary>
+    /// True for the sheet's totals row: its last row, with the totals code.
+    /// </summary>
+    public bool IsTotaalRegel(int rij) => rij >= 0 && rij == m_Regels.Count - 1 && m_Regels[rij]._OptelRegel;
 
     /// <summary>
     /// A row id not used yet in this sheet.
@@ -427,7 +434,8 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     }
 
     /// <summary>
-    /// Computes the formula columns of every row and the totals of the number columns.
+    /// Computes the formula columns of every row and the totals of the number columns, which the
+    /// totals row shows.
     /// </summary>
     public void Rekenen()
     {
@@ -499,6 +507,14 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
             if (kolommen[k] is BMeetstaatGetalKolom { _MeetstaatRekenen: EMeetstaatRekenen.meetstaatTotaaldatatypeRekenen } totaalKolom)
             {
                 m_Totalen[k] = totaalKolom.RondAf(BerekenVeilig(totaalKolom._Formule, WaardeInTotalen));
+            }
+        }
+
+        if (IsTotaalRegel(m_Regels.Count - 1))
+        {
+            foreach (KeyValuePair<int, double> totaal in m_Totalen)
+            {
+                m_Regels[m_Regels.Count - 1].GeefCel(totaal.Key)._Getal = totaal.Value;
             }
         }
     }
@@ -746,7 +762,8 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
     }
 
     /// <summary>
-    /// Text columns hold text (the control code one character), number columns doubles.
+    /// Text columns hold text (the control code one character), the print and crossed-out flags
+    /// whole numbers (0 or 1), number columns doubles.
     /// </summary>
     public SDatatype KolomDatatype(int kolomNr)
     {
@@ -758,6 +775,11 @@ public partial class BMeetstaat : BBewaarItem, IFCTabel
         if (kolomNr == COLNR_STUURCODE)
         {
             return new SDatatype(EDatatype.Tekst, 1);
+        }
+
+        if (kolomNr is COLNR_AFDRUKKEN or COLNR_ACTIEF)
+        {
+            return new SDatatype(EDatatype.Integer);
         }
 
         return _Model._Kolommen[kolomNr]._Datatype == EMeetstaatDatatype.DatatypeTekst

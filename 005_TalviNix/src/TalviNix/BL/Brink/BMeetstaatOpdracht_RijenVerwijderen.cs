@@ -25,8 +25,8 @@ public class BMeetstaatOpdracht_RijenVerwijderen : BOpdracht
     }
 
     /// <summary>
-    /// Why the selected rows cannot be removed, or null when they can: a read-only sheet keeps its
-    /// rows, and the selection must lie within the sheet.
+    /// Why the selected rows cannot be removed, or null when they can: a read-only sheet and the
+    /// totals row keep their rows, and the selection must lie within the sheet.
     /// </summary>
     public static string? KanMeetstaatregelsVerwijderen(BMeetstaat meetstaat, BSelectie selectie)
     {
@@ -42,6 +42,11 @@ public class BMeetstaatOpdracht_RijenVerwijderen : BOpdracht
 
         foreach (int rij in selectie.GeefIndexen())
         {
+            if (meetstaat.IsTotaalRegel(rij))
+            {
+                return "De totaalregel van de meetstaat kan niet worden verwijderd.";
+            }
+
             if (rij < 0 || rij >= meetstaat.AantalRijen())
             {
                 return $"Regel {rij + 1} bestaat niet in de meetstaat.";
