@@ -5,6 +5,7 @@ using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI.Begroting;
+using TalviNix.UI.Begroting.BegrotingAlgemeneGegevens;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
@@ -174,6 +175,40 @@ public class BegrotingVensterTests
 
         var kolommen = ((TalviNix.BL.Brink.BTabelOpmaak)kind._ActieveGrid._Opmaak).OpmaakKolommen.Select(k => k._Naam).ToList();
         Assert.Equal(new[] { "Code", "Stuurcode", "Afdrukstatus" }, kolommen.Take(3));
+    }
+
+    /// <summary>
+    /// "Btw toepassen" ticked on the calculation page of the general data ("Eigenschappen
+    /// Algemene gegevens") is stored in a new estimate, once, and is ticked when the dialog opens
+    /// again.
+    /// </summary>
+    [Fact]
+    public void BtwToepassenInDeAlgemeneGegevensWordtBewaard()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var kind = NieuweBegroting(programma.Hoofdvenster);
+        var begroting = kind._BegrotingUi._Begroting;
+
+        Assert.False(BtwToepassenAanvinken(kind));
+        Assert.True(begroting._BtwToepassen);
+        Assert.True(BtwToepassenAanvinken(kind));
+        Assert.Equal(1, begroting._OpdrachtVzl._AantalUitgevoerd);
+    }
+
+    /// <summary>
+    /// The window's general data dialog, made as CmBstEgsAlgemeneGegevens makes it: "Btw
+    /// toepassen" as shown, then ticked before the dialog closes.
+    /// </summary>
+    private static bool BtwToepassenAanvinken(BTradBegrChild kind)
+    {
+        using var dlg = new BBegrotingAlgemeneGegevensDlg(kind, false);
+        dlg.Show(kind);
+        var vak = ((BTucAlgGegRekenmethodiek)typeof(BBegrotingAlgemeneGegevensDlg).GetField("m_ucRekenmethodiek", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(dlg))._chkBtwToepassen;
+        bool getoond = vak.Checked;
+        vak.Checked = true;
+        dlg.Close();
+        return getoond;
     }
 
     private StartupTests.Programma StartHoofdvenster()

@@ -88,8 +88,10 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                 uc.Controls.Add(cb);
             }
             cb.Tag = naam;
+            // A box whose handler is already joined (m_chkBtwToepassen) shows the stored state
+            // without storing it again, and keeps one handler.
+            cb.CheckedChanged -= cb_CheckedChanged;
             cb.Checked = check;
-            // The handler is added on every call, including for a reused checkbox.
             cb.CheckedChanged += cb_CheckedChanged;
             y += _Regelhoogte;
             return cb;

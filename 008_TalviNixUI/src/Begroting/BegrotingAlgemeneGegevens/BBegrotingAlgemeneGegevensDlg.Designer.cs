@@ -26,6 +26,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             m_cbxVastehoeveelheid.CheckedChanged += m_cbxVastehoeveelheid_CheckedChanged;
             m_cbxVastprijs.CheckedChanged += m_cbxVastprijs_CheckedChanged;
             m_chkBtwToepassen.CheckedChanged += m_chkBtwToepassen_CheckedChanged;
+            m_chkBtwToepassen.CheckedChanged += cb_CheckedChanged;
             m_nudBtwLaag.ValueChanged += m_nudBtwLaag_ValueChanged;
             m_nudBtwHoog.ValueChanged += m_nudBtwHoog_ValueChanged;
             m_btnRekenenAfronden.Click += OnBtnRekenenClicked;

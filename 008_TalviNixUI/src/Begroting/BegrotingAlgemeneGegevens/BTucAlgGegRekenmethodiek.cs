@@ -245,6 +245,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 			// 
 			resources.ApplyResources(this.m_chkBtwToepassen, "m_chkBtwToepassen");
 			this.m_chkBtwToepassen.Name = "m_chkBtwToepassen";
+			this.m_chkBtwToepassen.Tag = "BTWTOEPASSEN";
 			// 
 			// m_nudBtwLaag
 			// 
