@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using CalculerenService;
 using Infragistics.Win.UltraWinToolbars;
 using Ixtavo.IBArtikelenService.Business.IBActualisator;
+using Ixtavo.IBArtikelenService.Business.IBArtikelImporter;
 using MediatR;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
@@ -25,9 +26,11 @@ namespace TalviNix.Tests;
 public class ArtikelActualisatieTests
 {
     /// <summary>
-    /// The program started with its own registrations opens an estimate whose resources are IB
-    /// articles (and one 2BA article); the IB actualisation (IBActualisatorRequestHandler with the
-    /// program's writer) takes over the stand-in's net prices and counts the two changed lines.
+    /// The program started with its own registrations opens an estimate with supplier articles;
+    /// two IB articles of the stand-in, priced in 2025, are inserted as the article page hands them
+    /// over (IBArtikelImporterRequest with the program's writer). The IB actualisation
+    /// (IBActualisatorRequestHandler) takes over the stand-in's net prices for those two lines and
+    /// counts them; the lines without an IB code keep their prices.
     /// </summary>
     [Fact]
     public void IbPrijsActualiserenNeemtDeNettoprijzenVanDeArtikelserviceOver()
@@ -46,11 +49,18 @@ public class ArtikelActualisatieTests
         db.OpslaanAls(true);
         db.Sluiten();
         IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false);
+        var venster = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        // After the last line, as the user selects it before choosing the articles.
+        venster._ActieveGrid.BSetActiveRowIndex(3);
+        var mediator = IoC.Resolve<IMediator>();
+        Assert.True(mediator.Send(new IBArtikelImporterRequest("[" +
+            "{IbCode:'IB100001',Description:'Vuren balk',SupplierGLN:'8711111000001',SupplierArticleCode:'BN-4711',SupplierArticleLastUpdate:'2025-06-01',Quantity:10,NetPrice:8.10,AvailabilityStatus:1}," +
+            "{IbCode:'IB100002',Description:'Kalkzandsteen',SupplierGLN:'8711111000001',SupplierArticleCode:'BN-2210',SupplierArticleLastUpdate:'2025-06-01',Quantity:10,NetPrice:27.00,AvailabilityStatus:1}]")).Result.IsSucceeded);
         ((StateButtonTool)hoofdvenster.ToolbarsManager.Tools["Begrotingsblad"]).Checked = true;
 
         // As from the tool's click: the handler continues on the window's thread.
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        var taak = IoC.Resolve<IMediator>().Send(new IBActualisatorRequest());
+        var taak = mediator.Send(new IBActualisatorRequest());
         while (!taak.IsCompleted)
         {
             Application.DoEvents();
@@ -60,10 +70,10 @@ public class ArtikelActualisatieTests
 
         Assert.True(antwoord.IsSucceeded, antwoord.Error);
         Assert.Equal(2, antwoord.ModifiedRows);
-        var middelen = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single()._BegrotingUi._Begroting._Mid._Lijst;
-        // Gross 9,80 less 20% (HOUT) and 32,40 less 15% (STEEN); the 2BA article is left alone.
-        Assert.Equal(new[] { 7.84, 27.54, 3.90 }, middelen.Select(m => Math.Round(m._PrsMta, 2)));
-        Assert.Equal(new DateTime(2026, 11, 1), middelen[0]._LevArtPrijsDatum);
+        var middelen = venster._BegrotingUi._Begroting._Mid._Lijst;
+        // Gross 9,80 less 20% (HOUT) and 32,40 less 15% (STEEN) for the inserted articles.
+        Assert.Equal(new[] { 8.10, 27.00, 3.90, 7.84, 27.54 }, middelen.Select(m => Math.Round(m._PrsMta, 2)));
+        Assert.Equal(new DateTime(2026, 11, 1), middelen[3]._LevArtPrijsDatum);
         Assert.Empty(programma.Meldingen);
     }
 
@@ -110,18 +120,18 @@ public class ArtikelActualisatieTests
 
     /// <summary>
     /// An estimate with three cost items whose resources are supplier articles, priced in 2025:
-    /// two IB articles and one 2BA article (supplier GLN and trade item id).
+    /// two of an IB supplier and one 2BA article (supplier GLN and trade item id).
     /// </summary>
     private static BBegroting MaakArtikelBegroting()
     {
         var begroting = new BBegroting("Artikelen", BBegroting.GeefStdBasisValuta(), new BegrotingMaxIdBepaler());
         var element = begroting.MaakElement(0, true);
         int elt = begroting._Stu.ZoekElement(element._Id);
-        var regels = new (string Ib, string Gln, string Artikel, double Prijs, double Korting)[]
+        var regels = new (string Gln, string Artikel, double Prijs, double Korting)[]
         {
-            ("IB100001", "8711111000001", "BN-4711", 8.10, 0.20),
-            ("IB100002", "8711111000001", "BN-2210", 27.00, 0.15),
-            ("", "8733333000003", "TGW-10021", 3.90, 0.25),
+            ("8711111000001", "BN-4711", 8.10, 0.20),
+            ("8711111000001", "BN-2210", 27.00, 0.15),
+            ("8733333000003", "TGW-10021", 3.90, 0.25),
         };
         for (int i = 0; i < regels.Length; i++)
         {
@@ -133,7 +143,6 @@ public class ArtikelActualisatieTests
             begroting.WijzigDoubleBgrRegel(stu, BBegrotingsRegel.EGegeven.NettoPrijs, regels[i].Prijs);
             begroting.WijzigDoubleBgrRegel(stu, BBegrotingsRegel.EGegeven.Korting, regels[i].Korting);
             begroting.WijzigDatumBgrRegel(stu, BBegrotingsRegel.EGegeven.PrijswijzigingsDatum, new DateTime(2025, 6, 1));
-            ((BKostenpost)begroting._Stu[stu]._Regel!)._Middel._IBCode = regels[i].Ib;
         }
         begroting.Rekenen(ERekendiepte.Alles);
         return begroting;

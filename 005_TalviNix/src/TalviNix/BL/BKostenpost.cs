@@ -298,6 +298,7 @@ public class BKostenpost : BBegrotingsRegel, IKostenpost
                 case EGegeven.Korting or EGegeven.KabPct: waarde = _Middel._LevKortingPercentage; return true;
                 case EGegeven.PrijswijzigingsDatum: waarde = _Middel._LevArtPrijsDatum; return true;
                 case EGegeven.Beschikbaarheidsstatus or EGegeven.ProductStatus: waarde = _Middel._BeschikbaarheidsStatus; return true;
+                case EGegeven.ExternId: waarde = _Middel._IBCode; return true;
             }
         }
         return base.GeefEigenWaarde(gegeven, out waarde);
@@ -353,6 +354,8 @@ public class BKostenpost : BBegrotingsRegel, IKostenpost
                 case EGegeven.Korting or EGegeven.KabPct: _Middel._LevKortingPercentage = AlsDouble(waarde); _Middel.Gewijzigd(); return true;
                 case EGegeven.PrijswijzigingsDatum: _Middel._LevArtPrijsDatum = waarde as DateTime?; _Middel.Gewijzigd(); return true;
                 case EGegeven.Beschikbaarheidsstatus or EGegeven.ProductStatus: _Middel._BeschikbaarheidsStatus = (int)AlsDouble(waarde); _Middel.Gewijzigd(); return true;
+                // The IB code of an article, as the IB article writer hands it over.
+                case EGegeven.ExternId: _Middel._IBCode = AlsString(waarde); _Middel.Gewijzigd(); return true;
             }
         }
         return base.ZetEigenWaarde(gegeven, waarde);
