@@ -38,7 +38,7 @@ public class BaseTerm
         [(0, 5)] = (EDigitActie.REKENACTIE_WIJZIG, EDigiCommand.Geen),
         [(1, 5)] = (EDigitActie.WIJZIG_POSTACTIE, EDigiCommand.Geen),
         [(0, 6)] = (EDigitActie.TERM_INIT, EDigiCommand.SCHAAL),
-        [(0, 7)] = (EDigitActie.TERM_SNAP_BN, EDigiCommand.Geen),
+        [(0, 7)] = (EDigitActie.POINTER_REPLY, EDigiCommand.Geen),
         [(0, 8)] = (EDigitActie.EXTRADOSEAU_MENU_BEVESTIG, EDigiCommand.ENTER),
         [(1, 14)] = (EDigitActie.EXTRADOSEAU_SELECT_ACTIE, EDigiCommand.Geen),
         [(0, 15)] = (EDigitActie.EXTRADOSEAU_SELECTEER_ALLES, EDigiCommand.Geen),
@@ -49,15 +49,15 @@ public class BaseTerm
 
     /// <summary>
     /// A terminal made while the tablet's port is open reads the tablet's lines from it for as long
-    /// as the port stays open; each line is handled on the thread that made the terminal (the
-    /// window's), as a press of the virtual tablet menu is.
+    /// as the port stays open; each line is handled on the port reader's own thread, so the
+    /// digitizer form sees that its windows need an invoke and hands the focus to the estimate
+    /// window before it sends its keys.
     /// </summary>
     public BaseTerm()
     {
         if (_sSP is { IsOpen: true } poort)
         {
-            var context = SynchronizationContext.Current;
-            new Thread(() => LeesPoort(poort, context)) { IsBackground = true, Name = "Digitizer" }.Start();
+            new Thread(() => LeesPoort(poort)) { IsBackground = true, Name = "Digitizer" }.Start();
         }
     }
 
@@ -141,15 +141,17 @@ public class BaseTerm
             _Lengte = -1;
             _sMetingGesloten = false;
         }
-        else if (keuze.Actie == EDigitActie.TERM_SNAP_BN)
+        else if (keuze.Actie == EDigitActie.POINTER_REPLY)
         {
+            // "Sltn" closes the measurement in progress, as the digitizer form's Sluiten does.
             _sMetingGesloten = true;
+            _nrPts = TalviNix.UI.Brink.BDigitizerForm.c_Sluiten;
         }
 
         _DigitDlgte?.Invoke(keuze.Actie, this, EventArgs.Empty, keuze.Command == EDigiCommand.Geen ? _Command : keuze.Command, x, y);
     }
 
-    private void LeesPoort(SerialPort poort, SynchronizationContext? context)
+    private void LeesPoort(SerialPort poort)
     {
         poort.ReadTimeout = 500;
         while (poort.IsOpen)
@@ -168,10 +170,7 @@ public class BaseTerm
                 return;
             }
 
-            if (context != null)
-                context.Post(_ => VerwerkVirtualDigitizerMenuItem(regel), null);
-            else
-                VerwerkVirtualDigitizerMenuItem(regel);
+            VerwerkVirtualDigitizerMenuItem(regel);
         }
     }
 
