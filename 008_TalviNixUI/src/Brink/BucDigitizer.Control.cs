@@ -198,7 +198,7 @@ namespace TalviNix.UI.Brink
                     {
                         graphics.DrawEllipse(pen, punten[0].X - 1, punten[0].Y - 1, 2, 2);
                     }
-                    else if (go._AantalClosed && punten.Length >= 3)
+                    else if (go._Gesloten && punten.Length >= 3)
                     {
                         graphics.DrawPolygon(pen, punten);
                     }

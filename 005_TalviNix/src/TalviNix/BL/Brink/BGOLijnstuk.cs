@@ -13,7 +13,7 @@ public class BGOLijnstuk : BGrafischObject
 
     public ELijnstukType _LijnstukType { get; }
 
-    public void Sluiten() => _AantalClosed = true;
+    public void Sluiten() => _Gesloten = true;
 
     public double Lengte(ELijnstukMeting meting) => Lijnlengte(meting == ELijnstukMeting.Sluiten);
 

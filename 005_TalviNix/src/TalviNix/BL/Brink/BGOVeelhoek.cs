@@ -10,10 +10,20 @@ public class BGOVeelhoek : BGrafischObject
     {
     }
 
+    private double m_Hoogte;
+
     /// <summary>
     /// The height the area is multiplied with; 0 for none.
     /// </summary>
-    public double _Hoogte { get; set; }
+    public double _Hoogte
+    {
+        get => m_Hoogte;
+        set
+        {
+            m_Hoogte = value;
+            Update();
+        }
+    }
 
     /// <summary>
     /// The area, or the volume when a height is set.
@@ -22,11 +32,11 @@ public class BGOVeelhoek : BGrafischObject
 
     public double Oppervlakte() => _Coordinaten.Count < 3 ? 0 : Veelhoekoppervlak();
 
-    public double Omtrek() => Lijnlengte(_AantalClosed);
+    public double Omtrek() => Lijnlengte(_Gesloten);
 
     public void Sluiten()
     {
-        _AantalClosed = true;
+        _Gesloten = true;
         Update();
     }
 

@@ -28,9 +28,14 @@ public abstract class BGrafischObject
     public EMetingType _MetingType { get; set; }
 
     /// <summary>
-    /// Set when the figure is finished.
+    /// Set when a count (aantal) is finished; the estimate window then takes no value from it.
     /// </summary>
     public bool _AantalClosed { get; set; }
+
+    /// <summary>
+    /// Set when a polygon or line is closed (its last point joined to its first).
+    /// </summary>
+    public bool _Gesloten { get; set; }
 
     public virtual void ToevoegenCoordinaat(BCoordinaat coordinaat) => _Coordinaten.Add(coordinaat);
 

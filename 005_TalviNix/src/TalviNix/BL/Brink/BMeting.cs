@@ -121,7 +121,7 @@ public class BMeting : BBewaarItem
                 if (go is BGOVeelhoek veelhoek && veelhoek._Hoogte != 0) xw.WriteAttributeString("h", veelhoek._Hoogte.ToString("R", CultureInfo.InvariantCulture));
                 xw.WriteAttributeString("sx", go._SchaalX.ToString("R", CultureInfo.InvariantCulture));
                 xw.WriteAttributeString("sy", go._SchaalY.ToString("R", CultureInfo.InvariantCulture));
-                xw.WriteAttributeString("dicht", go._AantalClosed ? "1" : "0");
+                xw.WriteAttributeString("dicht", go._Gesloten ? "1" : "0");
                 xw.WriteString(go.Schrijven());
                 xw.WriteEndElement();
             }
@@ -164,7 +164,7 @@ public class BMeting : BBewaarItem
                 }
             };
             go._MetingType = type;
-            go._AantalClosed = e.GetAttribute("dicht") == "1";
+            go._Gesloten = e.GetAttribute("dicht") == "1";
             s_LaatsteGoId = Math.Max(s_LaatsteGoId, id);
             m_MetingObjecten.Add(go);
         }
