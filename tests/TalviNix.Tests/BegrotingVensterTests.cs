@@ -113,6 +113,34 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// "Nieuwe regel" in the estimate's tail sheet (Begrotingsblad) opens the sheet's popup menu;
+    /// the surcharge chosen in its submenu (pu_ops, ops) is added after the active line, and the
+    /// sheet's grid shows it.
+    /// </summary>
+    [Fact]
+    public void NieuweRegelInHetBegrotingsbladVoegtDeGekozenOpslagToe()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var tools = programma.Hoofdvenster.ToolbarsManager.Tools;
+        var kind = OpenBegroting(programma.Hoofdvenster, BegrotingTests.MaakBegroting());
+        ((StateButtonTool)tools["Begrotingsblad"]).Checked = true;
+        typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(programma.Hoofdvenster.ToolbarsManager, new object?[] { tools["Nieuwe regel"], null });
+
+        // The menu items the stand-in shows for a tool, as a click on them.
+        var items = typeof(ToolBase).GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        ((ToolStripMenuItem)((List<ToolStripItem>)items.GetValue(((PopupMenuTool)tools["Staart popup menu"]).Tools["pu_ops"])!).Single()).ShowDropDown();
+        ((List<ToolStripItem>)items.GetValue(((PopupMenuTool)tools["pu_ops"]).Tools["ops"])!).Single().PerformClick();
+
+        var grid = kind._UcBegrotingBlad._BucGrid;
+        Assert.Equal(2, grid.BGetRowCount());
+        Assert.Equal("%", grid.BGetSheetViewText((int)BBgrBladRegel.EBbdGegeven.RijSoort, 1));
+        Assert.Equal("2", grid.BGetSheetViewText((int)BBgrBladRegel.EBbdGegeven.BbdRegelNr, 1));
+        Assert.Empty(programma.Meldingen);
+    }
+
+    /// <summary>
     /// A budget named on the command line by its name alone, in the folder the program was
     /// started in (TalviNix.exe Nieuw1.xtb), opens as one named by its whole path.
     /// </summary>

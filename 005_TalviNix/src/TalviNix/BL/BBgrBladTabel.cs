@@ -298,12 +298,17 @@ public class BBgrBladTabel : IFCTabel
 
     public bool IsGewijzigd() => m_Blad?._IsGewijzigd ?? false;
 
-    /// <summary>Reports all rows when the table was built or calculated again since viewVersie.</summary>
+    /// <summary>
+    /// Reports all rows when the table was built or calculated again since viewVersie. The rows of
+    /// the last change are drawn then, so they are no longer marked: the sheet's grid clears the
+    /// marked rows before it asks again.
+    /// </summary>
     public void GewijzigdeRijen(GewijzigdeRijDlgte dlgte, ref int viewVersie)
     {
         if (viewVersie == m_Versie) return;
         for (int i = 0; i < _Lijst.Count; i++) dlgte(i);
         viewVersie = m_Versie;
+        _GewijzigdeRij = _GewijzigdVanafRij = -1;
     }
 
     /// <summary>The kind of the lines RijToevoegen adds (a control character).</summary>

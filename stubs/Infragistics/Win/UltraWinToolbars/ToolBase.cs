@@ -50,8 +50,12 @@ public abstract class ToolBase : KeyedSubObjectBase
         }
     }
 
-    /// <summary>The menu tool holding this instance (null when a toolbar, ribbon group or the manager holds it).</summary>
-    public ToolBase Owner => OwnerCollection?.Owner as ToolBase;
+    /// <summary>
+    /// The menu tool holding this instance (null when a toolbar, ribbon group or the manager holds
+    /// it). A submenu shows its root's tools; they belong to the instance it was opened from, so a
+    /// chosen tool's owners lead up to the menu that holds that instance.
+    /// </summary>
+    public ToolBase Owner => OwnerCollection?.Owner is PopupMenuTool { GeopendAls: { } menu } ? menu : OwnerCollection?.Owner as ToolBase;
 
     /// <summary>The toolbar holding this instance, if any.</summary>
     public UltraToolbar OwnerToolbar => OwnerCollection?.Owner as UltraToolbar;

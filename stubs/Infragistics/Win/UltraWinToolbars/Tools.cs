@@ -97,6 +97,9 @@ public class PopupMenuTool : PopupToolBase
     /// <summary>The tools in the menu (the root's, for an instance).</summary>
     public ToolsCollection Tools => ((PopupMenuTool)RootTool).m_Tools;
 
+    /// <summary>On the root: the instance of this menu that was opened last as a submenu.</summary>
+    internal PopupMenuTool GeopendAls { get; set; }
+
     public PopupMenuSettings Settings { get; }
     public PopupToolBase ActiveContentTool { get; set; }
     public bool AllowTearaway { get; set; }

@@ -59,6 +59,7 @@ public partial class UltraToolbarsManager
                     try { if (!RaiseBeforeDropdown(popup, null)) { e.Cancel = true; return; } }
                     finally { m_MenuVullen = false; }
                     FillMenu(item.DropDownItems, (PopupMenuTool)popup.RootTool);
+                    ((PopupMenuTool)popup.RootTool).GeopendAls = popup;
                     if (item.DropDownItems.Count == 0) e.Cancel = true;
                 };
                 item.DropDownOpened += (_, _) => Opened(popup, null);
