@@ -210,6 +210,8 @@ namespace TalviNix.UI.Begroting
                             begrDB = IoC.Resolve<IBegrotingDbFactory>(ConfiguratieHelper.DefaultDatabaseType).MaakBegroting(begr2, location);
                             if (begrDB != null)
                                 begrDB.OpslaanAls(true);
+                            // Closed with its lock, as a new estimate is before it opens.
+                            begrDB?.Sluiten();
                         }
                         break;
                     }
@@ -309,6 +311,8 @@ namespace TalviNix.UI.Begroting
                             begrDB = IoC.Resolve<IBegrotingDbFactory>(ConfiguratieHelper.DefaultDatabaseType).MaakBegroting(begrZonderProd, location);
                             if (begrDB != null)
                                 begrDB.OpslaanAls(true);
+                            // Closed with its lock, as a new estimate is before it opens.
+                            begrDB?.Sluiten();
                         }
                         break;
                     }
