@@ -176,6 +176,28 @@ public class BegrotingVensterTests
         Assert.Equal(new[] { "Code", "Stuurcode", "Afdrukstatus" }, kolommen.Take(3));
     }
 
+    /// <summary>
+    /// The estimate the tools work on (IActieveBegrotingContext, e.g. "Opslaan als") is the
+    /// active window: after another window is brought to the front, and after a window that is
+    /// not the active one closes (as "Opslaan zonder valuta" closes its source after opening the copy).
+    /// </summary>
+    [Fact]
+    public void DeGeregistreerdeBegrotingIsHetActieveVenster()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var context = IoC.Resolve<IActieveBegrotingContext>();
+        var eerste = OpenBegroting(programma.Hoofdvenster, BegrotingTests.MaakBegroting());
+        var tweede = BegrotingTests.MaakBegroting();
+        tweede._Naam = "Tweede";
+        var tweedeVenster = OpenBegroting(programma.Hoofdvenster, tweede);
+
+        eerste.Activate();
+        Assert.Same(eerste, context.TradRefChild);
+        tweedeVenster.Close();
+        Assert.Same(eerste, context.TradRefChild);
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);
@@ -192,7 +214,7 @@ public class BegrotingVensterTests
         db.OpslaanAls(true);
         db.Sluiten();
         Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
-        return hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        return (BTradBegrChild)hoofdvenster.Form.ActiveMdiChild;
     }
 
     /// <summary>

@@ -879,6 +879,14 @@ namespace TalviNix.UI.Begroting
                 // keeps the database available for the refresh calls below.
                 m_BegrotingUi = null;
 
+                // Closing registered this window (ZetContextMenufuncties in OnClosing); a window
+                // that closes while another is active (a copy opened in its place) hands the
+                // registration back to the active one.
+                if (_actieveBegrotingContext.TradRefChild == this && _client.ActiveMdiChild is BTradRefChild actief && actief != this)
+                {
+                    _actieveBegrotingContext.Registreer(actief);
+                }
+
                 var client = (IClient)_client;
                 // Both the budget's parent location and the user location are refreshed, so each
                 // management view shows the changed open status.

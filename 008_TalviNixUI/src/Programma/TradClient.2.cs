@@ -50,6 +50,13 @@ namespace TalviNix.UI.Programma
                 m_ActiefTradBegrChild.SizeChanged += M_ActiefTradBegrChild_SizeChanged;
             }
 
+            // The window that becomes active is the budget the tools work on, as its Enter
+            // registers it (ZetContextMenufuncties); Mono raises no Enter for an activated MDI child.
+            if (m_ActiefTradRefChild != null)
+            {
+                _actieveBegrotingContext.Registreer(m_ActiefTradRefChild);
+            }
+
             // The base handler runs after the active-child fields are refreshed, and the back-menu
             // flag is reset after it.
             base.OnMdiChildActivate(e);
