@@ -180,6 +180,22 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
+    /// "Save as" after a cost item was removed (as "Comprimeren" removes the items it joins), then a
+    /// save into the new file (as "Opslaan als werkbegroting" does): the resource of the removed
+    /// item, which no line of the new file uses, is written again, not added a second time.
+    /// </summary>
+    [Fact]
+    public void OpslaanNaOpslaanAlsMetEenVerwijderdeKostenpost()
+    {
+        var db = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(SlaOpInNieuwBestand(BegrotingTests.MaakBegroting()), false, out _)!;
+        Assert.True(db.Inlezen(true));
+        db._Begroting!.VerwijderBegrotingsRegel(3, EBgrRegelVerwijderen.Normaal);
+        db.OpslaanAls(Path.Combine(m_Map, "Werk.xtb"), new BgrOpslaan { Mode = EBgrOpslaan.OpslaanAls });
+
+        Assert.True(db.Opslaan(true));
+    }
+
+    /// <summary>
     /// The hourly refresh of an open estimate's lock (the background timer's FileLockVerversen):
     /// the lock file's refresh time, set back an hour, is now again, so the lock does not expire
     /// while the file is open.

@@ -140,6 +140,9 @@ namespace TalviNix.Data.SQLite.Extensions
                                          .Include(b => b.BegrotingsRegels).ThenInclude(e => ((Element) e).UurloonCumulatieven)
                                          .Include(b => b.BegrotingsRegels).ThenInclude(e => ((Kostenpost) e).Middel)
                                          .Include(b => b.BegrotingsRegels).ThenInclude(e => e.MeetstaatKoppeling).ThenInclude(mk => mk.Meetstaat)
+                                         // Every stored resource, also one no cost item uses (left by a removed
+                                         // line), which UpdateMiddelen would otherwise add a second time.
+                                         .Include(b => b.Middelen)
                                          .FirstOrDefault();
 
       if (begroting == null)
