@@ -198,6 +198,27 @@ public class BegrotingVensterTests
         Assert.Same(eerste, context.TradRefChild);
     }
 
+    /// <summary>
+    /// Text copied from a spreadsheet laid out as the grid's columns, pasted on a line of the
+    /// estimate: a new line with the code, the quantity and the price of the text.
+    /// </summary>
+    [Fact]
+    public void TekstMetGetallenWordtInDeBegrotingGeplakt()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var venster = OpenBegroting(programma.Hoofdvenster, BegrotingTests.MaakBegroting());
+        var kolommen = ((TalviNix.BL.Brink.BTabelOpmaak)venster._ActieveGrid._Opmaak).OpmaakKolommen.Select(k => k._Naam);
+        Clipboard.SetText(string.Join("\t", kolommen.Select(k => k switch { "Code" => "23", "Hoeveelheid" => "4", "Prijs" => "12", _ => "" })) + "\r\n");
+        venster._ActieveGrid.BSetActiveRowIndex(2);
+
+        venster.CmBwrSlcPlakkenClick(this);
+
+        var regel = venster._BegrotingUi._Begroting._Stu.Lijst.Cast<BStructuurRegel>().Select(r => r._Regel).Single(r => r?._CclCde == "23")!;
+        Assert.Equal(4.0, regel.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _));
+        Assert.Equal(12.0, regel.GeefDouble(BBegrotingsRegel.EGegeven.Prijs, out _));
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);

@@ -596,6 +596,7 @@ namespace TalviNix.UI.Brink
                   break;
                 }
 
+                case EDatatype.Double:
                 case EDatatype.Integer:
                 {
                   if (opKolom._Datatype._DoubleType == EDoubleType.MetKommaEnPromille)
