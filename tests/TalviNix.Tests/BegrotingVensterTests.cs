@@ -272,6 +272,49 @@ public class BegrotingVensterTests
         return getoond;
     }
 
+    /// <summary>
+    /// The estimate the tools work on (IActieveBegrotingContext, e.g. "Opslaan als") is the
+    /// active window: after another window is brought to the front, and after a window that is
+    /// not the active one closes (as "Opslaan zonder valuta" closes its source after opening the copy).
+    /// </summary>
+    [Fact]
+    public void DeGeregistreerdeBegrotingIsHetActieveVenster()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var context = IoC.Resolve<IActieveBegrotingContext>();
+        var eerste = OpenBegroting(programma.Hoofdvenster, BegrotingTests.MaakBegroting());
+        var tweede = BegrotingTests.MaakBegroting();
+        tweede._Naam = "Tweede";
+        var tweedeVenster = OpenBegroting(programma.Hoofdvenster, tweede);
+
+        eerste.Activate();
+        Assert.Same(eerste, context.TradRefChild);
+        tweedeVenster.Close();
+        Assert.Same(eerste, context.TradRefChild);
+    }
+
+    /// <summary>
+    /// Text copied from a spreadsheet laid out as the grid's columns, pasted on a line of the
+    /// estimate: a new line with the code, the quantity and the price of the text.
+    /// </summary>
+    [Fact]
+    public void TekstMetGetallenWordtInDeBegrotingGeplakt()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var venster = OpenBegroting(programma.Hoofdvenster, BegrotingTests.MaakBegroting());
+        var kolommen = ((TalviNix.BL.Brink.BTabelOpmaak)venster._ActieveGrid._Opmaak).OpmaakKolommen.Select(k => k._Naam);
+        Clipboard.SetText(string.Join("\t", kolommen.Select(k => k switch { "Code" => "23", "Hoeveelheid" => "4", "Prijs" => "12", _ => "" })) + "\r\n");
+        venster._ActieveGrid.BSetActiveRowIndex(2);
+
+        venster.CmBwrSlcPlakkenClick(this);
+
+        var regel = venster._BegrotingUi._Begroting._Stu.Lijst.Cast<BStructuurRegel>().Select(r => r._Regel).Single(r => r?._CclCde == "23")!;
+        Assert.Equal(4.0, regel.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _));
+        Assert.Equal(12.0, regel.GeefDouble(BBegrotingsRegel.EGegeven.Prijs, out _));
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);
@@ -288,7 +331,7 @@ public class BegrotingVensterTests
         db.OpslaanAls(true);
         db.Sluiten();
         Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
-        return hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        return (BTradBegrChild)hoofdvenster.Form.ActiveMdiChild;
     }
 
     /// <summary>
