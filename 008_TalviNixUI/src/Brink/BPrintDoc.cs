@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.BL.Brink.Extensions;
 using TalviNix.Configuratie.Interfaces;
@@ -60,6 +61,11 @@ namespace TalviNix.UI.Brink
         protected const int c_PrintGeneraalStaart = 1073741824;
 
         public static bool sBerekenTotaalPagina = true;
+        private static readonly BBegrotingsRegel.EGegeven[] s_StandaardOpmaakKolommen =
+        {
+            BBegrotingsRegel.EGegeven.CclCde, BBegrotingsRegel.EGegeven.Omschrijving, BBegrotingsRegel.EGegeven.Hoeveelheid,
+            BBegrotingsRegel.EGegeven.Eenheid, BBegrotingsRegel.EGegeven.Eenheidsprijs, BBegrotingsRegel.EGegeven.BrutoTotaal
+        };
 
         private readonly IWin32Window m_Owner;
 
@@ -1072,6 +1078,8 @@ namespace TalviNix.UI.Brink
                 IOpmaakUi opmaakUi = BTabelOpmaakUi.MaakOpmaakUi();
                 this.m_OpmaakNaam = opmaakNaam;
                 this.m_Opmaak = opmaakUi.Inlezen(this.m_Tabel, this.m_OpmaakNaam, false);
+                if (tabel is BBegrotingTabel)
+                    StandaardOpmaakAfdrukken(opmaakUi, this.m_Opmaak);
 
                 this.OpmaakAanpassen(ref this.m_Opmaak);
 
@@ -1206,6 +1214,21 @@ namespace TalviNix.UI.Brink
 
         protected virtual void OpmaakAanpassen(ref BTabelOpmaak opmaak)
         {
+        }
+
+        /// <summary>
+        /// The standard layout of the estimate table (no layout stored for it) holds every column of
+        /// the table, far more than a page holds; it prints a line's code, description, quantity,
+        /// unit, unit price and total.
+        /// </summary>
+        protected static void StandaardOpmaakAfdrukken(IOpmaakUi opmaakUi, BTabelOpmaak opmaak)
+        {
+            if (!opmaakUi._IsStandaardOpmaak)
+                return;
+            var kolommen = s_StandaardOpmaakKolommen.Select(gegeven => opmaak.FindKolom((int)gegeven)!).ToList();
+            while (opmaak.AantalKolommen() > 0)
+                opmaak.KolomVerwijderen(0);
+            kolommen.ForEach(opmaak.KolomToevoegen);
         }
 
         public virtual void Opruimen()

@@ -873,7 +873,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     }
 
                     _Opmaak = OpmaakUi.Inlezen(m_BegrotingTabelPrinten, _OpmaakNaam, _VerplichteOpmaakNaam)!;
-                    StandaardOpmaakAfdrukken(_Opmaak);
+                    StandaardOpmaakAfdrukken(OpmaakUi, _Opmaak);
                     ZetOnderstreping();
 
                     if (PrintRawInschrijfstaat)
@@ -962,25 +962,6 @@ namespace TalviNix.UI.Begroting.Afdrukken
             return printOnderdeel;
         }
 
-        /// <summary>
-        /// The standard layout (no layout stored for the estimate) holds every column of the
-        /// estimate table, far more than a page holds; it prints a line's code, description,
-        /// quantity, unit, unit price and total.
-        /// </summary>
-        private void StandaardOpmaakAfdrukken(BTabelOpmaak opmaak)
-        {
-            if (!OpmaakUi._IsStandaardOpmaak)
-            {
-                return;
-            }
-            var kolommen = s_StandaardOpmaakKolommen.Select(nr => opmaak.FindKolom(nr)!).ToList();
-            while (opmaak.AantalKolommen() > 0)
-            {
-                opmaak.KolomVerwijderen(0);
-            }
-            kolommen.ForEach(opmaak.KolomToevoegen);
-        }
-
         private IList<BElement> MaakTopelementenLijst()
         {
             // With summary sheets per item, the top elements are the children of row 1. Otherwise
@@ -999,10 +980,6 @@ namespace TalviNix.UI.Begroting.Afdrukken
         /// <param name="opmaak">in/uit: te gebruiken opmaak</param>
         protected override void OpmaakAanpassen(ref BTabelOpmaak opmaak)
         {
-            if (_Tabel == m_BegrotingTabelPrinten)
-            {
-                StandaardOpmaakAfdrukken(opmaak);
-            }
             // Difference mode replaces the estimate layout unless another layout or a tender
             // statement is chosen.
             if (!PrintRawInschrijfstaat && !PrintAndereOpmaak && m_VerschilMode && _Tabel.TabelSoort() == "bgr")
@@ -4410,7 +4387,6 @@ namespace TalviNix.UI.Begroting.Afdrukken
         private const int c_KolomTotaalprijs = 48;
         private const int c_KolomLetterschrift = 86;
         private const int c_OffsetGegeven = 1000;
-        private static readonly int[] s_StandaardOpmaakKolommen = { c_KolomCode, c_KolomOmschrijving, c_KolomHoeveelheid, c_KolomEenheid, c_KolomEenheidsprijs, c_KolomTotaal };
 
         private readonly IBAfronden _afronden = IoC.Resolve<IBAfronden>();
         private readonly ITradClient _client = IoC.Resolve<ITradClient>();
