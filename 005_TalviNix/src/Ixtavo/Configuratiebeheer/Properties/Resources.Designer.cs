@@ -330,7 +330,7 @@ namespace Ixtavo.Configuratiebeheer.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Naam.
+        ///   Looks up a localized string similar to Groepsbeheer.
         /// </summary>
         internal static string GroupManagementName {
             get {

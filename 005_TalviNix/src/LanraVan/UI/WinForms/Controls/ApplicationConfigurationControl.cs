@@ -59,7 +59,7 @@ public class ApplicationConfigurationControl : UserControl, IConfigurationContro
         m_dgvInstellingen.CellEndEdit += OnCellEndEdit;
         m_dgvInstellingen.CellContentClick += OnCellContentClick;
 
-        var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
+        var split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1, Width = 600, SplitterDistance = 220 };
         split.Panel1.Controls.Add(m_tvSecties);
         split.Panel2.Controls.Add(m_dgvInstellingen);
         Controls.Add(split);
