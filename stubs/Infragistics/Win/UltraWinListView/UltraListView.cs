@@ -32,6 +32,7 @@ public class UltraListView : HostingControlBase
         SubItemColumns = new UltraListViewSubItemColumnsCollection(this);
         SelectedItems = new UltraListViewSelectedItemsCollection(this);
         ItemSettings = new UltraListViewItemSettings(this);
+        ViewSettingsTiles.ItemSizeChanged = size => { if (!size.IsEmpty) m_View.TileSize = size; };
         ColumnsChanged();
         m_View.SelectedIndexChanged += (_, _) =>
         {
@@ -325,9 +326,12 @@ public class ViewSettingsList : SubObjectBase
 
 public class ViewSettingsTiles : SubObjectBase
 {
+    private Size m_ItemSize;
+    internal Action<Size> ItemSizeChanged;
+
     public Size ImageSize { get; set; } = new Size(32, 32);
     public ImageList ImageList { get; set; }
-    public Size ItemSize { get; set; }
+    public Size ItemSize { get => m_ItemSize; set { m_ItemSize = value; ItemSizeChanged?.Invoke(value); } }
     public bool SubItemsVisibleByDefault { get; set; } = true;
 }
 
