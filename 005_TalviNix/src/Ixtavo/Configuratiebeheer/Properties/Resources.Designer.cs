@@ -330,7 +330,7 @@ namespace Ixtavo.Configuratiebeheer.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Groepsbeheer.
+        ///   Looks up a localized string similar to Naam.
         /// </summary>
         internal static string GroupManagementName {
             get {
