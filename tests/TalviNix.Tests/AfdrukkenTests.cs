@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Reflection;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
@@ -83,6 +84,8 @@ public class AfdrukkenTests
     /// <summary>
     /// The print preview puts its preview controller on the shared print document; after the
     /// preview the document prints with the controller it had, so a print reaches the printer.
+    /// The controller with a status dialog that the print dialog leaves after a print gets no
+    /// page from the preview, which is drawn when it shows.
     /// </summary>
     [Fact]
     public void NaHetAfdrukvoorbeeldDruktHetDocumentWeerAf()
@@ -90,11 +93,15 @@ public class AfdrukkenTests
         using var servers = new StartupTests.Servers();
         using var programma = new StartupTests.Programma(Path.Combine(Path.GetTempPath(), "TalviNixVoorbeeld_" + Guid.NewGuid().ToString("N")));
         BChild.MaakPrinterStatics();
-        var controller = BChild._PrintDocument.PrintController;
+        var printer = new PreviewPrintController();
+        var controller = BChild._PrintDocument.PrintController = new PrintControllerWithStatusDialog(printer);
+        var voorbeeld = (PrintPreviewDialog)typeof(BChild).GetField("s_PrintPreviewDialog", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        voorbeeld.Shown += (_, _) => voorbeeld.PrintPreviewControl.Refresh();
 
         BChild.Afdrukken(BPrintDoc.AfdrukType.Voorbeeld, null!, false);
 
         Assert.Same(controller, BChild._PrintDocument.PrintController);
+        Assert.Empty(printer.GetPreviewPageInfo());
     }
 
     /// <summary>

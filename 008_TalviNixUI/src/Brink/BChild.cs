@@ -558,9 +558,13 @@ namespace TalviNix.UI.Brink
                 // The preview always shows all pages, whatever range was chosen in the print
                 // dialog.
                 s_PrintDocument.PrinterSettings.PrintRange = PrintRange.AllPages;
-                // The preview puts its own (preview) controller on the shared document and leaves
-                // it there; the next print would render into it, so the controller is put back.
+                // The preview renders into its own controller only when the document's controller
+                // has no status dialog; the print dialog leaves one after a print, and the preview
+                // would then send its pages to the printer and show none, so it starts from a plain
+                // controller. It leaves its own controller on the shared document, where the next
+                // print would render into it, so the controller is put back.
                 PrintController printController = s_PrintDocument.PrintController;
+                s_PrintDocument.PrintController = new StandardPrintController();
                 s_PrintPreviewDialog.ShowDialog();
                 s_PrintDocument.PrintController = printController;
                 if (printDoc != null)
