@@ -239,35 +239,41 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
-    /// "Btw toepassen" ticked on the calculation page of the general data ("Eigenschappen
-    /// Algemene gegevens") is stored in a new estimate, once, and is ticked when the dialog opens
-    /// again.
+    /// The options ticked in the general data ("Eigenschappen Algemene gegevens") of a new
+    /// estimate, "Btw toepassen" and "Klantkorting toepassen" on the calculation page and
+    /// "Begrotingsblad met begrotingsposten" on the estimate page, are stored, each once, and are
+    /// ticked when the dialog opens again.
     /// </summary>
     [Fact]
-    public void BtwToepassenInDeAlgemeneGegevensWordtBewaard()
+    public void OptiesInDeAlgemeneGegevensWordenBewaard()
     {
         using var servers = new StartupTests.Servers();
         using var programma = StartHoofdvenster();
         var kind = NieuweBegroting(programma.Hoofdvenster);
         var begroting = kind._BegrotingUi._Begroting;
 
-        Assert.False(BtwToepassenAanvinken(kind));
-        Assert.True(begroting._BtwToepassen);
-        Assert.True(BtwToepassenAanvinken(kind));
-        Assert.Equal(1, begroting._OpdrachtVzl._AantalUitgevoerd);
+        Assert.Equal(new[] { false, false, false }, OptiesAanvinken(kind));
+        Assert.Equal(new[] { true, true, true }, new[] { begroting._BtwToepassen, begroting._KlantkortingToepassen, begroting._Bbd_BgrPostToepassen });
+        Assert.Equal(new[] { true, true, true }, OptiesAanvinken(kind));
+        Assert.Equal(3, begroting._OpdrachtVzl._AantalUitgevoerd);
     }
 
     /// <summary>
-    /// The window's general data dialog, made as CmBstEgsAlgemeneGegevens makes it: "Btw
-    /// toepassen" as shown, then ticked before the dialog closes.
+    /// The window's general data dialog, made as CmBstEgsAlgemeneGegevens makes it: the options
+    /// as shown, then ticked before the dialog closes.
     /// </summary>
-    private static bool BtwToepassenAanvinken(BTradBegrChild kind)
+    private static bool[] OptiesAanvinken(BTradBegrChild kind)
     {
         using var dlg = new BBegrotingAlgemeneGegevensDlg(kind, false);
         dlg.Show(kind);
-        var vak = ((BTucAlgGegRekenmethodiek)typeof(BBegrotingAlgemeneGegevensDlg).GetField("m_ucRekenmethodiek", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(dlg))._chkBtwToepassen;
-        bool getoond = vak.Checked;
-        vak.Checked = true;
+        object Pagina(string veld) => typeof(BBegrotingAlgemeneGegevensDlg).GetField(veld, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(dlg);
+        var rekenmethodiek = (BTucAlgGegRekenmethodiek)Pagina("m_ucRekenmethodiek");
+        var vakken = new[] { rekenmethodiek._chkBtwToepassen, rekenmethodiek._cbxKlantkorting, ((BTucAlgGegBegroting)Pagina("m_ucBegroting")).CbxBbdMetBp };
+        var getoond = vakken.Select(vak => vak.Checked).ToArray();
+        foreach (var vak in vakken)
+        {
+            vak.Checked = true;
+        }
         dlg.Close();
         return getoond;
     }

@@ -88,7 +88,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                 uc.Controls.Add(cb);
             }
             cb.Tag = naam;
-            // A box whose handler is already joined (m_chkBtwToepassen) shows the stored state
+            // A box whose handler is already joined (the option boxes) shows the stored state
             // without storing it again, and keeps one handler.
             cb.CheckedChanged -= cb_CheckedChanged;
             cb.Checked = check;

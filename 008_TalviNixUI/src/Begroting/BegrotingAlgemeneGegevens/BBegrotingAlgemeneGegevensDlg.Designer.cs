@@ -17,6 +17,8 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             m_btnElmentenBoek.Click += m_btnElementenBoek_Click;
             m_cbElementenOp0.CheckedChanged += cb_CheckedChanged;
             m_cbElementenOp0.EnabledChanged += m_cbElementenOp0_EnabledChanged;
+            m_cbxUmc.CheckedChanged += cb_CheckedChanged;
+            m_cbxBbdMetBp.CheckedChanged += cb_CheckedChanged;
             m_tbBgrDatum.Leave += tb_Leave;
             m_rbBgrTypeElement.CheckedChanged += m_rbAlgType_CheckedChanged;
             m_rbBgrTypeRaw.CheckedChanged += m_rbAlgType_CheckedChanged;
@@ -24,9 +26,12 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             m_cbBgrValuta.SelectedIndexChanged += m_cbAlgValuta_SelectedIndexChanged;
             m_tbBgrOmschrijving.Leave += tb_Leave;
             m_cbxVastehoeveelheid.CheckedChanged += m_cbxVastehoeveelheid_CheckedChanged;
+            m_cbxVastehoeveelheid.CheckedChanged += cb_CheckedChanged;
             m_cbxVastprijs.CheckedChanged += m_cbxVastprijs_CheckedChanged;
+            m_cbxVastprijs.CheckedChanged += cb_CheckedChanged;
             m_chkBtwToepassen.CheckedChanged += m_chkBtwToepassen_CheckedChanged;
             m_chkBtwToepassen.CheckedChanged += cb_CheckedChanged;
+            m_cbxKlantkorting.CheckedChanged += cb_CheckedChanged;
             m_nudBtwLaag.ValueChanged += m_nudBtwLaag_ValueChanged;
             m_nudBtwHoog.ValueChanged += m_nudBtwHoog_ValueChanged;
             m_btnRekenenAfronden.Click += OnBtnRekenenClicked;

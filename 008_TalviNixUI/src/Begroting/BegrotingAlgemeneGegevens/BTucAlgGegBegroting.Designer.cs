@@ -265,12 +265,14 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             // 
             resources.ApplyResources(CbxBbdMetBp, "m_cbxBbdMetBp");
             CbxBbdMetBp.Name = "m_cbxBbdMetBp";
+            CbxBbdMetBp.Tag = "BBD_BGRPOSTTOEPASSEN";
             CbxBbdMetBp.UseVisualStyleBackColor = true;
             // 
             // m_cbxUmc
             // 
             resources.ApplyResources(CbxUmc, "m_cbxUmc");
             CbxUmc.Name = "m_cbxUmc";
+            CbxUmc.Tag = "UMC";
             CbxUmc.UseVisualStyleBackColor = true;
             // 
             // m_txbPrijzenBoek

@@ -231,14 +231,14 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 			// 
 			resources.ApplyResources(this.m_cbxVastehoeveelheid, "m_cbxVastehoeveelheid");
 			this.m_cbxVastehoeveelheid.Name = "m_cbxVastehoeveelheid";
-			this.m_cbxVastehoeveelheid.Tag = "";
+			this.m_cbxVastehoeveelheid.Tag = "VASTE_HVH_TOEPASSEN";
 			this.m_cbxVastehoeveelheid.UseVisualStyleBackColor = true;
 			// 
 			// m_cbxVastprijs
 			// 
 			resources.ApplyResources(this.m_cbxVastprijs, "m_cbxVastprijs");
 			this.m_cbxVastprijs.Name = "m_cbxVastprijs";
-			this.m_cbxVastprijs.Tag = "";
+			this.m_cbxVastprijs.Tag = "VASTPRIJSTOEPASSEN";
 			this.m_cbxVastprijs.UseVisualStyleBackColor = true;
 			// 
 			// m_chkBtwToepassen
@@ -468,7 +468,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
 			// 
 			resources.ApplyResources(this.m_cbxKlantkorting, "m_cbxKlantkorting");
 			this.m_cbxKlantkorting.Name = "m_cbxKlantkorting";
-			this.m_cbxKlantkorting.Tag = "";
+			this.m_cbxKlantkorting.Tag = "KLTKRT_TOEPASSEN";
 			this.m_cbxKlantkorting.UseVisualStyleBackColor = true;
 			// 
 			// m_ultraLabelSectie_6
