@@ -6,7 +6,8 @@ namespace TalviNix.BL;
 
 /// <summary>
 /// The RAW data of an estimate (specification, contract, registration). The fields are kept in
-/// the estimate's general data under "RAW_" and their name, so they are saved with it; the cover
+/// the estimate's general data under the names of the general data dialog's RAW fields (their
+/// tags, which its estimate page leaves to the RAW page), so they are saved with it; the cover
 /// page and tender form are the estimate's texts, read line by line for printing.
 /// </summary>
 public class BRawInfo
@@ -61,12 +62,46 @@ public class BRawInfo
         m_Begroting = begroting;
     }
 
+    /// <summary>
+    /// The general datum of each field: the dialog stores the place, the date and the tenderers as
+    /// ingedientTe, ingedientOp and ingeschrevenTe ... ingeschrevenAdres, and shows them as
+    /// cInGedaanTe, cDatum and cNaam1 ... cNaam4.
+    /// </summary>
+    private static readonly Dictionary<ERawGegeven, string> s_Namen = new()
+    {
+        [ERawGegeven.bestekNummer] = "BESTEKSNUMMER",
+        [ERawGegeven.bestekOmschrijving] = "BESTEKOMSCHRIJVING",
+        [ERawGegeven.ingedientTe] = "RAWGEDAANTE",
+        [ERawGegeven.cInGedaanTe] = "RAWGEDAANTE",
+        [ERawGegeven.ingedientOp] = "RAWGEDAANDATUM",
+        [ERawGegeven.cDatum] = "RAWGEDAANDATUM",
+        [ERawGegeven.ingeschrevenTe] = "RAWINSCHRIJVER1",
+        [ERawGegeven.cNaam1] = "RAWINSCHRIJVER1",
+        [ERawGegeven.ingeschreventeHandenVan] = "RAWINSCHRIJVER2",
+        [ERawGegeven.cNaam2] = "RAWINSCHRIJVER2",
+        [ERawGegeven.ingeschrevenPlaats] = "RAWINSCHRIJVER3",
+        [ERawGegeven.cNaam3] = "RAWINSCHRIJVER3",
+        [ERawGegeven.ingeschrevenAdres] = "RAWINSCHRIJVER4",
+        [ERawGegeven.cNaam4] = "RAWINSCHRIJVER4",
+        [ERawGegeven.contractVorm] = "CONTRACTVORM",
+        [ERawGegeven.contractDatum] = "CONTRACTDATUM",
+        [ERawGegeven.contractDatumGewijzigd] = "CONTRACTDATUMGEW",
+        [ERawGegeven.registratieNummer] = "REGISTRATIENUMMER",
+        [ERawGegeven.registratieDatumMut] = "REGISTRATIEDATUM",
+        [ERawGegeven.codeLicentieHouder] = "CODELICENTIEHOUDER",
+        [ERawGegeven.ovkNummer] = "OVKNUMMER",
+        [ERawGegeven.jaarVersie] = "JAARVERSIE",
+        [ERawGegeven.releaseVersie] = "RELEASEVERSIE"
+    };
+
+    private static string GeefNaam(ERawGegeven gegeven) => s_Namen.TryGetValue(gegeven, out var naam) ? naam : "RAW_" + gegeven;
+
     public string RawStringGegeven(ERawGegeven gegeven) =>
-        m_Begroting._Bgv.GeefBegrotingsGegeven("RAW_" + gegeven)?._Wde ?? string.Empty;
+        m_Begroting._Bgv.GeefBegrotingsGegeven(GeefNaam(gegeven))?._Wde ?? string.Empty;
 
     public void ZetRawStringGegeven(ERawGegeven gegeven, string waarde)
     {
-        var g = m_Begroting._Bgv.MaakBegrotingsGegeven("RAW_" + gegeven, EGgvTpe.Tekst, gegeven.ToString());
+        var g = m_Begroting._Bgv.MaakBegrotingsGegeven(GeefNaam(gegeven), EGgvTpe.Tekst, gegeven.ToString());
         g._Wde = waarde ?? string.Empty;
     }
 
