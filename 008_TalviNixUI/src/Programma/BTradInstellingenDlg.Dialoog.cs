@@ -144,14 +144,6 @@ namespace TalviNix.UI.Programma
 
 		private void BTradInstellingenDlg_Load(object sender, EventArgs e)
 		{
-			foreach (UltraTreeNode node in m_ultraTreeCategorie.Nodes)
-			{
-				if (string.IsNullOrEmpty(node.Text))
-				{
-					node.Text = GeefOpschrift(GeefCategorie(node));
-				}
-			}
-
 			// De categorie van de Ixtavo-artikelenservice heeft geen knoop in de designer.
 			var iasNode = new UltraTreeNode();
 			iasNode.Tag = (int) ECategorie.IxtavoArtikelenService;
