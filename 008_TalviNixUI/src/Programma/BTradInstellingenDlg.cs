@@ -132,8 +132,8 @@ namespace TalviNix.UI.Programma
                         break;
                     case ECategorie.Meten:
                         // Without module 'B' no controls are built, so the list for this category
-                        // stays null. A later call will then try to build it again, yet this call
-                        // still returns true.
+                        // stays null: a later call will try to build it again, and this call
+                        // returns false, so no settings are read into controls that do not exist.
                         bLicentieOk = TalviNix.DependencyConfiguration.IoC.Resolve<LicenseModule.ILicenseProvider>().ControleerModulePricing('B');
                         if (bLicentieOk) MaakMetenControls();
                         break;
@@ -167,7 +167,7 @@ namespace TalviNix.UI.Programma
                 m_ultraPanelCategorieInstellingen.ClientArea.PerformLayout();
                 m_ultraPanelCategorieInstellingen.ResumeLayout(false);
                 ResumeLayout(false);
-                return true;
+                return bLicentieOk;
             }
             return false;
         }
