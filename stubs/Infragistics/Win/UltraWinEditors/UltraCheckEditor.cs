@@ -36,6 +36,13 @@ public class UltraCheckEditor : HostingControlBase
 
     public override bool AutoSize { get => m_Check.AutoSize; set { m_Check.AutoSize = value; if (value) Size = m_Check.PreferredSize; } }
 
+    /// <summary>An auto-sized check box grows with its caption.</summary>
+    protected override void OnInnerTextChanged()
+    {
+        if (AutoSize) Size = m_Check.PreferredSize;
+        base.OnInnerTextChanged();
+    }
+
     public Color BackColorInternal { get => BackColor; set => BackColor = value; }
 
     public EditCheckStyle Style
