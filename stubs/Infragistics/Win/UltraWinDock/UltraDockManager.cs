@@ -318,7 +318,7 @@ public class UltraDockManager : Component, ISupportInitialize
             m_Manager = manager;
             Pane = pane;
             Control = pane.Control;
-            var caption = new Panel { Dock = DockStyle.Top, Height = 20, BackColor = SystemColors.InactiveCaption };
+            var caption = m_Caption = new Panel { Dock = DockStyle.Top, Height = 20, BackColor = SystemColors.InactiveCaption };
             var title = new Label { Text = pane.Text, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, ForeColor = SystemColors.InactiveCaptionText };
             if (pane.Settings.Appearance.GetImage() is Image image) { title.Image = image; title.ImageAlign = ContentAlignment.MiddleLeft; title.Padding = new Padding(image.Width + 2, 0, 0, 0); }
             var close = new Button { Text = "\u00D7", Dock = DockStyle.Right, Width = 20, FlatStyle = FlatStyle.Flat };
@@ -338,6 +338,20 @@ public class UltraDockManager : Component, ISupportInitialize
             Controls.Add(Control);
             Controls.Add(caption);
             Control.Enter += ControlEnter;
+        }
+
+        private readonly Panel m_Caption;
+
+        /// <summary>
+        /// The pane's window sizes the control to the area below the caption; a control that docks
+        /// itself to the top or bottom of it (the search pane, BucZoek) keeps that height.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            var height = ClientSize.Height - m_Caption.Height;
+            if (Control.Dock is DockStyle.Top or DockStyle.Bottom && Control.Parent == this && height > 0 && Control.Height != height)
+                Control.Height = height;
+            base.OnLayout(e);
         }
 
         public DockableControlPane Pane { get; }
