@@ -274,8 +274,9 @@ public class BegrotingVensterTests
 
     /// <summary>
     /// The estimate the tools work on (IActieveBegrotingContext, e.g. "Opslaan als") is the
-    /// active window: after another window is brought to the front, and after a window that is
-    /// not the active one closes (as "Opslaan zonder valuta" closes its source after opening the copy).
+    /// active window: after another window is brought to the front, after a window that is not
+    /// the active one closes (as "Opslaan zonder valuta" closes its source after opening the copy),
+    /// and after the active one closes.
     /// </summary>
     [Fact]
     public void DeGeregistreerdeBegrotingIsHetActieveVenster()
@@ -292,6 +293,16 @@ public class BegrotingVensterTests
         Assert.Same(eerste, context.TradRefChild);
         tweedeVenster.Close();
         Assert.Same(eerste, context.TradRefChild);
+
+        // Side by side ("Vensters naast elkaar"), the active window that closes leaves the other
+        // one as the main window's active window.
+        var derde = BegrotingTests.MaakBegroting();
+        derde._Naam = "Derde";
+        var derdeVenster = OpenBegroting(programma.Hoofdvenster, derde);
+        var tools = programma.Hoofdvenster.ToolbarsManager;
+        typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(tools, new object?[] { tools.Tools["Vensters naast elkaar"], null });
+        derdeVenster.Close();
+        Assert.Same(eerste, programma.Hoofdvenster._ActiefTradRefChild);
     }
 
     /// <summary>

@@ -879,12 +879,14 @@ namespace TalviNix.UI.Begroting
                 // keeps the database available for the refresh calls below.
                 m_BegrotingUi = null;
 
-                // Closing registered this window (ZetContextMenufuncties in OnClosing); a window
-                // that closes while another is active (a copy opened in its place) hands the
-                // registration back to the active one.
+                // Closing registered this window (ZetContextMenufuncties in OnClosing); the window
+                // that is active after it closes (a copy opened in its place, or the one Mono
+                // brings to the front without MdiChildActivate) gets the registration back, and
+                // activating it makes it the main window's active window too.
                 if (_actieveBegrotingContext.TradRefChild == this && _client.ActiveMdiChild is BTradRefChild actief && actief != this)
                 {
                     _actieveBegrotingContext.Registreer(actief);
+                    actief.Activate();
                 }
 
                 var client = (IClient)_client;
