@@ -65,7 +65,8 @@ public class BegrotingVensterTests
 
     /// <summary>
     /// Undo of a paste takes its row out of the grid and redo puts it back, so that the grid
-    /// keeps one row per line; a new line before the first row is then added.
+    /// keeps one row per line; a new line before the first row is then added, and a paste still
+    /// gives the line as it was copied.
     /// </summary>
     [Fact]
     public void OngedaanGemaaktPlakkenHaaltDeRegelUitHetGrid()
@@ -92,6 +93,11 @@ public class BegrotingVensterTests
         venster.CmBwrRglNieuwervoorClick(this);
         Assert.Equal(4, regels._Aantal);
         Assert.Equal(3, grid.BGetRowCount());
+
+        // Pasted again: the copied line (2 units), not the new line now at its place.
+        grid.BSetActiveRowIndex(0);
+        venster.CmBwrSlcPlakkenClick(this);
+        Assert.Equal(2.0, regels[2]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _));
         Assert.Empty(programma.Meldingen);
     }
 

@@ -37,20 +37,37 @@ public class BBegrotingSelectie
     }
 
     /// <summary>
-    /// Neemt de regels van de selectie over; met een niet lege lijst alleen de regels (stu-indexen)
-    /// die daarin staan, bijvoorbeeld de regels die een filter toont.
+    /// Neemt kopieën van de regels van de selectie over, met de regels onder een geselecteerd
+    /// element; met een niet lege lijst alleen de regels (stu-indexen) die daarin staan,
+    /// bijvoorbeeld de regels die een filter toont.
     /// </summary>
     public BBegrotingSelectie(IBegroting begroting, BSelectie selectie, IList<int>? lijst, string bron)
     {
         _Begroting = begroting;
         _Selectie = selectie;
         _Locatie = bron;
+        var stu = begroting._Stu;
+        var indexen = new SortedSet<int>();
         foreach (int index in selectie.GeefIndexen())
         {
-            if (lijst == null || lijst.Count == 0 || lijst.Contains(index))
+            if (index > 0 && index < stu._Aantal && (lijst == null || lijst.Count == 0 || lijst.Contains(index)))
             {
-                _Structuur.Add(begroting._Stu[index]);
+                for (int i = index; i < stu.EindeElement(index); i++) indexen.Add(i);
             }
+        }
+        foreach (int i in indexen)
+        {
+            var regel = stu.LeesBegrotingsRegel(i);
+            var kopie = new BStructuurRegel(regel._Id, regel._Tpe, regel._PrtId) { _Niveau = regel._Niveau };
+            kopie.SetRegel(regel._Regel switch
+            {
+                BElement e => e.Kopie(e._Id),
+                BKostenpost k => k.Kopie(k._Id, k._Middel?.Kopie(k._Middel._Id)!),
+                BOpslagpost o => o.Kopie(o._Id),
+                BCommentaar c => c.Kopie(c._Id),
+                var r => r
+            });
+            _Structuur.Add(kopie);
         }
     }
 
@@ -64,7 +81,8 @@ public class BBegrotingSelectie
     public string _Locatie { get; }
 
     /// <summary>
-    /// De geselecteerde regels van de structuur, in volgorde.
+    /// Kopieën van de geselecteerde regels (met hun middelen), in volgorde, zoals zij bij het
+    /// kopiëren waren: een later ingevoegde of gewijzigde regel verandert niet wat geplakt wordt.
     /// </summary>
     public List<BStructuurRegel> _Structuur { get; } = new();
 

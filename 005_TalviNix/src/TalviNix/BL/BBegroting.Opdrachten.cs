@@ -659,7 +659,7 @@ public partial class BBegroting
             }
             var doel = Begroting;
             _GecorrigeerdeLosseKostenPosten.Clear();
-            var regels = doel.KopieerRegels(_Bron, _Selectie, _DoelIndex, NaarHetzelfdeNiveau, _UurnormType, MiddelenVanDoel, out int waar, _GecorrigeerdeLosseKostenPosten);
+            var regels = doel.KopieerRegels(_Bron, _Selectie, _DoelIndex, NaarHetzelfdeNiveau, _UurnormType, MiddelenVanDoel, out int waar, _GecorrigeerdeLosseKostenPosten, (this as BPlakBgrRegels)?.BegrotingSelectie._Structuur);
             if (PrtIdDoel > 0)
                 foreach (var r in regels)
                     if (!regels.Any(o => o._Id == r._PrtId)) r._PrtId = PrtIdDoel;
@@ -723,8 +723,8 @@ public partial class BBegroting
         protected override bool MiddelenVanDoel => true;
     }
 
-    /// <summary>Copies of the selected lines of bron (with the lines under selected elements), new ids, hung under the target.</summary>
-    internal List<BStructuurRegel> KopieerRegels(IBegroting bron, BSelectie selectie, int doelIndex, bool naarHetzelfdeNiveau, EUurnrmtpe? uurnormType, bool middelenVanDoel, out int waar, List<(int RegelNr, BKostenpost BgrRegel)>? gecorrigeerd = null)
+    /// <summary>Copies of the selected lines of bron (with the lines under selected elements), or of bronRegels (the lines a kept selection holds), new ids, hung under the target.</summary>
+    internal List<BStructuurRegel> KopieerRegels(IBegroting bron, BSelectie selectie, int doelIndex, bool naarHetzelfdeNiveau, EUurnrmtpe? uurnormType, bool middelenVanDoel, out int waar, List<(int RegelNr, BKostenpost BgrRegel)>? gecorrigeerd = null, IEnumerable<BStructuurRegel>? bronRegels = null)
     {
         var stuBron = bron._Stu;
         stuBron.LeesStructuurRegels();
@@ -740,16 +740,15 @@ public partial class BBegroting
         var nieuweIds = new Dictionary<int, int>();
         var middelen = new Dictionary<int, BMiddel>();
         var resultaat = new List<BStructuurRegel>();
-        foreach (int i in indexen)
+        foreach (var bronRegel in bronRegels ?? indexen.Select(i => stuBron.Lijst[i]))
         {
-            var bronRegel = stuBron.Lijst[i];
             int id = GeefVolgendId();
             nieuweIds[bronRegel._Id] = id;
             int prt = nieuweIds.TryGetValue(bronRegel._PrtId, out int np) ? np : doelPrt;
             IBegrotingsRegel? kopie = bronRegel._Regel switch
             {
                 BElement e => e.Kopie(id),
-                BKostenpost k when k._Middel == null || !bron._Mid._Lijst.Contains(k._Middel) => KopieLosseKostenpost(k, id, waar + resultaat.Count, gecorrigeerd),
+                BKostenpost k when k._Middel == null || !bron._Mid._Lijst.Any(m => m._Id == k._Middel._Id) => KopieLosseKostenpost(k, id, waar + resultaat.Count, gecorrigeerd),
                 BKostenpost k => k.Kopie(id, (middelenVanDoel ? ZoekMiddelMetCode(k._Middel._MidCde) : null) ?? GeefKopieMiddel(bron, k._Middel, middelen, uurnormType)),
                 BOpslagpost o => o.Kopie(id),
                 BCommentaar c => c.Kopie(id),
