@@ -28,7 +28,8 @@ public class ArtikelActualisatieTests
     /// <summary>
     /// The program started with its own registrations opens an estimate with supplier articles;
     /// two IB articles of the stand-in, priced in 2025, are inserted as the article page hands them
-    /// over (IBArtikelImporterRequest with the program's writer). The IB actualisation
+    /// over (IBArtikelImporterRequest with the program's writer) with the element's row active, and
+    /// become its first lines without overwriting its lines. The IB actualisation
     /// (IBActualisatorRequestHandler) takes over the stand-in's net prices for those two lines and
     /// counts them; the lines without an IB code keep their prices.
     /// </summary>
@@ -50,8 +51,8 @@ public class ArtikelActualisatieTests
         db.Sluiten();
         IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false);
         var venster = hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
-        // After the last line, as the user selects it before choosing the articles.
-        venster._ActieveGrid.BSetActiveRowIndex(3);
+        // On the element's row, as the user selects it before choosing the articles.
+        venster._ActieveGrid.BSetActiveRowIndex(0);
         var mediator = IoC.Resolve<IMediator>();
         Assert.True(mediator.Send(new IBArtikelImporterRequest("[" +
             "{IbCode:'IB100001',Description:'Vuren balk',SupplierGLN:'8711111000001',SupplierArticleCode:'BN-4711',SupplierArticleLastUpdate:'2025-06-01',Quantity:10,NetPrice:8.10,AvailabilityStatus:1}," +

@@ -337,9 +337,10 @@ public partial class BBegroting
         return element;
     }
 
-    /// <summary>Makes a new cost item with a new, empty resource after the line at index.</summary>
+    /// <summary>Makes a new cost item with a new, empty resource directly after the line at index (after an element's line: as its first line).</summary>
     public void MaakKostenpostRegel(int index, bool onderliggend)
     {
+        onderliggend |= index >= 0 && index < m_Stu._Aantal && m_Stu[index]._Tpe == EOnderbouwing.Element;
         int prtId = GeefOuderId(index, onderliggend);
         int waar = GeefInvoegIndex(index, onderliggend);
         var middel = new BMiddel(GeefVolgendId(), _VltId);
