@@ -32,6 +32,13 @@ public class UltraColorPicker : HostingControlBase
 
     public object Value { get => m_Color; set => Color = value is Color c ? c : Color.Empty; }
 
+    /// <summary>The colour's name; the name of a known colour (e.g. "Control") sets that colour.</summary>
+    public override string Text
+    {
+        get => base.Text;
+        set { var color = Color.FromName(value ?? string.Empty); if (color.IsKnownColor) Color = color; else base.Text = value; }
+    }
+
     public ColorPickerEditorStyle Style { get; set; }
 
     private void ChooseColor()
