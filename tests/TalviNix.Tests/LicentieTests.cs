@@ -56,4 +56,36 @@ public class LicentieTests
         Assert.False(IoC.Resolve<ILicenseProvider>().HeeftModuleMeten());
         Assert.False(IoC.Resolve<ILicenseProvider>().ControleerModulePricing('1'));
     }
+
+    /// <summary>
+    /// The settings dialog asks TradClient.ControleerModule for module 'B' before it builds its
+    /// "Meten" page and for 'F' before it offers the database type: behind the licence each holds
+    /// with the sign-in's role of its module (meten, sql) and not without it.
+    /// </summary>
+    [Fact]
+    public void ModuleLettersVanHetInstellingenvensterVolgenDeRollen()
+    {
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixLicentie_" + Guid.NewGuid().ToString("N")));
+        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
+        services.AddSingleton<ILicentieActivatie, StartupTests.Activatie>();
+        IoC.Init(services);
+        var rollen = (List<string>)typeof(B2CLicentie).GetField("_Scopes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(B2CLicentie.GeefInstance())!;
+        try
+        {
+            Assert.False(TradClient.ControleerModule('B'));
+            Assert.False(TradClient.ControleerModule('F'));
+
+            rollen.Add("calc-bouw-meten");
+            Assert.True(TradClient.ControleerModule('B'));
+            Assert.False(TradClient.ControleerModule('F'));
+
+            rollen.Add("calc-bouw-sql");
+            Assert.True(TradClient.ControleerModule('F'));
+        }
+        finally
+        {
+            rollen.Remove("calc-bouw-meten");
+            rollen.Remove("calc-bouw-sql");
+        }
+    }
 }

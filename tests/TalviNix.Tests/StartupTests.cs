@@ -149,7 +149,7 @@ public class StartupTests
     /// de registraties van het programma en de opstartstappen. Elke dialoog die het toont, wordt
     /// met zijn titel in Meldingen bewaard en gesloten, zodat geen melding een test laat wachten.
     /// Een test begint achter de licentie (een activering die slaagt), zodat de licentiecontrole
-    /// van de achtergrondtimer geen test na tien seconden sluit; alleen licentiecontrole: false
+    /// van de achtergrondtimer geen test na tien seconden sluit; alleen licentiecontrole: true
     /// houdt de activering van het programma zelf.
     /// </summary>
     internal sealed class Programma : IDisposable
@@ -288,7 +288,7 @@ public class StartupTests
     }
 
     /// <summary>De activering van een test achter de licentie: ze slaagt.</summary>
-    private sealed class Activatie : ILicentieActivatie
+    internal sealed class Activatie : ILicentieActivatie
     {
         public bool HeeftActivatietoken => true;
 

@@ -107,7 +107,7 @@ namespace TalviNix.UI.Programma
 
         /// <summary>
         /// Builds a category's controls only the first time it is asked for. Returns true when it
-        /// built them and false when the list already existed.
+        /// built them and false when the list already existed or the module check refused them.
         /// </summary>
         private bool MaakControls(ECategorie categorie)
         {
@@ -134,7 +134,7 @@ namespace TalviNix.UI.Programma
                         // Without module 'B' no controls are built, so the list for this category
                         // stays null: a later call will try to build it again, and this call
                         // returns false, so no settings are read into controls that do not exist.
-                        bLicentieOk = TalviNix.DependencyConfiguration.IoC.Resolve<LicenseModule.ILicenseProvider>().ControleerModulePricing('B');
+                        bLicentieOk = TradClient.ControleerModule('B');
                         if (bLicentieOk) MaakMetenControls();
                         break;
                     case ECategorie.Meldingen:
@@ -236,7 +236,7 @@ namespace TalviNix.UI.Programma
             uce.Items.Add("Deutsch");
             uce.SelectionChanged += ComboBoxTaal_SelectionChanged;
 
-            if (TalviNix.DependencyConfiguration.IoC.Resolve<LicenseModule.ILicenseProvider>().ControleerModulePricing('F') == true)
+            if (TradClient.ControleerModule('F') == true)
             {
                 MaakSectie(ref curTop, ref curTab, ProjectResources.TRDatabase_type).Tag =
                     EAlgemeenControl.LabelDatabaseType;

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using TalviNix.DependencyConfiguration;
 using TalviNix.UI.Brink;
+using TalviNix.UI.LicenseModule;
 
 namespace TalviNix.UI.Programma;
 
@@ -11,6 +12,21 @@ public partial class TradClient
     /// zoals het instellingenvenster die het laatst heeft opgeslagen.
     /// </summary>
     public static bool s_ToonMeetstaatRelatie;
+
+    /// <summary>
+    /// Of de module met deze letter in licentie is, zoals het instellingenvenster vraagt: 'B' de
+    /// module meten (de pagina "Meten"), 'F' de module SQL Server (de keuze van het databasetype).
+    /// </summary>
+    public static bool ControleerModule(char moduleLetter)
+    {
+        var licenseProvider = IoC.Resolve<ILicenseProvider>();
+        return moduleLetter switch
+        {
+            'B' => licenseProvider.HeeftModuleMeten(),
+            'F' => licenseProvider.HeeftModuleSQL(),
+            _ => false
+        };
+    }
 
     /// <summary>
     /// F9 voegt een nieuwe regel in: boven de actieve regel als <see cref="BucGridEgsVerdeler._sProgFntRegelBijBoven"/>
