@@ -41,7 +41,8 @@ public class BegrotingVensterTests
 
     /// <summary>
     /// The lines of an opened estimate, selected and copied in its window, are pasted into a new
-    /// estimate that has no lines yet.
+    /// estimate that has no lines yet. "Alles selecteren" after a row selection replaces it, so
+    /// the clipboard text holds each row once.
     /// </summary>
     [Fact]
     public void GekopieerdeRegelsWordenInEenLegeBegrotingGeplakt()
@@ -50,8 +51,10 @@ public class BegrotingVensterTests
         using var programma = StartHoofdvenster();
         var hoofdvenster = programma.Hoofdvenster;
         var bron = OpenBegroting(hoofdvenster, BegrotingTests.MaakBegroting());
+        bron._ActieveGrid.BSelectRow(1);
         bron.CmBwrSlcAllesSelecterenClick(this);
         bron.CmBwrSlcKopierenClick(this);
+        Assert.Equal(bron._ActieveGrid.BGetRowCount(), Clipboard.GetText().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
 
         var doel = NieuweBegroting(hoofdvenster);
         doel.CmBwrSlcPlakkenClick(this);

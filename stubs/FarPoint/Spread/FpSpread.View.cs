@@ -802,7 +802,7 @@ namespace FarPoint.Win.Spread
 
         #region Mouse
 
-        private enum DragKind { None, Select, ColumnSize, RowSize }
+        private enum DragKind { None, Select, RowSelect, ColumnSize, RowSize }
 
         private DragKind m_Drag;
         private int m_DragIndex;
@@ -929,13 +929,14 @@ namespace FarPoint.Win.Spread
                     break;
                 case SheetArea.RowHeader:
                     if (row < 0 || (SelectionBlockOptions & SelectionBlockOptions.Rows) == 0) return;
-                    if (shift) UserSelect(new CellRange(Math.Min(m_AnchorRow, row), -1, Math.Abs(m_AnchorRow - row) + 1, -1), false, true);
+                    if (shift) UserSelect(RowsBetween(m_AnchorRow, row), false, true);
                     else
                     {
                         if (!UserMoveToKeepSelection(row, sheet.ActiveColumnIndex)) return;
                         m_AnchorRow = row;
                         UserSelect(new CellRange(row, -1, 1, -1), control, false);
                     }
+                    m_Drag = DragKind.RowSelect;
                     break;
             }
         }
@@ -977,6 +978,14 @@ namespace FarPoint.Win.Spread
                         m_ExtendRow = r;
                         m_ExtendColumn = c;
                         UserSelect(BlockBetween(m_AnchorRow, m_AnchorColumn, r, c), false, true);
+                    }
+                    return;
+                case DragKind.RowSelect:
+                    if (e.Button == MouseButtons.Left && HitTest(e.Location, out int dragRow, out _) is SheetArea.RowHeader or SheetArea.Cells
+                        && dragRow >= 0 && dragRow != m_ExtendRow && sheet.SelectionPolicy != SelectionPolicy.Single)
+                    {
+                        m_ExtendRow = dragRow;
+                        UserSelect(RowsBetween(m_AnchorRow, dragRow), false, true);
                     }
                     return;
             }

@@ -793,6 +793,8 @@ namespace FarPoint.Win.Spread
         private static CellRange BlockBetween(int r1, int c1, int r2, int c2) =>
             new CellRange(Math.Min(r1, r2), Math.Min(c1, c2), Math.Abs(r1 - r2) + 1, Math.Abs(c1 - c2) + 1);
 
+        private static CellRange RowsBetween(int r1, int r2) => new CellRange(Math.Min(r1, r2), -1, Math.Abs(r1 - r2) + 1, -1);
+
         private void ToggleCheckBox(SheetView sheet, int row, int column)
         {
             if (sheet.OperationMode != OperationMode.Normal && sheet.OperationMode != OperationMode.RowMode) return;

@@ -34,10 +34,10 @@ namespace FarPoint.Win.Spread
         /// <summary>The selected block at <paramref name="index"/>, or null.</summary>
         public CellRange GetSelection(int index) => index >= 0 && index < m_Selections.Count ? m_Selections[index] : null;
 
-        /// <summary>Adds a block to the selection; -1 for the row or column selects whole columns or rows.</summary>
+        /// <summary>Adds a block to the selection; -1 for the row or column selects whole columns or rows, both -1 the whole sheet in place of the blocks before.</summary>
         public void AddSelection(int row, int column, int rowCount, int columnCount)
         {
-            if (SelectionPolicy == SelectionPolicy.Single || SelectionPolicy == SelectionPolicy.Range)
+            if (SelectionPolicy == SelectionPolicy.Single || SelectionPolicy == SelectionPolicy.Range || (row < 0 && column < 0))
             {
                 m_Selections.Clear();
             }
