@@ -1,4 +1,5 @@
 using TalviNix.BL;
+using TalviNix.UI.Misc;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -78,6 +79,24 @@ public class BegrotingTests
         begroting._OpdrachtVzl.OpnieuwUitvoeren(1);
         Assert.Equal(8.0, begroting._Stu[3]._Regel!.GeefDouble(BBegrotingsRegel.EGegeven.Hoeveelheid, out _), 6);
         Assert.Equal(430.0, begroting.GeefXtoKst(EXto.Netto, EKst.Totaal).Waarde, 6);
+    }
+
+    /// <summary>
+    /// The search pane (BucZoek) searches the estimate table for a word that is no number and lists
+    /// each found line with its description.
+    /// </summary>
+    [Fact]
+    public void ZoekenToontDeOmschrijvingVanDeGevondenRegel()
+    {
+        var begroting = MaakBegroting();
+        begroting.WijzigStringBgrRegel(true, 2, BBegrotingsRegel.EGegeven.Omschrijving, "Stucwerk wanden", null, out _);
+        var container = new BZoekVensterContainer(new BBegrotingTabel(begroting, EViewKey.Alles)) { Zoekgegeven = "wanden", GeenCijfers = true };
+
+        new BZoekvenster(container).ZoekResultaat();
+
+        var gevonden = Assert.Single(container.GevondenItems);
+        Assert.Equal(1, gevonden.RijNr);
+        Assert.Equal("Stucwerk wanden", gevonden.Omschrijving);
     }
 
     /// <summary>

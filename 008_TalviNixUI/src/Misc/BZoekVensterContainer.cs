@@ -15,8 +15,8 @@ public class BZoekVensterContainer
     /// <summary>Table column of the code shown with a found row (the first column of the tables).</summary>
     public const int c_CodeKolomNr = 0;
 
-    /// <summary>Table column of the description shown with a found row (the second column).</summary>
-    public const int c_OmsKolomNr = 1;
+    /// <summary>Name of the table column whose text is shown as a found row's description.</summary>
+    public const string c_OmsKolomNaam = "Omschrijving";
 
     public BZoekVensterContainer(IROTabel tabel)
     {
@@ -40,5 +40,6 @@ public class BZoekVensterContainer
 
     public int CodeKolomNr => c_CodeKolomNr;
 
-    public int OmsKolomNr => c_OmsKolomNr;
+    /// <summary>The table's description column (4 in the estimate tables, 1 in the resources table).</summary>
+    public int OmsKolomNr => Tabel.KolomIndex(c_OmsKolomNaam);
 }

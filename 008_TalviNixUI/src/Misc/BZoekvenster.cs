@@ -32,6 +32,7 @@ public class BZoekvenster
         var vergelijking = parameters.HoofdlettersKleineLetters ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
         var opmaak = m_Container.Opmaak;
         int aantalRijen = tabel.AantalRijen();
+        int omsKolomNr = m_Container.OmsKolomNr;
         for (int rijNr = 0; rijNr < aantalRijen; rijNr++)
         {
             if (parameters.AlleenSelectie && parameters.IsRegelGeselecteerd != null && !parameters.IsRegelGeselecteerd(rijNr))
@@ -78,7 +79,7 @@ public class BZoekvenster
 
             if (gevonden != null)
             {
-                m_Container.GevondenItems.Add(new GevondenItem(rijNr, Veld(m_Container.CodeKolomNr, rijNr), Veld(m_Container.OmsKolomNr, rijNr), gevonden));
+                m_Container.GevondenItems.Add(new GevondenItem(rijNr, Veld(m_Container.CodeKolomNr, rijNr), Veld(omsKolomNr, rijNr), gevonden));
             }
         }
     }
