@@ -201,6 +201,7 @@ namespace TalviNix.UI.Begroting.Grids
             _afronden = DependencyConfiguration.IoC.Resolve<IBAfronden>();
             _telemetryClient = DependencyConfiguration.IoC.Resolve<TelemetryClient>();
             Initialize();
+            MaakPopupmenu();
         }
 
         private void Initialize()
