@@ -338,8 +338,10 @@ namespace TalviNix.UI.Brink
           {
             // -1 marks that no running length is in progress, so the next click starts a new one.
             m_BaseTerm._Lengte = -1;
+            // A running length ended before its first point, or ended again, has no object to post.
+            if (m_GOMeting != null)
+              Invoke(m_DigitClntDlgte, 1, m_GOMeting, new BDigiEventArgs(0d, command, m_PostActie, ERekenActie.Vegen, command), null);
             Reset(1);
-            Invoke(m_DigitClntDlgte, 1, m_GOMeting, new BDigiEventArgs(0d, command, m_PostActie, ERekenActie.Vegen, command), null);
           }
           else
           {
@@ -1001,9 +1003,10 @@ namespace TalviNix.UI.Brink
       {
         m_DigitMetingComp = null;
 
+        // EdXGet: the scale dialog's X or Y button waits for the two points of a known length.
         bool schaal = (BaseTerm._sSchaalXY && BaseTerm._sWerkW) ||
                       m_BaseTerm._Command == EDigiCommand.SCHAAL || m_BaseTerm._Command == EDigiCommand.KORRIGEER_METING ||
-                      m_BaseTerm._Command == EDigiCommand.ROTEER_METING;
+                      m_BaseTerm._Command == EDigiCommand.ROTEER_METING || m_BaseTerm._Command == EDigiCommand.EdXGet;
 
         if (!schaal && m_BaseTerm._nrPts == c_Sluiten && m_GOMeting == null)
           return;

@@ -27,8 +27,8 @@ public class BGORechthoek : BGrafischObject
 
         BCoordinaat a = _Coordinaten[0];
         BCoordinaat b = _Coordinaten[_Coordinaten.Count - 1];
-        double breedte = Math.Abs(b._X - a._X) * _SchaalX;
-        double hoogte = Math.Abs(b._Y - a._Y) * _SchaalY;
+        double breedte = Math.Abs(b._X - a._X) * _SchaalX / 10000;
+        double hoogte = Math.Abs(b._Y - a._Y) * _SchaalY / 10000;
         _Oppervlakte = breedte * hoogte;
         _Omtrek = 2 * (breedte + hoogte);
         return true;

@@ -19,6 +19,10 @@ public abstract class BGrafischObject
 
     public int _GrafischObjectId { get; }
 
+    /// <summary>
+    /// The scale: the real length times 10000 over the distance in digitizer units (BDigitSchaalDlg),
+    /// so a distance times the scale over 10000 is the real length.
+    /// </summary>
     public double _SchaalX { get; set; }
 
     public double _SchaalY { get; set; }
@@ -46,8 +50,8 @@ public abstract class BGrafischObject
     /// </summary>
     protected double Afstand(BCoordinaat a, BCoordinaat b)
     {
-        double dx = (b._X - a._X) * _SchaalX;
-        double dy = (b._Y - a._Y) * _SchaalY;
+        double dx = (b._X - a._X) * _SchaalX / 10000;
+        double dy = (b._Y - a._Y) * _SchaalY / 10000;
         return Math.Sqrt(dx * dx + dy * dy);
     }
 
@@ -83,7 +87,7 @@ public abstract class BGrafischObject
             som += a._X * b._Y - b._X * a._Y;
         }
 
-        return Math.Abs(som) / 2 * _SchaalX * _SchaalY;
+        return Math.Abs(som) / 2 * (_SchaalX / 10000) * (_SchaalY / 10000);
     }
 
     /// <summary>

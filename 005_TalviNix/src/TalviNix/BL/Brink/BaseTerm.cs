@@ -143,9 +143,17 @@ public class BaseTerm
         }
         else if (keuze.Actie == EDigitActie.POINTER_REPLY)
         {
-            // "Sltn" closes the measurement in progress, as the digitizer form's Sluiten does.
+            // "Sltn" is the digitizer form's return: it ends a running length through TERM_SNAP_BN
+            // and closes any other measurement.
             _sMetingGesloten = true;
-            _nrPts = TalviNix.UI.Brink.BDigitizerForm.c_Sluiten;
+            if (_Command == EDigiCommand.GET_METING_IN_MP)
+            {
+                keuze.Actie = EDigitActie.TERM_SNAP_BN;
+            }
+            else
+            {
+                _nrPts = TalviNix.UI.Brink.BDigitizerForm.c_Sluiten;
+            }
         }
 
         _DigitDlgte?.Invoke(keuze.Actie, this, EventArgs.Empty, keuze.Command == EDigiCommand.Geen ? _Command : keuze.Command, x, y);
