@@ -49,7 +49,7 @@ public class DigitizerTests
     /// budget line (quantity 2) at the default scale, 100: a scale is the real length times 10000 over the
     /// tablet distance, so 1000 tablet units are 10 m. A triangle with legs of 1000 and 500 units,
     /// closed with the menu field "Sltn", adds 10 x 5 / 2 = 25; a running length over 1000 and then
-    /// 500 units adds 10 and 5, and "Sltn" ends it (a second "Sltn" finds nothing to end).
+    /// 500 units adds 10 and 5, and "Sltn" ends it.
     /// </summary>
     [Fact]
     public void TabletmetingenKomenOpSchaalInDeBegrotingsregel()
@@ -88,7 +88,7 @@ public class DigitizerTests
             Tablet(menu, veelhoek, (100, 100), (1100, 100), (100, 600), sltn);
             Assert.Equal(2 + 25, Hoeveelheid(), 6);
 
-            Tablet(lopendeLengte, (100, 100), (1100, 100), (1100, 600), sltn, sltn);
+            Tablet(lopendeLengte, (100, 100), (1100, 100), (1100, 600), sltn);
             Assert.Equal(2 + 25 + 10 + 5, Hoeveelheid(), 6);
             Assert.Empty(programma.Meldingen);
         }

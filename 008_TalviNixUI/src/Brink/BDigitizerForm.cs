@@ -338,9 +338,7 @@ namespace TalviNix.UI.Brink
           {
             // -1 marks that no running length is in progress, so the next click starts a new one.
             m_BaseTerm._Lengte = -1;
-            // A running length ended before its first point, or ended again, has no object to post.
-            if (m_GOMeting != null)
-              Invoke(m_DigitClntDlgte, 1, m_GOMeting, new BDigiEventArgs(0d, command, m_PostActie, ERekenActie.Vegen, command), null);
+            Invoke(m_DigitClntDlgte, 1, m_GOMeting, new BDigiEventArgs(0d, command, m_PostActie, ERekenActie.Vegen, command), null);
             Reset(1);
           }
           else
