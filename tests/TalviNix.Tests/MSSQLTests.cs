@@ -1,10 +1,18 @@
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Configuratie;
 using TalviNix.Data.MSSQL.Extensions;
+using TalviNix.Data.MSSQL.Models;
 using TalviNix.DependencyConfiguration;
+using TalviNix.Interfaces;
+using TalviNix.UI.Autorisatie;
+using TalviNix.UI.Brink;
 using Xunit;
 
 namespace TalviNix.Tests;
@@ -99,5 +107,53 @@ public class MSSQLTests
         Assert.Equal(20.0, gelezen.GeefXtoKst(EXto.Netto, EKst.Staart).Waarde, 6);
         Assert.Equal(350.0, gelezen.GeefXtoKst(EXto.Bruto, EKst.Totaal).Waarde, 6);
         Assert.Equal(5.0, gelezen._TotUur, 6);
+    }
+
+    /// <summary>
+    /// Authorisation (BucAutorisatie, "Opslaan") on the SQL Server layer's AutorisatieDb, its context
+    /// on SQLite in memory (no SQL Server here): a user taken out of a stored role leaves the store
+    /// and the role keeps its report; then the reports taken out ("remove all") leave it as well.
+    /// </summary>
+    [Fact]
+    public void GebruikerEnRapportenUitEenOpgeslagenRolVerdwijnenUitDeDatabase()
+    {
+        using var verbinding = new SqliteConnection("Data Source=:memory:");
+        verbinding.Open();
+        TalviNixContext Context() => new(new DbContextOptionsBuilder<TalviNixContext>().UseSqlite(verbinding).Options);
+        using (var ct = Context())
+        {
+            // The SQL Server model's tables; SQLite takes AUTOINCREMENT keys only as INTEGER and no (max).
+            ct.Database.ExecuteSqlRaw(ct.Database.GenerateCreateScript().Replace(" int NOT NULL CONSTRAINT", " INTEGER NOT NULL CONSTRAINT").Replace("(max)", ""));
+            ct.Rol.Add(new Rol { Id = 1, Appid = 1, Oms = "Calculatoren", Bdr = "J", Vw = "N", Stn = "N" });
+            ct.User.AddRange(new User { Id = 1, Nme = "piet", Oms = "Piet" }, new User { Id = 2, Nme = "jan", Oms = "Jan" });
+            ct.Usrrol.AddRange(new Usrrol { Usrid = 1, Rolid = 1 }, new Usrrol { Usrid = 2, Rolid = 1 });
+            ct.Rapport.Add(new Rapport { Id = 1, Appid = 1, Nme = "Totalen", Pth = "", Hfdrpt = "" });
+            ct.Rptrol.Add(new Rptrol { Rptid = 1, Rolid = 1 });
+            ct.SaveChanges();
+        }
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixAutorisatie_" + Guid.NewGuid().ToString("N")));
+        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
+        services.AddTransient(_ => Context());
+        IoC.Init(services);
+
+        using var venster = new Form();
+        var autorisatie = new BucAutorisatie(new UserControl { Parent = venster });
+        autorisatie.ZetAutorisatieStatus(BucAutorisatie.EAutorisatieWeergave.Allen, BucAutorisatie.EAutorisatieFuncties.Functies);
+        venster.Show();
+        T Control<T>(string naam) where T : Control => (T)autorisatie.Controls.Find(naam, true).Single();
+        using var gelezen = Context();
+
+        autorisatie._UcTabControl.SelectedTab = Control<TabPage>("m_GebruikersTab");
+        var inRol = Control<ListBox>("m_lbGebInRol");
+        inRol.SelectedIndex = inRol.Items.Cast<BListboxItemGegevens>().ToList().FindIndex(g => g._Tekst == "Piet");
+        Control<Button>("m_btnSelGebREen").PerformClick();
+        Control<Button>("m_btnRolOpslaan").PerformClick();
+        Assert.Equal(new[] { 2 }, gelezen.Usrrol.Select(ur => ur.Usrid).ToArray());
+        Assert.Equal(new[] { 1 }, gelezen.Rptrol.Select(rr => rr.Rptid).ToArray());
+
+        autorisatie._UcTabControl.SelectedTab = Control<TabPage>("m_RapportenTab");
+        Control<Button>("m_btnSelRapRAll").PerformClick();
+        Control<Button>("m_btnRolOpslaan").PerformClick();
+        Assert.Empty(gelezen.Rptrol);
     }
 }

@@ -52,7 +52,7 @@ namespace TalviNix.Data.MSSQL
             try
             {
                 var ct = IoC.Resolve<TalviNixContext>();
-                _rollen.AddRange(ct.Rol.Where(rol => rol.Appid == appId).Include(rol => rol.Usrrol).ThenInclude(usrrol => usrrol.Usr).Include(rol => rol.Funrol).Include(rol => rol.AutObjRol).AsNoTracking().Select(rol => rol.AsBRol()));
+                _rollen.AddRange(ct.Rol.Where(rol => rol.Appid == appId).Include(rol => rol.Usrrol).ThenInclude(usrrol => usrrol.Usr).Include(rol => rol.Funrol).Include(rol => rol.Rptrol).ThenInclude(rptrol => rptrol.Rpt).Include(rol => rol.AutObjRol).AsNoTracking().Select(rol => rol.AsBRol()));
             }
             catch (Exception e)
             {

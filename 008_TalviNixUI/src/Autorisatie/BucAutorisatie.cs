@@ -821,6 +821,8 @@ namespace TalviNix.UI.Autorisatie
                 // The function list is switched on for editing. It is not switched off again when
                 // changes end.
                 m_UCFuncties._lstFuncties.Enabled = true;
+                // A stored role whose users, reports or folders changed is written as changed.
+                m_Rol?.OpslaanAlsGewijzigd();
             }
         }
         #endregion

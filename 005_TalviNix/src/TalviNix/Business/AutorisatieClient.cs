@@ -27,9 +27,10 @@ public class AutorisatieClient : IAutorisatieClient
         m_Logger = logger;
     }
 
-    public IList<BRol> Rollen => m_AutorisatieDb.LeesRollen(c_AppId);
+    /// <summary>Lists of the caller's own: the store clears its cached lists when it reads or writes.</summary>
+    public IList<BRol> Rollen => m_AutorisatieDb.LeesRollen(c_AppId).ToList();
 
-    public IList<BFunctieGroep> FunctieGroepen => m_AutorisatieDb.LeesFunctieGroepen(c_AppId);
+    public IList<BFunctieGroep> FunctieGroepen => m_AutorisatieDb.LeesFunctieGroepen(c_AppId).ToList();
 
     public void Verversen(bool direct)
     {
