@@ -128,7 +128,7 @@ public class UltraDockManager : Component, ISupportInitialize
                 foreach (var pane in area.Panes.OfType<DockableControlPane>().Where(p => p.Closed && p.Control != null)) pane.Control.Visible = false;
                 if (panes.Count == 0) continue;
                 var content = Content(area, panes);
-                if (area.DockedLocation == DockedLocation.Floating) ShowFloating(area, content);
+                if (area.DockedLocation == DockedLocation.Floating) ShowFloating(area, panes, content);
                 else ShowDocked(area, panes, content);
             }
         }
@@ -195,7 +195,7 @@ public class UltraDockManager : Component, ISupportInitialize
         m_Built.Add(site);
     }
 
-    private void ShowFloating(DockAreaPane area, Control content)
+    private void ShowFloating(DockAreaPane area, List<DockableControlPane> panes, Control content)
     {
         var owner = m_Host.FindForm();
         var form = new Form
@@ -208,6 +208,9 @@ public class UltraDockManager : Component, ISupportInitialize
             Text = content is PaneFrame frame ? frame.Pane.Text : string.Empty
         };
         form.Controls.Add(content);
+        // The window shows its panes whole: never smaller than their controls' MinimumSize below the pane's caption.
+        form.ClientSize = new Size(Math.Max(form.ClientSize.Width, panes.Max(p => p.Control.MinimumSize.Width)),
+            Math.Max(form.ClientSize.Height, panes.Max(p => p.Control.MinimumSize.Height) + PaneFrame.CaptionHeight));
         form.Move += (_, _) => area.FloatingLocation = form.Location;
         form.Resize += (_, _) => area.Size = form.Size;
         form.FormClosing += (_, e) =>
@@ -318,7 +321,7 @@ public class UltraDockManager : Component, ISupportInitialize
             m_Manager = manager;
             Pane = pane;
             Control = pane.Control;
-            var caption = m_Caption = new Panel { Dock = DockStyle.Top, Height = 20, BackColor = SystemColors.InactiveCaption };
+            var caption = m_Caption = new Panel { Dock = DockStyle.Top, Height = CaptionHeight, BackColor = SystemColors.InactiveCaption };
             var title = new Label { Text = pane.Text, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, ForeColor = SystemColors.InactiveCaptionText };
             if (pane.Settings.Appearance.GetImage() is Image image) { title.Image = image; title.ImageAlign = ContentAlignment.MiddleLeft; title.Padding = new Padding(image.Width + 2, 0, 0, 0); }
             var close = new Button { Text = "\u00D7", Dock = DockStyle.Right, Width = 20, FlatStyle = FlatStyle.Flat };
@@ -340,6 +343,7 @@ public class UltraDockManager : Component, ISupportInitialize
             Control.Enter += ControlEnter;
         }
 
+        internal const int CaptionHeight = 20;
         private readonly Panel m_Caption;
 
         /// <summary>
