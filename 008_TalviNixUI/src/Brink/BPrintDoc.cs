@@ -697,19 +697,23 @@ namespace TalviNix.UI.Brink
 
             // Mono's printer Graphics (libgdiplus) has no bounds, so it drops the text drawn in a
             // layout rectangle: the page is drawn on a bitmap (three dots per hundredth of an
-            // inch), which then goes to the printer.
+            // inch), which then goes to the printer. Mono gives the page bounds of a landscape
+            // page upright (its margin bounds lie across), so the bitmap is turned to the page.
             if (ppea.Graphics.IsVisibleClipEmpty)
             {
-                using (var pagina = new Bitmap(ppea.PageBounds.Width * 3, ppea.PageBounds.Height * 3))
+                Rectangle paginaBounds = ppea.PageBounds;
+                if (ppea.PageSettings.Landscape && paginaBounds.Height > paginaBounds.Width)
+                    paginaBounds = new Rectangle(paginaBounds.X, paginaBounds.Y, paginaBounds.Height, paginaBounds.Width);
+                using (var pagina = new Bitmap(paginaBounds.Width * 3, paginaBounds.Height * 3))
                 {
                     using (Graphics graphics = Graphics.FromImage(pagina))
                     {
                         graphics.ScaleTransform(3, 3);
-                        var paginaArgs = new PrintPageEventArgs(graphics, ppea.MarginBounds, ppea.PageBounds, ppea.PageSettings);
+                        var paginaArgs = new PrintPageEventArgs(graphics, ppea.MarginBounds, paginaBounds, ppea.PageSettings);
                         this.BijPrintPage(o, paginaArgs);
                         ppea.HasMorePages = paginaArgs.HasMorePages;
                     }
-                    ppea.Graphics.DrawImage(pagina, ppea.PageBounds);
+                    ppea.Graphics.DrawImage(pagina, paginaBounds);
                 }
                 return;
             }
