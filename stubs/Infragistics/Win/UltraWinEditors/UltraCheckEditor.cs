@@ -197,12 +197,15 @@ public class UltraOptionSet : UltraControlBase
             var button = new RadioButton
             {
                 Text = Items[i].DisplayText, AutoSize = true, AutoCheck = false,
-                Location = new Point(m_ItemOrigin.X, y), Checked = i == m_CheckedIndex
+                Location = new Point(m_ItemOrigin.X, y), Checked = i == m_CheckedIndex,
+                // No taller than its caption, which Mono draws only where the measured line fits.
+                MaximumSize = new Size(0, TextRenderer.MeasureText(Items[i].DisplayText, Font).Height)
             };
             button.Click += (_, _) => CheckedIndex = index;
             Controls.Add(button);
             m_Buttons.Add(button);
-            y += button.PreferredSize.Height + m_SpacingVertical;
+            // An item is one text line (Font.Height) high; callers size the set by that plus ItemSpacingVertical.
+            y += Font.Height + m_SpacingVertical;
         }
         ResumeLayout();
     }
