@@ -105,6 +105,33 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// A right click on a line that is not selected makes it the active line in place of the
+    /// selected one, so "Selectie kopiëren" copies the clicked line.
+    /// </summary>
+    [Fact]
+    public void RechtsklikOpEenAndereRegelKopieertDieRegel()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting.WijzigStringBgrRegel(true, 2, BBegrotingsRegel.EGegeven.Omschrijving, "Stelwerk", null, out _);
+        begroting.WijzigStringBgrRegel(true, 3, BBegrotingsRegel.EGegeven.Omschrijving, "Metselwerk", null, out _);
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        var grid = venster._ActieveGrid;
+        grid.BSelectRow(1);
+
+        // Right click on the description of the next line (grid row 2), at a point the grid's hit test places there.
+        int kol = grid._Opmaak!.GeefKolomIndex("Omschrijving");
+        var punt = Enumerable.Range(0, 20000).Select(i => new System.Drawing.Point(i % 200 * 5, i / 200 * 5))
+            .First(p => { grid.BGetCellFromClientCoord(p.X, p.Y, out int k, out int r); return k == kol && r == 2; });
+        typeof(BucGrid).GetMethod("m_FPSpread_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(grid, new object?[] { null, new MouseEventArgs(MouseButtons.Right, 1, punt.X, punt.Y, 0) });
+        venster.CmBwrSlcKopierenClick(this);
+
+        Assert.Equal("Metselwerk", Clipboard.GetText());
+    }
+
+    /// <summary>
     /// A wage typed on the estimate's wage page for the hours of a code that has no wage yet
     /// (here the empty code) goes into the labour of the lines with that code and the total.
     /// </summary>

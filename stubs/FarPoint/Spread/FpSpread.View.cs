@@ -951,7 +951,7 @@ namespace FarPoint.Win.Spread
             var leave = new LeaveCellEventArgs(sheet, oldRow, oldColumn, row, column);
             LeaveCell?.Invoke(this, leave);
             if (leave.Cancel || sheet.ActiveRowIndex != oldRow || sheet.ActiveColumnIndex != oldColumn) return false;
-            sheet.SetActiveCell(row, column);
+            sheet.SetActiveCell(row, column, false);
             m_AnchorRow = m_ExtendRow = row;
             m_AnchorColumn = m_ExtendColumn = column;
             EnsureVisible(row, column);

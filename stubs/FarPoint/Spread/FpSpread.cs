@@ -746,7 +746,7 @@ namespace FarPoint.Win.Spread
                     return false;
                 }
                 m_NoAutoEdit = true;
-                try { sheet.SetActiveCell(row, column); }
+                try { sheet.SetActiveCell(row, column, false); }
                 finally { m_NoAutoEdit = false; }
             }
             m_AnchorRow = m_ExtendRow = row;

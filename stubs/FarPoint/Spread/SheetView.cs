@@ -308,13 +308,13 @@ namespace FarPoint.Win.Spread
         public int ActiveRowIndex
         {
             get { return RowCount == 0 || ColumnCount == 0 ? -1 : m_ActiveRow; }
-            set { SetActiveCell(value, m_ActiveColumn); }
+            set { SetActiveCell(value, m_ActiveColumn, false); }
         }
 
         public int ActiveColumnIndex
         {
             get { return m_ActiveColumn; }
-            set { SetActiveCell(m_ActiveRow, value); }
+            set { SetActiveCell(m_ActiveRow, value, false); }
         }
 
         /// <summary>The active cell, or null on a sheet without rows or columns.</summary>
@@ -326,9 +326,22 @@ namespace FarPoint.Win.Spread
 
         internal bool HasActiveCell => m_ActiveRow >= 0 && m_ActiveRow < RowCount && m_ActiveColumn >= 0 && m_ActiveColumn < ColumnCount;
 
-        /// <summary>Makes the cell active. An open editor first commits its value.</summary>
-        public void SetActiveCell(int row, int column)
+        /// <summary>Makes the cell active in place of the selection. An open editor first commits its value.</summary>
+        public void SetActiveCell(int row, int column) => SetActiveCell(row, column, true);
+
+        /// <summary>
+        /// Makes the cell active. With <paramref name="clearSelection"/> the selection is left as a
+        /// click leaves it: the new cell, or its row outside the normal operation mode; without, it
+        /// is kept. An open editor first commits its value.
+        /// </summary>
+        public void SetActiveCell(int row, int column, bool clearSelection)
         {
+            if (clearSelection)
+            {
+                bool rows = OperationMode != OperationMode.Normal && OperationMode != OperationMode.ReadOnly;
+                SetSingleSelection(row < 0 || row >= RowCount || column < 0 || column >= ColumnCount ? null
+                                   : rows ? new CellRange(row, -1, 1, -1) : new CellRange(row, column, 1, 1));
+            }
             if (row == m_ActiveRow && column == m_ActiveColumn)
             {
                 return;
