@@ -197,7 +197,8 @@ public class UltraDockManager : Component, ISupportInitialize
 
     private void ShowFloating(DockAreaPane area, List<DockableControlPane> panes, Control content)
     {
-        var owner = m_Host.FindForm();
+        // The window belongs to the program's main window (the MDI parent of a host on an MDI child), so it stays above it.
+        var owner = m_Host.TopLevelControl as Form;
         var form = new Form
         {
             FormBorderStyle = FormBorderStyle.SizableToolWindow,
