@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinTree;
 /// <summary>
 /// Tree: a Windows Forms tree view showing <see cref="Nodes"/>. Expanding, selecting and editing a
 /// node raise the tree's Before/After events (a Before event can cancel). In grid view the
-/// nodes' column values are drawn after their text.
+/// nodes' column values are drawn after their text, and a click anywhere on a node's row selects it.
 /// </summary>
 [ToolboxItem(true)]
 public class UltraTree : HostingControlBase
@@ -97,7 +97,7 @@ public class UltraTree : HostingControlBase
     public ViewStyle ViewStyle
     {
         get => m_ViewStyle;
-        set { m_ViewStyle = value; m_View.DrawMode = value == ViewStyle.Grid ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal; m_View.Invalidate(); }
+        set { m_ViewStyle = value; m_View.DrawMode = value == ViewStyle.Grid ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal; m_View.FullRowSelect |= value == ViewStyle.Grid; m_View.Invalidate(); }
     }
 
     public void BeginUpdate() => m_View.BeginUpdate();
@@ -177,6 +177,8 @@ public class UltraTree : HostingControlBase
     /// <summary>Selects or unselects a node (from the program).</summary>
     internal void SelectNode(UltraTreeNode node, bool select)
     {
+        // The view shows one selected node: selecting a node deselects the others.
+        if (select) { foreach (var old in SelectedNodes) old.SetSelected(false); SelectedNodes.Clear(); }
         node.SetSelected(select);
         if (select) { if (!SelectedNodes.Contains(node)) SelectedNodes.Add(node); }
         else SelectedNodes.Remove(node);
@@ -260,6 +262,7 @@ public class UltraTree : HostingControlBase
         {
             var width = column.Width > 0 ? column.Width : column.LayoutInfo.PreferredCellSize.Width > 0 ? column.LayoutInfo.PreferredCellSize.Width : 100;
             var text = column == columns[0] && !node.Cells.Has(column.Key) ? node.Text : node.Cells[column.Key].Text;
+            if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, x, bounds.Y, width, bounds.Height);
             TextRenderer.DrawText(e.Graphics, text, m_View.Font, new Rectangle(x, bounds.Y, width, bounds.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             x += width;
         }
@@ -354,6 +357,13 @@ public class UltraTreeNodeColumnLayoutInfo : SubObjectBase
 public class SelectedNodesCollection : List<UltraTreeNode>
 {
     public UltraTreeNode[] All => ToArray();
+
+    /// <summary>Deselects the nodes (in their tree too), as setting their Selected to false does.</summary>
+    public new void Clear()
+    {
+        foreach (var node in ToArray()) node.Selected = false;
+        base.Clear();
+    }
 }
 
 public class TreeEventManager
