@@ -105,6 +105,32 @@ public class AfdrukkenTests
     }
 
     /// <summary>
+    /// With a line's measurement sheet open in the estimate window (its model has no layouts yet),
+    /// the estimate print preview opens its dialog (which the program's test run closes).
+    /// </summary>
+    [Fact]
+    public void BegrotingsafdrukOpentMetEenGeopendeMeetstaat()
+    {
+        string map = Path.Combine(Path.GetTempPath(), "TalviNixAfdrukMeetstaat_" + Guid.NewGuid().ToString("N"));
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(map);
+        programma.Hoofdvenster.Form.Show();
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
+        var venster = programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        IBegroting begroting = venster._BegrotingUi._Begroting;
+        BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MeetstaatTests.MaakVloerModel(), 3);
+        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(venster, new object?[] { begroting._Stu[3]._Regel, meetstaat, null });
+
+        venster.BstAfdrukken(BPrintDoc.AfdrukType.Voorbeeld, null!, false);
+
+        Assert.StartsWith("Print begroting", Assert.Single(programma.Meldingen));
+    }
+
+    /// <summary>
     /// The print reads a line's passive flag from the line table's column 2 (c_KolomPassief) and
     /// then prints an X and leaves out its computed amounts: a switched-off line reads as passive,
     /// the line after it does not.

@@ -56,7 +56,7 @@ public class BMeetstaatModel : BBewaarItem, IMeetstaatModel, IMeetstaatModelList
         }
     }
     private readonly List<BMeetstaatModelVariabele> m_Variabelen = new();
-    private List<BOpmaakSjabloon>? m_OpmaakSjablonen;
+    private List<BOpmaakSjabloon>? m_OpmaakSjablonen = new();
     private int m_ModelId;
     private int m_StandaardGekoppeldeKolomId;
     private string m_WijzigDatum;
