@@ -247,7 +247,7 @@ public class UltraTree : HostingControlBase
         return index;
     }
 
-    /// <summary>Grid view: the node text, then its values in the visible columns.</summary>
+    /// <summary>Grid view: the node text, then its values in the visible columns (unless the node shows no columns).</summary>
     private void DrawNode(object sender, DrawTreeNodeEventArgs e)
     {
         var node = e.Node.Tag as UltraTreeNode;
@@ -256,7 +256,11 @@ public class UltraTree : HostingControlBase
         var bounds = e.Bounds;
         if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds);
         var columns = (node?.HasOverride == true && node.Override.ColumnSet != null ? node.Override.ColumnSet : ColumnSettings.RootColumnSet).Columns.Where(c => c.Visible).ToList();
-        if (columns.Count == 0 || node == null) { TextRenderer.DrawText(e.Graphics, e.Node.Text, m_View.Font, bounds, fore, TextFormatFlags.VerticalCenter); return; }
+        if (columns.Count == 0 || node == null || node.HasOverride && node.Override.ShowColumns == DefaultableBoolean.False)
+        {
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, m_View.Font, new Rectangle(bounds.X, bounds.Y, Math.Max(bounds.Width, m_View.ClientSize.Width - bounds.X), bounds.Height), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+            return;
+        }
         var x = bounds.X;
         foreach (var column in columns)
         {
