@@ -156,4 +156,82 @@ public class MSSQLTests
         Control<Button>("m_btnRolOpslaan").PerformClick();
         Assert.Empty(gelezen.Rptrol);
     }
+
+    /// <summary>
+    /// Authorisation with its folder page, as the management view builds it: after a first "Rol
+    /// opslaan" the next ones still store under this program (1): a folder taken out of the stored
+    /// role and one put in, then a new role; opened again, the screen lists both roles and the
+    /// stored role's one folder.
+    /// </summary>
+    [Fact]
+    public void RollenNaDeEersteOpslagStaanInHetHeropendeSchermMetHunMappen()
+    {
+        using var verbinding = new SqliteConnection("Data Source=:memory:");
+        verbinding.Open();
+        TalviNixContext Context() => new(new DbContextOptionsBuilder<TalviNixContext>().UseSqlite(verbinding).Options);
+        using (var ct = Context())
+        {
+            ct.Database.ExecuteSqlRaw(ct.Database.GenerateCreateScript().Replace(" int NOT NULL CONSTRAINT", " INTEGER NOT NULL CONSTRAINT").Replace("(max)", ""));
+            ct.Rol.Add(new Rol { Id = 1, Appid = 1, Oms = "Calculatoren", Bdr = "J", Vw = "N", Stn = "N" });
+            ct.Map.AddRange(new Map { Mapid = 2, Prtid = 1, Nme = "Archief" }, new Map { Mapid = 3, Prtid = 1, Nme = "Kantoor" }, new Map { Mapid = 4, Prtid = 1, Nme = "Woningen" });
+            ct.AutObjRol.AddRange(new AutObjRol { AppId = 1, RolId = 1, ObjId = 3, ObjType = "1" }, new AutObjRol { AppId = 1, RolId = 1, ObjId = 4, ObjType = "1" });
+            ct.SaveChanges();
+        }
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixAutorisatie_" + Guid.NewGuid().ToString("N")));
+        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
+        services.AddTransient(_ => Context());
+        IoC.Init(services);
+        // Folder authorisation in use, so saving a role with folders asks nothing.
+        IoC.Resolve<IApplicatie>().ObjectAutorisatieInGebruik = true;
+
+        BucAutorisatie Openen(Form venster)
+        {
+            var autorisatie = new BucAutorisatie(new UserControl { Parent = venster });
+            autorisatie.ZetAutorisatieStatus(BucAutorisatie.EAutorisatieWeergave.Allen, BucAutorisatie.EAutorisatieFuncties.Functies);
+            var mappen = new TabPage("Mappen");
+            mappen.Controls.Add(new TucAutorisatieMappen(autorisatie));
+            autorisatie._UcTabControl.TabPages.Add(mappen);
+            autorisatie._UcTabControl.SelectedTab = mappen;
+            venster.Show();
+            return autorisatie;
+        }
+        T Control<T>(BucAutorisatie autorisatie, string naam) where T : Control => (T)autorisatie.Controls.Find(naam, true).Single();
+
+        using (var venster = new Form())
+        {
+            var autorisatie = Openen(venster);
+            var mappen = Control<ListBox>(autorisatie, "m_lvMappen");
+            mappen.SelectedIndex = 0;
+            Control<Button>(autorisatie, "m_btnVerwijderen").PerformClick();
+            Control<Button>(autorisatie, "m_btnRolOpslaan").PerformClick();
+
+            mappen.SelectedIndex = 0;
+            Control<Button>(autorisatie, "m_btnVerwijderen").PerformClick();
+            // The folder dialog opens at the root with its first folder (Archief) chosen; OK takes it.
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (_, _) =>
+            {
+                foreach (var dialoog in Application.OpenForms.OfType<BServerMapDlgMetIcon>().ToList())
+                {
+                    timer.Stop();
+                    ((Button)dialoog.Controls.Find("m_btnOK", true).Single()).PerformClick();
+                }
+            };
+            timer.Start();
+            Control<Button>(autorisatie, "m_btnToevoegen").PerformClick();
+            Control<Button>(autorisatie, "m_btnRolOpslaan").PerformClick();
+
+            autorisatie._UcTabControl.SelectedIndex = 0;
+            autorisatie._btnNieuw.PerformClick();
+            Control<TextBox>(autorisatie, "m_txtRolnaam").Text = "Uitvoerders";
+            Control<Button>(autorisatie, "m_btnRolOpslaan").PerformClick();
+        }
+
+        using (var venster = new Form())
+        {
+            var autorisatie = Openen(venster);
+            Assert.Equal(new[] { "Calculatoren", "Uitvoerders" }, autorisatie._lbRollen.Items.Cast<BListboxItemGegevens>().Select(r => r._Tekst).ToArray());
+            Assert.Equal(new[] { "Archief" }, Control<ListBox>(autorisatie, "m_lvMappen").Items.Cast<string>().ToArray());
+        }
+    }
 }

@@ -55,6 +55,9 @@ public class AutorisatieClient : IAutorisatieClient
     {
         try
         {
+            // The store writes a role and its folder links under the program of its last read;
+            // Verversen leaves it at none (0).
+            m_AutorisatieDb.LeesRollen(c_AppId);
             var id = m_AutorisatieDb.SchrijfRol(rol);
             m_ObjectenVanGebruiker = null;
             return rol._MutatieStatus == BewaarItemMutatieStatus.Verwijderd ? rol : m_AutorisatieDb.LeesRol(id);
