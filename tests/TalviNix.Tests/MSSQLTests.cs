@@ -160,8 +160,8 @@ public class MSSQLTests
     /// <summary>
     /// Authorisation with its folder page, as the management view builds it: after a first "Rol
     /// opslaan" the next ones still store under this program (1): a folder taken out of the stored
-    /// role and one put in, then a new role; opened again, the screen lists both roles and the
-    /// stored role's one folder.
+    /// role and one put in, then a new role with a folder; opened again, the screen lists both roles and the
+    /// stored role's one folder; the new role's folder is stored too.
     /// </summary>
     [Fact]
     public void RollenNaDeEersteOpslagStaanInHetHeropendeSchermMetHunMappen()
@@ -224,8 +224,14 @@ public class MSSQLTests
             autorisatie._UcTabControl.SelectedIndex = 0;
             autorisatie._btnNieuw.PerformClick();
             Control<TextBox>(autorisatie, "m_txtRolnaam").Text = "Uitvoerders";
+            autorisatie._UcTabControl.SelectedIndex = autorisatie._UcTabControl.TabPages.Count - 1;
+            timer.Start();
+            Control<Button>(autorisatie, "m_btnToevoegen").PerformClick();
             Control<Button>(autorisatie, "m_btnRolOpslaan").PerformClick();
         }
+        // Each role keeps its folder (Archief, 2) under this program, the new role too.
+        using (var ct = Context())
+            Assert.Equal(new[] { 2, 2 }, ct.AutObjRol.Where(a => a.AppId == 1).Select(a => a.ObjId).ToArray());
 
         using (var venster = new Form())
         {

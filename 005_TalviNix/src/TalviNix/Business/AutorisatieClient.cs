@@ -59,6 +59,14 @@ public class AutorisatieClient : IAutorisatieClient
             // Verversen leaves it at none (0).
             m_AutorisatieDb.LeesRollen(c_AppId);
             var id = m_AutorisatieDb.SchrijfRol(rol);
+            if (rol._MutatieStatus == BewaarItemMutatieStatus.Nieuw)
+            {
+                // The store writes a new role with its unchanged links only (AsRol); its links
+                // are then brought in line as for a changed role.
+                rol._Id = id;
+                rol.ZetMutatieStatus(BewaarItemMutatieStatus.Gewijzigd);
+                m_AutorisatieDb.SchrijfRol(rol);
+            }
             m_ObjectenVanGebruiker = null;
             return rol._MutatieStatus == BewaarItemMutatieStatus.Verwijderd ? rol : m_AutorisatieDb.LeesRol(id);
         }
