@@ -114,12 +114,7 @@ public class AfdrukkenTests
         string map = Path.Combine(Path.GetTempPath(), "TalviNixAfdrukMeetstaat_" + Guid.NewGuid().ToString("N"));
         using var servers = new StartupTests.Servers();
         using var programma = new StartupTests.Programma(map);
-        programma.Hoofdvenster.Form.Show();
-        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(map, "Begrotingen"));
-        db.OpslaanAls(true);
-        db.Sluiten();
-        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
-        var venster = programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        var venster = MeetstaatTests.OpenBegroting(programma, map);
         IBegroting begroting = venster._BegrotingUi._Begroting;
         BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MeetstaatTests.MaakVloerModel(), 3);
         typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", BindingFlags.Instance | BindingFlags.NonPublic)!

@@ -118,23 +118,14 @@ public class MSSQLTests
     public void GebruikerEnRapportenUitEenOpgeslagenRolVerdwijnenUitDeDatabase()
     {
         using var verbinding = new SqliteConnection("Data Source=:memory:");
-        verbinding.Open();
-        TalviNixContext Context() => new(new DbContextOptionsBuilder<TalviNixContext>().UseSqlite(verbinding).Options);
-        using (var ct = Context())
+        var Context = SqlServerContextOpSqlite(verbinding, ct =>
         {
-            // The SQL Server model's tables; SQLite takes AUTOINCREMENT keys only as INTEGER and no (max).
-            ct.Database.ExecuteSqlRaw(ct.Database.GenerateCreateScript().Replace(" int NOT NULL CONSTRAINT", " INTEGER NOT NULL CONSTRAINT").Replace("(max)", ""));
             ct.Rol.Add(new Rol { Id = 1, Appid = 1, Oms = "Calculatoren", Bdr = "J", Vw = "N", Stn = "N" });
             ct.User.AddRange(new User { Id = 1, Nme = "piet", Oms = "Piet" }, new User { Id = 2, Nme = "jan", Oms = "Jan" });
             ct.Usrrol.AddRange(new Usrrol { Usrid = 1, Rolid = 1 }, new Usrrol { Usrid = 2, Rolid = 1 });
             ct.Rapport.Add(new Rapport { Id = 1, Appid = 1, Nme = "Totalen", Pth = "", Hfdrpt = "" });
             ct.Rptrol.Add(new Rptrol { Rptid = 1, Rolid = 1 });
-            ct.SaveChanges();
-        }
-        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixAutorisatie_" + Guid.NewGuid().ToString("N")));
-        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
-        services.AddTransient(_ => Context());
-        IoC.Init(services);
+        });
 
         using var venster = new Form();
         var autorisatie = new BucAutorisatie(new UserControl { Parent = venster });
@@ -167,20 +158,12 @@ public class MSSQLTests
     public void RollenNaDeEersteOpslagStaanInHetHeropendeSchermMetHunMappen()
     {
         using var verbinding = new SqliteConnection("Data Source=:memory:");
-        verbinding.Open();
-        TalviNixContext Context() => new(new DbContextOptionsBuilder<TalviNixContext>().UseSqlite(verbinding).Options);
-        using (var ct = Context())
+        var Context = SqlServerContextOpSqlite(verbinding, ct =>
         {
-            ct.Database.ExecuteSqlRaw(ct.Database.GenerateCreateScript().Replace(" int NOT NULL CONSTRAINT", " INTEGER NOT NULL CONSTRAINT").Replace("(max)", ""));
             ct.Rol.Add(new Rol { Id = 1, Appid = 1, Oms = "Calculatoren", Bdr = "J", Vw = "N", Stn = "N" });
             ct.Map.AddRange(new Map { Mapid = 2, Prtid = 1, Nme = "Archief" }, new Map { Mapid = 3, Prtid = 1, Nme = "Kantoor" }, new Map { Mapid = 4, Prtid = 1, Nme = "Woningen" });
             ct.AutObjRol.AddRange(new AutObjRol { AppId = 1, RolId = 1, ObjId = 3, ObjType = "1" }, new AutObjRol { AppId = 1, RolId = 1, ObjId = 4, ObjType = "1" });
-            ct.SaveChanges();
-        }
-        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixAutorisatie_" + Guid.NewGuid().ToString("N")));
-        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
-        services.AddTransient(_ => Context());
-        IoC.Init(services);
+        });
         // Folder authorisation in use, so saving a role with folders asks nothing.
         IoC.Resolve<IApplicatie>().ObjectAutorisatieInGebruik = true;
 
@@ -239,5 +222,27 @@ public class MSSQLTests
             Assert.Equal(new[] { "Calculatoren", "Uitvoerders" }, autorisatie._lbRollen.Items.Cast<BListboxItemGegevens>().Select(r => r._Tekst).ToArray());
             Assert.Equal(new[] { "Archief" }, Control<ListBox>(autorisatie, "m_lvMappen").Items.Cast<string>().ToArray());
         }
+    }
+
+    /// <summary>
+    /// The SQL Server model's tables on SQLite in memory (no SQL Server here), filled by vullen, as
+    /// the context of the program's services.
+    /// </summary>
+    private static Func<TalviNixContext> SqlServerContextOpSqlite(SqliteConnection verbinding, Action<TalviNixContext> vullen)
+    {
+        verbinding.Open();
+        TalviNixContext Context() => new(new DbContextOptionsBuilder<TalviNixContext>().UseSqlite(verbinding).Options);
+        using (var ct = Context())
+        {
+            // SQLite takes AUTOINCREMENT keys only as INTEGER and no (max).
+            ct.Database.ExecuteSqlRaw(ct.Database.GenerateCreateScript().Replace(" int NOT NULL CONSTRAINT", " INTEGER NOT NULL CONSTRAINT").Replace("(max)", ""));
+            vullen(ct);
+            ct.SaveChanges();
+        }
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixAutorisatie_" + Guid.NewGuid().ToString("N")));
+        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
+        services.AddTransient(_ => Context());
+        IoC.Init(services);
+        return Context;
     }
 }

@@ -89,12 +89,7 @@ public class MeetstaatTests
         string map = Path.Combine(Path.GetTempPath(), "TalviNixMeetstaat_" + Guid.NewGuid().ToString("N"));
         using var servers = new StartupTests.Servers();
         using var programma = new StartupTests.Programma(map);
-        programma.Hoofdvenster.Form.Show();
-        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(map, "Begrotingen"));
-        db.OpslaanAls(true);
-        db.Sluiten();
-        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
-        var venster = programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
+        var venster = OpenBegroting(programma, map);
         IBegroting begroting = venster._BegrotingUi._Begroting;
 
         // As "Kies meetstaatmodel" does behind the licence check: the new sheet, its first row, the sheet window.
@@ -207,5 +202,16 @@ public class MeetstaatTests
         Assert.Equal(2, gelezenKolom._Eigenschappen.AantalDecimalen(0));
         Assert.Equal("Hvh", gelezenKolom.GeefKopRegelEigenschappen(-1000).GeefGridEigenschap(EgsID.Kopregelschermtitel)!.GeefStringWaarde());
         Assert.True(((BTGE_Boolean)gelezen.GeefRijSoort('K')._Eigenschappen.GeefGridEigenschap(EgsID.FontBold)!)._Waarde);
+    }
+
+    /// <summary>The test budget, saved in the program's folder and opened in its window as the program opens a file.</summary>
+    internal static BTradBegrChild OpenBegroting(StartupTests.Programma programma, string map)
+    {
+        programma.Hoofdvenster.Form.Show();
+        var db = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), Path.Combine(map, "Begrotingen"));
+        db.OpslaanAls(true);
+        db.Sluiten();
+        Assert.True(IoC.Resolve<IOpenBestandService>().OpenTradBegroting(db.GeefLocatie(), false).geopend);
+        return programma.Hoofdvenster.Form.MdiChildren.OfType<BTradBegrChild>().Single();
     }
 }
