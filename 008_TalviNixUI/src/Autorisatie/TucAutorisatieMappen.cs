@@ -56,7 +56,9 @@ namespace TalviNix.UI.Autorisatie
 
       m_cbxMapsoort.SelectedIndex = 0;
 
-      m_Autorisatie._lbRollen.SelectedIndexChanged += lbRollen_SelectedIndexChanged;
+      // After the screen's own SelectedValueChanged, which takes the chosen role (Mono raises
+      // SelectedIndexChanged before it).
+      m_Autorisatie._lbRollen.SelectedValueChanged += lbRollen_SelectedIndexChanged;
       m_Autorisatie._btnNieuw.Click += btnNieuw_Click;
     }
 
