@@ -136,6 +136,13 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
          return false;
       }
 
+      // A backup save keeps the change summary and the document statuses, so the estimate stays
+      // changed until it is saved itself.
+      if (opslagMethode == BegrotingDb.EOpslagMethode.Reservekopie)
+      {
+         return true;
+      }
+
       // Clearing the change summary and marking documents is only reached after a successful
       // synchronous save. A failed save leaves them untouched, so the pending changes stay
       // visible.
@@ -361,9 +368,9 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
          _Begroting._RKOrg = origineelBestand;
          brinkDatabase.Openen();
 
-         // The backup is saved in the background, so the finally block can delete the set-aside
-         // copy before the new backup file has been written.
-         begrotingsDatabase?.Opslaan(true, true, BegrotingDb.EOpslagMethode.AsynchroonZonderOpschonen);
+         // The backup is saved synchronously, so the set-aside copy is only deleted after the new
+         // backup file has been written.
+         begrotingsDatabase?.Opslaan(true, true, BegrotingDb.EOpslagMethode.Reservekopie);
       }
       catch (Exception)
       {
@@ -823,7 +830,7 @@ public class BegrotingDbSQLite : IBegrotingDb, IMeetstaatLezer
       if (begroting == null && TradDatabase.Location != null && TradDatabase.DatabaseName != null)
       {
          var database = GetReadOnlyBegrotingDb(Path.Combine(TradDatabase.Location, TradDatabase.DatabaseName));
-         if (database!.Inlezen(true))
+         if (database?.Inlezen(true) == true)
          {
             begroting = database._Begroting;
          }
