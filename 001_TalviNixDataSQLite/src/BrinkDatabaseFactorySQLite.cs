@@ -63,7 +63,7 @@ public class BrinkDatabaseFactorySQLite : IBrinkDatabaseFactory
                 }
             }
         }
-        catch (IOException e)
+        catch (System.Exception e) when (e is IOException or System.UnauthorizedAccessException)
         {
             _logger.LogExceptionWithMessage(e);
             GeenToegangMelding(directory);
