@@ -13,7 +13,7 @@ internal static class ConvertBegrotingGegevenExtensions
         var existingGebruikerGegevens = new BegrotingGegevenCollection(begrotingGegevens.OfType<GebruikerGegeven>());
 
         // Remove Begroting gegevens
-        existingGebruikerGegevens.FindMissingKeys(blBegrotingGegevens, bl => $"{((BGebruikersGegeven) bl)._Cat}|{bl._Nme}", ef => $"{ef.Categorie}|{ef.Naam}")
+        existingGebruikerGegevens.FindMissingKeys(blBegrotingGegevens.Where(bl => bl is BGebruikersGegeven).ToList(), bl => $"{((BGebruikersGegeven) bl)._Cat}|{bl._Nme}", ef => $"{ef.Categorie}|{ef.Naam}")
                                  .ForEach(key => begrotingGegevens.Remove(key));
 
         // Update existing
