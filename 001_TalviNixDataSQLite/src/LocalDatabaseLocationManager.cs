@@ -87,6 +87,7 @@ public sealed class LocalDatabaseLocationManager : ILocalDatabaseLocationManager
         bool lockGotten = false;
         // Waits three seconds before copying, so several saves close together lead to one copy.
         var actionTime = DateTime.Now.AddSeconds(3);
+        IOException? failure = null;
         // Only one upload waits or runs at a time; a call while one is pending is dropped, and the
         // pending one copies the latest file.
         if (1L == Interlocked.Exchange(ref _isWaitingToCopyOrIsCopyingToNetworkFile, 1L))
@@ -102,7 +103,7 @@ public sealed class LocalDatabaseLocationManager : ILocalDatabaseLocationManager
             _fileSystemWatcher!.EnableRaisingEvents = false;
             lockGotten = GetExclusiveLock(TimeSpan.FromSeconds(10));
             if (!lockGotten)
-                return;
+                throw new IOException("Timeout waiting for exclusive access to the database file");
 
             // Copies to the network path set by GetFilePath, so FilePath must have been read
             // before any upload.
@@ -110,16 +111,20 @@ public sealed class LocalDatabaseLocationManager : ILocalDatabaseLocationManager
         }
         catch (IOException exception)
         {
-            RetryUpdateNetworkFile(retryCount, exception);
+            failure = exception;
         }
         finally
         {
-            // The flag is cleared in finally even when a retry has already been queued.
-            Interlocked.Exchange(ref _isWaitingToCopyOrIsCopyingToNetworkFile, 0L);
+            // On failure the flag stays set until the retry runs or the retries are used up.
+            if (failure == null)
+                Interlocked.Exchange(ref _isWaitingToCopyOrIsCopyingToNetworkFile, 0L);
             _fileSystemWatcher!.EnableRaisingEvents = true;
             if (lockGotten)
                 _exclusiveFileLock.Release();
         }
+
+        if (failure != null)
+            RetryUpdateNetworkFile(retryCount, failure);
     }
 
     private void RetryUpdateNetworkFile(int retryCount, IOException ex)
@@ -127,14 +132,18 @@ public sealed class LocalDatabaseLocationManager : ILocalDatabaseLocationManager
         if (retryCount <= 0)
         {
             _logger.LogError(ex, "Failed to copy local {TempLocation} to file {ConfigurationLocation}", TempFileLocation, _configurationLocation);
+            Interlocked.Exchange(ref _isWaitingToCopyOrIsCopyingToNetworkFile, 0L);
             return;
         }
 
-        Interlocked.Exchange(ref _isWaitingToCopyOrIsCopyingToNetworkFile, 0L);
         // The wait grows with each attempt: 1 second after the first failure, 10 seconds before
         // the last retry.
         Thread.Sleep(TimeSpan.FromSeconds(11 - retryCount));
-        _ = Task.Run(() => UpdateNetworkFile(retryCount - 1));
+        _ = Task.Run(() =>
+        {
+            Interlocked.Exchange(ref _isWaitingToCopyOrIsCopyingToNetworkFile, 0L);
+            UpdateNetworkFile(retryCount - 1);
+        });
     }
 
     private string GetFilePath()
@@ -246,8 +255,10 @@ public sealed class LocalDatabaseLocationManager : ILocalDatabaseLocationManager
 
     private bool GetExclusiveLock(TimeSpan timeSpan)
     {
-        // get the lock allowing new access
+        // get the lock blocking new access
         var timeout = DateTime.Now.Add(timeSpan);
+        if (!_exclusiveFileLock.Wait(timeSpan))
+            return false;
         // wait untill all access locks are disposed
         while (Interlocked.Read(ref _concurrentAccessCount) > 0L)
         {
@@ -256,12 +267,12 @@ public sealed class LocalDatabaseLocationManager : ILocalDatabaseLocationManager
             {
                 _logger.LogWarning("Timeout waiting for all access locks to be disposed");
                 // time out
+                _exclusiveFileLock.Release();
                 return false;
             }
         }
 
-        // wait the remaining timespan for the lock, if there is any time remaining..
-        return _exclusiveFileLock.Wait(timeSpan);
+        return true;
     }
 
     /// <summary>
