@@ -44,7 +44,10 @@ public class MeetstaatModelSQLite : IMeetstaatModelDb, IMeetstaatModelVzl, ILijs
     {
         // The caller's lists are cleared even when blocked, so a blocked instance always leaves
         // them empty.
-        meetstaatModelVzl?._Modellen.Clear();
+        if (!ReferenceEquals(meetstaatModelVzl?._Modellen, _Modellen))
+        {
+            meetstaatModelVzl?._Modellen.Clear();
+        }
         meetstaatModelVzl?._VerwijderdeModellen?.Clear();
         if (_blocked)
         {
