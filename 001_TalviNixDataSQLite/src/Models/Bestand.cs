@@ -41,7 +41,7 @@ public class Meetstaat
 	/// </summary>
 	public MeetstaatKoppelingCollection MeetstaatKoppelingen
 	{
-		get => LazyLoader?.Load(this, ref _meetstaatKoppelingen) ?? (_meetstaatKoppelingen = new MeetstaatKoppelingCollection());
+		get => LazyLoader?.Load(this, ref _meetstaatKoppelingen) ?? (_meetstaatKoppelingen ??= new MeetstaatKoppelingCollection());
 		set => _meetstaatKoppelingen = value;
 	}
 
@@ -138,7 +138,7 @@ public class MeetstaatModel
 	/// </summary>
 	public MeetstaatModelKolomCollection MeetstaatModelKolommen
 	{
-		get => LazyLoader?.Load(this, ref _meetstaatModelKolommen) ?? (_meetstaatModelKolommen = new MeetstaatModelKolomCollection());
+		get => LazyLoader?.Load(this, ref _meetstaatModelKolommen) ?? (_meetstaatModelKolommen ??= new MeetstaatModelKolomCollection());
 		set => _meetstaatModelKolommen = value;
 	}
 
@@ -146,7 +146,7 @@ public class MeetstaatModel
 
 	public MeetstaatModelVariabeleCollection MeetstaatModelVariabelen
 	{
-		get => LazyLoader?.Load(this, ref _meetstaatModelVariabelen) ?? (_meetstaatModelVariabelen = new MeetstaatModelVariabeleCollection());
+		get => LazyLoader?.Load(this, ref _meetstaatModelVariabelen) ?? (_meetstaatModelVariabelen ??= new MeetstaatModelVariabeleCollection());
 		set => _meetstaatModelVariabelen = value;
 	}
 
@@ -157,7 +157,7 @@ public class MeetstaatModel
 	/// </summary>
 	public MeetstaatCollection Meetstaten
 	{
-		get => LazyLoader?.Load(this, ref _meetstaten) ?? (_meetstaten = new MeetstaatCollection());
+		get => LazyLoader?.Load(this, ref _meetstaten) ?? (_meetstaten ??= new MeetstaatCollection());
 		set => _meetstaten = value;
 	}
 
@@ -165,7 +165,7 @@ public class MeetstaatModel
 
 	public MeetstaatOpmaakCollection MeetstaatOpmaken
 	{
-		get => LazyLoader?.Load(this, ref _meetstaatOpmaken) ?? (_meetstaatOpmaken = new MeetstaatOpmaakCollection());
+		get => LazyLoader?.Load(this, ref _meetstaatOpmaken) ?? (_meetstaatOpmaken ??= new MeetstaatOpmaakCollection());
 		set => _meetstaatOpmaken = value;
 	}
 
