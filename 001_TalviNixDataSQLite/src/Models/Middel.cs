@@ -86,8 +86,8 @@ public class Middel
 	}
 
 	/// <summary>
-	/// Equals is not overridden, so equality stays reference-based; the hash changes when the id is
-	/// assigned on save, which breaks lookup for an instance already in a hash set.
+	/// Equals is not overridden, so equality stays reference-based; the hash follows that identity
+	/// and stays stable when the id is assigned on save.
 	/// </summary>
-	public override int GetHashCode() => this.MiddelId;
+	public override int GetHashCode() => base.GetHashCode();
 }
