@@ -24,10 +24,16 @@ namespace TalviNix.Data.SQLite
     private readonly IBrinkDatabaseSQLite _brinkDatabaseSQLite;
 
     /// <summary>
-    /// Buffer shared between reads and writes: LeesEigenschap drains it one item per call,
-    /// SchrijfEigenschap fills it until an EGS_LEEG call flushes it to the database.
+    /// Write buffer: SchrijfEigenschap fills it until an EGS_LEEG call flushes it to the database.
     /// </summary>
     private List<GridEigenschap> _gridEigenschappen;
+
+    /// <summary>
+    /// Read buffer: LeesEigenschap drains it one item per call for the template in _leesSjbId.
+    /// </summary>
+    private List<GridEigenschap> _leesEigenschappen;
+
+    private int _leesSjbId;
 
     [SuppressMessage("ReSharper", "UnusedMember.Local")]
     public TabelOpmaakDbSQLite(Data.Interfaces.IBrinkDatabase database) : base(database)
@@ -69,10 +75,11 @@ namespace TalviNix.Data.SQLite
 
         GridEigenschap ge;
 
-        // The XML is parsed only on the first call; later calls for any sjbId keep draining the
-        // same buffer until it is empty.
-        if (_gridEigenschappen == null)
+        // The XML is parsed on the first call for a template; later calls for the same sjbId keep
+        // draining the same buffer until it is empty.
+        if (_leesEigenschappen == null || _leesSjbId != sjbId)
         {
+          _leesEigenschappen = null;
           var eigenschappenXml = _brinkDatabaseSQLite.Opmaken.FirstOrDefault(o => o.OpmaakId == sjbId)?.EigenschappenXml;
           if (string.IsNullOrEmpty(eigenschappenXml))
           {
@@ -82,27 +89,28 @@ namespace TalviNix.Data.SQLite
           using (var reader = new StringReader(eigenschappenXml))
           {
             var serializer = new XmlSerializer(typeof(List<GridEigenschap>));
-            _gridEigenschappen = (List<GridEigenschap>)serializer.Deserialize(reader);
+            _leesEigenschappen = (List<GridEigenschap>)serializer.Deserialize(reader);
+            _leesSjbId = sjbId;
           }
         }
         
-        if (_gridEigenschappen == null)
+        if (_leesEigenschappen == null)
         {
           return false;
         }
         
-        if (_gridEigenschappen.Count == 0)
+        if (_leesEigenschappen.Count == 0)
         {
           // Reset so that the next call reparses from the database instead of returning false
           // forever.
-          _gridEigenschappen = null;
+          _leesEigenschappen = null;
           return false;
         }
 
         // Taking from the front keeps the stored order; for a list of 3 items, calls 1 to 3 return
         // true and call 4 returns false.
-        ge = _gridEigenschappen[0];
-        _gridEigenschappen.RemoveAt(0);
+        ge = _leesEigenschappen[0];
+        _leesEigenschappen.RemoveAt(0);
 
         tge = BToegepasteGridEigenschap.MaakTGE(ge.Id, ge.Waarde);
         kolomNr = ge.Kolom;
