@@ -20,6 +20,8 @@ namespace TalviNix.Data.MSSQL
         private const char c_NeeChar = 'N';
 
         private static int s_AppId;
+        private int _rollenAppId;
+        private int _functieGroepenAppId;
 
         private readonly List<BRol> _rollen = new List<BRol>();
         private readonly List<BFunctieGroep> _functieGroepen = new List<BFunctieGroep>();
@@ -37,7 +39,8 @@ namespace TalviNix.Data.MSSQL
 
         public void Verversen()
         {
-            ProgrammaNummer(0);
+            _functieGroepen.Clear();
+            _rollen.Clear();
         }
 
         public IList<BRol> LeesRollen(int appId)
@@ -45,10 +48,14 @@ namespace TalviNix.Data.MSSQL
             // The cache is only reused for the same appId and a non-empty list. An app with no
             // roles is therefore queried again on every call. Callers get the shared list itself,
             // not a copy.
-            if (s_AppId == appId && _rollen.Count > 0)
+            if (_rollenAppId == appId && _rollen.Count > 0)
+            {
+                s_AppId = appId;
                 return _rollen;
+            }
 
             ProgrammaNummer(appId);
+            _rollenAppId = appId;
             try
             {
                 var ct = IoC.Resolve<TalviNixContext>();
@@ -352,12 +359,14 @@ namespace TalviNix.Data.MSSQL
         /// <returns>De functiegroepen van het programma</returns>
         public IList<BFunctieGroep> LeesFunctieGroepen(int appId)
         {
-            if (s_AppId == appId && _functieGroepen.Count > 0)
+            if (_functieGroepenAppId == appId && _functieGroepen.Count > 0)
             {
+                s_AppId = appId;
                 return _functieGroepen;
             }
 
             ProgrammaNummer(appId);
+            _functieGroepenAppId = appId;
             var ct = IoC.Resolve<TalviNixContext>();
             // Groups are ordered by description. The Functie children are loaded with them for
             // AsBFunctieGroep.

@@ -55,8 +55,7 @@ public class AutorisatieClient : IAutorisatieClient
     {
         try
         {
-            // The store writes a role and its folder links under the program of its last read;
-            // Verversen leaves it at none (0).
+            // The store writes a role and its folder links under the program of its last read.
             m_AutorisatieDb.LeesRollen(c_AppId);
             var id = m_AutorisatieDb.SchrijfRol(rol);
             if (rol._MutatieStatus == BewaarItemMutatieStatus.Nieuw)
