@@ -863,10 +863,10 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
                         MaakBgrTabel();
                     }
 
-                    // The estimate row is rewritten before m_MapId changes. SchrijfBegroting is
-                    // called here without a folder id.
-                    m_BgrTabel.SchrijfBegroting(m_Begroting, false);
+                    // The estimate row is rewritten after m_MapId changes. SchrijfBegroting is
+                    // called here with the new folder id.
                     m_MapId = mapId;
+                    m_BgrTabel.SchrijfBegroting(m_Begroting, false, m_MapId);
                 }
             }
         }
@@ -956,7 +956,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         var bva = LeesBegrotingsValutaTabelGegevens();
         // The current name is kept so that it survives the read, or can be used for the
         // placeholder estimate if the read fails.
-        string nme = m_Begroting._Naam;
+        string nme = m_Begroting?._Naam ?? string.Empty;
 
         try
         {
@@ -1132,6 +1132,11 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
 
         InlezenXML(allesLezen);
 
+        if (m_Begroting == null)
+        {
+            return false;
+        }
+
         m_Begroting.InstellenDocumentenLijst(LeesDocumentenLijst());
         return true;
     }
@@ -1254,6 +1259,7 @@ public class BegrotingMSSQLServer : BegrotingDb, IDocIdBepaler, IBegrotingDbMsSq
         GebruikerVanBegrotingVerwijderen(oudDocId);
 
         m_MapId = nieuweMapId;
+        m_Begroting._Naam = nieuweNaam;
         m_Begroting.MaakBrutoBegroting(bgropslaan, true);
         Opslaan(true, false, EOpslagMethode.Normaal);
     }
