@@ -29,7 +29,7 @@ namespace TalviNix.Data.MSSQL
         private readonly ILanraVan _lanraVan = IoC.Resolve<ILanraVan>();
 
         /// <summary>
-        /// Null until the first read or first new write; it is never reloaded afterwards, so
+        /// Null until the first successful read; it is never reloaded afterwards, so
         /// changes made by others after loading are not seen.
         /// </summary>
         private List<BCommentaar>? m_CmtVzl;
@@ -75,14 +75,14 @@ namespace TalviNix.Data.MSSQL
 
         private void LeesCommentaar()
         {
-            // Runs at most once per instance: any non-null list, even an empty one, counts as
-            // loaded.
+            // Loads successfully at most once per instance: any non-null list, even an empty one,
+            // counts as loaded.
             if (m_CmtVzl != null)
                 return;
 
-            // The list is assigned before the query, so if the read throws, the partly filled list
-            // stays and later calls do not retry.
-            m_CmtVzl = [];
+            // The list is assigned only after the whole read, so if the read throws, the cache
+            // stays null and a later call tries again.
+            List<BCommentaar> lijst = [];
 
             using SqlConnection connection = _sqlHelper.MaakConnectie();
             connection.Open();
@@ -103,9 +103,10 @@ namespace TalviNix.Data.MSSQL
                 string plncde = reader.GetString("plncde");
                 string loccde = reader.GetString("loccde");
                 BCommentaar tbg = new BCommentaar(cmtid, cclcde, txt, stt, plncde, loccde);
-                m_CmtVzl.Add(tbg);
+                lijst.Add(tbg);
             }
             reader.Close();
+            m_CmtVzl = lijst;
         }
 
         /// <summary>
@@ -118,11 +119,10 @@ namespace TalviNix.Data.MSSQL
             if (commentaar.GeefMutatieStatus(alleenWijzigingen) == BewaarItemMutatieStatus.Nieuw)
             {
                 storedProcedureNaam = "schrijfCmt";
-                // If nothing was loaded yet, a new list is started here, and LeesCommentaar will
-                // then never load the stored rows because the list is no longer null.
-                if (m_CmtVzl == null)
-                    m_CmtVzl = new List<BCommentaar>();
-                m_CmtVzl.Add(commentaar);
+                // If nothing was loaded yet, the cache stays null, and LeesCommentaar will later
+                // load the stored rows including this one.
+                if (m_CmtVzl != null)
+                    m_CmtVzl.Add(commentaar);
             }
             else
             {
