@@ -134,15 +134,15 @@ public class EltTabelMSSQLServer : IEltTabel
     private void LeesElementen(IBegroting begroting)
     {
         // The cache is filled once per instance and reused. SchrijfElement drops it after a
-        // change, so the next read reloads it. A reload is all or nothing: m_ElVzl is set to an
-        // empty list before the query runs. If reading fails partway, the rows read so far stay
-        // cached as if complete, and no later call retries the query.
+        // change, so the next read reloads it. A reload is all or nothing: the rows are collected
+        // in a local list that is only cached once all rows have been read. If reading fails
+        // partway, nothing is cached and a later call retries the query.
         if (m_ElVzl != null)
         {
             return;
         }
 
-        m_ElVzl = [];
+        List<BElement> elementen = [];
         using var connection = _sqlHelper.MaakConnectie();
         connection.Open();
         using var cmd = SqlCommandBuilder.StoredProcedure("leesEltBgrUlcVzp").SelecteerBegroting(_begrotingMSSQLServer)
@@ -358,10 +358,11 @@ public class EltTabelMSSQLServer : IEltTabel
 
             // Every element is cached, whatever its flags. Only an element with id 1 keeps
             // _UurloonIngelezen false.
-            m_ElVzl.Add(elt);
+            elementen.Add(elt);
         }
 
         reader.Close();
+        m_ElVzl = elementen;
     }
 
 
@@ -423,16 +424,14 @@ public class EltTabelMSSQLServer : IEltTabel
         {
             case BewaarItemMutatieStatus.Nieuw:
                 procedureNaam = "schrijfElt";
-                if (m_ElVzl == null)
+                // A new element is appended to the cache without a duplicate check. When the
+                // cache has not been read yet it stays unloaded, so a later LeesElementen loads
+                // all elements from the database.
+                if (m_ElVzl != null)
                 {
-                    m_ElVzl = [];
+                    m_ElVzl.Add(element);
                 }
 
-                // A new element is appended to the cache without a duplicate check. This happens
-                // even when the cache has not been read yet, so a later LeesElementen sees a
-                // non-null list and skips loading from the database. That leaves a cache that
-                // holds only the elements written so far.
-                m_ElVzl.Add(element);
                 break;
             case BewaarItemMutatieStatus.Gewijzigd:
                 procedureNaam = "herschrijfElt";
@@ -570,9 +569,8 @@ public class EltTabelMSSQLServer : IEltTabel
     {
         var blokGrootte = _lanraVan.Sql_Blokgrootte_Opslaan?.Value ?? 4000;
 
-        // Ids are deleted in blocks, each committed on its own. The cache is not updated here, so
-        // elements deleted this way can still be returned by LeesElement until the cache is
-        // reloaded. Duplicate ids are passed through as given.
+        // Ids are deleted in blocks, each committed on its own. Each block is removed from the
+        // cache once it has been committed. Duplicate ids are passed through as given.
         foreach (var elementenBlok in regelIds.Chunk(blokGrootte))
         {
             var eltDataTable = new VerwijderEltDataTable();
@@ -584,6 +582,7 @@ public class EltTabelMSSQLServer : IEltTabel
                 .MetParameter("@UDTEltVw", SqlDbType.Structured, -1, eltDataTable)
                 .Build());
             scope.Complete();
+            m_ElVzl?.RemoveAll(e => elementenBlok.Contains(e._Id));
         }
     }
 }
