@@ -15,24 +15,24 @@ namespace TalviNix.Data.MSSQL.Helpers
 
         public static void ApplyExecuteGrantForStoredProcedures(this MigrationBuilder builder)
         {
-            BuildGrantQuery(builder, "SELECT [name] FROM sys.procedures", EXECUTE_GRANT);
+            BuildGrantQuery(builder, "SELECT [name] FROM sys.procedures WHERE schema_id = SCHEMA_ID('dbo')", EXECUTE_GRANT);
         }
 
         public static void ApplySelectGrantForUserDefinedFunctions(this MigrationBuilder builder)
         {
-            BuildGrantQuery(builder, "SELECT [name] FROM sys.objects WHERE type = 'TF'", SELECT_GRANT);
+            BuildGrantQuery(builder, "SELECT [name] FROM sys.objects WHERE type = 'TF' AND schema_id = SCHEMA_ID('dbo')", SELECT_GRANT);
         }
 
         public static void ApplyCrudGrantsForTables(this MigrationBuilder builder)
         {
-            BuildGrantQuery(builder, "SELECT [name] FROM sys.tables", CRUD_GRANT);
+            BuildGrantQuery(builder, "SELECT [name] FROM sys.tables WHERE schema_id = SCHEMA_ID('dbo')", CRUD_GRANT);
         }
 
         public static void ApplyExecuteGrantForUserDefinedTableTypes(this MigrationBuilder builder)
         {
             // Table types need the TYPE:: prefix in the GRANT statement, so they use a separate
             // builder.
-            BuildTypeGrantQuery(builder, "SELECT name FROM sys.types WHERE is_user_defined = 1 AND is_table_type = 1", EXECUTE_GRANT);
+            BuildTypeGrantQuery(builder, "SELECT name FROM sys.types WHERE is_user_defined = 1 AND is_table_type = 1 AND schema_id = SCHEMA_ID('dbo')", EXECUTE_GRANT);
         }
 
         private static void BuildTypeGrantQuery(MigrationBuilder builder, string objectQuery, string grantName)
