@@ -153,10 +153,10 @@ internal class KtpTabelMSSQLServer(BegrotingMSSQLServer begrotingMSSQLServer) : 
         }
         catch (Exception ex)
         {
-            // Read errors are logged and reported as null, so callers cannot tell a failure from a
-            // missing id.
+            // Read errors are logged and passed on to the caller; a partly read list is not kept.
             _logger.LogExceptionWithMessage(ex);
-            return null;
+            m_KtpVzl = null;
+            throw;
         }
     }
 
