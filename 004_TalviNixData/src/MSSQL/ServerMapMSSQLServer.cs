@@ -612,11 +612,11 @@ public class ServerMapMSSQLServer : IServerMap
             }
         }
 
-        // If the parent id is not in the cache, the folder is also created under the root.
-        // Execution then continues and creates it under prtMapId as well.
+        // If the parent id is not in the cache, the folder is created under the root instead.
         if (!found)
         {
             MaakSubmap(naam, c_RootMapId);
+            return;
         }
 
         // The new id is the highest id plus one. If reading the highest id fails, the error is
@@ -667,6 +667,7 @@ public class ServerMapMSSQLServer : IServerMap
     {
         if (mapId > c_RootMapId)
         {
+            LeesMappen(verversen: false);
             _sqlHelper.UitvoerenNonQuery(SqlCommandBuilder.StoredProcedure("herschrijfMap")
                 .MetParameter("@mapid", SqlDbType.Int, mapId)
                 .MetParameter("@prtid", SqlDbType.Int, GeefParentMapId(mapId))
