@@ -26,11 +26,11 @@ public class SqlMaxIdBepaler : IMaxIdBepaler
         // A fresh context is resolved on each call because the context is registered as transient.
         TalviNixContext talviNixContext = IoC.Resolve<TalviNixContext>();
         var @docid = _begrotingMSSQLServer._DocId;
-        // Stu is queried without an Any guard. The other tables are checked with Any first,
+        // Stu is read as a nullable max that falls back to 0. The other tables are checked with Any first,
         // because Max on an empty int sequence throws.
         List<int> maxIds =
         [
-            talviNixContext.Stu.Where(x => x.Docid == @docid).Max(x => x.Rglid)
+            talviNixContext.Stu.Where(x => x.Docid == @docid).Max(x => (int?)x.Rglid) ?? 0
         ];
         if (talviNixContext.Mst.Any(x => x.Docid == @docid))
             maxIds.Add(talviNixContext.Mst.Where(x => x.Docid == @docid).Max(m => m.Mstid));
