@@ -138,7 +138,7 @@ public class TabelOpmaakMSSQLServer : TabelOpmaakDb
 
         // TabelSoort and TabelNaam are shared state set here for the loop below; TabelNaam ends up
         // as the last template's table name.
-        TabelSoort = "mst";
+        TabelSoort = tabelSoort;
 
         foreach (var sjbUitDatabase in sjbenUitDatabase)
         {
