@@ -133,6 +133,7 @@ namespace Ixtavo.Configuratiebeheer
                 else if (!group.HasGroupSettings && group.HasConfigurationFile)
                 {
                     _secretService.DeleteSecret(_secretKeyProvider.GetGroupSettingsKey(group.Name));
+                    group.HasConfigurationFile = false;
                 }
             }
         }
