@@ -33,7 +33,7 @@ namespace TalviNix.Configuratiebeheer.BL
         public XElement RootElement { get; set; }
 
         /// <summary>
-        /// Creates the folder when needed; save failures are swallowed without notice.
+        /// Creates the folder when needed; save failures are passed on to the caller.
         /// </summary>
         public void ConfiguratieBestandOpslaan()
         {
@@ -50,6 +50,7 @@ namespace TalviNix.Configuratiebeheer.BL
             }
             catch
             {
+                throw;
             }
         }
 
