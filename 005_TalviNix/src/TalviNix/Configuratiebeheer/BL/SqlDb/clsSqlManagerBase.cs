@@ -308,6 +308,8 @@ namespace TalviNix.Configuratiebeheer.BL.SqlDb
                 return;
             }
 
+            string oorspronkelijkeConnectieString = ConnectieString;
+
             // Update version info for each known database
             foreach (DataRow row in andereDatabases.Rows)
             {
@@ -325,9 +327,8 @@ namespace TalviNix.Configuratiebeheer.BL.SqlDb
                         string applicatieNaam = c_ApplicatieNaamIxtavoCalculatie;
                         bool isBedrijfsdatabase = false;
 
-                        // This overwrites the instance connection string, so every later query in
-                        // this loop runs against this row's server, and after the loop
-                        // ConnectieString keeps the last row's value.
+                        // The instance connection string points to this row's server only while
+                        // this row's version and emptiness are read, and is restored afterwards.
                         ConnectieString = connectionString;
                         // An empty name skips the USE step, so the version is read from the
                         // Initial Catalog of the row's own connection string.
@@ -344,9 +345,12 @@ namespace TalviNix.Configuratiebeheer.BL.SqlDb
                             {
                                 versie = c_Leeg;
                             }
+
+                            ConnectieString = oorspronkelijkeConnectieString;
                         }
                         else
                         {
+                            ConnectieString = oorspronkelijkeConnectieString;
                             isBedrijfsdatabase = Bedrijfsdatabase.IsHuidigeBedrijfsdatabase(connectionString);
                         }
 
@@ -545,10 +549,19 @@ namespace TalviNix.Configuratiebeheer.BL.SqlDb
             // An empty or whitespace connection string returns false without parsing or pinging.
             if (connectionString.Trim() != string.Empty)
             {
-                // Drops the instance part before pinging, e.g. "srv\SQLEXPRESS" gives "srv".
-                string[] sourceParts = new SqlConnectionStringBuilder(connectionString).DataSource.Split('\\');
+                // Drops the protocol prefix, instance part and port before pinging, e.g.
+                // "tcp:srv\SQLEXPRESS,1433" gives "srv"; local aliases ping "localhost".
+                string dataSource = Regex.Replace(new SqlConnectionStringBuilder(connectionString).DataSource,
+                                                  @"^\s*(tcp|np|lpc|admin):", "", RegexOptions.IgnoreCase);
+                string[] sourceParts = dataSource.TrimStart('\\').Split('\\');
+                string host = sourceParts[0].Split(',')[0].Trim();
 
-                if (CanConnectToServer(sourceParts[0]))
+                if (host == "." || host.StartsWith("(local", StringComparison.OrdinalIgnoreCase))
+                {
+                    host = "localhost";
+                }
+
+                if (CanConnectToServer(host))
                 {
                     using SqlConnection connection = new(connectionString);
                     try
