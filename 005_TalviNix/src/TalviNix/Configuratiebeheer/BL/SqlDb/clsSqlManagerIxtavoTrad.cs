@@ -197,19 +197,24 @@ namespace TalviNix.Configuratiebeheer.BL.SqlDb
             proc.WaitForExit();
             int returnCode = proc.ExitCode;
             proc.Close();
-            // A nonzero exit code from the package run skips the IXTAVO run. Errors are not reported
-            // here, so the caller still returns true.
+            // A nonzero exit code from the package run skips the IXTAVO run and is reported to the
+            // caller as an exception.
             if (returnCode != 0)
             {
                 // ga niet verder maar start de database dan niet die avn daarna kan wel
-                return;
+                throw new InvalidOperationException($"{exe} voor {pakketDatabaseNaam} eindigde met code {returnCode}");
             }
-            // The same start info is reused with only the arguments swapped. The exit code of the
-            // second run is not checked.
+            // The same start info is reused with only the arguments swapped. A nonzero exit code
+            // of the second run is also reported as an exception.
             setupInfo.Arguments = ixtavoParameters;
             var proc2 = Process.Start(setupInfo);
             proc2.WaitForExit();
+            int ixtavoReturnCode = proc2.ExitCode;
             proc2.Close();
+            if (ixtavoReturnCode != 0)
+            {
+                throw new InvalidOperationException($"{exe} voor {ixtavoDatabaseNaam} eindigde met code {ixtavoReturnCode}");
+            }
             return;
         }
 
