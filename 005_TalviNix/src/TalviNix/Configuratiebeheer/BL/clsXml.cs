@@ -41,8 +41,8 @@ namespace TalviNix.Configuratiebeheer.BL
         }
 
         /// <summary>
-        /// Creates the folder when needed; any failure while saving is swallowed and the caller
-        /// gets no signal.
+        /// Creates the folder when needed; any failure while saving is passed on to the
+        /// caller.
         /// </summary>
         public static void OpslaanConfigBestand(string configPad, string configBestand, XElement instellingen)
         {
@@ -61,6 +61,7 @@ namespace TalviNix.Configuratiebeheer.BL
             }
             catch
             {
+                throw;
             }
         }
     }
