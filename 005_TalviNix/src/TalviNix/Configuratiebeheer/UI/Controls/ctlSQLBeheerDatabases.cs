@@ -586,7 +586,10 @@ namespace TalviNix.Configuratiebeheer.UI.Controls
                     }
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(this, exc.Message, "Bijwerken database", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 ZetUpdateStatus(string.Empty);
