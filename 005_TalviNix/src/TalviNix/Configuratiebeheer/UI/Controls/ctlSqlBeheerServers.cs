@@ -204,8 +204,11 @@ namespace TalviNix.Configuratiebeheer.UI.Controls
 
                 SetMenuitems();
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                Cursor = Cursors.Default;
+                MessageBox.Show("Het inlezen van de SQL servers is niet gelukt." + Environment.NewLine + ex.Message, "Inlezen SQL servers", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 // Reset in finally so the tree responds to selections even if loading failed.
