@@ -94,7 +94,7 @@ namespace TalviNix.Configuratiebeheer.UI
         {
             get
             {
-                return this.ucmbIxtavoDatabases.SelectedText;
+                return this.ucmbIxtavoDatabases.Text;
             }
         }
 
@@ -240,8 +240,8 @@ namespace TalviNix.Configuratiebeheer.UI
             ubtnOk.Enabled = this.utxtPakketDatabase.Text.Trim() != string.Empty;
             if (_GebruikIxtavoDatabase)
             {
-                ubtnOk.Enabled = this.utxtPakketDatabase.Text.Trim() != string.Empty && this.ucmbIxtavoDatabases.SelectedText.Trim() != string.Empty &&
-                    this.utxtPakketDatabase.Text.Trim().ToLower() != this.ucmbIxtavoDatabases.SelectedText.Trim().ToLower();
+                ubtnOk.Enabled = this.utxtPakketDatabase.Text.Trim() != string.Empty && this.ucmbIxtavoDatabases.Text.Trim() != string.Empty &&
+                    this.utxtPakketDatabase.Text.Trim().ToLower() != this.ucmbIxtavoDatabases.Text.Trim().ToLower();
             }
         }
 
