@@ -35,17 +35,27 @@ namespace TalviNix.Data.Kostenbestand
         }
 
         /// <summary>
-        /// Unlike the other calls, an empty or null reply here yields a default feedback without
-        /// the error flag or status, so callers cannot tell it apart by Fout alone.
+        /// As with the other calls, an empty or null reply here yields a feedback with
+        /// the error flag set and the status name as message.
         /// </summary>
         public async Task<BTerugKoppeling<Verzameling<T>>> GetVerzameling<T>(string url, BLeesQuery query)
         {
-            var (content, _) = await _kostenDbHttpClient.Post(url, JsonConvert.SerializeObject(query));
+            var (content, statusCode) = await _kostenDbHttpClient.Post(url, JsonConvert.SerializeObject(query));
 
             var result = string.IsNullOrEmpty(content)
                 ? new BTerugKoppeling<Verzameling<T>>()
+                    {
+                        Fout = true,
+                        EMelding = EMeldingen.Error,
+                        Melding = statusCode
+                    }
                 : JsonConvert.DeserializeObject<BTerugKoppeling<Verzameling<T>>>(content)
-                    ?? new BTerugKoppeling<Verzameling<T>>();
+                    ?? new BTerugKoppeling<Verzameling<T>>()
+                        {
+                            Fout = true,
+                            EMelding = EMeldingen.Error,
+                            Melding = statusCode
+                        };
 
             return result;
         }
