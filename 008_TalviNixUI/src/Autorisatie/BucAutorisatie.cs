@@ -181,6 +181,13 @@ namespace TalviNix.UI.Autorisatie
             // This runs whatever the user answered, so the application flags always reflect the
             // roles in memory when this method returns.
             BepaalAutorisatieStatus();
+            // The selected role may not be in m_Rollen yet, so its own entries also count once
+            // the user has agreed.
+            if (dialogResult == DialogResult.Yes)
+            {
+                _applicatie.AutorisatieInGebruik |= bFuncties;
+                _applicatie.ObjectAutorisatieInGebruik |= bObjecten;
+            }
             // No prompt counts as consent, because dialogResult starts as Yes.
             return dialogResult == DialogResult.Yes;
         }
