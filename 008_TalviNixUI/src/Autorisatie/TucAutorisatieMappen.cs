@@ -164,10 +164,11 @@ namespace TalviNix.UI.Autorisatie
               ToonMeldingStr(ProjectResources.TRE714);
               gevondenMap = false;
             }
-            if (gevondenMap && DirnaamControleren(fmDlg._ActiefMapId))
+            int selectieMapId = _serverMap.GeefMapId(selectiePad);
+            if (gevondenMap && DirnaamControleren(selectieMapId))
             {
               BAutObjRolVzl autObjRolVzl = m_Autorisatie._Rol._AutObjVzl;
-              autObjRol = new BAutObjRol(fmDlg._ActiefMapId, GeefRolId(), m_MapContext);
+              autObjRol = new BAutObjRol(selectieMapId, GeefRolId(), m_MapContext);
 
               // On replace the old link is removed first, looked up by the folder id of the
               // original path.
