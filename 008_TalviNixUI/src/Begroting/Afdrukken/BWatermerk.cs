@@ -32,7 +32,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
             // When both files exist the png is loaded last and wins; here the image is drawn
             // twice, once at its own size and once stretched to 400x400.
             if (File.Exists(AfbeeldingenLocatie + "\\Watermerk.jpg")) { img = Image.FromFile(AfbeeldingenLocatie + "\\Watermerk.jpg"); }
-            if (File.Exists(AfbeeldingenLocatie + "\\Watermerk.png")) { img = Image.FromFile(AfbeeldingenLocatie + "\\Watermerk.png"); }
+            if (File.Exists(AfbeeldingenLocatie + "\\Watermerk.png")) { img?.Dispose(); img = Image.FromFile(AfbeeldingenLocatie + "\\Watermerk.png"); }
 
             if (img != null)
             {
@@ -43,6 +43,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 var vierkant = new Rectangle(10, 10, 400, 400);
 
                 m_Graphics.DrawImage(img, vierkant);
+                img.Dispose();
             }
         }
 
@@ -111,7 +112,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 { return; }
             }
 
-            var watermerk = Image.FromFile(filenaam);
+            using var watermerk = Image.FromFile(filenaam);
             if (watermerk == null) { return; }
 
             Rectangle r;
@@ -155,7 +156,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                 { return; }
             }
 
-            var watermerk = Image.FromFile(filenaam);
+            using var watermerk = Image.FromFile(filenaam);
             if (watermerk == null) { return; }
 
             float imgWidth = watermerk.Width;
