@@ -40,10 +40,11 @@ public class BBegrotingUi : BBegrotingTabel, IBegrotingTabel {
    }
 
    /// <summary>
-   /// Keeps the table read-only while the backup is made and always releases it afterwards, even
+   /// Keeps the table read-only while the backup is made and always restores its previous state afterwards, even
    /// when the copy fails; every error is logged and shown to the user rather than thrown.
    /// </summary>
    public void MaakReserveKopie(string origBestand) {
+      var vorigAlleenLezen = m_AlleenLezen;
       try {
          m_AlleenLezen = true;
          _BegrotingDb.MaakReservekopie(origBestand);
@@ -59,7 +60,7 @@ public class BBegrotingUi : BBegrotingTabel, IBegrotingTabel {
             _client.ToonMelding(ex.Message, TraceLevel.Error);
          }
       } finally {
-         m_AlleenLezen = false;
+         m_AlleenLezen = vorigAlleenLezen;
       }
    }
    public BUurloonBVzl GeefUurloonBVzl() {
