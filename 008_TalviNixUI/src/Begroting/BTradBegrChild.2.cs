@@ -584,8 +584,7 @@ namespace TalviNix.UI.Begroting
       using (new BZandloper())
       {
         // The MJOB calculation flag is switched off while pasting so each inserted row is not
-        // recalculated; it is restored and the present value recalculated once afterwards, but
-        // only when grouping was active.
+        // recalculated; it is restored and the present value recalculated once afterwards.
         bool berekenenstagOpgeslagen = doelBgr._BrinkKostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen;
         // The grouping state is read before pasting; only when it was on are the paste commands
         // merged into one group afterwards.
@@ -624,7 +623,7 @@ namespace TalviNix.UI.Begroting
           }
 
           // Rows copied in another base currency are refused outright; nothing has been pasted at
-          // this point, and the finally-free path leaves the MJOB flag switched off.
+          // this point, and the finally block restores the MJOB flag.
           if (doelBgr._BasisValuta._Aanduiding != opdrInvoegen.Valuta)
           {
             string melding = ProjectResources.TRA0037 + ". " + ProjectResources.TRA0038 + ".";
@@ -725,16 +724,16 @@ namespace TalviNix.UI.Begroting
               groepOpdracht._RegelNummer = eltIndex;
               groepOpdracht.VerplaatsInGroepsLijst(opdrInvoegen, 0);
             }
+          }
 
-            if (berekenenstagOpgeslagen)
-            {
-              doelBgr._BrinkKostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen = berekenenstagOpgeslagen;
-              doelBgr.RekenenMjobContanteWaardeInvestering();
-            }
-            else
-            {
-              doelBgr._MjobContanteWaardeIsActueel = false;
-            }
+          if (berekenenstagOpgeslagen)
+          {
+            doelBgr._BrinkKostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen = berekenenstagOpgeslagen;
+            doelBgr.RekenenMjobContanteWaardeInvestering();
+          }
+          else
+          {
+            doelBgr._MjobContanteWaardeIsActueel = false;
           }
 
           Verversen(ETeVerversen.Alles);
@@ -742,6 +741,13 @@ namespace TalviNix.UI.Begroting
         catch (Exception ex)
         {
           _logger.LogExceptionWithMessage(ex);
+        }
+        finally
+        {
+          if (berekenenstagOpgeslagen)
+          {
+            doelBgr._BrinkKostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen = berekenenstagOpgeslagen;
+          }
         }
       }
     }
