@@ -520,6 +520,7 @@ namespace TalviNix.UI.Begroting
             if (!educomDetected)
             {
                 MeldProbleem(ProjectResources.TRD19176, "ixtavo-Trad");
+                begrotingUi?.RegistreerOpdrachten(true);
                 return;
             }
 
