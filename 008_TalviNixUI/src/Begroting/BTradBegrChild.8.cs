@@ -238,7 +238,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 
     internal void CmMtnHerstellenClick(object sender) {
         try {
-            if (_ActieveUserControl is BTucBegroting) {
+            if (_ActieveUserControl is BTucBegroting or BucBegrMeetstaat) {
                 BewaarCel();
                 // The active control is read once more after the cell has been saved, and the type
                 // checks run on that value.
