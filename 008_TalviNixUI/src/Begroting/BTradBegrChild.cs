@@ -439,8 +439,8 @@ namespace TalviNix.UI.Begroting
 			BucBegrMeetstaatGrid grid = _ActieveGrid as BucBegrMeetstaatGrid;
 			if (grid != null)
 			{
-				var tekstOud = undo ? opdracht._TekstOud : opdracht._TekstNieuw;
-				var tekstNieuw = undo ? opdracht._TekstNieuw : opdracht._TekstOud;
+				var tekstOud = undo ? opdracht._TekstNieuw : opdracht._TekstOud;
+				var tekstNieuw = undo ? opdracht._TekstOud : opdracht._TekstNieuw;
 				if (tekstNieuw != tekstOud)
 				{
 					var rijsoort = BMeetstaat.RijSoort(tekstNieuw);
