@@ -201,12 +201,12 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 			Control control = GetActivePanelControl(true, false);
 			if (control != null)
 			{
-				// A text box copies its own text and then still falls through to the grid copy
-				// below. Any other panel control stops the copy when the active grid has no
-				// selection.
+				// A text box copies its own text and stops there. Any other panel control stops
+				// the copy when the active grid has no selection.
 				if (control is TextBox)
 				{
 					((TextBox)control).Copy();
+					return;
 				}
 				else if (_ActieveGrid.BGetSelectionCount() == 0)
 				{
