@@ -722,8 +722,9 @@ namespace TalviNix.UI.Begroting
 					return afgesloten;
 
 			  afgesloten = BegrotingSluiten(false);
-			  // The flag is set only when closing did not succeed; after a successful close the
-			  // next call closes again.
+			  // BegrotingSluiten returns true when the user cancelled, and that value cancels the
+			  // form's close. The flag is set only when closing succeeded; after a cancelled close
+			  // the next call tries again.
 			  isBegrotingGesloten = !afgesloten;
 
 			  return afgesloten;
