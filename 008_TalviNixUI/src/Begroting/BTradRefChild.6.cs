@@ -402,12 +402,18 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
                     BChild._PrintDocument.BeginPrint += beginPrint;
                     BChild._PrintDocument.PrintPage += printPage;
                     BChild._PrintDocument.QueryPageSettings += queryPageSettings;
-                    BegrotingAfdrukken(afdrukType, bPrintBegroting);
-                    // These unsubscribes are not in a finally block. If BegrotingAfdrukken lets an
-                    // exception escape, the handlers stay attached.
-                    BChild._PrintDocument.BeginPrint -= beginPrint;
-                    BChild._PrintDocument.PrintPage -= printPage;
-                    BChild._PrintDocument.QueryPageSettings -= queryPageSettings;
+                    try
+                    {
+                        BegrotingAfdrukken(afdrukType, bPrintBegroting);
+                    }
+                    finally
+                    {
+                        // These unsubscribes are in a finally block, so the handlers are detached
+                        // even when BegrotingAfdrukken lets an exception escape.
+                        BChild._PrintDocument.BeginPrint -= beginPrint;
+                        BChild._PrintDocument.PrintPage -= printPage;
+                        BChild._PrintDocument.QueryPageSettings -= queryPageSettings;
+                    }
                 }
                 // Cleanup also runs when the Eenheidsprijs check refuses to print.
                 bPrintBegroting.Opruimen();
