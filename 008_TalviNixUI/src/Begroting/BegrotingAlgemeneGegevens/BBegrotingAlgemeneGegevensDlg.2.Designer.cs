@@ -367,6 +367,8 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             }
             else
             {
+                m_KostenbestandEigenschappenOnderhoud = kostenbestandEigenschappen;
+
                 m_txbOKostenbestand.Text = m_KostenbestandEigenschappenOnderhoud._Naam;
 
                 m_MJOBActiefBerekenen.Checked = m_KostenbestandEigenschappenOnderhoud._MJOBActiefBerekenen;
@@ -418,7 +420,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             else
             {
                 m_txbOKostenbestand.Text = kostenbestandEigenschappen._Naam;
-                BewaarAlgVeld(c_kostenbestandOnderhoud, m_KostenbestandEigenschappenOnderhoud._Identificatie);
+                BewaarAlgVeld(c_kostenbestandOnderhoud, kostenbestandEigenschappen._Identificatie);
             }
 
             ZetKostenbestandStatus(kostenbestandEigenschappen, tabNieuwbouw);
