@@ -205,7 +205,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             if (!string.IsNullOrEmpty(waarde))
             {
                 var res = _statics.DbfGetalStr2Double(waarde, out var sldOk);
-                if (!sldOk)
+                if (sldOk)
                 {                    
                     ne.Value = res;
                 }
