@@ -754,7 +754,7 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
                     VerversWaarde(m_tbPrjFrequentie, m_Begroting._Frequentie.ToString());
                     // The project total is the gross amount times the frequency, with 2 decimals.
                     // Example: 1000 × 3 gives 3000.
-                    VerversWaarde(m_tbPrjProjectTotaal, _statics.Dbl2BedragStrEnRondaf(m_Begroting._BgrBto.Waarde * Convert.ToInt64(m_Begroting._Frequentie), basisValuta._Teken, 2));
+                    VerversWaarde(m_tbPrjProjectTotaal, _statics.Dbl2BedragStrEnRondaf(m_Begroting._BgrBto.Waarde * Convert.ToInt64(m_Begroting._Frequentie), m_Begroting._BasisValuta._Teken, 2));
                 }
 
                 ZetProjectControlStatus(m_cbxPrjTotaalIndicatie, is_TotaalBegroting);
