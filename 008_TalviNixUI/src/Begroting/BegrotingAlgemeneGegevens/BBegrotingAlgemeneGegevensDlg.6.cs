@@ -447,14 +447,14 @@ namespace TalviNix.UI.Begroting.BegrotingAlgemeneGegevens
             if (editor is null) return;
 
             // The format provider is only replaced when the symbol actually differs.
-            if (((NumberFormatInfo)UceVastTotaal.FormatProvider)?.CurrencySymbol != symbol)
+            if (((NumberFormatInfo)editor.FormatProvider)?.CurrencySymbol != symbol)
             {
-                UceVastTotaal.ResetFormatProvider();
+                editor.ResetFormatProvider();
                 // Cloning gives a writable copy, so the current culture's own format info stays
                 // unchanged.
                 NumberFormatInfo nfi = (NumberFormatInfo)NumberFormatInfo.CurrentInfo.Clone();
-                UceVastTotaal.FormatProvider = nfi;
-                ((NumberFormatInfo)UceVastTotaal.FormatProvider).CurrencySymbol = symbol;
+                editor.FormatProvider = nfi;
+                ((NumberFormatInfo)editor.FormatProvider).CurrencySymbol = symbol;
             }
         }
 
