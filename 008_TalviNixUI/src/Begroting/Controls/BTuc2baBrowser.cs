@@ -310,9 +310,9 @@ namespace TalviNix.UI.Begroting.Controls
                     // with "?code=" are not taken as a sign-in.
                     if (uri.Contains("?code="))
                     {
-                        // The whole URL is unescaped before the code is cut out.
-                        // GetAutorisatieCodeFromUri then URL-decodes the cut part a second time.
-                        var uriNormalized = Uri.UnescapeDataString(uri);
+                        // The URL is kept escaped when the code is cut out.
+                        // GetAutorisatieCodeFromUri URL-decodes the cut part once.
+                        var uriNormalized = uri;
 
                         var code = GetAutorisatieCodeFromUri(uriNormalized, "?code=");
                         _ixtavo2BaAutorisatie.Inloggen(code);
@@ -506,6 +506,14 @@ namespace TalviNix.UI.Begroting.Controls
         /// <param name="e">Argumenten.</param>
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                string message = ProjectResources.TRD19179718;
+                _logger.LogError(e.Error, "{message}: {exception}", message, e.Error.Message);
+                _client.ToonExceptionMelding(message, e.Error);
+                return;
+            }
+
             // Runs on the UI thread after DoWork. m_NieuweRegel was set by the worker, and the
             // lines collected there are written to the estimate only now.
             _ixtavoGegevensVerwerker.MaakNieuweRegel = m_NieuweRegel;
