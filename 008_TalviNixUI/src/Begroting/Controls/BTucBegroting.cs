@@ -635,7 +635,7 @@ namespace TalviNix.UI.Begroting.Controls
             m_RegelVensterGrid.Enter += RegelVensterGrid_Enter;
             m_RegelVensterGrid.Leave += RegelVensterGrid_Leave;
             m_RegelVensterGrid.Visible = false;
-            m_TradRefChild.Toevoegen(m_RegelVensterGrid, m_RegelTotalenOpmaakUi, this, EViewKey.RegelVenster);
+            m_TradRefChild.Toevoegen(m_RegelVensterGrid, m_RegelVensterOpmaakUi, this, EViewKey.RegelVenster);
 
             return m_RegelVensterGrid;
         }
