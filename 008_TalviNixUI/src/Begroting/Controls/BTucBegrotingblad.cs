@@ -1049,6 +1049,8 @@ namespace TalviNix.UI.Begroting.Controls
 				{
 					components.Dispose();
 				}
+				_client.ToolbarsManager.AfterToolCloseup -= m_ToolbarsManager_AfterToolCloseup;
+				_client.ToolbarsManager.BeforeToolDropdown -= m_ToolbarsManager_BeforeToolDropdown;
 			}
 			base.Dispose(disposing);
 		}
