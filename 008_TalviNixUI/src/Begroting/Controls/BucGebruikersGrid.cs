@@ -32,7 +32,7 @@ public class BucGebruikersGrid : BucTradBegrGegGrid
 
 	protected override IBegrotingsRegel GeefBegrotingsRegel(int rijNr)
 	{
-		return m_MiddelenGebruik.GeefBegrotingsRegel(rijNr);
+		return ((BMiddelenGebruik)_Tabel).GeefBegrotingsRegel(rijNr);
 	}
 
 	public override BNamedStyleCollection MaakOpmaakStyles(BTabelOpmaak opmaak, bool merge)
@@ -50,7 +50,7 @@ public class BucGebruikersGrid : BucTradBegrGegGrid
 		// switched off.
 		if (rij != -1)
 		{
-			var br = m_MiddelenGebruik.GeefBegrotingsRegel(rij);
+			var br = ((BMiddelenGebruik)_Tabel).GeefBegrotingsRegel(rij);
 			if (br != null)
 			{
 				m_TradRefChild.StatusBarPicToonLangtekst(br._HeeftLangtekst);
@@ -111,7 +111,7 @@ public class BucGebruikersGrid : BucTradBegrGegGrid
 	{
 		if (fase == ETekenRijFase.NaRijEgs)
 		{
-			var kp = m_MiddelenGebruik.GeefKostenpost(rijNr);
+			var kp = ((BMiddelenGebruik)_Tabel).GeefKostenpost(rijNr);
 
 			// Rows without a cost item keep their current header style.
 			if (kp != null)
