@@ -199,7 +199,7 @@ namespace TalviNix.UI.Begroting.Controls
             else if (ko._TabelKolomNr == BTradRefChild.cAFD_MODUS)
             {
                 ToonAktieveRijKleur(-1);
-                IBegrotingsRegel ibgr = m_TradRefChild.GeefBegrotingTabel().GeefBegrotingsRegel(rIndex);
+                IBegrotingsRegel ibgr = _Tabel is BGefilterdeTabel ? GeefBegrotingsRegel(rIndex) : m_TradRefChild.GeefBegrotingTabel().GeefBegrotingsRegel(rIndex);
                 // Only Bedrag_Percmaal lines get the multi-step print marker. Every other line
                 // just toggles its regel status.
                 if (ibgr._OnderbouwingType == TalviNix.BL.EOnderbouwing.Opslagpost)
