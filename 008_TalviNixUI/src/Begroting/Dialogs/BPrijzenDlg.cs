@@ -42,6 +42,7 @@ namespace TalviNix.UI.Begroting.Dialogs
         private readonly ILanraVan _lanraVan = IoC.Resolve<ILanraVan>();
         private readonly ILogger<BPrijzenDlg> _logger = IoC.ResolveLogger<BPrijzenDlg>();
         private string m_RegSubKey = string.Empty;
+        private bool m_TreeHerstellen;
 
         public string _RegSubKey
         {
@@ -777,9 +778,20 @@ namespace TalviNix.UI.Begroting.Dialogs
             {
                 _logger.LogExceptionWithMessage(ex);
 
+                if (m_TreeHerstellen)
+                    return;
+
                 if (m_ultraTree.Nodes != null)
                     m_ultraTree.Nodes.Clear();
-                VulTreeView(false);
+                m_TreeHerstellen = true;
+                try
+                {
+                    VulTreeView(false);
+                }
+                finally
+                {
+                    m_TreeHerstellen = false;
+                }
             }
         }
 
