@@ -2599,7 +2599,7 @@ namespace TalviNix.UI.Begroting.Grids
                                 // Worked example: entered value 100, price without surcharges 20,
                                 // price norm 2 gives factor 100 / (20 × 2) = 2.5. Price norm
                                 // becomes 1 when it is 0 or when the price without surcharges has
-                                // a value.
+                                // no value (VeldDouble's out flag is set when there is none).
                                 double prijsnorm = tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.Prijsnorm, row, out var _);
                                 double hoev = nw;
                                 double prijszchtwc = tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.PrijsZonderOpslagen, row, out bool prijszchtwc_heeftWaarde);
