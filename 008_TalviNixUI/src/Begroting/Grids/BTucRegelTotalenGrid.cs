@@ -219,9 +219,9 @@ namespace TalviNix.UI.Begroting.Grids
                 // field is read.
                 if (nieuwerij < 0)
                 {
-                    for (int kol = COL_FLOAT1; kol < COL_FLOAT4; kol = kol + 2)
+                    for (int kol = COL_FLOAT1; kol <= COL_FLOAT4; kol = kol + 2)
                     {
-                        for (int rij = 0; rij < 3; rij++)
+                        for (int rij = 0; rij <= RTK_TOTAAL; rij++)
                         {
                             RegelTotalenGridSetValue(kol, rij, 0, true);
                         }
