@@ -108,6 +108,7 @@ internal class IxtavoExterneGegevensVerwerker : IIxtavoExterneGegevensVerwerker 
 
       //Eerst MiddelCode checken/wijzigingen aanbrengen als umc
       string middelCde = string.Empty;
+      _middelInBegrotingBehouden = false;
       // In a budget with means codes, a description that already exists as a means prompts the
       // user whether to keep the means already in the budget; null means cancel.
       if (MaakNieuweRegel && _begroting._Umc) {
