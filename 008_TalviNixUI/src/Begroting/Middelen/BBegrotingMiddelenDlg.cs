@@ -131,7 +131,10 @@ namespace TalviNix.UI.Begroting.Middelen
         }
 
         // Daarna de aangemaakte regels groeperen
-        this.m_Begroting.GroepeerOpdrachten(pOwner.GeefHuidigeContext(), ProjectResources.TRA0083);
+        if (pOwner != null)
+          this.m_Begroting.GroepeerOpdrachten(pOwner.GeefHuidigeContext(), ProjectResources.TRA0083);
+        else
+          this.m_Begroting.GroepeerOpdrachten(ProjectResources.TRA0083);
 
         if (teller > 0)
         {
