@@ -233,6 +233,7 @@ public class Samenvoegen : ISamenvoegen
                         {
                             meldingStr = ProjectResources.TRC12 + BStatics.c_Spatie + errlinenr + ".";
                         }
+                        hov?.RegistreerOpdrachten(true);
                         MessageBox.Show(meldingStr, ProjectResources.TRA0057, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                     else
@@ -257,6 +258,7 @@ public class Samenvoegen : ISamenvoegen
         catch (Exception ex)
         {
             _logger.LogExceptionWithMessage(ex);
+            tradbegrChild?._BegrotingUi?.RegistreerOpdrachten(true);
 
             // Record lock and timeout errors while writing to SQL Server show only their own
             // message instead of the general exception dialog.
