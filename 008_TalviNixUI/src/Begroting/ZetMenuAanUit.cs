@@ -665,9 +665,9 @@ namespace TalviNix.UI.Begroting
             if (!_heeftModuleOnderhoud.Value)
                 return false;
 
-            // Reads _Begroting without a null check; callers only reach this after a view flag is
+            // A missing UI or estimate gives no id; callers only reach this after a view flag is
             // true.
-            var kostenBestandId = this._begrotingUi._Begroting._BrinkKostenbestandEigenschappenOnderhoud._KostenbestandId;
+            var kostenBestandId = this._begrotingUi?._Begroting?._BrinkKostenbestandEigenschappenOnderhoud._KostenbestandId;
             // A missing id or Guid.Empty both mean no linked cost file, so MJOB commands stay off.
             if (!kostenBestandId.HasValue || kostenBestandId.Value == Guid.Empty)
                 return false;
