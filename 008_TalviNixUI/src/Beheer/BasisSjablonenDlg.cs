@@ -175,6 +175,7 @@ namespace TalviNix.UI.Beheer
             // 
             resources.ApplyResources(this.cm_Ok, "cm_Ok");
             this.cm_Ok.Name = "cm_Ok";
+            this.cm_Ok.Click += new System.EventHandler(this.cm_Ok_Click);
             // 
             // cm_Cancel
             // 
