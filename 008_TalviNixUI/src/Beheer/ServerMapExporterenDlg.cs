@@ -48,6 +48,7 @@ namespace TalviNix.UI.Beheer
         private string BegrotingBestand;
         private string BegrotingLocatie;
         private string LogboekMelding;
+        private bool OpschonenUitgezet;
         private readonly string ServerPad;
         private System.ComponentModel.IContainer components;
 
@@ -140,8 +141,8 @@ namespace TalviNix.UI.Beheer
         private void ExportUitvoeren()
         {
             ExportGestart = DateTime.Now;
-            // If asking to clean up measurement sheets is switched on, it is switched off while
-            // export starts. It is switched back on only when this method turned it off.
+            // If asking to clean up measurement sheets is switched on, it is switched off for the
+            // export. It is switched back on when the export ends, only when this method turned it off.
             bool auadudit = false;
             var meetstaatConfiguratie = this._meetstaatConfiguration;
             if (meetstaatConfiguratie is not null)
@@ -149,6 +150,7 @@ namespace TalviNix.UI.Beheer
                 auadudit = meetstaatConfiguratie.VraagOpschonenMeetstaten.GetValue() == true;
                 if (auadudit) meetstaatConfiguratie.VraagOpschonenMeetstaten.Value = false;
             }
+            OpschonenUitgezet = auadudit;
             // Only the first file is started here. The following files are chained from the
             // worker's completion handler in AlsBegrotingGeexporteerd.
             try
@@ -156,6 +158,12 @@ namespace TalviNix.UI.Beheer
                 BegrotingBestand = GeefVolgendeBegroting();
                 if (!string.IsNullOrEmpty(BegrotingBestand))
                     BegrotingExporteren();
+                else
+                {
+                    ExportStatus = EStatus.Klaar;
+                    EnableButtons();
+                    Afsluiten();
+                }
             }
             catch (Exception ex)
             {
@@ -167,14 +175,22 @@ namespace TalviNix.UI.Beheer
             finally
             {
                 // This runs when this method returns, which is after the first file has been
-                // handed to the worker, not after the whole export.
-                if (auadudit) meetstaatConfiguratie.VraagOpschonenMeetstaten.Value = true;
+                // handed to the worker, so the setting is restored here only if the export ended.
+                if (ExportStatus == EStatus.Klaar) HerstelOpschonen();
             }
 
         }
 
+        private void HerstelOpschonen()
+        {
+            if (!OpschonenUitgezet) return;
+            OpschonenUitgezet = false;
+            _meetstaatConfiguration.VraagOpschonenMeetstaten.Value = true;
+        }
+
         private void Afsluiten()
         {
+            HerstelOpschonen();
             this.ToonAantalGeexporteerdeBegrotingen();
             if (ExportStatus == EStatus.Klaar)
                 ToonMelding(string.Format(ProjectResources.MapExporterenIsKlaar, AantalAlsString(AantalBegrotingenGeexporteerd), Environment.NewLine));
@@ -296,12 +312,13 @@ namespace TalviNix.UI.Beheer
             // The status bar is turned off during each file and back on afterwards. The catch
             // above lets every path reach line 290.
             _bucStatusbar.IsActief = false;
+            IBegrotingDb begrotingOrigineel = null;
             try
             {
                 // The checks run in order and each one stops the export of this file with a log
                 // message. A skipped file is not counted as exported but still counts as
                 // attempted.
-                IBegrotingDb begrotingOrigineel = _begrotingFactory.GeefBegrotingNoException(BegrotingBestand, true, out var melding);
+                begrotingOrigineel = _begrotingFactory.GeefBegrotingNoException(BegrotingBestand, true, out var melding);
                 if (begrotingOrigineel == null)
                 {
                     LogboekMelding = ProjectResources.TRBgrKanNietGeopendWorden;
@@ -333,6 +350,7 @@ namespace TalviNix.UI.Beheer
                 toBegroting.OpslaanAls(false, begrotingOrigineel);
                 toBegroting.ResetDbStatus();
                 begrotingOrigineel.Sluiten();
+                begrotingOrigineel = null;
                 // Only a successful copy increments this counter. It changes on the worker thread
                 // and is read on the UI thread after completion.
                 ++AantalBegrotingenGeexporteerd;
@@ -343,6 +361,11 @@ namespace TalviNix.UI.Beheer
                 // with the next file.
                 LogboekMelding = ex.Message;
             }
+            finally
+            {
+                // A skipped or failed estimate is closed as well.
+                begrotingOrigineel?.Sluiten();
+            }
             _bucStatusbar.IsActief = true;
         }
 
@@ -351,6 +374,13 @@ namespace TalviNix.UI.Beheer
             switch (ExportStatus)
             {
                 case EStatus.Inventaris:
+                    if (e.Error != null)
+                    {
+                        ToonMelding(ProjectResources.TRProbleemOpgetreden + ": " + e.Error.Message);
+                        ExportStatus = EStatus.Klaar;
+                        EnableButtons();
+                        break;
+                    }
                     ToonAantalGeexporteerdeBegrotingen();
                     ExportStatus = EStatus.Voorbereiding;
                     ToonMelding(ProjectResources.LegeMapAlsExportBestemming);
@@ -462,6 +492,8 @@ namespace TalviNix.UI.Beheer
 
         private void ServerMapExporteren_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // Closed while files are still being exported: the setting is switched back on here.
+            HerstelOpschonen();
             ExportBackgroundWorker?.Dispose();
             ExportBackgroundWorker = null;
         }
