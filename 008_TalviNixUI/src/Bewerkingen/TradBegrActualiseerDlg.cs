@@ -297,8 +297,12 @@ public class TradBegrActualiseerDlg : BDialog
         int indexExtra = _lanraVan.Dialog.UpdateDialog.CodeColumnExtra.Value.GetValueOrDefault(indexExtraDefault);
 
         // The saved value is an index, not a name, so it only points at the same column while the
-        // sorted combobox holds the same items in the same order; an index past the end throws
-        // here.
+        // sorted combobox holds the same items in the same order; an index outside the list falls
+        // back to the default.
+        if (index < 0 || index >= m_cbxVergelijkingscode.Items.Count)
+            index = indexDefault;
+        if (indexExtra < 0 || indexExtra >= m_cbxVergelijkingscodeExtra.Items.Count)
+            indexExtra = indexExtraDefault;
         m_cbxVergelijkingscode.SelectedItem = m_cbxVergelijkingscode.Items[index];
         m_cbxVergelijkingscodeExtra.SelectedItem = m_cbxVergelijkingscodeExtra.Items[indexExtra];
 
