@@ -159,9 +159,13 @@ namespace TalviNix.UI.Bewerkingen
 
             // The saved value is a combo position, not a column name. If the column list changes
             // (for example umc toggles column 82) the same index can select another column, and an
-            // index outside the item count makes this assignment throw.
-            ComCodekolom1.SelectedIndex = _lanraVan.Dialog.CompressDialog.CodeColumn1.Value.GetValueOrDefault(defaultCodeColumn1);
-            ComCodekolom2.SelectedIndex = _lanraVan.Dialog.CompressDialog.CodeColumn2.Value.GetValueOrDefault(defaultCodeColumn2);
+            // index outside the item count falls back to the default.
+            int codeColumn1 = _lanraVan.Dialog.CompressDialog.CodeColumn1.Value.GetValueOrDefault(defaultCodeColumn1);
+            if (codeColumn1 < -1 || codeColumn1 >= ComCodekolom1.Items.Count) { codeColumn1 = defaultCodeColumn1; }
+            ComCodekolom1.SelectedIndex = codeColumn1;
+            int codeColumn2 = _lanraVan.Dialog.CompressDialog.CodeColumn2.Value.GetValueOrDefault(defaultCodeColumn2);
+            if (codeColumn2 < -1 || codeColumn2 >= ComCodekolom2.Items.Count) { codeColumn2 = defaultCodeColumn2; }
+            ComCodekolom2.SelectedIndex = codeColumn2;
         }
 
         private void SaveDefaultsInConfiguration()
@@ -262,7 +266,6 @@ namespace TalviNix.UI.Bewerkingen
             resources.ApplyResources(this.ButOk, "ButOk");
             this.ButOk.Name = "ButOk";
             this.ButOk.Click += new System.EventHandler(this.ButOk_Click);
-            this.ButOk.Enter += new System.EventHandler(this.ButOk_Click);
             // 
             // label1
             // 
