@@ -161,9 +161,13 @@ public class TradBegrGenereerDlg : BDialog
         // The level is read from the first character of the combo text, so only items "1".."9" or
         // resource texts starting with a digit parse; a tenth level "10" would yield 1, and a text
         // not starting with a digit throws FormatException, which ButOk_Click catches and reports.
+        // An empty level or code column selection raises ArgumentException, which ButOk_Click
+        // catches and reports.
+        if (ComNivo.SelectedItem == null || ComCodekolom.SelectedItem == null)
+        {
+            throw new ArgumentException();
+        }
         m_DlgNivInstellingen[0] = int.Parse(ComNivo.SelectedItem.ToString().Substring(0, 1));
-        // Throws NullReferenceException when no code column is selected, which ButOk_Click does
-        // not catch.
         m_DlgNivInstellingen[1] = m_Tabel.KolomIndex(ComCodekolom.SelectedItem.ToString());
     }
 
