@@ -424,7 +424,7 @@ namespace TalviNix.UI.Bewerkingen
 			//
 			// ButOk
 			//
-			this.ButOk.DialogResult = DialogResult.OK;
+			this.ButOk.DialogResult = DialogResult.None;
 			resources.ApplyResources(this.ButOk, "ButOk");
 			this.ButOk.Name = "ButOk";
 			this.ButOk.Click += new EventHandler(this.ButOk_Click);
