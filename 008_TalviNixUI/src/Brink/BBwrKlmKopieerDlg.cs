@@ -108,9 +108,12 @@ namespace TalviNix.UI.Brink
             }
             // Sorted is true, so index 0 is the alphabetically first name, not the first column.
             // This also fires ComCodekolom_SelectedIndexChanged, which sets m_NaarKmlIndex and
-            // re-enables the options by the target's type. With an empty list, this assignment
-            // throws.
-            ComCodekolom.SelectedIndex = 0;
+            // re-enables the options by the target's type. With an empty list, nothing is
+            // selected.
+            if (ComCodekolom.Items.Count > 0)
+            {
+                ComCodekolom.SelectedIndex = 0;
+            }
         }
 
         private void ComCodekolom_SelectedIndexChanged(object sender, EventArgs e)
