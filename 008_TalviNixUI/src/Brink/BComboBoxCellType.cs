@@ -66,10 +66,10 @@ namespace TalviNix.UI.Brink
         public override bool StopEditing()
         {
             // In some cases the item, which was selected, will be deselected or badly configured within the combobox itref.
-            if (ZoekTekst(m_ComboEditor.Text) < 0)
+            if (ZoekTekst(m_ComboEditor.Text) < 0 && m_ComboEditor.List.Count > 0)
             {
                 // The text may be empty or not be the prefix of any item, compared
-                // case-insensitively. In that case the first item is selected before the base
+                // case-insensitively. In that case the first item, if any, is selected before the base
                 // commits. m_ComboEditor must have been set by GetEditorControl.
                 m_ComboEditor.SelectedIndex = 0;
             }
