@@ -1223,9 +1223,10 @@ namespace TalviNix.UI.Brink
               if (rechthoek is not null)
               {
                 BepaalFocusStatus();
+                m_DigitResult = 0d;
                 if (m_BaseTerm._Command == EDigiCommand.OPPERVLAKTE_RECHTHOEK)
                 {
-                  // A zero area or perimeter leaves the earlier DigitResultaten values in place;
+                  // A zero area or perimeter leaves m_DigitResult at zero;
                   // the m_DigitResult check below then decides whether anything is posted.
                   if (rechthoek._Oppervlakte > 0d)
                     DigitResultaten(rechthoek._Oppervlakte, rechthoek._Omtrek, rechthoek);
@@ -1460,6 +1461,7 @@ namespace TalviNix.UI.Brink
             BepaalFocusStatus();
             m_GOMeting._AantalClosed = true;
             Invoke(m_DigitClntDlgte, 1, m_GOMeting, new BDigiEventArgs(1d, EDigiCommand.TOONMETING, m_PostActie, ERekenActie.Vegen, m_BaseTerm._Command), null);
+            Reset(1);
           }
           else
           {
