@@ -50,9 +50,8 @@ namespace TalviNix.UI.Brink
 				foreach (BOpmaakSjabloon opmaak in list)
 				{
 					const int JUSTIFY_WITDH = 20;
-					// The name is padded to 20 characters so UitvoerenOk can recover it by cutting
-					// the first 20 characters of the row; a name longer than 20 would be cut
-					// there.
+					// The name is padded to 20 characters so the columns line up; UitvoerenOk
+					// recovers it by taking the text of the row before the first tab.
 					var outTxt = new StringBuilder(opmaak.Naam.PadRight(JUSTIFY_WITDH));
 
 					// Only shortcuts 0 to 9 get an Alt label; other values get blank padding so
@@ -86,9 +85,9 @@ namespace TalviNix.UI.Brink
 			if (this.m_lbxOpmaken.SelectedItem == null)
 				return;
 
-			// The first 20 characters hold the padded name; Trim removes the padding, so a name
+			// The text before the first tab holds the padded name; Trim removes the padding, so a name
 			// that itself ends in spaces cannot be matched exactly.
-			var naam = this.m_lbxOpmaken.SelectedItem.ToString().SubstringSafe(0, 20).Trim();
+			var naam = this.m_lbxOpmaken.SelectedItem.ToString().Split('\t')[0].Trim();
 			gridChild.VervangOpmaak(naam);
 		}
 
