@@ -313,7 +313,7 @@ namespace TalviNix.UI.Brink
 				ZetVerversStatus(sender, true, ref replacemode, ref pos);
 				return;
 			}
-			if( Multiline & bstandaardverwerking )
+			if( Multiline & bstandaardverwerking && m_GeneralEditor != null )
 			{
 				// The text is written to the cell first so the grid can measure the preferred
 				// height.
