@@ -80,7 +80,7 @@ namespace TalviNix.UI.Brink
 			{
 				string name = form.GetType().Name;
 
-				Point point = form.Location;
+				Point point = formWindowState == FormWindowState.Maximized ? form._RestorePoint : form.Location;
 				if (relatief)
 				{
 					point = _client.PointToClient(point);
@@ -94,15 +94,15 @@ namespace TalviNix.UI.Brink
 				// normal bounds are saved instead.
 				if (formWindowState == FormWindowState.Maximized)
 				{
-					x = form._RestorePoint.X;
-					y = form._RestorePoint.Y;
+					x = point.X;
+					y = point.Y;
 					width = form._RestoreSize.Width;
 					height = form._RestoreSize.Height;
 				}
 				else
 				{
-					x = form.Location.X;
-					y = form.Location.Y;
+					x = point.X;
+					y = point.Y;
 					width = form.Size.Width;
 					height = form.Size.Height;
 				}
