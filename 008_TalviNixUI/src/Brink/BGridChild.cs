@@ -768,9 +768,9 @@ namespace TalviNix.UI.Brink
       IFCTabel tabel = _ActieveTabel as IFCTabel;
       if (tabel != null)
       {
-        // Rows are removed in ascending order at index i. If RijVerwijderen moves the following
-        // rows up, this skips rows.
-        for (int i = vanrij; i <= totenmetrij; i++)
+        // Rows are removed in descending order at index i, so removing a row does not move the
+        // rows that are still to be removed.
+        for (int i = totenmetrij; i >= vanrij; i--)
         {
           tabel.RijVerwijderen(i);
         }
@@ -3258,13 +3258,12 @@ namespace TalviNix.UI.Brink
           {
             if (gestart)
             {
-              string opdrachttekst = string.Format(ProjectResources.BRB0197, vervangen._ZoekTekst, vervangen._VervangTekst);
+              string opdrachttekst = string.Format(ProjectResources.BRB0197, vervangen?._ZoekTekst, vervangen?._VervangTekst);
               GroepOpdrachtenRegistrerenKlaar(ifctabel, opdrachttekst);
             }
 
-            // vervangen is still null if an exception was thrown before it was created, so this
-            // line would then throw inside the finally block.
-            if (vervangen._AantalVervangen >= 0)
+            // vervangen is still null if an exception was thrown before it was created.
+            if (vervangen != null && vervangen._AantalVervangen >= 0)
             {
               BucTitel uctitel = _UcRechts as BucTitel;
               if (uctitel != null)
@@ -4058,7 +4057,7 @@ namespace TalviNix.UI.Brink
       for (int k = 0; k < aantk; k++)
       {
         bool v = false;
-        SDatatype kolomDatatype = tabel.KolomDatatype(k);
+        SDatatype kolomDatatype = tabel.KolomDatatype(opmaak.GeefKolom(k)._TabelKolomNr);
         BEgsVzl bgevz = opmaak.GeefKolomEigenschappen(k);
         if (bgevz != null)
         {
@@ -4153,7 +4152,7 @@ namespace TalviNix.UI.Brink
       int[] vDecim = new int[aantk];
       for (int k = 0; k < aantk; k++)
       {
-        SDatatype kolomDatatype = tabel.KolomDatatype(k);
+        SDatatype kolomDatatype = tabel.KolomDatatype(opmaak.GeefKolom(k)._TabelKolomNr);
         int opmdec = 0;
         if (opmaak.GeefKolom(k)._Datatype._Datatype == EDatatype.Double)
         {
