@@ -346,7 +346,7 @@ namespace TalviNix.UI.Brink
 					default :
 						// de invoer is niet correct geformatteerd, 
 						// melding en terugzetten naar vorige waarde
-						SetEditorValue(m_OrgValue);
+						base.SetEditorValue(m_OrgValue);
 
                         _client.ToonMelding(string.Format(ProjectResources.BRB0145, a_sInvoer));
 				        break;
