@@ -246,7 +246,7 @@ public class BMeetstaatOpmaakUi : IOpmaakUi
             if (sneltoets < 0 || sneltoets > 9)
                 return null;
 
-            foreach (var sjabloon in m_Model._OpmaakSjablonen) {
+            foreach (var sjabloon in m_Model._OpmaakSjablonen ?? Enumerable.Empty<BOpmaakSjabloon>()) {
                 // A template already active is skipped, so pressing its own hotkey again changes
                 // nothing.
                 if (sjabloon.Sneltoets == sneltoets && sjabloon.Id != m_Id) {
