@@ -640,6 +640,11 @@ namespace TalviNix.UI.Brink
                     this.m_FromPage = this.m_PrintDialog.PrinterSettings.FromPage;
                     this.m_ToPage = this.m_PrintDialog.PrinterSettings.ToPage;
                 }
+                else
+                {
+                    this.m_FromPage = 0;
+                    this.m_ToPage = 9999;
+                }
             }
 
             this.InstellenTabel();
@@ -1036,7 +1041,7 @@ namespace TalviNix.UI.Brink
         /// </summary>
         private void InstellenPapierstand()
         {
-            if (this.m_Opmaak != null)
+            if (this.m_Opmaak != null && this.m_PrintDialog != null)
             {
                 PrintDocument document = this.m_PrintDialog.Document;
                 if (document.PrinterSettings.LandscapeAngle != 0)
@@ -1417,8 +1422,11 @@ namespace TalviNix.UI.Brink
                     }
                     for (int i = uitsmeersterkte; i > 0; i--)
                     {
-                        BOpmaakKolom kolomVerbreed = this.m_Opmaak.GeefKolom(kolomIndex + i);
-                        kolombreedte += kolomVerbreed._Breedte;
+                        if (kolomIndex + i < this.m_Opmaak.AantalKolommen())
+                        {
+                            BOpmaakKolom kolomVerbreed = this.m_Opmaak.GeefKolom(kolomIndex + i);
+                            kolombreedte += kolomVerbreed._Breedte;
+                        }
                     }
                 }
 
@@ -1774,7 +1782,7 @@ namespace TalviNix.UI.Brink
                         }
                         for (int i = uitsmeersterkte; i > 0; i--)
                         {
-                            // Unlike PrintRegel, this checks that a spanned column exists in the
+                            // Like PrintRegel, this checks that a spanned column exists in the
                             // layout before reading it.
                             if (kolomIndex + i < this.m_Opmaak.AantalKolommen())
                             {
