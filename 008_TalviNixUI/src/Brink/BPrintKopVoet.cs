@@ -99,7 +99,7 @@ namespace TalviNix.UI.Brink {
         }
 
         /// <summary>
-        /// A copy shares the default font object and the substitution callback with the original.
+        /// A copy gets its own copy of the default font and shares the substitution callback with the original.
         /// Margin, sections and images start empty and must be set again.
         /// </summary>
         public BPrintKopVoet(BPrintKopVoet orig) {
@@ -107,8 +107,8 @@ namespace TalviNix.UI.Brink {
             m_StringFormat.LineAlignment = StringAlignment.Near;
             m_StringFormat.Trimming = StringTrimming.Word;
             m_StringFormat.FormatFlags = StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
-            m_KopVoetUi = new BKopVoetUi(orig.m_KopVoetUi);
-            m_StandaardFont = orig.m_StandaardFont;
+            m_KopVoetUi = orig.m_KopVoetUi == null ? null : new BKopVoetUi(orig.m_KopVoetUi);
+            m_StandaardFont = orig.m_StandaardFont == null ? null : (Font)orig.m_StandaardFont.Clone();
             m_Tijd = orig.m_Tijd;
             m_SubstitueerGegeven = orig.m_SubstitueerGegeven;
         }
