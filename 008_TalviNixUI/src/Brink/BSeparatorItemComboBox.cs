@@ -66,9 +66,11 @@ namespace TalviNix.UI.Brink
 
             string text1;
             string text2;
-            // Items that do not split get nothing drawn beyond the base handling.
-            if (e.Index >= 0 && SplitsTekst(Items[e.Index].ToString(), out text1, out text2))
+            // Items that do not split are drawn whole in the first column.
+            if (e.Index >= 0)
             {
+                if (!SplitsTekst(Items[e.Index].ToString(), out text1, out text2))
+                    text1 = Items[e.Index].ToString();
                 //
                 // Draw the background of the item.
                 //
@@ -92,7 +94,7 @@ namespace TalviNix.UI.Brink
                 e.Graphics.DrawString(text1, this.Font, foreBrush, point1);
 
                 // The tab offset is an absolute x position, not one relative to e.Bounds.Left.
-                Point point2 = new Point(m_TabOffset, e.Bounds.Top);
+                Point point2 = new Point(Math.Max(m_TabOffset, e.Bounds.Left + (int)e.Graphics.MeasureString(text1, this.Font).Width + 5), e.Bounds.Top);
                 e.Graphics.DrawString(text2, this.Font, foreBrush, point2);
 
                 //
