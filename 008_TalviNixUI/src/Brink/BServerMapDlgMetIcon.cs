@@ -140,7 +140,7 @@ namespace TalviNix.UI.Brink
 
             // Matching is on the last path part of the active folder, ignoring case; without a
             // match the first row ("..", if there is one) is selected.
-            string naam = Path.GetFileNameWithoutExtension(m_ActiefMapPad);
+            string naam = Path.GetFileName(m_ActiefMapPad);
 
             foreach (string submap in submappen)
             {
@@ -198,9 +198,8 @@ namespace TalviNix.UI.Brink
 
         private void m_btnOK_Click(object sender, EventArgs e)
         {
-            // Refused when the root may not be chosen and the list is at id 1, even though the
-            // active choice is a subfolder there.
-            if ( ! m_RootMapToegestaan && m_RootMapId == 1) // Root map mag niet
+            // Refused when the root may not be chosen and the active choice is id 1.
+            if ( ! m_RootMapToegestaan && m_ActiefMapId == 1) // Root map mag niet
             {
                 ToonMeldingStr(ProjectResources.BRA014);
             }
