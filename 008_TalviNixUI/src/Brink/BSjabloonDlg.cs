@@ -362,7 +362,8 @@ namespace TalviNix.UI.Brink
 
         /// <summary>
         /// Save buttons are enabled only while the grid has at least one column. In read-only mode
-        /// a later call can enable them again.
+        /// a later call can enable them again. Save As stays off for a layout of a table of the
+        /// unknown kind ("onb"), as Initialiseer sets it.
         /// </summary>
         public void ToonPassief()
         {
@@ -370,7 +371,7 @@ namespace TalviNix.UI.Brink
             bool aantalKoln = SjabloonGrid.BGetColumnCount() > 0;
             _applyButton.Enabled = aantalKoln;
             _saveButton.Enabled = aantalKoln;
-            _saveAsButton.Enabled = aantalKoln;
+            _saveAsButton.Enabled = aantalKoln && !(SjabloonMode == EgsKen.Tabel && _tabel.TabelSoort() == "onb");
         }
 
         /// <summary>
@@ -1043,6 +1044,12 @@ namespace TalviNix.UI.Brink
                 if (cm_Verwijder != null)
                 {
                     cm_Verwijder.ToolClick -= this.VerwijderButton_Click;
+
+                    if (_client.ToolbarsManager.Tools.Exists(CMNU_POPUPMENU_SJABLOON))
+                    {
+                        ((PopupMenuTool)_client.ToolbarsManager.Tools[CMNU_POPUPMENU_SJABLOON]).BeforeToolDropdown -=
+                            PopupMenuTool_BeforeToolDropdown;
+                    }
                 }
 
                 if (cm_Passief != null)
