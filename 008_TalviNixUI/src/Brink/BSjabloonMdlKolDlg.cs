@@ -392,9 +392,9 @@ namespace TalviNix.UI.Brink
 					VerversenTekst();
 			}
 			cm_Volgend.Enabled = i + 1 < m_Model._Kolommen.Count;
-			// The lower bound is index 3, not 0, so the first four columns of the model are never
-			// reached by stepping back. This must match the check above that allows i-- only while
-			// i > 3.
+			// The lower bound is index 3, so stepping back stops at the first column after the
+			// model's three fixed columns (Stuurcode, Afdrukken, Actief). This must match the check
+			// above that allows i-- only while i > 3.
 			cm_Vorig.Enabled = i > 3;
 		}
 
