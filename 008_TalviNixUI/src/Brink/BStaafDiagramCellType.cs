@@ -49,7 +49,7 @@ namespace TalviNix.UI.Brink
 				// Pak de waarde uit de kolom. Vermenigvuldig de waarde met de hoogte van de cell
 				int iVulDeel = (int)value * r.Height / 100;
 
-				int iTeller = r.Height - iVulDeel;
+				int iTeller = r.Top + r.Height - iVulDeel;
 
 				// Creeer een rectangle onderaan de cell. De hoogte wordt bepaald door de waarde uit de kolom 
 				Rectangle rVulkleur = new Rectangle(r.Left, iTeller, r.Width, iVulDeel);
