@@ -301,7 +301,10 @@ namespace TalviNix.UI.Brink
           }
         }
         else
+        {
+          m_Id = opmaakSjabloon.Id;
           return opmaak;
+        }
       }
 
       // Niet gevonden of niet valide: de standaard opmaak
