@@ -181,8 +181,8 @@ public partial class BVrijeTabelChild : BGridChild
 
             //custom formaat
             var selectie = GeefGeselecteerdeRegels();
-            // The custom format is written only when whole rows are selected. Otherwise nothing at
-            // all is put on the clipboard.
+            // The custom format is written only when whole rows are selected. Otherwise only the
+            // plain text is put on the clipboard.
             if (selectie.GeefAantal() > 0)
             {
                 var cfCustom = GeefVrijeTabelData(selectie);
@@ -197,6 +197,10 @@ public partial class BVrijeTabelChild : BGridChild
                     for (int i = 0; i < selectie.GeefAantal(); i++)
                         if (grid != null && grid.GridHeeftFocus())
                             grid.RegelUit();
+            }
+            else
+            {
+                _clipboardManager.Schrijven((typeof(string).ToString(), cfStandaard));
             }
         }
     }
@@ -361,8 +365,9 @@ public partial class BVrijeTabelChild : BGridChild
 
     #region Clipboard
     /// <summary>
-    /// The range is half-open: beginRegel is included, eindeRegel is not. Only numeric, currency
-    /// and integer columns are written, so every other type is left out of the line.
+    /// The range is half-open: beginRegel is included, eindeRegel is not. Tekst, Double and
+    /// Integer columns are written as values, and every other type is written as text, so each
+    /// column keeps its place in the line.
     /// </summary>
     void GeefData(int beginRegel, int eindeRegel, BClipboardSchrijver cs)
     {
@@ -389,6 +394,8 @@ public partial class BVrijeTabelChild : BGridChild
                     int iget = tabel.VeldInteger(j, i, out bool bleeg);
                     cs.SchrijfInt(iget);
                 }
+                if (dat != EDatatype.Tekst && dat != EDatatype.Double && dat != EDatatype.Integer)
+                    cs.SchrijfTekst(tabel.VeldString(j, i));
             }
             cs.SchrijfEindeRegel();
         }
