@@ -1397,9 +1397,9 @@ namespace TalviNix.UI.Brink
                         var lijstStatus = GeefLijstStatus(key, true);
                         if (lijstStatus != EDLStatus.StatusVrij)
                         {
-                            // The key is a list index but is passed here as a list view position;
-                            // the two only match while the view shows the list in its own order.
-                            var status = GeefLviStatus(key, false);
+                            // The key is a list index, so the status is read from the list
+                            // directly.
+                            var status = GeefLijstStatus(key, false);
                             if (status != EDLStatus.StatusInvalide && status != EDLStatus.StatusVervallen)
                                 continue;
                         }
@@ -1876,7 +1876,7 @@ namespace TalviNix.UI.Brink
                 }
             }
 
-            var status = GeefLviStatus(key, true);
+            var status = GeefLijstStatus(key, true);
             // Only free or unknown files may be renamed; any lock state refuses with a warning.
             if (status != EDLStatus.StatusVrij && status != EDLStatus.StatusOnbekend)
             {
