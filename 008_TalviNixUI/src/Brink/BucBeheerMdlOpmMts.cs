@@ -256,7 +256,7 @@ namespace TalviNix.UI.Brink
 			switch (m_Mode)
 			{
 				case BucBeheerModellen.ESjabloonBeheer.DocMeetstaatModel:
-					BepaalVensterStatus();
+					_lanraVan.Beheer.Model_DocMeetstaatModel.SetValue(m_VensterStatus, "User");
 					break;
 				case BucBeheerModellen.ESjabloonBeheer.ProgrammaModel:
 					_lanraVan.Beheer.Model_ProgrammaModel.SetValue(m_VensterStatus, "User");
@@ -322,9 +322,9 @@ namespace TalviNix.UI.Brink
 			}
 			else
 			{
-				// The collapsed height is kept as a percentage of this control's height, not in
-				// pixels. For example, a height of 400 with a 120-pixel section stores 30.
-				m_Grootte[2] = m_BucBeheerMeetstaten.Height * 100 / Height;
+				// The height before collapsing is kept in pixels, so the section can reopen at
+				// that size. For example, a 120-pixel section stores 120.
+				m_Grootte[2] = m_BucBeheerMeetstaten.Height;
 				m_BucBeheerMeetstaten.Dock = DockStyle.None;
 				m_BucBeheerModellen.Dock = DockStyle.Fill;
 				m_BucBeheerMeetstaten.Dock = DockStyle.Bottom;
@@ -371,9 +371,8 @@ namespace TalviNix.UI.Brink
 				m_Splitter.Dock = DockStyle.Top;
 				m_BucBeheerMeetstaten.Dock = DockStyle.Fill;
 
-				// Percentage of the current height, as in ToggleMeetstaten. For example, 100 of
-				// 400 stores 25.
-				m_Grootte[0] = m_BucBeheerModellen.Height * 100 / Height;
+				// Height in pixels, as in ToggleMeetstaten. For example, 100 stores 100.
+				m_Grootte[0] = m_BucBeheerModellen.Height;
 				m_BucBeheerModellen.Height = m_BucBeheerModellen.LabelHoogte();
 			}
 		}
@@ -399,8 +398,8 @@ namespace TalviNix.UI.Brink
 				m_BucBeheerModellen._Splitter.Enabled = false;
 				m_BucBeheerModellen._BucOpmaken.Dock = DockStyle.Bottom;
 
-				// Percentage of this control's height. For example, 88 of 440 stores 20.
-				m_Grootte[1] = pOpmaken.Height * 100 / Height;
+				// Height of the section in pixels. For example, 88 stores 88.
+				m_Grootte[1] = pOpmaken.Height;
 				pOpmaken.Height = pOpmaken.LabelHoogte();
 			}
 		}
