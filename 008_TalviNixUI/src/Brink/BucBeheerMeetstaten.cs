@@ -190,10 +190,8 @@ namespace TalviNix.UI.Brink {
 
             // alle meetstaten tonen
             foreach (BMeetstaat meetstaat in m_Meetstaten) {
-                // A negative model id shows every sheet; zero matches only sheets whose model id
-                // is zero, so the "<=0 means all models" note on m_ModelId holds only for negative
-                // values.
-                if (m_ModelId < 0 || meetstaat._Model._ModelId == m_ModelId) {
+                // A model id of zero or less shows every sheet, as noted on m_ModelId.
+                if (m_ModelId <= 0 || meetstaat._Model._ModelId == m_ModelId) {
                     int overige;
                     int n = meetstaat._MeetstaatDocument.GeefAantalKoppelingen(meetstaat, out overige);
 
