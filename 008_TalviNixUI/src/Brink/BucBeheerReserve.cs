@@ -118,9 +118,9 @@ namespace TalviNix.UI.Brink
                bool wijzigingGemaakt = false;
                while (lSelectItems.Count > lTeller)
                {
-                  // Each item's Tag holds its index into the list view. The item's own Tag then
-                  // gives the index into _BestandenLijst.
-                  int lIndex = (int)lSelectItems[lTeller].Tag;
+                  // The item's current position in the list view is used for the status. The
+                  // item's own Tag then gives the index into _BestandenLijst.
+                  int lIndex = lSelectItems[lTeller].Index;
                   var lItem = _ListView.Items[lIndex];
                   if (GeefLviStatus(lIndex, false) != EDLStatus.StatusGeopend)
                   {
