@@ -615,9 +615,9 @@ namespace TalviNix.UI.Brink
 
             try
             {
-                // When the user is not authorised nothing is deleted and no message is shown, but
-                // refresh stays true and the node is still removed from the tree.
-                if ( IsGebruikerGeautoriseerd( path, _mapContext ) )
+                // When the user is not authorised nothing is deleted, a message is shown and
+                // refresh is turned off so the node stays in the tree.
+                if ( IsGebruikerGeautoriseerd( path, _mapContext, true ) )
                 {
                     // A false return means the store refused the delete; refresh is turned off so
                     // the node stays visible.
@@ -629,6 +629,10 @@ namespace TalviNix.UI.Brink
                         else
                             _client.ToonMelding( ProjectResources.BRA015 );
                     }
+                }
+                else
+                {
+                    refresh = false;
                 }
             }
             catch ( IOException ioexc )
@@ -656,8 +660,10 @@ namespace TalviNix.UI.Brink
             if ( refresh )
             {
                 // The parent's directory moves to the deleted node's parent before the node is
-                // removed, while node.Parent is still reachable; a root node has no parent.
-                _parent._Directory = node.Parent.FullPath;
+                // removed, while node.Parent is still reachable; a root node has no parent, so
+                // the directory is then left as it is.
+                if ( node.Parent != null )
+                    _parent._Directory = node.Parent.FullPath;
 
                 node.Remove();
                 // After Remove, Level is read from the detached node; a removed root rebuilds the
@@ -828,10 +834,12 @@ namespace TalviNix.UI.Brink
                 }
                 else
                 {
-                    // The copied folder's node goes under the node GeefActiviteitNode returns,
-                    // which may differ from doelDir when a drop target differs from the active
-                    // node; that read also clears any pending mouse-down node.
+                    // The copied folder's node goes under the node whose path is doelDir; the
+                    // node GeefActiviteitNode returns is used when it matches, and that read also
+                    // clears any pending mouse-down node.
                     UltraTreeNode currentDirNode = this.GeefActiviteitNode();
+                    if ( currentDirNode != null && string.Compare( currentDirNode.FullPath, doelDir, true ) != 0 && _treeView.Nodes.Count > 0 )
+                        currentDirNode = ZoekNodeOpPad( _treeView.Nodes[0], doelDir );
                     if ( currentDirNode == null )
                         return false;
 
@@ -938,6 +946,21 @@ namespace TalviNix.UI.Brink
                 updateListView = true;
 
             return docunnis;
+        }
+
+        private static UltraTreeNode ZoekNodeOpPad ( UltraTreeNode node, string pad )
+        {
+            if ( string.Compare( node.FullPath, pad, true ) == 0 )
+                return node;
+
+            foreach ( UltraTreeNode kind in node.Nodes )
+            {
+                UltraTreeNode gevonden = ZoekNodeOpPad( kind, pad );
+                if ( gevonden != null )
+                    return gevonden;
+            }
+
+            return null;
         }
 
         private void TreeView_AfterSelect ( object sender, SelectEventArgs e )
