@@ -866,20 +866,21 @@ public partial class BucGrid : BUserControl
       if (bclear)
       {
          Hertekenen(false);
-         m_Opmaak.ResetKolomActies();
+         m_Opmaak?.ResetKolomActies();
          WisSjabloonEigenschappen();
          // verwijder de bestaande headers
          m_Verdeler.BSetColumnHeaderRowCount(0);
          m_Verdeler.BSetColumnHeaderRowCount(1);
       }
-      // With bclear and no table, the method returns before Hertekenen(true). Drawing stays
-      // switched off.
+      // With bclear and no table, drawing is switched back on before the method returns.
       if (m_Opmaak is null && m_Tabel is null)
       {
+         if (bclear) Hertekenen(true);
          return;
       }
       if (m_Tabel is null)
       {
+         if (bclear) Hertekenen(true);
          return;
       }
       if (m_Opmaak is null)
