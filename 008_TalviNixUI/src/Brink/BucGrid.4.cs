@@ -939,6 +939,10 @@ namespace TalviNix.UI.Brink
 		public void WisCellen()
 		{
 			IFCTabel ft = _Tabel as IFCTabel;
+			if (ft == null)
+			{ // Geen wijzigbare tabel.
+				return;
+			}
 			int kol1 = -1;
 			int kol2 = -1;
 			int rij1 = -1;
