@@ -214,7 +214,8 @@ namespace TalviNix.UI.Brink
 
         /// <summary>
         /// Writes a double as decimal and returns true on success. Returns false when val is
-        /// infinite (nothing is written) or when the cast or write throws an ArgumentException, in
+        /// infinite (nothing is written) or when the cast or write throws an ArgumentException or
+        /// OverflowException, in
         /// which case the cell is set to 0.0 and a line is logged.
         /// </summary>
         public bool BSetFloat(int kol, int rij, double val)
@@ -231,7 +232,7 @@ namespace TalviNix.UI.Brink
                     return true;
                 }
             }
-            catch (ArgumentException Fout)
+            catch (Exception Fout) when (Fout is ArgumentException || Fout is OverflowException)
             {
                 _logger.LogExceptionWithMessage(Fout);
 
