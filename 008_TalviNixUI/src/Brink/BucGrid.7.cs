@@ -346,7 +346,7 @@ namespace TalviNix.UI.Brink
             //Heeft de cel EditMode aan staan? Dan GridFocus verplaatsen.
 
             if (acceptsArrowKeys == FarPoint.Win.SuperEdit.AcceptsArrowKeys.Never &&
-                BGetEditMode() && BGetActiveRowIndex() > 1)
+                BGetEditMode() && BGetActiveRowIndex() > 0)
             {
                 int kolom = BGetActiveColumnIndex();
                 int rij = BGetActiveRowIndex();
