@@ -320,7 +320,7 @@ namespace TalviNix.UI.Brink
 
             // The search is limited to the single column kol, forward only, on this sheet. row
             // stays -1 if nothing is found.
-            m_FPSpread.Search(0, text, CaseSensitive, false, entireSheet, searchBackWards, startrij, kol, eindrij, kol, ref col, ref row);
+            m_FPSpread.Search(0, text, CaseSensitive, false, entireSheet, searchBackWards, startrij, kol, eindrij, kol, ref row, ref col);
             return row;
         }
 

@@ -812,10 +812,10 @@ namespace FarPoint.Win.Spread
         /// <summary>
         /// Looks for a cell whose text contains (or with <paramref name="exactMatch"/> equals) the
         /// text, row by row within the block (or the whole sheet), forwards or backwards. The cell
-        /// found is given in <paramref name="foundColumn"/> and <paramref name="foundRow"/>, else both stay as they were.
+        /// found is given in <paramref name="foundRow"/> and <paramref name="foundColumn"/>, else both stay as they were.
         /// </summary>
         public bool Search(int sheetIndex, string searchString, bool matchCase, bool exactMatch, bool entireSheet, bool searchBackward,
-                           int rowStart, int columnStart, int rowEnd, int columnEnd, ref int foundColumn, ref int foundRow)
+                           int rowStart, int columnStart, int rowEnd, int columnEnd, ref int foundRow, ref int foundColumn)
         {
             if (sheetIndex < 0 || sheetIndex >= m_Sheets.Count || searchString == null) return false;
             var sheet = m_Sheets[sheetIndex];
