@@ -1155,7 +1155,6 @@ public partial class BucGrid : BUserControl
 		{
 			kIndex = m_SheetView.ColumnCount;
 		}
-		m_SheetView.ColumnCount += aantal;
 		m_SheetView.Columns.Add(kIndex, aantal);
 	}
 
