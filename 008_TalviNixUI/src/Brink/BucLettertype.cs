@@ -234,16 +234,9 @@ namespace TalviNix.UI.Brink
                     m_HuidigeFontStijlen.Add(FontStyle.Bold | FontStyle.Italic);
                 }
 
-                // Nothing here makes these checkboxes visible again, so once a family lacks the
-                // effect they stay hidden for later families too.
-                if (!fontFamily.IsStyleAvailable(FontStyle.Strikeout))
-                {
-                    m_Letck_FontStrikethru.Visible = false;
-                }
-                if (!fontFamily.IsStyleAvailable(FontStyle.Underline))
-                {
-                    m_Letck_FontUnderline.Visible = false;
-                }
+                // Each checkbox is shown only when the selected family offers the effect.
+                m_Letck_FontStrikethru.Visible = fontFamily.IsStyleAvailable(FontStyle.Strikeout);
+                m_Letck_FontUnderline.Visible = fontFamily.IsStyleAvailable(FontStyle.Underline);
 
                 var stijl = FontStyle.Regular;
                 var vorigeStijl = 0;
@@ -420,6 +413,10 @@ namespace TalviNix.UI.Brink
         private void ucpLetcbForeColorColorChanged(object sender, EventArgs e)
         {
             var huidigeKleur = ucpLetcbForeColor.Color;
+            if (m_LayoutInit || huidigeKleur == m_Color)
+            {
+                return;
+            }
             // SetFontKleur checks the status with the old m_Color. The call below repeats the
             // check after m_Color is updated.
             SetFontKleur(huidigeKleur);
@@ -605,7 +602,7 @@ namespace TalviNix.UI.Brink
                 fStyle &= ~FontStyle.Regular;
                 fStyle &= ~FontStyle.Strikeout;
 
-                FontFamily fontFamily = new FontFamily(m_Lettb_FontName.Text);
+                FontFamily fontFamily = new FontFamily(fName);
 
                 // With no selection the first style is used. If the family lacks the selected
                 // style, the first available style is used. The list is filled in the order
