@@ -1073,7 +1073,11 @@ namespace TalviNix.UI.Brink
                 else
                 {
                     int rijSoort = i - m_SjbColHeaderRows;
-                    _Opmaak.GeefRijSoort(rijSoort)._Eigenschappen.Wijzigen(EgsID.Opmaak_RijHoogte, BGetRowHeight(i));
+                    BOpmaakRijSoort ors = _Opmaak.GeefRijSoort(rijSoort);
+                    if (ors != null)
+                    {
+                        ors._Eigenschappen.Wijzigen(EgsID.Opmaak_RijHoogte, BGetRowHeight(i));
+                    }
                 }
             }
         }
@@ -1177,6 +1181,7 @@ namespace TalviNix.UI.Brink
                 // advances the insert column, so several dropped names land side by side in order.
                 String[] strArr = (e.Data.GetData(DataFormats.Text) as string).Split(',');
                 int y=0;
+                int startKol = c;
                 foreach(String str in strArr)
                 {
                     if (ToevoegenKolom(str,c))
@@ -1192,7 +1197,7 @@ namespace TalviNix.UI.Brink
                 // present insert no empty grid columns.
                 if (y != 0)
                 {
-                    BAddColumns(c, y);
+                    BAddColumns(startKol, y);
                     m_SjabloonDlgParent.ToonActief(false);
                     m_SjabloonDlgParent.ToonPassief();
                 }
