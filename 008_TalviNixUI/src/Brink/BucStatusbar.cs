@@ -106,9 +106,9 @@ public class BucStatusbar : BUserControl, IBucStatusbar
 
     public void UpdateValue(int gedaan, int totaal)
     {
-        // Integer percentage rounded down, e.g. 3 of 8 gives 300 / 8 = 37. A totaal of zero throws
-        // DivideByZeroException, and a gedaan above about 21 million overflows the product.
-        UpdateValue((gedaan * 100) / totaal);
+        // Integer percentage rounded down, e.g. 3 of 8 gives 300 / 8 = 37. A totaal of zero resets
+        // the bar, and a gedaan above about 21 million overflows the product.
+        UpdateValue(totaal == 0 ? 0 : (gedaan * 100) / totaal);
     }
 
     public void UpdateValue(int perc)
@@ -323,6 +323,7 @@ public class BucStatusbar : BUserControl, IBucStatusbar
         if (m_StatusBar.Panels.Count > index)
         {
             int verschil = breed - m_StatusBar.Panels[index].Width;
+            m_StatusBar.Panels[index].Width = breed;
 
             // The progress bar only shifts right when the panel would grow; shrinking leaves it in
             // place.
