@@ -54,8 +54,13 @@ namespace TalviNix.UI.Brink
 				}
 				else
 				{
-					// Only the reference is dropped here; the panel and label created by
-					// MaakTitelBalk stay in the control tree.
+					// The panel and label created by MaakTitelBalk are removed from the control tree.
+					if (m_TitelPanel != null)
+					{
+						base.Controls.Remove(m_TitelPanel);
+						m_TitelPanel.Dispose();
+						m_TitelPanel = null;
+					}
 					m_Label = null;
 				}
 				Invalidate();
@@ -89,10 +94,10 @@ namespace TalviNix.UI.Brink
 				}
 				else
 				{
-					// When leaving a left dock, the label's width becomes the control's height,
+					// When leaving a left dock, the label's width becomes the label's height,
 					// carrying the strip's thickness back across.
 					int height = m_Label.Size.Width;
-					base.Height = height;
+					m_Label.Height = height;
 				}
 				m_Label.Dock = value;
 			}
@@ -246,7 +251,7 @@ namespace TalviNix.UI.Brink
 			m_Label.ForeColor = System.Drawing.SystemColors.HighlightText;
 			m_Label.Name = "m_Label";
 			m_Label.AutoEllipsis = true;
-			m_Label.Text = ProjectResources.BRB0426;
+			m_Label.Text = m_Titel;
 			m_Label.BackColorChanged += OnLabel_BackColorChanged;
 			// This runs after m_Label is assigned, so the setter's null check passes and the
 			// product image can be applied.
