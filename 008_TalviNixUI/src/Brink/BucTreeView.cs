@@ -193,12 +193,9 @@ public class BucTreeView : BUserControl
             /// </summary>
             public void ShortcutsVrijgeven()
             {
-                if (m_TreeView.SelectedNode == null)
-                    return;
-
                 // While a label is being edited F2 stays in place; removing it now would end or
                 // disturb the edit.
-                if (!m_TreeView.SelectedNode.IsEditing)
+                if (m_TreeView.SelectedNode == null || !m_TreeView.SelectedNode.IsEditing)
                     cm_BgrClcTvwHernoem.SharedProps.Shortcut = System.Windows.Forms.Shortcut.None;
 
                 cm_BgrClcTvwVerwijder.SharedProps.Shortcut = System.Windows.Forms.Shortcut.None;
