@@ -150,9 +150,9 @@ namespace TalviNix.UI.Brink
 
 			m_ZV = new BZoekvenster(m_ZVC);
 
-			// The combo box is filled only while the panel is already visible, checked before
-			// Visible is set from wasBucZoekVisible.
-			if (Visible)
+			// The combo box is filled when the panel is already visible or is about to be shown,
+			// checked before Visible is set from wasBucZoekVisible.
+			if (Visible || wasBucZoekVisible)
 			{
 				VulComboBox();
 			}
