@@ -355,7 +355,8 @@ namespace TalviNix.UI.Brink
                 if (m_SluitKnop == false)
                 {
                     m_SluitKnop = true;
-                    m_SluitButton.Visible = m_SluitButton.Enabled = true;
+                    if (m_SluitButton != null)
+                        m_SluitButton.Visible = m_SluitButton.Enabled = true;
                 }
                 m_ZwevendForm.Activated -= ZwevendForm_Activated;
                 m_ZwevendForm.Deactivate -= ZwevendForm_Deactivate;
