@@ -7,7 +7,7 @@ namespace TalviNix.UI.Brink
   /// COM import by IID; the GUID and signature must match the native interface.
   /// </summary>
   [ComImport]
-  [Guid ("BBC48804-088F-4EA7-B11F-BADC5BDB73D6")]
+  [Guid ("6D5140C1-7436-11CE-8034-00AA006009FA")]
   [InterfaceType (ComInterfaceType.InterfaceIsIUnknown)]
   public interface UCOMIServiceProvider
   {
