@@ -35,13 +35,13 @@ namespace TalviNix.UI.BrinkKostenbestand
 
 		public BTerugKoppeling<Verzameling<T>> GetVerzameling<T>(string url, BLeesQuery query)
 		{
-			var (content, _) = _wrapper.RunTask<(string, string)>(_kostenDbHttpClient.Post(url, JsonConvert.SerializeObject(query)));
+			var (content, statuscode) = _wrapper.RunTask<(string, string)>(_kostenDbHttpClient.Post(url, JsonConvert.SerializeObject(query)));
 
 			if (string.IsNullOrEmpty(content))
 			{
-				// Unlike the other methods, a failed request here returns an empty result without
-				// the error flag or status.
-				return new BTerugKoppeling<Verzameling<T>>(); 
+				// Like the other methods, a failed request here returns an error result carrying
+				// the HTTP status name.
+				return new BTerugKoppeling<Verzameling<T>>() { Fout = true, EMelding = EMeldingen.AlgemeneFout, Melding = statuscode };
 			}
 
 			return JsonConvert.DeserializeObject<BTerugKoppeling<Verzameling<T>>>(content);
