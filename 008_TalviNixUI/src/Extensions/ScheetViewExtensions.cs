@@ -39,9 +39,9 @@ public static class ScheetViewExtensions
         {
             var from = selection.Row;
             var to = selection.Row + selection.RowCount;
-            // Row and Column -1 together mean the whole sheet is selected, so every row is
+            // Row -1 means whole columns or the whole sheet are selected, so every row is
             // covered.
-            if (selection.Row == -1 && selection.Column == -1)
+            if (selection.Row == -1)
             {
                 from = 0;
                 to = sheetView.RowCount;
