@@ -20,14 +20,14 @@ internal class IasBegrotingManager : IIBBegrotingManager
     public IEnumerable<IBArticleInformation> GetIBArticlesInformation()
     {
         // Only unblocked middelen with an IB code, a supplier GLN code and a price date are passed
-        // on. Ordering by price date before grouping makes First() pick the oldest-dated entry per
-        // IB code.
+        // on. Ordering by price date before grouping makes First() pick the most recently dated entry
+        // per IB code.
         var results = _actiefBegrotingMiddelen
             .GeefMiddelen()
             .Where(IsNotBlocked)
             .Where(HasIBCodeAndLeverancierInfo)
             .Select(middel => new IBArticleInformation(middel._IBCode, middel._LevGlnCode, middel._LevArtPrijsDatum!.Value, GetIBDomain(middel)))
-            .OrderBy(info => info.LastUpdated)
+            .OrderByDescending(info => info.LastUpdated)
             .GroupBy(info => info.IBCode)
             .Select(g => g.First());
 
@@ -36,10 +36,10 @@ internal class IasBegrotingManager : IIBBegrotingManager
 
     /// <summary>
     /// The host of the middel's own URL wins; with no URL the configured default domain is used. A
-    /// non-empty URL that is not absolute makes the Uri constructor throw.
+    /// non-empty URL that is not absolute also falls back to the configured default domain.
     /// </summary>
     private string GetIBDomain(BMiddel middel) =>
-        string.IsNullOrEmpty(middel._Url) ? defaultIBDomain : new Uri(middel._Url).Host;
+        string.IsNullOrEmpty(middel._Url) || !Uri.TryCreate(middel._Url, UriKind.Absolute, out var uri) ? defaultIBDomain : uri.Host;
 
     public IEnumerable<IBSupplierInformation> GetIBSuppliersInformation()
     {
