@@ -189,14 +189,14 @@ namespace TalviNix.UI.MJOBRapportage
 
             while (handelingen.Count != 0)
             {
-                int groep = -1;
+                int? groep = null;
                 int maxHie = -1;
                 for (int i = handelingen.Count - 1; i >= 0; i--)
                 {
                     BRapportScenarioHandeling handeling = handelingen[i];
                     // The first action visited sets the group for this pass. Every action in that
                     // group, including group -1, is taken out, so the loop always ends.
-                    if (groep < 0)
+                    if (groep == null)
                         groep = handeling._HieGroep;
 
                     if (groep == handeling._HieGroep)
