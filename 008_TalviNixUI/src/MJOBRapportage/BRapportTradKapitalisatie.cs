@@ -176,7 +176,7 @@ namespace TalviNix.UI.MJOBRapportage
             {
                 m_Peiljaar = DateTime.Today.Year;
             }
-            if (!int.TryParse(uceOPeriode.SelectedItem.ToString(), out m_Periode))
+            if (!int.TryParse(uceOPeriode.SelectedItem?.ToString(), out m_Periode))
             {
                 m_Periode = 30;
             }
