@@ -224,9 +224,9 @@ namespace TalviNix.UI.MJOBRapportage
 
         private static void FaseerGroep(List<BRapportDataRegel> groepRegels, int maxhie)
         {
-            // Levels are handled from the highest hie down to 0. A line is checked only against
+            // Levels are handled from hie 0 up to the highest. A line is checked only against
             // lines with a lower hie, so those are the ones it yields to.
-            for (var hie = maxhie; hie >= 0; hie--)
+            for (var hie = 0; hie <= maxhie; hie++)
             {
                 foreach (var regel in groepRegels)
                 {
