@@ -372,6 +372,7 @@ public class BPrintMeetstaat: BPrintDoc
 			m_Structuur.LeesBegrotingsRegel(m_StuIndex);
 			IBegrotingsRegel	bgrRegel = m_Structuur[m_StuIndex]._Regel;
 			m_Meetstaat=m_Begroting.GeefMeetstaat(bgrRegel);
+			if(m_Meetstaat == null) { m_MeetstaatPagina=-1; }
 			bool	magMeetstaat=MagMeetstaatAfdrukken();
 			bool	magBgrRegel=MagBgrRegelAfdrukken(bgrRegel,magMeetstaat);
 			// A sheet linked to several estimate lines is printed only the first time. Later lines
@@ -712,9 +713,9 @@ public class BPrintMeetstaat: BPrintDoc
 			BewaarMeetstaatPagina();
 			if(reeksTitelRegel)
 			{
-				// Gives back the text line and three single-rule heights reserved for the title
-				// row, so a "-" row adds only the header and its column headings.
-				m_Y -= (tekstHoogte + c_EnkeleStreepHoogte + c_EnkeleStreepHoogte + c_EnkeleStreepHoogte);
+				// Gives back the height reserved for the title row, so a "-" row adds only the
+				// header and its column headings.
+				m_Y -= (regelHoogte - (regelY - yPos));
 				return;
 			}
 		}
