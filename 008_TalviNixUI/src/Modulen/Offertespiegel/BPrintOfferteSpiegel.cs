@@ -66,6 +66,7 @@ namespace TalviNix.UI.Modulen.Offertespiegel
       m_Afdrukgegevens.Reset();
       m_PrintOnderdelen = c_PrintSpiegels | c_PrintVoorblad;
       m_InitPrintRegels = true; 
+      m_MinOfferteIndex = 0;
       
       base.BijBeginPrint(sender, pea);
     }
