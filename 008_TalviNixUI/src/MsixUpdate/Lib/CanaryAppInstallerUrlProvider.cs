@@ -20,17 +20,17 @@ public sealed class CanaryAppInstallerUrlProvider : ICanaryAppInstallerUriProvid
     public async Task<Uri> GetCanaryAppInstallerUri(Uri appInstallerUri)
     {
         var (baseUri, appInstallerName) = ParseAppInstallerUrlWithPotentialCanarySegment(appInstallerUri);
-        // Companies outside the rollout keep the channel URI unchanged, and the name lookup is
+        // Companies outside the rollout get the channel URI without any canary segment, and the name lookup is
         // only made for included companies.
         if (!await canaryReleaseApi.IsCompanyIncludedInOngoingCanaryRelease(baseUri, _companyId))
         {
-            return appInstallerUri;
+            return new Uri($"{baseUri}/{appInstallerName}");
         }
 
         string? canaryReleaseName = await canaryReleaseApi.GetActiveCanaryReleaseName(baseUri);
         if (string.IsNullOrEmpty(canaryReleaseName))
         {
-            return appInstallerUri;
+            return new Uri($"{baseUri}/{appInstallerName}");
         }
 
         return new Uri($"{baseUri}/canary-releases/{canaryReleaseName}/{appInstallerName}");
