@@ -413,6 +413,7 @@ namespace TalviNix.UI.Programma
                     }
                 }
 
+                Array.Resize(ref allOpmaken, i);
                 VulComboBoxOpmaak(opmParameters, allOpmaken);
             }
 
