@@ -179,6 +179,7 @@ public class BAchtergrondWerker : IAchtergrondwerker, IDisposable
     private void Werken(object sender, DoWorkEventArgs e)
     {
         m_Werk.Uitvoeren(m_Werk._Argument);
+        e.Cancel = m_WerkBackgroundWorker.CancellationPending;
     }
 
     private void VoortgangMelden(int perc)
