@@ -1019,14 +1019,15 @@ public partial class OpenBestandService : IOpenBestandService
             return false;
         }
 
-        // True is returned once the user agrees, even if the release fails; only a successful
-        // release refreshes the overview.
+        // True is returned only when the release succeeds; a successful release also refreshes
+        // the overview.
         if (_asyncHelper.RunSync(begrotingDb.Vrijgeven))
         {
             _client.VerversBeheer(begrotingDb);
+            return true;
         }
 
-        return true;
+        return false;
     }
 
     private static void BerekeningTbvRaamovereenkomst(IBegroting bgr) // UI-160747
