@@ -44,11 +44,11 @@ namespace TalviNix.UI.Programma
     /// </summary>
     private void ToonBackStageView(EBackStageTab index, bool bijOpstarten)
     {
-      // At startup the application menu is only dropped down when it reports itself open; outside
+      // At startup the application menu is only dropped down when it is not open yet; outside
       // startup it is always dropped down before a page is chosen.
       if (bijOpstarten)
       {
-        if (TradToolBarsManager.Ribbon.ApplicationMenu2010.IsOpen)
+        if (!TradToolBarsManager.Ribbon.ApplicationMenu2010.IsOpen)
         {
           TradToolBarsManager.Ribbon.ApplicationMenu2010.DropDown();
         }
@@ -700,24 +700,23 @@ namespace TalviNix.UI.Programma
         var container = e.Tool as PopupControlContainerTool;
         if (container != null)
         {
-          // The caption is split on whitespace and the second word is read, so a caption with a
-          // single word throws IndexOutOfRangeException before any panel is filled; a caption of
-          // two or more words matches a section by that word even when the container is not listed
-          // under the matching application-menu item.
+          // The caption is split on whitespace and every word is read, so a caption matches a
+          // section by any of its words even when the container is not listed under the matching
+          // application-menu item.
           var feature = container.CustomizerCaptionResolved.Split();
           // The five flags are not exclusive; the if/else chain below gives priority in the order
           // eigenschappen, beheren, nieuw, instellingen, help, so a container that matches several
           // sections is handled only by the first.
           var instellingen = ((PopupMenuTool)TradToolBarsManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools["ApplicationMenuInstellingen"]).Tools.Contains(container) ||
-                             feature[1].Contains("Instellingen");
+                             feature.Any(w => w.Contains("Instellingen"));
           var eigenschappen = ((PopupMenuTool)TradToolBarsManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools["ApplicationMenuEigenschappen"]).Tools.Contains(container) ||
-                              feature[1].Contains("Eigenschappen");
+                              feature.Any(w => w.Contains("Eigenschappen"));
           var beheren = ((PopupMenuTool)TradToolBarsManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools["ApplicationMenuBegrotingsbeheer"]).Tools.Contains(container) ||
-                        feature[1].Contains("Beheren");
+                        feature.Any(w => w.Contains("Beheren"));
           var nieuw = ((PopupMenuTool)TradToolBarsManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools["ApplicationMenuNieuw"]).Tools.Contains(container) ||
-                      feature[1].Contains("Nieuw");
+                      feature.Any(w => w.Contains("Nieuw"));
           var help = ((PopupMenuTool)TradToolBarsManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools["ApplicationMenuHelp"]).Tools.Contains(container) ||
-                     feature[1].Contains("Help");
+                     feature.Any(w => w.Contains("Help"));
 
           if (eigenschappen)
           {
@@ -1050,7 +1049,7 @@ namespace TalviNix.UI.Programma
 
           case "ZoomX":
             {
-              ZetInEnUitZoomen(m_ActiefTradRefChild?._ActieveGrid.ZoomFactor);
+              ZetInEnUitZoomen(m_ActiefTradRefChild?._ActieveGrid?.ZoomFactor);
               break;
             }
         }
