@@ -227,10 +227,10 @@ namespace TalviNix.UI.Programma
                 }
 
                 var currentMru = mruValues.GetValues().Select(x => (object)x.Value).ToList();
-                // When the stored values already match the menu items in count and content,
+                // When the stored values already match the menu items in count, content and order,
                 // writing is skipped so the settings are not rewritten needlessly.
                 if (currentMru.Count == aantal && currentMru.Count == mruListTool.ListToolItems.Count &&
-                    Array.TrueForAll(mruListTool.ListToolItems.All, x => currentMru.Contains(((ListToolItem)x).Key)))
+                    mruListTool.ListToolItems.All.Cast<ListToolItem>().Select(x => (object)x.Key).SequenceEqual(currentMru))
                 {
                     // Do not update, as everything is precisely the same as it was.
                     return;
