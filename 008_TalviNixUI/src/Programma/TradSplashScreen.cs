@@ -90,7 +90,10 @@ namespace TalviNix.UI.Programma
             _instance = new(lanraVan);
             // The window handle is created inside Application.Run on a pool thread, so other
             // threads must go through Invoke.
-            Task.Run(() => Application.Run(_instance));
+            TaskCompletionSource handleReady = new(TaskCreationOptions.RunContinuationsAsynchronously);
+            _instance.HandleCreated += (_, _) => handleReady.TrySetResult();
+            Task runTask = Task.Run(() => Application.Run(_instance));
+            Task.WaitAny(handleReady.Task, runTask);
 
             return _instance;
         }
