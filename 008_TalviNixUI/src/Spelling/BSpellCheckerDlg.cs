@@ -206,6 +206,7 @@ public class BSpellCheckerDlg : BDialog, IBSpellCheckerDlg
     {
         m_ubtWijzigen.Enabled = true;
         m_FoutIndex = 0;
+        m_PositieCorrectie = 0;
 
         if (spellErrors != null)
         {
@@ -324,6 +325,7 @@ public class BSpellCheckerDlg : BDialog, IBSpellCheckerDlg
             // Words in the change-all map are replaced without asking.
             if ((m_AllenWijzigen.Count > 0) && m_AllenWijzigen.ContainsKey(checkedWord))
             {
+                m_utbNietInWoordenlijst.Text = checkedWord;
                 Wijzigen(m_AllenWijzigen[checkedWord]);
             }
         }
