@@ -52,9 +52,8 @@ namespace TalviNix.Data.Migrations
 
         private static void ApplyExecuteGrantForStoredProcedures(MigrationBuilder builder)
         {
-            // sys.procedures covers stored procedures in every schema. The grant is nevertheless
-            // issued against dbo.
-            BuildGrantQuery(builder, "SELECT [name] FROM sys.procedures", EXECUTE_GRANT);
+            // Only the procedures of schema dbo, because the grant is issued against dbo.
+            BuildGrantQuery(builder, "SELECT [name] FROM sys.procedures WHERE schema_id = SCHEMA_ID('dbo')", EXECUTE_GRANT);
         }
         
         private static void ApplySelectGrantForUserDefinedFunctions(MigrationBuilder builder)
@@ -62,7 +61,7 @@ namespace TalviNix.Data.Migrations
             // Type 'TF' selects only multi-statement table-valued functions. Inline table-valued
             // functions ('IF') and scalar functions ('FN') are not picked up by this query. SELECT
             // is the permission that allows a TF to be used in a FROM clause.
-            BuildGrantQuery(builder, "SELECT [name] FROM sys.objects WHERE type = 'TF'", SELECT_GRANT);
+            BuildGrantQuery(builder, "SELECT [name] FROM sys.objects WHERE type = 'TF' AND schema_id = SCHEMA_ID('dbo')", SELECT_GRANT);
         }
 
         private static void ApplyCrudGrantsForTables(MigrationBuilder builder)
@@ -70,7 +69,7 @@ namespace TalviNix.Data.Migrations
             // sys.tables lists user tables only, so views get no grant here. Each table is granted
             // with its name in brackets, so names such as user, which is a reserved word, still
             // produce a valid statement.
-            BuildGrantQuery(builder, "SELECT [name] FROM sys.tables", CRUD_GRANT);
+            BuildGrantQuery(builder, "SELECT [name] FROM sys.tables WHERE schema_id = SCHEMA_ID('dbo')", CRUD_GRANT);
         }
         
         private static void ApplyExecuteGrantForUserDefinedTableTypes(MigrationBuilder builder)
@@ -78,7 +77,7 @@ namespace TalviNix.Data.Migrations
             // The filter on is_user_defined and is_table_type selects table types only. These are
             // the types that table-valued parameters use, and EXECUTE on them is needed to pass
             // such a parameter to a procedure.
-            BuildTypeGrantQuery(builder, "SELECT name FROM sys.types WHERE is_user_defined = 1 AND is_table_type = 1", EXECUTE_GRANT);
+            BuildTypeGrantQuery(builder, "SELECT name FROM sys.types WHERE is_user_defined = 1 AND is_table_type = 1 AND schema_id = SCHEMA_ID('dbo')", EXECUTE_GRANT);
         }
 
         private static void BuildTypeGrantQuery(MigrationBuilder builder, string objectQuery, string grantName)
@@ -109,7 +108,7 @@ namespace TalviNix.Data.Migrations
         /// <summary>
         /// objectQuery must return exactly one column of object names. The cursor fetches that
         /// column into an NVARCHAR(128), which is the length of a SQL Server identifier (sysname).
-        /// The grant always targets schema dbo, because the queries do not filter by schema.
+        /// The grant always targets schema dbo, so the queries take the objects of dbo only.
         /// </summary>
         private static void BuildGrantQuery(MigrationBuilder builder, string objectQuery, string grantName)
         {
