@@ -47,7 +47,7 @@ namespace TalviNix.Data.Migrations
         /// permission from here and needs its own grant.
         /// </summary>
         private static void ApplyExecuteGrantForStoredProcedures(MigrationBuilder builder)
-            => BuildGrantQuery(builder, "SELECT [name] FROM sys.procedures", EXECUTE_GRANT);
+            => BuildGrantQuery(builder, "SELECT [name] FROM sys.procedures WHERE schema_id = SCHEMA_ID('dbo')", EXECUTE_GRANT);
 
         private static void BuildGrantQuery(MigrationBuilder builder, string objectQuery, string grantName)
             => builder.Sql(
