@@ -7,6 +7,7 @@ using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
+using TalviNix.Data.MSSQL;
 using TalviNix.Data.MSSQL.Extensions;
 using TalviNix.Data.MSSQL.Models;
 using TalviNix.DependencyConfiguration;
@@ -222,6 +223,20 @@ public class MSSQLTests
             Assert.Equal(new[] { "Calculatoren", "Uitvoerders" }, autorisatie._lbRollen.Items.Cast<BListboxItemGegevens>().Select(r => r._Tekst).ToArray());
             Assert.Equal(new[] { "Archief" }, Control<ListBox>(autorisatie, "m_lvMappen").Items.Cast<string>().ToArray());
         }
+    }
+
+    /// <summary>
+    /// An estimate with no lines stored on the server yet (a new one) takes its ids from 1 on: the
+    /// highest stored id is 0.
+    /// </summary>
+    [Fact]
+    public void HoogsteIdVanEenBegrotingZonderOpgeslagenRegelsIsNul()
+    {
+        using var verbinding = new SqliteConnection("Data Source=:memory:");
+        SqlServerContextOpSqlite(verbinding, _ => { });
+        BBegroting begroting = BegrotingTests.MaakBegroting();
+
+        Assert.Equal(0, new SqlMaxIdBepaler(new BegrotingMSSQLServer(begroting, 5, 1)).BepaalMaxId(begroting));
     }
 
     /// <summary>
