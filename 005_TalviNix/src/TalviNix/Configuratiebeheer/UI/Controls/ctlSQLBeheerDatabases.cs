@@ -534,7 +534,10 @@ namespace TalviNix.Configuratiebeheer.UI.Controls
                     }
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(this, exc.Message, "Aanmaken database", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 ZetUpdateStatus(string.Empty);
