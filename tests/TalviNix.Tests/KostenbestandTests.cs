@@ -62,6 +62,27 @@ public class KostenbestandTests
         Assert.Equal(88.95m, gevonden.Entiteiten[0].eenheidsprijs);
     }
 
+    /// <summary>A paged read that the server answers with a non-success status comes back as a failure.</summary>
+    [Fact]
+    public void EenMislukteGepagineerdeLeesactieGeeftEenFout()
+    {
+        var services = new ServiceCollection();
+        services.AddSingleton<IKostenDbHttpClient, Serverfout>();
+        IoC.Init(services);
+
+        var result = new KostenDbClient().GetVerzameling<BElement>("elementen", new BLeesQuery()).Result;
+
+        Assert.True(result.Fout);
+        Assert.Equal("InternalServerError", result.Melding);
+    }
+
+    private sealed class Serverfout : IKostenDbHttpClient
+    {
+        public Task<(string? content, string statusCode)> Get(string query) => Task.FromResult<(string?, string)>((null, "InternalServerError"));
+
+        public Task<(string? content, string statusCode)> Post(string query, string? body) => Task.FromResult<(string?, string)>((null, "InternalServerError"));
+    }
+
     /// <summary>The sign-in is another issue's host: here it hands out a token as a signed-in user gets one.</summary>
     private sealed class Aanmelding : IIdentityClient
     {
