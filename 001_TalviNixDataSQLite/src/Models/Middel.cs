@@ -81,7 +81,7 @@ public class Middel
 	/// </summary>
 	public ICollection<Kostenpost> Kostenposten
 	{
-		get => LazyLoader?.Load(this, ref _kostenposten) ?? (_kostenposten = new List<Kostenpost>());
+		get => LazyLoader?.Load(this, ref _kostenposten) ?? (_kostenposten ??= new List<Kostenpost>());
 		set => _kostenposten = value;
 	}
 

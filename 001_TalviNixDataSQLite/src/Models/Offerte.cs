@@ -47,7 +47,7 @@ public class Offerte
 	/// </summary>
 	public ICollection<OfferteSpecificatie> OfferteSpecificaties 
 	{
-		get => LazyLoader?.Load(this, ref _offerteSpecificaties) ?? (_offerteSpecificaties = new List<OfferteSpecificatie>());
+		get => LazyLoader?.Load(this, ref _offerteSpecificaties) ?? (_offerteSpecificaties ??= new List<OfferteSpecificatie>());
 		set => _offerteSpecificaties = value;
 	}
 }

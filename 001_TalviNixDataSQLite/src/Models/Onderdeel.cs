@@ -49,7 +49,7 @@ public class Onderdeel
 	/// </summary>
 	public ICollection<Offerte> Offertes 
 	{ 
-		get => LazyLoader?.Load(this, ref _offertes) ?? (_offertes = new List<Offerte>());
+		get => LazyLoader?.Load(this, ref _offertes) ?? (_offertes ??= new List<Offerte>());
 		set => _offertes = value;
 	}
 
@@ -57,7 +57,7 @@ public class Onderdeel
 
 	public ICollection<OnderdeelSpecificatie> OnderdeelSpecificaties 
 	{ 
-		get => LazyLoader?.Load(this, ref _onderdeelSpecificaties) ?? (_onderdeelSpecificaties = new List<OnderdeelSpecificatie>());
+		get => LazyLoader?.Load(this, ref _onderdeelSpecificaties) ?? (_onderdeelSpecificaties ??= new List<OnderdeelSpecificatie>());
 		set => _onderdeelSpecificaties = value;
 	}
 

@@ -49,7 +49,7 @@ public class Project
 	/// </summary>
 	public ICollection<Onderdeel> Onderdelen 
 	{ 
-		get => LazyLoader?.Load(this, ref _onderdelen) ?? (_onderdelen = new List<Onderdeel>());
+		get => LazyLoader?.Load(this, ref _onderdelen) ?? (_onderdelen ??= new List<Onderdeel>());
 		set => _onderdelen = value;
 	}
 	public string OfferteVersie { get; set; }

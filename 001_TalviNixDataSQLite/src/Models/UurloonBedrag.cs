@@ -41,7 +41,7 @@ public class UurloonBedrag
 	/// </summary>
 	public ICollection<UurloonCumulatief> UurloonCumulatieven 
 	{
-		get => LazyLoader?.Load(this, ref _uurloonCumulatieven) ?? (_uurloonCumulatieven = new List<UurloonCumulatief>());
+		get => LazyLoader?.Load(this, ref _uurloonCumulatieven) ?? (_uurloonCumulatieven ??= new List<UurloonCumulatief>());
 		set => _uurloonCumulatieven = value;
 	}
 }
