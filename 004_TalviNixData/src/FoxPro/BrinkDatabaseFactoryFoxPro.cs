@@ -26,9 +26,17 @@ public class BrinkDatabaseFactoryFoxPro : IBrinkDatabaseFactoryFoxPro
         }
 
         string patroon = (string.IsNullOrEmpty(wildcard) ? "*" : wildcard) + (string.IsNullOrEmpty(extensie) ? BrinkDatabaseFoxPro.c_Extensie : extensie);
-        return Directory.GetFiles(directory, patroon)
-            .Select(bestand => CreateBrinkDatabase(bestand, zipFormat))
-            .ToList();
+        try
+        {
+            return Directory.GetFiles(directory, patroon)
+                .Select(bestand => CreateBrinkDatabase(bestand, zipFormat))
+                .ToList();
+        }
+        catch (Exception e) when (e is IOException or UnauthorizedAccessException)
+        {
+            // Een map zonder leesrecht geeft een lege lijst, zoals in de SQLite-laag.
+            return new List<IBrinkDatabase>();
+        }
     }
 
     /// <summary>Losse tabellen kennen geen lokale database (codes, valuta en afbeeldingen).</summary>
