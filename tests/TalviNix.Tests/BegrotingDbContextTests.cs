@@ -46,6 +46,20 @@ public class BegrotingDbContextTests
         }
     }
 
+    /// <summary>
+    /// A new measurement-sheet model (made with new, without a loader, as the save of an estimate's
+    /// models makes one) keeps what is added to its lists when they are read again.
+    /// </summary>
+    [Fact]
+    public void NieuwMeetstaatModelHoudtZijnOpmakenEnKolommen()
+    {
+        var model = new MeetstaatModel();
+        model.MeetstaatOpmaken.Add(new MeetstaatOpmaak { Naam = "Standaard" });
+        model.MeetstaatModelKolommen.Add(new MeetstaatModelKolom { Naam = "Lengte" });
+        Assert.Equal("Standaard", Assert.Single(model.MeetstaatOpmaken).Naam);
+        Assert.Equal("Lengte", Assert.Single(model.MeetstaatModelKolommen).Naam);
+    }
+
     private static BegrotingDbContext Open(string bestand) =>
         new(new DbContextOptionsBuilder<BegrotingDbContext>()
             .UseSqlite(new SqliteConnectionStringBuilder { DataSource = bestand }.ToString()).Options);
