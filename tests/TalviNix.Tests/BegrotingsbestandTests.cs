@@ -369,6 +369,37 @@ public class BegrotingsbestandTests : IDisposable
         Assert.Equal(450.0, opgeslagen._Begroting!._BgrBto.Waarde, 6);
     }
 
+    /// <summary>
+    /// A second backup of the open estimate after a change (as the window's timer makes one, over
+    /// the first): the copy holds the change when MaakReservekopie returns, and the estimate still
+    /// counts as changed, so closing its window still asks to save it.
+    /// </summary>
+    [Fact]
+    public void ReservekopieOverEenEerdereNaEenWijziging()
+    {
+        string reservekopieen = Path.Combine(m_Map, "Reservekopieen");
+        IoC.Resolve<ILanraVan>().Location.LocationReservekopieen.SetValue(reservekopieen, "User");
+        string bestand = SlaOpInNieuwBestand(BegrotingTests.MaakBegroting());
+        var factory = IoC.Resolve<IBegrotingFactory>();
+        var db = factory.GeefBegrotingNoException(bestand, false, out _)!;
+        Assert.True(db.Inlezen(true));
+        db.MaakReservekopie(bestand);
+        db._Begroting!.WijzigDoubleBgrRegel(3, BBegrotingsRegel.EGegeven.Hoeveelheid, 8);
+        db._Begroting.Rekenen(ERekendiepte.Alles);
+        db.MaakReservekopie(bestand);
+        Assert.True(db._Begroting.IsGewijzigd());
+        string pad = Path.Combine(reservekopieen, db._Begroting._Naam + ".xtb");
+        var kopieDb = IoC.Resolve<IBrinkDatabaseFactoryProvider>().CreateBrinkDatabase(pad, modusWrite: false, regardNonBrinkDatabaseAsOpen: true);
+        Assert.True(kopieDb.KanOpenen(false) is { KanOpenen: true, AlleenLezen: false });
+        db.Sluiten();
+
+        var kopie = factory.GeefBegrotingNoException(pad, false, out string? melding);
+        Assert.True(kopie != null, melding);
+        Assert.True(kopie!.Inlezen(true));
+        kopie.Sluiten();
+        Assert.Equal(450.0, kopie._Begroting!._BgrBto.Waarde, 6);
+    }
+
     /// <summary>As the program's "save as" writes an estimate to a new file in a folder.</summary>
     /// <summary>
     /// The management view's list of a folder (BegrotingenLijst): a saved estimate is listed with
