@@ -105,6 +105,30 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// Lines copied from an estimate in another base currency are refused with a message, and
+    /// the target's multi-year (MJOB) calculation, off while pasting, is on again afterwards.
+    /// </summary>
+    [Fact]
+    public void PlakkenUitEenAndereBasisvalutaLaatMjobBerekenenAan()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var dollar = new BBegroting("Dollar", TalviNix.BL.Brink.BDocValuta.MaakValuta(null, 0, "USD", 1.0, "Dollar", "$", "20020101"), new BegrotingMaxIdBepaler());
+        dollar.MaakKostenpostRegel(0, true);
+        var bron = OpenBegroting(programma.Hoofdvenster, dollar);
+        bron.CmBwrSlcAllesSelecterenClick(this);
+        bron.CmBwrSlcKopierenClick(this);
+
+        var venster = OpenBegroting(programma.Hoofdvenster, EenRegel());
+        var onderhoud = venster._BegrotingUi._Begroting._BrinkKostenbestandEigenschappenOnderhoud;
+        onderhoud._MJOBActiefBerekenen = true;
+        venster.CmBwrSlcPlakkenClick(this);
+
+        Assert.Single(programma.Meldingen);
+        Assert.True(onderhoud._MJOBActiefBerekenen);
+    }
+
+    /// <summary>
     /// A right click on a line that is not selected makes it the active line in place of the
     /// selected one, so "Selectie kopiëren" copies the clicked line.
     /// </summary>
