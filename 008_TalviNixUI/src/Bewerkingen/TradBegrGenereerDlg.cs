@@ -186,10 +186,12 @@ public class TradBegrGenereerDlg : BDialog
         ChkElHoev.Checked = _lanraVan.Dialog.GenerateDialog.ReplaceElementAmounts.Value.GetValueOrDefault(true);
 
         int index = ComCodekolom.FindString(BBegrotingsRegel.GeefKolomNaam(0));
-        // A stored column index wins over the looked-up default; if the stored index is beyond the
-        // item count, or FindString returned -1 and nothing is stored, the assignment either
-        // throws or leaves no selection.
-        ComCodekolom.SelectedIndex = _lanraVan.Dialog.GenerateDialog.CodeColumn.Value.GetValueOrDefault(index);
+        // A stored column index wins over the looked-up default; a stored index outside the item
+        // count falls back to the default, and if FindString returned -1 and nothing is stored
+        // there is no selection.
+        int codeColumn = _lanraVan.Dialog.GenerateDialog.CodeColumn.Value.GetValueOrDefault(index);
+        if (codeColumn < -1 || codeColumn >= ComCodekolom.Items.Count) { codeColumn = index; }
+        ComCodekolom.SelectedIndex = codeColumn;
         TxtMasker.Text = _lanraVan.Dialog.GenerateDialog.Mask.Value ?? string.Empty;
 
         string v_refBestand = m_Bgr._ElementenBoekNaam;
