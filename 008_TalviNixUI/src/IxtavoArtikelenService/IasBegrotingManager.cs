@@ -43,14 +43,14 @@ internal class IasBegrotingManager : IIBBegrotingManager
 
     public IEnumerable<IBSupplierInformation> GetIBSuppliersInformation()
     {
-        // Same filter as the articles; one entry per GLN code, again the one with the oldest price
-        // date.
+        // Same filter as the articles; one entry per GLN code, again the one with the most recent
+        // price date.
         var results = _actiefBegrotingMiddelen
             .GeefMiddelen()
             .Where(IsNotBlocked)
             .Where(HasIBCodeAndLeverancierInfo)
             .Select(m => new IBSupplierInformation(m._LevGlnCode!, m._LevArtPrijsDatum!.Value))
-            .OrderBy(info => info.LastUpdated)
+            .OrderByDescending(info => info.LastUpdated)
             .GroupBy(info => info.GLNNumber)
             .Select(g => g.First());
 
