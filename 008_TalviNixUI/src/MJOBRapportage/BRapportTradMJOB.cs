@@ -195,14 +195,14 @@ namespace TalviNix.UI.MJOBRapportage
             var groepRegels = new List<BRapportDataRegel>();
             while (ondRegels.Count != 0)
             {
-                var grp = -1;
+                int? grp = null;
                 var maxhie = -1;
                 for (var t = ondRegels.Count - 1; t >= 0; t--)
                 {
                     var regel = ondRegels[t];
                     // The first line met from the back fixes the group for this pass. Later lines
                     // with a different _HieGroep stay in the list for a later pass.
-                    if (grp < 0)
+                    if (grp == null)
                         grp = regel._HieGroep;
                     if (grp != regel._HieGroep)
                         continue;
