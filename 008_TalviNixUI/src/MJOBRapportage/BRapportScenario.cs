@@ -221,7 +221,7 @@ namespace TalviNix.UI.MJOBRapportage
             //vanaf hoogste nivau controleren of handelingen onderling niet hoeven te faseren;
             //bij eerste conflict met ander onderdeel: de betreffende en alle volgende jaren voor de huidige handeling eruit halen;
             //bij het sluiten van de handeling weer zoeken naar conflicten met andere handelingen.
-            for (int hie = maxhie; hie >= 0; hie--)
+            for (int hie = 0; hie <= maxhie; hie++)
             {
                 foreach (BRapportScenarioHandeling handeling in groepHandelingen)
                 {
