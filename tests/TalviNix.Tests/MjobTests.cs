@@ -39,4 +39,29 @@ public class MjobTests
         Assert.Equal(4040, scenario._ContanteWaarde);
         Assert.Equal(new[] { 2030, 2040, 2050 }, scenario._OnderdeelKostenbestand._Handelingen[0]._MjobContanteWaarde.Select(w => w._Jaar).Where(j => j <= 2050));
     }
+
+    /// <summary>
+    /// An action without a group (hierarch -1) is not phased with the actions of a real group: the
+    /// grouped action keeps its own years 2030, 2040 and 2050.
+    /// </summary>
+    [Fact]
+    public void ScenarioFaseertHandelingZonderGroepNietMetEenGroep()
+    {
+        IoC.Init(new ServiceCollection().AddLogging().RegisterModelDependencies());
+        var eigenschappen = new BBrinkKostenbestandEigenschappen(
+            "id=6f1c2a47-0d7e-4c55-9b0e-3f3b1d2c4e5a;naam=Onderhoud 2020;peildatum=2020-01-01",
+            "mjobperiode=30;mjobopleverjaar=2020;mjobindex=2;mjobopslagen=0;contantewaardejaar=2020;contantewaardekapitaalrente=4;contantewaardeprognosebtw=0",
+            2024);
+
+        var regels = new DataTable();
+        foreach (var kolom in new[] { "ondcode", "ondeenh", "ondhoevh", "hndcode", "hndoms", "hierarch", "cyclus", "hndhoevh", "hndeenh", "bedrag" })
+            regels.Columns.Add(kolom);
+        var regel = regels.Rows.Add("DAK01", "m2", "100", "VERV", "Vervangen", "101", "10", "1", "m2", "20");
+        regels.Rows.Add("DAK01", "m2", "100", "REIN", "Reinigen", "-1", "10", "1", "m2", "5");
+
+        var scenario = new BRapportScenario(regel, eigenschappen);
+        scenario.LeesStandaardScenario(regels);
+
+        Assert.Equal(new[] { 2030, 2040, 2050 }, scenario._OnderdeelKostenbestand._Handelingen[0]._MjobContanteWaarde.Select(w => w._Jaar).Where(j => j <= 2050));
+    }
 }
