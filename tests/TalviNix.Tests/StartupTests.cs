@@ -92,6 +92,28 @@ public class StartupTests
     }
 
     /// <summary>
+    /// Zonder laatst geopende begroting en met "begrotingsbeheer openen" uit toont het hoofdvenster
+    /// na de start het achtermenu.
+    /// </summary>
+    [Fact]
+    public void ZonderLaatsteBegrotingToontDeStartHetAchtermenu()
+    {
+        using var servers = new Servers();
+        using var programma = new Programma(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")),
+            instellen: l => l.HistBstAutoOpenBeheer.SetValue(false));
+        var menu = programma.Hoofdvenster.ToolbarsManager.Ribbon.ApplicationMenu2010;
+        programma.Hoofdvenster.Form.Show();
+        // Before the licence check of the background timer (ten seconds after the start).
+        var wachten = System.Diagnostics.Stopwatch.StartNew();
+        while (!menu.IsOpen && wachten.Elapsed.TotalSeconds < 5)
+        {
+            Application.DoEvents();
+        }
+
+        Assert.True(menu.IsOpen);
+    }
+
+    /// <summary>
     /// De groepenmodule van het applicatiebeheer (GroupManagementService, met de MijnIxtavoClient
     /// van het programma en de stand-in van het accountportaal): de groepen van het bedrijf van de
     /// aangemelde gebruiker met hun aantal gebruikers, en de aangemelde gebruiker onder de
