@@ -485,8 +485,8 @@ public class BCodeBeheerChild : BGridChild
             {
                 return;
             }
-            // Both the grid's own text and the code table format go on the clipboard. Nothing is
-            // written when no whole rows are selected.
+            // Both the grid's own text and the code table format go on the clipboard. When no
+            // whole rows are selected, only the grid's own text is written.
             string tekst = grid.GeefClipboardSelectieData();
             BSelectie selectie = GeefGeselecteerdeRegels();
             if (selectie.GeefAantal() > 0)
@@ -507,6 +507,10 @@ public class BCodeBeheerChild : BGridChild
                         }
                     }
                 }
+            }
+            else
+            {
+                _clipboardManager.Schrijven((typeof(string).ToString(), tekst));
             }
         }
     }
