@@ -49,6 +49,30 @@ public class BeheerBestandenTests
     }
 
     /// <summary>
+    /// While the view shows the list in another order than the folder list, renaming a free
+    /// budget reads its own status, not that of the opened budget at its view position.
+    /// </summary>
+    [Fact]
+    public void HernoemenInEenAndersGeordendeLijstLeestDeEigenStatus()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(m_Map);
+        MaakBegroting("Aap");
+        MaakBegroting("Zebra");
+        var zebra = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(Path.Combine(Begrotingen, "Zebra.xtb"), false, out _)!;
+        Assert.True(zebra.Inlezen(true));
+        var (beheer, _) = ToonBeheerBegrotingen();
+        var items = beheer._ListView.Items.Cast<UltraListViewItem>().Reverse().ToArray();
+        beheer._ListView.Items.Clear();
+        beheer._ListView.Items.AddRange(items);
+
+        var wijzigen = typeof(BucBeheerBestanden).GetMethod("ListViewItemWijzigen", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        Assert.True((bool)wijzigen.Invoke(beheer, new object[] { "Aap 2", items.Single(i => i.Text == "Aap") })!);
+        Assert.True(File.Exists(Path.Combine(Begrotingen, "Aap 2.xtb")));
+        zebra.Sluiten();
+    }
+
+    /// <summary>
     /// A budget in the older format (.xtbf, written with the FoxPro layer) is listed beside the
     /// current ones, so that "Bestand Converteren" can be chosen for it; converting writes it as a
     /// free .xtb with its lines.
