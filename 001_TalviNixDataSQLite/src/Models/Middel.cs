@@ -81,13 +81,13 @@ public class Middel
 	/// </summary>
 	public ICollection<Kostenpost> Kostenposten
 	{
-		get => LazyLoader?.Load(this, ref _kostenposten) ?? (_kostenposten = new List<Kostenpost>());
+		get => LazyLoader?.Load(this, ref _kostenposten) ?? (_kostenposten ??= new List<Kostenpost>());
 		set => _kostenposten = value;
 	}
 
 	/// <summary>
-	/// Equals is not overridden, so equality stays reference-based; the hash changes when the id is
-	/// assigned on save, which breaks lookup for an instance already in a hash set.
+	/// Equals is not overridden, so equality stays reference-based; the hash follows that identity
+	/// and stays stable when the id is assigned on save.
 	/// </summary>
-	public override int GetHashCode() => this.MiddelId;
+	public override int GetHashCode() => base.GetHashCode();
 }

@@ -161,9 +161,13 @@ public class TradBegrGenereerDlg : BDialog
         // The level is read from the first character of the combo text, so only items "1".."9" or
         // resource texts starting with a digit parse; a tenth level "10" would yield 1, and a text
         // not starting with a digit throws FormatException, which ButOk_Click catches and reports.
+        // An empty level or code column selection raises ArgumentException, which ButOk_Click
+        // catches and reports.
+        if (ComNivo.SelectedItem == null || ComCodekolom.SelectedItem == null)
+        {
+            throw new ArgumentException();
+        }
         m_DlgNivInstellingen[0] = int.Parse(ComNivo.SelectedItem.ToString().Substring(0, 1));
-        // Throws NullReferenceException when no code column is selected, which ButOk_Click does
-        // not catch.
         m_DlgNivInstellingen[1] = m_Tabel.KolomIndex(ComCodekolom.SelectedItem.ToString());
     }
 
@@ -182,10 +186,12 @@ public class TradBegrGenereerDlg : BDialog
         ChkElHoev.Checked = _lanraVan.Dialog.GenerateDialog.ReplaceElementAmounts.Value.GetValueOrDefault(true);
 
         int index = ComCodekolom.FindString(BBegrotingsRegel.GeefKolomNaam(0));
-        // A stored column index wins over the looked-up default; if the stored index is beyond the
-        // item count, or FindString returned -1 and nothing is stored, the assignment either
-        // throws or leaves no selection.
-        ComCodekolom.SelectedIndex = _lanraVan.Dialog.GenerateDialog.CodeColumn.Value.GetValueOrDefault(index);
+        // A stored column index wins over the looked-up default; a stored index outside the item
+        // count falls back to the default, and if FindString returned -1 and nothing is stored
+        // there is no selection.
+        int codeColumn = _lanraVan.Dialog.GenerateDialog.CodeColumn.Value.GetValueOrDefault(index);
+        if (codeColumn < -1 || codeColumn >= ComCodekolom.Items.Count) { codeColumn = index; }
+        ComCodekolom.SelectedIndex = codeColumn;
         TxtMasker.Text = _lanraVan.Dialog.GenerateDialog.Mask.Value ?? string.Empty;
 
         string v_refBestand = m_Bgr._ElementenBoekNaam;

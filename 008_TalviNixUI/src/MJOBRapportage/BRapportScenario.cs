@@ -189,14 +189,14 @@ namespace TalviNix.UI.MJOBRapportage
 
             while (handelingen.Count != 0)
             {
-                int groep = -1;
+                int? groep = null;
                 int maxHie = -1;
                 for (int i = handelingen.Count - 1; i >= 0; i--)
                 {
                     BRapportScenarioHandeling handeling = handelingen[i];
                     // The first action visited sets the group for this pass. Every action in that
                     // group, including group -1, is taken out, so the loop always ends.
-                    if (groep < 0)
+                    if (groep == null)
                         groep = handeling._HieGroep;
 
                     if (groep == handeling._HieGroep)
@@ -221,7 +221,7 @@ namespace TalviNix.UI.MJOBRapportage
             //vanaf hoogste nivau controleren of handelingen onderling niet hoeven te faseren;
             //bij eerste conflict met ander onderdeel: de betreffende en alle volgende jaren voor de huidige handeling eruit halen;
             //bij het sluiten van de handeling weer zoeken naar conflicten met andere handelingen.
-            for (int hie = maxhie; hie >= 0; hie--)
+            for (int hie = 0; hie <= maxhie; hie++)
             {
                 foreach (BRapportScenarioHandeling handeling in groepHandelingen)
                 {

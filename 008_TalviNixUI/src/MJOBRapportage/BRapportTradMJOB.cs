@@ -195,14 +195,14 @@ namespace TalviNix.UI.MJOBRapportage
             var groepRegels = new List<BRapportDataRegel>();
             while (ondRegels.Count != 0)
             {
-                var grp = -1;
+                int? grp = null;
                 var maxhie = -1;
                 for (var t = ondRegels.Count - 1; t >= 0; t--)
                 {
                     var regel = ondRegels[t];
                     // The first line met from the back fixes the group for this pass. Later lines
                     // with a different _HieGroep stay in the list for a later pass.
-                    if (grp < 0)
+                    if (grp == null)
                         grp = regel._HieGroep;
                     if (grp != regel._HieGroep)
                         continue;
@@ -224,9 +224,9 @@ namespace TalviNix.UI.MJOBRapportage
 
         private static void FaseerGroep(List<BRapportDataRegel> groepRegels, int maxhie)
         {
-            // Levels are handled from the highest hie down to 0. A line is checked only against
+            // Levels are handled from hie 0 up to the highest. A line is checked only against
             // lines with a lower hie, so those are the ones it yields to.
-            for (var hie = maxhie; hie >= 0; hie--)
+            for (var hie = 0; hie <= maxhie; hie++)
             {
                 foreach (var regel in groepRegels)
                 {
