@@ -783,12 +783,12 @@ namespace TalviNix.UI.Brink
                 return true;
             }
 
-            bool docunnis = false;
+            bool dialoogGetoond = false;
 
             if ( doel_isDocument )
             {
                 // The overwrite question is asked only while the earlier answer is not OK;
-                // docunnis records that a dialog was shown so the wait cursor is restored.
+                // dialoogGetoond records that a dialog was shown so the wait cursor is restored.
                 if ( dialogResult != DialogResult.OK )
                 {
                     BYesAllNoCancelDlg ynnac = new BYesAllNoCancelDlg
@@ -799,7 +799,7 @@ namespace TalviNix.UI.Brink
                     };
                     dialogResult = ynnac.ShowDialog();
                     ynnac.Dispose();
-                    docunnis = true;
+                    dialoogGetoond = true;
                 }
 
                 if ( dialogResult == DialogResult.Cancel || dialogResult == DialogResult.No )
@@ -937,7 +937,7 @@ namespace TalviNix.UI.Brink
             if ( bron_isDocument )
                 updateListView = true;
 
-            return docunnis;
+            return dialoogGetoond;
         }
 
         private void TreeView_AfterSelect ( object sender, SelectEventArgs e )
