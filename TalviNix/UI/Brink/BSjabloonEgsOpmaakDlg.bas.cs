@@ -30,9 +30,9 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
             case ECellType.MultiLineEdit:
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeBrinkSelect, false);
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeEditAllowTab, false);
-                SGridEigenschap gege1197 = BGridEigenschappen.GeefGridEigenschap(EgsID.TypeMaxEditLen);
-                // Falls back to 1 when no default is registered for the leading-zero property.
-                _EigenschapSet.Wijzigen(EgsID.TypeMaxEditLen, gege1197 != null ? gege1197._DefaultWaarde : (object)1);
+                SGridEigenschap maxEditLen = BGridEigenschappen.GeefGridEigenschap(EgsID.TypeMaxEditLen);
+                // Falls back to 1 when no default is registered for the maximum edit length.
+                _EigenschapSet.Wijzigen(EgsID.TypeMaxEditLen, maxEditLen != null ? maxEditLen._DefaultWaarde : (object)1);
                 _EigenschapSet.Wijzigen(EgsID.EgsTextTypeAutoHarAlign, false);
                 _EigenschapSet.Wijzigen(EgsID.EgsPercentTypeBrinkSpecSpaceEnd, false);
                 _EigenschapSet.Wijzigen(EgsID.EgsMaskTypeBrinkMask, string.Empty);
