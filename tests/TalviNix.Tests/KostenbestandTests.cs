@@ -62,7 +62,7 @@ public class KostenbestandTests
         Assert.Equal(88.95m, gevonden.Entiteiten[0].eenheidsprijs);
     }
 
-    /// <summary>The sign-in is another issue's host: here it hands out a token as a signed-in user gets one.</summary>
+    /// <summary>The sign-in service is not under test: here it hands out a token as a signed-in user gets one.</summary>
     private sealed class Aanmelding : IIdentityClient
     {
         public Task<string> AcquireAccessTokenAsync() => Task.FromResult("token-" + Environment.UserName);
