@@ -175,8 +175,7 @@ public class BLogboekTabel : IROTabel
 
     public double VeldDouble(int kolomNr, int rijNr, out bool geenWaarde)
     {
-        int waarde = VeldInteger(kolomNr, rijNr, out geenWaarde);
-        return waarde;
+        return VeldInteger(kolomNr, rijNr, out geenWaarde);
     }
 
     public DateTime VeldDatum(int kolomNr, int rijNr, out bool geenWaarde)

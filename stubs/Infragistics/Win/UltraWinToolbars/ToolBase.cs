@@ -116,8 +116,7 @@ public abstract class ToolBase : KeyedSubObjectBase
     /// <summary>A new instance of this tool (same type and key) for a toolbar, menu or group.</summary>
     public virtual ToolBase CreateInstance()
     {
-        var copy = (ToolBase)Activator.CreateInstance(GetType(), Key);
-        return copy;
+        return (ToolBase)Activator.CreateInstance(GetType(), Key);
     }
 
     internal void RaiseOwnToolClick(ToolClickEventArgs e) => RootTool.m_ToolClick?.Invoke(this, e);
