@@ -10,7 +10,7 @@ using TalviNix.Interfaces;
 public class BTradSelectieCriteria : BSelectieCriteria
 {
     public BTradSelectieCriteria(BBegrotingTabel begrotingTabel)
-        : base(begrotingTabel as IROTabel)
+        : base(begrotingTabel)
     {
         _BegrotingTabel = begrotingTabel;
     }

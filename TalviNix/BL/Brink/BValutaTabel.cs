@@ -264,7 +264,7 @@ public class BValutaTabel : IFCTabel, IROTabel, ITabelValutaPerRegel
 
     public bool VeldBoolean(int kolomNr, int rijNr, bool waarde) => false;
 
-    public bool VeldInteger(int kolomNr, int rijNr, int waarde) => VeldDouble(kolomNr, rijNr, (double)waarde);
+    public bool VeldInteger(int kolomNr, int rijNr, int waarde) => VeldDouble(kolomNr, rijNr, waarde);
 
     /// <summary>
     /// Wijzigt de koers; de koersfactoren van de valuta worden opnieuw berekend en de wijziging

@@ -160,7 +160,7 @@ public class BKortingGroepTabel : IFCTabel, IROTabel
 
     public bool VeldBoolean(int kolomNr, int rijNr, bool waarde) => false;
 
-    public bool VeldInteger(int kolomNr, int rijNr, int waarde) => VeldDouble(kolomNr, rijNr, (double)waarde);
+    public bool VeldInteger(int kolomNr, int rijNr, int waarde) => VeldDouble(kolomNr, rijNr, waarde);
 
     /// <summary>
     /// Een percentage ligt tussen 0 en 100.

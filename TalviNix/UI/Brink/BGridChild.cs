@@ -1466,7 +1466,7 @@ namespace TalviNix.UI.Brink
         if (this is Programma.IReserveKopie reservekp)
         {
           reservekp.MaakReserveKopie(false);
-          ((Programma.IClient)BForm._client).VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.Reservekopieen));
+          BForm._client.VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.Reservekopieen));
         }
       }
       catch (Exception ex)

@@ -331,11 +331,11 @@ namespace TalviNix.UI.Brink
             // name. Any combo box whose name lacks "Hoofdstuk" sets the sub-paragraph property.
             if (cb.Name.Contains("Hoofdstuk"))
             {
-                _EigenschapSet.Wijzigen(EgsID.UnderlineSubtotalsHoofdstuk, (int)cb.SelectedIndex);
+                _EigenschapSet.Wijzigen(EgsID.UnderlineSubtotalsHoofdstuk, cb.SelectedIndex);
             }
             else
             {
-                _EigenschapSet.Wijzigen(EgsID.UnderlineSubtotalsElement, (int)cb.SelectedIndex);
+                _EigenschapSet.Wijzigen(EgsID.UnderlineSubtotalsElement, cb.SelectedIndex);
             }
         }
 

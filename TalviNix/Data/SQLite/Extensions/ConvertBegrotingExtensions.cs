@@ -206,7 +206,7 @@ namespace TalviNix.Data.SQLite.Extensions
 
       begroting.BegrotingValutaId = begroting.BasisValuta?.BegrotingValutaId;
 
-      begroting.UurloonBedragen.UpdateUurloonBedragen(((BUurloonCVzl) blBegroting.GeefUurloonBVzl())._Vzl.OfType<BUurloonB>().ToArray());
+      begroting.UurloonBedragen.UpdateUurloonBedragen(blBegroting.GeefUurloonBVzl()._Vzl.OfType<BUurloonB>().ToArray());
       begroting.Middelen.UpdateMiddelen(blBegroting._Mid._Lijst);
       // Measurement sheet models are written before the cost lines, and only links not flagged as
       // removed are passed on.

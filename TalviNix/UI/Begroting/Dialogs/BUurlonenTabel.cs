@@ -226,7 +226,7 @@ namespace TalviNix.UI.Begroting.Dialogs
 
         public bool VeldBoolean(int kolomNr, int rijNr, bool waarde) => false;
 
-        public bool VeldInteger(int kolomNr, int rijNr, int waarde) => VeldDouble(kolomNr, rijNr, (double)waarde);
+        public bool VeldInteger(int kolomNr, int rijNr, int waarde) => VeldDouble(kolomNr, rijNr, waarde);
 
         public bool VeldDouble(int kolomNr, int rijNr, double waarde)
         {
