@@ -141,7 +141,7 @@ public enum ItemCheckArea { Default, CheckBox, Item }
 public enum EditorWithComboValueSource { Default, SelectedItem, CheckedItems }
 
 /// <summary>Helpers the stand-in controls share.</summary>
-internal static class Convert2
+internal static class DefaultableBooleanExtensions
 {
     public static bool Is(this DefaultableBoolean value, bool whenDefault) =>
         value == DefaultableBoolean.Default ? whenDefault : value == DefaultableBoolean.True;
