@@ -1011,7 +1011,6 @@ public partial class BBegroting
         for (int i = 0; i < m_Stu._Aantal; i++)
         {
             if (GeefBegrotingsRegel(i) is not BKostenpost kp || kp._Middel == null || kp._TotaleHoeveelheid == 0) continue;
-            double hvh = kp._TotaleHoeveelheid;
             double F(EKst k) => kp._XtoKst[EXto.Netto, k].Waarde == 0 ? 1.0 : kp._XtoKst[EXto.Bruto, k].Waarde / kp._XtoKst[EXto.Netto, k].Waarde;
             kp._Middel._PrsMta *= F(EKst.Materiaal);
             kp._Middel._PrsMte *= F(EKst.Materieel);

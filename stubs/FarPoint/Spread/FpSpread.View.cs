@@ -756,7 +756,6 @@ namespace FarPoint.Win.Spread
             {
                 int h = Px(sheet.SizeOf(SheetAxis.HeaderRows, hr));
                 if (h <= 0) continue;
-                var drawn = new HashSet<int>();
                 foreach (var cb in m_ColumnBands)
                 {
                     var rect = new Rectangle(cb.Pos, y, cb.Size, h);

@@ -204,7 +204,6 @@ namespace TalviNix.UI.Begroting.Controls
                 // just toggles its regel status.
                 if (ibgr._OnderbouwingType == TalviNix.BL.EOnderbouwing.Opslagpost)
                 {
-                    IBegrotingTabel dum = m_TradRefChild.GeefBegrotingTabel();
                     int bkNr = m_TradRefChild.GeefActieveBegrotingsRegel();
                     string nieuwAfdrukstatus = ibgr.GeefString(BBegrotingsRegel.EGegeven.AfdrukStatus, true);
                     // On a Bedrag_Percmaal line the print marker cycles from "," to "." to "-".
