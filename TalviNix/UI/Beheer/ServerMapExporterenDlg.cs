@@ -142,12 +142,12 @@ namespace TalviNix.UI.Beheer
             ExportGestart = DateTime.Now;
             // If asking to clean up measurement sheets is switched on, it is switched off while
             // export starts. It is switched back on only when this method turned it off.
-            bool auadudit = false;
+            bool vraagOpschonenUitgezet = false;
             var meetstaatConfiguratie = this._meetstaatConfiguration;
             if (meetstaatConfiguratie is not null)
             {
-                auadudit = meetstaatConfiguratie.VraagOpschonenMeetstaten.GetValue() == true;
-                if (auadudit) meetstaatConfiguratie.VraagOpschonenMeetstaten.Value = false;
+                vraagOpschonenUitgezet = meetstaatConfiguratie.VraagOpschonenMeetstaten.GetValue() == true;
+                if (vraagOpschonenUitgezet) meetstaatConfiguratie.VraagOpschonenMeetstaten.Value = false;
             }
             // Only the first file is started here. The following files are chained from the
             // worker's completion handler in AlsBegrotingGeexporteerd.
@@ -168,7 +168,7 @@ namespace TalviNix.UI.Beheer
             {
                 // This runs when this method returns, which is after the first file has been
                 // handed to the worker, not after the whole export.
-                if (auadudit) meetstaatConfiguratie.VraagOpschonenMeetstaten.Value = true;
+                if (vraagOpschonenUitgezet) meetstaatConfiguratie.VraagOpschonenMeetstaten.Value = true;
             }
 
         }

@@ -988,16 +988,16 @@ namespace TalviNix.UI.Brink
 
     private void DigitControl_Click(object sender, EventArgs e)
     {
-      bool mouseisbrinknogniet = false;
+      bool linkerMuisknop = false;
 
       // A mouse click counts only with the left button in mouse mode. Tablet calls arrive with
       // BaseTerm as the sender.
       if (e is MouseEventArgs args)
       {
-        mouseisbrinknogniet = args.Button == MouseButtons.Left;
+        linkerMuisknop = args.Button == MouseButtons.Left;
       }
 
-      if (sender is BaseTerm || (!m_bGeolat && mouseisbrinknogniet))
+      if (sender is BaseTerm || (!m_bGeolat && linkerMuisknop))
       {
         m_DigitMetingComp = null;
 
@@ -1387,7 +1387,7 @@ namespace TalviNix.UI.Brink
               }
             }
             StatusBarMsg(m_LastP.ToString(), 0);
-            var tightegel = ELijnstukType.Doorgaande_lijn;
+            var lijnstukType = ELijnstukType.Doorgaande_lijn;
             double schaalx1 = BaseTerm._sXScale;
             double schaaly1 = BaseTerm._sYScale;
             if (!m_bGeolat)
@@ -1395,7 +1395,7 @@ namespace TalviNix.UI.Brink
               schaalx1 = 100;
               schaaly1 = 100;
             }
-            m_GOMeting = new BGOLijnstuk(BMeting.GeefNieuwGoId(), tightegel, schaalx1, schaaly1, new List<BCoordinaat> { _statics.Point2Coor(m_LastP) });
+            m_GOMeting = new BGOLijnstuk(BMeting.GeefNieuwGoId(), lijnstukType, schaalx1, schaaly1, new List<BCoordinaat> { _statics.Point2Coor(m_LastP) });
             m_BucDigitizer.ToevoegenGrafischObject(m_GOMeting);
           }
           else

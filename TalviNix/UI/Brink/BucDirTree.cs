@@ -703,7 +703,7 @@ namespace TalviNix.UI.Brink
             bool updateListView = false;
             using ( new BZandloper() )
             {
-                string[] ansxdrs = _clipboardManager.TryLezen<string[]>(DataFormats.FileDrop,out var clipboardOpenFailed);
+                string[] bestanden = _clipboardManager.TryLezen<string[]>(DataFormats.FileDrop,out var clipboardOpenFailed);
                 
                 // An unopenable clipboard ends the paste without refreshing the tree.
                 if ( clipboardOpenFailed )
@@ -711,13 +711,13 @@ namespace TalviNix.UI.Brink
                     return;
                 }
 
-                if ( ansxdrs != null )
+                if ( bestanden != null )
                 {
                     if ( !xnode.IsEditing || VraagNodePlakkenInEditMode( ProjectResources.BRB08125 ) )
                     {
                         DialogResult dr = DialogResult.Yes;
                         string dstpath = xnode.FullPath;
-                        foreach ( string s in ansxdrs )
+                        foreach ( string s in bestanden )
                         {
                             // dr is shared across all pasted items, so a "yes to all" (OK) from
                             // the overwrite dialog for one item skips the question for the rest,

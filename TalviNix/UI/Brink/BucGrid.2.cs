@@ -316,7 +316,7 @@ public partial class BucGrid : BUserControl
    private float BerekenVereisteHoogte(int rIndex, int defaultRijHoogte)
    {
       var kolomCount = BGetColumnCount();
-      var corigineel = false;
+      var heeftTekst = false;
       // koppel tijdelijk de cellen los van het grid (om de hoogte niet te beinvloeden)
       bool[] celstate = new bool[kolomCount];
       for (var knt = kolomCount - 1; knt >= 0; knt--)
@@ -326,11 +326,11 @@ public partial class BucGrid : BUserControl
             celstate[knt] = true;
             m_SheetView.Cells[rIndex, knt].Border = null;
          }
-         // corigineel turns true at the first cell with a non-empty text. Only then is the slow
+         // heeftTekst turns true at the first cell with a non-empty text. Only then is the slow
          // exact measurement done.
-         if (corigineel || m_SheetView.Cells[rIndex, knt].Value is null ||
+         if (heeftTekst || m_SheetView.Cells[rIndex, knt].Value is null ||
              string.IsNullOrEmpty(m_SheetView.Cells[rIndex, knt].Text)) continue;
-         corigineel = true;
+         heeftTekst = true;
       }
 
       if (m_InspringKolommen.Count > 0)
@@ -354,12 +354,12 @@ public partial class BucGrid : BUserControl
          }
       }
 
-      var correygegevenhoogte = (float)defaultRijHoogte;
+      var hoogte = (float)defaultRijHoogte;
       // wanneer waarden aanwezig zijn meten die achteraf ook
-      if (corigineel)
+      if (heeftTekst)
       {
          // 100% nauwkeurig maar traag
-         correygegevenhoogte = m_SheetView.GetPreferredRowHeight(rIndex, true,
+         hoogte = m_SheetView.GetPreferredRowHeight(rIndex, true,
             false);
       }
       // de tijdelijk losgekoppelde cellen terug aankoppeln
@@ -371,7 +371,7 @@ public partial class BucGrid : BUserControl
          }
       }
 
-      return correygegevenhoogte;
+      return hoogte;
    }
 
    #endregion

@@ -866,11 +866,11 @@ namespace TalviNix.UI.Brink
                     // "abc456". The typed text must be at least as long as the cursor position.
                     if (vanafCursorPos >= 0 && pCol._Datatype._Lengte != 1)
                     {
-                        GeneralEditor iedidt = this.BGetEditingControl() as GeneralEditor;
+                        GeneralEditor editor = this.BGetEditingControl() as GeneralEditor;
                         string hst;
-                        if (iedidt != null)
+                        if (editor != null)
                         {
-                            hst = iedidt.Text;
+                            hst = editor.Text;
                         }
                         else
                         {
