@@ -154,16 +154,16 @@ namespace TalviNix.UI.Autorisatie
                     // (objects off and present).
                     if (!_applicatie.AutorisatieInGebruik && bFuncties || !_applicatie.ObjectAutorisatieInGebruik && bObjecten)
                     {
-                        String mandjesonderdeel = string.Empty;
+                        String onderdelen = string.Empty;
                         if (!_applicatie.AutorisatieInGebruik && bFuncties)
                         {
-                            mandjesonderdeel = ProjectResources.TRAfuncties;
+                            onderdelen = ProjectResources.TRAfuncties;
                         }
                         if (!_applicatie.ObjectAutorisatieInGebruik && bObjecten)
                         {
                             // When both parts apply, the combined resource text replaces the
                             // functions text; otherwise only the folders text is used.
-                            mandjesonderdeel = String.IsNullOrEmpty(mandjesonderdeel) ? ProjectResources.TRAmappen : ProjectResources.TRfuncties_en_mappen;
+                            onderdelen = String.IsNullOrEmpty(onderdelen) ? ProjectResources.TRAmappen : ProjectResources.TRfuncties_en_mappen;
                         }
                         // vraag aan de gebruiker of de bit ingeschakeld moet worden
                         String strMessage = ProjectResources.TRA015135 + ProjectResources.TRA015136 + Environment.NewLine + Environment.NewLine
@@ -173,7 +173,7 @@ namespace TalviNix.UI.Autorisatie
                         String strCaption = ProjectResources.TRAutorisatie;
                         // The second button (No) is the default, so pressing Enter does not switch
                         // on authorisation.
-                        dialogResult = MessageBox.Show(String.Format(strMessage, mandjesonderdeel), strCaption,
+                        dialogResult = MessageBox.Show(String.Format(strMessage, onderdelen), strCaption,
                                        MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     }
                 }

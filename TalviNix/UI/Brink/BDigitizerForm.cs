@@ -1270,9 +1270,9 @@ namespace TalviNix.UI.Brink
               {
                 // Segments are stored as point pairs, so an odd count on close means a start point
                 // without an end, and that point is dropped. For example, 5 coordinates become 4.
-                int reetskol = m_GOMeting._Coordinaten.Count;
-                if (reetskol % 2 != 0)
-                  m_GOMeting._Coordinaten.RemoveAt(reetskol - 1);
+                int aantalCoordinaten = m_GOMeting._Coordinaten.Count;
+                if (aantalCoordinaten % 2 != 0)
+                  m_GOMeting._Coordinaten.RemoveAt(aantalCoordinaten - 1);
                 Reset(1);
               }
               else

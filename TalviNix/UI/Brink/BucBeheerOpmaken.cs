@@ -217,9 +217,9 @@ namespace TalviNix.UI.Brink
 					}
 					else
 					{
-						using (var docuba = new BSjabloonDlg(null, tabel, op, EgsKen.Tabel, m_AlleenLezen != 0))
+						using (var sjabloonDlg = new BSjabloonDlg(null, tabel, op, EgsKen.Tabel, m_AlleenLezen != 0))
 						{
-							if (docuba.ShowDialog() == DialogResult.OK)
+							if (sjabloonDlg.ShowDialog() == DialogResult.OK)
 							{
 								// Only a new template takes the name chosen in the dialog; an
 								// existing template keeps its name here because renaming goes

@@ -962,10 +962,10 @@ namespace TalviNix.UI.Brink
 			{
 				int panel = 3; // *STATBAR
 
-				string zijbestnaam = this._ActieveKolom._Naam;
+				string veldNaam = this._ActieveKolom._Naam;
 				if (_BStatusBarMeldingDlgte != null)
 				{
-					_BStatusBarMeldingDlgte(sender, panel, zijbestnaam);
+					_BStatusBarMeldingDlgte(sender, panel, veldNaam);
 				}
 
 			}

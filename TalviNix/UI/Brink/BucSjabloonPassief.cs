@@ -142,20 +142,20 @@ namespace TalviNix.UI.Brink
 
                 // The list sorts ascending, so indices refer to sorted positions, not table order;
                 // a saved index may point at a different column after refilling.
-                int alawaarde = m_KolommenLijst.Items.Count;
-                if( alawaarde > 0)
+                int aantal = m_KolommenLijst.Items.Count;
+                if( aantal > 0)
                 {
                     // Clamps a saved focus index beyond the new end, e.g. focus 7 with 5 items
                     // becomes 4.
-                    if (indx > alawaarde-1)
+                    if (indx > aantal-1)
                     {
-                        indx = alawaarde-1;
+                        indx = aantal-1;
                     }
                     m_KolommenLijst.Items[indx].Focused = true;
                     // Scrolling to the last item first and then to the saved top item leaves that
                     // item near the top of the view instead of just inside the bottom edge.
-                    m_KolommenLijst.EnsureVisible(alawaarde - 1);
-                    if (topindx <= alawaarde - 1)
+                    m_KolommenLijst.EnsureVisible(aantal - 1);
+                    if (topindx <= aantal - 1)
                     {
                         m_KolommenLijst.EnsureVisible(topindx);
                     }

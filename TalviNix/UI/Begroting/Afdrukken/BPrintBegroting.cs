@@ -1058,19 +1058,19 @@ namespace TalviNix.UI.Begroting.Afdrukken
 
                 // The added column 4 shows hours times wage. It takes its width and properties
                 // from the wage column, and its header joins both titles.
-                BOpmaakKolom gevergroot = new(4, uurloonSoort.KolomDatatype(4), uurloonSoort.KolomNaam(4))
+                BOpmaakKolom urenMaalLoonKolom = new(4, uurloonSoort.KolomDatatype(4), uurloonSoort.KolomNaam(4))
                 {
                     _Breedte = linkerBreedte
                 };
 
-                BEgsVzl gevergrootKolKop = gevergroot.GeefKopRegelEigenschappen(co, true);
+                BEgsVzl urenMaalLoonKolKop = urenMaalLoonKolom.GeefKopRegelEigenschappen(co, true);
                 if (linkerKolom != null)
                 {
-                    gevergroot._Eigenschappen.Toevoegen(linkerKolom._Eigenschappen);
-                    gevergrootKolKop.Toevoegen(linkerKolom.GeefKopRegelEigenschappen(co, false));
+                    urenMaalLoonKolom._Eigenschappen.Toevoegen(linkerKolom._Eigenschappen);
+                    urenMaalLoonKolKop.Toevoegen(linkerKolom.GeefKopRegelEigenschappen(co, false));
                 }
-                gevergrootKolKop.Wijzigen(EgsID.Kopregelschermtitel, $"{rechterKoptekst} * {linkerKoptekst}");
-                opmaak.KolomToevoegen(gevergroot);
+                urenMaalLoonKolKop.Wijzigen(EgsID.Kopregelschermtitel, $"{rechterKoptekst} * {linkerKoptekst}");
+                opmaak.KolomToevoegen(urenMaalLoonKolom);
             }
             catch (Exception exception)
             {
@@ -1212,9 +1212,9 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     {
                         string tekst = "Eenheidsprijs: " + _afronden.GetalAlsTekst(enhPrs, 2);
                         // The unit is read from the current row m_RijNr, not from rijNr.
-                        string adest = m_BegrotingTabelPrinten.VeldString(c_KolomEenheid, m_RijNr);
-                        if (!string.IsNullOrEmpty(adest.TrimEnd()))
-                            tekst += BStatics.c_FSlash + adest;
+                        string eenheid = m_BegrotingTabelPrinten.VeldString(c_KolomEenheid, m_RijNr);
+                        if (!string.IsNullOrEmpty(eenheid.TrimEnd()))
+                            tekst += BStatics.c_FSlash + eenheid;
                         return tekst;
                     }
                 }
@@ -2910,7 +2910,7 @@ namespace TalviNix.UI.Begroting.Afdrukken
                     if (kolomOnderstrepen && m_PrintPagina && kolomBreedte > c_EnkeleStreepHoogte)
                     {
                         Pen lijnPen = Pens.Black;
-                        var lytetype = 0;
+                        var aantalLijnen = 0;
                         switch (m_PrintItem)
                         {
                             case EPrintItem.Tussentotaal:
@@ -2920,26 +2920,26 @@ namespace TalviNix.UI.Begroting.Afdrukken
                             case EPrintItem.ElementAfsluiting_Lang:
                                 if (maakOnderstreping != null)
                                 {
-                                    lytetype = maakOnderstreping.BepaalLijnen(false, ref lijnPen);
+                                    aantalLijnen = maakOnderstreping.BepaalLijnen(false, ref lijnPen);
                                 }
                                 else
                                 {
-                                    lytetype = 1;
+                                    aantalLijnen = 1;
                                     lijnPen = Pens.Black;
                                 }
                                 break;
                             case EPrintItem.HoofdstukAfsluiting:
                                 if (SluitElementRegelAfdrukken() && (maakOnderstreping != null))
                                 {
-                                    lytetype = maakOnderstreping.BepaalLijnen(true, ref lijnPen);
+                                    aantalLijnen = maakOnderstreping.BepaalLijnen(true, ref lijnPen);
                                 }
                                 break;
                         }
 
-                        if (lytetype > 0)
+                        if (aantalLijnen > 0)
                         {
                             graphics.DrawLine(lijnPen, x + 2, regelY - 1, x + kolomBreedte, regelY - 1);
-                            if (lytetype > 1)
+                            if (aantalLijnen > 1)
                             {
                                 graphics.DrawLine(lijnPen, x + 2, regelY - 3, x + kolomBreedte, regelY - 3);
                             }
