@@ -934,11 +934,11 @@ namespace TalviNix.UI.Brink
 
               cl.Sort();
 
-              BucKiesOpmaak bucvpc = m_cbOpmaken.Control as BucKiesOpmaak;
-              if (bucvpc != null)
+              BucKiesOpmaak kiesOpmaak = m_cbOpmaken.Control as BucKiesOpmaak;
+              if (kiesOpmaak != null)
               {
                 var lv = new List<UltraListViewItem>();
-                UltraListView uv = bucvpc._ListView;
+                UltraListView uv = kiesOpmaak._ListView;
                 uv.Items.Clear();
 
                 foreach (BOpmaakSjabloon c in cl)

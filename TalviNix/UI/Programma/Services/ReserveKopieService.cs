@@ -185,18 +185,18 @@ namespace TalviNix.UI.Programma.Services
                     return false; // niet naar forground focus als gebruiker ergens anders mee bezig is
                 }
 
-                using var dialogoog = new BReservekopieDlg(rk, interval, dialogOpties);
+                using var dialoog = new BReservekopieDlg(rk, interval, dialogOpties);
 
                 // Zorg dat het dialoog-venster op de voorgrond komt
                 BEvenGeduld.Verbergen();
 
-                var dlgresult = dialogoog.ShowDialog(_client.Form); // ShowDialog(client.Form) in plaats van alleen ShowDialog() om de MdiClient.Frame-bug te ontwijken.
+                var dlgresult = dialoog.ShowDialog(_client.Form); // ShowDialog(client.Form) in plaats van alleen ShowDialog() om de MdiClient.Frame-bug te ontwijken.
                 if (dlgresult is DialogResult.OK or DialogResult.Ignore) // maak kopie
                 {
                     maakKopie = true;
                     // When skipping, rk.MaakReserveKopie is still called with overslaan true, but
                     // no wait screen is shown and kopieGemaakt is not set.
-                    overslaan = dialogoog._Overslaan;
+                    overslaan = dialoog._Overslaan;
                 }
                 else if (dlgresult is DialogResult.Cancel)
                 {
@@ -206,11 +206,11 @@ namespace TalviNix.UI.Programma.Services
                 }
 
                 // copieer de tijd en optie terug uit de dialoog
-                if (dialogoog._Interval != interval || dialogoog._Opties != dialogOpties)
+                if (dialoog._Interval != interval || dialoog._Opties != dialogOpties)
                 {
                     // nieuwe instellingen beschikbaar
-                    interval = dialogoog._Interval;
-                    dialogOpties = dialogoog._Opties;
+                    interval = dialoog._Interval;
+                    dialogOpties = dialoog._Opties;
                     instellingenGewijzigd = true; // geef aan dat config weggeschreven moet worden
                 }
             }
