@@ -1007,7 +1007,7 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
 			// compared with the new total.
 			StatusBarToonTotaal(TradClient.EStatusbarItem.TotaalOud);
 
-			BgrDoorrekenen(true, out int totaantesteRegel, out int totMetFout, true);
+			BgrDoorrekenen(true, out int aantalMeldingen, out int totMetFout, true);
 		}
 		catch (Exception ex)
 		{

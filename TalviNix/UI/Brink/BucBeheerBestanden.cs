@@ -1975,12 +1975,12 @@ namespace TalviNix.UI.Brink
             // against their own context.
             if (ConfiguratieHelper.IsSqlServerDatabase)
             {
-                var autrasatieContext = EMapContext.Groep;
+                var autorisatieContext = EMapContext.Groep;
                 if (this.m_MapContext == EMapContext.ReferentieKostenbestanden)
                 {
-                    autrasatieContext = EMapContext.ReferentieKostenbestanden;
+                    autorisatieContext = EMapContext.ReferentieKostenbestanden;
                 }
-                if (!IsGebruikerGeautoriseerd(_Directory, autrasatieContext, false))
+                if (!IsGebruikerGeautoriseerd(_Directory, autorisatieContext, false))
                 {
                     return;
                 }

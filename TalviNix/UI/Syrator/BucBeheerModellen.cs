@@ -1096,11 +1096,11 @@ namespace TalviNix.UI.Brink
       {
         var totH = Height;
         var opmH = m_BucOpmaken.Height;
-        var laggrH = totH - opmH;
+        var lijstH = totH - opmH;
 
         // The format is "listHeight,bottomPanelHeight". LeesVensterStatus reads it back in this
         // format.
-        VensterStatus = $"{laggrH},{opmH}";
+        VensterStatus = $"{lijstH},{opmH}";
       }
     }
 
