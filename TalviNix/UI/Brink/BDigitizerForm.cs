@@ -988,16 +988,16 @@ namespace TalviNix.UI.Brink
 
     private void DigitControl_Click(object sender, EventArgs e)
     {
-      bool mouseisbrinknogniet = false;
+      bool linkerMuisknop = false;
 
       // A mouse click counts only with the left button in mouse mode. Tablet calls arrive with
       // BaseTerm as the sender.
       if (e is MouseEventArgs args)
       {
-        mouseisbrinknogniet = args.Button == MouseButtons.Left;
+        linkerMuisknop = args.Button == MouseButtons.Left;
       }
 
-      if (sender is BaseTerm || (!m_bGeolat && mouseisbrinknogniet))
+      if (sender is BaseTerm || (!m_bGeolat && linkerMuisknop))
       {
         m_DigitMetingComp = null;
 
@@ -1270,9 +1270,9 @@ namespace TalviNix.UI.Brink
               {
                 // Segments are stored as point pairs, so an odd count on close means a start point
                 // without an end, and that point is dropped. For example, 5 coordinates become 4.
-                int reetskol = m_GOMeting._Coordinaten.Count;
-                if (reetskol % 2 != 0)
-                  m_GOMeting._Coordinaten.RemoveAt(reetskol - 1);
+                int aantalCoordinaten = m_GOMeting._Coordinaten.Count;
+                if (aantalCoordinaten % 2 != 0)
+                  m_GOMeting._Coordinaten.RemoveAt(aantalCoordinaten - 1);
                 Reset(1);
               }
               else
@@ -1387,7 +1387,7 @@ namespace TalviNix.UI.Brink
               }
             }
             StatusBarMsg(m_LastP.ToString(), 0);
-            var tightegel = ELijnstukType.Doorgaande_lijn;
+            var lijnstukType = ELijnstukType.Doorgaande_lijn;
             double schaalx1 = BaseTerm._sXScale;
             double schaaly1 = BaseTerm._sYScale;
             if (!m_bGeolat)
@@ -1395,7 +1395,7 @@ namespace TalviNix.UI.Brink
               schaalx1 = 100;
               schaaly1 = 100;
             }
-            m_GOMeting = new BGOLijnstuk(BMeting.GeefNieuwGoId(), tightegel, schaalx1, schaaly1, new List<BCoordinaat> { _statics.Point2Coor(m_LastP) });
+            m_GOMeting = new BGOLijnstuk(BMeting.GeefNieuwGoId(), lijnstukType, schaalx1, schaaly1, new List<BCoordinaat> { _statics.Point2Coor(m_LastP) });
             m_BucDigitizer.ToevoegenGrafischObject(m_GOMeting);
           }
           else

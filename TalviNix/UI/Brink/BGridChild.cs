@@ -934,11 +934,11 @@ namespace TalviNix.UI.Brink
 
               cl.Sort();
 
-              BucKiesOpmaak bucvpc = m_cbOpmaken.Control as BucKiesOpmaak;
-              if (bucvpc != null)
+              BucKiesOpmaak kiesOpmaak = m_cbOpmaken.Control as BucKiesOpmaak;
+              if (kiesOpmaak != null)
               {
                 var lv = new List<UltraListViewItem>();
-                UltraListView uv = bucvpc._ListView;
+                UltraListView uv = kiesOpmaak._ListView;
                 uv.Items.Clear();
 
                 foreach (BOpmaakSjabloon c in cl)
@@ -1466,7 +1466,7 @@ namespace TalviNix.UI.Brink
         if (this is Programma.IReserveKopie reservekp)
         {
           reservekp.MaakReserveKopie(false);
-          ((Programma.IClient)BForm._client).VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.Reservekopieen));
+          BForm._client.VerversBeheer(Programma.BClient.EBeheerVerversen.Status, _lanraVan.GetLocation(ApplicationLocation.Reservekopieen));
         }
       }
       catch (Exception ex)

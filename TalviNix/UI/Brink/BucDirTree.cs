@@ -703,7 +703,7 @@ namespace TalviNix.UI.Brink
             bool updateListView = false;
             using ( new BZandloper() )
             {
-                string[] ansxdrs = _clipboardManager.TryLezen<string[]>(DataFormats.FileDrop,out var clipboardOpenFailed);
+                string[] bestanden = _clipboardManager.TryLezen<string[]>(DataFormats.FileDrop,out var clipboardOpenFailed);
                 
                 // An unopenable clipboard ends the paste without refreshing the tree.
                 if ( clipboardOpenFailed )
@@ -711,13 +711,13 @@ namespace TalviNix.UI.Brink
                     return;
                 }
 
-                if ( ansxdrs != null )
+                if ( bestanden != null )
                 {
                     if ( !xnode.IsEditing || VraagNodePlakkenInEditMode( ProjectResources.BRB08125 ) )
                     {
                         DialogResult dr = DialogResult.Yes;
                         string dstpath = xnode.FullPath;
-                        foreach ( string s in ansxdrs )
+                        foreach ( string s in bestanden )
                         {
                             // dr is shared across all pasted items, so a "yes to all" (OK) from
                             // the overwrite dialog for one item skips the question for the rest,
@@ -783,12 +783,12 @@ namespace TalviNix.UI.Brink
                 return true;
             }
 
-            bool docunnis = false;
+            bool dialoogGetoond = false;
 
             if ( doel_isDocument )
             {
                 // The overwrite question is asked only while the earlier answer is not OK;
-                // docunnis records that a dialog was shown so the wait cursor is restored.
+                // dialoogGetoond records that a dialog was shown so the wait cursor is restored.
                 if ( dialogResult != DialogResult.OK )
                 {
                     BYesAllNoCancelDlg ynnac = new BYesAllNoCancelDlg
@@ -799,7 +799,7 @@ namespace TalviNix.UI.Brink
                     };
                     dialogResult = ynnac.ShowDialog();
                     ynnac.Dispose();
-                    docunnis = true;
+                    dialoogGetoond = true;
                 }
 
                 if ( dialogResult == DialogResult.Cancel || dialogResult == DialogResult.No )
@@ -937,7 +937,7 @@ namespace TalviNix.UI.Brink
             if ( bron_isDocument )
                 updateListView = true;
 
-            return docunnis;
+            return dialoogGetoond;
         }
 
         private void TreeView_AfterSelect ( object sender, SelectEventArgs e )

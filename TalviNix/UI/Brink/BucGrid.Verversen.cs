@@ -866,11 +866,11 @@ namespace TalviNix.UI.Brink
                     // "abc456". The typed text must be at least as long as the cursor position.
                     if (vanafCursorPos >= 0 && pCol._Datatype._Lengte != 1)
                     {
-                        GeneralEditor iedidt = this.BGetEditingControl() as GeneralEditor;
+                        GeneralEditor editor = this.BGetEditingControl() as GeneralEditor;
                         string hst;
-                        if (iedidt != null)
+                        if (editor != null)
                         {
-                            hst = iedidt.Text;
+                            hst = editor.Text;
                         }
                         else
                         {
@@ -962,10 +962,10 @@ namespace TalviNix.UI.Brink
 			{
 				int panel = 3; // *STATBAR
 
-				string zijbestnaam = this._ActieveKolom._Naam;
+				string veldNaam = this._ActieveKolom._Naam;
 				if (_BStatusBarMeldingDlgte != null)
 				{
-					_BStatusBarMeldingDlgte(sender, panel, zijbestnaam);
+					_BStatusBarMeldingDlgte(sender, panel, veldNaam);
 				}
 
 			}
