@@ -83,7 +83,7 @@ public class KostenbestandTests
         public Task<(string? content, string statusCode)> Post(string query, string? body) => Task.FromResult<(string?, string)>((null, "InternalServerError"));
     }
 
-    /// <summary>The sign-in is another issue's host: here it hands out a token as a signed-in user gets one.</summary>
+    /// <summary>The sign-in service is not under test: here it hands out a token as a signed-in user gets one.</summary>
     private sealed class Aanmelding : IIdentityClient
     {
         public Task<string> AcquireAccessTokenAsync() => Task.FromResult("token-" + Environment.UserName);
