@@ -214,9 +214,9 @@ public partial class BVrijeTabelChild : BGridChild
         {
             // The pasted data is left on the clipboard, so the same rows can be pasted more than
             // once.
-            string clipDing = _clipboardManager.TryLezen<string>("BVrijeTabel", out var geslaagd);
+            string clipDing = _clipboardManager.TryLezen<string>("BVrijeTabel", out var clipboardIsLeeg);
 
-            if (geslaagd)
+            if (clipboardIsLeeg)
                 return;
 
             if (!string.IsNullOrEmpty(clipDing))

@@ -2602,9 +2602,9 @@ namespace TalviNix.UI.Begroting.Grids
                                 // no value (VeldDouble's out flag is set when there is none).
                                 double prijsnorm = tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.Prijsnorm, row, out var _);
                                 double hoev = nw;
-                                double prijszchtwc = tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.PrijsZonderOpslagen, row, out bool prijszchtwc_heeftWaarde);
+                                double prijszchtwc = tabel.VeldDouble((int)BBegrotingsRegel.EGegeven.PrijsZonderOpslagen, row, out bool prijszchtwc_geenWaarde);
 
-                                if (prijszchtwc_heeftWaarde || prijsnorm == 0)
+                                if (prijszchtwc_geenWaarde || prijsnorm == 0)
                                     prijsnorm = 1;
 
                                 // A zero price without surcharges leaves the factor at 0 instead
