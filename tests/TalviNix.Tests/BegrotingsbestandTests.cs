@@ -322,7 +322,7 @@ public class BegrotingsbestandTests : IDisposable
 
     /// <summary>
     /// A backup copy of an open estimate (as the estimate window makes one): written in the
-    /// backups folder under the estimate's name, in the background, with the estimate's totals
+    /// backups folder under the estimate's name, with the estimate's totals
     /// and the path of its original; a change saved after it and the window's close (Sluiten, then
     /// VerwijderReservekopie) remove the backup and leave the saved estimate in its folder.
     /// </summary>
@@ -339,7 +339,7 @@ public class BegrotingsbestandTests : IDisposable
         db.MaakReservekopie(bestand);
         string kopie = Path.Combine(reservekopieen, db._Begroting!._Naam + ".xtb");
         db.Sluiten();
-        // The copy holds its file (for writing) until the background save has closed it.
+        // The copy is closed when the backup save has written it.
         var wachten = System.Diagnostics.Stopwatch.StartNew();
         var kopieDb = IoC.Resolve<IBrinkDatabaseFactoryProvider>().CreateBrinkDatabase(kopie, modusWrite: false, regardNonBrinkDatabaseAsOpen: true);
         while (wachten.Elapsed.TotalSeconds < 30 && kopieDb.KanOpenen(false) is not { KanOpenen: true, AlleenLezen: false })
