@@ -13,6 +13,7 @@ using TalviNix.Configuratie.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
 using TalviNix.UI;
+using TalviNix.UI.Beheer;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Identity;
 using TalviNix.UI.Programma;
@@ -163,6 +164,32 @@ public class StartupTests
         finally
         {
             standaardType.SetValue(null, null);
+        }
+    }
+
+    /// <summary>
+    /// Na de start de stap LoadDbType opnieuw met het ingestelde type SQL Server via de IB-database:
+    /// ze neemt het aan zoals SQL Server en haalt het logboek uit de weergavelijst van het beheer.
+    /// </summary>
+    [Fact]
+    public void DatabasetypeSqlServerViaIbDatabaseWordtGeladen()
+    {
+        using var servers = new Servers();
+        using var programma = new Programma(Path.Combine(Path.GetTempPath(), "TalviNixStart_" + Guid.NewGuid().ToString("N")));
+        var standaardType = typeof(ConfiguratieHelper).GetField("s_DefaultDatabaseType", BindingFlags.NonPublic | BindingFlags.Static)!;
+        var weergaveLijst = BucBeheerWeergave._sWeergaveLijst;
+        IoC.Resolve<ILanraVan>().DatabaseType.SetValue(BrinkDatabaseType.MSSQLViaIbDatabase);
+        standaardType.SetValue(null, null);
+        try
+        {
+            Assert.False(new LoadDbType().RunStep().Failed);
+            Assert.Equal(BrinkDatabaseType.MSSQLViaIbDatabase, ConfiguratieHelper.DefaultDatabaseType);
+            Assert.False(BucBeheerWeergave._sWeergaveLijst.HasFlag(BucBeheerWeergave.EWeergaveLijst.Logboek));
+        }
+        finally
+        {
+            standaardType.SetValue(null, null);
+            BucBeheerWeergave._sWeergaveLijst = weergaveLijst;
         }
     }
 

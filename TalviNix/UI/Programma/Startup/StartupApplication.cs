@@ -81,6 +81,7 @@ internal sealed class LoadDbType : IStartupEventHandler
                     break;
                 }
             case BrinkDatabaseType.MicrosoftSqlServer:
+            case BrinkDatabaseType.MSSQLViaIbDatabase:
                 {
                     var aantalRegels = _logboek.Aantal;
                     // Count is taken before the view-list change so that any log lines added by it
@@ -95,8 +96,8 @@ internal sealed class LoadDbType : IStartupEventHandler
                 }
             default:
                 {
-                    // Only FoxPro and MSSQL get past this switch; MSSQLViaIbDatabase, or any value
-                    // the first switch left untouched, stops start-up with an exception.
+                    // Only FoxPro and both MSSQL types get past this switch; any value the first
+                    // switch left untouched stops start-up with an exception.
                     throw new ArgumentOutOfRangeException();
                 }
         }
