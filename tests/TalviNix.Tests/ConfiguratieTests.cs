@@ -1,4 +1,6 @@
 using TalviNix.BL.Brink;
+using TalviNix.Configuratiebeheer;
+using TalviNix.Configuratiebeheer.UI;
 using TalviNix.Configuratie;
 using TalviNix.Interfaces;
 using Xunit;
@@ -47,5 +49,18 @@ public class ConfiguratieTests
         Assert.True(manager.LanraVan.Functions.FntRegelBijBoven.Value);
         Assert.Equal(BrinkDatabaseType.MicrosoftSqlServer, manager.LanraVan.DatabaseType.Value);
         Assert.Equal(1, instellingen.LeesIntDef(-1, "Optie", "DatabaseType", 0));
+    }
+
+    /// <summary>
+    /// The SQL progress dialog shows a position past the bar's first maximum of 100 when the
+    /// event raises the maximum.
+    /// </summary>
+    [Fact]
+    public void SqlVoortgangBovenHetEersteMaximumWordtGetoond()
+    {
+        using var venster = new frmSqlProgress("TalviNix");
+        venster.HandleProgressEvent(this, new IxtavoProgressChangedEventArgs("Tabellen", 150, 200));
+
+        Assert.Equal((150, 200, "Tabellen"), (venster.uProgressBar.Value, venster.uProgressBar.Maximum, venster.TaskMessage));
     }
 }

@@ -70,8 +70,8 @@ namespace TalviNix.Configuratiebeheer.UI
             MethodInvoker mi = new MethodInvoker(delegate
             {
                 ulbProgress.Text = e.Message;
-                uProgressBar.Value = e.Position;
                 uProgressBar.Maximum = e.Maximum;
+                uProgressBar.Value = e.Position;
             });
 
             // Invoke is synchronous, so a background reporter waits until the UI thread has
