@@ -1646,7 +1646,7 @@ namespace TalviNix.UI {
         
         /// <summary>
         ///   Looks up a localized string similar to Opmerking: Het bestand/de strings bevatten onleesbare/onzichtbare tekens
-        ///met karakterpositie {0}, waarde {1, X}. Mogelijk is dit veroorzaakt doordat een
+        ///met karakterpositie {0}, waarde {1:X}. Mogelijk is dit veroorzaakt doordat een
         ///word-bestand is opgeslagen als .txt bestand..
         /// </summary>
         internal static string BREArgument {

@@ -24,6 +24,13 @@ public class ResourcesTests
     }
 
     /// <summary>
+    /// The warning about unreadable characters formats with the position and the character's code.
+    /// </summary>
+    [Fact]
+    public void OnleesbareTekensMeldingNeemtPositieEnWaarde() =>
+        Assert.Contains("karakterpositie 12, waarde 1A.", string.Format(ProjectResources.BREArgument, 12, 0x1A));
+
+    /// <summary>
     /// Every resource a file dialog takes into its Filter parses as a file-dialog filter, put
     /// together as its dialog does: the Raw import's entry of all extensions (TRE7113) and one per
     /// extension (TRE7114), and the file kinds the other dialogs put before their pattern.
