@@ -136,6 +136,27 @@ public class BegrotingsbestandTests : IDisposable
     }
 
     /// <summary>
+    /// A RAW surcharge line in the tail sheet (as an estimate read from the server has it) is
+    /// written to a new .xtb and read back as that line, with its hour surcharge.
+    /// </summary>
+    [Fact]
+    public void RawOpslagInDeStaartOpslaanEnTeruglezen()
+    {
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting._Bbd._Secties[0].ToevoegenOpVolgnummer(1, new BBgrBldFieTopRaw(begroting._RawInfo, BRawInfo.EType.Opslag) { _CclCde = "O", _UrenOpslag = 2.5 });
+
+        var terug = IoC.Resolve<IBegrotingFactory>().GeefBegrotingNoException(SlaOpInNieuwBestand(begroting), false, out string? melding);
+        Assert.True(terug != null, melding);
+        Assert.True(terug!.Inlezen(true));
+        terug.Sluiten();
+
+        var raw = terug._Begroting!._Bbd._Secties[0].GeefFunctie(1)!;
+        Assert.Equal(BBegrotingBladFunctie.EFunctieSoort.TopRaw, raw._FunctieSoort);
+        Assert.Equal(BRawInfo.EType.Opslag, ((BBgrBldFieTopRaw)raw)._Type);
+        Assert.Equal(2.5, raw._UrenOpslag);
+    }
+
+    /// <summary>
     /// An estimate opened for editing holds the file's lock: a second opening of the file (the
     /// check the program makes before opening) may only read it, until the first one is closed.
     /// </summary>

@@ -131,6 +131,7 @@ namespace TalviNix.Data.MSSQL
                     leesVolgendeRecord = false;
                     break;
                 case BBegrotingBladFunctie.EFunctieSoort.Top:
+                case BBegrotingBladFunctie.EFunctieSoort.TopRaw:
                     bgrBldf = this.LeesBgrBldFieTop(dataReader, sie, vlgnr);
                     leesVolgendeRecord = false;
                     break;

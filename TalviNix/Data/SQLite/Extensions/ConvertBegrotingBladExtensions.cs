@@ -332,6 +332,11 @@ namespace TalviNix.Data.SQLite.Extensions
                     functie = InitBegrotingsBladFunctie(new BBgrBldFieOop(dblKst), begrotingBlad);
                     break;
 
+                case BBegrotingBladFunctie.EFunctieSoort.TopRaw:
+                    functie = InitBegrotingsBladFunctie(new BBgrBldFieTopRaw(begroting._RawInfo, BRawInfo.GeefRawOpslagType(begrotingBlad.CalculatieCode)), begrotingBlad);
+                    dblKst = ((BBgrBldFieTopRaw)functie)._Pct;
+                    break;
+
                 case BBegrotingBladFunctie.EFunctieSoort.Vbd:
                     bdrKst = new BBdrKst(((BValutaDeco)begroting._BasisValuta)._VltId);
                     functie = InitBegrotingsBladFunctie(new BBgrBldFieVbd(bdrKst, begrotingBlad.FunctieSoort), begrotingBlad);
@@ -341,7 +346,7 @@ namespace TalviNix.Data.SQLite.Extensions
                     throw new ArgumentOutOfRangeException();
             }
 
-            // Only TOT, OOP and VBD carry per-cost-type values. All other kinds have already
+            // Only TOP, TopRaw, OOP and VBD carry per-cost-type values. All other kinds have already
             // returned above.
             if (bdrKst == null && dblKst == null)
             {
