@@ -226,6 +226,23 @@ public class MSSQLTests
     }
 
     /// <summary>
+    /// A user read from the store (the authorisation screen's list) and saved again unchanged stays
+    /// the one stored user; it is not inserted a second time.
+    /// </summary>
+    [Fact]
+    public void GelezenGebruikerOpnieuwOpgeslagenBlijftEenGebruiker()
+    {
+        using var verbinding = new SqliteConnection("Data Source=:memory:");
+        var Context = SqlServerContextOpSqlite(verbinding, ct => ct.User.Add(new User { Id = 1, Nme = "piet", Oms = "Piet" }));
+        var client = IoC.Resolve<IAutorisatieClient>();
+
+        client.SchrijfUser(client.LeesUsers().Single());
+
+        using var ct = Context();
+        Assert.Equal(new[] { 1 }, ct.User.Select(u => u.Id).ToArray());
+    }
+
+    /// <summary>
     /// An estimate with no lines stored on the server yet (a new one) takes its ids from 1 on: the
     /// highest stored id is 0.
     /// </summary>

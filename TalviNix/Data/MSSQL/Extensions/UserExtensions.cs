@@ -9,8 +9,8 @@ namespace TalviNix.Data.MSSQL.Extensions;
 internal static class UserExtensions {
 	public static BGebruiker AsBGebruiker(this User user) {
 		BGebruiker result = new(user.Id, user.Nme, user.Oms);
-		// The result is marked as new, so saving it later treats it as an item to insert.
-		result.ZetMutatieStatus(TalviNix.BL.Brink.BewaarItemMutatieStatus.Nieuw);
+		// The result is marked as stored, so a later save does not insert it a second time.
+		result.ZetMutatieStatus(TalviNix.BL.Brink.BewaarItemMutatieStatus.Origineel);
 		return result;
 	}
 }
