@@ -1,6 +1,7 @@
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using Microsoft.Data.SqlClient;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
@@ -9,6 +10,7 @@ using TalviNix.BL.Brink;
 using TalviNix.Configuratie;
 using TalviNix.Data.MSSQL;
 using TalviNix.Data.MSSQL.Extensions;
+using TalviNix.Data.MSSQL.Interfaces;
 using TalviNix.Data.MSSQL.Models;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -240,6 +242,58 @@ public class MSSQLTests
 
         using var ct = Context();
         Assert.Equal(new[] { 1 }, ct.User.Select(u => u.Id).ToArray());
+    }
+
+    /// <summary>
+    /// Saving the quote comparison (two new parts, quotes, lines and quote prices) where a later
+    /// write fails rolls the whole save back: every item is new again with its own id, so the next
+    /// save inserts it.
+    /// </summary>
+    [Theory]
+    [InlineData("schrijfOnd")]
+    [InlineData("schrijfOft")]
+    public void NaEenMisluktSchrijvenIsElkNieuwItemNogNieuw(string procedure)
+    {
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixOfferte_" + Guid.NewGuid().ToString("N")));
+        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
+        services.AddSingleton<ISqlHelper>(new SqlHelperDieWeigert(procedure));
+        IoC.Init(services);
+        var overzicht = IoC.Resolve<IOfferteOverzicht>();
+        foreach (int id in new[] { -1, -2 })
+        {
+            overzicht._OnderdeelVzl.Toevoegen(new BOnderdeel(id, 1, "A" + id, "1", "Kozijn", "st", 1, "", 0, false, 0));
+            overzicht._OfferteVzl.Toevoegen(new BOfferte(id, DateTime.Today, "Leverancier", "", id, 10));
+            overzicht._OnderdeelSpecVzl.Toevoegen(new BOnderdeelSpec(id, id, "B", 1, 1, "st", 5, ' ', "Glas", 0, 0, 0, "", "", "", "", "", "", "", "", "", ""));
+            overzicht._OfferteSpecVzl.Toevoegen(new BOfferteSpec(id, id, id, 5, true, false, ""));
+        }
+
+        Assert.ThrowsAny<Exception>(() => new OfferteVergelijkDbMSSQLServer().SchrijfOfferteOverzicht());
+
+        Assert.All(overzicht._OnderdeelVzl, o => Assert.True(o._Nieuw && o._Ondid < 0));
+        Assert.All(overzicht._OfferteVzl, o => Assert.True(o._MutatieStatus == BewaarItemMutatieStatus.Nieuw && o._Oftid < 0));
+        Assert.All(overzicht._OnderdeelSpecVzl, o => Assert.True(o._MutatieStatus == BewaarItemMutatieStatus.Nieuw && o._Onsid < 0));
+        Assert.All(overzicht._OfferteSpecVzl, o => Assert.True(o._MutatieStatus == BewaarItemMutatieStatus.Nieuw && o._Ofsid < 0));
+    }
+
+    /// <summary>
+    /// The server's procedures (no SQL Server here): each insert hands out the next id; the second
+    /// call of the one procedure fails.
+    /// </summary>
+    private sealed class SqlHelperDieWeigert(string procedure) : ISqlHelper
+    {
+        private int m_Id;
+        private int m_Aanroepen;
+
+        public int UitvoerenNonQuery(SqlCommand sqlCommand) =>
+            sqlCommand.CommandText == procedure && ++m_Aanroepen == 2 ? throw new InvalidOperationException(procedure) : 1;
+
+        public T UitvoerenNonQuery<T>(SqlCommand command) => (T)(object)(UitvoerenNonQuery(command) + m_Id++);
+
+        public (T, U) UitvoerenNonQuery<T, U>(SqlCommand command) => throw new NotSupportedException();
+
+        public int UitvoerenScalar(SqlCommand sqlCommand) => throw new NotSupportedException();
+
+        public SqlConnection MaakConnectie() => throw new NotSupportedException();
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Transactions;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
@@ -51,7 +52,18 @@ namespace TalviNix.Data.MSSQL
                 switch (offerte._MutatieStatus)
                 {
                     case BewaarItemMutatieStatus.Nieuw:
+                        var oftid = offerte._Oftid;
                         SchrijfOfferte(offerte);
+                        // A rollback of the save (a later write failing) undoes the insert: the
+                        // quote is new again with its own id, so the next save inserts it.
+                        Transaction.Current.TransactionCompleted += (_, e) =>
+                        {
+                            if (e.Transaction.TransactionInformation.Status != TransactionStatus.Committed)
+                            {
+                                offerte._Oftid = oftid;
+                                offerte.ZetMutatieStatus(BewaarItemMutatieStatus.Nieuw);
+                            }
+                        };
                         break;
                     case BewaarItemMutatieStatus.Gewijzigd:
                         HerSchrijfOfferte(offerte);

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Transactions;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Exceptions;
@@ -98,7 +99,18 @@ namespace TalviNix.Data.MSSQL
                 {
                     case BewaarItemMutatieStatus.Nieuw:
                     {
+                        int ondid = onderdeel._Ondid;
                         SchrijfOnderdeel(onderdeel);
+                        // A rollback of the save (a later write failing) undoes the insert: the
+                        // part is new again with its own id, so the next save inserts it.
+                        Transaction.Current.TransactionCompleted += (_, e) =>
+                        {
+                            if (e.Transaction.TransactionInformation.Status != TransactionStatus.Committed)
+                            {
+                                onderdeel._Ondid = ondid;
+                                onderdeel.ZetMutatieStatus(BewaarItemMutatieStatus.Nieuw);
+                            }
+                        };
                         break;
                     }
                     case BewaarItemMutatieStatus.Gewijzigd:
