@@ -252,6 +252,8 @@ public class MSSQLTests
     [Theory]
     [InlineData("schrijfOnd")]
     [InlineData("schrijfOft")]
+    [InlineData("schrijfOns")]
+    [InlineData("schrijfOfs")]
     public void NaEenMisluktSchrijvenIsElkNieuwItemNogNieuw(string procedure)
     {
         var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixOfferte_" + Guid.NewGuid().ToString("N")));

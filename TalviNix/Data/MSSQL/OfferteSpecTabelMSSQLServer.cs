@@ -1,3 +1,4 @@
+using System.Transactions;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
 using TalviNix.Data.Interfaces;
@@ -62,7 +63,18 @@ namespace TalviNix.Data.MSSQL
                 switch (offerteSpec._MutatieStatus)
                 {
                     case BewaarItemMutatieStatus.Nieuw:
+                        var ofsid = offerteSpec._Ofsid;
                         SchrijfOfferteSpec(offerteSpec);
+                        // A rollback of the save (a later write failing) undoes the insert: the
+                        // price is new again with its own id, so the next save inserts it.
+                        Transaction.Current.TransactionCompleted += (_, e) =>
+                        {
+                            if (e.Transaction.TransactionInformation.Status != TransactionStatus.Committed)
+                            {
+                                offerteSpec._Ofsid = ofsid;
+                                offerteSpec.ZetMutatieStatus(BewaarItemMutatieStatus.Nieuw);
+                            }
+                        };
                         break;
                     case BewaarItemMutatieStatus.Gewijzigd:
                         HerSchrijfOfferteSpec(offerteSpec);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Transactions;
 using TalviNix.Data.MSSQL.Interfaces;
 using Microsoft.Data.SqlClient;
 using TalviNix.BL;
@@ -206,7 +207,18 @@ namespace TalviNix.Data.MSSQL
                 {
                     case BewaarItemMutatieStatus.Nieuw:
                         {
+                            int onsid = onderdeelSpec._Onsid;
                             SchrijfOnderdeelSpec(onderdeelSpec);
+                            // A rollback of the save (a later write failing) undoes the insert:
+                            // the line is new again with its own id, so the next save inserts it.
+                            Transaction.Current.TransactionCompleted += (_, e) =>
+                            {
+                                if (e.Transaction.TransactionInformation.Status != TransactionStatus.Committed)
+                                {
+                                    onderdeelSpec._Onsid = onsid;
+                                    onderdeelSpec.ZetMutatieStatus(BewaarItemMutatieStatus.Nieuw);
+                                }
+                            };
                             break;
                         }
                     case BewaarItemMutatieStatus.Gewijzigd:
