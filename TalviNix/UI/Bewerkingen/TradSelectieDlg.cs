@@ -93,6 +93,8 @@ namespace TalviNix.UI.Bewerkingen
         #region lezen
         public override void BodyRegelsLees()
         {
+            base.BodyRegelsLees();
+
             // When the criteria are not a BTradSelectieCriteria, both checkboxes keep their
             // current state, so a selection without these items loads with the options as they
             // were left.
