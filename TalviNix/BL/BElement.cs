@@ -121,8 +121,12 @@ public class BElement : BBegrotingsRegel
 
     public Guid _MtnGuid { get; set; }
 
-    /// <summary>When set, the unit price is fixed and the quantity does not change it.</summary>
-    public bool _VastPrijs { get; set; }
+    /// <summary>When set, the unit price is fixed and the quantity does not change it (the Vastprijs status of the line).</summary>
+    public bool _VastPrijs
+    {
+        get => HeeftStatus(ERegelStatus.Vastprijs);
+        set => ZetRegelStatus(ERegelStatus.Vastprijs, value);
+    }
 
     /// <summary>Set when the hours per wage code were read from the file instead of calculated.</summary>
     public bool _UurloonIngelezen { get; set; }

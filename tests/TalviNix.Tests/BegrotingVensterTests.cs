@@ -392,6 +392,32 @@ public class BegrotingVensterTests
         Assert.Equal(12.0, regel.GeefDouble(BBegrotingsRegel.EGegeven.Prijs, out _));
     }
 
+    /// <summary>
+    /// "Regel vastprijs" in the estimate's popup menu (Regel kenmerk), on an element of an
+    /// estimate that applies fixed prices, gives the element the fixed-price status that its menu
+    /// check and the file read; undo takes it off again.
+    /// </summary>
+    [Fact]
+    public void RegelVastprijsInHetPopupmenuGeeftHetElementDeVastprijsStatus()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var venster = OpenBegroting(programma.Hoofdvenster, BegrotingTests.MaakBegroting());
+        var begroting = venster._BegrotingUi._Begroting;
+        begroting.WijzigVastPrijsToepassen(true);
+        var element = begroting._Stu[1]._Regel!;
+        venster._ActieveGrid.BSetActiveRowIndex(0);
+
+        var tools = programma.Hoofdvenster.ToolbarsManager;
+        var kenmerk = (PopupMenuTool)((PopupMenuTool)tools.Tools["Begroting popup menu"]).Tools["Regel kenmerk"];
+        typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(tools, new object?[] { kenmerk.Tools["Regel vastprijs"], null });
+        Assert.True(element.HeeftStatus(ERegelStatus.Vastprijs));
+
+        venster.CmBwrOngedaanMakenClick(this);
+        Assert.False(element.HeeftStatus(ERegelStatus.Vastprijs));
+        Assert.Empty(programma.Meldingen);
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);
