@@ -64,4 +64,26 @@ public class MjobTests
 
         Assert.Equal(new[] { 2030, 2040, 2050 }, scenario._OnderdeelKostenbestand._Handelingen[0]._MjobContanteWaarde.Select(w => w._Jaar).Where(j => j <= 2050));
     }
+
+    /// <summary>
+    /// Discounting mid-year to 2025 at 4%: an amount of 1000 in 2024 is compounded half a year and
+    /// one in 2026 discounted one and a half, in the MJOB scenario and in the net present value report.
+    /// </summary>
+    [Fact]
+    public void ContanteWaardeVanEenJaarVoorHetContanteWaardeJaarWordtOpgerent()
+    {
+        foreach (var (jaar, exponent) in new[] { (2024, 0.5), (2025, -0.5), (2026, -1.5) })
+        {
+            var waarde = new BRapportMjobContanteWaarde(jaar, 1000);
+            waarde.ToepassenIndexContanteWaarde(jaar, 1.02);
+            waarde.BerekenenContanteWaarde(4, 2025);
+            Assert.Equal(1000 * Math.Pow(1.04, exponent), waarde._ContanteWaarde, 6);
+
+            var lijst = new List<BRapportNcwJaarKosten>();
+            BRapportNcwJaarKosten.Toevoegen(jaar, 1000, lijst);
+            lijst[0].Indexeren(jaar, 1.02);
+            lijst[0].BerekenNCWaarde(4, 2025);
+            Assert.Equal(1000 * Math.Pow(1.04, exponent), lijst[0]._NCWaarde, 6);
+        }
+    }
 }

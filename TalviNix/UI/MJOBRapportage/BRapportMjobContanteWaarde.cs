@@ -67,12 +67,10 @@ namespace TalviNix.UI.MJOBRapportage
         {
             double koersFactor = 1 + (kapitaalRente / 100);
 
-            // Discounting is mid-year, with one extra year subtracted for years before the present
-            // value year. Example: present value year 2025, year 2030, rate 4% gives exponent −5.5
-            // and factor 1.04^−5.5.
+            // Discounting is mid-year, so years before the present value year are compounded.
+            // Example: present value year 2025, year 2030, rate 4% gives exponent −5.5 and factor
+            // 1.04^−5.5; year 2024 gives exponent 0.5.
             double factor = (ncwJaar - m_Jaar) - 0.5;
-            if (m_Jaar < ncwJaar)
-                factor -= 1;
 
             m_ContanteWaarde = m_KostenContanteWaardeGeindexeerd * Math.Pow(koersFactor, factor);
         }

@@ -90,12 +90,8 @@ namespace TalviNix.UI.MJOBRapportage
             // Interest is given as a percentage, e.g. 4 becomes 1.04.
             double ntoKapitaalrente = (1 + kapitaalRente / 100);
             // Costs are taken at mid-year, hence the half year; years before the present value
-            // year get one more year.
+            // year are compounded.
             double powerFactor = (ncwJaar - this.m_Jaar) - 0.5;
-            if (this.m_Jaar < ncwJaar)
-            {
-                powerFactor -= 1;
-            }
 
             // Uses the indexed cost, so Indexeren must have run first or this is zero.
             this.m_NCWaarde = this.m_KostenNto * Math.Pow(ntoKapitaalrente, powerFactor);
