@@ -77,6 +77,23 @@ public class BulkBewerkingenTests
     }
 
     /// <summary>
+    /// The administrative sort (AdmiSorteer) first removes the elements and the rows that its
+    /// previous run inserted (status TijdelijkDummy): two such rows next to each other both go.
+    /// </summary>
+    [Fact]
+    public void AdmiSorterenVerwijdertAangrenzendeIngevoegdeRegels()
+    {
+        var begroting = Begroting(("21", new[] { ("21.10", 1.0, 0.0, 1.0), ("21.20", 1.0, 0.0, 1.0), ("21.30", 1.0, 0.0, 1.0) }));
+        Regel(begroting, "21.10").WijzigRegelStatus(ERegelStatus.TijdelijkDummy);
+        Regel(begroting, "21.20").WijzigRegelStatus(ERegelStatus.TijdelijkDummy);
+
+        typeof(TalviNix.UI.Modulen.Admi.AdmiSorteer).GetMethod("VerwijderAlleElementEnCommentaarRegels", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!
+            .Invoke(null, new object?[] { begroting, null });
+
+        Assert.Equal(new[] { "21.30" }, Enumerable.Range(1, begroting._Stu._Aantal - 1).Select(i => begroting._Stu[i]._Regel!.GeefString(G.CclCde, false)));
+    }
+
+    /// <summary>
     /// Updating from a reference with the price and hour norm checked: a line whose code matches
     /// (ignoring case, as the dialog's default) takes both; with the wage setting the reference's
     /// hourly wage of its wage code comes along. A line without a match stays.

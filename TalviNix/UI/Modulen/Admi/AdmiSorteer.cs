@@ -128,7 +128,7 @@ namespace TalviNix.UI.Modulen.Admi
                 // A cost item row with status RegelIndGehaald is deleted as well; a commentary row
                 // is deleted in the branch above and also checked here.
                 if (regel.HeeftStatus(ERegelStatus.TijdelijkDummy))
-                    begroting.VerwijderBegrotingsRegel(i, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
+                    begroting.VerwijderBegrotingsRegel(i--, EBgrRegelVerwijderen.AlleenGeselecteerdeRegels);
             }
         }
 
