@@ -1867,10 +1867,10 @@ namespace TalviNix.UI.Modulen.Project
 							CmBgrOpenenClick();
 							break;
 						case MNU_PROJECT_INLEZENOFFERTEXML:
-							cm_BstOfferteNaarXMLClick();
+							cm_BstXMLNaarOfferteClick();
 							break;
 						case MNU_PROJECT_OPSLAANOFFERTEXML:
-							cm_BstXMLNaarOfferteClick();
+							cm_BstOfferteNaarXMLClick();
 							break;
 						case "Selectie knippen":
 							CmBwrSlcKnippenClick(sender);
