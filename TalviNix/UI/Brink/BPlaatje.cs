@@ -77,9 +77,9 @@ namespace TalviNix.UI.Brink
 
         private Image MaakImage()
         {
+            // The stream is left open: an image from Image.FromStream needs it for as long as it lives.
             MemoryStream stream = new MemoryStream(m_Blob.GeefBytes());
             m_Image = Image.FromStream(stream, true);
-            stream.Close();
             return m_Image;
         }
 
