@@ -9,6 +9,7 @@ using TalviNix.UI.Begroting;
 using TalviNix.UI.Begroting.BegrotingAlgemeneGegevens;
 using TalviNix.UI.Begroting.Controls;
 using TalviNix.UI.Beheer;
+using TalviNix.UI.Bewerkingen;
 using TalviNix.UI.Brink;
 using TalviNix.UI.Programma;
 using TalviNix.UI.Programma.Services;
@@ -126,6 +127,51 @@ public class BegrotingVensterTests
 
         Assert.Single(programma.Meldingen);
         Assert.True(onderhoud._MJOBActiefBerekenen);
+    }
+
+    /// <summary>
+    /// "Genereren" from a reference estimate in another base currency, chosen in its dialog, is
+    /// refused with a message, and the window's changes are recorded for undo again afterwards.
+    /// </summary>
+    [Fact]
+    public void GenererenUitEenAndereBasisvalutaLaatOngedaanMakenAan()
+    {
+        const BindingFlags np = BindingFlags.NonPublic | BindingFlags.Instance;
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var dollar = new BBegroting("Dollar", TalviNix.BL.Brink.BDocValuta.MaakValuta(null, 0, "USD", 1.0, "Dollar", "$", "20020101"), new BegrotingMaxIdBepaler());
+        dollar.MaakElement(0, true);
+        var referentie = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(dollar, Path.Combine(m_Map, "Referentiebegrotingen"));
+        referentie.OpslaanAls(true);
+        referentie.Sluiten();
+        var venster = OpenBegroting(programma.Hoofdvenster, BegrotingTests.MaakBegroting());
+        venster._BegrotingUi._Begroting._ElementenBoekNaam = referentie.GeefLocatie();
+
+        // The dialog answered with OK (the reference is its default); every other dialog kept and closed.
+        ((System.Windows.Forms.Timer)typeof(StartupTests.Programma).GetField("_dialogen", np)!.GetValue(programma)).Stop();
+        var meldingen = new List<string>();
+        using var dialogen = new System.Windows.Forms.Timer { Interval = 50 };
+        dialogen.Tick += (_, _) =>
+        {
+            foreach (var dlg in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+            {
+                if (dlg is TradBegrGenereerDlg)
+                {
+                    typeof(TradBegrGenereerDlg).GetMethod("ButOk_Click", np)!.Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+                }
+                else
+                {
+                    meldingen.Add(dlg.Text);
+                    dlg.Close();
+                }
+            }
+        };
+        dialogen.Start();
+
+        venster.CmExtGenereerClick(this);
+
+        Assert.Equal(new[] { TalviNix.UI.ProjectResources.TRA0150199911919110 }, meldingen);
+        Assert.True(venster._BegrotingUi._Begroting._OpdrachtVzl._Registreren);
     }
 
     /// <summary>

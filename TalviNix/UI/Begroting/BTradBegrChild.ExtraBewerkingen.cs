@@ -598,9 +598,6 @@ namespace TalviNix.UI.Begroting
                 dlg = new TradBegrGenereerDlg(tradView, begroting, selectie != null);
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    (tradView as IHeeftOpdrachtVzl)?.RegistreerOpdrachten(false);
-                    Cursor.Current = Cursors.WaitCursor;
-
                     instellingen = dlg.GeefDlgInstellingen();
                     nivmapping = dlg.GeefDlgNivInstellingen();
                     IBegroting begroting2 = dlg._RefBgr._Begroting;
@@ -619,6 +616,9 @@ namespace TalviNix.UI.Begroting
                             MessageBoxIcon.Warning);
                         return;
                     }
+
+                    (tradView as IHeeftOpdrachtVzl)?.RegistreerOpdrachten(false);
+                    Cursor.Current = Cursors.WaitCursor;
 
                     var pRefMeetstaat = dlg._RefBgr;
                     if (pRefMeetstaat != null)
