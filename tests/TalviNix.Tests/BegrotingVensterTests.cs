@@ -2,6 +2,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using TalviNix.BL;
+using TalviNix.BL.MetenInBim;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -172,6 +173,25 @@ public class BegrotingVensterTests
 
         Assert.Equal(new[] { TalviNix.UI.ProjectResources.TRA0150199911919110 }, meldingen);
         Assert.True(venster._BegrotingUi._Begroting._OpdrachtVzl._Registreren);
+    }
+
+    /// <summary>
+    /// The link of an IXTAVO-Delen measurement (an application without a session here), asked for
+    /// twice: each time reported, and the window still closes.
+    /// </summary>
+    [Fact]
+    public void BimSyncZonderSessieHoudtLatereKlikkenEnSluitenHeel()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var venster = OpenBegroting(programma.Hoofdvenster, EenRegel());
+
+        venster.CmBldBimSyncClick(EBimApplication.IxtavoDelen);
+        venster.CmBldBimSyncClick(EBimApplication.IxtavoDelen);
+        venster.Close();
+
+        Assert.Equal(2, programma.Meldingen.Count);
+        Assert.True(venster.IsDisposed);
     }
 
     /// <summary>

@@ -569,10 +569,13 @@ namespace TalviNix.UI.Begroting
       if (sessie == null)
       {
         // MaakBimSessie returns null for an application without a session here (IxtavoDelen); that
-        // null is still added to the list, and sessie.IsAlive() below then throws, which the catch
+        // null is not added to the list, and sessie.IsAlive() below then throws, which the catch
         // reports.
         sessie = MaakBimSessie(bimApplication);
-        s_TradBegrotingBimSessies.Add(sessie);
+        if (sessie != null)
+        {
+          s_TradBegrotingBimSessies.Add(sessie);
+        }
       }
 
       var bimKoppelingsID = BepaalBimKoppelingsIDHuidigeRegel(bimApplication);
