@@ -257,7 +257,7 @@ namespace TalviNix.UI.Begroting
                                 begroting._Naam = begroting._Naam + sTijd;
                             }
 
-                            var nieuwDb = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer)
+                            var nieuwDb = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased)
                                     .MaakBegroting(begroting, pad);
 
                             // A missing database or budget aborts the export through the catch
