@@ -114,10 +114,12 @@ public partial class BTradRefChild : BGridChild, IBTradRefChild, IUserInterface,
 				return;
 			}
 
-			// An unconfigured location becomes an empty string before it is passed to
-			// Directory.CreateDirectory.
+			// An unconfigured location becomes an empty string, for which no folder is created.
 			var locatie = _lanraVan.GetLocation(ApplicationLocation.Reservekopieen) ?? string.Empty;
-			Directory.CreateDirectory(locatie);
+			if (!string.IsNullOrEmpty(locatie))
+			{
+				Directory.CreateDirectory(locatie);
+			}
 			var mapGeautoriseerd =
 				IoC.Resolve<Business.Interfaces.IMap>(ConfiguratieHelper.DefaultDatabaseType)
 					.IsGebruikerGeautoriseerdVoorMap(locatie, Business.Interfaces.EMapContext.Kopie);
