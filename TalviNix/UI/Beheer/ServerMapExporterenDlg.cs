@@ -343,9 +343,9 @@ namespace TalviNix.UI.Beheer
                 // Measurement sheets are read in as well, so they are included in the copy.
                 begrotingOrigineel.InlezenInclMeetstaten(true);
                 string exportMap = MaakExportMap();
-                // The copy is always created as a SQL Server estimate in the matching export
+                // The copy is always created as an estimate file in the matching local export
                 // subfolder.
-                var toBegroting = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.MicrosoftSqlServer).MaakBegroting(begrotingOrigineel._Begroting, exportMap);
+                var toBegroting = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(begrotingOrigineel._Begroting, exportMap);
                 toBegroting._Begroting._RKOrg = null;
                 toBegroting.OpslaanAls(false, begrotingOrigineel);
                 toBegroting.ResetDbStatus();
