@@ -143,10 +143,10 @@ namespace TalviNix.Data.MSSQL
                     bgrBldf = new BBgrBldFieSct();
                     break;
                 case BBegrotingBladFunctie.EFunctieSoort.TotaalCategorie:
-                    bgrBldf = new BBgrBldFieTot();
+                    bgrBldf = new BBgrBldFieTtl();
                     break;
                 case BBegrotingBladFunctie.EFunctieSoort.TotaalLijn:
-                    bgrBldf = new BBgrBldFieTtl();
+                    bgrBldf = new BBgrBldFieTot();
                     break;
                 case BBegrotingBladFunctie.EFunctieSoort.Vzp:
                     bgrBldf = new BBgrBldFieVzp(dataReader.GetString("vzpid"));
