@@ -6,7 +6,7 @@ namespace TalviNix.Data.Kostenbestand
     public interface IKostenDbHttpClient
     {
         /// <summary>
-        /// Returns a message and the body text as a pair.
+        /// Returns the body text and the status code as a pair.
         /// </summary>
         Task<(string? content, string statusCode)> Get(string query);
         Task<(string? content, string statusCode)> Post(string query, string? body);
