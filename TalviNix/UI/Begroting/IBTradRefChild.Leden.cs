@@ -19,7 +19,7 @@ namespace TalviNix.UI.Begroting
     /// The contract of the estimate window, covering docking panes, ribbon tools, status bar,
     /// measurement sheet and the grid commands.
     /// </summary>
-    public interface IBTradRefChild : IUserInterface, IMetingenContainer, ITradModule, IDockableForm, IOpdrachtGewijzigdHandler, IBimKoppelingProvider
+    public partial interface IBTradRefChild : IUserInterface, IMetingenContainer, ITradModule, IDockableForm, IOpdrachtGewijzigdHandler, IBimKoppelingProvider
     {
         /// <summary>
         /// The underscore members expose internal controls and image lists to the helpers that

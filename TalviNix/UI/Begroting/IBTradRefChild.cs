@@ -7,7 +7,7 @@ namespace TalviNix.UI.Begroting
 	/// <summary>
 	/// Combines the grid child with the order-changed and budget-calculated handlers.
 	/// </summary>
-	public interface IBTradRefChild : IBGridChild, IOpdrachtGewijzigdHandler, IBegrotingBerekendHandler
+	public partial interface IBTradRefChild : IBGridChild, IOpdrachtGewijzigdHandler, IBegrotingBerekendHandler
 	{
 	}
 }
