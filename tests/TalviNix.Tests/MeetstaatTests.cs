@@ -1,6 +1,9 @@
+using System.Reflection;
 using FarPoint.Win.Spread;
+using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Configuratie;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -202,6 +205,37 @@ public class MeetstaatTests
         Assert.Equal(2, gelezenKolom._Eigenschappen.AantalDecimalen(0));
         Assert.Equal("Hvh", gelezenKolom.GeefKopRegelEigenschappen(-1000).GeefGridEigenschap(EgsID.Kopregelschermtitel)!.GeefStringWaarde());
         Assert.True(((BTGE_Boolean)gelezen.GeefRijSoort('K')._Eigenschappen.GeefGridEigenschap(EgsID.FontBold)!)._Waarde);
+    }
+
+    /// <summary>
+    /// The properties of a sheet column, opened on the sheet's grid as the layout dialog opens
+    /// them (Kolom), with the column's cell type set as stored.
+    /// </summary>
+    private static BSjabloonEgsOpmaakDlg KolomEigenschappen(string naam, ECellType celType, out BOpmaakKolom kolom)
+    {
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixCel_" + Guid.NewGuid().ToString("N"))), Array.Empty<string>()));
+        var meetstaat = new BMeetstaat(MaakVloerModel(), true);
+        var grid = new BucGrid(meetstaat);
+        int kol = grid._Opmaak!.GeefKolomIndex(meetstaat.KolomIndex(naam));
+        grid.BSetCol(kol);
+        kolom = grid._Opmaak.GeefKolom(kol);
+        kolom._Eigenschappen.Wijzigen(EgsID.EgsEgsCelType, (int)celType);
+        var dlg = new BSjabloonEgsOpmaakDlg(grid, EgsCat.KolomProperties, EgsKen.Kolom, "Kolom", null!, meetstaat);
+        dlg.Show();
+        return dlg;
+    }
+
+    /// <summary>
+    /// Leaving the cell type list of a column whose type the list does not hold (a check box),
+    /// so that no type in it is focused, changes nothing.
+    /// </summary>
+    [Fact]
+    public void CeltypelijstZonderGekozenTypeVerlaten()
+    {
+        using var dlg = KolomEigenschappen("Omschrijving", ECellType.CheckBox, out var kolom);
+        typeof(BSjabloonEgsOpmaakDlg).GetMethod("tb_CellType_Layout", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, new object?[] { dlg, null });
+        typeof(BSjabloonEgsOpmaakDlg).GetMethod("m_Cellv_Type_Leave", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+        Assert.Equal((int)ECellType.CheckBox, ((BTGE_Integer)kolom._Eigenschappen.GeefGridEigenschap(EgsID.EgsEgsCelType)!)._Waarde);
     }
 
     /// <summary>The test budget, saved in the program's folder and opened in its window as the program opens a file.</summary>

@@ -102,8 +102,8 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
 
         ECellType claCellType = ECellType.None;
         // The list item's position is read as an EListCelType value, so the list order must match
-        // that enum.
-        switch (m_Cellv_Type.FocusedItem.Index)
+        // that enum. With no item focused nothing matches.
+        switch (m_Cellv_Type.FocusedItem?.Index)
         {
             case (int)EListCelType.Currency:
                 claCellType = ECellType.Currency;
