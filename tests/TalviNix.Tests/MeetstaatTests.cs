@@ -238,6 +238,26 @@ public class MeetstaatTests
         Assert.Equal((int)ECellType.CheckBox, ((BTGE_Integer)kolom._Eigenschappen.GeefGridEigenschap(EgsID.EgsEgsCelType)!)._Waarde);
     }
 
+    /// <summary>
+    /// The currency, number and percent pages of a column that allows 2 decimals, with a stored
+    /// decimal count of 4, show 2 decimals and take the user's next change.
+    /// </summary>
+    [Fact]
+    public void DecimalenBovenHetToegestaneAantalTonenHetMaximum()
+    {
+        using var dlg = KolomEigenschappen("Lengte", ECellType.Number, out var kolom);
+        kolom._Eigenschappen.Wijzigen(EgsID.EgsCellTypeMaxDecimals, 2);
+        foreach ((string pagina, string spinner) in new[] { ("Valuta", "m_CelValud_TypeCurrencyDecPlaces"), ("Getal", "m_CelGetud_TypeNumberDecPlaces"), ("Percentage", "m_CelPerud_TypePercentDecPlaces") })
+        {
+            kolom._Eigenschappen.Wijzigen(EgsID.EgsCellTypeDecimalCount, 4);
+            typeof(BSjabloonEgsOpmaakDlg).GetMethod("m_Celtp_" + pagina + "_Layout", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, new object?[] { dlg, null });
+            var decimalen = (System.Windows.Forms.NumericUpDown)typeof(BSjabloonEgsOpmaakDlg).GetField(spinner, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(dlg)!;
+            Assert.Equal(2, decimalen.Value);
+            decimalen.Value = 1;
+            Assert.Equal(1, ((BTGE_Integer)kolom._Eigenschappen.GeefGridEigenschap(EgsID.EgsCellTypeDecimalCount)!)._Waarde);
+        }
+    }
+
     /// <summary>The test budget, saved in the program's folder and opened in its window as the program opens a file.</summary>
     internal static BTradBegrChild OpenBegroting(StartupTests.Programma programma, string map)
     {

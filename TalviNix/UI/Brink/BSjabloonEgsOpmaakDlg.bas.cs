@@ -282,9 +282,9 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         m_CelValtb_TypeCurrencySymbol.Text = claVast3;
 
         BTGE_Integer tgeinteger = _EigenschapSet.GeefGridEigenschap(EgsID.EgsCellTypeDecimalCount) as BTGE_Integer;
-        // A decimal count in the set takes priority over the grid's own value. The spinner maximum
-        // is set before Value, since NumericUpDown throws when Value exceeds Maximum.
-        m_CelValud_TypeCurrencyDecPlaces.Value = tgeinteger != null ? tgeinteger._Waarde : _Grid.BGetTypeCurrencyDecPlaces(SKol, SRij);
+        // A decimal count in the set takes priority over the grid's own value. NumericUpDown
+        // throws when Value exceeds Maximum, so a count above the maximum set above shows as it.
+        m_CelValud_TypeCurrencyDecPlaces.Value = Math.Min(tgeinteger != null ? tgeinteger._Waarde : _Grid.BGetTypeCurrencyDecPlaces(SKol, SRij), m_CelValud_TypeCurrencyDecPlaces.Maximum);
 
         BTGE_Boolean tgeboolean = _EigenschapSet.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace) as BTGE_Boolean;
         m_CelValck_Brink0AlsSpatie.Checked = tgeboolean != null ? tgeboolean._Waarde : false;
@@ -521,7 +521,7 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         m_CelGettb_TypeNumberSeparator.Text = claVast2;
 
         BTGE_Integer tgeinteger = _EigenschapSet.GeefGridEigenschap(EgsID.EgsCellTypeDecimalCount) as BTGE_Integer;
-        m_CelGetud_TypeNumberDecPlaces.Value = tgeinteger != null ? tgeinteger._Waarde : _Grid.BGetTypeNumberDecPlaces(SKol, SRij);
+        m_CelGetud_TypeNumberDecPlaces.Value = Math.Min(tgeinteger != null ? tgeinteger._Waarde : _Grid.BGetTypeNumberDecPlaces(SKol, SRij), m_CelGetud_TypeNumberDecPlaces.Maximum);
 
         BTGE_Boolean tgeboolean = _EigenschapSet.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace) as BTGE_Boolean;
         m_CelGetck_Brink0AlsSpatie.Checked = tgeboolean != null ? tgeboolean._Waarde : false;
@@ -694,7 +694,7 @@ public partial class BSjabloonEgsOpmaakDlg : BDialog
         m_CelPerck_TypeNegRed.Checked = _Grid.BGetTypeNegRed(SKol, SRij);
 
         BTGE_Integer tgeinteger = _EigenschapSet.GeefGridEigenschap(EgsID.EgsCellTypeDecimalCount) as BTGE_Integer;
-        m_CelPerud_TypePercentDecPlaces.Value = tgeinteger != null ? tgeinteger._Waarde : _Grid.BGetTypePercentDecPlaces(SKol, SRij);
+        m_CelPerud_TypePercentDecPlaces.Value = Math.Min(tgeinteger != null ? tgeinteger._Waarde : _Grid.BGetTypePercentDecPlaces(SKol, SRij), m_CelPerud_TypePercentDecPlaces.Maximum);
 
         BTGE_Boolean tgeboolean = _EigenschapSet.GeefGridEigenschap(EgsID.EgsCellTypeSpecShowZeroAsSpace) as BTGE_Boolean;
         m_CelPerck_Brink0AlsSpatie.Checked = tgeboolean != null ? tgeboolean._Waarde : false;
