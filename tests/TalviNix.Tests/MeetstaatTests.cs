@@ -258,6 +258,24 @@ public class MeetstaatTests
         }
     }
 
+    /// <summary>
+    /// Upper case unticked in the column dialog of a sheet model whose text column converts to
+    /// upper case, and saved: the column no longer converts.
+    /// </summary>
+    [Fact]
+    public void HoofdlettersUitgevinktInDeKolomdialoogWordenBewaard()
+    {
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKol_" + Guid.NewGuid().ToString("N"))), Array.Empty<string>()));
+        BMeetstaatModel model = MaakVloerModel();
+        var kolom = (BMeetstaatTekstKolom)model._Kolommen.Single(k => k._Naam == "Omschrijving");
+        kolom._MeetstaatTekstConversie = EMeetstaatTekstConversie.ConversieAlleenHoofdletters;
+        using var dlg = new BSjabloonMdlKolDlg(model, kolom, false);
+        dlg.Show();
+        ((System.Windows.Forms.CheckBox)typeof(BSjabloonMdlKolDlg).GetField("m_TxtcbHoofdletters", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(dlg)!).Checked = false;
+        Assert.True((bool)typeof(BSjabloonMdlKolDlg).GetMethod("BewaarWijzigingen", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, null)!);
+        Assert.Equal(EMeetstaatTekstConversie.ConversiePlaatsTekst, kolom._MeetstaatTekstConversie);
+    }
+
     /// <summary>The test budget, saved in the program's folder and opened in its window as the program opens a file.</summary>
     internal static BTradBegrChild OpenBegroting(StartupTests.Programma programma, string map)
     {

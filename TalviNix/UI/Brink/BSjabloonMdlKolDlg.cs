@@ -332,7 +332,8 @@ namespace TalviNix.UI.Brink
 					tekst._Insluiten = m_TxttbInsluiten.Text;
 				if (m_TxttbUitsluiten.Modified)
 					tekst._Uitsluiten = m_TxttbUitsluiten.Text;
-				// If neither box is checked, the existing conversion is kept and is not reset.
+				// If neither box is checked, an upper or lower case conversion is removed; another
+				// conversion, which has no box, is kept.
 				if (m_TxtcbHoofdletters.Checked)
 				{
 					if (tekst._MeetstaatTekstConversie != EMeetstaatTekstConversie.ConversieAlleenHoofdletters)
@@ -342,6 +343,10 @@ namespace TalviNix.UI.Brink
 				{
 					if (tekst._MeetstaatTekstConversie != EMeetstaatTekstConversie.ConversieAlleenKleineLetters)
 						tekst._MeetstaatTekstConversie = EMeetstaatTekstConversie.ConversieAlleenKleineLetters;
+				}
+				else if (tekst._MeetstaatTekstConversie is EMeetstaatTekstConversie.ConversieAlleenHoofdletters or EMeetstaatTekstConversie.ConversieAlleenKleineLetters)
+				{
+					tekst._MeetstaatTekstConversie = EMeetstaatTekstConversie.ConversiePlaatsTekst;
 				}
 			}
 
