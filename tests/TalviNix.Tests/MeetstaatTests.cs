@@ -1,6 +1,9 @@
+using System.Reflection;
 using FarPoint.Win.Spread;
+using Microsoft.Extensions.DependencyInjection;
 using TalviNix.BL;
 using TalviNix.BL.Brink;
+using TalviNix.Configuratie;
 using TalviNix.Data.Interfaces;
 using TalviNix.DependencyConfiguration;
 using TalviNix.Interfaces;
@@ -202,6 +205,75 @@ public class MeetstaatTests
         Assert.Equal(2, gelezenKolom._Eigenschappen.AantalDecimalen(0));
         Assert.Equal("Hvh", gelezenKolom.GeefKopRegelEigenschappen(-1000).GeefGridEigenschap(EgsID.Kopregelschermtitel)!.GeefStringWaarde());
         Assert.True(((BTGE_Boolean)gelezen.GeefRijSoort('K')._Eigenschappen.GeefGridEigenschap(EgsID.FontBold)!)._Waarde);
+    }
+
+    /// <summary>
+    /// The properties of a sheet column, opened on the sheet's grid as the layout dialog opens
+    /// them (Kolom), with the column's cell type set as stored.
+    /// </summary>
+    private static BSjabloonEgsOpmaakDlg KolomEigenschappen(string naam, ECellType celType, out BOpmaakKolom kolom)
+    {
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixCel_" + Guid.NewGuid().ToString("N"))), Array.Empty<string>()));
+        var meetstaat = new BMeetstaat(MaakVloerModel(), true);
+        var grid = new BucGrid(meetstaat);
+        int kol = grid._Opmaak!.GeefKolomIndex(meetstaat.KolomIndex(naam));
+        grid.BSetCol(kol);
+        kolom = grid._Opmaak.GeefKolom(kol);
+        kolom._Eigenschappen.Wijzigen(EgsID.EgsEgsCelType, (int)celType);
+        var dlg = new BSjabloonEgsOpmaakDlg(grid, EgsCat.KolomProperties, EgsKen.Kolom, "Kolom", null!, meetstaat);
+        dlg.Show();
+        return dlg;
+    }
+
+    /// <summary>
+    /// Leaving the cell type list of a column whose type the list does not hold (a check box),
+    /// so that no type in it is focused, changes nothing.
+    /// </summary>
+    [Fact]
+    public void CeltypelijstZonderGekozenTypeVerlaten()
+    {
+        using var dlg = KolomEigenschappen("Omschrijving", ECellType.CheckBox, out var kolom);
+        typeof(BSjabloonEgsOpmaakDlg).GetMethod("tb_CellType_Layout", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, new object?[] { dlg, null });
+        typeof(BSjabloonEgsOpmaakDlg).GetMethod("m_Cellv_Type_Leave", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+        Assert.Equal((int)ECellType.CheckBox, ((BTGE_Integer)kolom._Eigenschappen.GeefGridEigenschap(EgsID.EgsEgsCelType)!)._Waarde);
+    }
+
+    /// <summary>
+    /// The currency, number and percent pages of a column that allows 2 decimals, with a stored
+    /// decimal count of 4, show 2 decimals and take the user's next change.
+    /// </summary>
+    [Fact]
+    public void DecimalenBovenHetToegestaneAantalTonenHetMaximum()
+    {
+        using var dlg = KolomEigenschappen("Lengte", ECellType.Number, out var kolom);
+        kolom._Eigenschappen.Wijzigen(EgsID.EgsCellTypeMaxDecimals, 2);
+        foreach ((string pagina, string spinner) in new[] { ("Valuta", "m_CelValud_TypeCurrencyDecPlaces"), ("Getal", "m_CelGetud_TypeNumberDecPlaces"), ("Percentage", "m_CelPerud_TypePercentDecPlaces") })
+        {
+            kolom._Eigenschappen.Wijzigen(EgsID.EgsCellTypeDecimalCount, 4);
+            typeof(BSjabloonEgsOpmaakDlg).GetMethod("m_Celtp_" + pagina + "_Layout", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, new object?[] { dlg, null });
+            var decimalen = (System.Windows.Forms.NumericUpDown)typeof(BSjabloonEgsOpmaakDlg).GetField(spinner, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(dlg)!;
+            Assert.Equal(2, decimalen.Value);
+            decimalen.Value = 1;
+            Assert.Equal(1, ((BTGE_Integer)kolom._Eigenschappen.GeefGridEigenschap(EgsID.EgsCellTypeDecimalCount)!)._Waarde);
+        }
+    }
+
+    /// <summary>
+    /// Upper case unticked in the column dialog of a sheet model whose text column converts to
+    /// upper case, and saved: the column no longer converts.
+    /// </summary>
+    [Fact]
+    public void HoofdlettersUitgevinktInDeKolomdialoogWordenBewaard()
+    {
+        IoC.Init(TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixKol_" + Guid.NewGuid().ToString("N"))), Array.Empty<string>()));
+        BMeetstaatModel model = MaakVloerModel();
+        var kolom = (BMeetstaatTekstKolom)model._Kolommen.Single(k => k._Naam == "Omschrijving");
+        kolom._MeetstaatTekstConversie = EMeetstaatTekstConversie.ConversieAlleenHoofdletters;
+        using var dlg = new BSjabloonMdlKolDlg(model, kolom, false);
+        dlg.Show();
+        ((System.Windows.Forms.CheckBox)typeof(BSjabloonMdlKolDlg).GetField("m_TxtcbHoofdletters", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(dlg)!).Checked = false;
+        Assert.True((bool)typeof(BSjabloonMdlKolDlg).GetMethod("BewaarWijzigingen", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, null)!);
+        Assert.Equal(EMeetstaatTekstConversie.ConversiePlaatsTekst, kolom._MeetstaatTekstConversie);
     }
 
     /// <summary>The test budget, saved in the program's folder and opened in its window as the program opens a file.</summary>
