@@ -113,6 +113,29 @@ public class MeetstaatTests
     }
 
     /// <summary>
+    /// "Hyperlink tonen" with the sheet window's grid active shows the link of the sheet's active row.
+    /// </summary>
+    [Fact]
+    public void HyperlinkVanDeMeetstaatregelWordtGetoond()
+    {
+        string map = Path.Combine(Path.GetTempPath(), "TalviNixMeetstaat_" + Guid.NewGuid().ToString("N"));
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(map);
+        var venster = OpenBegroting(programma, map);
+        IBegroting begroting = venster._BegrotingUi._Begroting;
+        BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MaakVloerModel(), 3);
+        meetstaat.GeefRegel(meetstaat.RijToevoegen(0))!._Url = "https://example.com/vloer";
+        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .Invoke(venster, new object?[] { begroting._Stu[3]._Regel, meetstaat, null });
+        venster._UcMeetstaat.BGridGotFocus(venster._UcMeetstaat.GegGrid);
+        venster._UcMeetstaat.GegGrid.BSetActiveRowIndex(0);
+
+        venster.CmBldHyperlinkTonenClick(this);
+
+        Assert.Equal("https://example.com/vloer", venster.WebViewerKoppeling.Url);
+    }
+
+    /// <summary>
     /// A sheet added on a line gives the line its quantity when the budget calculates: the sheet's
     /// quantity, or the linked cell once a cell is linked; the budget's totals follow.
     /// </summary>

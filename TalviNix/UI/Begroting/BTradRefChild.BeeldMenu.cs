@@ -216,13 +216,12 @@ namespace TalviNix.UI.Begroting
 
           if (tradGrid != null)
           {
-            // For the measurement grid the link is fetched but its result is not kept, so uri
-            // stays empty there.
+            // For the measurement grid the link is that of the sheet's active row.
             string uri = string.Empty;
             int tradRegelNr = tradGrid.BGetActiveRowIndex();
             if (_UcMeetstaat != null && tradGrid == _UcMeetstaat.GegGrid)
             {
-              _UcMeetstaat.GeefVerversLink(int.MinValue, tradRegelNr);
+              uri = _UcMeetstaat.GeefVerversLink(int.MinValue, tradRegelNr);
             }
             else
             {
