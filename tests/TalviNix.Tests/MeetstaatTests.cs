@@ -136,6 +136,38 @@ public class MeetstaatTests
     }
 
     /// <summary>
+    /// "Sorteren" in the sheet window, confirmed with the dialog's default "Oplopend", sorts the
+    /// rows ascending on the active column.
+    /// </summary>
+    [Fact]
+    public void MeetstaatSorterenOplopendSorteertOplopend()
+    {
+        string map = Path.Combine(Path.GetTempPath(), "TalviNixMeetstaat_" + Guid.NewGuid().ToString("N"));
+        using var servers = new StartupTests.Servers();
+        using var programma = new StartupTests.Programma(map);
+        var venster = OpenBegroting(programma, map);
+        IBegroting begroting = venster._BegrotingUi._Begroting;
+        BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MaakVloerModel(), 3);
+        int lengte = meetstaat.KolomIndex("Lengte");
+        foreach (double waarde in new[] { 2.0, 3.0, 1.0 })
+            meetstaat.VeldDouble(lengte, meetstaat.RijToevoegen(meetstaat.AantalRijen() - 2), waarde);
+        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .Invoke(venster, new object?[] { begroting._Stu[3]._Regel, meetstaat, null });
+        BucBegrMeetstaatGrid grid = venster._UcMeetstaat.GegGrid;
+        venster._UcMeetstaat.BGridGotFocus(grid);
+        grid.BSetActiveCell(grid._Opmaak.GeefKolomIndex(lengte), 0, false);
+        grid.BAddSelection(-1, 0, -1, 3);
+        ((System.Windows.Forms.Timer)typeof(StartupTests.Programma).GetField("_dialogen", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.GetValue(programma)).Stop();
+        using var ok = new System.Windows.Forms.Timer { Interval = 50 };
+        ok.Tick += (_, _) => System.Windows.Forms.Application.OpenForms.OfType<TalviNix.UI.Bewerkingen.TradBegrSorteerDlg>().ToList().ForEach(dlg => dlg.AcceptButton.PerformClick());
+        ok.Start();
+
+        venster.CmMtnSorterenClick(this);
+
+        Assert.Equal(new[] { 1.0, 2.0, 3.0 }, Enumerable.Range(0, 3).Select(r => meetstaat.VeldDouble(lengte, r, out _)));
+    }
+
+    /// <summary>
     /// A sheet added on a line gives the line its quantity when the budget calculates: the sheet's
     /// quantity, or the linked cell once a cell is linked; the budget's totals follow.
     /// </summary>

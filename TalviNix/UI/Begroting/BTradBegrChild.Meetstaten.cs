@@ -401,9 +401,9 @@ public partial class BTradBegrChild : BTradRefChild, IReserveKopie
                         String masker = dlg._Masker;
                         kolmNr = dlg._SorteerKolom;
                         BSelectie dlgSelectie = dlg._AlleenSelectie ? actieveGel : null;
-                        // Index 7 of the dialog flags is "reverse" and index 4 is "condense";
+                        // Index 7 of the dialog flags is "ascending" and index 4 is "condense";
                         // these positions must match the order the dialog returns.
-                        bool omgekeerd = vlaggen[7];
+                        bool omgekeerd = !vlaggen[7];
                         bool verdichten = vlaggen[4];
                         // Only the rows in the selection are sorted when a selection was passed;
                         // null sorts the whole measurement sheet.
