@@ -278,16 +278,39 @@ public class MSSQLTests
     }
 
     /// <summary>
+    /// Work on the server (here: clearing the currencies) runs ReadCommitted, not with the
+    /// Serializable default of a transaction scope that locks what it reads.
+    /// </summary>
+    [Fact]
+    public void WerkOpDeServerLooptReadCommitted()
+    {
+        var manager = new LanraVanManager(Path.Combine(Path.GetTempPath(), "TalviNixValuta_" + Guid.NewGuid().ToString("N")));
+        var services = TalviNix.UI.Program.RegistreerDiensten(new ServiceCollection(), manager, Array.Empty<string>());
+        var helper = new SqlHelperDieWeigert("");
+        services.AddSingleton<ISqlHelper>(helper);
+        IoC.Init(services);
+
+        new ValutaMSSQLServer().WisValuta();
+
+        Assert.Equal(System.Transactions.IsolationLevel.ReadCommitted, helper._Isolatie);
+    }
+
+    /// <summary>
     /// The server's procedures (no SQL Server here): each insert hands out the next id; the second
-    /// call of the one procedure fails.
+    /// call of the one procedure fails. The isolation level of the last call's transaction is kept.
     /// </summary>
     private sealed class SqlHelperDieWeigert(string procedure) : ISqlHelper
     {
         private int m_Id;
         private int m_Aanroepen;
 
-        public int UitvoerenNonQuery(SqlCommand sqlCommand) =>
-            sqlCommand.CommandText == procedure && ++m_Aanroepen == 2 ? throw new InvalidOperationException(procedure) : 1;
+        public System.Transactions.IsolationLevel? _Isolatie { get; private set; }
+
+        public int UitvoerenNonQuery(SqlCommand sqlCommand)
+        {
+            _Isolatie = System.Transactions.Transaction.Current?.IsolationLevel;
+            return sqlCommand.CommandText == procedure && ++m_Aanroepen == 2 ? throw new InvalidOperationException(procedure) : 1;
+        }
 
         public T UitvoerenNonQuery<T>(SqlCommand command) => (T)(object)(UitvoerenNonQuery(command) + m_Id++);
 

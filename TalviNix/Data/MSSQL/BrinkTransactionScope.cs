@@ -21,10 +21,11 @@ namespace TalviNix.Data.MSSQL
 
         public BrinkTransactionScope()
         {
-            // These options are never passed to the TransactionScope, so the scope uses the
-            // System.Transactions default isolation level, not ReadCommitted.
+            // ReadCommitted rather than the System.Transactions default (Serializable), with the
+            // default timeout.
             m_TransactionOptions.IsolationLevel = IsolationLevel.ReadCommitted;
-            m_TransactionScope = new TransactionScope(TransactionScopeOption.Required);
+            m_TransactionOptions.Timeout = TransactionManager.DefaultTimeout;
+            m_TransactionScope = new TransactionScope(TransactionScopeOption.Required, m_TransactionOptions);
         }
 
         /// <summary>
@@ -33,13 +34,15 @@ namespace TalviNix.Data.MSSQL
         public BrinkTransactionScope(int commandTimeout)
         {
             m_TransactionOptions.IsolationLevel = IsolationLevel.ReadCommitted;
-            m_TransactionScope = new TransactionScope(TransactionScopeOption.Required, TimeSpan.FromMinutes(commandTimeout));
+            m_TransactionOptions.Timeout = TimeSpan.FromMinutes(commandTimeout);
+            m_TransactionScope = new TransactionScope(TransactionScopeOption.Required, m_TransactionOptions);
         }
 
         public BrinkTransactionScope(TransactionScopeOption scopeOption)
         {
             m_TransactionOptions.IsolationLevel = IsolationLevel.ReadCommitted;
-            m_TransactionScope = new TransactionScope(scopeOption);
+            m_TransactionOptions.Timeout = TransactionManager.DefaultTimeout;
+            m_TransactionScope = new TransactionScope(scopeOption, m_TransactionOptions);
         }
 
         #endregion Constructors 
