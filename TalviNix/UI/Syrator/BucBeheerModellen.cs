@@ -1960,8 +1960,8 @@ namespace TalviNix.UI.Brink
                   if (mdl._OpmaakSjablonen == null)
                   {
                     var connectionString = _lanraVan.GetLocation(ApplicationLocation.Standaardbestanden) ?? throw new System.Configuration.ConfigurationErrorsException("Location StandaardBestanden is not configured");
-                    IBrinkDatabase localDb2 = IoC.Resolve<IBrinkDatabaseFactory>(ConfiguratieHelper.DefaultDatabaseType).CreateLocalDatabase(connectionString);
-                    var meetstaatModelDbFrom = _meetstaatModelDbMaker.MaakMeetstaatModelDb(localDb2, new AlgemeneDocIdBepaler(), ConfiguratieHelper.DefaultDatabaseType);
+                    IBrinkDatabase localDb2 = IoC.Resolve<IBrinkDatabaseFactory>(defaultDbType).CreateLocalDatabase(connectionString);
+                    var meetstaatModelDbFrom = _meetstaatModelDbMaker.MaakMeetstaatModelDb(localDb2, new AlgemeneDocIdBepaler(), defaultDbType);
                     meetstaatModelDbFrom.LeesOpmaakSjablonen(mdl, true, false);
                   }
 
