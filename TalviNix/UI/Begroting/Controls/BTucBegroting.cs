@@ -2185,8 +2185,8 @@ namespace TalviNix.UI.Begroting.Controls
                 }
                 if (key == Keys.Up)
                 {
-                    // A cost line directly below an element of the same parent stays in place on
-                    // Alt+Up.
+                    // An element directly below a line of the same parent that is not an element
+                    // stays in place on Alt+Up.
                     if (begroting._Stu[tabel.StuIndex(rij)]._Tpe == EOnderbouwing.Element
                         && begroting._Stu[tabel.StuIndex(rij - 1)]._Tpe != EOnderbouwing.Element)
                     {

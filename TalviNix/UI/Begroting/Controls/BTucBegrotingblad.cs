@@ -372,7 +372,7 @@ namespace TalviNix.UI.Begroting.Controls
 				case '/':
 				case '*':
 					// For total and general rows, "Regel afdrukken" shows checked when the status
-					// is Vet, and the bold item shows checked when the status is Weglaten. Markup
+					// is Weglaten, and the bold item shows checked when the status is Vet. Markup
 					// rows always show the first item unchecked.
 					ribbonItemAfdrukken.InitializeChecked(status == ERegelStatus.NIET_AFDRUKKEN);
 					ribbonitemVetAfdrukken.InitializeChecked(status == ERegelStatus.ATTENTIE);
