@@ -484,6 +484,31 @@ public class BegrotingVensterTests
         Assert.Empty(programma.Meldingen);
     }
 
+    /// <summary>
+    /// A row header double-clicked in the resources view while it shows the differences with the
+    /// price book: there is no column to translate, so the double click goes through.
+    /// </summary>
+    [Fact]
+    public void RijkopDubbelklikInDeMiddelenMetVerschillenGaatDoor()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var boek = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(EenRegel(), m_Map);
+        boek.OpslaanAls(true);
+        boek.Sluiten();
+        var begroting = EenRegel();
+        begroting.WijzigBgrRefPrz(string.Empty, boek.GeefLocatie());
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        var tools = programma.Hoofdvenster.ToolbarsManager.Tools;
+        ((StateButtonTool)tools["Middelen"]).Checked = true;
+        ((StateButtonTool)tools["Verschillen prijzenboek"]).Checked = true;
+        var grid = (BucMiddelenGrid)venster._UcBgrMiddelen._MiddelGrid;
+        Assert.NotEqual(grid._BasisOpmaak, grid._Opmaak);
+
+        Assert.True(grid.DoBGrid_DblClick(grid, -1, 0));
+        Assert.Empty(programma.Meldingen);
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);

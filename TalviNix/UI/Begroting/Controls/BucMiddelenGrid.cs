@@ -179,11 +179,12 @@ public class BucMiddelenGrid : BucGrid, IVervangOpmaakHandler
 
     public override bool DoBGrid_DblClick(object sender, int kIndex, int rIndex)
     {
-        // A negative index means a header was clicked. In difference mode the column index is
-        // translated to the base layout first; in base mode it is passed through as is.
+        // A negative index means a header was clicked. In difference mode the column index of a
+        // column header is translated to the base layout first; in base mode, and for a row header
+        // (no column), it is passed through as is.
         if (kIndex < 0 || rIndex < 0)
         {
-            if (m_VerschillenMode != EVerschilMode.Geen)
+            if (m_VerschillenMode != EVerschilMode.Geen && kIndex >= 0)
             {
                 int tabelKolomNr = _Opmaak.GeefKolom(kIndex)._TabelKolomNr;
 
