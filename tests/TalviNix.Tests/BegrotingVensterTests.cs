@@ -509,6 +509,28 @@ public class BegrotingVensterTests
         Assert.Empty(programma.Meldingen);
     }
 
+    /// <summary>
+    /// Delete on the description of the line window empties the line's description, also with a
+    /// layout that lists the gross quantity (table column 5) before the description (4).
+    /// </summary>
+    [Fact]
+    public void DeleteOpDeOmschrijvingInHetRegelvensterMaaktHaarLeeg()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var begroting = EenRegel();
+        begroting.WijzigStringBgrRegel(true, 1, BBegrotingsRegel.EGegeven.Omschrijving, "Steen", null, out _);
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        venster._ActieveGrid.BSetActiveRowIndex(0);
+        ((StateButtonTool)programma.Hoofdvenster.ToolbarsManager.Tools["Regelvenster"]).Checked = true;
+        var grid = venster._UcBegroting.MaakRegelVensterGrid();
+        Assert.True(((TalviNix.BL.Brink.BTabelOpmaak)grid._Opmaak).KolommenVerplaatsen(5, 1, -1));
+
+        grid.RegelVensterVeldLeegmaken(grid.BGetRowWithTag(BBegrotingsRegel.EGegeven.Omschrijving));
+
+        Assert.Equal("", venster._BegrotingUi._Begroting._Stu[1]._Regel!.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, false));
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);

@@ -345,12 +345,12 @@ public class BTucRegelVensterGrid : BucGrid
     public void RegelVensterVeldLeegmaken(int rij)
     {
         var stamGrid = m_TucBegroting._UcGrid;
-        // The row tag gives the table column number, which is also used as the layout column
-        // index.
+        // The row tag gives the table column number; the layout column showing it gives the
+        // datatype.
         var tkntype = (int)BGetRowTag(rij);
         var actRijnr = stamGrid.BGetActiveRowIndex();
 
-        if (m_RegelVensterOpmaakUi._Opmaak.GeefKolom(tkntype)._Datatype._Datatype == EDatatype.Double)
+        if (m_RegelVensterOpmaakUi._Opmaak.FindKolom(tkntype)._Datatype._Datatype == EDatatype.Double)
         {
             // Decimal fields are cleared to 0, which shows as an empty cell. All other fields
             // become an empty string.
