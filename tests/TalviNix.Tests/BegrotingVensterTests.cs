@@ -531,6 +531,24 @@ public class BegrotingVensterTests
         Assert.Equal("", venster._BegrotingUi._Begroting._Stu[1]._Regel!.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, false));
     }
 
+    /// <summary>
+    /// A mouse-up over the header of the project's budget grid, with no double click before it,
+    /// gets the grid's own handling: the program's permanent edit mode is restored.
+    /// </summary>
+    [Fact]
+    public void MuisOpInHetProjectgridZonderDubbelklikKrijgtDeGewoneAfhandeling()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var tabel = TalviNix.BL.BProjectBegrotingTabel.VoorbeeldTabel();
+        using var grid = new TalviNix.UI.Modulen.Project.BTradProjectChild.TucProjectGrid(null!, tabel, new TalviNix.BL.Brink.BTabelOpmaak(tabel, "Test"), true);
+        grid.BSetEditModePermanent(!BucGridEgsVerdeler._sProgEditModePermanent);
+
+        grid.DoBGrid_MouseUp(grid, MouseButtons.Left, 0, 60, 2);
+
+        Assert.Equal(BucGridEgsVerdeler._sProgEditModePermanent, grid.BGetEditModePermanent());
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);

@@ -2594,7 +2594,7 @@ namespace TalviNix.UI.Modulen.Project
 			private readonly BTradProjectChild m_ProjectChild;
 
 			private bool m_Dubbelklik;
-			private int m_DubbelKlikIndex;
+			private int m_DubbelKlikIndex = -1;
 
 			#region Constructors
 
