@@ -510,6 +510,31 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// A row header double-clicked on an element in the estimate grid while it shows the
+    /// differences with the price book folds the element in, as without the comparison.
+    /// </summary>
+    [Fact]
+    public void RijkopDubbelklikOpEenElementMetVerschillenKlaptHetIn()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var boek = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), m_Map);
+        boek.OpslaanAls(true);
+        boek.Sluiten();
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting.WijzigBgrRefPrz(string.Empty, boek.GeefLocatie());
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        ((StateButtonTool)programma.Hoofdvenster.ToolbarsManager.Tools["Verschillen prijzenboek"]).Checked = true;
+        var grid = venster._ActieveGrid;
+        grid.BSetActiveRowIndex(0);
+
+        grid.DoBGrid_DblClick(grid, -1, 0);
+
+        Assert.True(venster._BegrotingUi._Begroting._Stu[1]._Regel!.HeeftStatus(ERegelStatus.INGEKLAPT));
+        Assert.Equal(new[] { TalviNix.UI.ProjectResources.TRC911312 }, programma.Meldingen);
+    }
+
+    /// <summary>
     /// Delete on the description of the line window empties the line's description, also with a
     /// layout that lists the gross quantity (table column 5) before the description (4).
     /// </summary>

@@ -1637,11 +1637,11 @@ namespace TalviNix.UI.Begroting.Grids
             try
             {
                 // Header or row-selector double click. In difference mode, column numbers are
-                // offset by 1000, so the offset is removed and the index is mapped back to the
-                // base layout.
+                // offset by 1000, so the offset is removed and a column header's index is mapped
+                // back to the base layout.
                 if (kIndex < 0 || rIndex < 0)
                 {
-                    if (m_VerschillenMode != EVerschilMode.Geen)
+                    if (m_VerschillenMode != EVerschilMode.Geen && kIndex >= 0)
                     {
                         int numberInTable = _Opmaak.GeefKolom(kIndex)._TabelKolomNr;
                         if(numberInTable >= 1000)
