@@ -484,6 +484,96 @@ public class BegrotingVensterTests
         Assert.Empty(programma.Meldingen);
     }
 
+    /// <summary>
+    /// A row header double-clicked in the resources view while it shows the differences with the
+    /// price book: there is no column to translate, so the double click goes through.
+    /// </summary>
+    [Fact]
+    public void RijkopDubbelklikInDeMiddelenMetVerschillenGaatDoor()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var boek = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(EenRegel(), m_Map);
+        boek.OpslaanAls(true);
+        boek.Sluiten();
+        var begroting = EenRegel();
+        begroting.WijzigBgrRefPrz(string.Empty, boek.GeefLocatie());
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        var tools = programma.Hoofdvenster.ToolbarsManager.Tools;
+        ((StateButtonTool)tools["Middelen"]).Checked = true;
+        ((StateButtonTool)tools["Verschillen prijzenboek"]).Checked = true;
+        var grid = (BucMiddelenGrid)venster._UcBgrMiddelen._MiddelGrid;
+        Assert.NotEqual(grid._BasisOpmaak, grid._Opmaak);
+
+        Assert.True(grid.DoBGrid_DblClick(grid, -1, 0));
+        Assert.Empty(programma.Meldingen);
+    }
+
+    /// <summary>
+    /// A row header double-clicked on an element in the estimate grid while it shows the
+    /// differences with the price book folds the element in, as without the comparison.
+    /// </summary>
+    [Fact]
+    public void RijkopDubbelklikOpEenElementMetVerschillenKlaptHetIn()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var boek = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), m_Map);
+        boek.OpslaanAls(true);
+        boek.Sluiten();
+        var begroting = BegrotingTests.MaakBegroting();
+        begroting.WijzigBgrRefPrz(string.Empty, boek.GeefLocatie());
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        ((StateButtonTool)programma.Hoofdvenster.ToolbarsManager.Tools["Verschillen prijzenboek"]).Checked = true;
+        var grid = venster._ActieveGrid;
+        grid.BSetActiveRowIndex(0);
+
+        grid.DoBGrid_DblClick(grid, -1, 0);
+
+        Assert.True(venster._BegrotingUi._Begroting._Stu[1]._Regel!.HeeftStatus(ERegelStatus.INGEKLAPT));
+        Assert.Equal(new[] { TalviNix.UI.ProjectResources.TRC911312 }, programma.Meldingen);
+    }
+
+    /// <summary>
+    /// Delete on the description of the line window empties the line's description, also with a
+    /// layout that lists the gross quantity (table column 5) before the description (4).
+    /// </summary>
+    [Fact]
+    public void DeleteOpDeOmschrijvingInHetRegelvensterMaaktHaarLeeg()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var begroting = EenRegel();
+        begroting.WijzigStringBgrRegel(true, 1, BBegrotingsRegel.EGegeven.Omschrijving, "Steen", null, out _);
+        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        venster._ActieveGrid.BSetActiveRowIndex(0);
+        ((StateButtonTool)programma.Hoofdvenster.ToolbarsManager.Tools["Regelvenster"]).Checked = true;
+        var grid = venster._UcBegroting.MaakRegelVensterGrid();
+        Assert.True(((TalviNix.BL.Brink.BTabelOpmaak)grid._Opmaak).KolommenVerplaatsen(5, 1, -1));
+
+        grid.RegelVensterVeldLeegmaken(grid.BGetRowWithTag(BBegrotingsRegel.EGegeven.Omschrijving));
+
+        Assert.Equal("", venster._BegrotingUi._Begroting._Stu[1]._Regel!.GeefString(BBegrotingsRegel.EGegeven.Omschrijving, false));
+    }
+
+    /// <summary>
+    /// A mouse-up over the header of the project's budget grid, with no double click before it,
+    /// gets the grid's own handling: the program's permanent edit mode is restored.
+    /// </summary>
+    [Fact]
+    public void MuisOpInHetProjectgridZonderDubbelklikKrijgtDeGewoneAfhandeling()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var tabel = TalviNix.BL.BProjectBegrotingTabel.VoorbeeldTabel();
+        using var grid = new TalviNix.UI.Modulen.Project.BTradProjectChild.TucProjectGrid(null!, tabel, new TalviNix.BL.Brink.BTabelOpmaak(tabel, "Test"), true);
+        grid.BSetEditModePermanent(!BucGridEgsVerdeler._sProgEditModePermanent);
+
+        grid.DoBGrid_MouseUp(grid, MouseButtons.Left, 0, 60, 2);
+
+        Assert.Equal(BucGridEgsVerdeler._sProgEditModePermanent, grid.BGetEditModePermanent());
+    }
+
     private StartupTests.Programma StartHoofdvenster()
     {
         var programma = new StartupTests.Programma(m_Map);
