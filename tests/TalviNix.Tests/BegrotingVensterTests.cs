@@ -504,6 +504,19 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// The grid's control-code dialog: an item that is the code alone is taken over on OK.
+    /// </summary>
+    [Fact]
+    public void StuurcodeDialoogNeemtEenCodeVanEenTekenOver()
+    {
+        using var dialoog = new BStuurcodeDlg("A", new[] { "*", "A\tABCDEFHIJKLPWXYZ" });
+        dialoog.Show();
+        ((ListBox)dialoog.Controls.Find("m_ListBox", true).Single()).SelectedIndex = 0;
+        dialoog._Ok.PerformClick();
+        Assert.Equal("*", dialoog._ZoekCode);
+    }
+
+    /// <summary>
     /// An estimate with one cost item: 2 units at 0,75 hour, no wage code and no wage.
     /// </summary>
     private static BBegroting EenRegel()

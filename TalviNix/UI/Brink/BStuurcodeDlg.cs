@@ -24,11 +24,11 @@ namespace TalviNix.UI.Brink
             // Items are expected as a one-character code, optionally followed by a tab and more
             // text.
             string selecteItem = this.m_ListBox.SelectedItem as string;
-            if (selecteItem.Length > 1)
+            if (selecteItem.Length > 0)
             {
                 // A longer item without a tab in second place leaves the dialog open; a
-                // one-character item keeps the search code as passed in.
-                if (selecteItem[1] != '\t')
+                // one-character item is the code itself.
+                if (selecteItem.Length > 1 && selecteItem[1] != '\t')
                     return;
 
                 this.m_ZoekCode = selecteItem.Substring(0, 1);
