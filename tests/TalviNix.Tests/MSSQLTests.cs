@@ -115,7 +115,8 @@ public class MSSQLTests
     /// <summary>
     /// Authorisation (BucAutorisatie, "Opslaan") on the SQL Server layer's AutorisatieDb, its context
     /// on SQLite in memory (no SQL Server here): a user taken out of a stored role leaves the store
-    /// and the role keeps its report; then the reports taken out ("remove all") leave it as well.
+    /// and the role keeps its report, also after "all reports in"; then the reports taken out
+    /// ("remove all") leave it as well.
     /// </summary>
     [Fact]
     public void GebruikerEnRapportenUitEenOpgeslagenRolVerdwijnenUitDeDatabase()
@@ -146,6 +147,9 @@ public class MSSQLTests
         Assert.Equal(new[] { 1 }, gelezen.Rptrol.Select(rr => rr.Rptid).ToArray());
 
         autorisatie._UcTabControl.SelectedTab = Control<TabPage>("m_RapportenTab");
+        Control<Button>("m_btnSelRapLAll").PerformClick();
+        Control<Button>("m_btnRolOpslaan").PerformClick();
+        Assert.Equal(new[] { 1 }, gelezen.Rptrol.Select(rr => rr.Rptid).ToArray());
         Control<Button>("m_btnSelRapRAll").PerformClick();
         Control<Button>("m_btnRolOpslaan").PerformClick();
         Assert.Empty(gelezen.Rptrol);

@@ -1453,12 +1453,10 @@ namespace TalviNix.UI.Autorisatie
         {
             using( new BZandloper())
             {
-                for ( Int32 iTeller = m_Rol._RapportIds._Aantal - 1; iTeller >= 0; iTeller-- )
+                // Every report outside the role gets a link to this role.
+                foreach( BListboxItemGegevens itemGegevens in m_lbRapBuitenRol.Items )
                 {
-                    BRapportRol huidigItem = m_Rol._RapportIds[ iTeller ];
-           
-                    m_Rol._RapportIds.Verwijderen( huidigItem );
-                    
+                    m_Rol._RapportIds.Toevoegen( new BRapportRol( 0, itemGegevens._Id, m_Rol._Id, itemGegevens._Tekst ) );
                 }
 
                 ZetRapportLijstenVoorRol();
