@@ -167,12 +167,12 @@ public abstract partial class BBegrotingsRegel
         EGegeven.IsBlokkade, EGegeven.MJOB,
     };
 
-    /// <summary>The data type of a datum (column): text, memo, control code, date, yes/no, whole number or number.</summary>
+    /// <summary>The data type of a datum (column): text, memo, date, yes/no, whole number or number; the control code is text of one character, as the grid takes a control-code column.</summary>
     public static SDatatype GeefDatatype(int gegeven)
     {
         var g = (EGegeven)gegeven;
         if (g == EGegeven.LangeTekst) return new SDatatype(EDatatype.Memo);
-        if (g == EGegeven.Stuurcode) return new SDatatype(EDatatype.Stuurcode);
+        if (g == EGegeven.Stuurcode) return new SDatatype(EDatatype.Tekst, 1);
         if (g == EGegeven.PrijswijzigingsDatum) return new SDatatype(EDatatype.Datum);
         if (s_Tekst.Contains(g)) return new SDatatype(EDatatype.Tekst);
         if (s_JaNee.Contains(g)) return new SDatatype(EDatatype.Boolean);

@@ -607,6 +607,21 @@ public class BegrotingVensterTests
     }
 
     /// <summary>
+    /// The control code of a line is shown in its cell of the estimate grid.
+    /// </summary>
+    [Fact]
+    public void DeStuurcodeVanEenRegelStaatInHetGrid()
+    {
+        using var servers = new StartupTests.Servers();
+        using var programma = StartHoofdvenster();
+        var begroting = EenRegel();
+        begroting.WijzigStringBgrRegel(true, 1, BBegrotingsRegel.EGegeven.Stuurcode, "G", null, out _);
+        var grid = OpenBegroting(programma.Hoofdvenster, begroting)._ActieveGrid;
+
+        Assert.Equal("G", grid.BGetText(grid._Opmaak.GeefKolomIndex((int)BBegrotingsRegel.EGegeven.Stuurcode), 0));
+    }
+
+    /// <summary>
     /// An estimate with one cost item: 2 units at 0,75 hour, no wage code and no wage.
     /// </summary>
     private static BBegroting EenRegel()
