@@ -493,12 +493,7 @@ public class BegrotingVensterTests
     {
         using var servers = new StartupTests.Servers();
         using var programma = StartHoofdvenster();
-        var boek = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(EenRegel(), m_Map);
-        boek.OpslaanAls(true);
-        boek.Sluiten();
-        var begroting = EenRegel();
-        begroting.WijzigBgrRefPrz(string.Empty, boek.GeefLocatie());
-        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        var venster = OpenMetPrijzenboek(programma, EenRegel);
         var tools = programma.Hoofdvenster.ToolbarsManager.Tools;
         ((StateButtonTool)tools["Middelen"]).Checked = true;
         ((StateButtonTool)tools["Verschillen prijzenboek"]).Checked = true;
@@ -518,12 +513,7 @@ public class BegrotingVensterTests
     {
         using var servers = new StartupTests.Servers();
         using var programma = StartHoofdvenster();
-        var boek = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(BegrotingTests.MaakBegroting(), m_Map);
-        boek.OpslaanAls(true);
-        boek.Sluiten();
-        var begroting = BegrotingTests.MaakBegroting();
-        begroting.WijzigBgrRefPrz(string.Empty, boek.GeefLocatie());
-        var venster = OpenBegroting(programma.Hoofdvenster, begroting);
+        var venster = OpenMetPrijzenboek(programma, BegrotingTests.MaakBegroting);
         ((StateButtonTool)programma.Hoofdvenster.ToolbarsManager.Tools["Verschillen prijzenboek"]).Checked = true;
         var grid = venster._ActieveGrid;
         grid.BSetActiveRowIndex(0);
@@ -572,6 +562,17 @@ public class BegrotingVensterTests
         grid.DoBGrid_MouseUp(grid, MouseButtons.Left, 0, 60, 2);
 
         Assert.Equal(BucGridEgsVerdeler._sProgEditModePermanent, grid.BGetEditModePermanent());
+    }
+
+    /// <summary>An estimate opened in its window, with a saved copy of itself as its price book.</summary>
+    private BTradBegrChild OpenMetPrijzenboek(StartupTests.Programma programma, Func<BBegroting> maak)
+    {
+        var boek = IoC.Resolve<IBegrotingDbFactory>(BrinkDatabaseType.FileBased).MaakBegroting(maak(), m_Map);
+        boek.OpslaanAls(true);
+        boek.Sluiten();
+        var begroting = maak();
+        begroting.WijzigBgrRefPrz(string.Empty, boek.GeefLocatie());
+        return OpenBegroting(programma.Hoofdvenster, begroting);
     }
 
     private StartupTests.Programma StartHoofdvenster()

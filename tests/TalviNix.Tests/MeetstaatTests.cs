@@ -98,8 +98,7 @@ public class MeetstaatTests
         // As "Kies meetstaatmodel" does behind the licence check: the new sheet, its first row, the sheet window.
         BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MaakVloerModel(), 3);
         meetstaat.RijToevoegen(0);
-        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-            .Invoke(venster, new object?[] { begroting._Stu[3]._Regel, meetstaat, null });
+        ToonMeetstaat(venster, meetstaat);
         BucBegrMeetstaatGrid grid = venster._UcMeetstaat.GegGrid;
         var spread = (FpSpread)typeof(BucGrid).GetField("m_FPSpread", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(grid)!;
         foreach ((string kolom, string tekst) in new[] { ("Lengte", "4"), ("Breedte", "3") })
@@ -128,8 +127,7 @@ public class MeetstaatTests
         IBegroting begroting = venster._BegrotingUi._Begroting;
         BMeetstaat meetstaat = begroting.MeetstaatToevoegen(MaakVloerModel(), 3);
         meetstaat.GeefRegel(meetstaat.RijToevoegen(0))!._Url = "https://example.com/vloer";
-        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-            .Invoke(venster, new object?[] { begroting._Stu[3]._Regel, meetstaat, null });
+        ToonMeetstaat(venster, meetstaat);
         venster._UcMeetstaat.BGridGotFocus(venster._UcMeetstaat.GegGrid);
         venster._UcMeetstaat.GegGrid.BSetActiveRowIndex(0);
 
@@ -154,8 +152,7 @@ public class MeetstaatTests
         int lengte = meetstaat.KolomIndex("Lengte");
         foreach (double waarde in new[] { 2.0, 3.0, 1.0 })
             meetstaat.VeldDouble(lengte, meetstaat.RijToevoegen(meetstaat.AantalRijen() - 2), waarde);
-        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-            .Invoke(venster, new object?[] { begroting._Stu[3]._Regel, meetstaat, null });
+        ToonMeetstaat(venster, meetstaat);
         BucBegrMeetstaatGrid grid = venster._UcMeetstaat.GegGrid;
         venster._UcMeetstaat.BGridGotFocus(grid);
         grid.BSetActiveCell(grid._Opmaak.GeefKolomIndex(lengte), 0, false);
@@ -330,6 +327,11 @@ public class MeetstaatTests
         Assert.True((bool)typeof(BSjabloonMdlKolDlg).GetMethod("BewaarWijzigingen", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(dlg, null)!);
         Assert.Equal(EMeetstaatTekstConversie.ConversiePlaatsTekst, kolom._MeetstaatTekstConversie);
     }
+
+    /// <summary>The sheet of line 3 in the estimate window's sheet pane, as "Kies meetstaatmodel" shows it.</summary>
+    private static void ToonMeetstaat(BTradBegrChild venster, BMeetstaat meetstaat) =>
+        typeof(BTradRefChild).GetMethod("MaakBucMeetstaat", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(venster, new object?[] { venster._BegrotingUi._Begroting._Stu[3]._Regel, meetstaat, null });
 
     /// <summary>The test budget, saved in the program's folder and opened in its window as the program opens a file.</summary>
     internal static BTradBegrChild OpenBegroting(StartupTests.Programma programma, string map)
